@@ -1,0 +1,61 @@
+using System.Windows.Input;
+
+namespace WpfCommon.Models.Config
+{
+    public class HotkeyModel
+    {
+        public HotkeyModel() { }
+
+        public HotkeyModel(ModifierKeys modifierKey, Key key)
+        {
+            this.ModifierKeys = modifierKey;
+            this.Key = key;
+        }
+
+        public Key Key { get; set; }
+        public ModifierKeys ModifierKeys { get; set; }
+
+        public override string ToString()
+        {
+            string ret = string.Empty;
+            if ((this.ModifierKeys & ModifierKeys.Control) == ModifierKeys.Control)
+            {
+                ret += "Ctrl";
+            }
+            if ((this.ModifierKeys & ModifierKeys.Shift) == ModifierKeys.Shift)
+            {
+                if (!string.IsNullOrWhiteSpace(ret))
+                {
+                    ret += "+";
+                }
+                ret += "Shift";
+            }
+            if ((this.ModifierKeys & ModifierKeys.Alt) == ModifierKeys.Alt)
+            {
+                if (!string.IsNullOrWhiteSpace(ret))
+                {
+                    ret += "+";
+                }
+                ret += "Alt";
+            }
+            if ((int)this.Key != 0)
+            {
+                if (!string.IsNullOrWhiteSpace(ret))
+                {
+                    ret += "+";
+                }
+                ret += this.Key.ToString();
+            }
+            return ret;
+        }
+
+        public bool Equal(HotkeyModel hotkey) 
+        {
+            if (hotkey.Key == this.Key && hotkey.ModifierKeys == this.ModifierKeys) 
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

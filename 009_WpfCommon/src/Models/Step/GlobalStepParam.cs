@@ -1,0 +1,44 @@
+using PropertyChanged;
+namespace WpfCommon.Models.Step
+{
+    /// <summary>
+    /// Every limit and recording interval is kept as raw text, so parsing, units and range checks
+    /// fall to whoever reads these values.
+    /// </summary>
+    [ImplementPropertyChanged]
+    public class GlobalStepParam
+    {
+        /// <summary>
+        /// Nothing here validates input; null, empty or non-numeric text is stored as given.
+        /// </summary>
+        public string TimeRecord { get; set; }
+
+        public string VoltRecord { get; set; }
+        public string CurrRecord { get; set; }
+
+        public string PrtDelayTime { get; set; }
+
+        public string PrtMaxVolt { get; set; }
+        public string PrtMinVolt { get; set; }
+        public string PrtMaxCurr { get; set; }
+        public string PrtMinCurr { get; set; }
+        public string PrtMaxCap { get; set; }
+
+        public string PrtMaxEng { get; set; }
+
+        public string AuxTimeRecord { get; set; }
+        public string AuxVoltRecord { get; set; }
+        public string AuxTempRecord { get; set; }
+
+        public string AuxPrtMaxVolt { get; set; }
+        public string AuxPrtMinVolt { get; set; }
+        public string AuxPrtDeltaVolt { get; set; }
+        public string AuxPrtMaxTemp { get; set; }
+        public string AuxPrtMinTemp { get; set; }
+        public string IncubatorMaxTemp { get; set; }
+        public string IncubatorMinTemp { get; set; }
+        public string PlatformVolt1 { get; set; }
+        public string PlatformVolt2 { get; set; }
+        public string PlatformVolt3 { get; set; }
+    }
+}

@@ -1,0 +1,46 @@
+using Common;
+using Common.Resource;
+using System;
+using System.Linq;
+
+namespace WpfCommon.Models.Step
+{
+    public class StepErrorItemModel
+    {
+        public string StepIndex { get; set; }
+        public StepType.type? StepType { get; set; }
+        public bool IsCompatibility { get; set; }
+        public bool IsVar { get; set; }
+
+        public string ParamType
+        {
+            get
+            {
+                if (IsCompatibility)
+                {
+                    return Resource.Compatibility;
+                }
+
+                if (string.IsNullOrWhiteSpace(this.StepIndex))
+                {
+                    if (!string.IsNullOrEmpty(this.ErrorMsg) && this.ErrorMsg.Contains(Resource.If))
+                    {
+                        return Resource.ifCnd;
+                    }
+                    if (IsVar)
+                    {
+                        return Resource.VarParam;
+                    }
+                    return Resource.wholeCnd;
+                }
+                if (IsVar)
+                {
+                    return Resource.VarParam;
+                }
+                return Resource.singleCnd;
+            }
+        }
+
+        public string ErrorMsg { get; set; }
+    }
+}

@@ -1,0 +1,786 @@
+using Common;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using LiveCharts;
+using LiveCharts.Configurations;
+using LiveCharts.Wpf;
+using WpfCommon;
+using WpfCommon.Models.Step;
+using WpfControl;
+using WpfControl.Utils;
+using WpfControl.Controls;
+
+namespace WpfStep.View.FlowChart
+{
+    /// <summary>
+    /// WinFlowStepParamSet.xaml 的交互逻辑
+    /// </summary>
+    public partial class WinFlowStepParamSet : WindowPopup
+    {
+        private ToolTip tip = new ToolTip();
+        private List<StepItemModel> _stepItems = new List<StepItemModel>();
+        private float _defaultCurrRange = 1000f;
+        private int _defaultVoltRange = 1000;
+        private List<float> currRangeList = new List<float>();
+
+        /// <summary>
+        /// This is true when every selected step is a ramp step. When nothing is selected, it falls
+        /// back to CurrentStep and is false if CurrentStep is null. The other IsDisplay* properties
+        /// follow the same rule.
+        /// </summary>
+        public bool IsDisplaySlopeParam
+        {
+            get
+            {
+                if (SelectedStepList.Count > 0)
+                {
+                    foreach (var s in SelectedStepList)
+                    {
+                        if (s.StepType != StepType.type.SLOPE)
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                else
+                {
+                    if (CurrentStep == null
+                        || CurrentStep?.StepType != StepType.type.SLOPE)
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+            }
+        }
+
+        public bool IsDisplayPulseParam
+        {
+            get
+            {
+                if (SelectedStepList.Count > 0)
+                {
+                    foreach (var s in SelectedStepList)
+                    {
+                        if (s.StepType != StepType.type.PULSE)
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                else
+                {
+                    if (CurrentStep == null
+                        || CurrentStep?.StepType != StepType.type.PULSE)
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+            }
+        }
+
+        public bool IsDisplayCtrlParam
+        {
+            get
+            {
+                if (SelectedStepList.Count > 0)
+                {
+                    foreach (var s in SelectedStepList)
+                    {
+                        if (s.StepType != StepType.type.CONTROL)
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                else
+                {
+                    if (CurrentStep == null
+                        || CurrentStep?.StepType != StepType.type.CONTROL)
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+            }
+        }
+
+        public bool IsDisplayChgDChgParam
+        {
+            get
+            {
+                if (SelectedStepList.Count > 0)
+                {
+                    foreach (var s in SelectedStepList)
+                    {
+                        if (StepType.IsCharge(s.StepType) == false
+                            && StepType.IsDisCharge(s.StepType) == false)
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                else
+                {
+                    if (CurrentStep == null
+                        || (StepType.IsCharge(CurrentStep.StepType) == false
+                            && StepType.IsDisCharge(CurrentStep.StepType) == false))
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+            }
+        }
+
+        public bool IsDisplayCycleParam
+        {
+            get
+            {
+                if (SelectedStepList.Count > 0)
+                {
+                    foreach (var s in SelectedStepList)
+                    {
+                        if (s.StepType != StepType.type.CYCLE)
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                else
+                {
+                    if (CurrentStep == null
+                        || CurrentStep?.StepType != StepType.type.CYCLE)
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// This is false as soon as any step in the list is OCV, CYCLE, STEP_JUMP or FLY_CAP,
+        /// because those step types have no recording limits.
+        /// </summary>
+        public bool IsDisplayRecord
+        {
+            get
+            {
+                if (SelectedStepList.Count > 0)
+                {
+                    foreach (var s in SelectedStepList)
+                    {
+                        if (s.StepType == StepType.type.OCV
+                            || s.StepType == StepType.type.CYCLE
+                            || s.StepType == StepType.type.STEP_JUMP
+                            || s.StepType == StepType.type.FLY_CAP)
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                else
+                {
+                    if (CurrentStep == null
+                        || CurrentStep?.StepType == StepType.type.OCV
+                        || CurrentStep?.StepType == StepType.type.CYCLE
+                        || CurrentStep?.StepType == StepType.type.STEP_JUMP
+                        || CurrentStep?.StepType == StepType.type.FLY_CAP)
+                    {
+                        return false;
+                    }
+                    return true;
+                }
+            }
+        }
+
+        #region 斜波
+        public SlopeStep.type[] SlopeTypes { get; } = Enum.GetValues(typeof(SlopeStep.type)).Cast<SlopeStep.type>().ToArray();
+        private ObservableCollection<SlopeItemModel> _slopeItems = new ObservableCollection<SlopeItemModel>();
+        private uint _slopeCount = 1;
+        private double _slopeMinValue = double.MaxValue;
+        private double _slopeMaxValue = double.MinValue;
+        #endregion
+
+        #region 脉冲
+        public PulseStep.type[] PulseTypes { get; } = Enum.GetValues(typeof(PulseStep.type)).Cast<PulseStep.type>().ToArray();
+        private ObservableCollection<PulseItemModel> _pulseItems = new ObservableCollection<PulseItemModel>();
+        private uint _pulseCount = 1;
+        #endregion
+
+        #region 二次控制
+        private ControlStep.CtrlType _controlType = ControlStep.CtrlType.TIME;
+        #endregion
+        #region 数采控制
+        private List<DBC> _CtrlListDbc = new List<DBC>();
+        private SMBUS _CtrlSmbus = new SMBUS();
+        private List<SimDataItem> _simListData = new List<SimDataItem>();
+        private List<SimDataItem> _simListAddData = new List<SimDataItem>();
+        private List<SimDataItemStr> _simListDataStr = new List<SimDataItemStr>();
+        #endregion
+        private string _paramDefault1 = "1";
+        private string _paramDefault2 = "1000";
+        private string _paramDefault3 = "1";
+        private string _paramDefault4 = "1";
+        private string _paramDefault5 = "B";
+        private string _paramDefault6 = "A";
+        private string _paramDefault7 = string.Empty;
+        private string _paramDefault8 = string.Empty;
+
+        public WinFlowStepParamSet(IEnumerable<StepItemModel> steplist)
+        {
+            InitializeComponent();
+            this.StepItemList = new List<StepItemModel>(steplist);
+            this.Loaded += WinFlowStepParamSet_Loaded;
+            this.Closing += WinFlowStepParamSet_Closing;
+            this.LocationChanged += WinFlowStepParamSet_LocationChanged;
+            this.Activated += WinFlowStepParamSet_Activated;
+        }
+
+        private void WinFlowStepParamSet_Loaded(object sender, RoutedEventArgs e)
+        {
+            RefreshDisplay();
+            this.CenterToScreen();
+            #region 气泡窗口只显示片段信息
+            // The sidebar is created only after RefreshDisplay and CenterToScreen, because its
+            // position is taken from this window's final Left and Top values.
+            sidebar = new WinFlowStepParamSetSidebar();
+            sidebar.DataContext = this;
+            sidebar.Left = this.Left + this.Width - 16;
+            sidebar.Top = this.Top + 33;
+            sidebar.Owner = this;
+            sidebar.Show();
+            #endregion
+            // DataContext is assigned last, so bindings read the values that RefreshDisplay has
+            // already filled in.
+            this.DataContext = this;
+        }
+
+        private void WinFlowStepParamSet_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // Apply runs on every close. A false result means the edits were not applied, and the
+            // user is asked whether to keep editing.
+            bool isApply = this.Apply();
+
+            if (!isApply)
+            {
+                MessageBoxResult result = MessageBoxEx.ShowQuestion(Common.Resource.Resource.continueEditing, Common.Resource.Resource.ask, this, MessageBoxButton.YesNo);
+                // Answering Yes cancels the close and returns before the sidebar is closed, so the
+                // sidebar stays open together with this window.
+                if (result == MessageBoxResult.Yes)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+            }
+
+            // The sidebar is owned by this window, but it is closed here explicitly, after the
+            // close has been confirmed.
+            if (sidebar != null)
+            {
+                sidebar.Close();
+            }
+        }
+
+        private void WinFlowStepParamSet_LocationChanged(object sender, EventArgs e)
+        {
+            if (sidebar != null)
+            {
+                // RestoreBounds and ActualWidth are used here, while Loaded uses Left and Width.
+                // The 16 and 33 offsets must match the ones in Loaded so that the sidebar stays
+                // attached to this window when it moves.
+                sidebar.Left = this.RestoreBounds.Left + this.ActualWidth - 16;
+                sidebar.Top = this.RestoreBounds.Top + 33;
+            }
+        }
+        private void WinFlowStepParamSet_Activated(object sender, EventArgs e)
+        {
+            //置顶
+            if (sidebar != null)
+            {
+                sidebar.Topmost = true;
+                sidebar.Topmost = false;
+            }
+        }
+
+        private void RefreshDisplay()
+        {
+            try
+            {
+                // The parameters of several selected steps are merged first, because everything
+                // below reads only from CurrentStep.
+                CombineMultiStepParam();
+                SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
+
+                // CurrentStep is dereferenced here with no null check. A null value throws, the
+                // exception is caught below, it is logged, and the rest of the display is left
+                // unset.
+                CurrentStep.SetDisplayString();
+
+                IsShowAux = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AUX_SET);
+                IsShowSingleCurrRange = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.SINGLE_CURRENT_RANGE);
+                IsShowAbortParam = CurrentStep.AbortParamList != null;
+
+                RefreshDisplayRecord();
+
+                #region 单位管理
+
+                unitTimeStr = sysUnit.GetUnitStr(Unit.type.TIME);
+                unitVoltStr = sysUnit.GetUnitStr(Unit.type.VOLTAGE);
+                unitCurrStr = sysUnit.GetUnitStr(Unit.type.CURRENT);
+                unitTempStr = sysUnit.GetUnitStr(Unit.type.TEMPERATURE);
+
+                #endregion
+
+                if (IsDisplaySlopeParam)
+                {
+                    RefreshDisplaySlope();
+                }
+
+                // This checks CurrentStep alone, not IsDisplayPulseParam, so pulse fields are
+                // filled whenever the current step is a pulse step, even if other selected steps
+                // are not.
+                if (CurrentStep.StepType == StepType.type.PULSE)
+                {
+                    RefreshDisplayPulse();
+                }
+
+                if (IsDisplayCtrlParam)
+                {
+                    RefreshDisplayCtrl();
+                }
+
+                if (IsDisplaySimParam)
+                {
+                    RefreshDisplaySim();
+                }
+
+                if (IsDisplayChgDChgParam)
+                {
+                    RefreshChgDchg();
+                }
+
+                if (IsShowSingleCurrRange)
+                {
+                    var temp = CurrentStep.CurrRangeParamValue;
+                    // When no display string for the range is stored, the raw CurrRangeParam is
+                    // shown instead.
+                    if (string.IsNullOrWhiteSpace(temp))
+                    {
+                        CurrRangeParamValue = CurrentStep.CurrRangeParam;
+                    }
+                    else
+                    {
+                        CurrRangeParamValue = temp;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+            }
+        }
+
+        #region 记录
+
+        private void RefreshDisplayRecord()
+        {
+            //为工步显示记录
+            IsShowSingleCurrRange = IsDisplayRecord;
+
+            // All record fields are cleared first, so a limit that is absent from OtherLimits
+            // shows as empty and never keeps a value from an earlier step. If a type appears more
+            // than once, the last entry wins.
+            RecordTime = string.Empty;
+            RecordVolt = string.Empty;
+            RecordCurr = string.Empty;
+            RecordAuxTime = string.Empty;
+            RecordAuxVolt = string.Empty;
+            RecordAuxTemp = string.Empty;
+            foreach (var other in CurrentStep.OtherLimits)
+            {
+                if (other.ParamType == SysStepLimit.type.STEP_RECORD_TIME)
+                {
+                    RecordTime = other.Value;
+                }
+                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_VOLT)
+                {
+                    RecordVolt = other.Value;
+                }
+                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_CURR)
+                {
+                    RecordCurr = other.Value;
+                }
+                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_TIME)
+                {
+                    RecordAuxTime = other.Value;
+                }
+                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_VOLT)
+                {
+                    RecordAuxVolt = other.Value;
+                }
+                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_TEMP)
+                {
+                    RecordAuxTemp = other.Value;
+                }
+            }
+
+            if (IsDisplayRecord)
+            {
+                // RecordTime is left out of this test, so a time limit on its own does not switch
+                // the record toggle on.
+                if (!string.IsNullOrEmpty(RecordVolt)
+                    || !string.IsNullOrEmpty(RecordCurr)
+                    || !string.IsNullOrEmpty(RecordAuxTime)
+                    || !string.IsNullOrEmpty(RecordAuxVolt)
+                    || !string.IsNullOrEmpty(RecordAuxTemp))
+                {
+                    recordToggle.IsChecked = true;
+                }
+                else
+                {
+                    recordToggle.IsChecked = false;
+                }
+            }
+            else
+            {
+                recordToggle.IsChecked = false;
+            }
+        }
+        #endregion
+
+        #region 斜波
+
+        private void RefreshDisplaySlope()
+        {
+            SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
+
+            if (CurrentStep.SlopeParam == null)
+            {
+                //新建
+                SlopeType = SlopeStep.type.NONE;
+            }
+            else
+            {
+                SlopeType = CurrentStep.SlopeParam.SlopeType;
+                SlopeCount = CurrentStep.SlopeParam.Cycle;
+                //修改
+                Unit.type unitType = Unit.type.DC_MAX;
+                // NONE ramps are shown in current units, and SLOPECV and SLOPECC ramps in voltage
+                // units. Any other type keeps DC_MAX as the unit type.
+                switch (CurrentStep.SlopeParam.SlopeType)
+                {
+                    case SlopeStep.type.NONE:
+                        unitType = Unit.type.CURRENT;
+                        break;
+                    case SlopeStep.type.SLOPECV:
+                    case SlopeStep.type.SLOPECC:
+                        unitType = Unit.type.VOLTAGE;
+                        break;
+                }
+                // Row indexes are numbered from 1 in the order of ListSlopeItem.
+                int intIndex = 1;
+                SlopeItems = new ObservableCollection<SlopeItemModel>(
+                    CurrentStep.SlopeParam.ListSlopeItem.Select(item => new SlopeItemModel()
+                    {
+                        Index = intIndex++.ToString(),
+                        BeginValue = sysUnit.ToDisplayValue(item.StartValue, unitType),
+                        EndValue = sysUnit.ToDisplayValue(item.EndValue, unitType),
+                        Slope = item.SlopeValue
+                    })
+                    );
+                //根据现有数据 格式化重新赋值
+
+                SlopePoints = GetSlopeChartPoints(SlopeItems.ToList(), SlopeCount);
+            }
+            // An empty trailing row is always appended, including for a new ramp. It acts as the
+            // row used for entering a new segment.
+            SlopeItems.Add(new SlopeItemModel());
+
+            slopeLineSeries.Configuration = Mappers.Xy<Tuple<double, double>>()
+                .X(point => point.Item1)
+                .Y(point => point.Item2);
+
+            SlopeFormatter = value => value.ToString("N");
+            SlopeTimeStr = Common.Resource.Resource.time + "(s)";
+
+            //初始化 斜波Y轴的 范围 MIN/RANGE1*5/1000 换算显示单位
+            _slopeMinCurr = Unit.GetCurrRange(CurrRange);
+            if (CurrRangeList != null)
+            {
+                foreach (float range in CurrRangeList)
+                {
+                    double tempCurr = Unit.GetCurrRange(range);
+                    if (tempCurr < _slopeMinCurr)
+                    {
+                        _slopeMinCurr = tempCurr;
+                    }
+                }
+            }
+            // The smallest current range is converted from the micro prefix into the user's
+            // current unit and scaled by 5/1000. For example, a 1000 uA range shown in mA becomes
+            // 1 mA * 5 / 1000 = 0.005 mA, which is the lower bound of the ramp chart's Y axis.
+            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.PREFIX_u), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.CURRENT)) * 5d / 1000d;
+            // The voltage range is converted from the milli prefix into the user's voltage unit
+            // and scaled by 5/1000. For example, 1000 mV shown in V becomes 1 V * 5 / 1000 = 0.005
+            // V.
+            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.PREFIX_m), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.VOLTAGE)) * 5d / 1000d;
+        }
+
+        #endregion
+
+        #region 脉冲
+
+        private void RefreshDisplayPulse()
+        {
+            SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
+
+            if (CurrentStep.PulseParam == null)
+            {
+                PulseType = PulseStep.type.CONST_CURR;
+                //新建
+            }
+            else
+            {
+                PulseType = CurrentStep.PulseParam.PulseType;
+                pulseCount = CurrentStep.PulseParam.Cycle;
+                //修改
+                Unit.type unitType = Unit.type.DC_MAX;
+                // Constant-current pulses are shown in current units, and constant-power pulses in
+                // power units. Any other type keeps DC_MAX.
+                switch (CurrentStep.PulseParam.PulseType)
+                {
+                    case PulseStep.type.CONST_CURR:
+                        unitType = Unit.type.CURRENT;
+                        break;
+                    case PulseStep.type.CONST_POWER:
+                        unitType = Unit.type.POWER;
+                        break;
+                }
+                int intIndex = 1;
+                PulseItems = new ObservableCollection<PulseItemModel>(
+                    CurrentStep.PulseParam.ListPulse.Select(item => new PulseItemModel()
+                    {
+                        Index = intIndex++.ToString(),
+                        Value = sysUnit.ToDisplayValue(item.Value, unitType),
+                        Time = item.PulseTime
+                    })
+                    );
+
+                PulseVoltH = RuntimeData.SysConfig.SysUnit.ToDisplayVoltStr(CurrentStep.PulseParam.VoltH, true);
+                PulseVoltL = RuntimeData.SysConfig.SysUnit.ToDisplayVoltStr(CurrentStep.PulseParam.VoltL, true);
+                PulsePoints = GetPulseChartPoints(PulseItems.ToList(), pulseCount);
+            }
+
+            VoltUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.VOLTAGE);
+
+            // As with ramps, an empty row is appended so that a new pulse segment can be entered.
+            PulseItems.Add(new PulseItemModel());
+
+            lineSeries.Configuration = Mappers.Xy<Tuple<double, double>>()
+                .X(point => point.Item1)
+                .Y(point => point.Item2);
+
+            PulseFormatter = value => value.ToString("N");
+            RefreshPulseHeader();
+        }
+
+        #endregion
+
+        #region 二次控制
+
+        private void RefreshDisplayCtrl()
+        {
+            SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
+
+            #region 初始化控件下拉内容
+            // The full list of control types is offered only in the U8100_8100M start mode.
+            // Otherwise the default subset is used.
+            ControlTypes = RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.U8100_8100M ? Common.ControlStep.AllCtrlTypeCollege.ToList() : Common.ControlStep.DefaultCtrlTypeCollege.ToList(); ;
+            CtrlVacuumTypes = Common.ControlStep.DefaultVacuumType.ToList();
+            CtrlModeOpenCloseTypes = new List<ControlStep.ModeOpenCloseType>(2) { ControlStep.ModeOpenCloseType.CLOSE, ControlStep.ModeOpenCloseType.OPEN };
+            CtrlThicknessActions = Common.ControlStep.DefaultThicknessAction.ToList();
+            CtrlVacuumStyles = Common.ControlStep.DefaultVacuumStype.ToList();
+
+            // Every combo box starts at its first entry, so that fields not set by the stored
+            // control type still show a valid choice.
+            CtrlVacuumType = CtrlVacuumTypes.FirstOrDefault();
+            CtrlVacuumStyle = CtrlVacuumStyles.FirstOrDefault();
+            CtrlModeOpenCloseType = CtrlModeOpenCloseTypes.FirstOrDefault();
+            CtrlThicknessAction = CtrlThicknessActions.FirstOrDefault();
+            CtrlEnvironmentData = new ObservableCollection<EnvironmentData>();
+            // Five rows are created, keyed by the first five EnvironmentParam.Type values. The
+            // ENVIRONMENT branch below writes to indexes 0 to 4 in this same order.
+            for (int i = 0; i < 5; i++)
+            {
+                CtrlEnvironmentData.Add(new EnvironmentData { Key = (EnvironmentParam.Type)i });
+            }
+
+            CloneCtrlBmsParam(CurrentStep.ControlParam);
+            #endregion
+
+            if (CurrentStep.ControlParam == null)
+            {
+                ControlType = ControlStep.CtrlType.TIME;
+                ControlTitle1 = Common.Resource.Resource.waitDelayTime ?? "";
+                ControlUnit1 = sysUnit.GetUnitStr(Unit.type.TIME);
+            }
+            else
+            {
+                var item = CurrentStep.ControlParam;
+
+                //不包含小型机的控制类型,增加新的类型到列表
+                if (item.ControlType != ControlStep.CtrlType.NONE)
+                {
+                    // If a stored step uses a type that is missing from the current list but is a
+                    // known type, that type is added so that it can still be displayed and
+                    // selected.
+                    if (ControlTypes.Contains(item.ControlType) == false
+                        && ControlStep.AllCtrlTypeCollege.Contains(item.ControlType)
+                        )
+                    {
+                        ControlTypes.Add(item.ControlType);
+                    }
+                }
+
+                if (item.ControlType == ControlStep.CtrlType.TIME)
+                {
+                    ControlType = ControlStep.CtrlType.TIME;
+                    ControlValue1 = sysUnit.ToDisplayTimeStr(item.WaitTime.ToString(), true);
+                }
+                else if (item.ControlType == ControlStep.CtrlType.START_CLOSE_PUMP
+                    || item.ControlType == ControlStep.CtrlType.START_CLOSE_PUMP4)
+                {
+                    ControlType = ControlStep.CtrlType.START_CLOSE_PUMP;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
+                    CtrlVacuumType = item.VacuumTypee;
+                    if (CtrlVacuumType != ControlStep.VacuumType.NONE)
+                    {
+                        CtrlVacuumStyle = item.VacuumStylee;
+                        if (CtrlVacuumStyle != ControlStep.VacuumStyle.NONE)
+                        {
+                            CtrlOpenTime = sysUnit.ToDisplayTime(item.OpenTime).ToString();
+                            CtrlCloseTime = sysUnit.ToDisplayTime(item.CloseTime).ToString();
+                        }
+                    }
+                }
+                else if (item.ControlType == ControlStep.CtrlType.VACCUM_SIGNAL
+                    || item.ControlType == ControlStep.CtrlType.VACCUM_SIGNAL4)
+                {
+                    ControlType = ControlStep.CtrlType.VACCUM_SIGNAL;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.PRESS_CHANGE
+                    || item.ControlType == ControlStep.CtrlType.PRESS_CHANGE_4)
+                {
+                    ControlType = ControlStep.CtrlType.PRESS_CHANGE;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.DIS_VACUUM).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HT
+                    || item.ControlType == ControlStep.CtrlType.LOW_TEMP)
+                {
+                    ControlType = ControlStep.CtrlType.LOW_TEMP;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.TEMPERATURE).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW
+                    || item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW_HT)
+                {
+                    ControlType = ControlStep.CtrlType.LOW_TEMP_POW;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.PRESSURE_TEMP).ToString();
+                    ControlValue2 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.TEMPERATURE).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY_HT
+                    || item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY)
+                {
+                    ControlType = ControlStep.CtrlType.LOW_TEMP_HUMIDITY;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.HumidityValueF, Unit.type.DIS_HUMIDITY).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.CTRL_DC)
+                {
+                    ControlType = ControlStep.CtrlType.CTRL_DC;
+                    CtrlModeOpenCloseType = item.ModeOpenClose;
+                }
+                else if (item.ControlType == ControlStep.CtrlType.CTRL_STOP)
+                {
+                    ControlType = ControlStep.CtrlType.CTRL_STOP;
+                    CtrlModeOpenCloseType = item.ModeOpenClose;
+                }
+                else if (item.ControlType == ControlStep.CtrlType.CTRL_FLOW)
+                {
+                    ControlType = ControlStep.CtrlType.CTRL_FLOW;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.Flow, Unit.type.DIS_FLOW).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.VOC_TEST)
+                {
+                    ControlType = ControlStep.CtrlType.VOC_TEST;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.Voc, Unit.type.DIS_VOC).ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.OCV_CHECK)
+                {
+                    ControlType = ControlStep.CtrlType.OCV_CHECK;
+                    ControlValue1 = item.OcvMaxTestCount.ToString();
+                    // Bit 0 of OcvTestMode maps to CtrlOCV1 and bit 1 maps to CtrlOCV2. For
+                    // example, a mode of 3 sets both.
+                    CtrlOCV1 = (item.OcvTestMode & 0x01) != 0;
+                    CtrlOCV2 = (item.OcvTestMode & 0x02) != 0;
+                }
+                else if (item.ControlType == ControlStep.CtrlType.CHECK_THICKNESS)
+                {
+                    ControlType = ControlStep.CtrlType.CHECK_THICKNESS;
+                    CtrlThicknessAction = item.ThickAction;
+                }
+                else if (item.ControlType == ControlStep.CtrlType.WAIT_CONFIG_END)
+                {
+                    ControlType = ControlStep.CtrlType.WAIT_CONFIG_END;
+                    //无参数
+                }
+                else if (item.ControlType == ControlStep.CtrlType.VACUUM_N2)
+                {
+                    ControlType = ControlStep.CtrlType.VACUUM_N2;
+                    ControlValue1 = item.VacuumN2TriggerValue.ToString();
+                }
+                else if (item.ControlType == ControlStep.CtrlType.ENVIRONMENT)
+                {
+                    ControlType = ControlStep.CtrlType.ENVIRONMENT;
+                    // Environment values are passed through with a scale of 1000f. The rows follow
+                    // the order temp, flow, press, air press, bar.
+                    CtrlEnvironmentData[0].Value = sysUnit.ToDisplayValueStr(item.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.TEMP), 1000f, true, 0);
+                    CtrlEnvironmentData[1].Value = sysUnit.ToDisplayValueStr(item.Environment.Flow, EnvironmentParam.GetUnit(EnvironmentParam.Type.FLOW), 1000f, true, 0);
+                    CtrlEnvironmentData[2].Value = sysUnit.ToDisplayValueStr(item.Environment.Press, EnvironmentParam.GetUnit(EnvironmentParam.Type.PRESS), 1000f, true, 0);
+                    CtrlEnvironmentData[3].Value = sysUnit.ToDisplayValueStr(item.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AIR_PRESS), 1000f, true, 0);
+                    CtrlEnvironmentData[4].Value = sysUnit.ToDisplayValueStr(item.Environment.Bar, EnvironmentParam.GetUnit(EnvironmentParam.Type.Bar), 1000f, true, 0);
+                }
+                else if (item.ControlType == ControlStep.CtrlType.CONNECT_DCIR)
+                {
+                    ControlType = ControlStep.CtrlType.CONNECT_DCIR;
+                    CtrlJumpType = item.CtrlJump;
+                    RefreshCtrlCanData();
+                }
+                else
+                {
+                    // Any control type not handled above is shown as TIME, and no value is loaded
+                    // into the fields.
+                    ControlType = ControlStep.CtrlType.TIME;
+                }
+            }
+            // This runs after ControlType and the values are set, so the final display reflects
+            // the chosen type.
+            RefreshCtrlDisplay();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,65 @@
+using System.Windows;
+using System.Windows.Controls;
+using WpfCommon.Models.Step;
+
+namespace WpfStep.View
+{
+    public class StepParamDataTemplateSelector : DataTemplateSelector
+    {
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
+        {
+            FrameworkElement element = container as FrameworkElement;
+            // A direct cast throws for a non-StepItemModel item. A null item reaches the base
+            // call.
+            var data = (StepItemModel)item;
+            if (data != null)
+            {              
+                // If-items are checked before the step type, so their template wins whatever
+                // StepType they have.
+                if (data.IsIfItem)
+                {
+                    if (data.IfItemType == WpfCommon.StepIfItemType.Dbc)
+                        return element.FindResource("IfDbcStepSettingDataTemplate") as DataTemplate;
+                    else if (data.IfItemType == WpfCommon.StepIfItemType.Smbus)
+                        return element.FindResource("IfSmbusStepSettingDataTemplate") as DataTemplate;
+                    else
+                        return element.FindResource("IfStepSettingDataTemplate1") as DataTemplate;
+                }
+                // The template key must exist in the element's resource scope, or FindResource
+                // throws.
+                switch (data.StepType)
+                {
+                    case Common.StepType.type.SetPowerLevel:
+                    case Common.StepType.type.WifiVolt:
+                    case Common.StepType.type.PwrOnOff:
+                    case Common.StepType.type.WfiCal:
+                    case Common.StepType.type.Tx:
+                    case Common.StepType.type.Rx:
+                    case Common.StepType.type.Dut:
+                    case Common.StepType.type.Comand:
+                    case Common.StepType.type.Disconnect:
+                    case Common.StepType.type.DbcCommand:
+                    case Common.StepType.type.EndMessage:
+                    case Common.StepType.type.PSet:
+                    case Common.StepType.type.RepeatDbcCommand:
+                    case Common.StepType.type.BatteryPara:
+                        return element.FindResource("NormalStepSettingDataTemplate") as DataTemplate;
+                    case Common.StepType.type.CycleStart:
+                        return element.FindResource("CycleStepSettingDataTemplate") as DataTemplate;
+                    case Common.StepType.type.CommonMessage:
+                    case Common.StepType.type.CustomMessage:
+                    case Common.StepType.type.DelayByCycle:
+                    case Common.StepType.type.ActivePowerDown:
+                    case Common.StepType.type.TextMessage:
+                    case Common.StepType.type.LedControl:
+                        return element.FindResource("TextDataTemplate") as DataTemplate;
+                    // Any other step type returns null, so its parameter cell shows no editor.
+                    default:
+                        return null;
+                }
+            }
+            else
+            { return base.SelectTemplate(item, container); }
+        }
+    }
+}
