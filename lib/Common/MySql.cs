@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using System.Text.RegularExpressions;
+using Common.Version;
+using MySql.Data.MySqlClient;
+
+namespace Common
+{
+    /// <summary>
+    /// 服务器数据库里测试、通道、版本信息的查询. 表名后缀(yyyyMMdd...)分开的历史表为 h_test + 后缀,
+    /// 当前测试在 test 表, dev_uid = 设备类型 * 10000 + 设备号
+    /// </summary>
+    public class MySql
+    {
+        private static uint MakeDevUid(byte devType, int devID)
+        {
+            return (uint)(devType * 10000 + devID);
+        }
+
+        private static MySqlParameter[] ChlParams(byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            return new MySqlParameter[]
+            {
+                new MySqlParameter("@dev_uid", MakeDevUid(devType, devID)),
+                new MySqlParameter("@unit_id", unitID),
+                new MySqlParameter("@chl_id", chlID),
+                new MySqlParameter("@test_id", testID),
+            };
+        }
+
+        private const string ChlCnd = " dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id";
+
+        /// <summary>
+        /// 服务器版本, 取自 svr_info; 没有记录时为 0, 即比所有版本都旧
+        /// </summary>
+        public static ServerVersion GetSvrVersion(string svrIP, bool bLogErr = true)
+        {
+            string[] parts = MySqlHelper9.GetSvrVersionStr(svrIP, bLogErr).Split('.');
+            uint[] weights = { 10000000, 100000, 1 };
+            uint ver = 0;
+            for (int i = 0; i < parts.Length && i < weights.Length; i++)
+            {
+                uint n;
+                if (uint.TryParse(parts[i].Trim(), out n))
+                {
+                    ver += n * weights[i];
+                }
+            }
+            return (ServerVersion)ver;
+        }
+
+        public static string GetSvrGUID(string svrIP, bool bLogErr = true)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select svr_guid from svr_info limit 1", bLogErr);
+            return dv.Count > 0 ? Sql.ParseStr(dv, 0, "svr_guid") : string.Empty;
+        }
+
+        /// <summary>
+        /// 所有历史表的后缀(h_test 之后以 yyyyMMdd 开头的部分), 新的在前
+        /// </summary>
+        public static List<string> GetAllTableName(string svrIP)
+        {
+            List<string> list = new List<string>();
+            DataView dv = MySqlHelper.Execute(svrIP,
+                "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_SCHEMA = @db AND TABLE_NAME LIKE 'h\\_test%' ORDER BY TABLE_NAME DESC",
+                true, new MySqlParameter("@db", MySqlHelper.DbName));
+            for (int i = 0; i < dv.Count; i++)
+            {
+                string strSuffix = Sql.ParseStr(dv, i, "TABLE_NAME").Substring("h_test".Length);
+                if (Regex.IsMatch(strSuffix, "^[0-9]{8}"))
+                {
+                    list.Add(strSuffix);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 测试所在历史表的后缀; 找不到为空串
+        /// </summary>
+        public static string LookForTableName(string svrIP, Enum devType, int devID, int unitID, int chlID, uint testID)
+        {
+            foreach (string strSuffix in GetAllTableName(svrIP))
+            {
+                DataView dv = MySqlHelper.Execute(svrIP, "select test_id from h_test" + strSuffix + " where" + ChlCnd + " and test_id = @test_id limit 1",
+                    true, ChlParams(Convert.ToByte(devType), devID, unitID, chlID, testID));
+                if (dv.Count > 0)
+                {
+                    return strSuffix;
+                }
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// 测试记录: 先找当前测试表 test, 再找各历史表; 没有时为 null
+        /// </summary>
+        private static DataView GetTestRow(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            List<string> listTable = new List<string>();
+            listTable.Add("test");
+            foreach (string strSuffix in GetAllTableName(svrIP))
+            {
+                listTable.Add("h_test" + strSuffix);
+            }
+            foreach (string strTable in listTable)
+            {
+                DataView dv = MySqlHelper.Execute(svrIP, "select * from " + strTable + " where" + ChlCnd + " and test_id = @test_id limit 1",
+                    true, ChlParams(devType, devID, unitID, chlID, testID));
+                if (dv.Count > 0)
+                {
+                    return dv;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 通道当前的测试号, 没有测试时为 0
+        /// </summary>
+        public static uint GetCurrTestID(string svrIP, byte devType, int devID, int unitID, int chlID)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select test_id from test where" + ChlCnd + " order by test_id desc limit 1",
+                true, ChlParams(devType, devID, unitID, chlID, 0));
+            return dv.Count > 0 ? Sql.ParseUInt32(dv, 0, "test_id") : 0;
+        }
+
+        public static bool GetRemark(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID, out string remark)
+        {
+            remark = string.Empty;
+            DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);
+            if (dv == null)
+            {
+                return false;
+            }
+            remark = Sql.ParseStr(dv, 0, "info");
+            return true;
+        }
+
+        public static string GetBarcode(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);
+            return dv == null ? string.Empty : Sql.ParseStr(dv, 0, "battery_code");
+        }
+
+        public static DateTime GetStartDateTime(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);
+            return dv == null ? DateTime.MinValue : Sql.ParseDateTime(dv, 0, "start_time");
+        }
+
+        public static string GetNdcPath(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);
+            return dv == null ? string.Empty : Sql.ParseStr(dv, 0, "ndc_path");
+        }
+
+        /// <summary>
+        /// 测试的工步修改次数
+        /// </summary>
+        public static int GetModifyCount(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select count(*) as cnt from bts_step_modify where" + ChlCnd + " and test_id = @test_id",
+                true, ChlParams(devType, devID, unitID, chlID, testID));
+            return Sql.ParseInt32(dv, 0, "cnt");
+        }
+
+        /// <summary>
+        /// 测试备注表 test_note 的一条: nModifyIndex 为第几次修改(从 1 起), 小于 1 取最新一条
+        /// </summary>
+        public static TestNoteChlInfo GetTestNoteChlInfo(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID, int nModifyIndex)
+        {
+            string strSql = "select * from test_note where" + ChlCnd + " and test_id = @test_id";
+            if (nModifyIndex < 1)
+            {
+                strSql += " order by pair_id desc limit 1";
+            }
+            else
+            {
+                strSql += " order by pair_id asc limit " + (nModifyIndex - 1) + ",1";
+            }
+            DataView dv = MySqlHelper.Execute(svrIP, strSql, true, ChlParams(devType, devID, unitID, chlID, testID));
+            TestNoteChlInfo info = new TestNoteChlInfo();
+            if (dv.Count > 0)
+            {
+                info.SN = Sql.ParseStr(dv, 0, "sn");
+                info.FormationName = Sql.ParseStr(dv, 0, "formation_name");
+                info.StepName = Sql.ParseStr(dv, 0, "step_name");
+            }
+            return info;
+        }
+
+        /// <summary>
+        /// 条码是否在某个历史测试里用过: 8.0.0 以前的服务器记在 barcode_history, 之后在各历史表
+        /// </summary>
+        public static bool IsBarcodeExistInHistory(string svrIP, string barcode)
+        {
+            List<string> listTable = new List<string>();
+            listTable.Add("barcode_history");
+            foreach (string strSuffix in GetAllTableName(svrIP))
+            {
+                listTable.Add("h_test" + strSuffix);
+            }
+            foreach (string strTable in listTable)
+            {
+                DataView dv = MySqlHelper.Execute(svrIP, "select test_id from " + strTable + " where battery_code = @code limit 1",
+                    true, new MySqlParameter("@code", barcode));
+                if (dv.Count > 0)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 8.0.0 以前的服务器把 UTF-8 字节逐个存成字符, 读出后还原; 新服务器原样返回
+        /// </summary>
+        public static string Utf8ToUnicode(string str, ServerVersion svrVer)
+        {
+            if (string.IsNullOrEmpty(str) || svrVer >= ServerVersion.V_800)
+            {
+                return str;
+            }
+            return Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(str));
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Data;
+using System.IO;
+using Common;
+using Xunit;
+
+namespace BTS.Tests
+{
+    /// <summary>
+    /// The server's database on this machine's MariaDB (.ci/run sets it up): the login as App.InitMySql
+    /// sets it, and a fresh schema from db/bts63.sql for each test. The tests that use it run one at a time.
+    /// </summary>
+    public static class Bts63
+    {
+        public const string SvrIP = "127.0.0.1";
+
+        public static void Reset()
+        {
+            MySqlHelper.DbName = "bts63";
+            MySqlHelper.UserName = "BtsClient";
+            MySqlHelper.Pwd = "<DB_PASSWORD>";
+            DataView dv = MySqlHelper.Execute(SvrIP, "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_SCHEMA = DATABASE()");
+            for (int i = 0; i < dv.Count; i++)
+            {
+                Run("drop table `" + Sql.ParseStr(dv, i, "TABLE_NAME") + "`");
+            }
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "db", "bts63.sql")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            Run(File.ReadAllText(Path.Combine(dir, "db", "bts63.sql")));
+        }
+
+        public static void Run(string strSql)
+        {
+            MySqlHelper.ExecuteNonQuery(SvrIP, strSql);
+        }
+    }
+
+    [CollectionDefinition("bts63", DisableParallelization = true)]
+    public class Bts63Collection
+    {
+    }
+}
