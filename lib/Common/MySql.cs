@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Common.Version;
@@ -213,6 +214,67 @@ namespace Common
                 }
             }
             return false;
+        }
+
+        private const string BusIndexMapTable = "CREATE TABLE IF NOT EXISTS bus_index_map (dev_uid INT UNSIGNED NOT NULL, unit_id TINYINT UNSIGNED NOT NULL, chl_id SMALLINT UNSIGNED NOT NULL, can_bus_index VARCHAR(64), msg_chl VARCHAR(64), rs485_bus_index VARCHAR(64))";
+
+        /// <summary>
+        /// 总线映射表, 没有时建上
+        /// </summary>
+        public static void CreateBusIndexMapTable(string svrIP)
+        {
+            MySqlHelper.ExecuteNonQuery(svrIP, BusIndexMapTable);
+        }
+
+        private static List<byte> ParseBusList(string str)
+        {
+            return str.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(byte.Parse).ToList();
+        }
+
+        /// <summary>
+        /// 读出一个通道的总线映射; 表里没有时为 null
+        /// </summary>
+        private static BusIndexMap GetBusIndexMap(string svrIP, uint devUid, byte unitID, int chlID)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select * from bus_index_map where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id", true,
+                new MySqlParameter("@dev_uid", devUid), new MySqlParameter("@unit_id", unitID), new MySqlParameter("@chl_id", chlID));
+            if (dv.Count <= 0)
+            {
+                return null;
+            }
+            BusIndexMap map = new BusIndexMap();
+            map.ListCanBusIndex = ParseBusList(Sql.ParseStr(dv, 0, "can_bus_index"));
+            map.ListMsgChl = ParseBusList(Sql.ParseStr(dv, 0, "msg_chl"));
+            map.ListRs485BusIndex = ParseBusList(Sql.ParseStr(dv, 0, "rs485_bus_index"));
+            return map;
+        }
+
+        /// <summary>
+        /// 保存各通道的总线映射, 替换原有的
+        /// </summary>
+        public static void UpdateBusIndex(string svrIP, List<BusIndexMap> listMap)
+        {
+            foreach (BusIndexMap map in listMap)
+            {
+                MySqlParameter[] keys = { new MySqlParameter("@dev_uid", map.DevUid), new MySqlParameter("@unit_id", map.UnitID), new MySqlParameter("@chl_id", map.ChlID) };
+                MySqlHelper.ExecuteNonQuery(svrIP, "delete from bus_index_map where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id", true, keys);
+                MySqlHelper.ExecuteNonQuery(svrIP, "insert into bus_index_map values (@dev_uid, @unit_id, @chl_id, @can, @msg, @rs485)", true,
+                    new MySqlParameter("@dev_uid", map.DevUid), new MySqlParameter("@unit_id", map.UnitID), new MySqlParameter("@chl_id", map.ChlID),
+                    new MySqlParameter("@can", string.Join(",", map.ListCanBusIndex)),
+                    new MySqlParameter("@msg", string.Join(",", map.ListMsgChl)),
+                    new MySqlParameter("@rs485", string.Join(",", map.ListRs485BusIndex)));
+            }
+        }
+
+        /// <summary>
+        /// 设备升级换了设备类型: 总线映射移到新的 dev_uid 下
+        /// </summary>
+        public static void ZwjUpgradeMoveBusIndexMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
+        {
+            CreateBusIndexMapTable(svrIP);
+            MySqlHelper.ExecuteNonQuery(svrIP, "update bus_index_map set dev_uid = @new_uid where dev_uid = @old_uid", true,
+                new MySqlParameter("@new_uid", MakeDevUid(Convert.ToByte(newDevType), devID)),
+                new MySqlParameter("@old_uid", MakeDevUid(Convert.ToByte(oldDevType), devID)));
         }
 
         /// <summary>
