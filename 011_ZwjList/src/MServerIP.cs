@@ -3,6 +3,7 @@ using Network;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
@@ -116,8 +117,9 @@ namespace ZwjList
             //获取所有IP设备
             foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
             {
-                // Only Ethernet adapters count here, and their up or down state is not checked.
-                if (ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
+                // Only Ethernet adapters count here, and their up or down state is not checked;
+                // loopback counts too while Udp.BroadcastAddress points at this machine.
+                if (ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet || ni.NetworkInterfaceType == NetworkInterfaceType.Loopback && IPAddress.IsLoopback(Udp.BroadcastAddress))
                 {
                     foreach (UnicastIPAddressInformation ip in ni.GetIPProperties().UnicastAddresses)
                     {

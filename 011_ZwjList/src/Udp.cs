@@ -20,6 +20,12 @@ namespace ZwjList
         public event appMsg ClientAppEvent;
         IPEndPoint remoteIpep;
         /// <summary>
+        /// Target of Send(msg): 255.255.255.255 unless the environment variable ZWJ_BROADCAST_IP
+        /// names another address. A loopback address points the search at this machine (the
+        /// middle-machine stand-in); then the loopback interface gets a socket as well.
+        /// </summary>
+        public static IPAddress BroadcastAddress { get; set; } = IPAddress.Parse(Environment.GetEnvironmentVariable("ZWJ_BROADCAST_IP") ?? "255.255.255.255");
+        /// <summary>
         /// True only for the fixed-port constructor; there the socket set is never rebuilt when
         /// addresses change.
         /// </summary>
@@ -94,9 +100,11 @@ namespace ZwjList
             //获取所有IP设备
             foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
             {
-                if (ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet || ni.NetworkInterfaceType == NetworkInterfaceType.Wireless80211)
+                // Mono reports the loopback interface's status as Unknown, so it is not asked to be Up.
+                bool bLoopback = ni.NetworkInterfaceType == NetworkInterfaceType.Loopback && IPAddress.IsLoopback(BroadcastAddress);
+                if (ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet || ni.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || bLoopback)
                 {
-                    if (ni.OperationalStatus == OperationalStatus.Up)
+                    if (ni.OperationalStatus == OperationalStatus.Up || bLoopback)
                     {
                         IPInterfaceProperties iPInterfaceProperties = ni.GetIPProperties();
                         foreach (UnicastIPAddressInformation ip in iPInterfaceProperties.UnicastAddresses)
@@ -122,7 +130,7 @@ namespace ZwjList
             CheckLocalIP();
             // Every overload targets port 9999 unless a port is given, and each send runs on its
             // own thread.
-            remoteIpep = new IPEndPoint(IPAddress.Broadcast, 9999);  //255.255.255.255
+            remoteIpep = new IPEndPoint(BroadcastAddress, 9999);  //255.255.255.255
             System.Threading.Thread sendThread = new System.Threading.Thread(SendMessage);
             sendThread.Start(msg);
         }
@@ -291,7 +299,10 @@ namespace ZwjList
 
             foreach (var t in _listThreadRecv)
             {
-                if (t.IsAlive)
+                // A receive released by the close ends its thread by itself; only a thread still
+                // running after a short wait is aborted (under Mono, aborting a thread that is
+                // just ending crashes the process).
+                if (t.IsAlive && !t.Join(500))
                 {
                     t.Abort();
                 }
