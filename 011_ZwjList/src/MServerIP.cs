@@ -119,7 +119,7 @@ namespace ZwjList
             {
                 // Only Ethernet adapters count here, and their up or down state is not checked;
                 // loopback counts too while Udp.BroadcastAddress points at this machine.
-                if (ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet || ni.NetworkInterfaceType == NetworkInterfaceType.Loopback && IPAddress.IsLoopback(Udp.BroadcastAddress))
+                if (ni.NetworkInterfaceType == NetworkInterfaceType.Ethernet || (ni.NetworkInterfaceType == NetworkInterfaceType.Loopback && IPAddress.IsLoopback(Udp.BroadcastAddress)))
                 {
                     foreach (UnicastIPAddressInformation ip in ni.GetIPProperties().UnicastAddresses)
                     {

@@ -130,7 +130,7 @@ namespace ZwjList
             CheckLocalIP();
             // Every overload targets port 9999 unless a port is given, and each send runs on its
             // own thread.
-            remoteIpep = new IPEndPoint(BroadcastAddress, 9999);  //255.255.255.255
+            remoteIpep = new IPEndPoint(BroadcastAddress, 9999);  //默认255.255.255.255
             System.Threading.Thread sendThread = new System.Threading.Thread(SendMessage);
             sendThread.Start(msg);
         }

@@ -28,7 +28,7 @@ namespace MiddleMachine
         readonly TextWriter _log;
         volatile bool _stopped;
 
-        public MiddleMachine(string mac, string ip, string mask, string gateway, string serverIP, TextWriter log = null, int port = 9999)
+        public MiddleMachine(string mac, string ip, string mask, string gateway, string serverIP, TextWriter log = null)
         {
             _log = log ?? TextWriter.Null;
             BitConverter.GetBytes(cmd_search).CopyTo(_record, 0);
@@ -44,7 +44,7 @@ namespace MiddleMachine
             IPAddress.Parse(serverIP).GetAddressBytes().CopyTo(_record, 28);
             _record[36] = 7;
             _record[39] = 1;
-            _client = new UdpClient(new IPEndPoint(IPAddress.Any, port));
+            _client = new UdpClient(new IPEndPoint(IPAddress.Any, 9999));
             _thread = new Thread(Run) { IsBackground = true };
             _thread.Start();
         }
