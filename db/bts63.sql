@@ -220,3 +220,13 @@ CREATE TABLE QuavilorMesBindinfo (
   chl_id SMALLINT UNSIGNED NOT NULL,
   lot_id VARCHAR(255)
 );
+
+-- the buses of a channel: lists of bus numbers as text, e.g. '1,2' (the client also makes it when missing)
+CREATE TABLE bus_index_map (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  can_bus_index VARCHAR(64),
+  msg_chl VARCHAR(64),
+  rs485_bus_index VARCHAR(64)
+);
