@@ -68,6 +68,19 @@ namespace Common
 
         internal static DataSet GetDataSet(string svrIP, string strSql, bool bLogErr, params MySqlParameter[] parameters)
         {
+            return Run(svrIP, strSql, bLogErr, parameters, cmd =>
+            {
+                DataSet ds = new DataSet();
+                using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
+                {
+                    adapter.Fill(ds);
+                }
+                return ds;
+            });
+        }
+
+        private static T Run<T>(string svrIP, string strSql, bool bLogErr, MySqlParameter[] parameters, Func<MySqlCommand, T> run)
+        {
             try
             {
                 using (MySqlConnection conn = new MySqlConnection(GetConnStr(svrIP)))
@@ -75,19 +88,14 @@ namespace Common
                 {
                     cmd.Parameters.AddRange(parameters);
                     conn.Open();
-                    DataSet ds = new DataSet();
-                    using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
-                    {
-                        adapter.Fill(ds);
-                    }
-                    return ds;
+                    return run(cmd);
                 }
             }
             catch (Exception ex)
             {
                 if (bLogErr)
                 {
-                    LogFile.LogErr(string.Format("数据库查询失败{0}: {1} {2}", svrIP, strSql, ex.Message));
+                    LogFile.LogErr(string.Format("数据库执行失败{0}: {1} {2}", svrIP, strSql, ex.Message));
                 }
                 throw;
             }
@@ -103,24 +111,7 @@ namespace Common
 
         internal static int ExecuteNonQuery(string svrIP, string strSql, bool bLogErr, params MySqlParameter[] parameters)
         {
-            try
-            {
-                using (MySqlConnection conn = new MySqlConnection(GetConnStr(svrIP)))
-                using (MySqlCommand cmd = new MySqlCommand(strSql, conn))
-                {
-                    cmd.Parameters.AddRange(parameters);
-                    conn.Open();
-                    return cmd.ExecuteNonQuery();
-                }
-            }
-            catch (Exception ex)
-            {
-                if (bLogErr)
-                {
-                    LogFile.LogErr(string.Format("数据库执行失败{0}: {1} {2}", svrIP, strSql, ex.Message));
-                }
-                throw;
-            }
+            return Run(svrIP, strSql, bLogErr, parameters, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>

@@ -8,64 +8,55 @@ namespace Common
     /// </summary>
     public class Sql
     {
-        private static object GetValue(DataView dv, int nRow, string strCol)
+        private static T Parse<T>(DataView dv, int nRow, string strCol, Func<object, T> convert)
         {
             object value = dv[nRow][strCol];
-            return value == DBNull.Value ? null : value;
+            return value == DBNull.Value ? default(T) : convert(value);
         }
 
         public static string ParseStr(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? string.Empty : value.ToString();
+            return Parse(dv, nRow, strCol, Convert.ToString) ?? string.Empty;
         }
 
         public static byte ParseByte(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? (byte)0 : Convert.ToByte(value);
+            return Parse(dv, nRow, strCol, Convert.ToByte);
         }
 
         public static ushort ParseUInt16(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? (ushort)0 : Convert.ToUInt16(value);
+            return Parse(dv, nRow, strCol, Convert.ToUInt16);
         }
 
         public static int ParseInt32(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? 0 : Convert.ToInt32(value);
+            return Parse(dv, nRow, strCol, Convert.ToInt32);
         }
 
         public static uint ParseUInt32(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? 0 : Convert.ToUInt32(value);
+            return Parse(dv, nRow, strCol, Convert.ToUInt32);
         }
 
         public static long ParseInt64(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? 0 : Convert.ToInt64(value);
+            return Parse(dv, nRow, strCol, Convert.ToInt64);
         }
 
         public static ulong ParseUInt64(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? 0 : Convert.ToUInt64(value);
+            return Parse(dv, nRow, strCol, Convert.ToUInt64);
         }
 
         public static double ParseDouble(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? 0 : Convert.ToDouble(value);
+            return Parse(dv, nRow, strCol, Convert.ToDouble);
         }
 
         public static DateTime ParseDateTime(DataView dv, int nRow, string strCol)
         {
-            object value = GetValue(dv, nRow, strCol);
-            return value == null ? DateTime.MinValue : Convert.ToDateTime(value);
+            return Parse(dv, nRow, strCol, Convert.ToDateTime);
         }
     }
 }
