@@ -5,7 +5,7 @@ namespace Common
     /// <summary>
     /// 字符串转换
     /// </summary>
-    public static class StrChg
+    public class StrChg
     {
         /// <summary>
         /// 用户输入放进 SQL 的 like '%...%' 前转义: 反斜杠、单引号, 以及 like 的通配符 % 和 _ 都按原字符匹配
