@@ -18,7 +18,7 @@ namespace Common
 
         public static int Port { get; set; } = 3306;
 
-        public static string GetConnStr(string svrIP, string userName, string pwd, int port, string dbName)
+        private static string GetConnStr(string svrIP, string userName, string pwd, int port, string dbName)
         {
             MySqlConnectionStringBuilder sb = new MySqlConnectionStringBuilder();
             sb.Server = svrIP;
@@ -35,7 +35,7 @@ namespace Common
             return sb.ConnectionString;
         }
 
-        public static string GetConnStr(string svrIP)
+        private static string GetConnStr(string svrIP)
         {
             return GetConnStr(svrIP, UserName, Pwd, Port, DbName);
         }
