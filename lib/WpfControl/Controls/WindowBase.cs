@@ -1,0 +1,25 @@
+using System.Reflection;
+using System.Windows;
+
+namespace WpfControl.Controls
+{
+    /// <summary>
+    /// 窗口基类
+    /// </summary>
+    public class WindowBase : Window
+    {
+        private static readonly FieldInfo _showingAsDialog = typeof(Window).GetField("_showingAsDialog", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// 窗口是否以ShowDialog方式打开（只有模态窗口可以设置DialogResult）
+        /// </summary>
+        public static bool IsModal(Window window)
+        {
+            if (window == null || _showingAsDialog == null)
+            {
+                return false;
+            }
+            return (bool)_showingAsDialog.GetValue(window);
+        }
+    }
+}
