@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
@@ -7,37 +6,18 @@ using System.Windows.Media.Animation;
 namespace WpfControl.Controls
 {
     /// <summary>
-    /// 弹出窗口（对话框）基类：归属当前活动窗口
+    /// 弹出窗口（对话框）基类：默认归属主窗口
     /// </summary>
     public class WindowPopup : WindowBase
     {
         public WindowPopup()
         {
-            // 没有指定Owner时归属当前活动窗口，CenterOwner才有参照
-            Window owner = GetActiveWindow();
-            if (owner != null && owner != this)
+            // 没有指定Owner时归属主窗口，CenterOwner才有参照；只能归属已经显示过的窗口
+            Window main = Application.Current != null && Application.Current.Dispatcher.CheckAccess() ? Application.Current.MainWindow : null;
+            if (main != null && main != this && new WindowInteropHelper(main).Handle != IntPtr.Zero)
             {
-                Owner = owner;
+                Owner = main;
             }
-        }
-
-        /// <summary>
-        /// 当前线程中已显示的活动窗口，没有则为主窗口
-        /// </summary>
-        internal static Window GetActiveWindow()
-        {
-            Application app = Application.Current;
-            if (app == null || !app.Dispatcher.CheckAccess())
-            {
-                return null;
-            }
-            Window win = app.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive) ?? app.MainWindow;
-            // 只能归属已经显示过的窗口
-            if (win == null || new WindowInteropHelper(win).Handle == IntPtr.Zero)
-            {
-                return null;
-            }
-            return win;
         }
 
         /// <summary>
