@@ -68,7 +68,7 @@ namespace WpfBTSDA
             {
                 // Only the first copy raises the base Startup handling.
                 base.OnStartup(e);
-                RuntimeData.StartType = WinStartType.DA;
+                RuntimeData.StartType = WinStartType.BTS_DA;
                 System.Windows.Forms.Application.EnableVisualStyles();
 
                 // Removing before adding keeps each handler registered once if this runs again.

@@ -25,12 +25,13 @@ namespace WpfCommon
     public enum BarcodeFileType
     {
         /// <summary>
-        /// The values are implicit, from DBF at 0 to TXT at 2, so reordering changes any stored
+        /// The values are implicit, from DBF at 0 to Excel at 3, so reordering changes any stored
         /// choice.
         /// </summary>
         DBF,
         CSV,
-        TXT
+        Text,
+        Excel
     }
 }
 

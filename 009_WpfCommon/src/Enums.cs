@@ -16,7 +16,7 @@ namespace WpfCommon
         /// <summary>
         /// 设备
         /// </summary>
-        Dev
+        Device
     }
 
     /// <summary>
@@ -37,9 +37,17 @@ namespace WpfCommon
         /// </summary>
         SvrWarning,
         /// <summary>
-        /// 离线
+        /// 服务器未授权
         /// </summary>
-        Offline,
+        UnLicense,
+        /// <summary>
+        /// 设备在线
+        /// </summary>
+        DevOnline,
+        /// <summary>
+        /// 设备离线
+        /// </summary>
+        DevOffline,
         /// <summary>
         /// 空闲
         /// </summary>
@@ -67,7 +75,15 @@ namespace WpfCommon
         /// <summary>
         /// 禁用
         /// </summary>
-        Forbidden
+        Forbidden,
+        /// <summary>
+        /// 中位机列表: 未选中
+        /// </summary>
+        Normal,
+        /// <summary>
+        /// 中位机列表: 选中
+        /// </summary>
+        Select
     }
 
 
@@ -380,7 +396,18 @@ namespace WpfCommon
         /// data-analysis window.
         /// </summary>
         BTS_Client,
-        BTS_DA
+        BTS_DA,
+        /// <summary>
+        /// 窗体的打开方式
+        /// </summary>
+        Normal,
+        NotStart,
+        Alone,
+        Modal,
+        New,
+        Father,
+        EidtParam,
+        UChart265
     }
 
 }

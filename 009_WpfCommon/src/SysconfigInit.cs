@@ -191,23 +191,23 @@ namespace WpfCommon
             CurveParam curveParam = new CurveParam();
             CurveLineParam curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.uiCap;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Default);
-            curveLineParam.YAxisType = YAxisType.Default;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YLeft);
+            curveLineParam.YAxisType = YAxisType.YLeft;
             curveParam.ListYLine.Add(curveLineParam);
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.CurTime;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Unit);
-            curveLineParam.YAxisType = YAxisType.Unit;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YRight);
+            curveLineParam.YAxisType = YAxisType.YRight;
             curveParam.ListYLine.Add(curveLineParam);
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.Power;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Aux);
-            curveLineParam.YAxisType = YAxisType.Aux;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YRight1of1);
+            curveLineParam.YAxisType = YAxisType.YRight1of1;
             curveParam.ListYLine.Add(curveLineParam);
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.DcCurr;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Log);
-            curveLineParam.YAxisType = YAxisType.Log;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YRight2of1);
+            curveLineParam.YAxisType = YAxisType.YRight2of1;
             curveParam.ListYLine.Add(curveLineParam);
             systemDA.ListCurve.Add(curveParam);
             //状态
@@ -215,8 +215,8 @@ namespace WpfCommon
             curveParam.XType = AxisType.Status;
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.uiCap;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Default);
-            curveLineParam.YAxisType = YAxisType.Default;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YLeft);
+            curveLineParam.YAxisType = YAxisType.YLeft;
             curveParam.ListYLine.Add(curveLineParam);
             systemDA.ListCurve.Add(curveParam);
             //电压
@@ -224,18 +224,18 @@ namespace WpfCommon
             curveParam.XType = AxisType.Voltage;
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.DcEnergy;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Default);
-            curveLineParam.YAxisType = YAxisType.Default;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YLeft);
+            curveLineParam.YAxisType = YAxisType.YLeft;
             curveParam.ListYLine.Add(curveLineParam);
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.DcCap;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Unit);
-            curveLineParam.YAxisType = YAxisType.Unit;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YRight);
+            curveLineParam.YAxisType = YAxisType.YRight;
             curveParam.ListYLine.Add(curveLineParam);
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.DcTime;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Aux);
-            curveLineParam.YAxisType = YAxisType.Aux;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YRight1of1);
+            curveLineParam.YAxisType = YAxisType.YRight1of1;
             curveParam.ListYLine.Add(curveLineParam);
             systemDA.ListCurve.Add(curveParam);
             //uiCap
@@ -243,16 +243,16 @@ namespace WpfCommon
             curveParam.XType = AxisType.uiCap;
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.ChiralCap;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Default);
-            curveLineParam.YAxisType = YAxisType.Default;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YLeft);
+            curveLineParam.YAxisType = YAxisType.YLeft;
             curveParam.ListYLine.Add(curveLineParam);
             systemDA.ListCurve.Add(curveParam);
             curveParam = new CurveParam();
             curveParam.XType = AxisType.Voltage;
             curveLineParam = new CurveLineParam();
             curveLineParam.AxisType = AxisType.Status;
-            curveLineParam.Color = GetDefaultYColor(YAxisType.Default);
-            curveLineParam.YAxisType = YAxisType.Default;
+            curveLineParam.Color = GetDefaultYColor(YAxisType.YLeft);
+            curveLineParam.YAxisType = YAxisType.YLeft;
             curveParam.ListYLine.Add(curveLineParam);
             systemDA.ListCurve.Add(curveParam);
 
@@ -268,10 +268,10 @@ namespace WpfCommon
             // Any axis type not listed falls back to the Default colour.
             switch (yAxisType)
             {
-                case YAxisType.Default: return ColorTranslator.FromHtml("#FF4D4D");
-                case YAxisType.Unit: return ColorTranslator.FromHtml("#29ACFF");
-                case YAxisType.Aux: return ColorTranslator.FromHtml("#A987FF");
-                case YAxisType.Log: return ColorTranslator.FromHtml("#77AC22");
+                case YAxisType.YLeft: return ColorTranslator.FromHtml("#FF4D4D");
+                case YAxisType.YRight: return ColorTranslator.FromHtml("#29ACFF");
+                case YAxisType.YRight1of1: return ColorTranslator.FromHtml("#A987FF");
+                case YAxisType.YRight2of1: return ColorTranslator.FromHtml("#77AC22");
             }
             return ColorTranslator.FromHtml("#FF4D4D");
         }
@@ -354,7 +354,7 @@ namespace WpfCommon
                     BTS.RefreshLanguage(RuntimeData.SysConfig.Language, null, true);
                     // When running as BTSDAView the target process is "BTSDA", otherwise "BTS". If
                     // several match, only the first gets the message.
-                    var processByName = RuntimeData.StartType == StartType.BTSDAView ? "BTSDA" : "BTS";
+                    var processByName = RuntimeData.StartType == WinStartType.BTS_DA ? "BTSDA" : "BTS";
                     System.Diagnostics.Process tartPrc =
                         System.Diagnostics.Process.GetProcessesByName(processByName)
                             .FirstOrDefault();
@@ -387,7 +387,7 @@ namespace WpfCommon
                 lock (NoticRefreshAsyncLock)
                 {
                     BTS.RefreshLanguage(RuntimeData.SysConfig.Language, null, true);
-                    var processByName = RuntimeData.StartType == StartType.BTSDAView ? "BTSDA" : "BTS";
+                    var processByName = RuntimeData.StartType == WinStartType.BTS_DA ? "BTSDA" : "BTS";
                     var tartPrc =
                         System.Diagnostics.Process.GetProcessesByName(processByName)
                             .FirstOrDefault();
@@ -416,7 +416,7 @@ namespace WpfCommon
                 lock (NoticRefreshAsyncLock)
                 {
                     BTS.RefreshLanguage(RuntimeData.SysConfig.Language, null, true);
-                    var processByName = RuntimeData.StartType == StartType.BTSDAView ? "BTSDA" : "BTS";
+                    var processByName = RuntimeData.StartType == WinStartType.BTS_DA ? "BTSDA" : "BTS";
                     var tartPrc =
                         System.Diagnostics.Process.GetProcessesByName(processByName)
                             .FirstOrDefault();
@@ -445,7 +445,7 @@ namespace WpfCommon
                 lock (NoticRefreshAsyncLock)
                 {
                     BTS.RefreshLanguage(RuntimeData.SysConfig.Language, null, true);
-                    var processByName = RuntimeData.StartType == StartType.BTSDAView ? "BTSDA" : "BTS";
+                    var processByName = RuntimeData.StartType == WinStartType.BTS_DA ? "BTSDA" : "BTS";
                     var tartPrc =
                         System.Diagnostics.Process.GetProcessesByName(processByName)
                             .FirstOrDefault();
@@ -571,7 +571,7 @@ namespace WpfCommon
         {
             try
             {
-                var processByName = RuntimeData.StartType == StartType.BTSDAView ? "BTSDA" : "BTS";
+                var processByName = RuntimeData.StartType == WinStartType.BTS_DA ? "BTSDA" : "BTS";
                 var mainPrc = System.Diagnostics.Process.GetProcessesByName(processByName).FirstOrDefault();
                 if (mainPrc == null)
                 {
@@ -596,7 +596,7 @@ namespace WpfCommon
                 lock (NoticRefreshAsyncLock)
                 {
                     BTS.RefreshLanguage(RuntimeData.SysConfig.Language, null, true);
-                    var processByName = RuntimeData.StartType == StartType.BTSDAView ? "BTSDA" : "BTS";
+                    var processByName = RuntimeData.StartType == WinStartType.BTS_DA ? "BTSDA" : "BTS";
                     var tartPrc =
                         System.Diagnostics.Process.GetProcessesByName(processByName)
                             .FirstOrDefault();

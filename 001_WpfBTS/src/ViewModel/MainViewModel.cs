@@ -257,7 +257,7 @@ namespace WpfBTS.ViewModel
             // When the key is missing, TryGetValue sets strRemark to null, not to the empty
             // string.
             RuntimeData.SysConfig.DicSvrRemark.TryGetValue(svrIPPort, out strRemark);
-            DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = ips[0], RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.Offline };
+            DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = ips[0], RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.SvrOffline };
             // With no port given, the default is 8001. For example "10.x.x.x" becomes port 8001
             // and "10.x.x.x:8002" becomes port 8002.
             svrNode.Port = "8001";
@@ -389,7 +389,7 @@ namespace WpfBTS.ViewModel
                     }
                     string strRemark = string.Empty;
                     RuntimeData.SysConfig.DicSvrRemark.TryGetValue(svrIPAndPort, out strRemark);
-                    DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = svrIP, Port = port, RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.Offline };
+                    DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = svrIP, Port = port, RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.SvrOffline };
                     DevTreeViewModel.TreeNodes.Add(svrNode);
 
                     if (svrNode.Is9s)
@@ -1960,7 +1960,7 @@ namespace WpfBTS.ViewModel
                 }
                 else
                 {
-                    node.StatusType = DeviceTreeNodeStatusType.Online;
+                    node.StatusType = DeviceTreeNodeStatusType.SvrOnline;
                 }
                 node.SvrDisStatus = (e.Client as Client).SvrDisStatus;
                 node.SvrMemoryStatus = (e.Client as Client).SvrMemoryStatus;
@@ -1992,7 +1992,7 @@ namespace WpfBTS.ViewModel
             if (node != null)
             {
                 node.IsOnline = false;
-                node.StatusType = DeviceTreeNodeStatusType.Offline;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOffline;
                 foreach (var item in node.Children)
                 {
                     item.IsOnline = false;
@@ -2028,7 +2028,7 @@ namespace WpfBTS.ViewModel
                 {
                     node.IsOnline = e.Client.Connected;
                 }
-                node.StatusType = DeviceTreeNodeStatusType.Online;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOnline;
             }
             catch(Exception ex)
             {
@@ -3299,7 +3299,7 @@ namespace WpfBTS.ViewModel
             if (node != null)
             {
                 node.IsOnline = false;
-                node.StatusType = DeviceTreeNodeStatusType.Offline;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOffline;
                 foreach (var item in node.Children)
                 {
                     item.IsOnline = false;
@@ -3333,7 +3333,7 @@ namespace WpfBTS.ViewModel
                 }
                 // The version is read from the server's database each time it reports online.
                 node.Version = MySqlHelper9.GetSvrVersionStr(e.SvrIP, false);
-                node.StatusType = DeviceTreeNodeStatusType.Online;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOnline;
                 node.RefreshTip();
             }
             catch (Exception ex)

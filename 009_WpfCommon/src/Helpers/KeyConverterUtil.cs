@@ -1,4 +1,4 @@
-using Common.SysConfigParam;
+using static Common.SysConfigParam;
 using System;
 using WpfCommon.Models.Config;
 using WinFormKey = System.Windows.Forms;

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Collections.Concurrent;
 using Common;
-using Common.Models;
 using Common.Nda;
 using Common.Ndc;
 using PropertyChanged;
@@ -140,18 +139,18 @@ namespace WpfCommon.Models
         /// </summary>
         public void LoadParamUnits(SystemUnit sysUnit)
         {
-            this.VoltUnit = sysUnit.GetUnitStr(Unit.type.UtV);
-            this.CurrUnit = sysUnit.GetUnitStr(Unit.type.UtA);
-            this.CapUnit = sysUnit.GetUnitStr(Unit.type.UtAh);
-            this.CapRateUnit = sysUnit.GetUnitStr(Unit.type.UtAhPerKg);
-            this.EngUnit = sysUnit.GetUnitStr(Unit.type.UtWh);
-            this.PowUnit = sysUnit.GetUnitStr(Unit.type.UtW);
-            this.TempUnit = sysUnit.GetUnitStr(Unit.type.UtC);
+            this.VoltUnit = sysUnit.GetUnitStr(Unit.type.Volt);
+            this.CurrUnit = sysUnit.GetUnitStr(Unit.type.Curr);
+            this.CapUnit = sysUnit.GetUnitStr(Unit.type.Cap);
+            this.CapRateUnit = sysUnit.GetUnitStr(Unit.type.Weight);
+            this.EngUnit = sysUnit.GetUnitStr(Unit.type.Eng);
+            this.PowUnit = sysUnit.GetUnitStr(Unit.type.Pow);
+            this.TempUnit = sysUnit.GetUnitStr(Unit.type.Temp);
             // The time unit text is kept only when the unit index is below 8. For 8 and above,
             // TimeUnit is set to an empty string, so it carries no unit text.
-            if ((int)sysUnit.GetUnitIndex(Unit.type.UtDateTimeStr) < 8)
+            if ((int)sysUnit.GetUnitIndex(Unit.type.Time) < 8)
             {
-                this.TimeUnit = sysUnit.GetUnitStr(Unit.type.UtDateTimeStr);
+                this.TimeUnit = sysUnit.GetUnitStr(Unit.type.Time);
             }
             else
             {

@@ -64,12 +64,12 @@ namespace WpfCommon.Models
                     strResult = RemarkName;
                 }
                 // 服务器显示IP
-                else if (NodeType == DeviceTreeNodeType.Svr)
+                else if (NodeType == DeviceTreeNodeType.Server)
                 {
                     strResult = SvrIP;
                 }
                 // 设备直接显示DevID
-                else if (NodeType == DeviceTreeNodeType.Dev)
+                else if (NodeType == DeviceTreeNodeType.Device)
                 {
                     strResult = DevID.ToString();
                 }
@@ -79,7 +79,7 @@ namespace WpfCommon.Models
                 }
 
                 // 老版服务器，特殊处理
-                if (NodeType == DeviceTreeNodeType.Svr && Is9s)
+                if (NodeType == DeviceTreeNodeType.Server && Is9s)
                 {
                     // The 9s suffix is added even when a remark replaced the IP, so a renamed old
                     // server stays recognisable.
@@ -337,7 +337,7 @@ namespace WpfCommon.Models
                 case DeviceTreeNodeStatusType.Stoped:
                     strResult = Resource.stop;
                     break;
-                case DeviceTreeNodeStatusType.Offline:
+                case DeviceTreeNodeStatusType.DevOffline:
                     strResult = Resource.offline;
                     break;
             }
@@ -367,7 +367,7 @@ namespace WpfCommon.Models
                     br = res["ProtectBrush"];
                 }
 
-                if (NodeType == DeviceTreeNodeType.Svr)
+                if (NodeType == DeviceTreeNodeType.Server)
                 {
                     tip.ListText.Add(new ToolTipItemModel(Resource.IPAddress, SvrIP));
                     if (IsOnline)
@@ -422,7 +422,7 @@ namespace WpfCommon.Models
                         tip.ListText.Add(itemTemp);
                     }
                 }
-                else if (NodeType == DeviceTreeNodeType.Dev)
+                else if (NodeType == DeviceTreeNodeType.Device)
                 {
                     tip.ListText.Add(new ToolTipItemModel(Resource.devID, DevID.ToString()));
 

@@ -128,7 +128,7 @@ namespace WpfCommon.Models
         }
 
 
-        DownloadStatusType downloadStatus = DownloadStatusType.Connecting;
+        DownloadStatusType downloadStatus = DownloadStatusType.Waiting;
 
         public DownloadStatusType DownloadStatus
         {
@@ -156,7 +156,7 @@ namespace WpfCommon.Models
             this.SavePath = daTask.SaveAsPath;
             // The starting status matches the Waiting branch of TaskBtsdaEx_ResetStatus, so a
             // queued record looks the same before and after its first status event.
-            this.DownloadStatus = daTask.SaveAsExcel ? DownloadStatusType.WaitingExcel : DownloadStatusType.Connecting;
+            this.DownloadStatus = daTask.SaveAsExcel ? DownloadStatusType.WaitingExcel : DownloadStatusType.Waiting;
             this.TaskBtsdaEx = daTask;
             this.TaskBtsdaEx.ResetStatus += TaskBtsdaEx_ResetStatus;
             this.TaskBtsdaEx.ResetProgress += TaskBtsdaEx_ResetProgress;
@@ -175,7 +175,7 @@ namespace WpfCommon.Models
             {
                 if (TaskBtsdaEx.SaveAsStatuss == BTSDALib.BTSData.SaveAsStatus.RunningBts)
                 {
-                    DownloadStatus = TaskBtsdaEx.SaveAsExcel ? DownloadStatusType.RunningExcel : DownloadStatusType.RunningBts;
+                    DownloadStatus = TaskBtsdaEx.SaveAsExcel ? DownloadStatusType.DownloadingExcel : DownloadStatusType.Downloading;
                 }
                 else if (TaskBtsdaEx.SaveAsStatuss == BTSDALib.BTSData.SaveAsStatus.Completed)
                 {
@@ -192,7 +192,7 @@ namespace WpfCommon.Models
                 }
                 else if (TaskBtsdaEx.SaveAsStatuss == BTSDALib.BTSData.SaveAsStatus.Waiting)
                 {
-                    DownloadStatus = TaskBtsdaEx.SaveAsExcel ? DownloadStatusType.WaitingExcel : DownloadStatusType.Connecting;
+                    DownloadStatus = TaskBtsdaEx.SaveAsExcel ? DownloadStatusType.WaitingExcel : DownloadStatusType.Waiting;
                 }
                 else if (TaskBtsdaEx.SaveAsStatuss == BTSDALib.BTSData.SaveAsStatus.Errored)
                 {

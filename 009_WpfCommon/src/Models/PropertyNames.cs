@@ -42,5 +42,23 @@ namespace WpfCommon.Models
         public static readonly PropertyChangedEventArgs Key = new PropertyChangedEventArgs("Key");
         public static readonly PropertyChangedEventArgs Name = new PropertyChangedEventArgs("Name");
         public static readonly PropertyChangedEventArgs Text = new PropertyChangedEventArgs("Text");
+        public static readonly PropertyChangedEventArgs CanEdit = new PropertyChangedEventArgs("CanEdit");
+        public static readonly PropertyChangedEventArgs Data = new PropertyChangedEventArgs("Data");
+        public static readonly PropertyChangedEventArgs DataFormat = new PropertyChangedEventArgs("DataFormat");
+        public static readonly PropertyChangedEventArgs Description = new PropertyChangedEventArgs("Description");
+        public static readonly PropertyChangedEventArgs Enable = new PropertyChangedEventArgs("Enable");
+        public static readonly PropertyChangedEventArgs FrameType = new PropertyChangedEventArgs("FrameType");
+        public static readonly PropertyChangedEventArgs ID = new PropertyChangedEventArgs("ID");
+        public static readonly PropertyChangedEventArgs Interval = new PropertyChangedEventArgs("Interval");
+        public static readonly PropertyChangedEventArgs IsChecked = new PropertyChangedEventArgs("IsChecked");
+        public static readonly PropertyChangedEventArgs IsSelect = new PropertyChangedEventArgs("IsSelect");
+        public static readonly PropertyChangedEventArgs Len = new PropertyChangedEventArgs("Len");
+        public static readonly PropertyChangedEventArgs Max = new PropertyChangedEventArgs("Max");
+        public static readonly PropertyChangedEventArgs NameItem = new PropertyChangedEventArgs("NameItem");
+        public static readonly PropertyChangedEventArgs Order = new PropertyChangedEventArgs("Order");
+        public static readonly PropertyChangedEventArgs SendNum = new PropertyChangedEventArgs("SendNum");
+        public static readonly PropertyChangedEventArgs SendType = new PropertyChangedEventArgs("SendType");
+        public static readonly PropertyChangedEventArgs StartByte = new PropertyChangedEventArgs("StartByte");
+        public static readonly PropertyChangedEventArgs StepLen = new PropertyChangedEventArgs("StepLen");
     }
 }

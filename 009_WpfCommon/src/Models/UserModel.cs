@@ -8,7 +8,7 @@ namespace WpfCommon.Models
     /// PropertyChanged.Fody weaves change notification into every auto-property here, so plain
     /// setters still update bindings.
     /// </summary>
-    [ImplementPropertyChanged]
+    [AddINotifyPropertyChangedInterface]
     public class UserModel
     {
         public string Account { get; set; }

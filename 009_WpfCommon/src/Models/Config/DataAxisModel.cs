@@ -35,16 +35,16 @@ namespace WpfCommon.Models.Config
         /// <summary>
         /// 辅助id
         /// </summary>
-        public int AuxID => Ndc.AuxKey.GetAuxID(AuxKey);
+        public int AuxID => Common.Ndc.AuxKey.GetAuxID(AuxKey);
         
         /// <summary>
         /// 辅助量类型
         /// </summary>
-        public int Type => Ndc.AuxKey.GetAuxType(AuxKey);
+        public int Type => Common.Ndc.AuxKey.GetAuxType(AuxKey);
         /// <summary>
         /// 辅助量类型ID
         /// </summary>
-        public int TypeID => Ndc.AuxKey.GetAuxTypeID(AuxKey);
+        public int TypeID => Common.Ndc.AuxKey.GetAuxTypeID(AuxKey);
         /// <summary>
         /// 辅助量
         /// </summary>

@@ -34,7 +34,7 @@ namespace WpfCommon.Models.Config
                 if (this.isChecked != value)
                 {
                     this.isChecked = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.IsChecked);
+                    this.RaisePropertyChanged(PropertyNames.IsChecked);
                 }
             }
         }
@@ -50,7 +50,7 @@ namespace WpfCommon.Models.Config
                 if (this.nameItem != value)
                 {
                     this.nameItem = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.NameItem);
+                    this.RaisePropertyChanged(PropertyNames.NameItem);
                 }
             }
         }

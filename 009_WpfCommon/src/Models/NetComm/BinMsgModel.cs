@@ -54,7 +54,7 @@ namespace WpfCommon.Models.NetComm
                 if (this.index != value)
                 {
                     this.index = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Index);
+                    this.RaisePropertyChanged(PropertyNames.Index);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace WpfCommon.Models.NetComm
                 if (this.IsSelect != value)
                 {
                     this._binMsgView.Select = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.IsSelect);
+                    this.RaisePropertyChanged(PropertyNames.IsSelect);
                 }
             }
         }
@@ -96,7 +96,7 @@ namespace WpfCommon.Models.NetComm
                 {
                     _binMsgView.Name = value;
                 }
-                this.RaisePropertyChanged(PropertyChangedEventArgsStore.Name);
+                this.RaisePropertyChanged(PropertyNames.Name);
             }
         }
 
@@ -127,8 +127,8 @@ namespace WpfCommon.Models.NetComm
 
                     _binMsgView.ID = i;
                 }
-                this.RaisePropertyChanged(PropertyChangedEventArgsStore.FrameType);
-                this.RaisePropertyChanged(PropertyChangedEventArgsStore.ID);
+                this.RaisePropertyChanged(PropertyNames.FrameType);
+                this.RaisePropertyChanged(PropertyNames.ID);
             }
         }
 
@@ -143,7 +143,7 @@ namespace WpfCommon.Models.NetComm
                 if (!string.Equals(this.Data, value, StringComparison.Ordinal))
                 {
                     this._binMsgView.strData = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Data);
+                    this.RaisePropertyChanged(PropertyNames.Data);
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace WpfCommon.Models.NetComm
                     {
                         this._binMsgView.SetFrameType(value);
                     }
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.FrameType);
+                    this.RaisePropertyChanged(PropertyNames.FrameType);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._binMsgView.SetSendType(value);
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.SendType);
+                    this.RaisePropertyChanged(PropertyNames.SendType);
                 }
             }
         }
@@ -222,7 +222,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._binMsgView.SendNum = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.SendNum);
+                    this.RaisePropertyChanged(PropertyNames.SendNum);
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._binMsgView.Interval = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Interval);
+                    this.RaisePropertyChanged(PropertyNames.Interval);
                 }
             }
         }

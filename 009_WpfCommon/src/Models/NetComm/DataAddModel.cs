@@ -55,7 +55,7 @@ namespace WpfCommon.Models.NetComm
                 if (this.index != value)
                 {
                     this.index = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Index);
+                    this.RaisePropertyChanged(PropertyNames.Index);
                 }
             }
         }
@@ -87,7 +87,7 @@ namespace WpfCommon.Models.NetComm
                 }
                 this._dataAddView.StartByte = value;
 
-                this.RaisePropertyChanged(PropertyChangedEventArgsStore.StartByte);
+                this.RaisePropertyChanged(PropertyNames.StartByte);
             }
         }
 
@@ -106,7 +106,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._dataAddView.Len = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Len);
+                    this.RaisePropertyChanged(PropertyNames.Len);
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace WpfCommon.Models.NetComm
                     {
                         _dataAddView.StepLen = value;
                     }   
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.StepLen);
+                    this.RaisePropertyChanged(PropertyNames.StepLen);
                 }
             }
         }
@@ -164,7 +164,7 @@ namespace WpfCommon.Models.NetComm
                     {
                         _dataAddView.Max = value;
                     }  
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Max);
+                    this.RaisePropertyChanged(PropertyNames.Max);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._dataAddView.SetEnable(value);
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Enable);
+                    this.RaisePropertyChanged(PropertyNames.Enable);
                 }
             }
         }
@@ -204,7 +204,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._dataAddView.SetOrder(value);
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Order);
+                    this.RaisePropertyChanged(PropertyNames.Order);
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace WpfCommon.Models.NetComm
                 else
                 {
                     this._dataAddView.SetDataFormat(value);
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.DataFormat);
+                    this.RaisePropertyChanged(PropertyNames.DataFormat);
                 }
             }
         }

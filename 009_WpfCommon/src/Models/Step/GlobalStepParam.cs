@@ -5,7 +5,7 @@ namespace WpfCommon.Models.Step
     /// Every limit and recording interval is kept as raw text, so parsing, units and range checks
     /// fall to whoever reads these values.
     /// </summary>
-    [ImplementPropertyChanged]
+    [AddINotifyPropertyChangedInterface]
     public class GlobalStepParam
     {
         /// <summary>

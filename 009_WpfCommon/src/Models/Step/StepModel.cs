@@ -9,7 +9,7 @@ namespace WpfCommon.Models.Step
     /// <summary>
     /// 工步结构，包括目录，文件及文件中的某一个工步
     /// </summary>
-    [ImplementPropertyChanged]
+    [AddINotifyPropertyChangedInterface]
     public class StepModel
     {
         #region 文件类型

@@ -1,0 +1,70 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+
+namespace Common
+{
+    /// <summary>
+    /// 程序公共: 目录和语言
+    /// </summary>
+    public class BTS
+    {
+        public static SysConfigParam.Language_Tpye Language = SysConfigParam.Language_Tpye.FollowSystem;
+
+        /// <summary>
+        /// 程序所在目录
+        /// </summary>
+        public static string ExePath()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+        }
+
+        /// <summary>
+        /// 公共配置根目录(所有用户共用)
+        /// </summary>
+        public static string ConfigRootPublic()
+        {
+            string root = Environment.GetEnvironmentVariable("BTS_CONFIG_ROOT");
+            if (string.IsNullOrEmpty(root))
+                root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BTS");
+            return root;
+        }
+
+        /// <summary>
+        /// 系统配置目录
+        /// </summary>
+        public static string ConfigDir()
+        {
+            return Path.Combine(ConfigRootPublic(), "Config");
+        }
+
+        /// <summary>
+        /// 当前用户的配置目录, 不存在时创建
+        /// </summary>
+        public static string CurrUserConfigDir()
+        {
+            string dir = Path.Combine(ConfigRootPublic(), "User", Environment.UserName);
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        public static bool IsZero(double value)
+        {
+            return Math.Abs(value) < 1e-7;
+        }
+
+        /// <summary>
+        /// 切换语言: 设置当前线程和资源的区域
+        /// </summary>
+        public static void RefreshLanguage(SysConfigParam.Language_Tpye lang, object ctrl = null, bool onlyThread = false)
+        {
+            if (!onlyThread)
+                Language = lang;
+            CultureInfo culture = SysConfigParam.GetCulture(lang);
+            Thread.CurrentThread.CurrentUICulture = culture;
+            Thread.CurrentThread.CurrentCulture = culture;
+            Common.Resource.Resource.Culture = culture;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Common
+{
+    /// <summary>
+    /// 通道类型: 主通道和各种辅助通道
+    /// </summary>
+    public class ChlType
+    {
+        public enum type
+        {
+            Main,
+            Volt,
+            Temp
+        }
+
+        public static string Text(type t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("ChlType_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+    }
+}

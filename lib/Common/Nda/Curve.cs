@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+
+namespace Common.Nda
+{
+    /// <summary>
+    /// 曲线: 坐标轴数据项和Y轴位置
+    /// </summary>
+    public static class Curve
+    {
+        /// <summary>
+        /// 坐标轴的数据项; DataArray_* 段为辅助/DBC/SMBus/变量/参数的数据区间
+        /// </summary>
+        public enum AxisType
+        {
+            Undefined = -1,
+            None = 0,
+            Index,
+            Status,
+            Cycle,
+            StepTime,
+            TotalTimevalue,
+            Time,
+            CurTime,
+            ResetTime,
+            LineVoltage,
+            Voltage,
+            LineCurrent,
+            Power,
+            uiCap,
+            AccuCapcity,
+            ChiralCap,
+            DcCap,
+            DcCurr,
+            DcEnergy,
+            DcTime,
+            DV,
+            IC,
+            Q0,
+            ChargeMinusDischargeVoltage,
+            AuxTemp,
+            Temperature,
+            Humidity,
+            VibAmpl,
+            DispSetCurrent,
+            DispSetVoltage,
+            DispSetSIMpedance,
+            Aux,
+            AuxType,
+            Custom,
+            CustomVarIn,
+            VarParamIn,
+            DbcType,
+            SmbusType,
+            ManualContrast,
+            WorkContrast,
+            BaseContrast,
+
+            DataArray_Aux = 100000,
+            DataArray_DBC = 200000,
+            DataArray_DBC_End = 299999,
+            DataArray_SMBus = 300000,
+            DataArray_SMBus_End = 399999,
+            DataArray_Var = 400000,
+            DataArray_Var_End = 499999,
+            DataArray_Param = 500000,
+            DataArray_Param_End = 599999,
+            AdapterRead = 1100000
+        }
+
+        /// <summary>
+        /// 曲线所在的Y轴: 左, 右, 右外1, 右外2
+        /// </summary>
+        public enum YAxisType
+        {
+            YLeft,
+            YRight,
+            YRight1of1,
+            YRight2of1
+        }
+
+        public static AxisType[] DefaultCycleAxisCollege = {
+            AxisType.Cycle, AxisType.DcCap, AxisType.AccuCapcity, AxisType.DcEnergy
+        };
+
+        public static AxisType[] DefaultStepAxisCollege = {
+            AxisType.Cycle, AxisType.Status, AxisType.StepTime, AxisType.LineVoltage, AxisType.LineCurrent, AxisType.AccuCapcity, AxisType.DcEnergy
+        };
+
+        public static AxisType[] DefaultDetailAxisCollege = {
+            AxisType.Index, AxisType.Cycle, AxisType.Status, AxisType.StepTime, AxisType.TotalTimevalue,
+            AxisType.LineVoltage, AxisType.LineCurrent, AxisType.AccuCapcity, AxisType.Power, AxisType.AuxTemp
+        };
+
+        public static string Text(AxisType t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("Axis_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+    }
+}

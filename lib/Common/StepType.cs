@@ -1,0 +1,39 @@
+namespace Common
+{
+    /// <summary>
+    /// 工步类型
+    /// </summary>
+    public class StepType
+    {
+        public enum type
+        {
+            None,
+            Rest,
+            CCChg,
+            CCDChg,
+            CVChg,
+            Cycle,
+            End,
+            Pause,
+            Free,
+            Loop,
+            Pulse,
+            Slope,
+            SubStep,
+            SetVar,
+            Control,
+            ExecuteSimStep,
+            ExecuteChlSimStep
+        }
+
+        public static type[] DefaulStepTypeColleges = {
+            type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.End
+        };
+
+        public static string Text(type t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("Step_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+    }
+}

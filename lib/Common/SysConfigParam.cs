@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using Newtonsoft.Json;
+
+namespace Common
+{
+    /// <summary>
+    /// 系统配置: 保存为json文本, 加载时先取默认值再用文件中的值覆盖
+    /// </summary>
+    public class SysConfigParam
+    {
+        public enum Language_Tpye
+        {
+            FollowSystem,
+            Chinese,
+            English,
+            ChineseTraditional,
+            Korean,
+            Japanese,
+            Portuguese,
+            French,
+            Spanish
+        }
+
+        /// <summary>
+        /// 通道右键菜单
+        /// </summary>
+        public enum RightMenuType
+        {
+            None,
+            Separator,
+            TestChannelCmd,
+            StopChannelCmd,
+            StopCurrentStepCmd,
+            StopCurrentTestCmd,
+            BadChannelTestCmd,
+            PauseSelectedChl,
+            PauseNotSelectedChl,
+            PauseAllChl,
+            DispatchToSlave,
+            ChlRigthManagerModifyRange,
+            TestComment,
+            SaveData,
+            PrintData,
+            Calculator,
+            IrControlPanel,
+            ColumnMenu_Log,
+            Exit
+        }
+
+        /// <summary>
+        /// 通道视图
+        /// </summary>
+        public enum View_Type
+        {
+            CardView,
+            ListView,
+            DetailView,
+            ListDetailView
+        }
+
+        /// <summary>
+        /// 快捷键: WinForms的修饰键和按键
+        /// </summary>
+        public class ShortCutKey
+        {
+            public System.Windows.Forms.Keys ModifierKeys { get; set; }
+            public System.Windows.Forms.Keys Key { get; set; }
+
+            public ShortCutKey()
+            {
+            }
+
+            public ShortCutKey(System.Windows.Forms.Keys modifierKeys, System.Windows.Forms.Keys key)
+            {
+                ModifierKeys = modifierKeys;
+                Key = key;
+            }
+        }
+
+        public static RightMenuType[] DefaultCollegeRigthMenuType = {
+            RightMenuType.TestChannelCmd,
+            RightMenuType.StopChannelCmd,
+            RightMenuType.Separator,
+            RightMenuType.PauseSelectedChl,
+            RightMenuType.StopCurrentStepCmd,
+            RightMenuType.Separator,
+            RightMenuType.TestComment,
+            RightMenuType.ColumnMenu_Log
+        };
+
+        public static Dictionary<RightMenuType, RightMenuType[]> CollegeSubRightMenuType = new Dictionary<RightMenuType, RightMenuType[]>()
+        {
+            {
+                RightMenuType.PauseSelectedChl, new[] {
+                RightMenuType.PauseSelectedChl,
+                RightMenuType.PauseNotSelectedChl,
+                RightMenuType.PauseAllChl
+                }
+            }
+        };
+
+        public Language_Tpye Language { get; set; }
+        public SystemSet sysSet { get; set; } = new SystemSet();
+        public SystemDA SysDA { get; set; } = new SystemDA();
+        public SystemUnit SysUnit { get; set; } = new SystemUnit();
+        public Dictionary<Unit.UnitIndex, SystemUnit> SysUnitDic { get; set; } = new Dictionary<Unit.UnitIndex, SystemUnit>();
+        public AppSkinType AppSkinType { get; set; }
+        public View_Type ViewType { get; set; }
+        public Font CellFont { get; set; }
+        public int CellValueHeight { get; set; }
+        public bool ShowFreeWhenPrt { get; set; }
+        public List<BottomStatusType> BottomStatusList { get; set; } = new List<BottomStatusType>();
+
+        /// <summary>
+        /// 默认值
+        /// </summary>
+        public void Init()
+        {
+            Language = Language_Tpye.FollowSystem;
+            sysSet = new SystemSet();
+            sysSet.Init();
+            SysDA = new SystemDA();
+            SysDA.Init();
+            SysUnitDic = new Dictionary<Unit.UnitIndex, SystemUnit>();
+            SysUnit = SystemUnit.GetDefUnit(Unit.UnitIndex.Cus1);
+            AppSkinType = AppSkinType.White;
+            ViewType = View_Type.CardView;
+            CellFont = new Font("Arial", 9);
+            CellValueHeight = CellFont.Height;
+            ShowFreeWhenPrt = false;
+            BottomStatusList = new List<BottomStatusType>()
+            {
+                BottomStatusType.Notice, BottomStatusType.Error, BottomStatusType.Fan, BottomStatusType.Download
+            };
+        }
+
+        private static JsonSerializerSettings JsonSettings()
+        {
+            return new JsonSerializerSettings()
+            {
+                ObjectCreationHandling = ObjectCreationHandling.Replace,
+                Formatting = Formatting.Indented
+            };
+        }
+
+        /// <summary>
+        /// 保存配置到文件
+        /// </summary>
+        public static void SaveSysConfig(SysConfigParam param, string path)
+        {
+            string dir = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(dir))
+                Directory.CreateDirectory(dir);
+            string text = JsonConvert.SerializeObject(param, JsonSettings());
+            // 先写临时文件再替换, 写一半时不会损坏原配置
+            string tmp = path + ".tmp";
+            File.WriteAllText(tmp, text, Encoding.UTF8);
+            if (File.Exists(path))
+                File.Delete(path);
+            File.Move(tmp, path);
+        }
+
+        /// <summary>
+        /// 从文件加载配置: 以默认值(或当前配置)为底, 文件中有的值覆盖
+        /// </summary>
+        public static SysConfigParam LoadConfigByIni(SysConfigParam current, string path)
+        {
+            SysConfigParam param;
+            if (current != null)
+            {
+                param = JsonConvert.DeserializeObject<SysConfigParam>(JsonConvert.SerializeObject(current, JsonSettings()), JsonSettings());
+            }
+            else
+            {
+                param = new SysConfigParam();
+                param.Init();
+            }
+            JsonConvert.PopulateObject(File.ReadAllText(path, Encoding.UTF8), param, JsonSettings());
+            return param;
+        }
+
+        public static CultureInfo GetCulture(Language_Tpye lang)
+        {
+            switch (lang)
+            {
+                case Language_Tpye.English: return CultureInfo.GetCultureInfo("en");
+                case Language_Tpye.ChineseTraditional: return CultureInfo.GetCultureInfo("zh-TW");
+                case Language_Tpye.Korean: return CultureInfo.GetCultureInfo("ko");
+                case Language_Tpye.Japanese: return CultureInfo.GetCultureInfo("ja");
+                case Language_Tpye.Portuguese: return CultureInfo.GetCultureInfo("pt");
+                case Language_Tpye.French: return CultureInfo.GetCultureInfo("fr");
+                case Language_Tpye.Spanish: return CultureInfo.GetCultureInfo("es");
+                default: return CultureInfo.GetCultureInfo("zh-CN");
+            }
+        }
+
+        public static string Text(RightMenuType t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("RightMenu_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+
+        public static string Text(View_Type t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("ViewType_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Common
+{
+    /// <summary>
+    /// 工步编辑器中可隐藏的项
+    /// </summary>
+    public class SysHideItem
+    {
+        public enum HideType
+        {
+            Aux,
+            TempBox,
+            Other,
+            Profile
+        }
+
+        public static string Text(HideType t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("Hide_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+    }
+}

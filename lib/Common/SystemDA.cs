@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Drawing;
+using Common.Nda;
+
+namespace Common
+{
+    /// <summary>
+    /// 数据分析设置
+    /// </summary>
+    public class SystemDA
+    {
+        public enum ExportType
+        {
+            Exce,
+            CommonReport,
+            CustomReport,
+            CycleReport,
+            LayerReport,
+            SimReport,
+            HuaChengReport
+        }
+
+        public CustomReportParam CustomReport { get; set; } = new CustomReportParam();
+        public List<CurveParam> ListCurve { get; set; } = new List<CurveParam>();
+        public Font DisplayFont { get; set; }
+        public int ExcelThreadCount { get; set; }
+        public bool EmptyRowCopyStep { get; set; }
+        public int DisplayCycleCount { get; set; }
+        public bool IsDisplayRecordLog { get; set; }
+        public bool IsDisplayTipLog { get; set; }
+        public bool IsDisplayWarningLog { get; set; }
+        public bool IsDisplayErrLog { get; set; }
+        public List<Curve.AxisType> ListCycleDisplay { get; set; } = new List<Curve.AxisType>();
+        public List<Curve.AxisType> ListStepDisplay { get; set; } = new List<Curve.AxisType>();
+        public List<Curve.AxisType> ListDetailDisplay { get; set; } = new List<Curve.AxisType>();
+
+        public void Init()
+        {
+            CustomReport = new CustomReportParam();
+            CustomReport.Init();
+            ListCurve = new List<CurveParam>();
+            DisplayFont = new Font("Arial", 9);
+            ExcelThreadCount = 1;
+            EmptyRowCopyStep = false;
+            DisplayCycleCount = 0;
+            IsDisplayRecordLog = true;
+            IsDisplayTipLog = true;
+            IsDisplayWarningLog = true;
+            IsDisplayErrLog = true;
+            ListCycleDisplay = new List<Curve.AxisType>(Curve.DefaultCycleAxisCollege);
+            ListStepDisplay = new List<Curve.AxisType>(Curve.DefaultStepAxisCollege);
+            ListDetailDisplay = new List<Curve.AxisType>(Curve.DefaultDetailAxisCollege);
+        }
+    }
+}
