@@ -85,11 +85,20 @@ namespace WpfCommon
         /// <summary>
         /// 工步编辑窗体,用于传递工步编辑回来的工步
         /// </summary>
-        public static Window WinStepEdier;
+        public static Window WinStepEdier { get { return Windows.WinStepEdier; } set { Windows.WinStepEdier = value; } }
         /// <summary>
         /// 主窗体
         /// </summary>
-        public static Window MainWin; //主窗体
+        public static Window MainWin { get { return Windows.MainWin; } set { Windows.MainWin = value; } } //主窗体
+
+        /// <summary>
+        /// 窗体字段单独存放, 只用配置和连接时不加载WPF类型
+        /// </summary>
+        private static class Windows
+        {
+            public static Window WinStepEdier;
+            public static Window MainWin;
+        }
 
         /// <summary>
         /// 根据选择的节点获取相应设备对象

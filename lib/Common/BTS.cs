@@ -21,14 +21,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 公共配置根目录(所有用户共用)
+        /// 公共配置根目录(所有用户共用): 程序目录
         /// </summary>
         public static string ConfigRootPublic()
         {
-            string root = Environment.GetEnvironmentVariable("BTS_CONFIG_ROOT");
-            if (string.IsNullOrEmpty(root))
-                root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BTS");
-            return root;
+            return ExePath();
         }
 
         /// <summary>

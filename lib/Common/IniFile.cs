@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Common
@@ -88,6 +87,9 @@ namespace Common
                             && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
                         {
                             value = line.Substring(eq + 1).Trim();
+                            // 和系统的ini读取一样, 去掉值两边成对的引号
+                            if (value.Length >= 2 && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
+                                value = value.Substring(1, value.Length - 2);
                             break;
                         }
                     }
