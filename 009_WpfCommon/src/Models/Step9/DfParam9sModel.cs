@@ -7,7 +7,8 @@ namespace WpfCommon.Models.Step9
     /// <summary>
     /// The PropertyChanged event is not declared here. PropertyChanged.Fody adds it at build time.
     /// </summary>
-    public class DfParam9sModel : INotifyPropertyChanged
+    [AddINotifyPropertyChangedInterface]
+    public class DfParam9sModel
     {
         private DfParam _dfParam;
 

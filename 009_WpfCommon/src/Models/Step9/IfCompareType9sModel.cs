@@ -6,7 +6,8 @@ using System.ComponentModel;
 namespace WpfCommon.Models.Step9
 {
     [Serializable]
-    public class IfCompareType9sModel : INotifyPropertyChanged
+    [AddINotifyPropertyChangedInterface]
+    public class IfCompareType9sModel
     {
         public CutoffValueItem.Type CompareType
         {

@@ -7,7 +7,8 @@ namespace WpfCommon.Models.Step9
     /// <summary>
     /// The PropertyChanged event is supplied by PropertyChanged.Fody at build time.
     /// </summary>
-    public class RtParam9sModel : INotifyPropertyChanged
+    [AddINotifyPropertyChangedInterface]
+    public class RtParam9sModel
     {
         private RtParam _rtParam;
 

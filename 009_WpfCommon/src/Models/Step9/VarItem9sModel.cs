@@ -48,7 +48,7 @@ namespace WpfCommon.Models.Step9
                 if (this.canEdit != value)
                 {
                     this.canEdit = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.CanEdit);
+                    this.RaisePropertyChanged(PropertyNames.CanEdit);
                 }
             }
         }
@@ -65,7 +65,7 @@ namespace WpfCommon.Models.Step9
                 if (this.index != value)
                 {
                     this.index = value;
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Index);
+                    this.RaisePropertyChanged(PropertyNames.Index);
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace WpfCommon.Models.Step9
                     {
                         this._varItem.Description = value;
                     }
-                    this.RaisePropertyChanged(PropertyChangedEventArgsStore.Description);
+                    this.RaisePropertyChanged(PropertyNames.Description);
                 }
             }
         }

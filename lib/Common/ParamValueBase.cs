@@ -1,0 +1,9 @@
+namespace Common
+{
+    /// <summary>
+    /// 工步参数值的基类
+    /// </summary>
+    public class ParamValueBase
+    {
+    }
+}

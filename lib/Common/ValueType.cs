@@ -1,0 +1,15 @@
+namespace Common
+{
+    /// <summary>
+    /// 变量值的类型
+    /// </summary>
+    public class ValueType
+    {
+        public enum Type
+        {
+            Double,
+            Int,
+            String
+        }
+    }
+}
