@@ -7,7 +7,39 @@ namespace Common
     {
         public enum type
         {
-            None
+            None,
+            RecordTimeValue,
+            PRT_Range_1,
+            Plat_Range,
+            AuxCtrlTempStart1,
+            Ocv_Range_1,
+            RecordStartVoltValue,
+            RecordEndVoltValue,
+            RecordAbsVoltValue,
+            BattInternalTestStartVoltValue,
+            BattInternalTestEndVoltValue,
+            BattInternalTestPulseCurrValue,
+            TempCtrlTempValue,
+            CapacityCutoffValue,
+            TemperatureCutoffValue,
+            ControlCurrValue,
+            ControlVoltValue,
+            CurrValue,
+            Current,
+            RefVolt,
+            FeedVolt,
+            Volt,
+            ACVRMS,
+            PCCV,
+            Power,
+            IR,
+            VoltLimit,
+            SOCLimit,
+            ACVRMSLimit,
+            PCCVLimit,
+            PowerLimit,
+            CurrentLimit,
+            IRLimit
         }
 
         public static string Text(type t)

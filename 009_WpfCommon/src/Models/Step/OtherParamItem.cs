@@ -1,7 +1,6 @@
 using Common;
-using Common.MVVM;
 using Common.Resource;
-using Common.SysStepLimit;
+using static Common.SysStepLimit;
 using System;
 using System.ComponentModel;
 

@@ -6,10 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using WpfCommon.Instrument;
-using WpfCommon.Models.Instr;
-using WpfCommon.ViewModels;
-using WpfCommon.Views;
 
 namespace WpfCommon.Models.Step
 {

@@ -1,0 +1,9 @@
+namespace Common
+{
+    /// <summary>
+    /// 变化率参数
+    /// </summary>
+    public class RateParam
+    {
+    }
+}

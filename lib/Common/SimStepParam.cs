@@ -1,0 +1,9 @@
+namespace Common
+{
+    /// <summary>
+    /// 模拟工步参数
+    /// </summary>
+    public class SimStepParam
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common
+{
+    /// <summary>
+    /// 水冷机参数
+    /// </summary>
+    public class WaterParam
+    {
+    }
+}
