@@ -89,5 +89,53 @@ namespace Common
             string name = Resource.Resource.ResourceManager.GetString("Jump_" + t, Resource.Resource.Culture);
             return string.IsNullOrEmpty(name) ? t.ToString() : name;
         }
+
+        public string Expression { get; set; } = string.Empty;
+        public string ExpressionName { get; set; } = string.Empty;
+
+        /// <summary>
+        /// 判断参数的物理量
+        /// </summary>
+        public static Unit.type UnitType(type t)
+        {
+            switch (t)
+            {
+                case type.Current:
+                case type.I:
+                    return Unit.type.Curr;
+                case type.Volt:
+                case type.RefVolt:
+                case type.FeedbackVolt:
+                case type.ACVRMS:
+                case type.LithiumCellVolt:
+                case type.AuxChlVoltage_Condition:
+                    return Unit.type.Volt;
+                case type.Power:
+                    return Unit.type.Pow;
+                case type.Temp:
+                case type.LithiumCellTemp:
+                case type.ResTemp:
+                case type.TemperatureC3xxx:
+                case type.TemperatureC3xxxHot:
+                    return Unit.type.Temp;
+                case type.IR:
+                case type.Resistance_Condition:
+                    return Unit.type.IR;
+            }
+            return Unit.type.None;
+        }
+
+        /// <summary>
+        /// 由显示文字得到跳转方式, 没有对应的为None
+        /// </summary>
+        public static jumpType TextToJumpType(string text)
+        {
+            foreach (jumpType t in System.Enum.GetValues(typeof(jumpType)))
+            {
+                if (Text(t) == text)
+                    return t;
+            }
+            return jumpType.None;
+        }
     }
 }

@@ -34,12 +34,27 @@ namespace Common
 
         public enum VacuumStyle
         {
-            TempToPressure
+            TempToPressure,
+            Normal
+        }
+
+        public enum ModeOpenCloseType
+        {
+            Open,
+            Close
+        }
+
+        public enum ThickActionType
+        {
+            Start,
+            Stop
         }
 
         public enum VacuumType
         {
-            InAndOut
+            InAndOut,
+            In,
+            Out
         }
 
         public static string Text(CtrlType t)
@@ -58,6 +73,49 @@ namespace Common
         {
             string name = Resource.Resource.ResourceManager.GetString("Vacuum_" + t, Resource.Resource.Culture);
             return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+
+        public static string Text(ModeOpenCloseType t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("Mode_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+
+        public static string Text(ThickActionType t)
+        {
+            string name = Resource.Resource.ResourceManager.GetString("Thick_" + t, Resource.Resource.Culture);
+            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+
+        public CtrlType ControlType { get; set; }
+        /// <summary>
+        /// 延时, 秒
+        /// </summary>
+        public double WaitTime { get; set; }
+        public float TempCtrlF { get; set; }
+        public float HumidityValueF { get; set; }
+        public float VacuumValueF { get; set; }
+        public float PressChangeF { get; set; }
+        public float Flow { get; set; }
+        public float Voc { get; set; }
+        public VacuumType VacuumTypee { get; set; }
+        public VacuumStyle VacuumStylee { get; set; }
+        public double OpenTime { get; set; }
+        public double CloseTime { get; set; }
+        public ModeOpenCloseType ModeOpenClose { get; set; }
+        public ThickActionType ThickAction { get; set; }
+        public int OcvTestMode { get; set; }
+        public int OcvMaxTestCount { get; set; }
+        public float VacuumN2TriggerValue { get; set; }
+        public EnvironmentParam Environment { get; set; } = new EnvironmentParam();
+        /// <summary>
+        /// BMS控制的状态值
+        /// </summary>
+        public int BmsStatus { get; set; }
+
+        public string GetBmsCtrlStepText()
+        {
+            return BmsStatus.ToString();
         }
     }
 }

@@ -9,5 +9,13 @@ namespace Common
         {
             None
         }
+
+        /// <summary>
+        /// 全局变量的键名
+        /// </summary>
+        public static string Key(ValueType t)
+        {
+            return t.ToString();
+        }
     }
 }

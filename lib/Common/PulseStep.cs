@@ -15,5 +15,20 @@ namespace Common
             string name = Resource.Resource.ResourceManager.GetString("Pulse_" + t, Resource.Resource.Culture);
             return string.IsNullOrEmpty(name) ? t.ToString() : name;
         }
+
+        public class PulseItem
+        {
+            public double Value { get; set; }
+            /// <summary>
+            /// 脉宽, 秒
+            /// </summary>
+            public double PulseTime { get; set; }
+        }
+
+        public type PulseType { get; set; }
+        public int Cycle { get; set; }
+        public string VoltH { get; set; } = string.Empty;
+        public string VoltL { get; set; } = string.Empty;
+        public System.Collections.Generic.List<PulseItem> ListPulse { get; set; } = new System.Collections.Generic.List<PulseItem>();
     }
 }

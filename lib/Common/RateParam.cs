@@ -1,9 +1,20 @@
 namespace Common
 {
     /// <summary>
-    /// 变化率参数
+    /// 变化率参数: 物理量在一段时间内的变化
     /// </summary>
     public class RateParam
     {
+        public Unit.type ValueUnit { get; set; } = Unit.type.Volt;
+        public double Value { get; set; }
+        /// <summary>
+        /// 时间间隔, 秒
+        /// </summary>
+        public double Interval { get; set; }
+
+        public override string ToString()
+        {
+            return string.Format("{0}/{1}s", Value, Interval);
+        }
     }
 }

@@ -5,5 +5,8 @@ namespace Common
     /// </summary>
     public class SimStepParam
     {
+        public string SimData { get; set; } = string.Empty;
+        public string SimModeStr { get; set; } = string.Empty;
+        public double SimMult { get; set; } = 1;
     }
 }

@@ -17,5 +17,16 @@ namespace Common
             string name = Resource.Resource.ResourceManager.GetString("Slope_" + t, Resource.Resource.Culture);
             return string.IsNullOrEmpty(name) ? t.ToString() : name;
         }
+
+        public class SlopeItem
+        {
+            public double StartValue { get; set; }
+            public double EndValue { get; set; }
+            public double SlopeValue { get; set; }
+        }
+
+        public type SlopeType { get; set; }
+        public int Cycle { get; set; }
+        public System.Collections.Generic.List<SlopeItem> ListSlopeItem { get; set; } = new System.Collections.Generic.List<SlopeItem>();
     }
 }

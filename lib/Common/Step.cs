@@ -5,5 +5,6 @@ namespace Common
     /// </summary>
     public class Step
     {
+        public System.Collections.Generic.List<StepItem> ListStep { get; set; } = new System.Collections.Generic.List<StepItem>();
     }
 }

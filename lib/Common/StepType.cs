@@ -35,5 +35,13 @@ namespace Common
             string name = Resource.Resource.ResourceManager.GetString("Step_" + t, Resource.Resource.Culture);
             return string.IsNullOrEmpty(name) ? t.ToString() : name;
         }
+
+        /// <summary>
+        /// 是否充电或放电工步
+        /// </summary>
+        public static bool IsChargeOrDisCharge(type t)
+        {
+            return t == type.CCChg || t == type.CCDChg || t == type.CVChg;
+        }
     }
 }

@@ -39,13 +39,54 @@ namespace Common
             PCCVLimit,
             PowerLimit,
             CurrentLimit,
-            IRLimit
+            IRLimit,
+            VoltH,
+            VoltL,
+            CurH,
+            CurL,
+            CapH,
+            EngH,
+            VolSingleH,
+            VolSingleL,
+            TempH,
+            TempL,
+            Tim,
+            Vol,
+            Cur,
+            AuxTim,
+            VoltAux,
+            TempAux
         }
 
         public static string Text(type t)
         {
             string name = Resource.Resource.ResourceManager.GetString("StepLimit_" + t, Resource.Resource.Culture);
             return string.IsNullOrEmpty(name) ? t.ToString() : name;
+        }
+
+        /// <summary>
+        /// 限值项的物理量
+        /// </summary>
+        public static Unit.type UnitType(type t)
+        {
+            string name = t.ToString();
+            if (name.StartsWith("Temp") || name.Contains("Temperature") || name == "AuxCtrlTempStart1")
+                return Unit.type.Temp;
+            if (name.StartsWith("Cur") || name.Contains("Curr") || name.StartsWith("Current"))
+                return Unit.type.Curr;
+            if (name.StartsWith("Cap") || name.StartsWith("Capacity"))
+                return Unit.type.Cap;
+            if (name.StartsWith("Eng"))
+                return Unit.type.Eng;
+            if (name.StartsWith("Power"))
+                return Unit.type.Pow;
+            if (name.StartsWith("IR"))
+                return Unit.type.IR;
+            if (name == "Tim" || name == "AuxTim" || name.Contains("Time"))
+                return Unit.type.Time;
+            if (name.Contains("Vol") || name.Contains("PCCV") || name == "ACVRMS" || name == "ACVRMSLimit")
+                return Unit.type.Volt;
+            return Unit.type.None;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Common
@@ -78,6 +79,12 @@ namespace Common
                 case Unit.type.F: return F;
                 case Unit.type.Pa: return Pa;
                 case Unit.type.Length: return Length;
+                case Unit.type.Second: return Unit.UnitIndex.Second;
+                case Unit.type.Humidity: return Unit.UnitIndex.RH;
+                case Unit.type.Vacuum:
+                case Unit.type.pressChangeKpa: return Unit.UnitIndex.kPa;
+                case Unit.type.Flow: return Unit.UnitIndex.LPerMin;
+                case Unit.type.Voc: return Unit.UnitIndex.ppm;
             }
             return Unit.UnitIndex.UnitNone;
         }
@@ -149,6 +156,109 @@ namespace Common
             }
             text = ToDisplayValue(value, t).ToString("F" + GetRadio(t));
             return withUnit ? text + GetUnitStr(t) : text;
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)换成显示文字; fixedRadio为真时按小数位数设置, 否则去掉末尾的0, addRadio为多保留的位数
+        /// </summary>
+        public string ToDisplayValueStr(string value, Unit.type t, float currRange, bool fixedRadio, int addRadio = 0)
+        {
+            double d;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                return value;
+            return ToDisplayValueStr(d, t, currRange, fixedRadio, addRadio);
+        }
+
+        public string ToDisplayValueStr(double value, Unit.type t, float currRange, bool fixedRadio, int addRadio = 0)
+        {
+            Unit.UnitIndex index = GetUnitIndex(t);
+            if (index == Unit.UnitIndex.HMS || index == Unit.UnitIndex.DHMS)
+                return ToDisplayValueStr(value, t);
+            string format = (fixedRadio ? "F" : "0.") + (fixedRadio ? (GetRadio(t) + addRadio).ToString() : new string('#', GetRadio(t) + addRadio));
+            return ToDisplayValue(value, t).ToString(format, CultureInfo.InvariantCulture);
+        }
+
+        public string ToDisplayCurrStr(string value, float currRange, bool fixedRadio)
+        {
+            return ToDisplayValueStr(value, Unit.type.Curr, currRange, fixedRadio);
+        }
+
+        public string ToDisplayVoltStr(string value, bool fixedRadio)
+        {
+            return ToDisplayValueStr(value, Unit.type.Volt, 0, fixedRadio);
+        }
+
+        public string ToDisplayTemp(double value)
+        {
+            return ToDisplayValueStr(value, Unit.type.Temp, 0, true);
+        }
+
+        /// <summary>
+        /// 秒数的显示文字
+        /// </summary>
+        public string ToDisplayTime(double seconds)
+        {
+            return seconds.ToString("0.###", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 显示单位的值(文字)换成基本单位的值(文字); 不是数字时原样返回
+        /// </summary>
+        public string ToBaseValueStr(string value, Unit.type t)
+        {
+            double d;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                return value;
+            return ToBaseValue(d, t).ToString("R", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 基本单位的值换成指定单位的值
+        /// </summary>
+        public static double ToDisplayValue(string value, Unit.UnitIndex index)
+        {
+            double d;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+            return d / Unit.GetScale(index);
+        }
+
+        /// <summary>
+        /// 指定单位的值换成基本单位的值
+        /// </summary>
+        public static double ToBaseValue(double value, Unit.UnitIndex index)
+        {
+            return value * Unit.GetScale(index);
+        }
+
+        /// <summary>
+        /// 秒数显示为 时:分:秒, withMs 带毫秒, withHour 小时不足时也显示
+        /// </summary>
+        public static string SetTimeDispaly(double seconds, bool withMs, bool withHour)
+        {
+            TimeSpan span = TimeSpan.FromSeconds(seconds);
+            string text = (withHour || span.TotalHours >= 1)
+                ? string.Format("{0:D2}:{1:D2}:{2:D2}", (long)span.TotalHours, span.Minutes, span.Seconds)
+                : string.Format("{0:D2}:{1:D2}", span.Minutes, span.Seconds);
+            if (withMs)
+                text += "." + span.Milliseconds.ToString("D3");
+            return text;
+        }
+
+        /// <summary>
+        /// 显示的时间换成秒: 时:分:秒 格式, 或指定单位的数值
+        /// </summary>
+        public static double GetTimeFromDispaly(string text, Unit.UnitIndex index)
+        {
+            if (string.IsNullOrWhiteSpace(text))
+                return 0;
+            if (text.Contains(":"))
+            {
+                double seconds = 0;
+                foreach (string part in text.Split(':'))
+                    seconds = seconds * 60 + double.Parse(part, CultureInfo.InvariantCulture);
+                return seconds;
+            }
+            return double.Parse(text, CultureInfo.InvariantCulture) * Unit.GetScale(index);
         }
 
         public SystemUnit Clone()

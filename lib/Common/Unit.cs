@@ -22,7 +22,17 @@ namespace Common
             Weight,
             F,
             Pa,
-            Length
+            Length,
+            /// <summary>
+            /// 以下为固定单位的量
+            /// </summary>
+            Second,
+            Humidity,
+            Vacuum,
+            pressChangeKpa,
+            Flow,
+            Voc,
+            None
         }
 
         /// <summary>
@@ -45,6 +55,7 @@ namespace Common
             Ah = 40,
             mAh,
             uAh,
+            C_Ah,
             Wh = 50,
             mWh,
             kWh,
@@ -59,6 +70,9 @@ namespace Common
             mAhPerg,
             Farad = 100,
             mF,
+            RH = 105,
+            ppm,
+            LPerMin,
             Pa = 110,
             kPa,
             MPa,
@@ -90,6 +104,9 @@ namespace Common
                 case UnitIndex.mOhm: return "mΩ";
                 case UnitIndex.DegC: return "℃";
                 case UnitIndex.DegF: return "℉";
+                case UnitIndex.C_Ah: return "C";
+                case UnitIndex.RH: return "%RH";
+                case UnitIndex.LPerMin: return "L/min";
                 case UnitIndex.UnitNone: return string.Empty;
                 default: return index.ToString();
             }
@@ -127,6 +144,14 @@ namespace Common
                 default:
                     return 1;
             }
+        }
+
+        /// <summary>
+        /// 电流量程: 量程值以mA保存, 返回A
+        /// </summary>
+        public static float GetCurrRange(int range)
+        {
+            return range / 1000f;
         }
     }
 }

@@ -872,7 +872,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                return RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(CurrRangeParamBaseValue, Unit.type.Cur, CurrRange, true, 0);
+                return RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(CurrRangeParamBaseValue, Unit.type.Curr, CurrRange, true, 0);
             }
             set
             {
@@ -884,7 +884,7 @@ namespace WpfCommon.Models.Step
                 }
                 else
                 {
-                    CurrRangeParamBaseValue = RuntimeData.SysConfig.SysUnit.ToBaseValueStr(value, Unit.type.Cur);
+                    CurrRangeParamBaseValue = RuntimeData.SysConfig.SysUnit.ToBaseValueStr(value, Unit.type.Curr);
                 }
                 OnPropertyChanged();
             }
@@ -960,11 +960,11 @@ namespace WpfCommon.Models.Step
                 }
                 else
                 {
-                    var unitIndex = RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Ah);
-                    if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.UAh) { AbortParamUnit = string.Empty; }
+                    var unitIndex = RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Cap);
+                    if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.uAh) { AbortParamUnit = string.Empty; }
                     else
                     {
-                        AbortParamUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Ah);
+                        AbortParamUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Cap);
                     }
                 }
                 return;
@@ -2157,16 +2157,16 @@ namespace WpfCommon.Models.Step
                     }
                     else
                     {
-                        var unitIndex = unit.GetUnitIndex(Unit.type.Ah);
-                        if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.UAh)
+                        var unitIndex = unit.GetUnitIndex(Unit.type.Cap);
+                        if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.uAh)
                         {
                             AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue;
                             CuoffValue = AbortParamValue;
                         }
                         else
                         {
-                            AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " " + unit.GetUnitStr(Unit.type.Ah);
-                            CuoffValue = AbortParamValue + " " + unit.GetUnitStr(Unit.type.Ah);
+                            AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " " + unit.GetUnitStr(Unit.type.Cap);
+                            CuoffValue = AbortParamValue + " " + unit.GetUnitStr(Unit.type.Cap);
                         }
                     }
                 }
@@ -2200,13 +2200,13 @@ namespace WpfCommon.Models.Step
                             //求实际电流
                             PreCurrRange = Unit.GetCurrRange((int)PreCurrRange);
                             var currStr = unit.ToDisplayCurrStr(PreCurrRange.ToString(), CurrRange, true);
-                            tempCap = "(" + currStr + " " + unit.GetUnitStr(Unit.type.Cur) + ")";
+                            tempCap = "(" + currStr + " " + unit.GetUnitStr(Unit.type.Curr) + ")";
                         }
                         CurrRangeParam = Resource.Automatic + tempCap;
                     }
                     else
                     {
-                        CurrRangeParam = unit.ToDisplayCurrStr(CurrRangeParamBaseValue, CurrRange, true) + " " + unit.GetUnitStr(Unit.type.Cur);
+                        CurrRangeParam = unit.ToDisplayCurrStr(CurrRangeParamBaseValue, CurrRange, true) + " " + unit.GetUnitStr(Unit.type.Curr);
                     }
                 }
             }
@@ -2359,7 +2359,7 @@ namespace WpfCommon.Models.Step
         public static List<TableTipModel> GetTableTip(SlopeStep slopeStep, SystemUnit sysUnit, float nCurrRange)
         {
             var list = new List<TableTipModel>();
-            var u = Unit.type.Cur;
+            var u = Unit.type.Curr;
             if (slopeStep.SlopeType != SlopeStep.type.I) u = Unit.type.Volt;
             TableTipModel tipModel1 = new TableTipModel();
             tipModel1.Value1 = Resource.startValue + "(" + sysUnit.GetUnitStr(u) + ")";
@@ -2394,7 +2394,7 @@ namespace WpfCommon.Models.Step
         public static List<TableTipModel> GetTableTip(PulseStep pulseStep, SystemUnit sysUnit, float nCurrRange)
         {
             var list = new List<TableTipModel>();
-            var u = Unit.type.Cur;
+            var u = Unit.type.Curr;
             if (pulseStep.PulseType != PulseStep.type.I) u = Unit.type.Cap;
             list.Add(new TableTipModel() { Value1 = Resource.VoltH + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltH, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
             list.Add(new TableTipModel() { Value1 = Resource.VoltL + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltL, true) + sysUnit.GetUnitStr(Unit.type.Volt) });

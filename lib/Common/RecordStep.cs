@@ -1,0 +1,9 @@
+namespace Common
+{
+    /// <summary>
+    /// 记录条件
+    /// </summary>
+    public class RecordStep
+    {
+    }
+}
