@@ -224,33 +224,33 @@ namespace WpfBTS
 		{
 			switch (type)
 			{
-				// Auto uses the same culture as SC.
-				case SysConfigParam.Language_Tpye.Auto:
+				// FollowSystem uses the same culture as Chinese.
+				case SysConfigParam.Language_Tpye.FollowSystem:
 					Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-CN");
 					Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
 					Resource.Culture = CultureInfo.GetCultureInfo("zh-CN");
 					break;
-				case SysConfigParam.Language_Tpye.SC:
+				case SysConfigParam.Language_Tpye.Chinese:
 					Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-CN");
 					Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
 					Resource.Culture = CultureInfo.GetCultureInfo("zh-CN");
 					break;
-				case SysConfigParam.Language_Tpye.EN:
+				case SysConfigParam.Language_Tpye.English:
 					Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en");
 					Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en");
 					Resource.Culture = CultureInfo.GetCultureInfo("en");
 					break;
-				case SysConfigParam.Language_Tpye.TC:
+				case SysConfigParam.Language_Tpye.ChineseTraditional:
 					Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-TW");
 					Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-TW");
 					Resource.Culture = CultureInfo.GetCultureInfo("zh-TW");
 					break;
-				case SysConfigParam.Language_Tpye.KO:
+				case SysConfigParam.Language_Tpye.Korean:
 					Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ko");
 					Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ko");
 					Resource.Culture = CultureInfo.GetCultureInfo("ko");
 					break;
-				case SysConfigParam.Language_Tpye.JA:
+				case SysConfigParam.Language_Tpye.Japanese:
 					Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ja");
 					Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ja");
 					Resource.Culture = CultureInfo.GetCultureInfo("ja");

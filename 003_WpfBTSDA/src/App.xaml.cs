@@ -175,27 +175,27 @@ namespace WpfBTSDA
                     Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
                     Resource.Culture = CultureInfo.GetCultureInfo("zh-CN");
                     break;
-                case SysConfigParam.Language_Tpye.norm:
+                case SysConfigParam.Language_Tpye.Chinese:
                     Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-CN");
                     Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
                     Resource.Culture = CultureInfo.GetCultureInfo("zh-CN");
                     break;
-                case SysConfigParam.Language_Tpye.eng:
+                case SysConfigParam.Language_Tpye.English:
                     Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en");
                     Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en");
                     Resource.Culture = CultureInfo.GetCultureInfo("en");
                     break;
-                case SysConfigParam.Language_Tpye.spnish:
+                case SysConfigParam.Language_Tpye.ChineseTraditional:
                     Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-TW");
                     Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-TW");
                     Resource.Culture = CultureInfo.GetCultureInfo("zh-TW");
                     break;
-                case SysConfigParam.Language_Tpye.ko:
+                case SysConfigParam.Language_Tpye.Korean:
                     Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ko");
                     Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ko");
                     Resource.Culture = CultureInfo.GetCultureInfo("ko");
                     break;
-                case SysConfigParam.Language_Tpye.ja:
+                case SysConfigParam.Language_Tpye.Japanese:
                     Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ja");
                     Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ja");
                     Resource.Culture = CultureInfo.GetCultureInfo("ja");

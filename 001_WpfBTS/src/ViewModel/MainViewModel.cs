@@ -946,35 +946,35 @@ namespace WpfBTS.ViewModel
             // Resource.Culture is set as well, so resource strings follow the new language.
             switch (type)
             {
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple:
+                case Common.SysConfigParam.Language_Tpye.Chinese:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-CN");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
                         Resource.Culture = CultureInfo.GetCultureInfo("zh-CN");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad:
+                case Common.SysConfigParam.Language_Tpye.ChineseTraditional:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-TW");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-TW");
                         Resource.Culture = CultureInfo.GetCultureInfo("zh-TW");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_En:
+                case Common.SysConfigParam.Language_Tpye.English:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en");
                         Resource.Culture = CultureInfo.GetCultureInfo("en");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ko:
+                case Common.SysConfigParam.Language_Tpye.Korean:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ko");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ko");
                         Resource.Culture = CultureInfo.GetCultureInfo("ko");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ja:
+                case Common.SysConfigParam.Language_Tpye.Japanese:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ja");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ja");
@@ -1164,8 +1164,8 @@ namespace WpfBTS.ViewModel
                                 }
                                 // Every language other than the two Chinese variants gets
                                 // -ENGLISH, including Korean and Japanese.
-                                if(RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple &&
-                                    RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad)
+                                if(RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.Chinese &&
+                                    RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.ChineseTraditional)
                                 {
                                     strExePara += " -ENGLISH";
                                 }
@@ -2706,11 +2706,11 @@ namespace WpfBTS.ViewModel
                     DevLogItem logItem = DevLog.GetInstance().DicLogsPlus[nChlLog];
                     // Simplified Chinese uses PrtCh and Traditional uses PrtChTW. Every other
                     // language, Korean and Japanese included, gets PrtEn.
-                    if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple)
+                    if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Chinese)
                     {
                         strShow = strShow + ":" + logItem.PrtCh;
                     }
-                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad)
+                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.ChineseTraditional)
                     {
                         strShow = strShow + ":" + logItem.PrtChTW;
                     }

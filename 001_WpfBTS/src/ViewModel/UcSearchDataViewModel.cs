@@ -19,7 +19,7 @@ using Common;
 using Common.DevLogItem;
 using Common.Ndc;
 using Common.Nda;
-using Common.Nda.Curve;
+using static Common.Nda.Curve;
 using Common.Resource;
 using Common.Version;
 using Common.SystemDA;

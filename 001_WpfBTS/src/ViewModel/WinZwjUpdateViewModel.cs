@@ -19,7 +19,7 @@ using WpfBTS.Models;
 using Common.Resource;
 using WpfControl.Utils;
 using WpfControl;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfBTS;
 using PropertyChangedArgsCache = BTS.PropertyChangedArgsCache;
 

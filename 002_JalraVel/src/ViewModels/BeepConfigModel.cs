@@ -164,11 +164,11 @@ namespace JalraVel.ViewModels
                 // X3 gives at least three uppercase hex digits, for example 26 becomes "01A". The
                 // code is parsed back with base 16 on save.
                 detail.Code = kv.Value.LogCode.ToString("X3");
-                if (sysConfig.Language==SysConfigParam.Language_Tpye.ZH)
+                if (sysConfig.Language==SysConfigParam.Language_Tpye.Chinese)
                 {
                     detail.Description = $"{kv.Value.PrtCh}";
                 }
-                else if (sysConfig.Language==SysConfigParam.Language_Tpye.ZH_TW)
+                else if (sysConfig.Language==SysConfigParam.Language_Tpye.ChineseTraditional)
                 {
                     detail.Description = $"{kv.Value.PrtChTW}";
 

@@ -8,7 +8,7 @@ using System.Windows.Media;
 using JalraVel.ViewModels;
 using WpfControl.Controls;
 using JalraVel.Models;
-using Common.Nda.Curve;
+using static Common.Nda.Curve;
 using JalraVel.Controls;
 using WpfControl.Utils;
 using Common.Resource;

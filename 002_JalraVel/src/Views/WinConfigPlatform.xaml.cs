@@ -427,35 +427,35 @@ namespace JalraVel.Views
                     // CultureInfo has no == overload, so these are reference comparisons against
                     // the cached instances from GetCultureInfo. SetLang is called only when they
                     // differ. A language outside these five changes nothing.
-                    if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.CN)
+                    if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Chinese)
                     {
                         if (Resource.Culture != CultureInfo.GetCultureInfo("zh-CN"))
                         {
                             BaseConfigModel.SetLang(RuntimeData.SysConfig.Language);
                         }
                     }
-                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.TW)//繁体
+                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.ChineseTraditional)//繁体
                     {
                         if (Resource.Culture != CultureInfo.GetCultureInfo("zh-TW"))
                         {
                             BaseConfigModel.SetLang(RuntimeData.SysConfig.Language);
                         }
                     }
-                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.EN)
+                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.English)
                     {
                         if (Resource.Culture != CultureInfo.GetCultureInfo("en"))
                         {
                             BaseConfigModel.SetLang(RuntimeData.SysConfig.Language);
                         }
                     }
-                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.KO)
+                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Korean)
                     {
                         if (Resource.Culture != CultureInfo.GetCultureInfo("ko"))
                         {
                             BaseConfigModel.SetLang(RuntimeData.SysConfig.Language);
                         }
                     }
-                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.JA)
+                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Japanese)
                     {
                         if (Resource.Culture != CultureInfo.GetCultureInfo("ja"))
                         {
@@ -531,25 +531,25 @@ namespace JalraVel.Views
             //通过当前运行的语言环境直接获得
             if (Resource.Culture == CultureInfo.GetCultureInfo("zh-CN"))
             {
-                return SysConfigParam.Language_Tpye.CN;
+                return SysConfigParam.Language_Tpye.Chinese;
             }
             else if (Resource.Culture == CultureInfo.GetCultureInfo("zh-TW"))//繁体
             {
-                return SysConfigParam.Language_Tpye.TW;
+                return SysConfigParam.Language_Tpye.ChineseTraditional;
             }
             else if (Resource.Culture == CultureInfo.GetCultureInfo("en"))
             {
-                return SysConfigParam.Language_Tpye.EN;
+                return SysConfigParam.Language_Tpye.English;
             }
             else if (Resource.Culture == CultureInfo.GetCultureInfo("ko"))
             {
-                return SysConfigParam.Language_Tpye.KO;
+                return SysConfigParam.Language_Tpye.Korean;
             }
             else if (Resource.Culture == CultureInfo.GetCultureInfo("ja"))
             {
-                return SysConfigParam.Language_Tpye.JA;
+                return SysConfigParam.Language_Tpye.Japanese;
             }
-            return SysConfigParam.Language_Tpye.CN;
+            return SysConfigParam.Language_Tpye.Chinese;
         }
 
         #region 搜索

@@ -14,7 +14,7 @@ using Common.Nda;
 using Common.Ndc;
 using Common.Resource;
 using Common.Spec;
-using Common.Unit;
+using static Common.Unit;
 using Microsoft.Win32;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using PropertyChanged;

@@ -1,6 +1,6 @@
 using Common;
 using Common.Nda;
-using Common.Nda.Curve;
+using static Common.Nda.Curve;
 using Common.Ndc;
 using Common.Ndf;
 using Common.Resource;

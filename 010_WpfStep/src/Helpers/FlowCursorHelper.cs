@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Common.SysConfigParam;
+using static Common.SysConfigParam;
 using Common.Resource;
 using WpfCommon.Helpers;
 using WpfControl.Global;

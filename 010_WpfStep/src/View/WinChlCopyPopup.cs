@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfControl.Controls;
 using WpfControl.Utils;
 

@@ -13,7 +13,7 @@ using BTSService.Services;
 using Common;
 using Common.Nda;
 using Common.Resource.com;
-using Common.Unit;
+using static Common.Unit;
 using Infrastructure.Core;
 using Infrastructure.Utils;
 using LiveCharts;

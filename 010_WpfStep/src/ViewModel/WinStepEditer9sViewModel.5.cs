@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Common;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfCommon.Models.Step9;
 using WpfCommon.Models.Step;
 

@@ -35,7 +35,7 @@ using WpfStep.Lib;
 using WinForms = System.Windows.Forms;
 using System.Windows.Media.Animation;
 using WpfStep.Lib.Msg;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfCommon.Lib;
 using WpfStep.WinFlowView;
 using WpfStep.ViewModel.Assist;

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using WpfCommon;
 using WpfCommon.Models.Step;
 using Infrastructure.Core;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfStep.Helpers;
 using WpfStep.View;
 using Common.Resource;

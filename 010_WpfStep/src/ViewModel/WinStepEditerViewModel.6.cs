@@ -1,8 +1,8 @@
 using Common;
 using Common.Capacity;
-using Common.DevType;
+using static Common.DevType;
 using Common.ServiceAdapter.Step.Limit;
-using Common.Unit;
+using static Common.Unit;
 using Network.V1;
 using Newtonsoft.Json;
 using NW;

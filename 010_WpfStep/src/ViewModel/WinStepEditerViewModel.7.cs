@@ -7,7 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using WpfCommon.Models.Step;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using System.Windows.Controls;
 using Network;
 using WpfCommon.ViewTool;

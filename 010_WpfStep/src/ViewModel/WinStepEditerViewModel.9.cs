@@ -16,7 +16,7 @@ using WpfStep.View.FlowChart;
 using WpfStep.Helpers;
 using WpfStep.Helpers.EditStepItem;
 using Common.Resource;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using System.Windows.Forms;
 using type = Common.StepType.type;
 using jumpType = Common.ConditionStep.jumpType;

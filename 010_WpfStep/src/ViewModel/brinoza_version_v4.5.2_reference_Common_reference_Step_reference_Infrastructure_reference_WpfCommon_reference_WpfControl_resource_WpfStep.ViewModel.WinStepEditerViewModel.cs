@@ -4,7 +4,7 @@ using System;
 using Step;
 using WpfCommon.Models.Step;
 using WpfCommon.Views.Step;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfControl.Global;
 using Common.Resource;
 using System.ComponentModel;

@@ -10,7 +10,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Common.Resource;
 using WpfCommon.Models.NetComm;
-using WpfCommon.RuntimeData;
+using static WpfCommon.RuntimeData;
 using WpfCommon.Helpers;
 using WpfStep.Steps;
 namespace WpfStep.ViewModel.NetComm
