@@ -181,7 +181,12 @@ namespace WpfCommon
         /// <summary>
         /// 添加子工步
         /// </summary>
-        SubStep
+        SubStep,
+        Query,
+        ManualEntry,
+        NonInstance,
+        FlowChart,
+        StepResultLookUp
     }
 
     /// <summary>
@@ -197,6 +202,10 @@ namespace WpfCommon
         /// 流程图
         /// </summary>
         Flowchart,
+        Standard,
+        MultiStep,
+        Normal,
+        StartEnd,
         /// <summary>
         /// Count is not a view; it follows the last real member so its value equals the number of
         /// view types, 2. New views go above it.
@@ -224,7 +233,8 @@ namespace WpfCommon
         /// <summary>
         /// 需要输入密码
         /// </summary>
-        Pwd
+        Pwd,
+        KeepInfusion
     }
 
     /// <summary>
@@ -232,6 +242,22 @@ namespace WpfCommon
     /// </summary>
     public enum BeepWarningType
     {
+        /// <summary>
+        /// 报警时停止当前未执行的通道; 0-3 为保存在配置中的报警停止方式
+        /// </summary>
+        StopWithCurrentUnExecute,
+        /// <summary>
+        /// 停止所有未执行的通道
+        /// </summary>
+        StopWithAllUnExecute,
+        /// <summary>
+        /// 停止所有通道
+        /// </summary>
+        StopWithAllExecute,
+        /// <summary>
+        /// 不停止
+        /// </summary>
+        NoStop,
         /// <summary>
         /// 无
         /// </summary>
@@ -306,6 +332,18 @@ namespace WpfCommon
         /// 容量检测报告
         /// </summary>
         Cap,
+        /// <summary>
+        /// 单工步启动时不检查高级保护
+        /// </summary>
+        DontAdvancedPrt,
+        /// <summary>
+        /// 提示
+        /// </summary>
+        AdvancedPrtPromption,
+        /// <summary>
+        /// 控制
+        /// </summary>
+        ControlPrt
     }
 
     /// <summary>
@@ -335,7 +373,10 @@ namespace WpfCommon
         Large,
         Middle,
         Small,
-        List
+        List,
+        DisplayItemType_Card,
+        DisplayItemType_Detail,
+        DisplayItemType_List_Detail
     }
 
     /// <summary>

@@ -138,7 +138,7 @@ namespace WpfBTS.ViewModel
             switch (RuntimeData.SysConfig.ViewType)
             {
                 case Common.SysConfigParam.View_Type.ListView:
-                    ChlDisplayType = DisplayItemType.DisplayItemType_List;
+                    ChlDisplayType = DisplayItemType.List;
                     break;
                 case Common.SysConfigParam.View_Type.CardView:
                     ChlDisplayType = DisplayItemType.DisplayItemType_Card;
@@ -993,7 +993,7 @@ namespace WpfBTS.ViewModel
         {
             switch (type)
             {
-                case SystemMenuType.Config:
+                case SystemMenuType.SysSetting:
                     {
                         // The start mode is captured before the dialog so Restart can tell whether
                         // the dialog changed it.
@@ -1014,7 +1014,7 @@ namespace WpfBTS.ViewModel
                         Restart(oldMode);
                     }
                     break;
-                case SystemMenuType.Hlep:
+                case SystemMenuType.Help:
                     {
                         try
                         {
@@ -1036,13 +1036,13 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     break;
-                case SystemMenuType.About:
+                case SystemMenuType.AboutUs:
                     {
                         WinAbout dlg = new WinAbout();
                         dlg.ShowDialog();
                         break;
                     }
-                case SystemMenuType.Update:
+                case SystemMenuType.CheckVersion:
                     {
                         WinUpdateVersion WindowUpdateVersion = new WinUpdateVersion();
                         var upvm = new WinUpdateVersionViewModel();
@@ -1081,7 +1081,7 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     break;
-                case ToolMenuType.NwCali:
+                case ToolMenuType.Calibration:
                     {
                         try
                         {
@@ -1132,7 +1132,7 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     break;
-                case ToolMenuType.ClearHis:
+                case ToolMenuType.DelHisData:
                     {
                         if (RuntimeData.CurrClient?.SvrIP != "127.0.0.1")
                         {
@@ -1142,13 +1142,13 @@ namespace WpfBTS.ViewModel
                         deleteHistoryData.ShowDialog();
                     }
                     break;
-                case ToolMenuType.ZwjList:
+                case ToolMenuType.MMachineList:
                     {
                         WinZwjList winZwjList = new WinZwjList();
                         winZwjList.ShowDialog();
                     }
                     break;
-                case ToolMenuType.DownloadLog:
+                case ToolMenuType.LogDownload:
                     {
                         string strDownloadLog = AppDomain.CurrentDomain.BaseDirectory + "\\DownloadLog.exe";
                         try
@@ -1401,7 +1401,7 @@ namespace WpfBTS.ViewModel
         private void SaveViewType()
         {
             SysConfigParam.View_Type viewType = SysConfigParam.View_Type.ListView;
-            if (ChlDisplayType == DisplayItemType.DisplayItemType_List)
+            if (ChlDisplayType == DisplayItemType.List)
             {
                 viewType = SysConfigParam.View_Type.ListView;
             }

@@ -189,8 +189,8 @@ namespace WpfBTS.ViewModel
             WidthScaling = RuntimeData.SysConfig.BatterySize;
             _displayItemType = ChlPanel.ChlDisplayType;
             switch (_displayItemType) {
-                case DisplayItemType.Normal:
-                case DisplayItemType.Max:
+                case DisplayItemType.Middle:
+                case DisplayItemType.Large:
                     ShowIdleSetting = true;
                     // Copying into a new array and list means removing 其他 leaves
                     // ChlViewDisplay.AllView itself unchanged.
@@ -227,7 +227,7 @@ namespace WpfBTS.ViewModel
                          select new AuxChannelCheckBoxItemModel(item, !RuntimeData.SysConfig.ListHideLargeAuxParam.Contains(item)))
                          .ToList());
                     break;
-                case DisplayItemType.Tiny:
+                case DisplayItemType.Small:
                     ShowIdleSetting = false;
                     // Tiny builds no idle list, so ShowIdleSetting is false and
                     // MainChannelDisplaysForIdle keeps whatever it held before.
@@ -342,8 +342,8 @@ namespace WpfBTS.ViewModel
                         var curSysConfig = RuntimeData.SysConfig;
                         if (model.IsChecked) {
                             switch (_displayItemType) {
-                                case DisplayItemType.Normal:
-                                case DisplayItemType.Max:
+                                case DisplayItemType.Middle:
+                                case DisplayItemType.Large:
                                     // The Contains guard keeps each type in the list at most once.
                                     // Remove deletes only the first match, so unchecking then
                                     // clears the type completely.
@@ -351,7 +351,7 @@ namespace WpfBTS.ViewModel
                                         curSysConfig.ListLargeChlViewDisplay.Add(model.ChlType);
                                     }
                                     break;
-                                case DisplayItemType.Tiny:
+                                case DisplayItemType.Small:
                                     if (!curSysConfig.ListSmallChlViewDisplay.Contains(model.ChlType)) {
                                         curSysConfig.ListSmallChlViewDisplay.Add(model.ChlType);
                                     }
@@ -360,11 +360,11 @@ namespace WpfBTS.ViewModel
 
                         } else {
                             switch (_displayItemType) {
-                                case DisplayItemType.Normal:
-                                case DisplayItemType.Max:
+                                case DisplayItemType.Middle:
+                                case DisplayItemType.Large:
                                     curSysConfig.ListLargeChlViewDisplay.Remove(model.ChlType);
                                     break;
-                                case DisplayItemType.Tiny:
+                                case DisplayItemType.Small:
                                     curSysConfig.ListSmallChlViewDisplay.Remove(model.ChlType);
                                     break;
                             }
@@ -381,7 +381,7 @@ namespace WpfBTS.ViewModel
                     model => {
                         // Idle values are kept only for large cells (Normal and Max). The Tiny
                         // view never builds this list.
-                        if (_displayItemType == DisplayItemType.Tiny)
+                        if (_displayItemType == DisplayItemType.Small)
                             return;
                         if (model.ChlType == ChlViewDisplay.ChlViewDisplayType.无) {
                             return;
@@ -435,8 +435,8 @@ namespace WpfBTS.ViewModel
                         var curSysConfig = RuntimeData.SysConfig;
                         if (model.IsChecked) {
                             switch (_displayItemType) {
-                                case DisplayItemType.Normal:
-                                case DisplayItemType.Max:
+                                case DisplayItemType.Middle:
+                                case DisplayItemType.Large:
                                     // The logic is inverted because the lists record hidden names.
                                     // Checking a box removes the name, and unchecking it adds the
                                     // name.
@@ -444,7 +444,7 @@ namespace WpfBTS.ViewModel
                                         curSysConfig.ListHideLargeAuxParam.Remove(model.Content);
                                     }
                                     break;
-                                case DisplayItemType.Tiny:
+                                case DisplayItemType.Small:
                                     if (curSysConfig.ListHideSmallAuxParam.Contains(model.Content)) {
                                         curSysConfig.ListHideSmallAuxParam.Remove(model.Content);
                                     }
@@ -452,13 +452,13 @@ namespace WpfBTS.ViewModel
                             }
                         } else {
                             switch (_displayItemType) {
-                                case DisplayItemType.Normal:
-                                case DisplayItemType.Max:
+                                case DisplayItemType.Middle:
+                                case DisplayItemType.Large:
                                     if (!curSysConfig.ListHideLargeAuxParam.Contains(model.Content)) {
                                         curSysConfig.ListHideLargeAuxParam.Add(model.Content);
                                     }
                                     break;
-                                case DisplayItemType.Tiny:
+                                case DisplayItemType.Small:
                                     if (!curSysConfig.ListHideSmallAuxParam.Contains(model.Content)) {
                                         curSysConfig.ListHideSmallAuxParam.Add(model.Content);
                                     }

@@ -228,26 +228,26 @@ namespace JalraVel.ViewModels
             switch (ss.StartIfProtected)
             {
                 case SystemSet.TipType.NoTip:
-                    this.StartTestWhenNoPtrOperation = TipOperationType.None;
+                    this.StartTestWhenNoPtrOperation = TipOperationType.NoTip;
                     break;
                 case SystemSet.TipType.UserTip:
-                    this.StartTestWhenNoPtrOperation = TipOperationType.Notify;
+                    this.StartTestWhenNoPtrOperation = TipOperationType.Tip;
                     break;
                 case SystemSet.TipType.SystemTip:
-                    this.StartTestWhenNoPtrOperation = TipOperationType.Block;
+                    this.StartTestWhenNoPtrOperation = TipOperationType.Forbit;
                     break;
             }
 
             switch (ss.ContinueIfProtected)
             {
                 case SystemSet.TipType.NoTip:
-                    this.ContinueTestWhenNoPtrOperation = TipOperationType.None;
+                    this.ContinueTestWhenNoPtrOperation = TipOperationType.NoTip;
                     break;
                 case SystemSet.TipType.UserTip:
-                    this.ContinueTestWhenNoPtrOperation = TipOperationType.Notify;
+                    this.ContinueTestWhenNoPtrOperation = TipOperationType.Tip;
                     break;
                 case SystemSet.TipType.SystemTip:
-                    this.ContinueTestWhenNoPtrOperation = TipOperationType.Block;
+                    this.ContinueTestWhenNoPtrOperation = TipOperationType.Forbit;
                     break;
             }
 
@@ -257,26 +257,26 @@ namespace JalraVel.ViewModels
             switch (ss.ContinueTip)
             {
                 case SystemSet.TipType.UserTip:
-                    this.ContinueTestOperation = TipOperationType.Notify;
+                    this.ContinueTestOperation = TipOperationType.Tip;
                     break;
                 case SystemSet.TipType.SystemTipNoStop:
                     this.ContinueTestOperation = TipOperationType.KeepInfusion;
                     break;
                 default:
-                    this.ContinueTestOperation = TipOperationType.None;
+                    this.ContinueTestOperation = TipOperationType.NoTip;
                     break;
             }
 
             switch (ss.StartTip)
             {
                 case SystemSet.TipType.UserTip:
-                    this.StartTestOperation = TipOperationType.Notify;
+                    this.StartTestOperation = TipOperationType.Tip;
                     break;
                 case SystemSet.TipType.SystemTipNoStop:
                     this.StartTestOperation = TipOperationType.KeepInfusion;
                     break;
                 default:
-                    this.StartTestOperation = TipOperationType.None;
+                    this.StartTestOperation = TipOperationType.NoTip;
                     break;
             }
 
@@ -341,13 +341,13 @@ namespace JalraVel.ViewModels
             // checks, KeepInfusion is written as SystemTipNoStop, which Init does not map back.
             switch (this.StartTestWhenNoPtrOperation)
             {
-                case TipOperationType.None:
+                case TipOperationType.NoTip:
                     ss.StartIfProtected = SystemSet.TipType.NoTip;
                     break;
-                case TipOperationType.Notify:
+                case TipOperationType.Tip:
                     ss.StartIfProtected = SystemSet.TipType.UserTip;
                     break;
-                case TipOperationType.Block:
+                case TipOperationType.Forbit:
                     ss.StartIfProtected = SystemSet.TipType.SystemTip;
                     break;
                 case TipOperationType.KeepInfusion:
@@ -357,13 +357,13 @@ namespace JalraVel.ViewModels
 
             switch (this.ContinueTestWhenNoPtrOperation)
             {
-                case TipOperationType.None:
+                case TipOperationType.NoTip:
                     ss.ContinueIfProtected = SystemSet.TipType.NoTip;
                     break;
-                case TipOperationType.Notify:
+                case TipOperationType.Tip:
                     ss.ContinueIfProtected = SystemSet.TipType.UserTip;
                     break;
-                case TipOperationType.Block:
+                case TipOperationType.Forbit:
                     ss.ContinueIfProtected = SystemSet.TipType.SystemTip;
                     break;
                 case TipOperationType.KeepInfusion:
@@ -373,13 +373,13 @@ namespace JalraVel.ViewModels
 
             switch (this.ContinueTestOperation)
             {
-                case TipOperationType.None:
+                case TipOperationType.NoTip:
                     ss.ContinueTip = SystemSet.TipType.NoTip;
                     break;
-                case TipOperationType.Notify:
+                case TipOperationType.Tip:
                     ss.ContinueTip = SystemSet.TipType.UserTip;
                     break;
-                case TipOperationType.Block:
+                case TipOperationType.Forbit:
                     ss.ContinueTip = SystemSet.TipType.SystemTip;
                     break;
                 case TipOperationType.KeepInfusion:
@@ -389,13 +389,13 @@ namespace JalraVel.ViewModels
 
             switch (this.StartTestOperation)
             {
-                case TipOperationType.None:
+                case TipOperationType.NoTip:
                     ss.StartTip = SystemSet.TipType.NoTip;
                     break;
-                case TipOperationType.Notify:
+                case TipOperationType.Tip:
                     ss.StartTip = SystemSet.TipType.UserTip;
                     break;
-                case TipOperationType.Block:
+                case TipOperationType.Forbit:
                     ss.StartTip = SystemSet.TipType.SystemTip;
                     break;
                 case TipOperationType.KeepInfusion:

@@ -985,7 +985,7 @@ namespace WpfBTSDALib.ViewModel
             winStepEditerViewModel = new WinStepEditerViewModel(step, CurrRangeList, Channel)
             {
                 isReadOnly = true,
-                ViewType = StepEditerViewType.ViewStep,
+                ViewType = StepEditerViewType.ShowInfo,
                 SubStepParent = this,
                 StartType = StartType
             };
@@ -1026,7 +1026,7 @@ namespace WpfBTSDALib.ViewModel
             winStepEditer9sViewModel = new WinStepEditer9sViewModel(step9, CurrRangeList, Channel)
             {
                 isReadOnly = true,
-                ViewType = StepEditerViewType.ViewStep,
+                ViewType = StepEditerViewType.ShowInfo,
                 SubStepParent = this,
                 StartType = StartType
             };

@@ -58,14 +58,14 @@ namespace WpfStep.View
             WinStepEditerViewModel model = this.DataContext as WinStepEditerViewModel;
             // Reset and sub-step modes relabel the start button as confirm and fold the left
             // panel. These assignments come after InitWinConfig only if Loaded fires after it.
-            if (model.ViewType == StepEditerViewType.AddReset)
+            if (model.ViewType == StepEditerViewType.StepReset)
             {
                 model.IsFlodLeft = true;
                 TextblockStartStep.Text = Resource.resetStep;
                 BtnStart.Content = Resource.ok;
                 expanderAutoBackup.Visibility = System.Windows.Visibility.Collapsed;
             }
-            else if (model.ViewType == StepEditerViewType.AddSubStep)
+            else if (model.ViewType == StepEditerViewType.SubStep)
             {
                 model.IsFlodLeft = true;
                 BtnStart.Content = Resource.ok;
@@ -101,7 +101,7 @@ namespace WpfStep.View
                     return;
 
                 WinStepEditerViewModel model = this.DataContext as WinStepEditerViewModel;
-                if (model.ViewType == StepEditerViewType.Add)
+                if (model.ViewType == StepEditerViewType.Start)
                 {
                     // 窗口大小
                     Size size = BTSAuto81.ReadSize("StepMainSize81", "1304,664");
@@ -170,7 +170,7 @@ namespace WpfStep.View
                     // The stored integer is cast to the enum without any range check.
                     model.StepShowType = (StepViewType)showType;
                 }
-                else if (model.ViewType == StepEditerViewType.AddReset)
+                else if (model.ViewType == StepEditerViewType.StepReset)
                 {
                     // 窗口大小
                     Size size = BTSAuto81.ReadSize("StepResetSize81", "1304,664");
@@ -236,7 +236,7 @@ namespace WpfStep.View
                     model.IsShowDetail = bshowDetail;
                     model.StepShowType = (StepViewType)showType;
                 }
-                else if (model.ViewType == StepEditerViewType.AddCopy)
+                else if (model.ViewType == StepEditerViewType.StepCopy)
                 {
                     // 窗口大小
                     Size size = BTSAuto81.ReadSize("StepCopySize81", "1304,664");
@@ -302,7 +302,7 @@ namespace WpfStep.View
                     model.IsShowDetail = bshowDetail;
                     model.StepShowType = (StepViewType)showType;
                 }
-                else if (model.ViewType == StepEditerViewType.AddSubStep)
+                else if (model.ViewType == StepEditerViewType.SubStep)
                 {
                     // 窗口大小
                     Size size = BTSAuto81.ReadSize("StepSubSize81", "1304,664");
@@ -386,7 +386,7 @@ namespace WpfStep.View
                     return;
 
                 WinStepEditerViewModel model = this.DataContext as WinStepEditerViewModel;
-                if (model.ViewType == StepEditerViewType.Add)
+                if (model.ViewType == StepEditerViewType.Start)
                 {
                     // 窗口大小
                     if (this.WindowState == WindowState.Maximized)
@@ -415,7 +415,7 @@ namespace WpfStep.View
                     BTSAuto81.Write("StepMainIsShowDetail81", model.IsShowDetail ? "1" : "0");
                     BTSAuto81.Write("StepMainStepShowType81", ((int)model.StepShowType).ToString());
                 }
-                else if (model.ViewType == StepEditerViewType.AddReset)
+                else if (model.ViewType == StepEditerViewType.StepReset)
                 {
                     // 窗口大小
                     if (this.WindowState == WindowState.Maximized)
@@ -443,7 +443,7 @@ namespace WpfStep.View
                     BTSAuto81.Write("StepResetIsShowDetail81", model.IsShowDetail ? "1" : "0");
                     BTSAuto81.Write("StepResetStepShowType81", ((int)model.StepShowType).ToString());
                 }
-                else if (model.ViewType == StepEditerViewType.AddCopy)
+                else if (model.ViewType == StepEditerViewType.StepCopy)
                 {
                     // 窗口大小
                     if (this.WindowState == WindowState.Maximized)
@@ -471,7 +471,7 @@ namespace WpfStep.View
                     BTSAuto81.Write("StepCopyIsShowDetail81", model.IsShowDetail ? "1" : "0");
                     BTSAuto81.Write("StepCopyStepShowType81", ((int)model.StepShowType).ToString());
                 }
-                else if (model.ViewType == StepEditerViewType.AddSubStep)
+                else if (model.ViewType == StepEditerViewType.SubStep)
                 {
                     // 窗口大小
                     if (this.WindowState == WindowState.Maximized)
@@ -523,12 +523,12 @@ namespace WpfStep.View
             WinStepEditerViewModel windowStepEditorModel = this.DataContext as WinStepEditerViewModel;
             // The labels here must match what WindowPopup_Loaded set for each mode. Otherwise a
             // language change would bring back the start-mode text in reset or sub-step mode.
-            if (windowStepEditorModel.ViewType == StepEditerViewType.AddReset)
+            if (windowStepEditorModel.ViewType == StepEditerViewType.StepReset)
             {
                 TextblockStartStep.Text = Resource.resetStep;
                 BtnStart.Content = Resource.ok;
             }
-            else if (windowStepEditorModel.ViewType == StepEditerViewType.AddSubStep)
+            else if (windowStepEditorModel.ViewType == StepEditerViewType.SubStep)
             {
                 BtnStart.Content = Resource.ok;
             }

@@ -177,7 +177,7 @@ namespace WpfStep.ViewModel
         /// <summary>
         /// 是否是复制步骤界面
         /// </summary>
-        public bool IsViewTypeStepCopy { get { return ViewType == StepEditerViewType.Copy; } }
+        public bool IsViewTypeStepCopy { get { return ViewType == StepEditerViewType.StepCopy; } }
 
         public Common.Device StartDev { get { return _startDev; } set { if (Equals(_startDev, value)) return; _startDev = value; OnPropertyChanged((nameof(StartDev))); } }
 
