@@ -14,8 +14,7 @@ namespace Common
 
         public static string Text(type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("ChlType_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("ChlType_", t);
         }
     }
 }

@@ -17,8 +17,7 @@ namespace Common
 
         public static string Text(compareType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Compare_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Compare_", t);
         }
     }
 }

@@ -80,14 +80,12 @@ namespace Common
 
         public static string Text(type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Condition_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Condition_", t);
         }
 
         public static string Text(jumpType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Jump_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Jump_", t);
         }
 
         public string Expression { get; set; } = string.Empty;

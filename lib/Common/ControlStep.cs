@@ -59,32 +59,27 @@ namespace Common
 
         public static string Text(CtrlType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Ctrl_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Ctrl_", t);
         }
 
         public static string Text(VacuumStyle t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Vacuum_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Vacuum_", t);
         }
 
         public static string Text(VacuumType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Vacuum_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Vacuum_", t);
         }
 
         public static string Text(ModeOpenCloseType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Mode_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Mode_", t);
         }
 
         public static string Text(ThickActionType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Thick_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Thick_", t);
         }
 
         public CtrlType ControlType { get; set; }

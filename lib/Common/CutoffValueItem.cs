@@ -12,8 +12,7 @@ namespace Common
 
         public static string Text(Type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Cutoff" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Cutoff", t);
         }
     }
 }

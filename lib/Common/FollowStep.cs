@@ -16,8 +16,7 @@ namespace Common
 
         public static string Text(FollowType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Follow_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Follow_", t);
         }
 
         /// <summary>

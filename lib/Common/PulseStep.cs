@@ -12,8 +12,7 @@ namespace Common
 
         public static string Text(type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Pulse_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Pulse_", t);
         }
 
         public class PulseItem

@@ -32,8 +32,7 @@ namespace Common
 
         public static string Text(type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Step_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Step_", t);
         }
 
         /// <summary>

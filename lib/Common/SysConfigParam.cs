@@ -201,14 +201,12 @@ namespace Common
 
         public static string Text(RightMenuType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("RightMenu_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("RightMenu_", t);
         }
 
         public static string Text(View_Type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("ViewType_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("ViewType_", t);
         }
     }
 }

@@ -15,8 +15,7 @@ namespace Common
 
         public static string Text(HideType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Hide_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Hide_", t);
         }
     }
 }

@@ -60,8 +60,7 @@ namespace Common
 
         public static string Text(type t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("StepLimit_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("StepLimit_", t);
         }
 
         /// <summary>

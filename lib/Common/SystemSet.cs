@@ -93,8 +93,7 @@ namespace Common
 
         public static string Text(CustomFileNameType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("FileName_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("FileName_", t);
         }
     }
 }

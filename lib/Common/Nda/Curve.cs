@@ -93,8 +93,7 @@ namespace Common.Nda
 
         public static string Text(AxisType t)
         {
-            string name = Resource.Resource.ResourceManager.GetString("Axis_" + t, Resource.Resource.Culture);
-            return string.IsNullOrEmpty(name) ? t.ToString() : name;
+            return EnumText.Get("Axis_", t);
         }
     }
 }
