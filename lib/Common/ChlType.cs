@@ -1,15 +1,15 @@
 namespace Common
 {
     /// <summary>
-    /// 通道类型: 主通道和各种辅助通道
+    /// 通道(下位机)类型
     /// </summary>
-    public class ChlType
+    public partial class ChlType
     {
-        public enum type
+        public enum type : uint
         {
-            Main,
-            Volt,
-            Temp
+            Main = 0,
+            XwjAtmelSmbus = 0x60,
+            Gui2Xwj = 0x61,
         }
 
         public static string Text(type t)

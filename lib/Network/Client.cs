@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Common;
 
 namespace Network
 {
@@ -10,7 +11,7 @@ namespace Network
     {
         public List<Device> ListDev { get; } = new List<Device>();
 
-        public Device LookForDev(Common.DevType.type devType, ushort devID)
+        public Device LookForDev(DevType.type devType, ushort devID)
         {
             return ListDev.FirstOrDefault(d => d.DevType == devType && d.DevID == devID);
         }

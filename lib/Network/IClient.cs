@@ -1,3 +1,5 @@
+using Common;
+
 namespace Network
 {
     /// <summary>
@@ -5,6 +7,6 @@ namespace Network
     /// </summary>
     public interface IClient
     {
-        Device LookForDev(Common.DevType.type devType, ushort devID);
+        Device LookForDev(DevType.type devType, ushort devID);
     }
 }
