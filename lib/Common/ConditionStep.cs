@@ -100,27 +100,27 @@ namespace Common
             {
                 case type.Current:
                 case type.I:
-                    return Unit.type.Curr;
+                    return Unit.type.Current;
                 case type.Volt:
                 case type.RefVolt:
                 case type.FeedbackVolt:
                 case type.ACVRMS:
                 case type.LithiumCellVolt:
                 case type.AuxChlVoltage_Condition:
-                    return Unit.type.Volt;
+                    return Unit.type.Voltage;
                 case type.Power:
-                    return Unit.type.Pow;
+                    return Unit.type.Power;
                 case type.Temp:
                 case type.LithiumCellTemp:
                 case type.ResTemp:
                 case type.TemperatureC3xxx:
                 case type.TemperatureC3xxxHot:
-                    return Unit.type.Temp;
+                    return Unit.type.Temperature;
                 case type.IR:
                 case type.Resistance_Condition:
-                    return Unit.type.IR;
+                    return Unit.type.Resistance;
             }
-            return Unit.type.None;
+            return Unit.type.noType;
         }
 
         /// <summary>

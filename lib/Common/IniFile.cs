@@ -24,6 +24,24 @@ namespace Common
             return Path.Combine(dir, fileName);
         }
 
+        /// <summary>
+        /// 当前用户文档下 BTS 目录中的文件
+        /// </summary>
+        public static string DocumentsPath(string fileName)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "BTS", fileName);
+        }
+
+        public static string ReadDocuments(string fileName, string section, string key, string def = "", int nSize = 1024)
+        {
+            return Read(DocumentsPath(fileName), section, key, def, nSize);
+        }
+
+        public static void WriteDocuments(string fileName, string section, string key, string value)
+        {
+            Write(DocumentsPath(fileName), section, key, value);
+        }
+
         public static string ReadLocal(string fileName, string section, string key, string def, int nSize = 1024)
         {
             return Read(LocalPath(fileName), section, key, def, nSize);

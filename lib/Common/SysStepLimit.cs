@@ -70,22 +70,22 @@ namespace Common
         {
             string name = t.ToString();
             if (name.StartsWith("Temp") || name.Contains("Temperature") || name == "AuxCtrlTempStart1")
-                return Unit.type.Temp;
+                return Unit.type.Temperature;
             if (name.StartsWith("Cur") || name.Contains("Curr") || name.StartsWith("Current"))
-                return Unit.type.Curr;
+                return Unit.type.Current;
             if (name.StartsWith("Cap") || name.StartsWith("Capacity"))
-                return Unit.type.Cap;
+                return Unit.type.Capacity;
             if (name.StartsWith("Eng"))
-                return Unit.type.Eng;
+                return Unit.type.Energy;
             if (name.StartsWith("Power"))
-                return Unit.type.Pow;
+                return Unit.type.Power;
             if (name.StartsWith("IR"))
-                return Unit.type.IR;
+                return Unit.type.Resistance;
             if (name == "Tim" || name == "AuxTim" || name.Contains("Time"))
                 return Unit.type.Time;
             if (name.Contains("Vol") || name.Contains("PCCV") || name == "ACVRMS" || name == "ACVRMSLimit")
-                return Unit.type.Volt;
-            return Unit.type.None;
+                return Unit.type.Voltage;
+            return Unit.type.noType;
         }
     }
 }

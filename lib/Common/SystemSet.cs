@@ -10,6 +10,10 @@ namespace Common
         public enum StartMode
         {
             Normal,
+            USB_CAN,
+            UDS_CAN,
+            SerialPortMode,
+            SPSocketMode,
             CollegeCustomized
         }
 
@@ -50,6 +54,9 @@ namespace Common
         }
 
         public StartMode StartModee { get; set; }
+        public bool IsStartSearchBmsID { get; set; }
+        public bool AllowEidtXWdbc { get; set; }
+        public string ByteCodePath { get; set; } = "";
         public StartMode81 StartModee81 { get; set; }
         public StepDisplayType StepDisplayMode { get; set; }
         public List<StepType.type> ListStepType { get; set; } = new List<StepType.type>();

@@ -1,7 +1,7 @@
 namespace Common
 {
     /// <summary>
-    /// 单位: 物理量和可选的单位; 基本单位为 s, V, A, Ah, Wh, W, Ω, ℃, Ah/kg, F, Pa, m
+    /// 物理量与单位; 基本单位为 s, V, A, Ah, Wh, W, mΩ, ℃, Ah/kg, F, Pa, m
     /// </summary>
     public class Unit
     {
@@ -10,15 +10,17 @@ namespace Common
         /// </summary>
         public enum type
         {
+            noType,
+            Voltage,
+            Current,
             Time,
+            Temperature,
+            Capacity,
+            Energy,
+            Power,
+            Resistance,
+            Flow,
             StepTime,
-            Volt,
-            Curr,
-            Cap,
-            Eng,
-            Pow,
-            IR,
-            Temp,
             Weight,
             F,
             Pa,
@@ -30,9 +32,7 @@ namespace Common
             Humidity,
             Vacuum,
             pressChangeKpa,
-            Flow,
-            Voc,
-            None
+            Voc
         }
 
         /// <summary>
@@ -40,30 +40,36 @@ namespace Common
         /// </summary>
         public enum UnitIndex
         {
-            Second = 0,
-            Minute,
-            Hour,
+            None = 0,
+            s,
+            min,
+            h,
             ms,
             HMS = 8,
             DHMS,
-            V = 20,
+            uV = 20,
             mV,
-            uV,
-            A = 30,
+            V,
+            kV,
+            uA = 30,
             mA,
-            uA,
-            Ah = 40,
+            A,
+            kA,
+            uAh = 40,
             mAh,
-            uAh,
+            Ah,
+            kAh,
             C_Ah,
-            Wh = 50,
-            mWh,
+            mWh = 50,
+            Wh,
             kWh,
-            W = 60,
+            uW = 60,
             mW,
+            W,
             kW,
-            Ohm = 70,
-            mOhm,
+            mOhm = 70,
+            Ohm,
+            kOhm,
             DegC = 80,
             DegF,
             AhPerKg = 90,
@@ -72,7 +78,7 @@ namespace Common
             mF,
             RH = 105,
             ppm,
-            LPerMin,
+            LpM,
             Pa = 110,
             kPa,
             MPa,
@@ -80,8 +86,37 @@ namespace Common
             mm,
             Cus1 = 200,
             Cus2,
-            Cus3,
-            UnitNone = 255
+            Cus3
+        }
+
+        /// <summary>
+        /// 物理量的基本单位(数据以此保存)
+        /// </summary>
+        public static UnitIndex BaseUnit(type t)
+        {
+            switch (t)
+            {
+                case type.Voltage: return UnitIndex.V;
+                case type.Current: return UnitIndex.A;
+                case type.Time:
+                case type.StepTime:
+                case type.Second: return UnitIndex.s;
+                case type.Temperature: return UnitIndex.DegC;
+                case type.Capacity: return UnitIndex.Ah;
+                case type.Energy: return UnitIndex.Wh;
+                case type.Power: return UnitIndex.W;
+                case type.Resistance: return UnitIndex.mOhm;
+                case type.Flow: return UnitIndex.LpM;
+                case type.Weight: return UnitIndex.AhPerKg;
+                case type.F: return UnitIndex.Farad;
+                case type.Pa:
+                case type.Vacuum:
+                case type.pressChangeKpa: return UnitIndex.kPa;
+                case type.Length: return UnitIndex.m;
+                case type.Humidity: return UnitIndex.RH;
+                case type.Voc: return UnitIndex.ppm;
+                default: return UnitIndex.None;
+            }
         }
 
         /// <summary>
@@ -91,36 +126,33 @@ namespace Common
         {
             switch (index)
             {
-                case UnitIndex.Second: return "s";
-                case UnitIndex.Minute: return "min";
-                case UnitIndex.Hour: return "h";
-                case UnitIndex.ms: return "ms";
                 case UnitIndex.HMS: return "h:min:s";
                 case UnitIndex.DHMS: return "d-h:min:s";
+                case UnitIndex.C_Ah: return "C";
                 case UnitIndex.AhPerKg: return "Ah/kg";
                 case UnitIndex.mAhPerg: return "mAh/g";
                 case UnitIndex.Farad: return "F";
-                case UnitIndex.Ohm: return "Ω";
                 case UnitIndex.mOhm: return "mΩ";
+                case UnitIndex.Ohm: return "Ω";
+                case UnitIndex.kOhm: return "kΩ";
                 case UnitIndex.DegC: return "℃";
                 case UnitIndex.DegF: return "℉";
-                case UnitIndex.C_Ah: return "C";
                 case UnitIndex.RH: return "%RH";
-                case UnitIndex.LPerMin: return "L/min";
-                case UnitIndex.UnitNone: return string.Empty;
+                case UnitIndex.LpM: return "L/min";
+                case UnitIndex.None: return string.Empty;
                 default: return index.ToString();
             }
         }
 
         /// <summary>
-        /// 一个该单位等于多少基本单位
+        /// 一个该单位等于多少个同类的"1倍"单位(如 mA 为 0.001 A, kPa 为 1000 Pa)
         /// </summary>
         public static double GetScale(UnitIndex index)
         {
             switch (index)
             {
-                case UnitIndex.Minute: return 60;
-                case UnitIndex.Hour: return 3600;
+                case UnitIndex.min: return 60;
+                case UnitIndex.h: return 3600;
                 case UnitIndex.ms:
                 case UnitIndex.mV:
                 case UnitIndex.mA:
@@ -134,9 +166,14 @@ namespace Common
                 case UnitIndex.uV:
                 case UnitIndex.uA:
                 case UnitIndex.uAh:
+                case UnitIndex.uW:
                     return 0.000001;
+                case UnitIndex.kV:
+                case UnitIndex.kA:
+                case UnitIndex.kAh:
                 case UnitIndex.kWh:
                 case UnitIndex.kW:
+                case UnitIndex.kOhm:
                 case UnitIndex.kPa:
                     return 1000;
                 case UnitIndex.MPa:

@@ -17,6 +17,6 @@ namespace Common
         public Types T { get; set; }
         public double Default { get; set; }
         public ValueType.Type ValueType { get; set; }
-        public Unit.UnitIndex Unit { get; set; } = Common.Unit.UnitIndex.UnitNone;
+        public Unit.UnitIndex Unit { get; set; } = Common.Unit.UnitIndex.None;
     }
 }

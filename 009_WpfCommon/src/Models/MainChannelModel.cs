@@ -1027,10 +1027,10 @@ namespace WpfCommon.Models
         {
             switch (unitType)
             {
-                case Unit.type.CURR:
-                case Unit.type.CAP:
-                case Unit.type.ENG:
-                case Unit.type.POW:
+                case Unit.type.Current:
+                case Unit.type.Capacity:
+                case Unit.type.Energy:
+                case Unit.type.Power:
                     // Current, capacity, energy and power are raw values scaled by the current
                     // range, so they are divided by the range scale first. For example, a raw
                     // value of 5000 with a scale of 1000 becomes 5. Voltage, time and temperature
@@ -1717,8 +1717,8 @@ namespace WpfCommon.Models
                 //读取多协议数据库数据
                 GetChlRtParam9();
 
-                Volt = GetDisplayValue(Channel.Volt, currRange, Unit.type.VOLT, sysUnit);
-                Curr = GetDisplayValue(Channel.Curr, currRange, Unit.type.CURR, sysUnit);
+                Volt = GetDisplayValue(Channel.Volt, currRange, Unit.type.Voltage, sysUnit);
+                Curr = GetDisplayValue(Channel.Curr, currRange, Unit.type.Current, sysUnit);
                 List<Tuple<string, RtParam>> vType = new List<Tuple<string, RtParam>>();
                 List<Channel> ListAuxChlMap = new List<Channel>();
                 if (listVisible.ListShowEng)
@@ -1728,13 +1728,13 @@ namespace WpfCommon.Models
                     {
                         dEng = GetChlEng9();
                     }
-                    Eng = GetDisplayValue(dEng, currRange, Unit.type.ENG, sysUnit);
+                    Eng = GetDisplayValue(dEng, currRange, Unit.type.Energy, sysUnit);
                 }
                 if (listVisible.ListShowTime)
                 {
                     // Time has no current range, so 0 is passed for the range.
                     StepTime = GetDisplayValue(Channel.TestTime,
-                            0/*占位符，时间没有量程*/, Unit.type.TIME, sysUnit);
+                            0/*占位符，时间没有量程*/, Unit.type.Time, sysUnit);
                 }
                 if (listVisible.ListShowTotalTime)
                 {
@@ -1744,7 +1744,7 @@ namespace WpfCommon.Models
                         totalTime = GetChlTotalTime9();
                     }
                     TotalTime = GetDisplayValue(totalTime,
-                            0/*占位符，时间没有量程*/, Unit.type.TIME, sysUnit);
+                            0/*占位符，时间没有量程*/, Unit.type.Time, sysUnit);
                 }
                 if (listVisible.ListShowStartTime)
                 {
@@ -1770,31 +1770,31 @@ namespace WpfCommon.Models
                     {
                         dCap = GetChlCap9();
                     }
-                    Cap = GetDisplayValue(dCap, currRange, Unit.type.CAP, sysUnit);
+                    Cap = GetDisplayValue(dCap, currRange, Unit.type.Capacity, sysUnit);
                 }
                 if (listVisible.ListShowCCap)
                 {
                     CCap = GetDisplayValue(Channel.CCap,
-                            currRange, Unit.type.CAP, sysUnit);
+                            currRange, Unit.type.Capacity, sysUnit);
                 }
                 if (listVisible.ListShowDCap)
                 {
                     DCap = GetDisplayValue(Channel.DCap,
-                            currRange, Unit.type.CAP, sysUnit);
+                            currRange, Unit.type.Capacity, sysUnit);
                 }
                 if (listVisible.ListShowCEng)
                 {
                     CEng = GetDisplayValue(Channel.CEng,
-                            currRange, Unit.type.ENG, sysUnit);
+                            currRange, Unit.type.Energy, sysUnit);
                 }
                 if (listVisible.ListShowDEng)
                 {
                     DEng = GetDisplayValue(Channel.DEng,
-                            currRange, Unit.type.ENG, sysUnit);
+                            currRange, Unit.type.Energy, sysUnit);
                 }
                 if (listVisible.ListShowPow)
                 {
-                    Pow = GetDisplayValue(Channel.Pow, currRange, Unit.type.POW, sysUnit);
+                    Pow = GetDisplayValue(Channel.Pow, currRange, Unit.type.Power, sysUnit);
                 }
                 if (listVisible.ListShowCapRate)
                 {
@@ -1860,7 +1860,7 @@ namespace WpfCommon.Models
                             item.Item2.VarBuildInType == VarBuildIn.Type.ParallelVoltage).FirstOrDefault();
                             if (auxItem != null)
                             {
-                                AuxVolt = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.VOLT, GetCurrRange(), false, 0);
+                                AuxVolt = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.Voltage, GetCurrRange(), false, 0);
                             }
                             else
                             {
@@ -1880,7 +1880,7 @@ namespace WpfCommon.Models
                         }
                         else
                         {
-                            AuxVolt = sysUnit.ToDisplayValueStr((double)auxChl.Volt, Unit.type.VOLT, GetCurrRange(), false, 0);
+                            AuxVolt = sysUnit.ToDisplayValueStr((double)auxChl.Volt, Unit.type.Voltage, GetCurrRange(), false, 0);
                         }
                     }
                 }
@@ -1898,7 +1898,7 @@ namespace WpfCommon.Models
                             item.Item2.VarBuildInType == VarBuildIn.Type.ParallelTemperature).FirstOrDefault();
                             if (auxItem != null)
                             {
-                                AuxTemp = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.TEMP, GetCurrRange(), false, 0);
+                                AuxTemp = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.Temperature, GetCurrRange(), false, 0);
                             }
                             else
                             {
@@ -1917,7 +1917,7 @@ namespace WpfCommon.Models
                         }
                         else
                         {
-                            AuxTemp = sysUnit.ToDisplayValueStr((double)auxChlTemp.Temp, Unit.type.TEMP, GetCurrRange(), false, 0);
+                            AuxTemp = sysUnit.ToDisplayValueStr((double)auxChlTemp.Temp, Unit.type.Temperature, GetCurrRange(), false, 0);
                         }
                     }
                 }
@@ -1974,7 +1974,7 @@ namespace WpfCommon.Models
                     // This relies on EndTime being set just above. With bInit, it uses whatever
                     // EndTime an earlier refresh left, and null gives 0.
                     FreeTimeMilliSeconds = GetFreeTimeMilliseconds();
-                    FreeTime = sysUnit.ToDisplayValueStr((double)FreeTimeMilliSeconds, Unit.type.TIME, 0, true, 0);
+                    FreeTime = sysUnit.ToDisplayValueStr((double)FreeTimeMilliSeconds, Unit.type.Time, 0, true, 0);
                 }
             }
         }

@@ -22,7 +22,7 @@ namespace BTS.Tests.WpfCommon
             Assert.Equal("mAh", setting.CapUnit);
             Assert.Equal(string.Empty, setting.TimeUnit);
 
-            unit.Time = Unit.UnitIndex.Minute;
+            unit.Time = Unit.UnitIndex.min;
             setting.LoadParamUnits(unit);
             Assert.Equal("min", setting.TimeUnit);
         }

@@ -160,7 +160,7 @@ namespace WpfCommon.Models.Step9
             {
                 if (_varItem == null)
                 {
-                    return Common.Unit.UnitIndex.UnitNone;
+                    return Common.Unit.UnitIndex.None;
                 }
                 return _varItem.Unit;
             }
