@@ -100,25 +100,25 @@ namespace Common
             {
                 case type.Current:
                 case type.I:
-                    return Unit.type.Current;
+                    return Unit.type.Curr;
                 case type.Volt:
                 case type.RefVolt:
                 case type.FeedbackVolt:
                 case type.ACVRMS:
                 case type.LithiumCellVolt:
                 case type.AuxChlVoltage_Condition:
-                    return Unit.type.Voltage;
+                    return Unit.type.Volt;
                 case type.Power:
-                    return Unit.type.Power;
+                    return Unit.type.Pow;
                 case type.Temp:
                 case type.LithiumCellTemp:
                 case type.ResTemp:
                 case type.TemperatureC3xxx:
                 case type.TemperatureC3xxxHot:
-                    return Unit.type.Temperature;
+                    return Unit.type.Temp;
                 case type.IR:
                 case type.Resistance_Condition:
-                    return Unit.type.Resistance;
+                    return Unit.type.IR;
             }
             return Unit.type.noType;
         }

@@ -15,7 +15,7 @@ namespace Common
 
         public string ToString(SystemUnit unit)
         {
-            return string.Format("{0}{1} {2}{3}", unit.ToDisplayTemp(Temp), unit.GetUnitStr(Unit.type.Temperature), Humidity, unit.GetUnitStr(Unit.type.Humidity));
+            return string.Format("{0}{1} {2}{3}", unit.ToDisplayTemp(Temp), unit.GetUnitStr(Unit.type.Temp), Humidity, unit.GetUnitStr(Unit.type.Humidity));
         }
     }
 }

@@ -5,7 +5,7 @@ namespace Common
     /// </summary>
     public class RateParam
     {
-        public Unit.type ValueUnit { get; set; } = Unit.type.Voltage;
+        public Unit.type ValueUnit { get; set; } = Unit.type.Volt;
         public double Value { get; set; }
         /// <summary>
         /// 时间间隔, 秒

@@ -70,21 +70,21 @@ namespace Common
         {
             string name = t.ToString();
             if (name.StartsWith("Temp") || name.Contains("Temperature") || name == "AuxCtrlTempStart1")
-                return Unit.type.Temperature;
+                return Unit.type.Temp;
             if (name.StartsWith("Cur") || name.Contains("Curr") || name.StartsWith("Current"))
-                return Unit.type.Current;
+                return Unit.type.Curr;
             if (name.StartsWith("Cap") || name.StartsWith("Capacity"))
-                return Unit.type.Capacity;
+                return Unit.type.Cap;
             if (name.StartsWith("Eng"))
-                return Unit.type.Energy;
+                return Unit.type.Eng;
             if (name.StartsWith("Power"))
-                return Unit.type.Power;
+                return Unit.type.Pow;
             if (name.StartsWith("IR"))
-                return Unit.type.Resistance;
+                return Unit.type.IR;
             if (name == "Tim" || name == "AuxTim" || name.Contains("Time"))
                 return Unit.type.Time;
             if (name.Contains("Vol") || name.Contains("PCCV") || name == "ACVRMS" || name == "ACVRMSLimit")
-                return Unit.type.Voltage;
+                return Unit.type.Volt;
             return Unit.type.noType;
         }
     }

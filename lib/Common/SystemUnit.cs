@@ -68,13 +68,13 @@ namespace Common
             {
                 case Unit.type.Time: return Time;
                 case Unit.type.StepTime: return StepEditTime;
-                case Unit.type.Voltage: return Volt;
-                case Unit.type.Current: return Curr;
-                case Unit.type.Capacity: return Cap;
-                case Unit.type.Energy: return Eng;
-                case Unit.type.Power: return Pow;
-                case Unit.type.Resistance: return IR;
-                case Unit.type.Temperature: return Temp;
+                case Unit.type.Volt: return Volt;
+                case Unit.type.Curr: return Curr;
+                case Unit.type.Cap: return Cap;
+                case Unit.type.Eng: return Eng;
+                case Unit.type.Pow: return Pow;
+                case Unit.type.IR: return IR;
+                case Unit.type.Temp: return Temp;
                 case Unit.type.Weight: return Weight;
                 case Unit.type.F: return F;
                 case Unit.type.Pa: return Pa;
@@ -97,13 +97,13 @@ namespace Common
             {
                 case Unit.type.Time: Time = u; break;
                 case Unit.type.StepTime: StepEditTime = u; break;
-                case Unit.type.Voltage: Volt = u; break;
-                case Unit.type.Current: Curr = u; break;
-                case Unit.type.Capacity: Cap = u; break;
-                case Unit.type.Energy: Eng = u; break;
-                case Unit.type.Power: Pow = u; break;
-                case Unit.type.Resistance: IR = u; break;
-                case Unit.type.Temperature: Temp = u; break;
+                case Unit.type.Volt: Volt = u; break;
+                case Unit.type.Curr: Curr = u; break;
+                case Unit.type.Cap: Cap = u; break;
+                case Unit.type.Eng: Eng = u; break;
+                case Unit.type.Pow: Pow = u; break;
+                case Unit.type.IR: IR = u; break;
+                case Unit.type.Temp: Temp = u; break;
                 case Unit.type.Weight: Weight = u; break;
                 case Unit.type.F: F = u; break;
                 case Unit.type.Pa: Pa = u; break;
@@ -118,13 +118,13 @@ namespace Common
             {
                 case Unit.type.Time:
                 case Unit.type.StepTime: radio = RadioTime; break;
-                case Unit.type.Voltage: radio = RadioVolt; break;
-                case Unit.type.Current: radio = RadioCurr; break;
-                case Unit.type.Capacity: radio = RadioCap; break;
-                case Unit.type.Energy: radio = RadioEng; break;
-                case Unit.type.Power: radio = RadioPow; break;
-                case Unit.type.Resistance: radio = RadioIR; break;
-                case Unit.type.Temperature: radio = RadioTemp; break;
+                case Unit.type.Volt: radio = RadioVolt; break;
+                case Unit.type.Curr: radio = RadioCurr; break;
+                case Unit.type.Cap: radio = RadioCap; break;
+                case Unit.type.Eng: radio = RadioEng; break;
+                case Unit.type.Pow: radio = RadioPow; break;
+                case Unit.type.IR: radio = RadioIR; break;
+                case Unit.type.Temp: radio = RadioTemp; break;
                 case Unit.type.Weight: radio = RadioWeight; break;
                 case Unit.type.F: radio = RadioF; break;
                 case Unit.type.Pa: radio = RadioPa; break;
@@ -145,7 +145,7 @@ namespace Common
         public double ToDisplayValue(double value, Unit.type t)
         {
             Unit.UnitIndex index = GetUnitIndex(t);
-            if (t == Unit.type.Temperature && index == Unit.UnitIndex.DegF)
+            if (t == Unit.type.Temp && index == Unit.UnitIndex.DegF)
                 return value * 9 / 5 + 32;
             if (index == Unit.UnitIndex.HMS || index == Unit.UnitIndex.DHMS)
                 return value;
@@ -158,7 +158,7 @@ namespace Common
         public double ToBaseValue(double value, Unit.type t)
         {
             Unit.UnitIndex index = GetUnitIndex(t);
-            if (t == Unit.type.Temperature && index == Unit.UnitIndex.DegF)
+            if (t == Unit.type.Temp && index == Unit.UnitIndex.DegF)
                 return (value - 32) * 5 / 9;
             if (index == Unit.UnitIndex.HMS || index == Unit.UnitIndex.DHMS)
                 return value;
@@ -223,22 +223,22 @@ namespace Common
 
         public string ToDisplayTempStr(string value, bool fixedRadio)
         {
-            return ToDisplayValueStr(value, Unit.type.Temperature, 0, fixedRadio);
+            return ToDisplayValueStr(value, Unit.type.Temp, 0, fixedRadio);
         }
 
         public string ToDisplayCurrStr(string value, float currRange, bool fixedRadio)
         {
-            return ToDisplayValueStr(value, Unit.type.Current, currRange, fixedRadio);
+            return ToDisplayValueStr(value, Unit.type.Curr, currRange, fixedRadio);
         }
 
         public string ToDisplayVoltStr(string value, bool fixedRadio)
         {
-            return ToDisplayValueStr(value, Unit.type.Voltage, 0, fixedRadio);
+            return ToDisplayValueStr(value, Unit.type.Volt, 0, fixedRadio);
         }
 
         public string ToDisplayTemp(double value)
         {
-            return ToDisplayValueStr(value, Unit.type.Temperature, 0, true);
+            return ToDisplayValueStr(value, Unit.type.Temp, 0, true);
         }
 
         /// <summary>

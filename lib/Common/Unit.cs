@@ -11,20 +11,20 @@ namespace Common
         public enum type
         {
             noType,
-            Voltage,
-            Current,
             Time,
-            Temperature,
-            Capacity,
-            Energy,
-            Power,
-            Resistance,
-            Flow,
             StepTime,
+            Volt,
+            Curr,
+            Cap,
+            Eng,
+            Pow,
+            IR,
+            Temp,
             Weight,
             F,
             Pa,
             Length,
+            Flow,
             /// <summary>
             /// 以下为固定单位的量
             /// </summary>
@@ -96,16 +96,16 @@ namespace Common
         {
             switch (t)
             {
-                case type.Voltage: return UnitIndex.V;
-                case type.Current: return UnitIndex.A;
+                case type.Volt: return UnitIndex.V;
+                case type.Curr: return UnitIndex.A;
                 case type.Time:
                 case type.StepTime:
                 case type.Second: return UnitIndex.s;
-                case type.Temperature: return UnitIndex.DegC;
-                case type.Capacity: return UnitIndex.Ah;
-                case type.Energy: return UnitIndex.Wh;
-                case type.Power: return UnitIndex.W;
-                case type.Resistance: return UnitIndex.mOhm;
+                case type.Temp: return UnitIndex.DegC;
+                case type.Cap: return UnitIndex.Ah;
+                case type.Eng: return UnitIndex.Wh;
+                case type.Pow: return UnitIndex.W;
+                case type.IR: return UnitIndex.mOhm;
                 case type.Flow: return UnitIndex.LpM;
                 case type.Weight: return UnitIndex.AhPerKg;
                 case type.F: return UnitIndex.Farad;

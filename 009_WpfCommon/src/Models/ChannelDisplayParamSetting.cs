@@ -139,13 +139,13 @@ namespace WpfCommon.Models
         /// </summary>
         public void LoadParamUnits(SystemUnit sysUnit)
         {
-            this.VoltUnit = sysUnit.GetUnitStr(Unit.type.Voltage);
-            this.CurrUnit = sysUnit.GetUnitStr(Unit.type.Current);
-            this.CapUnit = sysUnit.GetUnitStr(Unit.type.Capacity);
+            this.VoltUnit = sysUnit.GetUnitStr(Unit.type.Volt);
+            this.CurrUnit = sysUnit.GetUnitStr(Unit.type.Curr);
+            this.CapUnit = sysUnit.GetUnitStr(Unit.type.Cap);
             this.CapRateUnit = sysUnit.GetUnitStr(Unit.type.Weight);
-            this.EngUnit = sysUnit.GetUnitStr(Unit.type.Energy);
-            this.PowUnit = sysUnit.GetUnitStr(Unit.type.Power);
-            this.TempUnit = sysUnit.GetUnitStr(Unit.type.Temperature);
+            this.EngUnit = sysUnit.GetUnitStr(Unit.type.Eng);
+            this.PowUnit = sysUnit.GetUnitStr(Unit.type.Pow);
+            this.TempUnit = sysUnit.GetUnitStr(Unit.type.Temp);
             // The time unit text is kept only when the unit index is below 8. For 8 and above,
             // TimeUnit is set to an empty string, so it carries no unit text.
             if ((int)sysUnit.GetUnitIndex(Unit.type.Time) < 8)

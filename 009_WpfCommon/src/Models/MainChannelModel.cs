@@ -1027,10 +1027,10 @@ namespace WpfCommon.Models
         {
             switch (unitType)
             {
-                case Unit.type.Current:
-                case Unit.type.Capacity:
-                case Unit.type.Energy:
-                case Unit.type.Power:
+                case Unit.type.Curr:
+                case Unit.type.Cap:
+                case Unit.type.Eng:
+                case Unit.type.Pow:
                     // Current, capacity, energy and power are raw values scaled by the current
                     // range, so they are divided by the range scale first. For example, a raw
                     // value of 5000 with a scale of 1000 becomes 5. Voltage, time and temperature
@@ -1717,8 +1717,8 @@ namespace WpfCommon.Models
                 //读取多协议数据库数据
                 GetChlRtParam9();
 
-                Volt = GetDisplayValue(Channel.Volt, currRange, Unit.type.Voltage, sysUnit);
-                Curr = GetDisplayValue(Channel.Curr, currRange, Unit.type.Current, sysUnit);
+                Volt = GetDisplayValue(Channel.Volt, currRange, Unit.type.Volt, sysUnit);
+                Curr = GetDisplayValue(Channel.Curr, currRange, Unit.type.Curr, sysUnit);
                 List<Tuple<string, RtParam>> vType = new List<Tuple<string, RtParam>>();
                 List<Channel> ListAuxChlMap = new List<Channel>();
                 if (listVisible.ListShowEng)
@@ -1728,7 +1728,7 @@ namespace WpfCommon.Models
                     {
                         dEng = GetChlEng9();
                     }
-                    Eng = GetDisplayValue(dEng, currRange, Unit.type.Energy, sysUnit);
+                    Eng = GetDisplayValue(dEng, currRange, Unit.type.Eng, sysUnit);
                 }
                 if (listVisible.ListShowTime)
                 {
@@ -1770,31 +1770,31 @@ namespace WpfCommon.Models
                     {
                         dCap = GetChlCap9();
                     }
-                    Cap = GetDisplayValue(dCap, currRange, Unit.type.Capacity, sysUnit);
+                    Cap = GetDisplayValue(dCap, currRange, Unit.type.Cap, sysUnit);
                 }
                 if (listVisible.ListShowCCap)
                 {
                     CCap = GetDisplayValue(Channel.CCap,
-                            currRange, Unit.type.Capacity, sysUnit);
+                            currRange, Unit.type.Cap, sysUnit);
                 }
                 if (listVisible.ListShowDCap)
                 {
                     DCap = GetDisplayValue(Channel.DCap,
-                            currRange, Unit.type.Capacity, sysUnit);
+                            currRange, Unit.type.Cap, sysUnit);
                 }
                 if (listVisible.ListShowCEng)
                 {
                     CEng = GetDisplayValue(Channel.CEng,
-                            currRange, Unit.type.Energy, sysUnit);
+                            currRange, Unit.type.Eng, sysUnit);
                 }
                 if (listVisible.ListShowDEng)
                 {
                     DEng = GetDisplayValue(Channel.DEng,
-                            currRange, Unit.type.Energy, sysUnit);
+                            currRange, Unit.type.Eng, sysUnit);
                 }
                 if (listVisible.ListShowPow)
                 {
-                    Pow = GetDisplayValue(Channel.Pow, currRange, Unit.type.Power, sysUnit);
+                    Pow = GetDisplayValue(Channel.Pow, currRange, Unit.type.Pow, sysUnit);
                 }
                 if (listVisible.ListShowCapRate)
                 {
@@ -1860,7 +1860,7 @@ namespace WpfCommon.Models
                             item.Item2.VarBuildInType == VarBuildIn.Type.ParallelVoltage).FirstOrDefault();
                             if (auxItem != null)
                             {
-                                AuxVolt = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.Voltage, GetCurrRange(), false, 0);
+                                AuxVolt = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.Volt, GetCurrRange(), false, 0);
                             }
                             else
                             {
@@ -1880,7 +1880,7 @@ namespace WpfCommon.Models
                         }
                         else
                         {
-                            AuxVolt = sysUnit.ToDisplayValueStr((double)auxChl.Volt, Unit.type.Voltage, GetCurrRange(), false, 0);
+                            AuxVolt = sysUnit.ToDisplayValueStr((double)auxChl.Volt, Unit.type.Volt, GetCurrRange(), false, 0);
                         }
                     }
                 }
@@ -1898,7 +1898,7 @@ namespace WpfCommon.Models
                             item.Item2.VarBuildInType == VarBuildIn.Type.ParallelTemperature).FirstOrDefault();
                             if (auxItem != null)
                             {
-                                AuxTemp = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.Temperature, GetCurrRange(), false, 0);
+                                AuxTemp = sysConfig.SysUnit.ToDisplayValueStr(Channel.ChlRtParam9.GetValueFloatBase(Channel.ListRtValue9, auxItem.Item2), Unit.type.Temp, GetCurrRange(), false, 0);
                             }
                             else
                             {
@@ -1917,7 +1917,7 @@ namespace WpfCommon.Models
                         }
                         else
                         {
-                            AuxTemp = sysUnit.ToDisplayValueStr((double)auxChlTemp.Temp, Unit.type.Temperature, GetCurrRange(), false, 0);
+                            AuxTemp = sysUnit.ToDisplayValueStr((double)auxChlTemp.Temp, Unit.type.Temp, GetCurrRange(), false, 0);
                         }
                     }
                 }

@@ -872,7 +872,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                return RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(CurrRangeParamBaseValue, Unit.type.Current, CurrRange, true, 0);
+                return RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(CurrRangeParamBaseValue, Unit.type.Curr, CurrRange, true, 0);
             }
             set
             {
@@ -884,7 +884,7 @@ namespace WpfCommon.Models.Step
                 }
                 else
                 {
-                    CurrRangeParamBaseValue = RuntimeData.SysConfig.SysUnit.ToBaseValueStr(value, Unit.type.Current);
+                    CurrRangeParamBaseValue = RuntimeData.SysConfig.SysUnit.ToBaseValueStr(value, Unit.type.Curr);
                 }
                 OnPropertyChanged();
             }
@@ -960,11 +960,11 @@ namespace WpfCommon.Models.Step
                 }
                 else
                 {
-                    var unitIndex = RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Capacity);
+                    var unitIndex = RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Cap);
                     if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.uAh) { AbortParamUnit = string.Empty; }
                     else
                     {
-                        AbortParamUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Capacity);
+                        AbortParamUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Cap);
                     }
                 }
                 return;
@@ -1627,7 +1627,7 @@ namespace WpfCommon.Models.Step
                 }
                 else if (ComparedParamType == ConditionStep.type.VoltRate_Condition)
                 {
-                    if (RateParam == null || RateParam.ValueUnit != Unit.type.Voltage)
+                    if (RateParam == null || RateParam.ValueUnit != Unit.type.Volt)
                     {
                         return Resource.clickToSet;
                     }
@@ -1638,7 +1638,7 @@ namespace WpfCommon.Models.Step
                 }
                 else if (ComparedParamType == ConditionStep.type.TempRate_Condition)
                 {
-                    if (RateParam == null || RateParam.ValueUnit != Unit.type.Temperature)
+                    if (RateParam == null || RateParam.ValueUnit != Unit.type.Temp)
                     {
                         return Resource.clickToSet;
                     }
@@ -2031,8 +2031,8 @@ namespace WpfCommon.Models.Step
                         else if (ControlParam.ControlType == Common.ControlStep.CtrlType.Temp ||
                                  ControlParam.ControlType == Common.ControlStep.CtrlType.HST)
                         {
-                            StepParam = string.Format("{0} {1} {2}", Common.ControlStep.Text(ControlParam.ControlType), unit.ToDisplayTemp(double.Parse(ControlParam.TempCtrlF.ToString())), unit.GetUnitStr(Unit.type.Temperature));
-                            StepItemParamValue = string.Format("{0};  {1} {2}", Common.ControlStep.Text(ControlParam.ControlType), unit.ToDisplayTemp(double.Parse(ControlParam.TempCtrlF.ToString())), unit.GetUnitStr(Unit.type.Temperature));
+                            StepParam = string.Format("{0} {1} {2}", Common.ControlStep.Text(ControlParam.ControlType), unit.ToDisplayTemp(double.Parse(ControlParam.TempCtrlF.ToString())), unit.GetUnitStr(Unit.type.Temp));
+                            StepItemParamValue = string.Format("{0};  {1} {2}", Common.ControlStep.Text(ControlParam.ControlType), unit.ToDisplayTemp(double.Parse(ControlParam.TempCtrlF.ToString())), unit.GetUnitStr(Unit.type.Temp));
                         }
                         else if (ControlParam.ControlType == Common.ControlStep.CtrlType.Humidity ||
                                  ControlParam.ControlType == Common.ControlStep.CtrlType.LVD)
@@ -2067,7 +2067,7 @@ namespace WpfCommon.Models.Step
                                  ControlParam.ControlType == Common.ControlStep.CtrlType.LVDPressTemp)
                         {
                             string strTemp = string.Format("{0} {1} {2}", Common.ControlStep.Text(ControlParam.ControlType), unit.ToDisplayValue(ControlParam.PressChangeF, Unit.type.pressChangeKpa), unit.GetUnitStr(Unit.type.pressChangeKpa));
-                            strTemp += string.Format(" {0} {1}", unit.ToDisplayTemp(double.Parse(ControlParam.TempCtrlF.ToString())), unit.GetUnitStr(Unit.type.Temperature));
+                            strTemp += string.Format(" {0} {1}", unit.ToDisplayTemp(double.Parse(ControlParam.TempCtrlF.ToString())), unit.GetUnitStr(Unit.type.Temp));
                             StepParam = strTemp;
                             StepItemParamValue = strTemp;
                         }
@@ -2157,7 +2157,7 @@ namespace WpfCommon.Models.Step
                     }
                     else
                     {
-                        var unitIndex = unit.GetUnitIndex(Unit.type.Capacity);
+                        var unitIndex = unit.GetUnitIndex(Unit.type.Cap);
                         if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.uAh)
                         {
                             AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue;
@@ -2165,8 +2165,8 @@ namespace WpfCommon.Models.Step
                         }
                         else
                         {
-                            AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " " + unit.GetUnitStr(Unit.type.Capacity);
-                            CuoffValue = AbortParamValue + " " + unit.GetUnitStr(Unit.type.Capacity);
+                            AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " " + unit.GetUnitStr(Unit.type.Cap);
+                            CuoffValue = AbortParamValue + " " + unit.GetUnitStr(Unit.type.Cap);
                         }
                     }
                 }
@@ -2200,13 +2200,13 @@ namespace WpfCommon.Models.Step
                             //求实际电流
                             PreCurrRange = Unit.GetCurrRange((int)PreCurrRange);
                             var currStr = unit.ToDisplayCurrStr(PreCurrRange.ToString(), CurrRange, true);
-                            tempCap = "(" + currStr + " " + unit.GetUnitStr(Unit.type.Current) + ")";
+                            tempCap = "(" + currStr + " " + unit.GetUnitStr(Unit.type.Curr) + ")";
                         }
                         CurrRangeParam = Resource.Automatic + tempCap;
                     }
                     else
                     {
-                        CurrRangeParam = unit.ToDisplayCurrStr(CurrRangeParamBaseValue, CurrRange, true) + " " + unit.GetUnitStr(Unit.type.Current);
+                        CurrRangeParam = unit.ToDisplayCurrStr(CurrRangeParamBaseValue, CurrRange, true) + " " + unit.GetUnitStr(Unit.type.Curr);
                     }
                 }
             }
@@ -2359,8 +2359,8 @@ namespace WpfCommon.Models.Step
         public static List<TableTipModel> GetTableTip(SlopeStep slopeStep, SystemUnit sysUnit, float nCurrRange)
         {
             var list = new List<TableTipModel>();
-            var u = Unit.type.Current;
-            if (slopeStep.SlopeType != SlopeStep.type.I) u = Unit.type.Voltage;
+            var u = Unit.type.Curr;
+            if (slopeStep.SlopeType != SlopeStep.type.I) u = Unit.type.Volt;
             TableTipModel tipModel1 = new TableTipModel();
             tipModel1.Value1 = Resource.startValue + "(" + sysUnit.GetUnitStr(u) + ")";
             tipModel1.Value2 = Resource.endValue + "(" + sysUnit.GetUnitStr(u) + ")";
@@ -2394,10 +2394,10 @@ namespace WpfCommon.Models.Step
         public static List<TableTipModel> GetTableTip(PulseStep pulseStep, SystemUnit sysUnit, float nCurrRange)
         {
             var list = new List<TableTipModel>();
-            var u = Unit.type.Current;
-            if (pulseStep.PulseType != PulseStep.type.I) u = Unit.type.Capacity;
-            list.Add(new TableTipModel() { Value1 = Resource.VoltH + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltH, true) + sysUnit.GetUnitStr(Unit.type.Voltage) });
-            list.Add(new TableTipModel() { Value1 = Resource.VoltL + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltL, true) + sysUnit.GetUnitStr(Unit.type.Voltage) });
+            var u = Unit.type.Curr;
+            if (pulseStep.PulseType != PulseStep.type.I) u = Unit.type.Cap;
+            list.Add(new TableTipModel() { Value1 = Resource.VoltH + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltH, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
+            list.Add(new TableTipModel() { Value1 = Resource.VoltL + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltL, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
             list.Add(new TableTipModel() { Value1 = Resource.pulseValue + "(" + sysUnit.GetUnitStr(u) + ")", Value2 = Resource.pulseWidth });
             foreach (var item in pulseStep.ListPulse)
             {
