@@ -27,5 +27,13 @@ namespace BTS.Tests.WpfCommon
             Assert.Equal(new List<int> { 9 }, BTSAuto81.ReadJsonObjectStr(key, new List<int> { 9 }));
             Assert.Equal(7, BTSAuto81.ReadInt(key, "7"));
         }
+
+        [Fact]
+        public void UnreadableJsonGivesTheDefault()
+        {
+            string key = "Test" + Guid.NewGuid().ToString("N");
+            BTSAuto81.Write(key, "[1,");
+            Assert.Equal(new List<int> { 9 }, BTSAuto81.ReadJsonObjectStr(key, new List<int> { 9 }));
+        }
     }
 }

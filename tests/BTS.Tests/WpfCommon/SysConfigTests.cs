@@ -84,6 +84,23 @@ namespace BTS.Tests.WpfCommon
         }
 
         [Fact]
+        public void SaveRequestWhileSavingIsDropped()
+        {
+            File.Delete(ConfigPath);
+            RuntimeData.SysConfig = SysconfigInit.LoadConfig();
+            SysconfigInit.IsSaving = true;
+            try
+            {
+                SysconfigInit.SaveConfig();
+            }
+            finally
+            {
+                SysconfigInit.IsSaving = false;
+            }
+            Assert.False(File.Exists(ConfigPath));
+        }
+
+        [Fact]
         public void BrokenConfigFileFallsBackToPlainInit()
         {
             Directory.CreateDirectory(Common.BTS.ConfigDir());
