@@ -1,6 +1,5 @@
 using Common;
 using CommonCtrl;
-using CommonCtrl.NwCtrlEx;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,16 @@
+using System;
+
+namespace Common
+{
+    /// <summary>
+    /// 工步的一个条件：变量、比较、数值，满足后的动作与跳转工步
+    /// </summary>
+    public class ConditionStep
+    {
+        public string Variable = "";
+        public string Compare = "";
+        public string Value = "";
+        public string Action = "";
+        public string StepID = "";
+    }
+}

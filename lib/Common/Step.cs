@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace Common
+{
+    /// <summary>
+    /// 工步文件：文件信息与工步表
+    /// </summary>
+    public class Step
+    {
+        public string Creator = "";
+        public string Remark = "";
+        public string BatteryMass = "";
+        public string NominalCapacity = "";
+        public string StepFileName = "";
+        public List<StepItem> ListStep = new List<StepItem>();
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+
+namespace Common
+{
+    /// <summary>
+    /// 工步类型
+    /// </summary>
+    public class StepType
+    {
+        public enum type
+        {
+            None = 0,
+            START,
+            END,
+            Rest,
+            CCChg,
+            CCDChg,
+            CCCVChg,
+            CCCVDChg,
+            CVChg,
+            CVDChg,
+            CPChg,
+            CPDChg,
+            CPCVChg,
+            CPCVDChg,
+            CRChg,
+            CRDChg,
+            CRCVChg,
+            CRCVDChg,
+            Cycle,
+            Pulse,
+            Slope,
+            Follow,
+            Ctrl,
+            SubStep,
+            Pause,
+            Goto,
+            DCR,
+            Sim,
+        }
+
+        /// <summary>
+        /// 类型的显示文字
+        /// </summary>
+        public static string Text(type t)
+        {
+            return t.ToString();
+        }
+
+        /// <summary>
+        /// 由显示文字得到类型，不认识的文字为 None
+        /// </summary>
+        public static type GetStepType(string str)
+        {
+            type t;
+            if (!string.IsNullOrWhiteSpace(str) && Enum.TryParse(str.Trim(), out t))
+            {
+                return t;
+            }
+            return type.None;
+        }
+
+        public static bool IsCharge(type t)
+        {
+            switch (t)
+            {
+                case type.CCChg:
+                case type.CCCVChg:
+                case type.CVChg:
+                case type.CPChg:
+                case type.CPCVChg:
+                case type.CRChg:
+                case type.CRCVChg:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        public static bool IsDisCharge(type t)
+        {
+            switch (t)
+            {
+                case type.CCDChg:
+                case type.CCCVDChg:
+                case type.CVDChg:
+                case type.CPDChg:
+                case type.CPCVDChg:
+                case type.CRDChg:
+                case type.CRCVDChg:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// 恒功率、恒阻工步
+        /// </summary>
+        public static bool IsCPCR(type t)
+        {
+            switch (t)
+            {
+                case type.CPChg:
+                case type.CPDChg:
+                case type.CPCVChg:
+                case type.CPCVDChg:
+                case type.CRChg:
+                case type.CRDChg:
+                case type.CRCVChg:
+                case type.CRCVDChg:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace CommonCtrl
+{
+    /// <summary>
+    /// 按钮
+    /// </summary>
+    public class ButtonEx : Button
+    {
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace CommonCtrl
+{
+    /// <summary>
+    /// 限制输入的文本框：按 TextInputType 过滤按键，离开时检查 Min/Max 与正则
+    /// </summary>
+    public class LimitTextBox : TextBox
+    {
+        public enum InputType
+        {
+            Int,
+            UInt,
+            Double,
+            Regex,
+        }
+
+        public InputType TextInputType { get; set; } = InputType.Regex;
+        public double Min { get; set; } = double.MinValue;
+        public double Max { get; set; } = double.MaxValue;
+        public string RegexValue { get; set; } = "";
+
+        /// <summary>
+        /// 文本是否满足输入类型、范围与正则
+        /// </summary>
+        public static bool IsValid(string text, InputType type, double min, double max, string regex)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return true;
+            }
+            switch (type)
+            {
+                case InputType.Int:
+                    {
+                        long v;
+                        return long.TryParse(text, out v) && v >= min && v <= max;
+                    }
+                case InputType.UInt:
+                    {
+                        ulong v;
+                        return ulong.TryParse(text, out v) && v >= min && v <= max;
+                    }
+                case InputType.Double:
+                    {
+                        double v;
+                        return double.TryParse(text, out v) && v >= min && v <= max;
+                    }
+                default:
+                    return string.IsNullOrEmpty(regex) || Regex.IsMatch(text, regex);
+            }
+        }
+
+        /// <summary>
+        /// 输入中允许的字符
+        /// </summary>
+        public static bool IsKeyAllowed(char c, InputType type)
+        {
+            if (char.IsControl(c))
+            {
+                return true;
+            }
+            switch (type)
+            {
+                case InputType.Int:
+                    return char.IsDigit(c) || c == '-';
+                case InputType.UInt:
+                    return char.IsDigit(c);
+                case InputType.Double:
+                    return char.IsDigit(c) || c == '-' || c == '.' || c == 'e' || c == 'E' || c == '+';
+                default:
+                    return true;
+            }
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (!IsKeyAllowed(e.KeyChar, TextInputType))
+            {
+                e.Handled = true;
+            }
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+        {
+            if (!IsValid(Text, TextInputType, Min, Max, RegexValue))
+            {
+                e.Cancel = true;
+            }
+            base.OnValidating(e);
+        }
+    }
+}
