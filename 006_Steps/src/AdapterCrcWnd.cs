@@ -367,7 +367,7 @@ namespace Steps
             this.txtCrcResultInsertPos.Size = new System.Drawing.Size(183, 23);
             this.txtCrcResultInsertPos.TabIndex = 224;
             this.txtCrcResultInsertPos.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCrcResultInsertPos.TextEncode")));
-            this.txtCrcResultInsertPos.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInteger;
+            this.txtCrcResultInsertPos.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblCrcResultInsertPos
             // 
@@ -408,7 +408,7 @@ namespace Steps
             this.txtCrcLen.Size = new System.Drawing.Size(183, 23);
             this.txtCrcLen.TabIndex = 209;
             this.txtCrcLen.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCrcLen.TextEncode")));
-            this.txtCrcLen.TextInputType = CommonCtrl.LimitTextBox.InputType.NonZeroPositiveInteger;
+            this.txtCrcLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblCrcLen
             // 
@@ -472,7 +472,7 @@ namespace Steps
             this.txtCrcStart.Size = new System.Drawing.Size(183, 23);
             this.txtCrcStart.TabIndex = 208;
             this.txtCrcStart.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCrcStart.TextEncode")));
-            this.txtCrcStart.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInteger;
+            this.txtCrcStart.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // btnCancel
             // 

@@ -400,7 +400,7 @@ namespace Steps
             this.txtBackupOnTime.Size = new System.Drawing.Size(43, 23);
             this.txtBackupOnTime.TabIndex = 8;
             this.txtBackupOnTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtBackupOnTime.TextEncode")));
-            this.txtBackupOnTime.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInteger;
+            this.txtBackupOnTime.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // txtBackupFixedTime
             // 
@@ -416,7 +416,7 @@ namespace Steps
             this.txtBackupFixedTime.TabIndex = 11;
             this.txtBackupFixedTime.Text = "0";
             this.txtBackupFixedTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtBackupFixedTime.TextEncode")));
-            this.txtBackupFixedTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Integer;
+            this.txtBackupFixedTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // txtFileNameCustom
             // 

@@ -192,7 +192,7 @@ namespace Steps
             this.txtAdjacentInterval.Size = new System.Drawing.Size(69, 23);
             this.txtAdjacentInterval.TabIndex = 185;
             this.txtAdjacentInterval.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtAdjacentInterval.TextEncode")));
-            this.txtAdjacentInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.txtAdjacentInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtAdjacentInterval.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // labCanID
@@ -312,7 +312,7 @@ namespace Steps
             this.txtPackSend.Size = new System.Drawing.Size(70, 23);
             this.txtPackSend.TabIndex = 178;
             this.txtPackSend.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPackSend.TextEncode")));
-            this.txtPackSend.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.txtPackSend.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPackSend.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtPackInterval
@@ -329,7 +329,7 @@ namespace Steps
             this.txtPackInterval.Size = new System.Drawing.Size(69, 23);
             this.txtPackInterval.TabIndex = 173;
             this.txtPackInterval.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPackInterval.TextEncode")));
-            this.txtPackInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.txtPackInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPackInterval.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtCanID
@@ -346,7 +346,7 @@ namespace Steps
             this.txtCanID.Size = new System.Drawing.Size(45, 23);
             this.txtCanID.TabIndex = 83;
             this.txtCanID.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCanID.TextEncode")));
-            this.txtCanID.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.txtCanID.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtCanID.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // comboBoxCycleType
@@ -695,7 +695,7 @@ namespace Steps
             this.colFrameSend.Name = "colFrameSend";
             this.colFrameSend.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colFrameSend.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colFrameSend.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.colFrameSend.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colFrameSend.Width = 85;
             // 
             // colFrameInterval
@@ -708,7 +708,7 @@ namespace Steps
             this.colFrameInterval.Name = "colFrameInterval";
             this.colFrameInterval.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colFrameInterval.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colFrameInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.colFrameInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colFrameInterval.Width = 85;
             // 
             // colFill
@@ -958,7 +958,7 @@ namespace Steps
             this.colAddStart.Name = "colAddStart";
             this.colAddStart.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colAddStart.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colAddStart.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.colAddStart.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colAddStart.Width = 75;
             // 
             // colAddLen

@@ -407,7 +407,7 @@ namespace Steps
             this.colValue.Name = "colValue";
             this.colValue.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colValue.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetterPositive;
+            this.colValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // dataGridViewCanData
             // 
@@ -586,7 +586,7 @@ namespace Steps
             this.colAdapterWriteFunValue.ReadOnly = true;
             this.colAdapterWriteFunValue.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colAdapterWriteFunValue.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colAdapterWriteFunValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetterPositive;
+            this.colAdapterWriteFunValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // CtrlStepWnd
             // 

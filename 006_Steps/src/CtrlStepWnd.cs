@@ -441,21 +441,21 @@ namespace Steps
             else if (type == CtrlType.KG || type == CtrlType.AdapterKG)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.vacuumValue, _sysConfig.SysUnit.GetUnitStr(Unit.type.KPa));
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.YLFB || type == CtrlType.AdapterYLFB)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.PaPerS));
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.OCV_TEST)
             {
                 lblValue.Text = Common.Resource.Resource.maxTestCount;
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.OnlyNumber;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
                 // Caps the entry at the range that UInt16.Parse in GetCtrlData accepts.
                 txtValue.Max = 65535;
                 listVisible.Add(lblValue);
@@ -464,14 +464,14 @@ namespace Steps
             else if (type == CtrlType.SD || type == CtrlType.AdapterSD)
             {
                 lblValue.Text = string.Format("{0}(%)：", Common.Resource.Resource.HumidityChange);
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.WDKZ || type == CtrlType.AdapterWDKZ)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.degreesCenigrade));
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetterPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
@@ -481,8 +481,8 @@ namespace Steps
                 // The open-time row is relabelled for temperature here. The vacuum branch sets it
                 // back to the valve open time.
                 lblOpenTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.degreesCenigrade));
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
-                txtOpenTime.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetterPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
+                txtOpenTime.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
                 listVisible.Add(lblValue);
                 listVisible.Add(lblOpenTime);
             }
@@ -529,14 +529,14 @@ namespace Steps
             else if (type == CtrlType.Flow)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.flow, _sysConfig.SysUnit.GetUnitStr(Unit.type.sccm));
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetterPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.VOC)
             {
                 lblValue.Text = string.Format("{0}({1})：", "VOC", _sysConfig.SysUnit.GetUnitStr(Unit.type.ppm));
-                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetterPositive;
+                txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
@@ -565,14 +565,14 @@ namespace Steps
                 {
                     listVisible.Add(lblValue);
 
-                    txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
+                    txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
                     listVisible.Add(lblVacuumStyle);
                     if (ControlStep.TextToVacuumStyle(comboBoxVacuumStyle.Text) != VacuumStyle.none)
                     {
                         listVisible.Add(lblOpenTime);
                         listVisible.Add(lblCloseTime);
-                        txtOpenTime.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
-                        txtCloseTime.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
+                        txtOpenTime.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
+                        txtCloseTime.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
                     }
                 }
                 else
@@ -580,7 +580,7 @@ namespace Steps
                     // With vacuum type none only the value row stays; style and valve times are
                     // hidden.
                     listVisible.Add(lblValue);
-                    txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberOnlyPositive;
+                    txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
                 }
             }
 

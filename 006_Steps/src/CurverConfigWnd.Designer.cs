@@ -820,7 +820,7 @@ namespace Steps
             this.txtQ0.TabIndex = 1;
             this.txtQ0.Text = "1";
             this.txtQ0.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtQ0.TextEncode")));
-            this.txtQ0.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtQ0.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtQ0.TextChanged += new System.EventHandler(this.txtQ0_TextChanged);
             // 
             // lblQ0
@@ -866,7 +866,7 @@ namespace Steps
             this.txtDV.TabIndex = 2;
             this.txtDV.Text = "5";
             this.txtDV.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDV.TextEncode")));
-            this.txtDV.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtDV.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtDV.TextChanged += new System.EventHandler(this.txtDV_TextChanged);
             // 
             // lblDV

@@ -82,7 +82,7 @@ namespace Steps
             this.txtDiffCurr.Size = new System.Drawing.Size(70, 23);
             this.txtDiffCurr.TabIndex = 47;
             this.txtDiffCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDiffCurr.TextEncode")));
-            this.txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurr
             // 
@@ -122,7 +122,7 @@ namespace Steps
             this.txtAuxDiffVolt.Size = new System.Drawing.Size(70, 23);
             this.txtAuxDiffVolt.TabIndex = 44;
             this.txtAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtAuxDiffVolt.TextEncode")));
-            this.txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblAuxDiffVolt
             // 
@@ -162,7 +162,7 @@ namespace Steps
             this.txtMainAuxDiffVolt.Size = new System.Drawing.Size(70, 23);
             this.txtMainAuxDiffVolt.TabIndex = 41;
             this.txtMainAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMainAuxDiffVolt.TextEncode")));
-            this.txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblMainAuxDiffVolt
             // 
@@ -202,7 +202,7 @@ namespace Steps
             this.txtCycleIR.Size = new System.Drawing.Size(70, 23);
             this.txtCycleIR.TabIndex = 38;
             this.txtCycleIR.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIR.TextEncode")));
-            this.txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCycleIRValue
             // 
@@ -277,7 +277,7 @@ namespace Steps
             this.colIR.Name = "colIR";
             this.colIR.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colIR.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // CycleIRWnd
             // 

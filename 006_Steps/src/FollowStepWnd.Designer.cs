@@ -326,7 +326,7 @@ namespace Steps
             this.txtCurrOutputMax.TabIndex = 51;
             this.txtCurrOutputMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCurrOutputMax.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrOutputMax.TextEncode")));
-            this.txtCurrOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtCurrOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labCurrOutputMaxUnit
             // 
@@ -372,7 +372,7 @@ namespace Steps
             this.txtCurrOutputMin.TabIndex = 53;
             this.txtCurrOutputMin.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCurrOutputMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrOutputMin.TextEncode")));
-            this.txtCurrOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtCurrOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labCurrOutputMinUnit
             // 
@@ -418,7 +418,7 @@ namespace Steps
             this.txtCurrInitValue.TabIndex = 63;
             this.txtCurrInitValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCurrInitValue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrInitValue.TextEncode")));
-            this.txtCurrInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtCurrInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labCurrInitValueUnit
             // 
@@ -519,7 +519,7 @@ namespace Steps
             this.txtVoltOutputMax.TabIndex = 51;
             this.txtVoltOutputMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtVoltOutputMax.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltOutputMax.TextEncode")));
-            this.txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labVoltOutputMaxUnit
             // 
@@ -565,7 +565,7 @@ namespace Steps
             this.txtVoltOutputMin.TabIndex = 53;
             this.txtVoltOutputMin.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtVoltOutputMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltOutputMin.TextEncode")));
-            this.txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labVoltOutputMinUnit
             // 
@@ -611,7 +611,7 @@ namespace Steps
             this.txtVoltInitValue.TabIndex = 63;
             this.txtVoltInitValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtVoltInitValue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltInitValue.TextEncode")));
-            this.txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+            this.txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // labVoltInitValueUnit
             // 
@@ -712,7 +712,7 @@ namespace Steps
             this.txtPowerOutputMax.TabIndex = 51;
             this.txtPowerOutputMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPowerOutputMax.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPowerOutputMax.TextEncode")));
-            this.txtPowerOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtPowerOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labPowerOutputMaxUnit
             // 
@@ -758,7 +758,7 @@ namespace Steps
             this.txtPowerOutputMin.TabIndex = 53;
             this.txtPowerOutputMin.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPowerOutputMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPowerOutputMin.TextEncode")));
-            this.txtPowerOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtPowerOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labPowerOutputMinUnit
             // 
@@ -804,7 +804,7 @@ namespace Steps
             this.txtPowerInitValue.TabIndex = 63;
             this.txtPowerInitValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPowerInitValue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPowerInitValue.TextEncode")));
-            this.txtPowerInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtPowerInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labPowerInitValueUnit
             // 
@@ -851,7 +851,7 @@ namespace Steps
             this.txtCutoff.Text = "0";
             this.txtCutoff.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCutoff.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCutoff.TextEncode")));
-            this.txtCutoff.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtCutoff.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labCutoffUnit
             // 
@@ -897,7 +897,7 @@ namespace Steps
             this.txtCutoffDeviation.TabIndex = 59;
             this.txtCutoffDeviation.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCutoffDeviation.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCutoffDeviation.TextEncode")));
-            this.txtCutoffDeviation.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtCutoffDeviation.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labCutoffDeviationUnit
             // 
@@ -992,7 +992,7 @@ namespace Steps
             this.txtLimitVolt.TabIndex = 68;
             this.txtLimitVolt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtLimitVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtLimitVolt.TextEncode")));
-            this.txtLimitVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtLimitVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labLimitVoltUnit
             // 
@@ -1039,7 +1039,7 @@ namespace Steps
             this.txtLimitCurr.TabIndex = 68;
             this.txtLimitCurr.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtLimitCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtLimitCurr.TextEncode")));
-            this.txtLimitCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+            this.txtLimitCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labLimitCurrUnit
             // 

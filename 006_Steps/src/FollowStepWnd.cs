@@ -455,43 +455,43 @@ namespace Steps
             FollowStep.FollowType folNType = FollowStep.TextToFollowType(comboBoxFollowType.Text);
             if (type == FollowStep.SignalType.AbsoluteValue)
             {
-                txtCurrOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
-                txtCurrOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
-                txtCurrInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+                txtCurrOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
+                txtCurrOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
+                txtCurrInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 
-                txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
-                txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+                txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
+                txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
                 if (folNType == FollowStep.FollowType.CV)
                 {
-                    txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+                    txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
                     toolTip1.SetToolTip(labVoltInitValue, string.Empty);
                 }
                 else
                 {
-                    txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+                    txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
                     toolTip1.SetToolTip(labVoltInitValue, Resource.PositiveChgNegativeDChg);
                 }
 
-                txtPowerOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
-                txtPowerOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
-                txtPowerInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Signed;
+                txtPowerOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
+                txtPowerOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
+                txtPowerInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
                 toolTip1.SetToolTip(labCurrInitValue, Resource.PositiveChgNegativeDChg);
                 toolTip1.SetToolTip(labPowerInitValue, Resource.PositiveChgNegativeDChg);
 
             }
             else
             {
-                txtCurrOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
-                txtCurrOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
-                txtCurrInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+                txtCurrOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
+                txtCurrOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
+                txtCurrInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
 
-                txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
-                txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
-                txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+                txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
+                txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
+                txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
 
-                txtPowerOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
-                txtPowerOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
-                txtPowerInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+                txtPowerOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
+                txtPowerOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
+                txtPowerInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
                 toolTip1.SetToolTip(labCurrInitValue, string.Empty);
                 toolTip1.SetToolTip(labPowerInitValue, string.Empty);
                 toolTip1.SetToolTip(labVoltInitValue, string.Empty);

@@ -238,7 +238,7 @@ namespace Steps
             this.txtIntegerLen.Size = new System.Drawing.Size(151, 23);
             this.txtIntegerLen.TabIndex = 223;
             this.txtIntegerLen.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtIntegerLen.TextEncode")));
-            this.txtIntegerLen.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInteger;
+            this.txtIntegerLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // panelDecimalLen
             // 
@@ -275,7 +275,7 @@ namespace Steps
             this.txtDecimalLen.Size = new System.Drawing.Size(151, 23);
             this.txtDecimalLen.TabIndex = 227;
             this.txtDecimalLen.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDecimalLen.TextEncode")));
-            this.txtDecimalLen.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInteger;
+            this.txtDecimalLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // panelCurrSave
             // 

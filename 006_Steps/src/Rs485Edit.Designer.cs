@@ -219,7 +219,7 @@ namespace Steps
             this.txtAdjacentInterval.Size = new System.Drawing.Size(70, 23);
             this.txtAdjacentInterval.TabIndex = 189;
             this.txtAdjacentInterval.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtAdjacentInterval.TextEncode")));
-            this.txtAdjacentInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.UNInt;
+            this.txtAdjacentInterval.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.txtAdjacentInterval.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtRs485BusIndex
@@ -237,7 +237,7 @@ namespace Steps
             this.txtRs485BusIndex.Size = new System.Drawing.Size(45, 23);
             this.txtRs485BusIndex.TabIndex = 85;
             this.txtRs485BusIndex.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRs485BusIndex.TextEncode")));
-            this.txtRs485BusIndex.TextInputType = CommonCtrl.LimitTextBox.InputType.UNInt;
+            this.txtRs485BusIndex.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.txtRs485BusIndex.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // labRs485BusIndex
@@ -398,7 +398,7 @@ namespace Steps
             this.colMsgName.RegexValue = "^[\\u4e00-\\u9fa5A-Za-z0-9+-+---_]+$";
             this.colMsgName.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colMsgName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colMsgName.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+            this.colMsgName.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
             this.colMsgName.Width = 168;
             // 
             // colDataType
@@ -660,7 +660,7 @@ namespace Steps
             this.colName.RegexValue = "^[\\u4e00-\\u9fa5A-Za-z0-9+-+---_]+$";
             this.colName.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colName.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+            this.colName.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
             this.colName.Width = 200;
             // 
             // colStart
@@ -674,7 +674,7 @@ namespace Steps
             this.colStart.Name = "colStart";
             this.colStart.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colStart.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colStart.TextInputType = CommonCtrl.LimitTextBox.InputType.UNInt;
+            this.colStart.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colStart.Width = 80;
             // 
             // colLen
@@ -688,7 +688,7 @@ namespace Steps
             this.colLen.Name = "colLen";
             this.colLen.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colLen.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UNInt;
+            this.colLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colLen.Width = 80;
             // 
             // colOrder
@@ -714,7 +714,7 @@ namespace Steps
             this.colFactor.Name = "colFactor";
             this.colFactor.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colFactor.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colFactor.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colFactor.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colFactor.Width = 80;
             // 
             // colOffset
@@ -725,7 +725,7 @@ namespace Steps
             this.colOffset.Name = "colOffset";
             this.colOffset.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colOffset.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colOffset.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colOffset.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colOffset.Width = 80;
             // 
             // colUnit
@@ -963,7 +963,7 @@ namespace Steps
             this.txtResLen.Size = new System.Drawing.Size(157, 23);
             this.txtResLen.TabIndex = 89;
             this.txtResLen.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtResLen.TextEncode")));
-            this.txtResLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UNInt;
+            this.txtResLen.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.txtResLen.TextChanged += new System.EventHandler(this.txtResLen_TextChanged);
             // 
             // labResLen
@@ -989,7 +989,7 @@ namespace Steps
             this.txtResTail.Size = new System.Drawing.Size(483, 23);
             this.txtResTail.TabIndex = 87;
             this.txtResTail.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtResTail.TextEncode")));
-            this.txtResTail.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+            this.txtResTail.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
             this.txtResTail.TextChanged += new System.EventHandler(this.txtResTail_TextChanged);
             // 
             // labResTail
@@ -1015,7 +1015,7 @@ namespace Steps
             this.txtResHead.Size = new System.Drawing.Size(483, 23);
             this.txtResHead.TabIndex = 85;
             this.txtResHead.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtResHead.TextEncode")));
-            this.txtResHead.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+            this.txtResHead.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
             this.txtResHead.TextChanged += new System.EventHandler(this.txtResHead_TextChanged);
             // 
             // labResHead
@@ -1041,7 +1041,7 @@ namespace Steps
             this.txtReqData.Size = new System.Drawing.Size(483, 23);
             this.txtReqData.TabIndex = 83;
             this.txtReqData.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtReqData.TextEncode")));
-            this.txtReqData.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+            this.txtReqData.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
             this.txtReqData.TextChanged += new System.EventHandler(this.txtReqData_TextChanged);
             // 
             // labReqData

@@ -2582,12 +2582,12 @@ namespace Steps
                 if (bSetNewLine)
                 {
                     // 字符串类型时，输入限定范围为[空格]-[~]可打印字符
-                    limitTextBox.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+                    limitTextBox.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
                     limitTextBox.RegexValue = @"^[\x00 -\x7F]+$";
                 }
                 else
                 {
-                    limitTextBox.TextInputType = CommonCtrl.LimitTextBox.InputType.RegEx;
+                    limitTextBox.TextInputType = CommonCtrl.LimitTextBox.InputType.Regex;
                     limitTextBox.RegexValue = @"^[0-9A-Fa-f\s]+$";
                 }
             }

@@ -172,7 +172,7 @@ namespace Steps
             this.txtCount.Text = "1";
             this.txtCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCount.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCount.TextEncode")));
-            this.txtCount.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInt;
+            this.txtCount.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.txtCount.TextChanged += new System.EventHandler(this.txtCount_TextChanged);
             // 
             // lblCount

@@ -135,7 +135,7 @@ namespace Steps
             this.txtPlat1.TabIndex = 43;
             this.txtPlat1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPlat1.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPlat1.TextEncode")));
-            this.txtPlat1.TextInputType = CommonCtrl.LimitTextBox.InputType.Digit;
+            this.txtPlat1.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPlat1.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtPlat2
@@ -152,7 +152,7 @@ namespace Steps
             this.txtPlat2.TabIndex = 45;
             this.txtPlat2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPlat2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPlat2.TextEncode")));
-            this.txtPlat2.TextInputType = CommonCtrl.LimitTextBox.InputType.Digit;
+            this.txtPlat2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPlat2.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblPlat3
@@ -191,7 +191,7 @@ namespace Steps
             this.txtPlat3.TabIndex = 47;
             this.txtPlat3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPlat3.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPlat3.TextEncode")));
-            this.txtPlat3.TextInputType = CommonCtrl.LimitTextBox.InputType.Digit;
+            this.txtPlat3.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPlat3.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblBfgsVoltUnit
@@ -219,7 +219,7 @@ namespace Steps
             this.txtBfgsVolt.TabIndex = 31;
             this.txtBfgsVolt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtBfgsVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtBfgsVolt.TextEncode")));
-            this.txtBfgsVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Digit;
+            this.txtBfgsVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtBfgsVolt.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblBfgsTime
@@ -269,7 +269,7 @@ namespace Steps
             this.txtBfgsTime.TabIndex = 30;
             this.txtBfgsTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtBfgsTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtBfgsTime.TextEncode")));
-            this.txtBfgsTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtBfgsTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtBfgsTime.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblDelayStep
@@ -297,7 +297,7 @@ namespace Steps
             this.txtDelayStep.TabIndex = 21;
             this.txtDelayStep.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtDelayStep.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDelayStep.TextEncode")));
-            this.txtDelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtDelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtDelayStep.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtDelayContinue
@@ -314,7 +314,7 @@ namespace Steps
             this.txtDelayContinue.TabIndex = 24;
             this.txtDelayContinue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtDelayContinue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDelayContinue.TextEncode")));
-            this.txtDelayContinue.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtDelayContinue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtDelayContinue.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblDelayMainAux
@@ -353,7 +353,7 @@ namespace Steps
             this.txtDelayMainAux.TabIndex = 26;
             this.txtDelayMainAux.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtDelayMainAux.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDelayMainAux.TextEncode")));
-            this.txtDelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtDelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtDelayMainAux.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // dockContainerItemMain
@@ -545,7 +545,7 @@ namespace Steps
             this.txtBatteryMass.Size = new System.Drawing.Size(56, 23);
             this.txtBatteryMass.TabIndex = 64;
             this.txtBatteryMass.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtBatteryMass.TextEncode")));
-            this.txtBatteryMass.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtBatteryMass.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtBatteryMass.TextChanged += new System.EventHandler(this.txtBatteryMass_TextChanged);
             // 
             // lblRemark
@@ -835,7 +835,7 @@ namespace Steps
             this.txtMultCap.Size = new System.Drawing.Size(56, 23);
             this.txtMultCap.TabIndex = 73;
             this.txtMultCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMultCap.TextEncode")));
-            this.txtMultCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtMultCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtMultCap.TextChanged += new System.EventHandler(this.txtMultCap_TextChanged);
             // 
             // checkBoxBackup

@@ -36,7 +36,7 @@ namespace Steps
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StepEdit));
 			this.txtRecordAuxTemp.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtRecordAuxTemp.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordAuxTemp.TextEncode")));
-			this.txtRecordAuxTemp.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtRecordAuxTemp.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtRecordAuxTemp.TextChanged += new System.EventHandler(this.txt_TextChanged);
 			this.txtRecordAuxVolt.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right))));
 			this.txtRecordAuxVolt.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
@@ -50,7 +50,7 @@ namespace Steps
 			this.txtRecordAuxVolt.TabIndex = 61;
 			this.txtRecordAuxVolt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtRecordAuxVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordAuxVolt.TextEncode")));
-			this.txtRecordAuxVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtRecordAuxVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtRecordAuxVolt.TextChanged += new System.EventHandler(this.txt_TextChanged);
 			this.txtRecordAuxTime.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right))));
 			this.txtRecordAuxTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
@@ -64,7 +64,7 @@ namespace Steps
 			this.txtRecordAuxTime.TabIndex = 59;
 			this.txtRecordAuxTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtRecordAuxTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordAuxTime.TextEncode")));
-			this.txtRecordAuxTime.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtRecordAuxTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtRecordAuxTime.TextChanged += new System.EventHandler(this.txt_TextChanged);
 
 
@@ -143,7 +143,7 @@ namespace Steps
 			this.txtValidAuxCount.TabIndex = 135;
 			this.txtValidAuxCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtValidAuxCount.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtValidAuxCount.TextEncode")));
-			this.txtValidAuxCount.TextInputType = CommonCtrl.LimitTextBox.InputType.有效通道个数;
+			this.txtValidAuxCount.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
 			// 
 			// lblCycleIRDiffCurrUnit
 			//
@@ -179,7 +179,7 @@ namespace Steps
 			this.txtCycleIRDiffCurr.TabIndex = 132;
 			this.txtCycleIRDiffCurr.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtCycleIRDiffCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIRDiffCurr.TextEncode")));
-			this.txtCycleIRDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtCycleIRDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblTempBoxDtdt
 			// 
@@ -235,7 +235,7 @@ namespace Steps
 			this.txtTempBoxDTemp.TabIndex = 127;
 			this.txtTempBoxDTemp.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempBoxDTemp.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempBoxDTemp.TextEncode")));
-			this.txtTempBoxDTemp.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtTempBoxDTemp.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// txtTempBoxDTime
 			// 
@@ -251,7 +251,7 @@ namespace Steps
 			this.txtTempBoxDTime.TabIndex = 128;
 			this.txtTempBoxDTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempBoxDTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempBoxDTime.TextEncode")));
-			this.txtTempBoxDTime.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtTempBoxDTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblTempBoxDTimeUnit
 			// 
@@ -297,7 +297,7 @@ namespace Steps
 			this.txtCycleIRMainAuxDiffVolt.TabIndex = 123;
 			this.txtCycleIRMainAuxDiffVolt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtCycleIRMainAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIRMainAuxDiffVolt.TextEncode")));
-			this.txtCycleIRMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtCycleIRMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblCycleIRDiffVoltAux
 			//
@@ -343,7 +343,7 @@ namespace Steps
 			this.txtCycleIRDiffVoltAux.TabIndex = 119;
 			this.txtCycleIRDiffVoltAux.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtCycleIRDiffVoltAux.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIRDiffVoltAux.TextEncode")));
-			this.txtCycleIRDiffVoltAux.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtCycleIRDiffVoltAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			//
 			// lblCycleIRUnit
 			// 
@@ -369,7 +369,7 @@ namespace Steps
 			this.txtCycleIRValue.TabIndex = 118;
 			this.txtCycleIRValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtCycleIRValue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIRValue.TextEncode")));
-			this.txtCycleIRValue.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtCycleIRValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			//
 			// lblCycleIR
 			// 
@@ -425,7 +425,7 @@ namespace Steps
 			this.txtTempContinueH.TabIndex = 112;
 			this.txtTempContinueH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempContinueH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempContinueH.TextEncode")));
-			this.txtTempContinueH.TextInputType = CommonCtrl.LimitTextBox.InputType.带符号的数字;
+			this.txtTempContinueH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblTempContinueUnitL
 			// 
@@ -451,7 +451,7 @@ namespace Steps
 			this.txtTempContinueL.TabIndex = 111;
 			this.txtTempContinueL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempContinueL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempContinueL.TextEncode")));
-			this.txtTempContinueL.TextInputType = CommonCtrl.LimitTextBox.InputType.带符号的数字;
+			this.txtTempContinueL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblTempContinue
 			// 
@@ -522,7 +522,7 @@ namespace Steps
 			this.txtTempTolerance.TabIndex = 103;
 			this.txtTempTolerance.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempTolerance.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempTolerance.TextEncode")));
-			this.txtTempTolerance.TextInputType = CommonCtrl.LimitTextBox.InputType.浮点数;
+			this.txtTempTolerance.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtTempTolerance.TextChanged += new System.EventHandler(this.txt_TextChanged);
 			//
 			// labelTempToleranceUnit
@@ -560,7 +560,7 @@ namespace Steps
 			this.txtPressTolerance.TabIndex = 100;
 			this.txtPressTolerance.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtPressTolerance.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPressTolerance.TextEncode")));
-			this.txtPressTolerance.TextInputType = CommonCtrl.LimitTextBox.InputType.浮点数;
+			this.txtPressTolerance.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtPressTolerance.TextChanged += new System.EventHandler(this.txt_TextChanged);
 			//
 			// labelPressToleranceUnit
@@ -598,7 +598,7 @@ namespace Steps
 			this.txtPreTemperature.TabIndex = 97;
 			this.txtPreTemperature.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtPreTemperature.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPreTemperature.TextEncode")));
-			this.txtPreTemperature.TextInputType = CommonCtrl.LimitTextBox.InputType.浮点数;
+			this.txtPreTemperature.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtPreTemperature.TextChanged += new System.EventHandler(this.txt_TextChanged);
 			//
 			// labelPreTemperatureUnit
@@ -636,7 +636,7 @@ namespace Steps
 			this.txtPrePressure.TabIndex = 94;
 			this.txtPrePressure.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtPrePressure.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrePressure.TextEncode")));
-			this.txtPrePressure.TextInputType = CommonCtrl.LimitTextBox.InputType.浮点数;
+			this.txtPrePressure.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.txtPrePressure.TextChanged += new System.EventHandler(this.txt_TextChanged);
 			//
 			// labelPrePressureUnit
@@ -720,7 +720,7 @@ namespace Steps
 			this.txtTempBoxPressL.TabIndex = 96;
 			this.txtTempBoxPressL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempBoxPressL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempBoxPressL.TextEncode")));
-			this.txtTempBoxPressL.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtTempBoxPressL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblTempBoxTempL
 			//
@@ -786,7 +786,7 @@ namespace Steps
 			this.txtTempBoxTempH.TabIndex = 21;
 			this.txtTempBoxTempH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempBoxTempH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempBoxTempH.TextEncode")));
-			this.txtTempBoxTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.带符号的数字;
+			this.txtTempBoxTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// txtTempBoxTempL
 			// 
@@ -802,7 +802,7 @@ namespace Steps
 			this.txtTempBoxTempL.TabIndex = 24;
 			this.txtTempBoxTempL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempBoxTempL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempBoxTempL.TextEncode")));
-			this.txtTempBoxTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.带符号的数字;
+			this.txtTempBoxTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			// 
 			// lblTempBoxPressHUnit
 			//
@@ -838,7 +838,7 @@ namespace Steps
 			this.txtTempBoxPressH.TabIndex = 26;
 			this.txtTempBoxPressH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.txtTempBoxPressH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempBoxPressH.TextEncode")));
-			this.txtTempBoxPressH.TextInputType = CommonCtrl.LimitTextBox.InputType.数字;
+			this.txtTempBoxPressH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 			this.panelDockContainerOther.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.OfficeXP;
 			this.panelDockContainerOther.Controls.Add(this.PanelOther);
 			this.panelDockContainerOther.DisabledBackColor = System.Drawing.Color.Empty;

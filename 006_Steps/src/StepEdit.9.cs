@@ -319,7 +319,7 @@ namespace Steps
             this.txtDelayTime.TabIndex = 41;
             this.txtDelayTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtDelayTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDelayTime.TextEncode")));
-            this.txtDelayTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.txtDelayTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtDelayTime.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtDelayTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -348,7 +348,7 @@ namespace Steps
             this.txtPrtMainCapH.TabIndex = 39;
             this.txtPrtMainCapH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtMainCapH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtMainCapH.TextEncode")));
-            this.txtPrtMainCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.txtPrtMainCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtMainCapH.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtPrtMainCapH.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -377,7 +377,7 @@ namespace Steps
             this.txtPrtMainCurrL.TabIndex = 33;
             this.txtPrtMainCurrL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtMainCurrL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtMainCurrL.TextEncode")));
-            this.txtPrtMainCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtMainCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtMainCurrL.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtPrtMainCurrL.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -395,7 +395,7 @@ namespace Steps
             this.txtPrtMainCurrH.TabIndex = 35;
             this.txtPrtMainCurrH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtMainCurrH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtMainCurrH.TextEncode")));
-            this.txtPrtMainCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtMainCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtMainCurrH.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtPrtMainCurrH.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -424,7 +424,7 @@ namespace Steps
             this.txtPrtMainVoltH.TabIndex = 29;
             this.txtPrtMainVoltH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtMainVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtMainVoltH.TextEncode")));
-            this.txtPrtMainVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtMainVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtMainVoltH.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtPrtMainVoltH.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -453,7 +453,7 @@ namespace Steps
             this.txtPrtMainVoltL.TabIndex = 26;
             this.txtPrtMainVoltL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtMainVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtMainVoltL.TextEncode")));
-            this.txtPrtMainVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtMainVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtMainVoltL.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtPrtMainVoltL.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -515,7 +515,7 @@ namespace Steps
             this.txtRecordMainCurr.TabIndex = 21;
             this.txtRecordMainCurr.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtRecordMainCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordMainCurr.TextEncode")));
-            this.txtRecordMainCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.txtRecordMainCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtRecordMainCurr.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtRecordMainCurr.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -533,7 +533,7 @@ namespace Steps
             this.txtRecordMainVolt.TabIndex = 19;
             this.txtRecordMainVolt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtRecordMainVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordMainVolt.TextEncode")));
-            this.txtRecordMainVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.txtRecordMainVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtRecordMainVolt.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtRecordMainVolt.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -551,7 +551,7 @@ namespace Steps
             this.txtRecordMainTime.TabIndex = 17;
             this.txtRecordMainTime.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtRecordMainTime.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordMainTime.TextEncode")));
-            this.txtRecordMainTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.txtRecordMainTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtRecordMainTime.TextChanged += new System.EventHandler(this.txt_TextChanged);
             this.txtRecordMainTime.MouseDown += new System.Windows.Forms.MouseEventHandler(this.txtIsSimpProExists_MouseDown);
             // 
@@ -730,7 +730,7 @@ namespace Steps
             this.txtPrtAuxDiffVolt.TabIndex = 78;
             this.txtPrtAuxDiffVolt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtAuxDiffVolt.TextEncode")));
-            this.txtPrtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.txtPrtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtAuxDiffVolt.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblRecordAuxTempType
@@ -769,7 +769,7 @@ namespace Steps
             this.txtPrtAuxTempH.TabIndex = 75;
             this.txtPrtAuxTempH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtAuxTempH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtAuxTempH.TextEncode")));
-            this.txtPrtAuxTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtAuxTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtAuxTempH.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblPrtAuxTempL
@@ -797,7 +797,7 @@ namespace Steps
             this.txtPrtAuxTempL.TabIndex = 73;
             this.txtPrtAuxTempL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtAuxTempL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtAuxTempL.TextEncode")));
-            this.txtPrtAuxTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtAuxTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtAuxTempL.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // txtPrtAuxVoltL
@@ -814,7 +814,7 @@ namespace Steps
             this.txtPrtAuxVoltL.TabIndex = 67;
             this.txtPrtAuxVoltL.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtAuxVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtAuxVoltL.TextEncode")));
-            this.txtPrtAuxVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtAuxVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtAuxVoltL.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblPrtAuxVoltL
@@ -842,7 +842,7 @@ namespace Steps
             this.txtPrtAuxVoltH.TabIndex = 69;
             this.txtPrtAuxVoltH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtPrtAuxVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPrtAuxVoltH.TextEncode")));
-            this.txtPrtAuxVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtPrtAuxVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtPrtAuxVoltH.TextChanged += new System.EventHandler(this.txt_TextChanged);
             // 
             // lblPrtAuxVoltH

@@ -304,7 +304,7 @@ namespace Steps
             this.colInterfaceId.Name = "colInterfaceId";
             this.colInterfaceId.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colInterfaceId.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colInterfaceId.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+            this.colInterfaceId.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colInterfaceId.Width = 45;
             // 
             // colPath

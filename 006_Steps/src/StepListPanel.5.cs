@@ -484,7 +484,7 @@ namespace Steps
                         _Comlaltxt = new laltxt();
                         _Comlaltxt.Dock = DockStyle.Fill;
                         _Comlaltxt.strTxtInfo = cycleValue;
-                        _Comlaltxt.txtInfo.TextInputType = LimitTextBox.InputType.Integer;
+                        _Comlaltxt.txtInfo.TextInputType = LimitTextBox.InputType.Int;
                         _Comlaltxt.txtInfo.MaxLength = 5;
                         _Comlaltxt.txtInfo.Min = 1;
                         if (colIndex == 2)

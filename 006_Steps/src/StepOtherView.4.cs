@@ -322,7 +322,7 @@ namespace Steps
                         case SysStepLimit.type.Tvdvt:        //电压值时间
                         case SysStepLimit.type.RecordTime:   //温度检测时间
                             {
-                                lTxt.TextInputType = CommonCtrl.LimitTextBox.InputType.Number;
+                                lTxt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
                                 // Time types accept 0 to 655.35.
                                 lTxt.Max = 655.35;
                                 lTxt.Min = 0;

@@ -63,7 +63,7 @@ namespace Steps
             this.txtL.Name = "txtL";
             this.txtL.Size = new System.Drawing.Size(121, 21);
             this.txtL.TabIndex = 4;
-            this.txtL.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblL
             // 
@@ -121,7 +121,7 @@ namespace Steps
             this.txtH.Name = "txtH";
             this.txtH.Size = new System.Drawing.Size(121, 21);
             this.txtH.TabIndex = 10;
-            this.txtH.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // txtRecordTime
             // 
@@ -129,7 +129,7 @@ namespace Steps
             this.txtRecordTime.Name = "txtRecordTime";
             this.txtRecordTime.Size = new System.Drawing.Size(121, 21);
             this.txtRecordTime.TabIndex = 11;
-            this.txtRecordTime.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDecimal;
+            this.txtRecordTime.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // txtRecordVolt
             // 
@@ -137,7 +137,7 @@ namespace Steps
             this.txtRecordVolt.Name = "txtRecordVolt";
             this.txtRecordVolt.Size = new System.Drawing.Size(121, 21);
             this.txtRecordVolt.TabIndex = 12;
-            this.txtRecordVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDecimal;
+            this.txtRecordVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // txtRecordCurr
             // 
@@ -145,7 +145,7 @@ namespace Steps
             this.txtRecordCurr.Name = "txtRecordCurr";
             this.txtRecordCurr.Size = new System.Drawing.Size(121, 21);
             this.txtRecordCurr.TabIndex = 13;
-            this.txtRecordCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDecimal;
+            this.txtRecordCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // lblRecordCurrUnit
             // 

@@ -63,9 +63,9 @@ namespace Steps
         private void SubRecordWnd_Load(object sender, EventArgs e)
         {
             RefreshLanguage();
-            comboBoxType.Items.Add(RecordStep.Text(RecordStep.recordType.CV));
-            comboBoxType.Items.Add(RecordStep.Text(RecordStep.recordType.CP));
-            comboBoxType.Items.Add(RecordStep.Text(RecordStep.recordType.Resistor));
+            comboBoxType.Items.Add(RecordStep.Text(RecordStep.type.CV));
+            comboBoxType.Items.Add(RecordStep.Text(RecordStep.type.CP));
+            comboBoxType.Items.Add(RecordStep.Text(RecordStep.type.Resistor));
             comboBoxType.Text = RecordStep.Text(this.Record.RecordType);
             txtL.Text = _sysConfig.SysUnit.ToDisplayValueStr(this.Record.Low,
                 RecordStep.UnitType(this.Record.RecordType), _currRange, true, 0);
@@ -81,20 +81,20 @@ namespace Steps
             if (this.Record.VoltRecord != null)
             {
                 txtRecordVolt.Text = _sysConfig.SysUnit.ToDisplayValueStr(this.Record.VoltRecord.Value,
-                    Unit.type.Volt, _currRange, true, 0);
+                    Unit.type.Voltage, _currRange, true, 0);
             }
 
             if (this.Record.CurrRecord != null)
             {
                 txtRecordCurr.Text = _sysConfig.SysUnit.ToDisplayValueStr(this.Record.CurrRecord.Value,
-                    Unit.type.Curr, _currRange, true, 0);
+                    Unit.type.Current, _currRange, true, 0);
             }
 
             lblLUnit.Text = _sysConfig.SysUnit.GetUnitStr(RecordStep.UnitType(this.Record.RecordType));
             lblHUnit.Text = _sysConfig.SysUnit.GetUnitStr(RecordStep.UnitType(this.Record.RecordType));
             lblRecordTimeUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
-            lblRecordVoltUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
-            lblRecordCurrUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
+            lblRecordVoltUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Voltage);
+            lblRecordCurrUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Current);
 
             // Read-only is applied only after every field has been filled, so the stored values
             // stay visible.
@@ -186,14 +186,14 @@ namespace Steps
             {
                 this._record.CurrRecord = new RecordStepItem();
                 this._record.CurrRecord.Value = _sysConfig.SysUnit.ToBaseValue(txtRecordCurr.Text,
-                    Unit.type.Curr);
+                    Unit.type.Current);
             }
 
             if (!string.IsNullOrWhiteSpace(txtRecordVolt.Text))
             {
                 this._record.VoltRecord = new RecordStepItem();
                 this._record.VoltRecord.Value = _sysConfig.SysUnit.ToBaseValue(txtRecordVolt.Text,
-                    Unit.type.Volt);
+                    Unit.type.Voltage);
             }
 
             // In read-only mode the dialog closes without OK, so a modal caller gets Cancel and
@@ -222,8 +222,8 @@ namespace Steps
 
             if (type == RecordStep.type.Resistor)
             {
-                txtL.TextInputType = LimitTextBox.InputType.PositiveDecimal;
-                txtH.TextInputType = LimitTextBox.InputType.PositiveDecimal;
+                txtL.TextInputType = LimitTextBox.InputType.PositiveDouble;
+                txtH.TextInputType = LimitTextBox.InputType.PositiveDouble;
 
                 // 如果已输入小于0的数，则清除
                 double min = 0;
@@ -244,8 +244,8 @@ namespace Steps
             }
             else
             {
-                txtL.TextInputType = LimitTextBox.InputType.Decimal;
-                txtH.TextInputType = LimitTextBox.InputType.Decimal;
+                txtL.TextInputType = LimitTextBox.InputType.Double;
+                txtH.TextInputType = LimitTextBox.InputType.Double;
             }
         }
     }

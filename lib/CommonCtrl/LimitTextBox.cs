@@ -14,13 +14,24 @@ namespace CommonCtrl
             Int,
             UInt,
             Double,
+            PositiveDouble,
             Regex,
+            NumberAndLetter,
+            FileNameEx,
+            HEXINT,
+            Time,
+            InvalideInput,
         }
 
         public InputType TextInputType { get; set; } = InputType.Regex;
         public double Min { get; set; } = double.MinValue;
         public double Max { get; set; } = double.MaxValue;
         public string RegexValue { get; set; } = "";
+
+        /// <summary>
+        /// 按此编码计算 MaxLength（字节数）；为 null 时按字符数
+        /// </summary>
+        public System.Text.Encoding TextEncode { get; set; }
 
         /// <summary>
         /// 文本是否满足输入类型、范围与正则
@@ -44,10 +55,24 @@ namespace CommonCtrl
                         return ulong.TryParse(text, out v) && v >= min && v <= max;
                     }
                 case InputType.Double:
+                case InputType.PositiveDouble:
                     {
                         double v;
-                        return double.TryParse(text, out v) && v >= min && v <= max;
+                        return double.TryParse(text, out v) && v >= min && v <= max && (type == InputType.Double || v >= 0);
                     }
+                case InputType.HEXINT:
+                    {
+                        ulong v;
+                        return ulong.TryParse(text, System.Globalization.NumberStyles.HexNumber, null, out v) && v >= min && v <= max;
+                    }
+                case InputType.NumberAndLetter:
+                    return Regex.IsMatch(text, "^[0-9A-Za-z]+$");
+                case InputType.FileNameEx:
+                    return text.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0;
+                case InputType.Time:
+                    return Regex.IsMatch(text, @"^[0-9:.]+$");
+                case InputType.InvalideInput:
+                    return false;
                 default:
                     return string.IsNullOrEmpty(regex) || Regex.IsMatch(text, regex);
             }
@@ -70,6 +95,16 @@ namespace CommonCtrl
                     return char.IsDigit(c);
                 case InputType.Double:
                     return char.IsDigit(c) || c == '-' || c == '.' || c == 'e' || c == 'E' || c == '+';
+                case InputType.PositiveDouble:
+                    return char.IsDigit(c) || c == '.';
+                case InputType.HEXINT:
+                    return Uri.IsHexDigit(c);
+                case InputType.NumberAndLetter:
+                    return char.IsLetterOrDigit(c);
+                case InputType.Time:
+                    return char.IsDigit(c) || c == ':' || c == '.';
+                case InputType.InvalideInput:
+                    return false;
                 default:
                     return true;
             }
@@ -78,6 +113,11 @@ namespace CommonCtrl
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             if (!IsKeyAllowed(e.KeyChar, TextInputType))
+            {
+                e.Handled = true;
+            }
+            else if (TextEncode != null && MaxLength > 0 && !char.IsControl(e.KeyChar)
+                && TextEncode.GetByteCount(Text.Remove(SelectionStart, SelectionLength) + e.KeyChar) > MaxLength)
             {
                 e.Handled = true;
             }

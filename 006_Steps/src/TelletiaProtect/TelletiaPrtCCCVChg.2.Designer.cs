@@ -53,7 +53,7 @@ namespace Steps.TelletiaProtect
             this.txtTempRise.Size = new System.Drawing.Size(70, 23);
             this.txtTempRise.TabIndex = 10;
             this.txtTempRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempRise.TextEncode")));
-            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // labCycleIR
             // 
@@ -131,14 +131,14 @@ namespace Steps.TelletiaProtect
             this.colCurrL.HeaderText = "电流下限";
             this.colCurrL.Name = "colCurrL";
             this.colCurrL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Integer;
+            this.colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // colCurrH
             // 
             this.colCurrH.HeaderText = "电流上限";
             this.colCurrH.Name = "colCurrH";
             this.colCurrH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Integer;
+            this.colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // colIR
             // 
@@ -147,7 +147,7 @@ namespace Steps.TelletiaProtect
             this.colIR.Name = "colIR";
             this.colIR.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colIR.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurrUnit
             // 
@@ -171,7 +171,7 @@ namespace Steps.TelletiaProtect
             this.txtDiffCurr.Size = new System.Drawing.Size(70, 23);
             this.txtDiffCurr.TabIndex = 35;
             this.txtDiffCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDiffCurr.TextEncode")));
-            this.txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurr
             // 
@@ -205,7 +205,7 @@ namespace Steps.TelletiaProtect
             this.txtAuxDiffVolt.Size = new System.Drawing.Size(70, 23);
             this.txtAuxDiffVolt.TabIndex = 29;
             this.txtAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtAuxDiffVolt.TextEncode")));
-            this.txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblAuxDiffVolt
             // 
@@ -239,7 +239,7 @@ namespace Steps.TelletiaProtect
             this.txtMainAuxDiffVolt.Size = new System.Drawing.Size(70, 23);
             this.txtMainAuxDiffVolt.TabIndex = 26;
             this.txtMainAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMainAuxDiffVolt.TextEncode")));
-            this.txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblMainAuxDiffVolt
             // 
@@ -273,7 +273,7 @@ namespace Steps.TelletiaProtect
             this.txtCycleIR.Size = new System.Drawing.Size(70, 23);
             this.txtCycleIR.TabIndex = 1;
             this.txtCycleIR.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIR.TextEncode")));
-            this.txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCycleIRValue
             // 
@@ -353,7 +353,7 @@ namespace Steps.TelletiaProtect
             this.txtdelayMainAux.Size = new System.Drawing.Size(70, 23);
             this.txtdelayMainAux.TabIndex = 26;
             this.txtdelayMainAux.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayMainAux.TextEncode")));
-            this.txtdelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtdelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lbldelayMainAux
             // 
@@ -398,7 +398,7 @@ namespace Steps.TelletiaProtect
             this.txtdelayStep.Size = new System.Drawing.Size(70, 23);
             this.txtdelayStep.TabIndex = 1;
             this.txtdelayStep.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayStep.TextEncode")));
-            this.txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lbldelayStep
             // 
@@ -536,7 +536,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgCurrAbs.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgCurrAbs.TabIndex = 4;
             this.txtCVChgCurrAbs.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgCurrAbs.TextEncode")));
-            this.txtCVChgCurrAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtCVChgCurrAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCCChgCurr
             // 
@@ -635,7 +635,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltPrt.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltPrt.TabIndex = 10;
             this.txtCCChgVoltPrt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltPrt.TextEncode")));
-            this.txtCCChgVoltPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtCCChgVoltPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // groupCCChgVoltWave
             // 

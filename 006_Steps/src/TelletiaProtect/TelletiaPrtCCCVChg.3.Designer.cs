@@ -272,7 +272,7 @@ namespace Steps.TelletiaProtect
 			this.colCCChgVoltRiseL.Name = "colCCChgVoltRiseL";
 			this.colCCChgVoltRiseL.Resizable = DataGridViewTriState.True;
 			this.colCCChgVoltRiseL.SortMode = DataGridViewColumnSortMode.NotSortable;
-			this.colCCChgVoltRiseL.TextInputType = LimitTextBox.InputType.Both;
+			this.colCCChgVoltRiseL.TextInputType = LimitTextBox.InputType.Double;
 			this.colCCChgVoltRiseL.Width = 95;
 			this.colCCChgVoltRiseH.HeaderText = "电压上限(mV)";
 			this.colCCChgVoltRiseH.Max = 9999999.0;
@@ -394,7 +394,7 @@ namespace Steps.TelletiaProtect
 			this.txtCCChgVoltL.Size = new Size(70, 23);
 			this.txtCCChgVoltL.TabIndex = 6;
 			this.txtCCChgVoltL.TextEncode = (Encoding)componentResourceManager.GetObject("txtCCChgVoltL.TextEncode");
-			this.txtCCChgVoltL.TextInputType = LimitTextBox.InputType.Both;
+			this.txtCCChgVoltL.TextInputType = LimitTextBox.InputType.Double;
 			this.lblCCChgUnitVoltH.AutoSize = true;
 			this.lblCCChgUnitVoltH.BackgroundStyle.CornerType = eCornerType.Square;
 			this.lblCCChgUnitVoltH.Location = new Point(229, 42);
@@ -412,7 +412,7 @@ namespace Steps.TelletiaProtect
 			this.txtCCChgVoltH.Size = new Size(70, 23);
 			this.txtCCChgVoltH.TabIndex = 5;
 			this.txtCCChgVoltH.TextEncode = (Encoding)componentResourceManager.GetObject("txtCCChgVoltH.TextEncode");
-			this.txtCCChgVoltH.TextInputType = LimitTextBox.InputType.Both;
+			this.txtCCChgVoltH.TextInputType = LimitTextBox.InputType.Double;
 			this.txtCCChgSec.BackColor = Color.FromArgb(254, 240, 158);
 			this.txtCCChgSec.BorderStyle = BorderStyle.FixedSingle;
 			this.txtCCChgSec.Font = new Font("微软雅黑", 9f);
@@ -566,7 +566,7 @@ namespace Steps.TelletiaProtect
 			this.txtCurrJump.Size = new Size(70, 23);
 			this.txtCurrJump.TabIndex = 23;
 			this.txtCurrJump.TextEncode = (Encoding)componentResourceManager.GetObject("txtCurrJump.TextEncode");
-			this.txtCurrJump.TextInputType = LimitTextBox.InputType.Both;
+			this.txtCurrJump.TextInputType = LimitTextBox.InputType.Double;
 			this.lblCurrJumpEndCap.BackgroundStyle.CornerType = eCornerType.Square;
 			this.lblCurrJumpEndCap.Location = new Point(332, 11);
 			this.lblCurrJumpEndCap.Name = "lblCurrJumpEndCap";

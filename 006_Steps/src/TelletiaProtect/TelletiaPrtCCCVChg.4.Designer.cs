@@ -20,7 +20,7 @@ namespace Steps.TelletiaProtect
             this.txtCurrJumpStartCap.Size = new System.Drawing.Size(70, 23);
             this.txtCurrJumpStartCap.TabIndex = 7;
             this.txtCurrJumpStartCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrJumpStartCap.TextEncode")));
-            this.txtCurrJumpStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveFloat;
+            this.txtCurrJumpStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.panelCurrJumpPrt1.Controls.Add(this.lblCVChgCurrPrt);
             this.panelCurrJumpPrt1.Controls.Add(this.groupCVChgCurrPrt);
             this.panelCurrJumpPrt1.Dock = System.Windows.Forms.DockStyle.Top;
@@ -110,7 +110,7 @@ namespace Steps.TelletiaProtect
             this.txtEndCap.Size = new System.Drawing.Size(70, 23);
             this.txtEndCap.TabIndex = 25;
             this.txtEndCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtEndCap.TextEncode")));
-            this.txtEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveFloat;
+            this.txtEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.lblStartCapUnit.AutoSize = true;
             this.lblStartCapUnit.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblStartCapUnit.Location = new System.Drawing.Point(259, 13);
@@ -128,7 +128,7 @@ namespace Steps.TelletiaProtect
             this.txtStartCap.Size = new System.Drawing.Size(70, 23);
             this.txtStartCap.TabIndex = 24;
             this.txtStartCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtStartCap.TextEncode")));
-            this.txtStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.lblDipVolt.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblDipVolt.Location = new System.Drawing.Point(10, 34);
             this.lblDipVolt.Name = "lblDipVolt";
@@ -153,7 +153,7 @@ namespace Steps.TelletiaProtect
             this.txtDipVolt.Size = new System.Drawing.Size(70, 23);
             this.txtDipVolt.TabIndex = 10;
             this.txtDipVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDipVolt.TextEncode")));
-            this.txtDipVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveFloat;
+            this.txtDipVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.panelCCCVChgVoltDip1.Controls.Add(this.lblCCChgVoltPrt);
             this.panelCCCVChgVoltDip1.Controls.Add(this.groupCCChgVoltPrt);
             this.panelCCCVChgVoltDip1.Dock = System.Windows.Forms.DockStyle.Top;
@@ -265,21 +265,21 @@ namespace Steps.TelletiaProtect
             this.colCCChgStartCap2.Name = "colCCChgStartCap2";
             this.colCCChgStartCap2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgStartCap2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgStartCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colCCChgStartCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCCChgStartCap2.Width = 110;
             this.colCCChgEndCap2.HeaderText = "结束容量(mAh)";
             this.colCCChgEndCap2.Max = 9999999D;
             this.colCCChgEndCap2.Name = "colCCChgEndCap2";
             this.colCCChgEndCap2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgEndCap2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgEndCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colCCChgEndCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCCChgEndCap2.Width = 110;
             this.colCCChgVoltRiseDV2.HeaderText = "上升值(mV)";
             this.colCCChgVoltRiseDV2.Max = 9999999D;
             this.colCCChgVoltRiseDV2.Name = "colCCChgVoltRiseDV2";
             this.colCCChgVoltRiseDV2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgVoltRiseDV2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgVoltRiseDV2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveFloat;
+            this.colCCChgVoltRiseDV2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCCChgVoltRiseDV2.Width = 120;
             this.colCCChgVoltRiseFill2.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.colCCChgVoltRiseFill2.HeaderText = "";
@@ -387,7 +387,7 @@ namespace Steps.TelletiaProtect
             this.txtMoreThanCCChgVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtMoreThanCCChgVoltH.TabIndex = 5;
             this.txtMoreThanCCChgVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMoreThanCCChgVoltH.TextEncode")));
-            this.txtMoreThanCCChgVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtMoreThanCCChgVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtMoreThanCCChgSec.BackColor = System.Drawing.Color.FromArgb(254, 240, 158);
             this.txtMoreThanCCChgSec.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtMoreThanCCChgSec.Font = new System.Drawing.Font("微软雅黑", 9F);
@@ -400,7 +400,7 @@ namespace Steps.TelletiaProtect
             this.txtMoreThanCCChgSec.Size = new System.Drawing.Size(35, 23);
             this.txtMoreThanCCChgSec.TabIndex = 3;
             this.txtMoreThanCCChgSec.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMoreThanCCChgSec.TextEncode")));
-            this.txtMoreThanCCChgSec.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInterger;
+            this.txtMoreThanCCChgSec.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.txtMoreThanCCChgMin.BackColor = System.Drawing.Color.FromArgb(254, 240, 158);
             this.txtMoreThanCCChgMin.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtMoreThanCCChgMin.Font = new System.Drawing.Font("微软雅黑", 9F);
@@ -413,7 +413,7 @@ namespace Steps.TelletiaProtect
             this.txtMoreThanCCChgMin.Size = new System.Drawing.Size(35, 23);
             this.txtMoreThanCCChgMin.TabIndex = 2;
             this.txtMoreThanCCChgMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMoreThanCCChgMin.TextEncode")));
-            this.txtMoreThanCCChgMin.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInterger;
+            this.txtMoreThanCCChgMin.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.lblMoreThanCCChgSec.AutoSize = true;
             this.lblMoreThanCCChgSec.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblMoreThanCCChgSec.Location = new System.Drawing.Point(260, 12);
@@ -504,7 +504,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltL2.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltL2.TabIndex = 6;
             this.txtCCChgVoltL2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltL2.TextEncode")));
-            this.txtCCChgVoltL2.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtCCChgVoltL2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.txtCCChgSec2.BackColor = System.Drawing.Color.FromArgb(254, 240, 158);
             this.txtCCChgSec2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtCCChgSec2.Font = new System.Drawing.Font("微软雅黑", 9F);
@@ -517,7 +517,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgSec2.Size = new System.Drawing.Size(35, 23);
             this.txtCCChgSec2.TabIndex = 3;
             this.txtCCChgSec2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgSec2.TextEncode")));
-            this.txtCCChgSec2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInterger;
+            this.txtCCChgSec2.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.txtCCChgMin2.BackColor = System.Drawing.Color.FromArgb(254, 240, 158);
             this.txtCCChgMin2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtCCChgMin2.Font = new System.Drawing.Font("微软雅黑", 9F);
@@ -530,7 +530,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgMin2.Size = new System.Drawing.Size(35, 23);
             this.txtCCChgMin2.TabIndex = 2;
             this.txtCCChgMin2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgMin2.TextEncode")));
-            this.txtCCChgMin2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveInterger;
+            this.txtCCChgMin2.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.lblCCChgSec2.AutoSize = true;
             this.lblCCChgSec2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblCCChgSec2.Location = new System.Drawing.Point(260, 12);

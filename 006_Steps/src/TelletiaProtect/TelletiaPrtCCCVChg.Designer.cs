@@ -397,7 +397,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgVoltPercent.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgVoltPercent.TabIndex = 2;
             this.txtCVChgVoltPercent.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgVoltPercent.TextEncode")));
-            this.txtCVChgVoltPercent.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.txtCVChgVoltPercent.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // lblCVChgUnitVoltAbs
             // 
@@ -424,7 +424,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgVoltAbs.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgVoltAbs.TabIndex = 1;
             this.txtCVChgVoltAbs.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgVoltAbs.TextEncode")));
-            this.txtCVChgVoltAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.txtCVChgVoltAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // lblCVChgCurrWave
             // 
@@ -552,7 +552,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveCapL.Name = "colCVChgCurrWaveCapL";
             this.colCVChgCurrWaveCapL.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveCapL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveCapL.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.colCVChgCurrWaveCapL.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCVChgCurrWaveCapL.Width = 95;
             // 
             // colCVChgCurrWaveCapH
@@ -562,7 +562,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveCapH.Name = "colCVChgCurrWaveCapH";
             this.colCVChgCurrWaveCapH.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveCapH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.colCVChgCurrWaveCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCVChgCurrWaveCapH.Width = 95;
             // 
             // colCVChgCurrWaveTime
@@ -572,7 +572,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveTime.Name = "colCVChgCurrWaveTime";
             this.colCVChgCurrWaveTime.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
-            this.colCVChgCurrWaveTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colCVChgCurrWaveTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCVChgCurrWaveTime.Width = 120;
             // 
             // colCVChgCurrWaveAbs
@@ -582,7 +582,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveAbs.Name = "colCVChgCurrWaveAbs";
             this.colCVChgCurrWaveAbs.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveAbs.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.colCVChgCurrWaveAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // colCVChgCurrWaveErrCount
             // 
@@ -591,7 +591,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveErrCount.Name = "colCVChgCurrWaveErrCount";
             this.colCVChgCurrWaveErrCount.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveErrCount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colCVChgCurrWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCVChgCurrWaveErrCount.Width = 120;
             // 
             // colCVChgCurrWaveFill
@@ -712,7 +712,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltPrtFloor.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltPrtFloor.TabIndex = 11;
             this.txtCCChgVoltPrtFloor.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltPrtFloor.TextEncode")));
-            this.txtCCChgVoltPrtFloor.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.txtCCChgVoltPrtFloor.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // lblTempWorkRise
             // 
@@ -823,7 +823,7 @@ namespace Steps.TelletiaProtect
             this.txtPressRise.Size = new System.Drawing.Size(70, 23);
             this.txtPressRise.TabIndex = 11;
             this.txtPressRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPressRise.TextEncode")));
-            this.txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.UnSignedFloat;
+            this.txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // 
             // groupTempWorkRise
             // 

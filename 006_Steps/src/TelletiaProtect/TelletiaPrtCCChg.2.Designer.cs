@@ -48,7 +48,7 @@ namespace Steps.TelletiaProtect
             this.txtdelayStep.Size = new System.Drawing.Size(70, 23);
             this.txtdelayStep.TabIndex = 1;
             this.txtdelayStep.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayStep.TextEncode")));
-            this.txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // lbldelayStep
             // 
@@ -162,7 +162,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltPrtFloor.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltPrtFloor.TabIndex = 11;
             this.txtCCChgVoltPrtFloor.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltPrtFloor.TextEncode")));
-            this.txtCCChgVoltPrtFloor.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtCCChgVoltPrtFloor.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // lblCurrSave
             // 
@@ -289,7 +289,7 @@ namespace Steps.TelletiaProtect
             this.txtTempRise.Size = new System.Drawing.Size(70, 23);
             this.txtTempRise.TabIndex = 10;
             this.txtTempRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempRise.TextEncode")));
-            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // lblPressWorkRise
             // 
@@ -365,7 +365,7 @@ namespace Steps.TelletiaProtect
             this.txtPressRise.Size = new System.Drawing.Size(70, 23);
             this.txtPressRise.TabIndex = 11;
             this.txtPressRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPressRise.TextEncode")));
-            this.txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // panelCCChgVoltDip1
             // 
@@ -451,7 +451,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltPrt.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltPrt.TabIndex = 10;
             this.txtCCChgVoltPrt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltPrt.TextEncode")));
-            this.txtCCChgVoltPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtCCChgVoltPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // panelCCChgVoltDip2
             // 
@@ -552,7 +552,7 @@ namespace Steps.TelletiaProtect
             this.txtEndCap.Size = new System.Drawing.Size(70, 23);
             this.txtEndCap.TabIndex = 25;
             this.txtEndCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtEndCap.TextEncode")));
-            this.txtEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // lblStartCapUnit
             // 
@@ -576,7 +576,7 @@ namespace Steps.TelletiaProtect
             this.txtStartCap.Size = new System.Drawing.Size(70, 23);
             this.txtStartCap.TabIndex = 24;
             this.txtStartCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtStartCap.TextEncode")));
-            this.txtStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            this.txtStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDipVolt
             // 
@@ -610,7 +610,7 @@ namespace Steps.TelletiaProtect
             this.txtDipVolt.Size = new System.Drawing.Size(70, 23);
             this.txtDipVolt.TabIndex = 10;
             this.txtDipVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDipVolt.TextEncode")));
-            this.txtDipVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.NumAndLetter;
+            this.txtDipVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
             // 
             // panelAdjacent
             // 

@@ -30,7 +30,7 @@ namespace Steps.TelletiaProtect
             this.colAdjTime.Name = "colAdjTime";
             this.colAdjTime.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colAdjTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colAdjTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+            this.colAdjTime.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colAdjTime.Width = 120;
             this.colAdjAbs.HeaderText = "绝对值(mV)";
             this.colAdjAbs.Max = 9999999;
@@ -43,7 +43,7 @@ namespace Steps.TelletiaProtect
             this.colAdjErrCount.Name = "colAdjErrCount";
             this.colAdjErrCount.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colAdjErrCount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colAdjErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Zero;
+            this.colAdjErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colAdjErrCount.Width = 120;
             this.dataGridViewTextBoxColumn7.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.dataGridViewTextBoxColumn7.HeaderText = "";
@@ -163,7 +163,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgVoltRiseL.Name = "colCCChgVoltRiseL";
             this.colCCChgVoltRiseL.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgVoltRiseL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgVoltRiseL.TextInputType = CommonCtrl.LimitTextBox.InputType.Positive;
+            this.colCCChgVoltRiseL.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCCChgVoltRiseL.Width = 95;
             // 
             // colCCChgVoltRiseH
@@ -173,7 +173,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgVoltRiseH.Name = "colCCChgVoltRiseH";
             this.colCCChgVoltRiseH.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgVoltRiseH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgVoltRiseH.TextInputType = CommonCtrl.LimitTextBox.InputType.Positive;
+            this.colCCChgVoltRiseH.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCCChgVoltRiseH.Width = 95;
             // 
             // colCCChgVoltRiseTime
@@ -183,7 +183,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgVoltRiseTime.Name = "colCCChgVoltRiseTime";
             this.colCCChgVoltRiseTime.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgVoltRiseTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgVoltRiseTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Zero;
+            this.colCCChgVoltRiseTime.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colCCChgVoltRiseTime.Width = 120;
             // 
             // colCCChgVoltRiseOperator
@@ -335,7 +335,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgStartCap2.Name = "colCCChgStartCap2";
             this.colCCChgStartCap2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgStartCap2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgStartCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.Positive;
+            this.colCCChgStartCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCCChgStartCap2.Width = 110;
             // 
             // colCCChgEndCap2
@@ -345,7 +345,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgEndCap2.Name = "colCCChgEndCap2";
             this.colCCChgEndCap2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgEndCap2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgEndCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.Positive;
+            this.colCCChgEndCap2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             this.colCCChgEndCap2.Width = 110;
             // 
             // colCCChgVoltRiseDV2
@@ -489,7 +489,7 @@ namespace Steps.TelletiaProtect
             this.txtErrCountValue.Size = new System.Drawing.Size(70, 23);
             this.txtErrCountValue.TabIndex = 23;
             this.txtErrCountValue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtErrCountValue.TextEncode")));
-            this.txtErrCountValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Unsigned;
+            this.txtErrCountValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblCCChgCurrPercent
             // 
@@ -681,7 +681,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgVoltWaveTime.Name = "colCCChgVoltWaveTime";
             this.colCCChgVoltWaveTime.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgVoltWaveTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgVoltWaveTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Zero;
+            this.colCCChgVoltWaveTime.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colCCChgVoltWaveTime.Width = 120;
             // 
             // colCCChgVoltWaveAbs
@@ -700,7 +700,7 @@ namespace Steps.TelletiaProtect
             this.colCCChgVoltWaveErrCount.Name = "colCCChgVoltWaveErrCount";
             this.colCCChgVoltWaveErrCount.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCCChgVoltWaveErrCount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCCChgVoltWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Zero;
+            this.colCCChgVoltWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             this.colCCChgVoltWaveErrCount.Width = 120;
             // 
             // colCCChgVoltWaveFill

@@ -89,7 +89,7 @@ namespace Steps.TelletiaProtect
             this.txtMoreThanCCChgVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtMoreThanCCChgVoltH.TabIndex = 5;
             this.txtMoreThanCCChgVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMoreThanCCChgVoltH.TextEncode")));
-            this.txtMoreThanCCChgVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtMoreThanCCChgVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // txtMoreThanCCChgSec
             this.txtMoreThanCCChgSec.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
             this.txtMoreThanCCChgSec.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -103,7 +103,7 @@ namespace Steps.TelletiaProtect
             this.txtMoreThanCCChgSec.Size = new System.Drawing.Size(35, 23);
             this.txtMoreThanCCChgSec.TabIndex = 3;
             this.txtMoreThanCCChgSec.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMoreThanCCChgSec.TextEncode")));
-            this.txtMoreThanCCChgSec.TextInputType = CommonCtrl.LimitTextBox.InputType.DecimalAndNoSymbol;
+            this.txtMoreThanCCChgSec.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // txtMoreThanCCChgMin
             this.txtMoreThanCCChgMin.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
             this.txtMoreThanCCChgMin.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -117,7 +117,7 @@ namespace Steps.TelletiaProtect
             this.txtMoreThanCCChgMin.Size = new System.Drawing.Size(35, 23);
             this.txtMoreThanCCChgMin.TabIndex = 2;
             this.txtMoreThanCCChgMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMoreThanCCChgMin.TextEncode")));
-            this.txtMoreThanCCChgMin.TextInputType = CommonCtrl.LimitTextBox.InputType.DecimalAndNoSymbol;
+            this.txtMoreThanCCChgMin.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // lblMoreThanCCChgSec
             this.lblMoreThanCCChgSec.AutoSize = true;
             this.lblMoreThanCCChgSec.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -213,7 +213,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltL2.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltL2.TabIndex = 6;
             this.txtCCChgVoltL2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltL2.TextEncode")));
-            this.txtCCChgVoltL2.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCCChgVoltL2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // txtCCChgSec2
             this.txtCCChgSec2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
             this.txtCCChgSec2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -227,7 +227,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgSec2.Size = new System.Drawing.Size(35, 23);
             this.txtCCChgSec2.TabIndex = 3;
             this.txtCCChgSec2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgSec2.TextEncode")));
-            this.txtCCChgSec2.TextInputType = CommonCtrl.LimitTextBox.InputType.DecimalAndNoSymbol;
+            this.txtCCChgSec2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // txtCCChgMin2
             this.txtCCChgMin2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
             this.txtCCChgMin2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -241,7 +241,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgMin2.Size = new System.Drawing.Size(35, 23);
             this.txtCCChgMin2.TabIndex = 2;
             this.txtCCChgMin2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgMin2.TextEncode")));
-            this.txtCCChgMin2.TextInputType = CommonCtrl.LimitTextBox.InputType.DecimalAndNoSymbol;
+            this.txtCCChgMin2.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // lblCCChgSec2
             this.lblCCChgSec2.AutoSize = true;
             this.lblCCChgSec2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -357,7 +357,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltL.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltL.TabIndex = 6;
             this.txtCCChgVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltL.TextEncode")));
-            this.txtCCChgVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCCChgVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // lblCCChgUnitVoltH
             this.lblCCChgUnitVoltH.AutoSize = true;
             this.lblCCChgUnitVoltH.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -377,7 +377,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtCCChgVoltH.TabIndex = 5;
             this.txtCCChgVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgVoltH.TextEncode")));
-            this.txtCCChgVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCCChgVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // txtCCChgSec
             this.txtCCChgSec.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
             this.txtCCChgSec.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -391,7 +391,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgSec.Size = new System.Drawing.Size(35, 23);
             this.txtCCChgSec.TabIndex = 3;
             this.txtCCChgSec.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgSec.TextEncode")));
-            this.txtCCChgSec.TextInputType = CommonCtrl.LimitTextBox.InputType.DecimalAndNoSymbol;
+            this.txtCCChgSec.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // txtCCChgMin
             this.txtCCChgMin.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(254)))), ((int)(((byte)(240)))), ((int)(((byte)(158)))));
             this.txtCCChgMin.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -405,7 +405,7 @@ namespace Steps.TelletiaProtect
             this.txtCCChgMin.Size = new System.Drawing.Size(35, 23);
             this.txtCCChgMin.TabIndex = 2;
             this.txtCCChgMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCChgMin.TextEncode")));
-            this.txtCCChgMin.TextInputType = CommonCtrl.LimitTextBox.InputType.DecimalAndNoSymbol;
+            this.txtCCChgMin.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
             // lblCCChgSec
             this.lblCCChgSec.AutoSize = true;
             this.lblCCChgSec.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
@@ -433,19 +433,19 @@ namespace Steps.TelletiaProtect
             this.dataGridViewLimitTextBoxColumn1.HeaderText = "电流下限";
             this.dataGridViewLimitTextBoxColumn1.Name = "dataGridViewLimitTextBoxColumn1";
             this.dataGridViewLimitTextBoxColumn1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.dataGridViewLimitTextBoxColumn1.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.dataGridViewLimitTextBoxColumn1.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // dataGridViewLimitTextBoxColumn2
             this.dataGridViewLimitTextBoxColumn2.HeaderText = "电流上限";
             this.dataGridViewLimitTextBoxColumn2.Name = "dataGridViewLimitTextBoxColumn2";
             this.dataGridViewLimitTextBoxColumn2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.dataGridViewLimitTextBoxColumn2.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.dataGridViewLimitTextBoxColumn2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // dataGridViewLimitTextBoxColumn3
             this.dataGridViewLimitTextBoxColumn3.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.dataGridViewLimitTextBoxColumn3.HeaderText = "阻抗值";
             this.dataGridViewLimitTextBoxColumn3.Name = "dataGridViewLimitTextBoxColumn3";
             this.dataGridViewLimitTextBoxColumn3.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.dataGridViewLimitTextBoxColumn3.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.dataGridViewLimitTextBoxColumn3.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.dataGridViewLimitTextBoxColumn3.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
 
             // lblVoltJumpUnit2
             this.lblVoltJumpUnit2.AutoSize = true;
@@ -466,7 +466,7 @@ namespace Steps.TelletiaProtect
             this.txtVoltJump2.Size = new System.Drawing.Size(70, 23);
             this.txtVoltJump2.TabIndex = 32;
             this.txtVoltJump2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltJump2.TextEncode")));
-            this.txtVoltJump2.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.txtVoltJump2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.lblVoltJump2.AutoSize = true;
             this.lblVoltJump2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.lblVoltJump2.Location = new System.Drawing.Point(332, 11);

@@ -536,14 +536,14 @@ namespace Steps.TelletiaProtect
             this.colCurrL.HeaderText = "电流下限";
             this.colCurrL.Name = "colCurrL";
             this.colCurrL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colCurrH
             // 
             this.colCurrH.HeaderText = "电流上限";
             this.colCurrH.Name = "colCurrH";
             this.colCurrH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Float;
+            this.colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colIR
             // 

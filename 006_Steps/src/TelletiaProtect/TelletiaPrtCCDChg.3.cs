@@ -274,7 +274,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtVoltInspect).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtVoltInspect).TabIndex = 33;
             txtVoltInspect.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltInspect.TextEncode")));
-            txtVoltInspect.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtVoltInspect.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelVoltDip
             // 
@@ -375,7 +375,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtEndCap).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtEndCap).TabIndex = 25;
             txtEndCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtEndCap.TextEncode")));
-            txtEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblStartCapUnit
             // 
@@ -399,7 +399,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtStartCap).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtStartCap).TabIndex = 24;
             txtStartCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtStartCap.TextEncode")));
-            txtStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            txtStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDipVolt
             // 
@@ -433,7 +433,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtDipVolt).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtDipVolt).TabIndex = 10;
             txtDipVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDipVolt.TextEncode")));
-            txtDipVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtDipVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelVoltJump
             // 
@@ -512,7 +512,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtVoltJump2).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtVoltJump2).TabIndex = 32;
             txtVoltJump2.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltJump2.TextEncode")));
-            txtVoltJump2.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtVoltJump2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblVoltJump2
             // 
@@ -546,7 +546,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtVoltJump).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtVoltJump).TabIndex = 29;
             txtVoltJump.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltJump.TextEncode")));
-            txtVoltJump.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtVoltJump.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblVoltJump
             // 
@@ -641,14 +641,14 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCurrL).HeaderText = "电流下限";
             ((System.Windows.Forms.DataGridViewColumn)colCurrL).Name = "colCurrL";
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCurrL).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colCurrH
             // 
             ((System.Windows.Forms.DataGridViewColumn)colCurrH).HeaderText = "电流上限";
             ((System.Windows.Forms.DataGridViewColumn)colCurrH).Name = "colCurrH";
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCurrH).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colIR
             // 
@@ -657,7 +657,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colIR).Name = "colIR";
             ((System.Windows.Forms.DataGridViewBand)colIR).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colIR).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurrUnit
             // 
@@ -681,7 +681,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtDiffCurr).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtDiffCurr).TabIndex = 35;
             txtDiffCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDiffCurr.TextEncode")));
-            txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurr
             // 
@@ -715,7 +715,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtAuxDiffVolt).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtAuxDiffVolt).TabIndex = 29;
             txtAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtAuxDiffVolt.TextEncode")));
-            txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblAuxDiffVolt
             // 
@@ -749,7 +749,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtMainAuxDiffVolt).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtMainAuxDiffVolt).TabIndex = 26;
             txtMainAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMainAuxDiffVolt.TextEncode")));
-            txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblMainAuxDiffVolt
             // 
@@ -783,7 +783,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtCycleIR).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtCycleIR).TabIndex = 1;
             txtCycleIR.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIR.TextEncode")));
-            txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCycleIRValue
             // 
@@ -873,7 +873,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtdelayMainAux).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtdelayMainAux).TabIndex = 26;
             txtdelayMainAux.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayMainAux.TextEncode")));
-            txtdelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtdelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lbldelayMainAux
             // 
@@ -918,7 +918,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtdelayStep).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtdelayStep).TabIndex = 1;
             txtdelayStep.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayStep.TextEncode")));
-            txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lbldelayStep
             // 
@@ -1073,7 +1073,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtErrRange).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtErrRange).TabIndex = 28;
             txtErrRange.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtErrRange.TextEncode")));
-            txtErrRange.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtErrRange.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // txtErrCountValue
             // 
@@ -1088,7 +1088,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtErrCountValue).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtErrCountValue).TabIndex = 27;
             txtErrCountValue.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtErrCountValue.TextEncode")));
-            txtErrCountValue.TextInputType = CommonCtrl.LimitTextBox.InputType.Int_NoZero;
+            txtErrCountValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblCCDChgCurrPercent
             // 
@@ -1132,7 +1132,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtCCDChgCurrPercent).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtCCDChgCurrPercent).TabIndex = 2;
             txtCCDChgCurrPercent.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCDChgCurrPercent.TextEncode")));
-            txtCCDChgCurrPercent.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtCCDChgCurrPercent.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCCDChgUnitCurrAbs
             // 
@@ -1156,7 +1156,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtCCDChgCurrAbs).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtCCDChgCurrAbs).TabIndex = 1;
             txtCCDChgCurrAbs.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCDChgCurrAbs.TextEncode")));
-            txtCCDChgCurrAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtCCDChgCurrAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCurrSave
             // 
@@ -1262,7 +1262,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendVoltL).Name = "colCCDChgVoltDescendVoltL";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltDescendVoltL).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltDescendVoltL).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltDescendVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            colCCDChgVoltDescendVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendVoltL).Width = 95;
             // 
             // colCCDChgVoltDescendVoltH
@@ -1273,7 +1273,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendVoltH).Name = "colCCDChgVoltDescendVoltH";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltDescendVoltH).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltDescendVoltH).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltDescendVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            colCCDChgVoltDescendVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendVoltH).Width = 95;
             // 
             // colCCDChgVoltDescendTime
@@ -1309,7 +1309,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendDV).Name = "colCCDChgVoltDescendDV";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltDescendDV).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltDescendDV).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltDescendDV.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            colCCDChgVoltDescendDV.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendDV).Width = 120;
             // 
             // colCCDChgVoltDescendFill
@@ -1454,7 +1454,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveCapL).Name = "colCCDChgVoltWaveCapL";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltWaveCapL).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltWaveCapL).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltWaveCapL.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            colCCDChgVoltWaveCapL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveCapL).Width = 95;
             // 
             // colCCDChgVoltWaveCapH
@@ -1464,7 +1464,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveCapH).Name = "colCCDChgVoltWaveCapH";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltWaveCapH).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltWaveCapH).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltWaveCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            colCCDChgVoltWaveCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveCapH).Width = 95;
             // 
             // colCCDChgVoltWaveTime
@@ -1484,7 +1484,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveAbs).Name = "colCCDChgVoltWaveAbs";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltWaveAbs).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltWaveAbs).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltWaveAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            colCCDChgVoltWaveAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colCCDChgVoltWaveErrCount
             // 
@@ -1493,7 +1493,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveErrCount).Name = "colCCDChgVoltWaveErrCount";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltWaveErrCount).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltWaveErrCount).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            colCCDChgVoltWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            colCCDChgVoltWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltWaveErrCount).Width = 120;
             // 
             // colCCDChgVoltWaveFill
@@ -1593,7 +1593,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtCCDChgVoltL).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtCCDChgVoltL).TabIndex = 26;
             txtCCDChgVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCDChgVoltL.TextEncode")));
-            txtCCDChgVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            txtCCDChgVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCCDChgUnitVoltPrt
             // 
@@ -1617,7 +1617,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtCCDChgVoltAbs).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtCCDChgVoltAbs).TabIndex = 4;
             txtCCDChgVoltAbs.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCCDChgVoltAbs.TextEncode")));
-            txtCCDChgVoltAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtCCDChgVoltAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblPressWorkRise
             // 
@@ -1693,7 +1693,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtPressRise).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtPressRise).TabIndex = 11;
             txtPressRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPressRise.TextEncode")));
-            txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // groupTempWorkRise
             // 
@@ -1759,21 +1759,21 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.Control)txtTempRise).Size = new System.Drawing.Size(70, 23);
             ((System.Windows.Forms.Control)txtTempRise).TabIndex = 10;
             txtTempRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempRise.TextEncode")));
-            txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // dataGridViewLimitTextBoxColumn1
             // 
             ((System.Windows.Forms.DataGridViewColumn)dataGridViewLimitTextBoxColumn1).HeaderText = "电流下限";
             ((System.Windows.Forms.DataGridViewColumn)dataGridViewLimitTextBoxColumn1).Name = "dataGridViewLimitTextBoxColumn1";
             ((System.Windows.Forms.DataGridViewTextBoxColumn)dataGridViewLimitTextBoxColumn1).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            dataGridViewLimitTextBoxColumn1.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            dataGridViewLimitTextBoxColumn1.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // dataGridViewLimitTextBoxColumn2
             // 
             ((System.Windows.Forms.DataGridViewColumn)dataGridViewLimitTextBoxColumn2).HeaderText = "电流上限";
             ((System.Windows.Forms.DataGridViewColumn)dataGridViewLimitTextBoxColumn2).Name = "dataGridViewLimitTextBoxColumn2";
             ((System.Windows.Forms.DataGridViewTextBoxColumn)dataGridViewLimitTextBoxColumn2).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            dataGridViewLimitTextBoxColumn2.TextInputType = CommonCtrl.LimitTextBox.InputType.Num_G;
+            dataGridViewLimitTextBoxColumn2.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // dataGridViewLimitTextBoxColumn3
             // 
@@ -1782,7 +1782,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)dataGridViewLimitTextBoxColumn3).Name = "dataGridViewLimitTextBoxColumn3";
             ((System.Windows.Forms.DataGridViewBand)dataGridViewLimitTextBoxColumn3).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridViewTextBoxColumn)dataGridViewLimitTextBoxColumn3).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            dataGridViewLimitTextBoxColumn3.TextInputType = CommonCtrl.LimitTextBox.InputType.Num;
+            dataGridViewLimitTextBoxColumn3.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // TelletiaPrtCCDChg
             // 

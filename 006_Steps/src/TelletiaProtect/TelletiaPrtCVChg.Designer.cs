@@ -294,7 +294,7 @@ namespace Steps.TelletiaProtect
             this.txtCurrJump.Size = new System.Drawing.Size(70, 23);
             this.txtCurrJump.TabIndex = 23;
             this.txtCurrJump.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrJump.TextEncode")));
-            this.txtCurrJump.TextInputType = CommonCtrl.LimitTextBox.InputType.Numeric;
+            this.txtCurrJump.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCurrJumpEndCap
             // 
@@ -348,7 +348,7 @@ namespace Steps.TelletiaProtect
             this.txtCurrJumpEndCap.Size = new System.Drawing.Size(70, 23);
             this.txtCurrJumpEndCap.TabIndex = 8;
             this.txtCurrJumpEndCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrJumpEndCap.TextEncode")));
-            this.txtCurrJumpEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCurrJumpEndCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCurrJumpStartCapUnit
             // 
@@ -376,7 +376,7 @@ namespace Steps.TelletiaProtect
             this.txtCurrJumpStartCap.Size = new System.Drawing.Size(70, 23);
             this.txtCurrJumpStartCap.TabIndex = 7;
             this.txtCurrJumpStartCap.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCurrJumpStartCap.TextEncode")));
-            this.txtCurrJumpStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCurrJumpStartCap.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelCycleIR
             // 
@@ -476,14 +476,14 @@ namespace Steps.TelletiaProtect
             this.colCurrL.HeaderText = "电流下限";
             this.colCurrL.Name = "colCurrL";
             this.colCurrL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Numeric;
+            this.colCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colCurrH
             // 
             this.colCurrH.HeaderText = "电流上限";
             this.colCurrH.Name = "colCurrH";
             this.colCurrH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Numeric;
+            this.colCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colIR
             // 
@@ -492,7 +492,7 @@ namespace Steps.TelletiaProtect
             this.colIR.Name = "colIR";
             this.colIR.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colIR.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurrUnit
             // 
@@ -519,7 +519,7 @@ namespace Steps.TelletiaProtect
             this.txtDiffCurr.Size = new System.Drawing.Size(70, 23);
             this.txtDiffCurr.TabIndex = 35;
             this.txtDiffCurr.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtDiffCurr.TextEncode")));
-            this.txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtDiffCurr.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblDiffCurr
             // 
@@ -559,7 +559,7 @@ namespace Steps.TelletiaProtect
             this.txtAuxDiffVolt.Size = new System.Drawing.Size(70, 23);
             this.txtAuxDiffVolt.TabIndex = 29;
             this.txtAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtAuxDiffVolt.TextEncode")));
-            this.txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblAuxDiffVolt
             // 
@@ -599,7 +599,7 @@ namespace Steps.TelletiaProtect
             this.txtMainAuxDiffVolt.Size = new System.Drawing.Size(70, 23);
             this.txtMainAuxDiffVolt.TabIndex = 26;
             this.txtMainAuxDiffVolt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtMainAuxDiffVolt.TextEncode")));
-            this.txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtMainAuxDiffVolt.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblMainAuxDiffVolt
             // 
@@ -639,7 +639,7 @@ namespace Steps.TelletiaProtect
             this.txtCycleIR.Size = new System.Drawing.Size(70, 23);
             this.txtCycleIR.TabIndex = 1;
             this.txtCycleIR.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCycleIR.TextEncode")));
-            this.txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCycleIR.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCycleIRValue
             // 
@@ -747,7 +747,7 @@ namespace Steps.TelletiaProtect
             this.txtdelayMainAux.Size = new System.Drawing.Size(70, 23);
             this.txtdelayMainAux.TabIndex = 26;
             this.txtdelayMainAux.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayMainAux.TextEncode")));
-            this.txtdelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtdelayMainAux.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lbldelayMainAux
             // 
@@ -801,7 +801,7 @@ namespace Steps.TelletiaProtect
             this.txtdelayStep.Size = new System.Drawing.Size(70, 23);
             this.txtdelayStep.TabIndex = 1;
             this.txtdelayStep.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtdelayStep.TextEncode")));
-            this.txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtdelayStep.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lbldelayStep
             // 
@@ -986,7 +986,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgVoltPercent.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgVoltPercent.TabIndex = 2;
             this.txtCVChgVoltPercent.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgVoltPercent.TextEncode")));
-            this.txtCVChgVoltPercent.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCVChgVoltPercent.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCVChgUnitVoltAbs
             // 
@@ -1013,7 +1013,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgVoltAbs.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgVoltAbs.TabIndex = 1;
             this.txtCVChgVoltAbs.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgVoltAbs.TextEncode")));
-            this.txtCVChgVoltAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCVChgVoltAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // groupPanelCurrSafe
             // 
@@ -1176,7 +1176,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveCapL.Name = "colCVChgCurrWaveCapL";
             this.colCVChgCurrWaveCapL.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveCapL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveCapL.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colCVChgCurrWaveCapL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCVChgCurrWaveCapL.Width = 95;
             // 
             // colCVChgCurrWaveCapH
@@ -1186,7 +1186,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveCapH.Name = "colCVChgCurrWaveCapH";
             this.colCVChgCurrWaveCapH.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveCapH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colCVChgCurrWaveCapH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCVChgCurrWaveCapH.Width = 95;
             // 
             // colCVChgCurrWaveTime
@@ -1196,7 +1196,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveTime.Name = "colCVChgCurrWaveTime";
             this.colCVChgCurrWaveTime.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Integral;
+            this.colCVChgCurrWaveTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             this.colCVChgCurrWaveTime.Width = 120;
             // 
             // colCVChgCurrWaveAbs
@@ -1206,7 +1206,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveAbs.Name = "colCVChgCurrWaveAbs";
             this.colCVChgCurrWaveAbs.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveAbs.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colCVChgCurrWaveAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // colCVChgCurrWaveErrCount
             // 
@@ -1215,7 +1215,7 @@ namespace Steps.TelletiaProtect
             this.colCVChgCurrWaveErrCount.Name = "colCVChgCurrWaveErrCount";
             this.colCVChgCurrWaveErrCount.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCVChgCurrWaveErrCount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCVChgCurrWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Integral;
+            this.colCVChgCurrWaveErrCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             this.colCVChgCurrWaveErrCount.Width = 120;
             // 
             // colCVChgCurrWaveFill
@@ -1322,7 +1322,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgCurrPer.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgCurrPer.TabIndex = 25;
             this.txtCVChgCurrPer.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgCurrPer.TextEncode")));
-            this.txtCVChgCurrPer.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCVChgCurrPer.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblCVChgCurrAbs
             // 
@@ -1362,7 +1362,7 @@ namespace Steps.TelletiaProtect
             this.txtCVChgCurrAbs.Size = new System.Drawing.Size(70, 23);
             this.txtCVChgCurrAbs.TabIndex = 4;
             this.txtCVChgCurrAbs.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtCVChgCurrAbs.TextEncode")));
-            this.txtCVChgCurrAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtCVChgCurrAbs.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // groupCurrRise
             // 
@@ -1472,7 +1472,7 @@ namespace Steps.TelletiaProtect
             this.colCurrRiseL.Name = "colCurrRiseL";
             this.colCurrRiseL.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCurrRiseL.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrRiseL.TextInputType = CommonCtrl.LimitTextBox.InputType.Numeric;
+            this.colCurrRiseL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCurrRiseL.Width = 95;
             // 
             // colCurrRiseH
@@ -1483,7 +1483,7 @@ namespace Steps.TelletiaProtect
             this.colCurrRiseH.Name = "colCurrRiseH";
             this.colCurrRiseH.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCurrRiseH.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrRiseH.TextInputType = CommonCtrl.LimitTextBox.InputType.Numeric;
+            this.colCurrRiseH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCurrRiseH.Width = 95;
             // 
             // colCurrRiseTime
@@ -1493,7 +1493,7 @@ namespace Steps.TelletiaProtect
             this.colCurrRiseTime.Name = "colCurrRiseTime";
             this.colCurrRiseTime.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCurrRiseTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrRiseTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Integral;
+            this.colCurrRiseTime.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             this.colCurrRiseTime.Width = 120;
             // 
             // colCurrRiseOperator
@@ -1522,7 +1522,7 @@ namespace Steps.TelletiaProtect
             this.colCurrRiseDV.Name = "colCurrRiseDV";
             this.colCurrRiseDV.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.colCurrRiseDV.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.colCurrRiseDV.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.colCurrRiseDV.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             this.colCurrRiseDV.Width = 120;
             // 
             // colCurrRiseFill
@@ -1638,7 +1638,7 @@ namespace Steps.TelletiaProtect
             this.txtTempRise.Size = new System.Drawing.Size(70, 23);
             this.txtTempRise.TabIndex = 10;
             this.txtTempRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempRise.TextEncode")));
-            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // groupPressWorkRise
             // 
@@ -1719,7 +1719,7 @@ namespace Steps.TelletiaProtect
             this.txtPressRise.Size = new System.Drawing.Size(70, 23);
             this.txtPressRise.TabIndex = 11;
             this.txtPressRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPressRise.TextEncode")));
-            this.txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Decimal;
+            this.txtPressRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelCurrRise
             // 

@@ -359,7 +359,7 @@ namespace Steps.TelletiaProtect
             this.txtFreeCurrL.Size = new System.Drawing.Size(70, 23);
             this.txtFreeCurrL.TabIndex = 27;
             this.txtFreeCurrL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtFreeCurrL.TextEncode")));
-            this.txtFreeCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtFreeCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // txtFreeCurrH
             // 
@@ -373,7 +373,7 @@ namespace Steps.TelletiaProtect
             this.txtFreeCurrH.Size = new System.Drawing.Size(70, 23);
             this.txtFreeCurrH.TabIndex = 26;
             this.txtFreeCurrH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtFreeCurrH.TextEncode")));
-            this.txtFreeCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtFreeCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelTempUpPrt
             // 
@@ -487,7 +487,7 @@ namespace Steps.TelletiaProtect
             this.txtaTempWarning.Size = new System.Drawing.Size(70, 23);
             this.txtaTempWarning.TabIndex = 27;
             this.txtaTempWarning.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtaTempWarning.TextEncode")));
-            this.txtaTempWarning.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtaTempWarning.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // txtTempEarlyWarning
             // 
@@ -501,7 +501,7 @@ namespace Steps.TelletiaProtect
             this.txtTempEarlyWarning.Size = new System.Drawing.Size(70, 23);
             this.txtTempEarlyWarning.TabIndex = 26;
             this.txtTempEarlyWarning.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempEarlyWarning.TextEncode")));
-            this.txtTempEarlyWarning.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTempEarlyWarning.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelStepGlo
             // 
@@ -585,7 +585,7 @@ namespace Steps.TelletiaProtect
             this.txtVoltL.Size = new System.Drawing.Size(70, 23);
             this.txtVoltL.TabIndex = 11;
             this.txtVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltL.TextEncode")));
-            this.txtVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblVoltL
             // 
@@ -620,7 +620,7 @@ namespace Steps.TelletiaProtect
             this.txtVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtVoltH.TabIndex = 10;
             this.txtVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtVoltH.TextEncode")));
-            this.txtVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblVoltH
             // 
@@ -701,7 +701,7 @@ namespace Steps.TelletiaProtect
             this.txtTempL.Size = new System.Drawing.Size(70, 23);
             this.txtTempL.TabIndex = 17;
             this.txtTempL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempL.TextEncode")));
-            this.txtTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblTempL
             // 
@@ -736,7 +736,7 @@ namespace Steps.TelletiaProtect
             this.txtTempH.Size = new System.Drawing.Size(70, 23);
             this.txtTempH.TabIndex = 16;
             this.txtTempH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempH.TextEncode")));
-            this.txtTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblTempH
             // 
@@ -860,7 +860,7 @@ namespace Steps.TelletiaProtect
             this.txtTailBatteryTimeOutRetest.Size = new System.Drawing.Size(70, 23);
             this.txtTailBatteryTimeOutRetest.TabIndex = 27;
             this.txtTailBatteryTimeOutRetest.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTailBatteryTimeOutRetest.TextEncode")));
-            this.txtTailBatteryTimeOutRetest.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTailBatteryTimeOutRetest.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // txtTailBatteryCountRetest
             // 
@@ -874,7 +874,7 @@ namespace Steps.TelletiaProtect
             this.txtTailBatteryCountRetest.Size = new System.Drawing.Size(70, 23);
             this.txtTailBatteryCountRetest.TabIndex = 26;
             this.txtTailBatteryCountRetest.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTailBatteryCountRetest.TextEncode")));
-            this.txtTailBatteryCountRetest.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTailBatteryCountRetest.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblTail
             // 
@@ -965,7 +965,7 @@ namespace Steps.TelletiaProtect
             this.txtTailBatteryTimeOut.Size = new System.Drawing.Size(70, 23);
             this.txtTailBatteryTimeOut.TabIndex = 25;
             this.txtTailBatteryTimeOut.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTailBatteryTimeOut.TextEncode")));
-            this.txtTailBatteryTimeOut.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTailBatteryTimeOut.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // txtTailBatteryCount
             // 
@@ -979,7 +979,7 @@ namespace Steps.TelletiaProtect
             this.txtTailBatteryCount.Size = new System.Drawing.Size(70, 23);
             this.txtTailBatteryCount.TabIndex = 24;
             this.txtTailBatteryCount.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTailBatteryCount.TextEncode")));
-            this.txtTailBatteryCount.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTailBatteryCount.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelSaveBefore
             // 
@@ -1144,7 +1144,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeCurrL.Size = new System.Drawing.Size(70, 23);
             this.txtWholeCurrL.TabIndex = 13;
             this.txtWholeCurrL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeCurrL.TextEncode")));
-            this.txtWholeCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeCurrL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeCurrL
             // 
@@ -1179,7 +1179,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeCurrH.Size = new System.Drawing.Size(70, 23);
             this.txtWholeCurrH.TabIndex = 12;
             this.txtWholeCurrH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeCurrH.TextEncode")));
-            this.txtWholeCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeCurrH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeCurrH
             // 
@@ -1270,7 +1270,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeVoltL.Size = new System.Drawing.Size(70, 23);
             this.txtWholeVoltL.TabIndex = 11;
             this.txtWholeVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeVoltL.TextEncode")));
-            this.txtWholeVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeVoltL
             // 
@@ -1305,7 +1305,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtWholeVoltH.TabIndex = 10;
             this.txtWholeVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeVoltH.TextEncode")));
-            this.txtWholeVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeVoltH
             // 
@@ -1407,7 +1407,7 @@ namespace Steps.TelletiaProtect
             this.txtTempRise.Size = new System.Drawing.Size(70, 23);
             this.txtTempRise.TabIndex = 18;
             this.txtTempRise.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtTempRise.TextEncode")));
-            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtTempRise.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblTempRise
             // 
@@ -1443,7 +1443,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeAuxTempL.Size = new System.Drawing.Size(70, 23);
             this.txtWholeAuxTempL.TabIndex = 17;
             this.txtWholeAuxTempL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeAuxTempL.TextEncode")));
-            this.txtWholeAuxTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeAuxTempL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeAuxTempL
             // 
@@ -1478,7 +1478,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeAuxTempH.Size = new System.Drawing.Size(70, 23);
             this.txtWholeAuxTempH.TabIndex = 16;
             this.txtWholeAuxTempH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeAuxTempH.TextEncode")));
-            this.txtWholeAuxTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeAuxTempH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeAuxTempH
             // 
@@ -1513,7 +1513,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeAuxVoltL.Size = new System.Drawing.Size(70, 23);
             this.txtWholeAuxVoltL.TabIndex = 15;
             this.txtWholeAuxVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeAuxVoltL.TextEncode")));
-            this.txtWholeAuxVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeAuxVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeAuxVoltL
             // 
@@ -1548,7 +1548,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeAuxVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtWholeAuxVoltH.TabIndex = 14;
             this.txtWholeAuxVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeAuxVoltH.TextEncode")));
-            this.txtWholeAuxVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtWholeAuxVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblWholeAuxVoltH
             // 
@@ -1671,7 +1671,7 @@ namespace Steps.TelletiaProtect
             this.txtRecordIntervalWhenFinish.Size = new System.Drawing.Size(70, 23);
             this.txtRecordIntervalWhenFinish.TabIndex = 36;
             this.txtRecordIntervalWhenFinish.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordIntervalWhenFinish.TextEncode")));
-            this.txtRecordIntervalWhenFinish.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtRecordIntervalWhenFinish.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblRecordIntervalWhenFinish
             // 
@@ -1706,7 +1706,7 @@ namespace Steps.TelletiaProtect
             this.txtRecordIntervalWhenPause.Size = new System.Drawing.Size(70, 23);
             this.txtRecordIntervalWhenPause.TabIndex = 33;
             this.txtRecordIntervalWhenPause.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordIntervalWhenPause.TextEncode")));
-            this.txtRecordIntervalWhenPause.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtRecordIntervalWhenPause.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblRecordIntervalWhenPause
             // 
@@ -1741,7 +1741,7 @@ namespace Steps.TelletiaProtect
             this.txtRecordIntervalWhenPrt.Size = new System.Drawing.Size(70, 23);
             this.txtRecordIntervalWhenPrt.TabIndex = 30;
             this.txtRecordIntervalWhenPrt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordIntervalWhenPrt.TextEncode")));
-            this.txtRecordIntervalWhenPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtRecordIntervalWhenPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblRecordIntervalWhenPrt
             // 
@@ -1776,7 +1776,7 @@ namespace Steps.TelletiaProtect
             this.txtRecordIntervalWhenStop.Size = new System.Drawing.Size(70, 23);
             this.txtRecordIntervalWhenStop.TabIndex = 27;
             this.txtRecordIntervalWhenStop.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtRecordIntervalWhenStop.TextEncode")));
-            this.txtRecordIntervalWhenStop.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtRecordIntervalWhenStop.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblRecordIntervalWhenStop
             // 
@@ -1811,7 +1811,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeRecordWhenFinish.Size = new System.Drawing.Size(70, 23);
             this.txtWholeRecordWhenFinish.TabIndex = 24;
             this.txtWholeRecordWhenFinish.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeRecordWhenFinish.TextEncode")));
-            this.txtWholeRecordWhenFinish.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeRecordWhenFinish.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeRecordWhenFinish
             // 
@@ -1846,7 +1846,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeRecordWhenPause.Size = new System.Drawing.Size(70, 23);
             this.txtWholeRecordWhenPause.TabIndex = 21;
             this.txtWholeRecordWhenPause.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeRecordWhenPause.TextEncode")));
-            this.txtWholeRecordWhenPause.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeRecordWhenPause.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeRecordWhenPause
             // 
@@ -1881,7 +1881,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeRecordWhenPrt.Size = new System.Drawing.Size(70, 23);
             this.txtWholeRecordWhenPrt.TabIndex = 9;
             this.txtWholeRecordWhenPrt.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeRecordWhenPrt.TextEncode")));
-            this.txtWholeRecordWhenPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeRecordWhenPrt.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeRecordWhenPrt
             // 
@@ -1916,7 +1916,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeRecordWhenStop.Size = new System.Drawing.Size(70, 23);
             this.txtWholeRecordWhenStop.TabIndex = 8;
             this.txtWholeRecordWhenStop.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeRecordWhenStop.TextEncode")));
-            this.txtWholeRecordWhenStop.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeRecordWhenStop.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeRecordWhenStop
             // 
@@ -2029,7 +2029,7 @@ namespace Steps.TelletiaProtect
             this.txtPoVoltL.Size = new System.Drawing.Size(70, 23);
             this.txtPoVoltL.TabIndex = 20;
             this.txtPoVoltL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPoVoltL.TextEncode")));
-            this.txtPoVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtPoVoltL.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // lblPoVoltHUnit
             // 
@@ -2053,7 +2053,7 @@ namespace Steps.TelletiaProtect
             this.txtPoVoltH.Size = new System.Drawing.Size(70, 23);
             this.txtPoVoltH.TabIndex = 19;
             this.txtPoVoltH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtPoVoltH.TextEncode")));
-            this.txtPoVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_Dot;
+            this.txtPoVoltH.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
             // 
             // panelCapMultEnd
             // 
@@ -2155,7 +2155,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeCapMultEndH.Size = new System.Drawing.Size(70, 23);
             this.txtWholeCapMultEndH.TabIndex = 7;
             this.txtWholeCapMultEndH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeCapMultEndH.TextEncode")));
-            this.txtWholeCapMultEndH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeCapMultEndH.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeUnitCapMultCapL
             // 
@@ -2179,7 +2179,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeCapMultEndL.Size = new System.Drawing.Size(70, 23);
             this.txtWholeCapMultEndL.TabIndex = 6;
             this.txtWholeCapMultEndL.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeCapMultEndL.TextEncode")));
-            this.txtWholeCapMultEndL.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeCapMultEndL.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // panelCapPrt
             // 
@@ -2256,7 +2256,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeCapMultH.Size = new System.Drawing.Size(70, 23);
             this.txtWholeCapMultH.TabIndex = 5;
             this.txtWholeCapMultH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeCapMultH.TextEncode")));
-            this.txtWholeCapMultH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeCapMultH.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeCapMultH
             // 
@@ -2344,7 +2344,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeVoltInspect.Size = new System.Drawing.Size(70, 23);
             this.txtWholeVoltInspect.TabIndex = 4;
             this.txtWholeVoltInspect.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeVoltInspect.TextEncode")));
-            this.txtWholeVoltInspect.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_PositiveInt;
+            this.txtWholeVoltInspect.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
             // 
             // lblWholeVoltInspect
             // 
@@ -2413,7 +2413,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeDelayTimeS.Size = new System.Drawing.Size(35, 23);
             this.txtWholeDelayTimeS.TabIndex = 3;
             this.txtWholeDelayTimeS.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeDelayTimeS.TextEncode")));
-            this.txtWholeDelayTimeS.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_IntValue;
+            this.txtWholeDelayTimeS.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // txtStepDelayS
             // 
@@ -2429,7 +2429,7 @@ namespace Steps.TelletiaProtect
             this.txtStepDelayS.Size = new System.Drawing.Size(35, 23);
             this.txtStepDelayS.TabIndex = 44;
             this.txtStepDelayS.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtStepDelayS.TextEncode")));
-            this.txtStepDelayS.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_IntValue;
+            this.txtStepDelayS.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // lblWholeDelayTime
             // 
@@ -2456,7 +2456,7 @@ namespace Steps.TelletiaProtect
             this.txtStepDelayMin.Size = new System.Drawing.Size(35, 23);
             this.txtStepDelayMin.TabIndex = 43;
             this.txtStepDelayMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtStepDelayMin.TextEncode")));
-            this.txtStepDelayMin.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_IntValue;
+            this.txtStepDelayMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // lblWholeUnitDelayTimeH
             // 
@@ -2482,7 +2482,7 @@ namespace Steps.TelletiaProtect
             this.txtStepDelayH.Size = new System.Drawing.Size(35, 23);
             this.txtStepDelayH.TabIndex = 42;
             this.txtStepDelayH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtStepDelayH.TextEncode")));
-            this.txtStepDelayH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_IntValue;
+            this.txtStepDelayH.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // lblWholeUnitDelayTimeMin
             // 
@@ -2538,7 +2538,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeDelayTimeH.Size = new System.Drawing.Size(35, 23);
             this.txtWholeDelayTimeH.TabIndex = 1;
             this.txtWholeDelayTimeH.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeDelayTimeH.TextEncode")));
-            this.txtWholeDelayTimeH.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_IntValue;
+            this.txtWholeDelayTimeH.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // lblStepDelayHUnit
             // 
@@ -2564,7 +2564,7 @@ namespace Steps.TelletiaProtect
             this.txtWholeDelayTimeMin.Size = new System.Drawing.Size(35, 23);
             this.txtWholeDelayTimeMin.TabIndex = 2;
             this.txtWholeDelayTimeMin.TextEncode = ((System.Text.Encoding)(resources.GetObject("txtWholeDelayTimeMin.TextEncode")));
-            this.txtWholeDelayTimeMin.TextInputType = CommonCtrl.LimitTextBox.InputType.inputNum_IntValue;
+            this.txtWholeDelayTimeMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Int;
             // 
             // lblStepDelay
             // 

@@ -71,8 +71,8 @@ namespace Steps.TelletiaProtect
 				// Only the two low-side boxes switch input type here. Nothing in the else branch
 				// sets them back, so once this branch has run the type stays until something else
 				// resets it.
-				this.txtWholeVoltL.TextInputType = LimitTextBox.InputType.Econometric;
-				this.txtWholeCurrL.TextInputType = LimitTextBox.InputType.Econometric;
+				this.txtWholeVoltL.TextInputType = LimitTextBox.InputType.Double;
+				this.txtWholeCurrL.TextInputType = LimitTextBox.InputType.Double;
 				this.lblWholeCurrH.Text = Resource.deviationH + " >=";
 				this.lblWholeCurrL.Text = Resource.deviationL + " <=";
 			}

@@ -1,0 +1,21 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    /// <summary>
+    /// 带标题的分组面板
+    /// </summary>
+    public class GroupPanel : GroupBox
+    {
+        public ElementStyle Style { get; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public Color DisabledBackColor { get; set; }
+        public bool DrawTitleBox { get; set; }
+    }
+}
