@@ -1,7 +1,6 @@
 using Common;
 using Common.Resource;
 using CommonCtrl;
-using CommonCtrl.NwCtrlEx;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -2006,11 +2005,11 @@ namespace Steps
                 // not by index.
                 if (comboBoxCommBoxType.Text.Equals(Resource.CanCommBox))
                 {
-                    dbc.CommBoxType = (byte)SendMode.Can;
+                    dbc.CommBoxType = (byte)DBC.CommunicationBox.ZlgUsrCAN;
                 }
                 else
                 {
-                    dbc.CommBoxType = (byte)SendMode.CanFD;
+                    dbc.CommBoxType = (byte)DBC.CommunicationBox.ZlgCANFD;
                 }
                 strErr = dbc.CheckErr();
 
@@ -2490,7 +2489,7 @@ namespace Steps
                 txtMsgChl.Text = dbc.MsgChl.ToString();
                 if (checkBoxCanFD.Checked)
                 {
-                    comboBoxCommBoxType.SelectedIndex = (byte)SendMode.Can;
+                    comboBoxCommBoxType.SelectedIndex = (byte)DBC.CommunicationBox.ZlgUsrCAN;
                 }
                 else
                 {

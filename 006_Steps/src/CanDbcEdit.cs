@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using static Common.DBCview;
+using static Common.DbcView;
 
 namespace Steps
 {
@@ -88,7 +88,7 @@ namespace Steps
         /// <summary>
         /// 本界面编辑后的DBC
         /// </summary>
-        private DBCview DBCView = new DBCview();
+        private DbcView DBCView = new DbcView();
 
         /// <summary>
         /// 发送时的DBC
@@ -802,25 +802,25 @@ namespace Steps
             // table are ignored.
             if (e.RowIndex < 0 || e.ColumnIndex < 0 ||
                 e.RowIndex >= DBCView.listDBCViewInfo.Count ||
-                e.ColumnIndex >= DBCview.Default.Count())
+                e.ColumnIndex >= DbcView.Default.Count())
             {
                 return;
             }
 
-            DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
-            // The column position maps to a field through DBCview.Default, so adding or reordering
+            DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
+            // The column position maps to a field through DbcView.Default, so adding or reordering
             // grid columns needs the same change there.
-            DBCview.Type type = DBCview.Default[e.ColumnIndex];
+            DbcView.Type type = DbcView.Default[e.ColumnIndex];
             switch (type)
             {
-                case DBCview.Type.Index:
+                case DbcView.Type.Index:
                     OnIndex(e);
                     break;
-                case DBCview.Type.Select:
+                case DbcView.Type.Select:
                     OnCheck(DBCViewInfo, e);
                     break;
                 default:
-                    e.Value = DBCview.GetValue(type, DBCViewInfo);
+                    e.Value = DbcView.GetValue(type, DBCViewInfo);
                     break;
             }
         }
@@ -855,30 +855,30 @@ namespace Steps
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0 ||
                     e.RowIndex >= DBCView.listDBCViewInfo.Count ||
-                    e.ColumnIndex >= DBCview.Default.Count())
+                    e.ColumnIndex >= DbcView.Default.Count())
                 {
                     return;
                 }
 
-                DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
-                DBCview.Type type = DBCview.Default[e.ColumnIndex];
+                DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
+                DbcView.Type type = DbcView.Default[e.ColumnIndex];
                 // Only select, value, step, cycle and read/write are written back. Values pushed
                 // to other columns are dropped.
                 switch (type)
                 {
-                    case DBCview.Type.Select:
+                    case DbcView.Type.Select:
                         SetCheck(DBCViewInfo, e);
                         break;
-                    case DBCview.Type.Value:
+                    case DbcView.Type.Value:
                         SetValue(DBCViewInfo, e);
                         break;
-                    case DBCview.Type.StepLength:
+                    case DbcView.Type.StepLength:
                         SetStepLength(DBCViewInfo, e);
                         break;
-                    case DBCview.Type.CycleTime:
+                    case DbcView.Type.CycleTime:
                         SetCycleTime(DBCViewInfo, e);
                         break;
-                    case DBCview.Type.ReadWrite:
+                    case DbcView.Type.ReadWrite:
                         SetReadWrite(DBCViewInfo, e);
                         break;
                     default:
@@ -983,9 +983,9 @@ namespace Steps
                     col.HeaderCell.SortGlyphDirection += 1;
                 }
 
-                // The grid column index is looked up in DBCview.Default. The designer column order
+                // The grid column index is looked up in DbcView.Default. The designer column order
                 // must match that table.
-                CustomSort(col.HeaderCell.SortGlyphDirection, DBCview.Default[nColIndex]);
+                CustomSort(col.HeaderCell.SortGlyphDirection, DbcView.Default[nColIndex]);
             }
             catch (Exception ex)
             {
@@ -998,12 +998,12 @@ namespace Steps
         /// </summary>
         ///  参数： sortMode升序、降序或none(恢复初始顺序)
         ///         sortColType排序的类型，例：选择、消息列表、消息ID等 
-        public void CustomSort(SortOrder sortMode, DBCview.Type sortColType)
+        public void CustomSort(SortOrder sortMode, DbcView.Type sortColType)
         {
             try
             {
                 //先恢复为初始状态
-                List<DBCview.Info> listTemp = new List<DBCview.Info>();
+                List<DbcView.Info> listTemp = new List<DbcView.Info>();
                 // When rows are hidden, "none" rebuilds the original order and keeps only entries
                 // still in the current list, matched by Equals. Ascending and descending sort the
                 // filtered list as it stands.
@@ -1011,7 +1011,7 @@ namespace Steps
                 {
                     if (sortMode == SortOrder.None)
                     {
-                        List<DBCview.Info> infos = DBCView.GetAllDBCViewInfo(DBCView.dbcData);
+                        List<DbcView.Info> infos = DBCView.GetAllDBCViewInfo(DBCView.dbcData);
                         foreach (var item in infos)
                         {
                             if (DBCView.listDBCViewInfo.FindIndex(p => p.Equals(item)) != -1)
@@ -1039,10 +1039,10 @@ namespace Steps
                 }
 
                 //升序
-                List<DBCview.Info> listCircuit = new List<DBCview.Info>();
+                List<DbcView.Info> listCircuit = new List<DbcView.Info>();
                 switch (sortColType)
                 {
-                    case DBCview.Type.Select:
+                    case DbcView.Type.Select:
                         if (sortMode == SortOrder.Ascending)
                         {
                             // OrderBy on bool puts false before true. Ascending therefore uses
@@ -1054,7 +1054,7 @@ namespace Steps
                             listCircuit = listTemp.OrderBy((item) => { return item.Select; }).ToList();
                         }
                         break;
-                    case DBCview.Type.MessageList:
+                    case DbcView.Type.MessageList:
                         if (sortMode == SortOrder.Ascending)
                         {
                             listCircuit = listTemp.OrderBy((item) => { return item.MessageList; }).ToList();
@@ -1064,7 +1064,7 @@ namespace Steps
                             listCircuit = listTemp.OrderByDescending((item) => { return item.MessageList; }).ToList();
                         }
                         break;
-                    case DBCview.Type.MessageID:
+                    case DbcView.Type.MessageID:
                         if (sortMode == SortOrder.Ascending)
                         {
                             listCircuit = listTemp.OrderBy((item) => { return item.MessageID; }).ToList();
@@ -1074,7 +1074,7 @@ namespace Steps
                             listCircuit = listTemp.OrderByDescending((item) => { return item.MessageID; }).ToList();
                         }
                         break;
-                    case DBCview.Type.InformationName:
+                    case DbcView.Type.InformationName:
                         if (sortMode == SortOrder.Ascending)
                         {
                             listCircuit = listTemp.OrderBy((item) => { return item.SignalName; }).ToList();
@@ -1106,12 +1106,12 @@ namespace Steps
             e.Value = (e.RowIndex + 1).ToString();
         }
 
-        private void OnCheck(DBCview.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
+        private void OnCheck(DbcView.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
         {
             e.Value = DBCViewInfo.Select;
         }
 
-        private void SetCheck(DBCview.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
+        private void SetCheck(DbcView.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
         {
             if ((bool)e.Value)
             {
@@ -1127,7 +1127,7 @@ namespace Steps
             DBCView.dbcData.SelectFromInfo(DBCViewInfo);
         }
 
-        private void SetValue(DBCview.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
+        private void SetValue(DbcView.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
         {
             try
             {
@@ -1148,7 +1148,7 @@ namespace Steps
             }
         }
 
-        private void SetStepLength(DBCview.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
+        private void SetStepLength(DbcView.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
         {
             try
             {
@@ -1168,7 +1168,7 @@ namespace Steps
 
         }
 
-        private void SetCycleTime(DBCview.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
+        private void SetCycleTime(DbcView.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
         {
             try
             {
@@ -1182,7 +1182,7 @@ namespace Steps
 
         }
 
-        private void SetReadWrite(DBCview.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
+        private void SetReadWrite(DbcView.Info DBCViewInfo, DataGridViewCellValueEventArgs e)
         {
             try
             {
@@ -1197,7 +1197,7 @@ namespace Steps
 
         }
 
-        private string GetValueRange(DBCview.Info DBCViewInfo)
+        private string GetValueRange(DbcView.Info DBCViewInfo)
         {
             string tip = string.Empty;
             try
@@ -1412,7 +1412,7 @@ namespace Steps
                         {
                             return;
                         }
-                        DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
+                        DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
                         int iMsg = 0;
                         int iSig = 0;
                         if (!DBCView.dbcData.GetIndex(DBCViewInfo, ref iMsg, ref iSig))
@@ -1445,7 +1445,7 @@ namespace Steps
                         {
                             return;
                         }
-                        DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
+                        DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
                         int iMsg = 0;
                         int iSig = 0;
                         if (!DBCView.dbcData.GetIndex(DBCViewInfo, ref iMsg, ref iSig))
@@ -1513,7 +1513,7 @@ namespace Steps
                     {
                         return;
                     }
-                    DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
+                    DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
                     // Blank input and input equal to the stored value skip the range check.
                     if (!string.IsNullOrWhiteSpace(str) && !str.Equals(DBCViewInfo.strValue))
                     {
@@ -1540,7 +1540,7 @@ namespace Steps
                     {
                         return;
                     }
-                    DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
+                    DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[e.RowIndex];
                     if (!string.IsNullOrWhiteSpace(str) && !str.Equals(DBCViewInfo.strValue))
                     {
                         uint value = 0;
@@ -1896,7 +1896,7 @@ namespace Steps
                 {
                     int Msgindex = 0;
                     int Sigindex = 0;
-                    DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[row.Key];
+                    DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[row.Key];
                     if (DBCView.dbcData.GetIndex(DBCViewInfo, ref Msgindex, ref Sigindex))
                     {
                         // The view entry and the signal in dbcData are removed together, so the
@@ -1949,7 +1949,7 @@ namespace Steps
         /// </summary>
         private void SelectAll()
         {
-            foreach (DBCview.Info item in DBCView.listDBCViewInfo)
+            foreach (DbcView.Info item in DBCView.listDBCViewInfo)
             {
                 if (!item.Select)
                 {
@@ -1972,7 +1972,7 @@ namespace Steps
             try
             {
 
-                foreach (DBCview.Info item in DBCView.listDBCViewInfo)
+                foreach (DbcView.Info item in DBCView.listDBCViewInfo)
                 {
                     item.Select = !item.Select;
                     DBCView.dbcData.SelectFromInfo(item);
@@ -2219,7 +2219,7 @@ namespace Steps
             }
             // Hiding keeps only selected rows in the view list. dbcData keeps every signal, and
             // Display rebuilds from it.
-            List<DBCview.Info> listInfo = DBCView.listDBCViewInfo.Where(p => p.Select).ToList();
+            List<DbcView.Info> listInfo = DBCView.listDBCViewInfo.Where(p => p.Select).ToList();
             DBCView.listDBCViewInfo = listInfo;
             // Resetting to 0 first makes the virtual grid drop cached rows and ask for every cell
             // again.
@@ -2276,7 +2276,7 @@ namespace Steps
                 {
                     int Msgindex = 0;
                     int Sigindex = 0;
-                    DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[item.Key];
+                    DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[item.Key];
                     if (DBCView.dbcData.GetIndex(DBCViewInfo, ref Msgindex, ref Sigindex))
                     {
                         DBCSignal sig = DBCView.dbcData.messages[Msgindex].vSignals[Sigindex];
@@ -2355,7 +2355,7 @@ namespace Steps
                 {
                     int Msgindex = 0;
                     int Sigindex = 0;
-                    DBCview.Info DBCViewInfo = DBCView.listDBCViewInfo[item.Key];
+                    DbcView.Info DBCViewInfo = DBCView.listDBCViewInfo[item.Key];
                     if (DBCView.dbcData.GetIndex(DBCViewInfo, ref Msgindex, ref Sigindex))
                     {
                         // Removes every custom variable from each selected signal, not just one.
@@ -2607,7 +2607,7 @@ namespace Steps
             {
                 SendDBCinfo = new DBC();
                 //选中的信息
-                List<DBCview.Info> listSlelect = DBCView.listDBCViewInfo.FindAll(p => p.Select);
+                List<DbcView.Info> listSlelect = DBCView.listDBCViewInfo.FindAll(p => p.Select);
                 if (listSlelect != null && listSlelect.Count > 0)
                 {
                     //选中的信号不允许重名
@@ -2644,7 +2644,7 @@ namespace Steps
         /// 获报文下标和信号下标
         /// </summary>
         /// <param name="listSelect"></param>
-        public Dictionary<int, List<int>> GetIndexFromInfo(List<DBCview.Info> listSelect)
+        public Dictionary<int, List<int>> GetIndexFromInfo(List<DbcView.Info> listSelect)
         {
             Dictionary<int, List<int>> dictionary = new Dictionary<int, List<int>>();
             try

@@ -7,10 +7,7 @@ using System.Windows.Forms;
 
 using CommonCtrl;
 using Common;
-using Common.Nda;
 using Common.Resource;
-using Common.SystemDA;
-using Common.SystemSet;
 
 namespace Steps
 {

@@ -3,10 +3,6 @@ using System.Drawing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using Common;
-using Common.BackupParam;
-using Common.Nda;
-using Common.SystemDA;
-using Common.SystemSet;
 using CommonCtrl;
 
 namespace Steps

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Common;
-using CommonCtrl.FrmCtrl;
 using CommonCtrl;
 
 namespace Steps

@@ -495,7 +495,7 @@ namespace Steps
                 var Msg = DbcEdit.messages[e.RowIndex];
                 switch (DbcView.DbcFileEditMsgColType[e.ColumnIndex])
                 {
-                    case DbcView.ColType.Index:
+                    case DbcView.ColType.ColIndex:
                         // The index is the row position plus one, so it renumbers after inserts
                         // and deletes.
                         e.Value = (e.RowIndex + 1).ToString();
@@ -713,7 +713,7 @@ namespace Steps
         {
             try
             {
-                string strErr = CheckAllMsg();
+                string strErr = CheckAllMsg(DbcEdit);
                 if (!string.IsNullOrWhiteSpace(strErr))
                 {
                     MessageBox.Show(strErr, Common.Resource.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -754,7 +754,7 @@ namespace Steps
                 var Msg = msgEdit.vSignals[e.RowIndex];
                 switch (DbcView.DbcFileEditSigColType[e.ColumnIndex])
                 {
-                    case DbcView.ColType.Index:
+                    case DbcView.ColType.ColIndex:
                         e.Value = (e.RowIndex + 1).ToString();
                         break;
                     case DbcView.ColType.SignalName:
@@ -1191,7 +1191,7 @@ namespace Steps
         {
             try
             {
-                string strErr = CheckEcu();
+                string strErr = CheckEcu(DbcEdit);
                 if (!string.IsNullOrWhiteSpace(strErr))
                 {
                     MessageBox.Show(strErr, Common.Resource.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2117,7 +2117,7 @@ namespace Steps
             // from the selection at that time.
             int nStart = 0;
             string strIntelErr = string.Empty;
-            if (!IsIntelMode(listIndex, ref nStart))
+            if (!IsIntelMode(listIndex, out nStart))
             {
                 strIntelErr = Common.Resource.Resource.NoIntelAddFailure;
             }
@@ -2125,7 +2125,7 @@ namespace Steps
             MenuItemIntel.ToolTipText = strIntelErr;
 
             string strMotorolaErr = string.Empty;
-            if (!IsMotorolaMode(listIndex, ref nStart))
+            if (!IsMotorolaMode(listIndex, out nStart))
             {
                 strMotorolaErr = Common.Resource.Resource.NoMotorolaAddFailure;
             }
@@ -2178,7 +2178,7 @@ namespace Steps
             {
                 var listIndex = GetSelectIndex();
                 int nStart = 0;
-                if (!IsIntelMode(listIndex, ref nStart))
+                if (!IsIntelMode(listIndex, out nStart))
                     return;
                 DBCSignal signal = new DBCSignal();
                 signal.Order = 1;
@@ -2208,7 +2208,7 @@ namespace Steps
             {
                 var listIndex = GetSelectIndex();
                 int nStart = 0;
-                if (!IsMotorolaMode(listIndex, ref nStart))
+                if (!IsMotorolaMode(listIndex, out nStart))
                     return;
                 DBCSignal signal = new DBCSignal();
                 signal.Order = 0;
@@ -2342,14 +2342,14 @@ namespace Steps
 
                 // Messages are checked before nodes and signals. Here the signals of every message
                 // are checked, while the grid's own Validating checks only the message on screen.
-                string strErr = CheckAllMsg();
+                string strErr = CheckAllMsg(DbcEdit);
                 if (string.IsNullOrWhiteSpace(strErr))
                 {
-                    strErr = CheckEcu();
+                    strErr = CheckEcu(DbcEdit);
                 }
                 if (string.IsNullOrWhiteSpace(strErr))
                 {
-                    strErr = CheckAllSignal();
+                    strErr = CheckAllSignal(DbcEdit);
                 }
                 if (!string.IsNullOrWhiteSpace(strErr))
                 {
@@ -2609,8 +2609,9 @@ namespace Steps
         /// count 4 as the length. The test needs a list without duplicates, which holds because
         /// each selected cell maps to its own bit.
         /// </summary>
-        public bool IsIntelMode(List<int> listBit, ref int nStart)
+        public static bool IsIntelMode(List<int> listBit, out int nStart)
         {
+            nStart = 0;
             try
             {
                 bool bIsIntel = false;
@@ -2636,8 +2637,9 @@ namespace Steps
         /// {0,1,2,3,12,13,14,15} has Min 0 and start 3, and the walk visits 3,2,1,0,15,14,13,12, so
         /// the result is true with nStart 3.
         /// </summary>
-        public bool IsMotorolaMode(List<int> listBit, ref int nStart)
+        public static bool IsMotorolaMode(List<int> listBit, out int nStart)
         {
+            nStart = 0;
             try
             {
                 List<int> list = new List<int>();
@@ -2700,7 +2702,7 @@ namespace Steps
         /// name, a unique name and ID, and a non-zero DLC when it has signals. Checking stops at
         /// the first failure.
         /// </summary>
-        public string CheckAllMsg()
+        public static string CheckAllMsg(DBC DbcEdit)
         {
             string strErr = string.Empty;
             try
@@ -2709,7 +2711,7 @@ namespace Steps
                 {
                     if (string.IsNullOrWhiteSpace(DbcEdit.messages[i].Name))
                     {
-                        strErr = string.Format(Resource2.LineIsEmpty, colMsgName.HeaderText, i + 1);
+                        strErr = string.Format(Resource2.LineIsEmpty, Common.Resource.Resource.MessageName, i + 1);
                         return strErr;
                     }
                     // Searching only from i+1 reports each duplicate pair once, at the earlier row
@@ -2717,19 +2719,19 @@ namespace Steps
                     int nIndex = DbcEdit.messages.FindIndex(i + 1, p => { return p.Name.Equals(DbcEdit.messages[i].Name); });
                     if (nIndex != -1)
                     {
-                        strErr = string.Format(ResourceN.SameLineInfo, colMsgName.HeaderText, i + 1, nIndex + 1);
+                        strErr = string.Format(ResourceN.SameLineInfo, Common.Resource.Resource.MessageName, i + 1, nIndex + 1);
                         return strErr;
                     }
                     nIndex = DbcEdit.messages.FindIndex(i + 1, p => { return p.nMessage_Id == DbcEdit.messages[i].nMessage_Id; });
                     if (nIndex != -1)
                     {
-                        strErr = string.Format(ResourceN.SameLineInfo, colMsgID.HeaderText, i + 1, nIndex + 1);
+                        strErr = string.Format(ResourceN.SameLineInfo, "ID(Hex)", i + 1, nIndex + 1);
                         return strErr;
                     }
                     // DLC 0 is accepted as long as the message has no signals.
                     if (DbcEdit.messages[i].bSize == 0 && DbcEdit.messages[i].vSignals.Count > 0)
                     {
-                        strErr = string.Format(Resource2.LineIs0, colDlc.HeaderText, i + 1);
+                        strErr = string.Format(Resource2.LineIs0, "DLC", i + 1);
                         return strErr;
                     }
                 }
@@ -2742,7 +2744,7 @@ namespace Steps
             }
         }
 
-        public string CheckAllSignal()
+        public static string CheckAllSignal(DBC DbcEdit)
         {
             string strErr = string.Empty;
             try
@@ -2772,7 +2774,7 @@ namespace Steps
         /// a non-zero width, a unique name, then its multiplexor values, then the float or double
         /// width.
         /// </summary>
-        public string CheckSignal(DBCMessage MsgItem)
+        public static string CheckSignal(DBCMessage MsgItem)
         {
             string strErr = string.Empty;
             try
@@ -2781,18 +2783,18 @@ namespace Steps
                 {
                     if (string.IsNullOrWhiteSpace(MsgItem.vSignals[i].strName))
                     {
-                        strErr = string.Format(Resource2.SignalListLineIsEmpty, i + 1, colName.HeaderText);
+                        strErr = string.Format(Resource2.SignalListLineIsEmpty, i + 1, Common.Resource.Resource.SignalName);
                         return strErr;
                     }
                     if (MsgItem.vSignals[i].iLength == 0)
                     {
-                        strErr = string.Format(Resource2.SignalListLineIsEmpty1, i + 1, colLen.HeaderText);
+                        strErr = string.Format(Resource2.SignalListLineIsEmpty1, i + 1, Common.Resource.Resource.BitWidth);
                         return strErr;
                     }
                     int nIndex = MsgItem.vSignals.FindIndex(i + 1, p => { return p.strName.Equals(MsgItem.vSignals[i].strName); });
                     if (nIndex != -1)
                     {
-                        strErr = string.Format(ResourceN.SignalListeSameAsLine, i + 1, nIndex + 1, colName.HeaderText);
+                        strErr = string.Format(ResourceN.SignalListeSameAsLine, i + 1, nIndex + 1, Common.Resource.Resource.SignalName);
                         return strErr;
                     }
                     // A Multiplexor signal needs at least one value. Every key must be the name of
@@ -2801,7 +2803,7 @@ namespace Steps
                     {
                         if (MsgItem.vSignals[i].DicMultiplexorValue == null || MsgItem.vSignals[i].DicMultiplexorValue.Count == 0)
                         {
-                            strErr = string.Format(Resource2.SignalListLineIsEmpty, i + 1, colMultiplexorValue.HeaderText);
+                            strErr = string.Format(Resource2.SignalListLineIsEmpty, i + 1, Common.Resource.Resource.MultiplexorValue);
                             return strErr;
                         }
                         var dicMultiplexor = MsgItem.vSignals[i].DicMultiplexorValue;
@@ -2810,12 +2812,12 @@ namespace Steps
                             int nIndex1 = MsgItem.vSignals.FindIndex(p => { return p.strName.Equals(item.Key); });
                             if (nIndex1 == -1)
                             {
-                                strErr = string.Format(ResourceN.SignalListCtrolExist, i + 1, colMultiplexorValue.HeaderText, item.Key);
+                                strErr = string.Format(ResourceN.SignalListCtrolExist, i + 1, Common.Resource.Resource.MultiplexorValue, item.Key);
                                 return strErr;
                             }
                             if (MsgItem.vSignals[nIndex1].CtrlType != DBC.CtrlSignalType.Dynamic)
                             {
-                                strErr = string.Format(ResourceN.SignalListMultiplexorValueNotCtrol, i + 1, colMultiplexorValue.HeaderText, item.Key);
+                                strErr = string.Format(ResourceN.SignalListMultiplexorValueNotCtrol, i + 1, Common.Resource.Resource.MultiplexorValue, item.Key);
                                 return strErr;
                             }
                         }
@@ -2826,7 +2828,7 @@ namespace Steps
                     {
                         if (MsgItem.vSignals[i].iLength != 32)
                         {
-                            strErr = string.Format(ResourceN.SignalListDataFormatFloatErr, i + 1, colLen.HeaderText, MsgItem.vSignals[i].iLength);
+                            strErr = string.Format(ResourceN.SignalListDataFormatFloatErr, i + 1, Common.Resource.Resource.BitWidth, MsgItem.vSignals[i].iLength);
                             return strErr;
                         }
                     }
@@ -2834,7 +2836,7 @@ namespace Steps
                     {
                         if (MsgItem.vSignals[i].iLength != 64)
                         {
-                            strErr = string.Format(ResourceN.SignalListDataFormatDoubleErr, i + 1, colLen.HeaderText, MsgItem.vSignals[i].iLength);
+                            strErr = string.Format(ResourceN.SignalListDataFormatDoubleErr, i + 1, Common.Resource.Resource.BitWidth, MsgItem.vSignals[i].iLength);
                             return strErr;
                         }
                     }
@@ -2852,7 +2854,7 @@ namespace Steps
         /// Each node needs a non-empty name and no later node equal to it; the first failure is
         /// returned.
         /// </summary>
-        public string CheckEcu()
+        public static string CheckEcu(DBC DbcEdit)
         {
             string strErr = string.Empty;
             try
@@ -2862,13 +2864,13 @@ namespace Steps
                 {
                     if (string.IsNullOrWhiteSpace(item.Name))
                     {
-                        strErr = string.Format(Resource2.LineIsEmpty, colEcu.HeaderText, nCount + 1);
+                        strErr = string.Format(Resource2.LineIsEmpty, "ECU", nCount + 1);
                         return strErr;
                     }
                     int nIndex = DbcEdit.Nodes.FindIndex(nCount + 1, p => { return p.Equals(item); });
                     if (nIndex != -1)
                     {
-                        strErr = string.Format(ResourceN.EcuListeSameAsLine, nCount + 1, nIndex + 1, colEcu.HeaderText);
+                        strErr = string.Format(ResourceN.EcuListeSameAsLine, nCount + 1, nIndex + 1, "ECU");
                         return strErr;
                     }
                     nCount++;

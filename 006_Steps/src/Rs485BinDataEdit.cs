@@ -393,10 +393,10 @@ namespace Steps
 
                 switch (colType)
                 {
-                    case DbcView.ColType.inx:
+                    case DbcView.ColType.ColIndex:
                         OnIndex(e);
                         break;
-                    case DbcView.ColType.select:
+                    case DbcView.ColType.ColCheck:
                         OnCheck(Rs485MsgViewInfo, e);
                         break;
                     default:
@@ -405,7 +405,7 @@ namespace Steps
                 }
 
                 //发送间隔，间隔型时置为只读
-                if (colType == DbcView.ColType.sendNum && Rs485MsgViewInfo.SendType == 1)
+                if (colType == DbcView.ColType.ColFrameSend && Rs485MsgViewInfo.SendType == 1)
                 {
                     dataGridViewMsg.Rows[e.RowIndex].Cells[colSendNum.Index].ReadOnly = true;
                 }
@@ -449,7 +449,7 @@ namespace Steps
                 Rs485BinMsgView Rs485MsgViewInfo = BinDbcView.ListRs485BinMsgView[e.RowIndex];
                 DbcView.ColType colType = DbcView.Rs485BinSendMsgCol[e.ColumnIndex];
 
-                if (colType == DbcView.ColType.select)
+                if (colType == DbcView.ColType.ColCheck)
                 {
                     SetCheck(Rs485MsgViewInfo, e);
                 }
@@ -705,7 +705,7 @@ namespace Steps
                 DataAddView dataAddInfo = Rs485BinMsgViewEdit.ListDataAdd[e.RowIndex];
                 DbcView.ColType colType = DbcView.RS485BinSendDataAddCol[e.ColumnIndex];
 
-                if (colType == DbcView.ColType.inx)
+                if (colType == DbcView.ColType.ColIndex)
                 {
                     OnIndex(e);
                 }

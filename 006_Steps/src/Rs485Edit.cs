@@ -199,7 +199,7 @@ namespace Steps
             {
                 Common.DBC dbcShow = dbc;
 
-                if (_rs485ShowMode == CanDbcEdit.ShowMode.ViewMode || _rs485ShowMode == CanDbcEdit.ShowMode.SendMode)
+                if (_rs485ShowMode == CanDbcEdit.ShowMode.EditMode || _rs485ShowMode == CanDbcEdit.ShowMode.SendMode)
                 {
                     if (System.IO.File.Exists(dbc.DBCFilePath))
                     {
@@ -453,7 +453,7 @@ namespace Steps
             Common.MessaegView msgViewInfo = Dbc485View.ListMsgView[e.RowIndex];
             Common.DbcView.ColType col = Common.DbcView.Rs485Msg[e.ColumnIndex];
             // The row number is computed for display (1-based) and is not stored.
-            if (col == Common.DbcView.ColType.eIndex)
+            if (col == Common.DbcView.ColType.ColIndex)
             {
                 OnIndex(e);
                 return;
@@ -664,10 +664,10 @@ namespace Steps
 
             switch (col)
             {
-                case Common.DbcView.ColType.eIndex:
+                case Common.DbcView.ColType.ColIndex:
                     OnIndex(e);
                     break;
-                case Common.DbcView.ColType.eCheck:
+                case Common.DbcView.ColType.ColCheck:
                     OnCheck(sigViewInfo, e);
                     break;
                 default:
@@ -712,7 +712,7 @@ namespace Steps
 
             Common.SignalView sigViewInfo = MsgViewEdit.ListSigView[e.RowIndex];
             Common.DbcView.ColType col = Common.DbcView.Rs485Sig[e.ColumnIndex];
-            if (col == Common.DbcView.ColType.eCheck)
+            if (col == Common.DbcView.ColType.ColCheck)
             {
                 SetCheck(sigViewInfo, e);
                 return;

@@ -6,15 +6,9 @@ using System.Drawing;
 using System.ComponentModel;
 using DevComponents.DotNetBar;
 
-using Helper;
 using CommonMySql;
-using Log;
 using Common;
 using CommonCtrl;
-using Communication.SerialPortCommunication.SerialPortDataSource;
-using UpperComputerManage;
-using ChannelManageSQLite;
-using ClrSoftDogClient.DataBase;
 
 namespace Steps
 {

@@ -7,27 +7,15 @@ namespace Steps
 	using System.Windows.Forms;
 	using DevComponents.DotNetBar;
 	using DevComponents.DotNetBar.Controls;
-	using DevComponents.Editors;
-	using DevComponents.Editors.DateTimeAdv;
-	using DevComponents.Schedule;
 	using Microsoft.VisualBasic;
-	using NPOI.XSSF.UserModel;
-	using NPOI.HSSF.UserModel;
-	using NPOI.SS.UserModel;
-	using NPOI.SS.Util;
 	using Network;
 	using Common;
 	using CommonCtrl;
 	using System.Net.NetworkInformation;
 	using System.Net.Sockets;
 	using System.Drawing.Drawing2D;
-	using Log;
-	using System.Windows.Forms.DataVisualization.Charting;
 	using Newtonsoft.Json;
-	using static CommonCtrl.GroupCheckForm;
-	using static CommonCtrl.InputBox;
 	using static CommonCtrl.LimitTextBox;
-	using static Common.CommonFunc;
 
 	public partial class StepEdit : FormEx, IStepDownloadStepGuidFile, ISubStep
 	{

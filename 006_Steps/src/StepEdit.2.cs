@@ -6,10 +6,8 @@ using CommonCtrl;
 using Common;
 using System.IO;
 using Newtonsoft.Json;
-using CommonCtrl.SteadyControl;
 using Common.Resource;
 using System.Linq;
-using Common.Option;
 
 namespace Steps
 {

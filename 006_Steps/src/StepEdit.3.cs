@@ -7,7 +7,6 @@ using Common;
 using Common.Resource;
 using Network;
 using CommonCtrl;
-using Log;
 using CommonMySql;
 
 namespace Steps

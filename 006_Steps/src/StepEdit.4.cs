@@ -1,16 +1,11 @@
 using Common;
-using Common.MultiLanguage;
 using Common.Resource;
-using Helper;
-using Steps.Options;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Network;
-using Steps.Copy;
 using CommonCtrl;
-using Format.StepLedInfo;
 using Newtonsoft.Json;
 
 namespace Steps

@@ -1,14 +1,8 @@
 #region using
 
 using Common;
-using Common.Nda;
-using Common.Permission;
-using Common.Plus;
-using Common.Props;
 using Common.Resource;
-using Microsoft.VisualBasic.FileIO;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Steps.PopUp;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

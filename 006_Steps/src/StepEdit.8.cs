@@ -1,5 +1,4 @@
 using Common;
-using BDTCommunication;
 using CommonCtrl;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
@@ -9,7 +8,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
-using Common.LanguageString;
 using System.Drawing.Imaging;
 
 namespace Steps

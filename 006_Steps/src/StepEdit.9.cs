@@ -6,13 +6,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Common;
-using SELRIVAN.CommEnum;
-using SELRIVAN.ChannelDataStatistics;
-using SELRIVAN.CommTech.Basic.Max1363;
-using SELRIVAN.BaseData;
-using SELRIVAN.CommData;
 using Microsoft.VisualBasic;
-using DBC.NET.Model;
 using Network;
 
 namespace Steps

@@ -7,21 +7,10 @@ using System.Windows.Forms;
 
 using CommonCtrl;
 using Common;
-using Common.StepControl;
 using Network;
-using NPOI;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.Util;
 using System.Collections.Concurrent;
 using System.Linq.Expressions;
-using static CommonCtrl.TextEdit;
-using System.Windows.Forms.DataVisualization.Charting;
-using System.Windows.Forms.DataVisualization.Charting.Utilities;
-using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
-using BTSJAPI.ClientAPI;
 
 namespace Steps
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using Common;
 using Common.Resource;
-using Common.MDIWindowMessage;
-using Core;
 using CommonCtrl;
 
 namespace Steps

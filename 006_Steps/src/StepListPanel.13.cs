@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
-using NF;
-using DBC;
 
 namespace Steps
 {

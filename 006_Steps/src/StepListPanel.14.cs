@@ -8,9 +8,7 @@ namespace Steps
     using System.Linq;
     using System.Windows.Forms;
     using Common;
-    using System.Windows.Forms.DataVisualization.Charting;
 
-    using Log;
     using CommonCtrl;
 
     #endregion

@@ -2,8 +2,6 @@ namespace Steps
 {
     using Common;
     using CommonCtrl;
-    using Step;
-    using Step.SubSorterControl;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Common;
 using System.Drawing;
-using Log;
 
 namespace Steps
 {

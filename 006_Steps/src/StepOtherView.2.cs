@@ -4,12 +4,7 @@ using DevComponents.DotNetBar;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using CommonCtrl;
-using Step.ItemBoard.Atl.Atltest2000;
-using Step.StepAtlPrtForm;
 using ConditionStep = Common.ConditionStep;
-using Step.ItemBoard.Scp;
-using Step.ItemBoard.Stepper.Fes;
-using Step.ItemBoard.Scp.MSV;
 using System.Linq;
 namespace Steps
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
-using Common.Expression;
 using DevComponents.DotNetBar;
 using Common;
 using Common.Resource;

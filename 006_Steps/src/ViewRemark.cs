@@ -1,7 +1,6 @@
 using Common;
 using Common.Resource;
 using CommonCtrl;
-using CommonCtrl.NwCtrlEx;
 using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections.Generic;

@@ -15,5 +15,19 @@ namespace Common
         {
             Name = name;
         }
+
+        /// <summary>
+        /// 同名的节点相等
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            NetworkNode other = obj as NetworkNode;
+            return other != null && other.Name == Name;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Name ?? "").GetHashCode();
+        }
     }
 }

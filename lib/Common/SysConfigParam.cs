@@ -6,5 +6,6 @@ namespace Common
     public class SysConfigParam
     {
         public SystemUnit SysUnit = new SystemUnit();
+        public SystemSet sysSet = new SystemSet();
     }
 }

@@ -170,6 +170,12 @@ namespace Common
             return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime);
         }
 
+        private static bool IsSimpleDictionary(Type t)
+        {
+            return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Dictionary<,>)
+                && IsSimple(t.GetGenericArguments()[0]) && IsSimple(t.GetGenericArguments()[1]);
+        }
+
         private static Type ListItemType(Type t)
         {
             return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
@@ -207,6 +213,18 @@ namespace Common
                 if (IsSimple(t))
                 {
                     e.SetAttribute(m.Name, ToText(v));
+                }
+                else if (IsSimpleDictionary(t))
+                {
+                    XmlElement dic = doc.CreateElement(m.Name);
+                    foreach (DictionaryEntry kv in (IDictionary)v)
+                    {
+                        XmlElement ie = doc.CreateElement("Item");
+                        ie.SetAttribute("Key", ToText(kv.Key));
+                        ie.SetAttribute("Value", ToText(kv.Value));
+                        dic.AppendChild(ie);
+                    }
+                    e.AppendChild(dic);
                 }
                 else if (ListItemType(t) != null)
                 {
@@ -254,7 +272,21 @@ namespace Common
                     continue;
                 }
                 Type it = ListItemType(t);
-                if (it != null)
+                if (IsSimpleDictionary(t))
+                {
+                    IDictionary dic = (IDictionary)Activator.CreateInstance(t);
+                    Type[] kv = t.GetGenericArguments();
+                    foreach (XmlNode n in child.ChildNodes)
+                    {
+                        XmlElement ie = n as XmlElement;
+                        if (ie != null)
+                        {
+                            dic[FromText(ie.GetAttribute("Key"), kv[0])] = FromText(ie.GetAttribute("Value"), kv[1]);
+                        }
+                    }
+                    SetMember(m, o, dic);
+                }
+                else if (it != null)
                 {
                     IList list = (IList)Activator.CreateInstance(t);
                     foreach (XmlNode n in child.ChildNodes)

@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using System;
-using CommonCtrl.NwCtrlEx;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
-using CommonCtrl.LimitTextBox;
 
 namespace Steps.TelletiaProtect
 {

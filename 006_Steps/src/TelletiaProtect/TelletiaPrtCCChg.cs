@@ -1,12 +1,8 @@
 using System.Windows.Forms;
-using Common.ScreenOperator;
 using Common;
 using Common.Resource;
 using System.Data.Common;
-using Common.SystemSet;
 using CommonCtrl;
-using Log;
-using Common.DataProcess;
 
 namespace Steps.TelletiaProtect
 {

@@ -1,7 +1,6 @@
 using System;
 using CommonCtrl;
 using System.Windows.Forms;
-using DevComponents.Editors;
 
 namespace Steps.TelletiaProtect
 {

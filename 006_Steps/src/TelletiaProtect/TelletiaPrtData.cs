@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
 using CommonCtrl;
-using Common.Unit;
 using Common.Resource;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;

@@ -1,5 +1,4 @@
 using CommonCtrl;
-using Steps.Properties;
 using System.Windows.Forms;
 
 namespace Steps.TelletiaProtect

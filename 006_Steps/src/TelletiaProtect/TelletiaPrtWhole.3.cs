@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Common.Resource;
-using Common.Unit;
-using CommonCtrlEx;
 using Common;
 
 

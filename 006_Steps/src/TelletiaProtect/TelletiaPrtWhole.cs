@@ -1,7 +1,5 @@
 using Common;
-using Common.BLL;
 using Common.Resource;
-using Common.SystemSet;
 using CommonCtrl;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;

@@ -28,11 +28,11 @@ namespace BTS.Tests.Steps
                 string src = Path.Combine(dir, "a.dbc");
                 string dst = Path.Combine(dir, "b.dbc");
                 File.WriteAllText(src, DbcText);
-                DBCview view = new DBCview();
+                DbcView view = new DbcView();
                 view.LoadViewInfo(src);
                 Assert.True(view.SaveDBC(dst));
 
-                DBCview back = new DBCview();
+                DbcView back = new DbcView();
                 back.LoadViewInfo(dst);
                 DBC dbc = back.dbcData;
                 Assert.Equal(2, dbc.Nodes.Count);

@@ -1,18 +1,248 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
+using System.Text;
+using System;
 
 namespace Common
 {
     /// <summary>
-    /// DBC 的表格视图：每个信号一行（Info），列由 Type 定义
+    /// DBC 的表格视图：CAN 信号一行（Info，列由 Type 定义）；RS485 与 bin 数据的报文、信号、数据自增各一行（列由 ColType 定义）
     /// </summary>
-    public class DBCview
+    public class DbcView
     {
+        public enum ColType
+        {
+            ColIndex,
+            ColCheck,
+            Name,
+            MessageId,
+            FrameType,
+            FrameFormat,
+            Dlc,
+            Transmitter,
+            Comment,
+            SignalName,
+            StartBit,
+            BitWidth,
+            Order,
+            ChangeRatio,
+            ChangeOffset,
+            Unit,
+            Signed,
+            MinValue,
+            MaxValue,
+            Receiver,
+            CtrolSignalType,
+            MultiplexorValue,
+            DataFormat,
+            ColFrameSend,
+            Groups,
+            DataType,
+            InputType,
+            ReqData,
+            SendType,
+            FrameInterval,
+            ResHead,
+            ResTail,
+            ResLen,
+            Add,
+            StartByte,
+            StepLen,
+        }
+
+        /// <summary>
+        /// DBC 文件编辑：报文表的列
+        /// </summary>
+        public static readonly ColType[] DbcFileEditMsgColType =
+        {
+            ColType.ColIndex, ColType.Name, ColType.MessageId, ColType.FrameType, ColType.FrameFormat, ColType.Dlc, ColType.Transmitter, ColType.Comment,
+        };
+
+        /// <summary>
+        /// DBC 文件编辑：信号表的列
+        /// </summary>
+        public static readonly ColType[] DbcFileEditSigColType =
+        {
+            ColType.ColIndex, ColType.SignalName, ColType.StartBit, ColType.BitWidth, ColType.Order, ColType.ChangeRatio, ColType.ChangeOffset, ColType.Unit,
+            ColType.Signed, ColType.CtrolSignalType, ColType.DataFormat, ColType.MultiplexorValue, ColType.MinValue, ColType.MaxValue, ColType.Receiver, ColType.Comment,
+        };
+
+        /// <summary>
+        /// RS485 编辑：报文表与信号表的列
+        /// </summary>
+        public static readonly ColType[] Rs485Msg = { ColType.ColIndex, ColType.Name, ColType.DataType };
+
+        public static readonly ColType[] Rs485Sig =
+        {
+            ColType.ColIndex, ColType.ColCheck, ColType.SignalName, ColType.StartBit, ColType.BitWidth, ColType.Order, ColType.DataFormat,
+            ColType.ChangeRatio, ColType.ChangeOffset, ColType.Unit, ColType.Signed, ColType.Groups,
+        };
+
+        /// <summary>
+        /// RS485 bin 数据：发送表与数据自增表的列
+        /// </summary>
+        public static readonly ColType[] Rs485BinSendMsgCol =
+        {
+            ColType.ColIndex, ColType.ColCheck, ColType.Name, ColType.ReqData, ColType.DataType, ColType.InputType, ColType.SendType,
+            ColType.ColFrameSend, ColType.FrameInterval, ColType.ResHead, ColType.ResTail, ColType.ResLen,
+        };
+
+        public static readonly ColType[] RS485BinSendDataAddCol =
+        {
+            ColType.ColIndex, ColType.Add, ColType.Order, ColType.DataFormat, ColType.StartByte, ColType.BitWidth, ColType.StepLen, ColType.MaxValue,
+        };
+
+        /// <summary>
+        /// bin 数据：发送表与数据自增表的列
+        /// </summary>
+        public static readonly ColType[] BinSendMsgCol =
+        {
+            ColType.ColIndex, ColType.ColCheck, ColType.Name, ColType.MessageId, ColType.ReqData, ColType.FrameType, ColType.SendType,
+            ColType.ColFrameSend, ColType.FrameInterval,
+        };
+
+        public static readonly ColType[] BinSendDataAddCol =
+        {
+            ColType.ColIndex, ColType.Add, ColType.Order, ColType.StartByte, ColType.BitWidth, ColType.StepLen, ColType.MaxValue,
+        };
+
+        public List<MessaegView> ListMsgView = new List<MessaegView>();
+        public List<BinMsgView> ListBinMsgView = new List<BinMsgView>();
+        public List<Rs485BinMsgView> ListRs485BinMsgView = new List<Rs485BinMsgView>();
+
+        public List<MessaegView> GetMsgView(DBC dbc)
+        {
+            return dbc.messages.Select(p => new MessaegView(p)).ToList();
+        }
+
+        /// <summary>
+        /// 把 RS485 报文表写回 dbc；bOnlySelect 时只写有选中信号的报文及其选中的信号
+        /// </summary>
+        public void MessaegViewSetDbc(DBC dbc, DBC.SendReceiveModes mode, bool bOnlySelect)
+        {
+            dbc.messages = ListMsgView.Select(p => p.ToMessage(mode, bOnlySelect)).Where(p => !bOnlySelect || p.vSignals.Count > 0).ToList();
+        }
+
+        public List<BinMsgView> GetBinMsgView(DBC dbc)
+        {
+            return dbc.messages.Select(p => new BinMsgView(p)).ToList();
+        }
+
+        /// <summary>
+        /// 把 bin 发送表写回 dbc；bOnlySelect 时只写选中的报文
+        /// </summary>
+        public void BinMsgViewSetDbc(DBC dbc, bool bOnlySelect)
+        {
+            dbc.messages = ListBinMsgView.Where(p => !bOnlySelect || p.Select).Select(p => p.ToMessage()).ToList();
+        }
+
+        public List<Rs485BinMsgView> GetRs485BinMsgView(DBC dbc)
+        {
+            return dbc.messages.Select(p => new Rs485BinMsgView(p)).ToList();
+        }
+
+        public void Rs485BinMsgViewSetDbc(DBC dbc, bool bOnlySelect)
+        {
+            dbc.messages = ListRs485BinMsgView.Where(p => !bOnlySelect || p.Select).Select(p => p.ToMessage()).ToList();
+        }
+
+        private static string OrderStr(byte order)
+        {
+            return order == 1 ? "Intel" : "Motorola";
+        }
+
+        private static string SendTypeStr(byte sendType)
+        {
+            return sendType == (byte)DBCSendType.OneTime ? Resource.Resource.CycleSend : Resource.Resource.ManySend;
+        }
+
+        private static string DataTypeStr(byte dataType)
+        {
+            return dataType < DBC.DefaultSignalDataType.Length ? DBC.SignalDataTypeStr(DBC.DefaultSignalDataType[dataType]) : "";
+        }
+
+        public static object GetValue(ColType col, MessaegView view)
+        {
+            switch (col)
+            {
+                case ColType.Name: return view.Name;
+                case ColType.DataType: return DataTypeStr(view.DataType);
+                default: return null;
+            }
+        }
+
+        public static object GetValue(ColType col, SignalView view)
+        {
+            switch (col)
+            {
+                case ColType.ColCheck: return view.Select;
+                case ColType.SignalName: return view.Name;
+                case ColType.StartBit: return view.Start;
+                case ColType.BitWidth: return view.Len;
+                case ColType.Order: return OrderStr(view.Order);
+                case ColType.DataFormat: return BitRegister.FormatToStr((BitRegister.FormatType)view.DataFormat);
+                case ColType.ChangeRatio: return view.Factor;
+                case ColType.ChangeOffset: return view.Offset;
+                case ColType.Unit: return view.Unit;
+                case ColType.Signed: return view.Signed ? "Signed" : "Unsigned";
+                case ColType.Groups: return string.Join(",", view.ListCustomVar);
+                default: return null;
+            }
+        }
+
+        public static object GetValue(ColType col, BinMsgView view)
+        {
+            switch (col)
+            {
+                case ColType.ColCheck: return view.Select;
+                case ColType.Name: return view.Name;
+                case ColType.MessageId: return view.ID.ToString("X");
+                case ColType.ReqData: return view.strData;
+                case ColType.FrameType: return view.GetFrameType();
+                case ColType.SendType: return view.GetSendType();
+                case ColType.ColFrameSend: return view.SendNum;
+                case ColType.FrameInterval: return view.Interval;
+                default: return null;
+            }
+        }
+
+        public static object GetValue(ColType col, Rs485BinMsgView view)
+        {
+            switch (col)
+            {
+                case ColType.ColCheck: return view.Select;
+                case ColType.Name: return view.Name;
+                case ColType.ReqData: return view.strReqData;
+                case ColType.DataType: return DataTypeStr(view.DataType);
+                case ColType.InputType: return view.InputType < DBC.DefaultInputType.Length ? DBC.InputTypeStr(DBC.DefaultInputType[view.InputType]) : "";
+                case ColType.SendType: return SendTypeStr(view.SendType);
+                case ColType.ColFrameSend: return view.SendNum;
+                case ColType.FrameInterval: return view.Interval;
+                case ColType.ResHead: return view.ResHead;
+                case ColType.ResTail: return view.ResTail;
+                case ColType.ResLen: return view.ResLen;
+                default: return null;
+            }
+        }
+
+        public static object GetValue(ColType col, DataAddView view)
+        {
+            switch (col)
+            {
+                case ColType.Add: return view.GetEnable();
+                case ColType.Order: return view.GetOrder();
+                case ColType.DataFormat: return view.GetDataFormat();
+                case ColType.StartByte: return view.StartByte;
+                case ColType.BitWidth: return view.Len;
+                case ColType.StepLen: return view.StepLen;
+                case ColType.MaxValue: return view.Max;
+                default: return null;
+            }
+        }
+
         public enum Type
         {
             Index,
@@ -57,7 +287,7 @@ namespace Common
             public int SigIndex;
             public bool Select;
             public string MessageList = "";
-            public string MessageID = "";
+            public uint MessageID;
             public string SignalName = "";
             public string FrameType = "";
             public string FrameFormat = "";
@@ -154,7 +384,7 @@ namespace Common
                         MsgIndex = i,
                         SigIndex = j,
                         MessageList = msg.Name,
-                        MessageID = msg.nMessage_Id.ToString("X"),
+                        MessageID = msg.nMessage_Id,
                         SignalName = sig.strName,
                         StartBit = sig.iStartBit.ToString(),
                         BitWidth = sig.iLength.ToString(),
@@ -173,6 +403,32 @@ namespace Common
         }
 
         /// <summary>
+        /// 查找：每个条件为 列下标 → 文字（不区分大小写的包含），返回所有条件都满足的行
+        /// </summary>
+        public List<int> FindIndex(Dictionary<int, string> dicFind)
+        {
+            List<int> list = new List<int>();
+            for (int i = 0; i < listDBCViewInfo.Count; i++)
+            {
+                bool match = true;
+                foreach (KeyValuePair<int, string> kv in dicFind)
+                {
+                    string value = kv.Key >= 0 && kv.Key < Default.Length ? GetValue(Default[kv.Key], listDBCViewInfo[i]) : "";
+                    if ((value ?? "").IndexOf(kv.Value ?? "", StringComparison.OrdinalIgnoreCase) < 0)
+                    {
+                        match = false;
+                        break;
+                    }
+                }
+                if (match)
+                {
+                    list.Add(i);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
         /// 一行中某列的显示值
         /// </summary>
         public static string GetValue(Type type, Info info)
@@ -180,7 +436,7 @@ namespace Common
             switch (type)
             {
                 case Type.MessageList: return info.MessageList;
-                case Type.MessageID: return info.MessageID;
+                case Type.MessageID: return info.MessageID.ToString("X");
                 case Type.InformationName: return info.SignalName;
                 case Type.FrameType: return info.FrameType;
                 case Type.FrameFormat: return info.FrameFormat;
@@ -250,8 +506,8 @@ namespace Common
                     msg.vSignals.Add(new DBCSignal
                     {
                         strName = m.Groups[1].Value,
-                        iStartBit = int.Parse(m.Groups[3].Value),
-                        iLength = int.Parse(m.Groups[4].Value),
+                        iStartBit = uint.Parse(m.Groups[3].Value),
+                        iLength = uint.Parse(m.Groups[4].Value),
                         Order = byte.Parse(m.Groups[5].Value),
                         IsSigned = m.Groups[6].Value == "-",
                         dFactor = double.Parse(m.Groups[7].Value, Inv),

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+
+namespace Common
+{
+    /// <summary>
+    /// 寄存器（按位取值的数据项）及其数据格式
+    /// </summary>
+    public class BitRegister
+    {
+        public enum FormatType
+        {
+            unsigned_type,
+            signed_type,
+            bcd_type,
+            ascii_type,
+            hex_type,
+            bit_type,
+            float_type,
+            double_type,
+        }
+
+        /// <summary>
+        /// RS485 信号可选的数据格式
+        /// </summary>
+        public static readonly FormatType[] Rs485FormatType = (FormatType[])Enum.GetValues(typeof(FormatType));
+
+        public static string FormatToStr(FormatType t)
+        {
+            switch (t)
+            {
+                case FormatType.unsigned_type: return "Unsigned";
+                case FormatType.signed_type: return "Signed";
+                case FormatType.float_type: return "Float";
+                case FormatType.double_type: return "Double";
+                case FormatType.bcd_type: return "BCD";
+                case FormatType.ascii_type: return "ASCII";
+                case FormatType.hex_type: return "Hex";
+                default: return "Bit";
+            }
+        }
+
+        public static FormatType FormatToStr(string str)
+        {
+            foreach (FormatType t in Rs485FormatType)
+            {
+                if (FormatToStr(t) == str)
+                {
+                    return t;
+                }
+            }
+            return FormatType.unsigned_type;
+        }
+    }
+}
