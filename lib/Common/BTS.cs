@@ -1,9 +1,29 @@
 using System;
+using System.Globalization;
+using System.Threading;
 
 namespace Common
 {
+    /// <summary>
+    /// 程序公共: 目录和语言
+    /// </summary>
     public class BTS
     {
+        public static SysConfigParam.Language_Tpye Language = SysConfigParam.Language_Tpye.FollowSystem;
+
+        /// <summary>
+        /// 切换语言: 设置当前线程和资源的区域
+        /// </summary>
+        public static void RefreshLanguage(SysConfigParam.Language_Tpye lang, object ctrl = null, bool onlyThread = false)
+        {
+            if (!onlyThread)
+                Language = lang;
+            CultureInfo culture = SysConfigParam.GetCulture(lang);
+            Thread.CurrentThread.CurrentUICulture = culture;
+            Thread.CurrentThread.CurrentCulture = culture;
+            Common.Resource.Resource.Culture = culture;
+        }
+
         /// <summary>
         /// 四舍五入取整，避免浮点误差（如 0.1*1000 得 99.999…）截成少一
         /// </summary>
