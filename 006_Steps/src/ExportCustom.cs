@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using CommonCtrl;
 using Common;
 using Common.Resource;
+using static Common.SystemSet;
 
 namespace Steps
 {

@@ -4,6 +4,8 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using Common;
 using CommonCtrl;
+using static Common.BackupParam;
+using static Common.SystemSet;
 
 namespace Steps
 {

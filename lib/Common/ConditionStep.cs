@@ -7,6 +7,17 @@ namespace Common
     /// </summary>
     public class ConditionStep
     {
+        /// <summary>
+        /// 设置的对象：工步变量、表达式、全局变量、SMBUS
+        /// </summary>
+        public enum SetType
+        {
+            Step,
+            Expression,
+            Groble,
+            Smbus,
+        }
+
         public string Variable = "";
         public string Compare = "";
         public string Value = "";

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
+using static CommonCtrl.LimitTextBox;
 
 namespace Steps.TelletiaProtect
 {

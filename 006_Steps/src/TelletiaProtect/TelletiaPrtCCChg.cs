@@ -3,6 +3,7 @@ using Common;
 using Common.Resource;
 using System.Data.Common;
 using CommonCtrl;
+using static Common.SystemSet;
 
 namespace Steps.TelletiaProtect
 {

@@ -6,6 +6,7 @@ using CommonCtrl;
 using Common.Resource;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
+using static Common.Unit;
 
 namespace Steps.TelletiaProtect
 {

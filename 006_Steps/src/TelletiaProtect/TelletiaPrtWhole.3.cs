@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Common.Resource;
 using Common;
+using static Common.Unit;
 
 
 namespace Steps.TelletiaProtect

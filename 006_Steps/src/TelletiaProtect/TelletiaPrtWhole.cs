@@ -5,6 +5,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System.ComponentModel;
 using System.Windows.Forms;
+using static Common.SystemSet;
 
 namespace Steps.TelletiaProtect
 {
