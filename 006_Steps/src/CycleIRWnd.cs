@@ -87,13 +87,13 @@ namespace Steps
 
         private void RefreshUnit(Common.SystemUnit sysUnit)
         {
-            this.labCycleIRUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Resistance);
-            labAuxDiffVoltUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Voltage);
-            lblMainAuxDiffVoltUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Voltage);
-            lblDiffCurrUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Current);
-            colCurrL.HeaderText = Common.Resource.Resource.currL + "(" + sysUnit.GetUnitStr(Common.Unit.type.Current) + ")";
-            colCurrH.HeaderText = Common.Resource.Resource.currH + "(" + sysUnit.GetUnitStr(Common.Unit.type.Current) + ")";
-            colIR.HeaderText = Common.Resource.Resource.cycleIRValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Resistance) + ")";
+            this.labCycleIRUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.IR);
+            labAuxDiffVoltUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Volt);
+            lblMainAuxDiffVoltUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Volt);
+            lblDiffCurrUnit.Text = sysUnit.GetUnitStr(Common.Unit.type.Curr);
+            colCurrL.HeaderText = Common.Resource.Resource.currL + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
+            colCurrH.HeaderText = Common.Resource.Resource.currH + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
+            colIR.HeaderText = Common.Resource.Resource.cycleIRValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.IR) + ")";
         }
 
         private void CycleIRWnd_Load(object sender, EventArgs e)
@@ -117,9 +117,9 @@ namespace Steps
                 {
                     var row = dataGridView1.Rows[i];
                     var item = _CurrSection.ListSections[i];
-                    row.Cells[this.colCurrL.Index].Value = _sysUnit.ToDisplayValue(item.CurrL, Common.Unit.type.Current);
-                    row.Cells[this.colCurrH.Index].Value = _sysUnit.ToDisplayValue(item.CurrH, Common.Unit.type.Current);
-                    row.Cells[this.colIR.Index].Value = _sysUnit.ToDisplayValue(item.IR, Common.Unit.type.Resistance);
+                    row.Cells[this.colCurrL.Index].Value = _sysUnit.ToDisplayValue(item.CurrL, Common.Unit.type.Curr);
+                    row.Cells[this.colCurrH.Index].Value = _sysUnit.ToDisplayValue(item.CurrH, Common.Unit.type.Curr);
+                    row.Cells[this.colIR.Index].Value = _sysUnit.ToDisplayValue(item.IR, Common.Unit.type.IR);
                 }
             }
 
@@ -157,9 +157,9 @@ namespace Steps
                         !IsEmpty(row.Cells[this.colIR.Index]))
                     {
                         Common.CycleIRCurrSectionItem sec = new Common.CycleIRCurrSectionItem();
-                        sec.CurrH = (float)_sysUnit.ToBaseValue(row.Cells[this.colCurrH.Index].Value.ToString(), Common.Unit.type.Current);
-                        sec.CurrL = (float)_sysUnit.ToBaseValue(row.Cells[this.colCurrL.Index].Value.ToString(), Common.Unit.type.Current);
-                        sec.IR = (float)_sysUnit.ToBaseValue(row.Cells[this.colIR.Index].Value.ToString(), Common.Unit.type.Resistance);
+                        sec.CurrH = (float)_sysUnit.ToBaseValue(row.Cells[this.colCurrH.Index].Value.ToString(), Common.Unit.type.Curr);
+                        sec.CurrL = (float)_sysUnit.ToBaseValue(row.Cells[this.colCurrL.Index].Value.ToString(), Common.Unit.type.Curr);
+                        sec.IR = (float)_sysUnit.ToBaseValue(row.Cells[this.colIR.Index].Value.ToString(), Common.Unit.type.IR);
                         // The upper current must be strictly greater than the lower one, compared
                         // in base units, so equal bounds are rejected. The message shows the row
                         // number counting from 1.

@@ -81,20 +81,20 @@ namespace Steps
             if (this.Record.VoltRecord != null)
             {
                 txtRecordVolt.Text = _sysConfig.SysUnit.ToDisplayValueStr(this.Record.VoltRecord.Value,
-                    Unit.type.Voltage, _currRange, true, 0);
+                    Unit.type.Volt, _currRange, true, 0);
             }
 
             if (this.Record.CurrRecord != null)
             {
                 txtRecordCurr.Text = _sysConfig.SysUnit.ToDisplayValueStr(this.Record.CurrRecord.Value,
-                    Unit.type.Current, _currRange, true, 0);
+                    Unit.type.Curr, _currRange, true, 0);
             }
 
             lblLUnit.Text = _sysConfig.SysUnit.GetUnitStr(RecordStep.UnitType(this.Record.RecordType));
             lblHUnit.Text = _sysConfig.SysUnit.GetUnitStr(RecordStep.UnitType(this.Record.RecordType));
             lblRecordTimeUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
-            lblRecordVoltUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Voltage);
-            lblRecordCurrUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Current);
+            lblRecordVoltUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
+            lblRecordCurrUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
 
             // Read-only is applied only after every field has been filled, so the stored values
             // stay visible.
@@ -186,14 +186,14 @@ namespace Steps
             {
                 this._record.CurrRecord = new RecordStepItem();
                 this._record.CurrRecord.Value = _sysConfig.SysUnit.ToBaseValue(txtRecordCurr.Text,
-                    Unit.type.Current);
+                    Unit.type.Curr);
             }
 
             if (!string.IsNullOrWhiteSpace(txtRecordVolt.Text))
             {
                 this._record.VoltRecord = new RecordStepItem();
                 this._record.VoltRecord.Value = _sysConfig.SysUnit.ToBaseValue(txtRecordVolt.Text,
-                    Unit.type.Voltage);
+                    Unit.type.Volt);
             }
 
             // In read-only mode the dialog closes without OK, so a modal caller gets Cancel and

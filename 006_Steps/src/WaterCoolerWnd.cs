@@ -65,7 +65,7 @@ namespace Steps
         private void WaterCoolerWnd_Load(object sender, EventArgs e)
         {
             //// 加载系统单位到文本框中
-            this.lblTempUnit.Text = this._sysUnit.GetUnitStr(Common.Unit.type.Temperature);
+            this.lblTempUnit.Text = this._sysUnit.GetUnitStr(Common.Unit.type.Temp);
 
             // EnableEdit takes effect only at Load and must be set before showing.
             if (!this.EnableEdit)

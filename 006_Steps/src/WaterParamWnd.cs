@@ -50,7 +50,7 @@ namespace Steps
         private void WaterParam_Load(object sender, EventArgs e)
         {
             //// 加载系统单位到文本框中
-            this.lblTempUnit.Text = this._sysUnit.GetUnitStr(Common.Unit.type.Temperature);
+            this.lblTempUnit.Text = this._sysUnit.GetUnitStr(Common.Unit.type.Temp);
             this.lblFlowUnit.Text = this._sysUnit.GetUnitStr(Common.Unit.type.Flow);
             // With no WaterParamm the boxes keep their designer text, but the unit labels still
             // follow SysUnit.
@@ -83,7 +83,7 @@ namespace Steps
             this._waterParam = new Common.WaterParam();
             // Values are stored in base units as float. SysUnt records the unit set they were
             // entered in.
-            this._waterParam.WaterTemp = (float)this._sysUnit.ToBaseValue(this.txtTemp.Text, Unit.type.Temperature);
+            this._waterParam.WaterTemp = (float)this._sysUnit.ToBaseValue(this.txtTemp.Text, Unit.type.Temp);
             this._waterParam.WaterFlow = (float)this._sysUnit.ToBaseValue(this.txtFlow.Text, Unit.type.Flow);
             this._waterParam.SysUnt = this._sysUnit;
 

@@ -75,7 +75,7 @@ namespace Steps
         private void WaterCoolerWnd_Load(object sender, EventArgs e)
         {
             //// 加载系统单位到文本框中
-            this.lbldV.Text = "dV(" + this._sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")：";
+            this.lbldV.Text = "dV(" + this._sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")：";
             this.lbldT.Text = "dt(" + this._sysUnit.GetUnitStr(Common.Unit.type.Time) + ")：";
             // EnableEdit is read only here, so set it before showing the form.
             if (!this.EnableEdit)
@@ -127,11 +127,11 @@ namespace Steps
                 // both-blank case skips them.
                 if (!string.IsNullOrWhiteSpace(this.txtdV.Text) && !string.IsNullOrWhiteSpace(this.txtdT.Text))
                 {
-                    double dV = this._sysUnit.ToBaseValue(this.dV, Unit.type.Voltage);
+                    double dV = this._sysUnit.ToBaseValue(this.dV, Unit.type.Volt);
                     // dV is converted to base units and formatted back for display; if that text
                     // is "0", the entry is rejected, so a nonzero entry that displays as 0 cannot
                     // pass.
-                    if (this._sysUnit.ToDisplayValueStr(dV, Unit.type.Voltage, 0, true).Equals("0"))
+                    if (this._sysUnit.ToDisplayValueStr(dV, Unit.type.Volt, 0, true).Equals("0"))
                     {
                         MessageBox.Show(string.Format(Resource2.largeThan, "dV", "0"));
                         return;

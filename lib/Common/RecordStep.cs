@@ -39,9 +39,9 @@ namespace Common
         {
             switch (t)
             {
-                case type.CP: return Unit.type.Power;
-                case type.Resistor: return Unit.type.Resistance;
-                default: return Unit.type.Voltage;
+                case type.CP: return Unit.type.Pow;
+                case type.Resistor: return Unit.type.IR;
+                default: return Unit.type.Volt;
             }
         }
     }

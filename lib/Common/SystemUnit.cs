@@ -1,33 +1,95 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace Common
 {
     /// <summary>
-    /// 系统显示单位：每个物理量选一个显示单位，数据以基本单位保存
+    /// 系统显示单位：每个物理量一个前缀号（见 Unit.UnitIndex），数据以基本单位保存
     /// </summary>
     public class SystemUnit
     {
-        private Dictionary<Unit.type, Unit.UnitIndex> _display = new Dictionary<Unit.type, Unit.UnitIndex>();
+        public int Time;
+        public int StepEditTime;
+        public int Volt;
+        public int Curr;
+        public int Cap;
+        public int Eng;
+        public int Pow;
+        public int IR;
+        public int Temp;
+        public int Weight;
+        public int F;
+        public int Pa;
+        public int Length;
 
         /// <summary>
-        /// 物理量的显示单位，未设置时为基本单位
+        /// 各物理量显示的小数位数（文字），空为不限
         /// </summary>
-        public Unit.UnitIndex GetUnit(Unit.type t)
+        public string RadioTime = "";
+        public string RadioVolt = "";
+        public string RadioCurr = "";
+        public string RadioCap = "";
+        public string RadioEng = "";
+        public string RadioPow = "";
+        public string RadioIR = "";
+        public string RadioTemp = "";
+        public string RadioWeight = "";
+        public string RadioF = "";
+        public string RadioPa = "";
+        public string RadioLength = "";
+
+        private int Prefix(Unit.type t)
         {
-            Unit.UnitIndex u;
-            return _display.TryGetValue(t, out u) ? u : Unit.BaseUnit(t);
+            switch (t)
+            {
+                case Unit.type.Time: return Time;
+                case Unit.type.StepTime: return StepEditTime;
+                case Unit.type.Volt: return Volt;
+                case Unit.type.Curr: return Curr;
+                case Unit.type.Cap: return Cap;
+                case Unit.type.Eng: return Eng;
+                case Unit.type.Pow: return Pow;
+                case Unit.type.IR: return IR;
+                case Unit.type.Temp: return Temp;
+                case Unit.type.Weight: return Weight;
+                case Unit.type.F: return F;
+                case Unit.type.Pa: return Pa;
+                case Unit.type.Length: return Length;
+                default: return 0;
+            }
         }
 
-        public void SetUnit(Unit.type t, Unit.UnitIndex u)
+        private string Radio(Unit.type t)
         {
-            _display[t] = u;
+            switch (t)
+            {
+                case Unit.type.Time: case Unit.type.StepTime: return RadioTime;
+                case Unit.type.Volt: return RadioVolt;
+                case Unit.type.Curr: return RadioCurr;
+                case Unit.type.Cap: return RadioCap;
+                case Unit.type.Eng: return RadioEng;
+                case Unit.type.Pow: return RadioPow;
+                case Unit.type.IR: return RadioIR;
+                case Unit.type.Temp: return RadioTemp;
+                case Unit.type.Weight: return RadioWeight;
+                case Unit.type.F: return RadioF;
+                case Unit.type.Pa: return RadioPa;
+                case Unit.type.Length: return RadioLength;
+                default: return "";
+            }
+        }
+
+        /// <summary>
+        /// 物理量的显示单位
+        /// </summary>
+        public Unit.UnitIndex GetUnitIndex(Unit.type t)
+        {
+            return t == Unit.type.noType ? Unit.UnitIndex.None : Unit.GetUnit(t, Prefix(t));
         }
 
         public string GetUnitStr(Unit.type t)
         {
-            return Unit.Text(GetUnit(t));
+            return Unit.Text(GetUnitIndex(t));
         }
 
         /// <summary>
@@ -35,7 +97,7 @@ namespace Common
         /// </summary>
         public double ToBaseValue(string value, Unit.type t)
         {
-            return ToBaseValue(value, GetUnit(t)) / Unit.Scale(Unit.BaseUnit(t));
+            return ToBaseValue(value, GetUnitIndex(t));
         }
 
         public static double ToBaseValue(string value, Unit.UnitIndex u)
@@ -45,7 +107,7 @@ namespace Common
             {
                 return 0;
             }
-            return v * Unit.Scale(u);
+            return v * Unit.GetScale(u);
         }
 
         /// <summary>
@@ -53,15 +115,20 @@ namespace Common
         /// </summary>
         public double ToDisplayValue(double value, Unit.type t)
         {
-            return value * Unit.Scale(Unit.BaseUnit(t)) / Unit.Scale(GetUnit(t));
+            return value / Unit.GetScale(GetUnitIndex(t));
         }
 
         /// <summary>
-        /// 基本单位的值转为显示文字。decimals 小于 0 时不限小数位；bTrimZero 去掉末尾的 0。
-        /// currRange 是通道电流量程，保留给按量程定精度的调用者。
+        /// 基本单位的值转为显示文字。decimals 小于 0 时按该物理量设定的小数位数（未设定为不限）；
+        /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
         /// </summary>
         public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
         {
+            int radio;
+            if (decimals < 0 && int.TryParse(Radio(t), out radio))
+            {
+                decimals = radio;
+            }
             return Format(ToDisplayValue(value, t), bTrimZero, decimals);
         }
 
@@ -77,12 +144,7 @@ namespace Common
 
         public string ToDisplayTempStr(string value, bool bTrimZero)
         {
-            double v;
-            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
-            {
-                return "";
-            }
-            return ToDisplayValueStr(v, Unit.type.Temperature, 0, bTrimZero);
+            return ToDisplayValueStr(value, Unit.type.Temp, 0, bTrimZero);
         }
 
         private static string Format(double v, bool bTrimZero, int decimals)
@@ -92,9 +154,10 @@ namespace Common
                 return v.ToString("0.######", CultureInfo.CurrentCulture);
             }
             string s = v.ToString("F" + decimals, CultureInfo.CurrentCulture);
-            if (bTrimZero && s.Contains(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
+            string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            if (bTrimZero && s.Contains(sep))
             {
-                s = s.TrimEnd('0').TrimEnd(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.ToCharArray());
+                s = s.TrimEnd('0').TrimEnd(sep.ToCharArray());
             }
             return s;
         }

@@ -1,9 +1,10 @@
 using System;
+using System.Linq;
 
 namespace Common
 {
     /// <summary>
-    /// 物理量与单位
+    /// 物理量与单位。单位号 UnitIndex = (物理量 &lt;&lt; 4) | 前缀号，前缀号 0 为基本单位（数据以此保存）
     /// </summary>
     public class Unit
     {
@@ -13,69 +14,87 @@ namespace Common
         public enum type
         {
             noType,
-            Voltage,
-            Current,
             Time,
-            Temperature,
-            Capacity,
-            Energy,
-            Power,
-            Resistance,
+            StepTime,
+            Volt,
+            Curr,
+            Cap,
+            Eng,
+            Pow,
+            IR,
+            Temp,
+            Weight,
+            F,
+            Pa,
+            Length,
             Flow,
         }
 
-        /// <summary>
-        /// 单位：前缀与基本单位
-        /// </summary>
         public enum UnitIndex
         {
-            None,
-            uV, mV, V, kV,
-            uA, mA, A, kA,
-            ms, s, min, h,
-            DegC,
-            uAh, mAh, Ah, kAh,
-            mWh, Wh, kWh,
-            uW, mW, W, kW,
-            mOhm, Ohm, kOhm,
-            LpM,
+            None = 0,
+            s = (type.Time << 4), min, h, ms,
+            StepS = (type.StepTime << 4), StepMin, StepH, StepMs,
+            V = (type.Volt << 4), mV, uV, kV,
+            A = (type.Curr << 4), mA, uA, kA,
+            Ah = (type.Cap << 4), mAh, uAh, kAh,
+            Wh = (type.Eng << 4), mWh, uWh, kWh,
+            W = (type.Pow << 4), mW, uW, kW,
+            mOhm = (type.IR << 4), Ohm, uOhm, kOhm,
+            DegC = (type.Temp << 4),
+            g = (type.Weight << 4), mg, ug, kg,
+            F = (type.F << 4), mF, uF,
+            Pa = (type.Pa << 4), kPa, MPa,
+            m = (type.Length << 4), mm, um, km,
+            LpM = (type.Flow << 4),
+        }
+
+        public static type TypeOf(UnitIndex u)
+        {
+            return (type)((int)u >> 4);
         }
 
         /// <summary>
-        /// 物理量的基本单位（数据以此保存）
+        /// 物理量的某个前缀号对应的单位
         /// </summary>
-        public static UnitIndex BaseUnit(type t)
+        public static UnitIndex GetUnit(type t, int prefix)
         {
-            switch (t)
-            {
-                case type.Voltage: return UnitIndex.V;
-                case type.Current: return UnitIndex.A;
-                case type.Time: return UnitIndex.s;
-                case type.Temperature: return UnitIndex.DegC;
-                case type.Capacity: return UnitIndex.Ah;
-                case type.Energy: return UnitIndex.Wh;
-                case type.Power: return UnitIndex.W;
-                case type.Resistance: return UnitIndex.mOhm;
-                case type.Flow: return UnitIndex.LpM;
-                default: return UnitIndex.None;
-            }
+            return (UnitIndex)(((int)t << 4) | (prefix & 15));
         }
 
         /// <summary>
         /// 单位对基本单位的倍数
         /// </summary>
-        public static double Scale(UnitIndex u)
+        public static double GetScale(UnitIndex u)
         {
+            string name = u.ToString();
             switch (u)
             {
-                case UnitIndex.uV: case UnitIndex.uA: case UnitIndex.uAh: case UnitIndex.uW: return 1e-6;
-                case UnitIndex.mV: case UnitIndex.mA: case UnitIndex.ms: case UnitIndex.mAh: case UnitIndex.mWh: case UnitIndex.mW: return 1e-3;
-                case UnitIndex.kV: case UnitIndex.kA: case UnitIndex.kAh: case UnitIndex.kWh: case UnitIndex.kW: case UnitIndex.Ohm: return 1e3;
+                case UnitIndex.min: case UnitIndex.StepMin: return 60;
+                case UnitIndex.h: case UnitIndex.StepH: return 3600;
+                case UnitIndex.ms: case UnitIndex.StepMs: return 1e-3;
+                case UnitIndex.mOhm: return 1;
+                case UnitIndex.Ohm: return 1e3;
+                case UnitIndex.uOhm: return 1e-3;
                 case UnitIndex.kOhm: return 1e6;
-                case UnitIndex.min: return 60;
-                case UnitIndex.h: return 3600;
-                default: return 1;
+                case UnitIndex.mm: return 1e-3;
+                case UnitIndex.um: return 1e-6;
+                case UnitIndex.km: return 1e3;
+                case UnitIndex.MPa: return 1e6;
             }
+            if (name.Length > 1 && name[0] == 'm')
+            {
+                return 1e-3;
+            }
+            if (name.Length > 1 && name[0] == 'u')
+            {
+                return 1e-6;
+            }
+            if (name.Length > 1 && name[0] == 'k')
+            {
+                return 1e3;
+            }
+            return 1;
         }
 
         /// <summary>
@@ -86,13 +105,33 @@ namespace Common
             switch (u)
             {
                 case UnitIndex.None: return "";
+                case UnitIndex.StepS: return "s";
+                case UnitIndex.StepMin: return "min";
+                case UnitIndex.StepH: return "h";
+                case UnitIndex.StepMs: return "ms";
                 case UnitIndex.DegC: return "℃";
                 case UnitIndex.mOhm: return "mΩ";
                 case UnitIndex.Ohm: return "Ω";
+                case UnitIndex.uOhm: return "μΩ";
                 case UnitIndex.kOhm: return "kΩ";
                 case UnitIndex.LpM: return "L/min";
-                default: return u.ToString();
+                default: return u.ToString().Replace('u', 'μ');
             }
+        }
+
+        /// <summary>
+        /// 由显示文字得到单位；同名时取时间（而非工步时间）的单位，不认识为 None
+        /// </summary>
+        public static UnitIndex GetIndex(string text)
+        {
+            foreach (UnitIndex u in Enum.GetValues(typeof(UnitIndex)).Cast<UnitIndex>())
+            {
+                if (u != UnitIndex.None && Text(u) == text)
+                {
+                    return u;
+                }
+            }
+            return UnitIndex.None;
         }
     }
 }

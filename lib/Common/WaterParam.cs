@@ -11,7 +11,7 @@ namespace Common
 
         public override string ToString()
         {
-            return string.Format("{0}{1} {2}{3}", SysUnt.ToDisplayValueStr(WaterTemp, Unit.type.Temperature), SysUnt.GetUnitStr(Unit.type.Temperature),
+            return string.Format("{0}{1} {2}{3}", SysUnt.ToDisplayValueStr(WaterTemp, Unit.type.Temp), SysUnt.GetUnitStr(Unit.type.Temp),
                 SysUnt.ToDisplayValueStr(WaterFlow, Unit.type.Flow), SysUnt.GetUnitStr(Unit.type.Flow));
         }
     }
