@@ -45,7 +45,7 @@ namespace BTS.Tests.Steps
                 Assert.Equal("status of the pack", status.MsgComment);
                 DBCSignal curr = status.vSignals[1];
                 Assert.Equal("PackCurr", curr.strName);
-                Assert.Equal(23, curr.iStartBit);
+                Assert.Equal(23u, curr.iStartBit);
                 Assert.Equal(0, curr.Order);
                 Assert.True(curr.IsSigned);
                 Assert.Equal(-100, curr.dOffset);
