@@ -13,12 +13,7 @@ namespace Steps
         public BinDataEditItem(Form editor)
         {
             Editor = editor;
-            Text = editor.Text;
-            editor.TopLevel = false;
-            editor.FormBorderStyle = FormBorderStyle.None;
-            editor.Dock = DockStyle.Fill;
-            Controls.Add(editor);
-            editor.Show();
+            NetCommItem.Embed(this, editor);
         }
     }
 }

@@ -22,11 +22,19 @@ namespace Steps
         {
             ItemType = type;
             Editor = editor;
-            Text = editor.Text;
+            Embed(this, editor);
+        }
+
+        /// <summary>
+        /// 把编辑窗口嵌入宿主窗口（铺满，无边框），宿主取编辑窗口的标题
+        /// </summary>
+        public static void Embed(Form host, Form editor)
+        {
+            host.Text = editor.Text;
             editor.TopLevel = false;
             editor.FormBorderStyle = FormBorderStyle.None;
             editor.Dock = DockStyle.Fill;
-            Controls.Add(editor);
+            host.Controls.Add(editor);
             editor.Show();
         }
     }
