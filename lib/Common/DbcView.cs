@@ -154,11 +154,6 @@ namespace Common
             return order == 1 ? "Intel" : "Motorola";
         }
 
-        private static string SendTypeStr(byte sendType)
-        {
-            return sendType == (byte)DBCSendType.OneTime ? Resource.Resource.CycleSend : Resource.Resource.ManySend;
-        }
-
         private static string DataTypeStr(byte dataType)
         {
             return dataType < DBC.DefaultSignalDataType.Length ? DBC.SignalDataTypeStr(DBC.DefaultSignalDataType[dataType]) : "";
@@ -197,15 +192,10 @@ namespace Common
         {
             switch (col)
             {
-                case ColType.ColCheck: return view.Select;
-                case ColType.Name: return view.Name;
                 case ColType.MessageId: return view.ID.ToString("X");
                 case ColType.ReqData: return view.strData;
                 case ColType.FrameType: return view.GetFrameType();
-                case ColType.SendType: return view.GetSendType();
-                case ColType.ColFrameSend: return view.SendNum;
-                case ColType.FrameInterval: return view.Interval;
-                default: return null;
+                default: return BinSendView.GetSendValue(col, view);
             }
         }
 
@@ -213,18 +203,13 @@ namespace Common
         {
             switch (col)
             {
-                case ColType.ColCheck: return view.Select;
-                case ColType.Name: return view.Name;
                 case ColType.ReqData: return view.strReqData;
                 case ColType.DataType: return DataTypeStr(view.DataType);
                 case ColType.InputType: return view.InputType < DBC.DefaultInputType.Length ? DBC.InputTypeStr(DBC.DefaultInputType[view.InputType]) : "";
-                case ColType.SendType: return SendTypeStr(view.SendType);
-                case ColType.ColFrameSend: return view.SendNum;
-                case ColType.FrameInterval: return view.Interval;
                 case ColType.ResHead: return view.ResHead;
                 case ColType.ResTail: return view.ResTail;
                 case ColType.ResLen: return view.ResLen;
-                default: return null;
+                default: return BinSendView.GetSendValue(col, view);
             }
         }
 
