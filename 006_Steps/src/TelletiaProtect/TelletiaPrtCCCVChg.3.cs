@@ -710,14 +710,5 @@ namespace Steps.TelletiaProtect
             this.panelCCCV.Focus();
         }
         #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -6,7 +6,8 @@ using Common.Resource;
 using CommonCtrl;
 using DevComponents.DotNetBar.Controls;
 
-namespace Steps.TelletiaProtect;
+namespace Steps.TelletiaProtect
+{
 
 public partial class TelletiaPrtCCDChg : Form
 {
@@ -330,4 +331,5 @@ public partial class TelletiaPrtCCDChg : Form
 
 		base.Dispose(disposing);
 	}
+}
 }
