@@ -7,10 +7,8 @@ using System.Windows.Forms;
 
 using CommonCtrl;
 using Common;
-using Common.Nda;
 using Common.Resource;
-using Common.SystemDA;
-using Common.SystemSet;
+using static Common.SystemSet;
 
 namespace Steps
 {

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using Common;
-using Common.BackupParam;
-using Common.Nda;
-using Common.SystemDA;
-using Common.SystemSet;
 using CommonCtrl;
+using static Common.BackupParam;
+using static Common.SystemSet;
 
 namespace Steps
 {

@@ -1,10 +1,23 @@
+using System;
+
 namespace Common
 {
     /// <summary>
-    /// 工步的判断条件: 比较的参数, 比较后的跳转
+    /// 工步的一个条件：变量、比较、数值，满足后的动作与跳转工步
     /// </summary>
     public class ConditionStep
     {
+        /// <summary>
+        /// 设置的对象：工步变量、表达式、全局变量、SMBUS
+        /// </summary>
+        public enum SetType
+        {
+            Step,
+            Expression,
+            Groble,
+            Smbus,
+        }
+
         public enum type
         {
             None,
@@ -72,11 +85,11 @@ namespace Common
             Execute_StepNumber
         }
 
-        public enum SetType
-        {
-            Temporary,
-            Save
-        }
+        public string Variable = "";
+        public string Compare = "";
+        public string Value = "";
+        public string Action = "";
+        public string StepID = "";
 
         public static string Text(type t)
         {

@@ -1,18 +1,20 @@
 namespace Common
 {
     /// <summary>
-    /// 脉冲工步参数
+    /// 脉冲工步
     /// </summary>
     public class PulseStep
     {
         public enum type
         {
-            I
+            Normal,
+            CURR,
+            POW,
         }
 
         public static string Text(type t)
         {
-            return EnumText.Get("Pulse_", t);
+            return t.ToString();
         }
 
         public class PulseItem

@@ -1,10 +1,18 @@
+using System;
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
-    /// 一个工步文件: 工步列表和全局参数
+    /// 工步文件：文件信息与工步表
     /// </summary>
     public class Step
     {
-        public System.Collections.Generic.List<StepItem> ListStep { get; set; } = new System.Collections.Generic.List<StepItem>();
+        public string Creator = "";
+        public string Remark = "";
+        public string BatteryMass = "";
+        public string NominalCapacity = "";
+        public string StepFileName = "";
+        public List<StepItem> ListStep = new List<StepItem>();
     }
 }

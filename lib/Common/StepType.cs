@@ -1,3 +1,5 @@
+using System;
+
 namespace Common
 {
     /// <summary>
@@ -7,32 +9,115 @@ namespace Common
     {
         public enum type
         {
-            None,
+            None = 0,
+            START,
+            END,
             Rest,
             CCChg,
             CCDChg,
+            CCCVChg,
+            CCCVDChg,
             CVChg,
+            CVDChg,
+            CPChg,
+            CPDChg,
+            CPCVChg,
+            CPCVDChg,
+            CRChg,
+            CRDChg,
+            CRCVChg,
+            CRCVDChg,
             Cycle,
-            End,
-            Pause,
-            Free,
-            Loop,
             Pulse,
             Slope,
+            Follow,
+            Ctrl,
             SubStep,
+            Pause,
+            Goto,
+            DCR,
+            Sim,
             SetVar,
-            Control,
-            ExecuteSimStep,
-            ExecuteChlSimStep
         }
 
         public static type[] DefaulStepTypeColleges = {
-            type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.End
+            type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.END
         };
 
+        /// <summary>
+        /// 类型的显示文字
+        /// </summary>
         public static string Text(type t)
         {
-            return EnumText.Get("Step_", t);
+            return t.ToString();
+        }
+
+        /// <summary>
+        /// 由显示文字得到类型，不认识的文字为 None
+        /// </summary>
+        public static type GetStepType(string str)
+        {
+            type t;
+            if (!string.IsNullOrWhiteSpace(str) && Enum.TryParse(str.Trim(), out t))
+            {
+                return t;
+            }
+            return type.None;
+        }
+
+        public static bool IsCharge(type t)
+        {
+            switch (t)
+            {
+                case type.CCChg:
+                case type.CCCVChg:
+                case type.CVChg:
+                case type.CPChg:
+                case type.CPCVChg:
+                case type.CRChg:
+                case type.CRCVChg:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        public static bool IsDisCharge(type t)
+        {
+            switch (t)
+            {
+                case type.CCDChg:
+                case type.CCCVDChg:
+                case type.CVDChg:
+                case type.CPDChg:
+                case type.CPCVDChg:
+                case type.CRDChg:
+                case type.CRCVDChg:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// 恒功率、恒阻工步
+        /// </summary>
+        public static bool IsCPCR(type t)
+        {
+            switch (t)
+            {
+                case type.CPChg:
+                case type.CPDChg:
+                case type.CPCVChg:
+                case type.CPCVDChg:
+                case type.CRChg:
+                case type.CRDChg:
+                case type.CRCVChg:
+                case type.CRCVDChg:
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         /// <summary>
@@ -40,7 +125,7 @@ namespace Common
         /// </summary>
         public static bool IsChargeOrDisCharge(type t)
         {
-            return t == type.CCChg || t == type.CCDChg || t == type.CVChg;
+            return IsCharge(t) || IsDisCharge(t);
         }
     }
 }

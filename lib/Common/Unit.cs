@@ -1,7 +1,10 @@
+using System;
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
-    /// 物理量与单位; 基本单位为 s, V, A, Ah, Wh, W, mΩ, ℃, Ah/kg, F, Pa, m
+    /// 物理量与单位。单位号 UnitIndex = (物理量 &lt;&lt; 4) | 前缀号，前缀号 0 为基本单位（数据以此保存）
     /// </summary>
     public class Unit
     {
@@ -32,155 +35,54 @@ namespace Common
             Humidity,
             Vacuum,
             pressChangeKpa,
-            Voc
+            Voc,
         }
 
-        /// <summary>
-        /// 单位; 时间单位小于8的有单位文字, HMS起为时分秒格式; Cus1-3为三套预设单位
-        /// </summary>
         public enum UnitIndex
         {
             None = 0,
-            s,
-            min,
-            h,
-            ms,
-            HMS = 8,
-            DHMS,
-            uV = 20,
-            mV,
-            V,
-            kV,
-            uA = 30,
-            mA,
-            A,
-            kA,
-            uAh = 40,
-            mAh,
-            Ah,
-            kAh,
-            C_Ah,
-            mWh = 50,
-            Wh,
-            kWh,
-            uW = 60,
-            mW,
-            W,
-            kW,
-            mOhm = 70,
-            Ohm,
-            kOhm,
-            DegC = 80,
-            DegF,
-            AhPerKg = 90,
-            mAhPerg,
-            Farad = 100,
-            mF,
-            RH = 105,
-            ppm,
-            LpM,
-            Pa = 110,
-            kPa,
-            MPa,
-            m = 120,
-            mm,
-            Cus1 = 200,
+            s = (type.Time << 4), min, h, ms,
+            StepS = (type.StepTime << 4), StepMin, StepH, StepMs,
+            V = (type.Volt << 4), mV, uV, kV,
+            A = (type.Curr << 4), mA, uA, kA,
+            Ah = (type.Cap << 4), mAh, uAh, kAh,
+            Wh = (type.Eng << 4), mWh, uWh, kWh,
+            W = (type.Pow << 4), mW, uW, kW,
+            mOhm = (type.IR << 4), Ohm, uOhm, kOhm,
+            DegC = (type.Temp << 4),
+            g = (type.Weight << 4), mg, ug, kg,
+            F = (type.F << 4), mF, uF,
+            Pa = (type.Pa << 4), kPa, MPa,
+            m = (type.Length << 4), mm, um, km,
+            LpM = (type.Flow << 4),
+            Second = (type.Second << 4),
+            RH = (type.Humidity << 4),
+            VacuumKPa = (type.Vacuum << 4),
+            PressKPa = (type.pressChangeKpa << 4),
+            ppm = (type.Voc << 4),
+            /// <summary>
+            /// 容量的倍率(C), 1C 为 1Ah
+            /// </summary>
+            C_Ah = (type.Cap << 4) | 4,
+            /// <summary>
+            /// 三套预设的显示单位, 见 SystemUnit.GetDefUnit
+            /// </summary>
+            Cus1 = 0x1000,
             Cus2,
-            Cus3
+            Cus3,
+        }
+
+        public static type TypeOf(UnitIndex u)
+        {
+            return (type)((int)u >> 4);
         }
 
         /// <summary>
-        /// 物理量的基本单位(数据以此保存)
+        /// 物理量的某个前缀号对应的单位
         /// </summary>
-        public static UnitIndex BaseUnit(type t)
+        public static UnitIndex GetUnit(type t, int prefix)
         {
-            switch (t)
-            {
-                case type.Volt: return UnitIndex.V;
-                case type.Curr: return UnitIndex.A;
-                case type.Time:
-                case type.StepTime:
-                case type.Second: return UnitIndex.s;
-                case type.Temp: return UnitIndex.DegC;
-                case type.Cap: return UnitIndex.Ah;
-                case type.Eng: return UnitIndex.Wh;
-                case type.Pow: return UnitIndex.W;
-                case type.IR: return UnitIndex.mOhm;
-                case type.Flow: return UnitIndex.LpM;
-                case type.Weight: return UnitIndex.AhPerKg;
-                case type.F: return UnitIndex.Farad;
-                case type.Pa:
-                case type.Vacuum:
-                case type.pressChangeKpa: return UnitIndex.kPa;
-                case type.Length: return UnitIndex.m;
-                case type.Humidity: return UnitIndex.RH;
-                case type.Voc: return UnitIndex.ppm;
-                default: return UnitIndex.None;
-            }
-        }
-
-        /// <summary>
-        /// 单位文字
-        /// </summary>
-        public static string GetUnit(UnitIndex index)
-        {
-            switch (index)
-            {
-                case UnitIndex.HMS: return "h:min:s";
-                case UnitIndex.DHMS: return "d-h:min:s";
-                case UnitIndex.C_Ah: return "C";
-                case UnitIndex.AhPerKg: return "Ah/kg";
-                case UnitIndex.mAhPerg: return "mAh/g";
-                case UnitIndex.Farad: return "F";
-                case UnitIndex.mOhm: return "mΩ";
-                case UnitIndex.Ohm: return "Ω";
-                case UnitIndex.kOhm: return "kΩ";
-                case UnitIndex.DegC: return "℃";
-                case UnitIndex.DegF: return "℉";
-                case UnitIndex.RH: return "%RH";
-                case UnitIndex.LpM: return "L/min";
-                case UnitIndex.None: return string.Empty;
-                default: return index.ToString();
-            }
-        }
-
-        /// <summary>
-        /// 一个该单位等于多少个同类的"1倍"单位(如 mA 为 0.001 A, kPa 为 1000 Pa)
-        /// </summary>
-        public static double GetScale(UnitIndex index)
-        {
-            switch (index)
-            {
-                case UnitIndex.min: return 60;
-                case UnitIndex.h: return 3600;
-                case UnitIndex.ms:
-                case UnitIndex.mV:
-                case UnitIndex.mA:
-                case UnitIndex.mAh:
-                case UnitIndex.mWh:
-                case UnitIndex.mW:
-                case UnitIndex.mOhm:
-                case UnitIndex.mF:
-                case UnitIndex.mm:
-                    return 0.001;
-                case UnitIndex.uV:
-                case UnitIndex.uA:
-                case UnitIndex.uAh:
-                case UnitIndex.uW:
-                    return 0.000001;
-                case UnitIndex.kV:
-                case UnitIndex.kA:
-                case UnitIndex.kAh:
-                case UnitIndex.kWh:
-                case UnitIndex.kW:
-                case UnitIndex.kOhm:
-                case UnitIndex.kPa:
-                    return 1000;
-                case UnitIndex.MPa:
-                    return 1000000;
-                default:
-                    return 1;
-            }
+            return (UnitIndex)(((int)t << 4) | (prefix & 15));
         }
 
         /// <summary>
@@ -189,6 +91,82 @@ namespace Common
         public static float GetCurrRange(int range)
         {
             return range / 1000f;
+        }
+
+        /// <summary>
+        /// 单位对基本单位的倍数
+        /// </summary>
+        public static double GetScale(UnitIndex u)
+        {
+            string name = u.ToString();
+            switch (u)
+            {
+                case UnitIndex.min: case UnitIndex.StepMin: return 60;
+                case UnitIndex.h: case UnitIndex.StepH: return 3600;
+                case UnitIndex.ms: case UnitIndex.StepMs: return 1e-3;
+                case UnitIndex.mOhm: return 1;
+                case UnitIndex.Ohm: return 1e3;
+                case UnitIndex.uOhm: return 1e-3;
+                case UnitIndex.kOhm: return 1e6;
+                case UnitIndex.mm: return 1e-3;
+                case UnitIndex.um: return 1e-6;
+                case UnitIndex.km: return 1e3;
+                case UnitIndex.MPa: return 1e6;
+            }
+            if (name.Length > 1 && name[0] == 'm')
+            {
+                return 1e-3;
+            }
+            if (name.Length > 1 && name[0] == 'u')
+            {
+                return 1e-6;
+            }
+            if (name.Length > 1 && name[0] == 'k')
+            {
+                return 1e3;
+            }
+            return 1;
+        }
+
+        /// <summary>
+        /// 单位的显示文字
+        /// </summary>
+        public static string Text(UnitIndex u)
+        {
+            switch (u)
+            {
+                case UnitIndex.None: return "";
+                case UnitIndex.StepS: return "s";
+                case UnitIndex.StepMin: return "min";
+                case UnitIndex.StepH: return "h";
+                case UnitIndex.StepMs: return "ms";
+                case UnitIndex.DegC: return "℃";
+                case UnitIndex.mOhm: return "mΩ";
+                case UnitIndex.Ohm: return "Ω";
+                case UnitIndex.uOhm: return "μΩ";
+                case UnitIndex.kOhm: return "kΩ";
+                case UnitIndex.LpM: return "L/min";
+                case UnitIndex.Second: return "s";
+                case UnitIndex.RH: return "%RH";
+                case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
+                case UnitIndex.C_Ah: return "C";
+                default: return u.ToString().Replace('u', 'μ');
+            }
+        }
+
+        /// <summary>
+        /// 由显示文字得到单位；同名时取时间（而非工步时间）的单位，不认识为 None
+        /// </summary>
+        public static UnitIndex GetIndex(string text)
+        {
+            foreach (UnitIndex u in Enum.GetValues(typeof(UnitIndex)).Cast<UnitIndex>())
+            {
+                if (u != UnitIndex.None && Text(u) == text)
+                {
+                    return u;
+                }
+            }
+            return UnitIndex.None;
         }
     }
 }
