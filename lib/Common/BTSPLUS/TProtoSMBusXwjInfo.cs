@@ -1,0 +1,85 @@
+using Google.ProtocolBuffers;
+
+namespace BTSPLUS
+{
+    /// <summary>
+    /// SMBus下位机信息
+    /// </summary>
+    public sealed partial class TProtoSMBusXwjInfo
+    {
+        private uint xwjNo_;
+        private ByteString guidNo_ = ByteString.Empty;
+        private ByteString softVersion_ = ByteString.Empty;
+
+        public uint XwjNo
+        {
+            get { return xwjNo_; }
+        }
+
+        public ByteString GuidNo
+        {
+            get { return guidNo_; }
+        }
+
+        public ByteString SoftVersion
+        {
+            get { return softVersion_; }
+        }
+
+        public static Builder CreateBuilder()
+        {
+            return new Builder();
+        }
+
+        public Builder ToBuilder()
+        {
+            return new Builder(this);
+        }
+
+        private TProtoSMBusXwjInfo Copy()
+        {
+            TProtoSMBusXwjInfo copy = (TProtoSMBusXwjInfo)MemberwiseClone();
+            return copy;
+        }
+
+        public sealed class Builder
+        {
+            private TProtoSMBusXwjInfo result;
+
+            public Builder()
+            {
+                result = new TProtoSMBusXwjInfo();
+            }
+
+            internal Builder(TProtoSMBusXwjInfo message)
+            {
+                result = message.Copy();
+            }
+
+            public uint XwjNo
+            {
+                get { return result.xwjNo_; }
+                set { result.xwjNo_ = value; }
+            }
+
+            public ByteString GuidNo
+            {
+                get { return result.guidNo_; }
+                set { result.guidNo_ = value; }
+            }
+
+            public ByteString SoftVersion
+            {
+                get { return result.softVersion_; }
+                set { result.softVersion_ = value; }
+            }
+
+            public TProtoSMBusXwjInfo Build()
+            {
+                TProtoSMBusXwjInfo built = result;
+                result = built.Copy();
+                return built;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Common
+{
+    /// <summary>
+    /// 界面语言
+    /// </summary>
+    public enum Language_Tpye
+    {
+        CN = 0,
+        EN,
+    }
+}
