@@ -11,7 +11,31 @@ namespace Network
     /// </summary>
     public abstract class OnLine : IDisposable
     {
-        public event NetMsg OnLineMsg;
+        private NetMsg _onLineMsg;
+        /// <summary>
+        /// 第一次连接等到有人订阅OnLineMsg(最多FIRST_CONNECT_WAIT毫秒), 以免构造后才订阅的一方错过上线事件
+        /// </summary>
+        private readonly ManualResetEvent _subscribed = new ManualResetEvent(false);
+        private const int FIRST_CONNECT_WAIT = 500;
+
+        public event NetMsg OnLineMsg
+        {
+            add
+            {
+                lock (_sendLock)
+                {
+                    _onLineMsg += value;
+                }
+                _subscribed.Set();
+            }
+            remove
+            {
+                lock (_sendLock)
+                {
+                    _onLineMsg -= value;
+                }
+            }
+        }
 
         private readonly object _sendLock = new object();
         private TcpClient _tcp;
@@ -41,6 +65,7 @@ namespace Network
 
         private void Run()
         {
+            _subscribed.WaitOne(FIRST_CONNECT_WAIT);
             while (!_disposed)
             {
                 try
@@ -146,7 +171,7 @@ namespace Network
         {
             e.Client = this;
             e.SvrIP = SvrIP;
-            NetMsg handler = OnLineMsg;
+            NetMsg handler = _onLineMsg;
             if (handler != null)
             {
                 handler(e);

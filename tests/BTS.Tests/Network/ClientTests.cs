@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Common;
+using Network;
+using UPGRADE_ZWJ;
+using Xunit;
+
+namespace BTS.Tests.Network
+{
+    /// <summary>
+    /// Network.Client / UpgradeZwjClient against the BTS server stand-in on loopback 8001
+    /// </summary>
+    public class ClientTests : IDisposable
+    {
+        private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+        private readonly BtsServer.Server _server;
+        private readonly BlockingCollection<NetEvent> _events = new BlockingCollection<NetEvent>();
+        private readonly List<OnLine> _clients = new List<OnLine>();
+
+        public ClientTests()
+        {
+            _server = new BtsServer.Server(Client.PORT);
+            _server.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt"));
+            _server.Start();
+        }
+
+        public void Dispose()
+        {
+            foreach (OnLine client in _clients)
+            {
+                client.Dispose();
+            }
+            _server.Stop();
+        }
+
+        private Client Connect()
+        {
+            Client client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, Language_Tpye.CN);
+            _clients.Add(client);
+            client.OnLineMsg += e => _events.Add(e);
+            WaitFor(NetEvent.type.DEV_DEVLIST);
+            return client;
+        }
+
+        private NetEvent WaitFor(NetEvent.type type)
+        {
+            NetEvent e;
+            while (_events.TryTake(out e, Wait))
+            {
+                if (e.MsgType == type)
+                {
+                    return e;
+                }
+            }
+            throw new TimeoutException(type.ToString());
+        }
+
+        [Fact]
+        public void ConnectListsTheServersDevicesAndChannelsAndReportsOffline()
+        {
+            Client client = Connect();
+
+            Assert.True(client.Connected);
+            Assert.Equal(2, client.LookForAllDev().Count);
+            Assert.Equal(4, client.LookForChls(DevType.type.dev24_4sV8X_samba, 1).Count);
+            Assert.Equal(2, client.LookForChlsByXwjID(DevType.type.dev24_4sV8X_samba, 1, 2).Count);
+            Assert.Equal("4S_2.15.9", client.LookForDev(DevType.type.dev23_4sV2X_samba, 2).ZwjVer);
+            Assert.True(client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 1).IsRunning);
+            Assert.True(client.AllowNegativeRange);
+            Assert.False(client.AllowCanFD);
+            Assert.Equal(0x08010000u, client.SvrVersion);
+
+            _server.Stop();
+            NetEvent off = WaitFor(NetEvent.type.DEV_SERVER_OFFLINE);
+            Assert.Same(client, off.Client);
+            Assert.False(client.Connected);
+            Assert.False(client.LookForDev(DevType.type.dev23_4sV2X_samba, 2).IsOnline);
+        }
+
+        [Fact]
+        public void QueryReplyCarriesTheCallersOwner()
+        {
+            Client client = Connect();
+            object owner = new object();
+
+            client.SendGetZwjVer(DevType.type.dev23_4sV2X_samba, 2, owner);
+            NetEvent ver = WaitFor(NetEvent.type.RespGetZwjVer);
+            client.SendGetChlView(DevType.type.dev24_4sV8X_samba, 1, owner);
+            NetEvent view = WaitFor(NetEvent.type.GetChlView);
+
+            Assert.Equal("4S_2.15.9", Encoding.ASCII.GetString((byte[])ver.Msg1));
+            Assert.Same(owner, ver.Msg2);
+            Assert.Equal(2, ver.DevID);
+            Assert.Same(owner, view.Msg1);
+            byte[] chlView = (byte[])view.Msg2;
+            Assert.NotEqual(0, chlView[0]);
+            Assert.NotEqual(0, chlView[8]);
+            Assert.Equal(0, chlView[16]);
+        }
+
+        [Fact]
+        public void PushedImageReportsProgressAndItsVersionReadsBack()
+        {
+            Client client = Connect();
+            byte[] image = new byte[2500];
+            Encoding.ASCII.GetBytes("4S_8.1.0.6").CopyTo(image, 100);
+
+            client.SendUpdateZwj((byte)DevType.type.dev24_4sV8X_samba, 1, image);
+            List<int> progress = new List<int>();
+            NetEvent e;
+            do
+            {
+                e = WaitFor(NetEvent.type.RespUpdateZwj);
+                Assert.Equal((byte)0, e.Msg1);
+                Assert.Equal(3, e.Msg3);
+                progress.Add((int)e.Msg2);
+            }
+            while ((int)e.Msg2 <= (int)e.Msg3 + 1);
+            NetEvent restarted = WaitFor(NetEvent.type.DEV_DEV_UPDATED);
+            client.SendGetZwjVer(DevType.type.dev24_4sV8X_samba, 1, null);
+            NetEvent ver = WaitFor(NetEvent.type.RespGetZwjVer);
+
+            Assert.Equal(new[] { 0, 1, 2, 3, 5 }, progress);
+            Assert.Equal(image, _server.FindDev((byte)DevType.type.dev24_4sV8X_samba, 1).ZwjImage);
+            Assert.Equal("4S_8.1.0.6", Encoding.ASCII.GetString((byte[])ver.Msg1));
+            Assert.Equal("4S_8.1.0.6", client.LookForDev(DevType.type.dev24_4sV8X_samba, 1).ZwjVer);
+        }
+
+        [Fact]
+        public void ChannelMapSetOnTheServerComesBack()
+        {
+            Client client = Connect();
+            List<PacketSetChlMapDb.ChlMap> map = new List<PacketSetChlMapDb.ChlMap>
+            {
+                new PacketSetChlMapDb.ChlMap { UnitIDMap = 1, ChlIDMap = 2, AuxChlIDMap = 0, RealChlID = 3 },
+            };
+
+            client.SendSetChlMapDb(DevType.type.dev24_4sV8X_samba, 1, new List<PacketDelChlMap.ChlMap>(), map);
+            WaitFor(NetEvent.type.RespSendZlkPlus);
+            NetEvent back = WaitFor(NetEvent.type.DEV_CHLMAP);
+
+            PacketSetChlMapDb.ChlMap read = ((List<PacketSetChlMapDb.ChlMap>)back.Msg1).Single();
+            Assert.Equal(2, read.ChlIDMap);
+            Assert.Equal(3, read.RealChlID);
+        }
+
+        [Fact]
+        public void SetForAnUnknownDeviceFails()
+        {
+            Client client = Connect();
+
+            client.SendSetTftp(DevType.type.dev24_4sV8X_samba, 9, FtpUpgradeType.UpgradeType.ZWJ, "ZWJ\\a", 69);
+            NetEvent e = WaitFor(NetEvent.type.RespSetTftp);
+
+            Assert.False(Client.ResultSuccess(e.Result));
+        }
+
+        [Fact]
+        public void UpgradeConnectionFetchesABackupFileThatTheServerThenKeeps()
+        {
+            UpgradeZwjClient upgrade = new UpgradeZwjClient("127.0.0.1", this, (ushort)Common.Version.UpdateZwjVersion.UPDATE_ZWJ_VER1);
+            _clients.Add(upgrade);
+            upgrade.OnLineMsg += e => _events.Add(e);
+            WaitFor(NetEvent.type.OnLineOk);
+            byte devType = (byte)DevType.type.dev24_4sV8X_samba;
+
+            upgrade.SendCmd(new PacketGetBackupFileName(devType) { DevID = 1 });
+            var names = (PacketGetBackupFileNameResp)WaitFor(NetEvent.type.OnResponse).Msg1;
+            var file = names.ListFileInfo[0];
+            upgrade.SendCmd(new PacketGetZwjBackupFile(devType) { DevID = 1, DataType = CmdDefine.DATA_TYPE.Exe, FileName = file.FileName, FileLen = file.FileLen });
+            var content = (PacketGetZwjBackupFileResp)WaitFor(NetEvent.type.OnResponse).Msg1;
+            upgrade.SendCmd(new PacketGetSvrFileVersion(devType) { DevID = 1 });
+            var versions = (PacketGetSvrFileVersionResp)WaitFor(NetEvent.type.OnResponse).Msg1;
+
+            Assert.Equal(2u, names.TotalFileInfoNum);
+            Assert.Equal("dev.ini", Encoding.UTF8.GetString(file.FileName));
+            Assert.Equal(CmdDefine.DATA_TYPE.DATA_TYPE_FILE_CONTENT, content.DataType);
+            Assert.Equal("[dev]id=1", Encoding.UTF8.GetString(content.FileData));
+            Assert.Equal("4S_8.1.0.5", Encoding.UTF8.GetString(versions.ListVersion.Single()));
+        }
+    }
+}
