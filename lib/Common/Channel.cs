@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
@@ -9,7 +11,7 @@ namespace Common
         public DevType.type DevType { get; set; }
         public ushort DevID { get; set; }
         public byte UnitID { get; set; }
-        public byte ChlID { get; set; }
+        public int ChlID { get; set; }
         /// <summary>
         /// 所在下位机号
         /// </summary>
@@ -23,5 +25,9 @@ namespace Common
         public uint TestID { get; set; }
         public string Remark { get; set; }
         public string Barcode { get; set; }
+        /// <summary>
+        /// 以本通道为首的并联通道
+        /// </summary>
+        public List<Channel> ParallChls { get; set; } = new List<Channel>();
     }
 }

@@ -23,7 +23,6 @@ namespace Network
         private readonly Dictionary<int, object> _dicOwner = new Dictionary<int, object>();
         private readonly Dictionary<int, KeyValuePair<FilePush, int>> _dicFilePush = new Dictionary<int, KeyValuePair<FilePush, int>>();
         private readonly string _clientVersion;
-        private readonly object _owner;
 
         public Language_Tpye Language { get; set; }
         /// <summary>
@@ -48,9 +47,8 @@ namespace Network
         }
 
         protected Client(string svrIP, int port, object owner, string ver, bool bConnect, Language_Tpye lang)
-            : base(svrIP, port)
+            : base(svrIP, port, owner)
         {
-            _owner = owner;
             _clientVersion = ver;
             Language = lang;
             if (bConnect)
@@ -156,6 +154,30 @@ namespace Network
             SendRequest(owner, "GetChlView", (byte)devType, devID);
         }
 
+        /// <summary>
+        /// 通道所在中位机的序列号, 回应GetZwjSn
+        /// </summary>
+        public void SendGetZwjSnEx(DevType.type devType, ushort devID, byte unitID, int chlID, uint testID, object owner)
+        {
+            SendRequest(owner, "GetZwjSnEx", (byte)devType, devID, unitID, chlID, testID);
+        }
+
+        /// <summary>
+        /// 通道所用下位机(辅板)的序列号, 回应GetXwjSn
+        /// </summary>
+        public void SendGetXwjSn(DevType.type devType, ushort devID, byte unitID, int chlID, uint testID, object owner)
+        {
+            SendRequest(owner, "GetXwjSn", (byte)devType, devID, unitID, chlID, testID);
+        }
+
+        /// <summary>
+        /// 通道测试所用的各版本, 回应GetVersionInfo
+        /// </summary>
+        public void SendGetVersionInfo(DevType.type devType, ushort devID, byte unitID, int chlID, uint testID, object owner)
+        {
+            SendRequest(owner, "GetVersionInfo", (byte)devType, devID, unitID, chlID, testID);
+        }
+
         public void SendGetLastRecDfTime()
         {
             SendFrame("GetLastRecDfTime");
@@ -169,6 +191,33 @@ namespace Network
         public void SendSetTftp(DevType.type devType, ushort devID, FtpUpgradeType.UpgradeType upgradeType, string strPath, int port)
         {
             SendSetTftp(devType, devID, upgradeType, strPath, (ushort)port);
+        }
+
+        /// <summary>
+        /// 外部设备转换器的配置(json)发给中位机
+        /// </summary>
+        public void SendAllPlcConfigJson(DevType.type devType, ushort devID, string strJson, string strGuid)
+        {
+            SendFrame("AllPlcConfigJson", (byte)devType, devID, strJson, strGuid);
+        }
+
+        /// <summary>
+        /// 建立并联通道组(第一个为组首), 回应SetChlParal(Msg1结果, Msg2组首单元号, Msg3组首通道号)
+        /// </summary>
+        public void SendSetParalDB(List<Channel> listChl)
+        {
+            Channel head = listChl[0];
+            SendFrame("SetParalDB", (byte)head.DevType, head.DevID, listChl.Select(c => c.UnitID).ToArray(), listChl.Select(c => c.ChlID).ToArray());
+        }
+
+        /// <summary>
+        /// 解除以head为首的并联通道组, 回应SetChlOrigin(Msg1结果, Msg2组首单元号, Msg3组首通道号)
+        /// </summary>
+        public void SendDelParalDB(Channel head)
+        {
+            List<Channel> listChl = new List<Channel> { head };
+            listChl.AddRange(head.ParallChls);
+            SendFrame("DelParalDB", (byte)head.DevType, head.DevID, listChl.Select(c => c.UnitID).ToArray(), listChl.Select(c => c.ChlID).ToArray());
         }
 
         public void SendRestartZwj(DevType.type devType, ushort devID)
@@ -331,6 +380,7 @@ namespace Network
                         }
                     }
                     RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_DEVLIST });
+                    RaiseMsg(new NetEvent { MsgType = NetEvent.type.ClientOnline });
                     break;
                 case "Dev":
                     OnDev((Device)values[0]);

@@ -19,6 +19,15 @@ namespace Network
         }
 
         /// <summary>
+        /// 去掉查询结果中服务器IP后附加的标记, 如 "192.168.1.2(9.1)" 得 "192.168.1.2"
+        /// </summary>
+        public static string Filter9sSvrIP(string svrIP)
+        {
+            int index = svrIP.IndexOf('(');
+            return index < 0 ? svrIP : svrIP.Substring(0, index);
+        }
+
+        /// <summary>
         /// 选中设备树上的设备
         /// </summary>
         public void SendSelectDev(bool bSelect, ushort devID)

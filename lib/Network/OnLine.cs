@@ -47,9 +47,14 @@ namespace Network
         public string SvrIP { get; private set; }
         public string Port { get; private set; }
         public bool Connected { get; private set; }
+        /// <summary>
+        /// 创建连接的对象
+        /// </summary>
+        public object Parent { get; private set; }
 
-        protected OnLine(string svrIP, int port)
+        protected OnLine(string svrIP, int port, object parent)
         {
+            Parent = parent;
             SvrIP = svrIP;
             Port = port.ToString();
         }

@@ -8,17 +8,14 @@ namespace Network
     /// </summary>
     public class UpgradeZwjClient : OnLine
     {
-        private readonly object _owner;
-
         /// <summary>
         /// 升级协议版本(Common.Version.UpdateZwjVersion)
         /// </summary>
         public UInt16 Ver { get; private set; }
 
         public UpgradeZwjClient(string svrIP, object owner, UInt16 ver)
-            : base(svrIP, Client.PORT)
+            : base(svrIP, Client.PORT, owner)
         {
-            _owner = owner;
             Ver = ver;
             Start();
         }

@@ -308,7 +308,7 @@ namespace BtsServer
                 case "ResetChlStatus":
                     {
                         byte[] units = (byte[])v[2];
-                        byte[] chls = (byte[])v[3];
+                        int[] chls = (int[])v[3];
                         bool bLock = (bool)v[4];
                         List<Channel> changed = new List<Channel>();
                         for (int i = 0; i < units.Length; i++)
@@ -321,6 +321,44 @@ namespace BtsServer
                             }
                         }
                         Broadcast("Chls", changed);
+                    }
+                    break;
+                case "SetParalDB":
+                case "DelParalDB":
+                    {
+                        byte[] units = (byte[])v[2];
+                        int[] chls = (int[])v[3];
+                        List<Channel> group = new List<Channel>();
+                        for (int i = 0; i < units.Length; i++)
+                        {
+                            Channel chl = Channels.FirstOrDefault(c => (byte)c.DevType == devType && c.DevID == devID && c.UnitID == units[i] && c.ChlID == chls[i]);
+                            if (chl != null)
+                            {
+                                group.Add(chl);
+                            }
+                        }
+                        bool ok = group.Count == units.Length && group.Count > 0;
+                        if (ok)
+                        {
+                            foreach (Channel chl in group)
+                            {
+                                chl.ParallChls.Clear();
+                            }
+                            if (name == "SetParalDB")
+                            {
+                                group[0].ParallChls.AddRange(group.Skip(1));
+                            }
+                            Broadcast("Chls", group);
+                        }
+                        SendEvent(conn, seq, name == "SetParalDB" ? NetEvent.type.SetChlParal : NetEvent.type.SetChlOrigin, devType, devID, ok ? 0u : 1u, 0,
+                            ok ? 0u : 1u, units.Length > 0 ? (int)units[0] : 0, chls.Length > 0 ? chls[0] : 0);
+                    }
+                    break;
+                case "AllPlcConfigJson":
+                    if (dev != null)
+                    {
+                        dev.PlcConfigJson = (string)v[2];
+                        dev.PlcConfigGuid = (string)v[3];
                     }
                     break;
                 case "SetChlMapDb":

@@ -36,6 +36,11 @@ namespace BtsServer
         public List<PacketSetChlMapDb.ChlMap> ChlMap = new List<PacketSetChlMapDb.ChlMap>();
         public BTSPLUS.TPacketSetAuxMap AuxMap;
         public string Remark = string.Empty;
+        /// <summary>
+        /// 外部设备转换器的配置
+        /// </summary>
+        public string PlcConfigJson;
+        public string PlcConfigGuid;
         public List<SimFile> Files = new List<SimFile>();
         /// <summary>
         /// 服务器为该设备保存的备份, 按中位机版本, 每个版本一组文件
