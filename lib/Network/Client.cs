@@ -24,7 +24,7 @@ namespace Network
         private readonly Dictionary<int, KeyValuePair<FilePush, int>> _dicFilePush = new Dictionary<int, KeyValuePair<FilePush, int>>();
         private readonly string _clientVersion;
 
-        public Language_Tpye Language { get; set; }
+        public SysConfigParam.Language_Tpye Language { get; set; }
         /// <summary>
         /// 实时曲线的时间长度
         /// </summary>
@@ -41,12 +41,12 @@ namespace Network
         public bool AllowFreeData { get; private set; }
         public bool AllowCanFD { get; private set; }
 
-        public Client(string svrIP, object owner, Common.Version.ClientVersion ver, bool bConnect, Language_Tpye lang)
+        public Client(string svrIP, object owner, Common.Version.ClientVersion ver, bool bConnect, SysConfigParam.Language_Tpye lang)
             : this(svrIP, PORT, owner, ver.ToString(), bConnect, lang)
         {
         }
 
-        protected Client(string svrIP, int port, object owner, string ver, bool bConnect, Language_Tpye lang)
+        protected Client(string svrIP, int port, object owner, string ver, bool bConnect, SysConfigParam.Language_Tpye lang)
             : base(svrIP, port, owner)
         {
             _clientVersion = ver;

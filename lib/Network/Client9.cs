@@ -13,7 +13,7 @@ namespace Network
         /// </summary>
         public const string EndTag9s = "(9s)";
 
-        public Client9(string svrIP, object owner, string ver, bool bConnect, Language_Tpye lang)
+        public Client9(string svrIP, object owner, string ver, bool bConnect, SysConfigParam.Language_Tpye lang)
             : base(svrIP, PORT, owner, ver, bConnect, lang)
         {
         }

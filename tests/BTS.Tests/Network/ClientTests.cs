@@ -39,7 +39,7 @@ namespace BTS.Tests.Network
 
         private Client Connect()
         {
-            Client client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, Language_Tpye.CN);
+            Client client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.FollowSystem);
             _clients.Add(client);
             client.OnLineMsg += e => _events.Add(e);
             WaitFor(NetEvent.type.DEV_DEVLIST);
