@@ -7,12 +7,11 @@ namespace Network
     /// </summary>
     public class PacketSendChlMap70 : Packet
     {
-        public class ChlMap
+        /// <summary>
+        /// 一条通道映射, 字段同PacketDelChlMap.ChlMap
+        /// </summary>
+        public class ChlMap : PacketDelChlMap.ChlMap
         {
-            public byte UnitIDMap { get; set; }
-            public byte ChlIDMap { get; set; }
-            public byte AuxChlIDMap { get; set; }
-            public byte RealChlID { get; set; }
         }
 
         public byte[] Guid { get; set; }

@@ -5,12 +5,11 @@ namespace Network
     /// </summary>
     public class PacketSetChlMapDb : Packet
     {
-        public class ChlMap
+        /// <summary>
+        /// 一条通道映射, 字段同PacketDelChlMap.ChlMap
+        /// </summary>
+        public class ChlMap : PacketDelChlMap.ChlMap
         {
-            public byte UnitIDMap { get; set; }
-            public byte ChlIDMap { get; set; }
-            public byte AuxChlIDMap { get; set; }
-            public byte RealChlID { get; set; }
         }
     }
 }

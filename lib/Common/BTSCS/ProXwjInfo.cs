@@ -1,9 +1,11 @@
+using Google.ProtocolBuffers;
+
 namespace BTSCS
 {
     /// <summary>
     /// 扩展下位机信息
     /// </summary>
-    public sealed partial class ProXwjInfo
+    public sealed partial class ProXwjInfo : GeneratedMessage<ProXwjInfo, ProXwjInfo.Builder>
     {
         private int xwjID_;
         private uint xwjType_;
@@ -24,36 +26,8 @@ namespace BTSCS
             get { return ver_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<ProXwjInfo, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private ProXwjInfo Copy()
-        {
-            ProXwjInfo copy = (ProXwjInfo)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private ProXwjInfo result;
-
-            public Builder()
-            {
-                result = new ProXwjInfo();
-            }
-
-            internal Builder(ProXwjInfo message)
-            {
-                result = message.Copy();
-            }
-
             public int XwjID
             {
                 get { return result.xwjID_; }
@@ -70,13 +44,6 @@ namespace BTSCS
             {
                 get { return result.ver_; }
                 set { result.ver_ = value; }
-            }
-
-            public ProXwjInfo Build()
-            {
-                ProXwjInfo built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

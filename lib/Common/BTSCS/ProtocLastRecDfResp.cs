@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using Google.ProtocolBuffers;
 
 namespace BTSCS
 {
     /// <summary>
     /// 获取最后数据时间的回应
     /// </summary>
-    public sealed partial class ProtocLastRecDfResp
+    public sealed partial class ProtocLastRecDfResp : GeneratedMessage<ProtocLastRecDfResp, ProtocLastRecDfResp.Builder>
     {
         private List<TZwjLastDfTime> devsList_ = new List<TZwjLastDfTime>();
 
@@ -19,37 +20,8 @@ namespace BTSCS
             get { return devsList_.Count; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<ProtocLastRecDfResp, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private ProtocLastRecDfResp Copy()
-        {
-            ProtocLastRecDfResp copy = (ProtocLastRecDfResp)MemberwiseClone();
-            copy.devsList_ = new List<TZwjLastDfTime>(devsList_);
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private ProtocLastRecDfResp result;
-
-            public Builder()
-            {
-                result = new ProtocLastRecDfResp();
-            }
-
-            internal Builder(ProtocLastRecDfResp message)
-            {
-                result = message.Copy();
-            }
-
             public IList<TZwjLastDfTime> DevsList
             {
                 get { return result.devsList_; }
@@ -58,13 +30,6 @@ namespace BTSCS
             public int DevsCount
             {
                 get { return result.devsList_.Count; }
-            }
-
-            public ProtocLastRecDfResp Build()
-            {
-                ProtocLastRecDfResp built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

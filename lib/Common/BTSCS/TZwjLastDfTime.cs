@@ -1,9 +1,11 @@
+using Google.ProtocolBuffers;
+
 namespace BTSCS
 {
     /// <summary>
     /// 中位机最后一条数据的时间
     /// </summary>
-    public sealed partial class TZwjLastDfTime
+    public sealed partial class TZwjLastDfTime : GeneratedMessage<TZwjLastDfTime, TZwjLastDfTime.Builder>
     {
         private uint devType_;
         private uint devID_;
@@ -24,36 +26,8 @@ namespace BTSCS
             get { return time_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TZwjLastDfTime, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TZwjLastDfTime Copy()
-        {
-            TZwjLastDfTime copy = (TZwjLastDfTime)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TZwjLastDfTime result;
-
-            public Builder()
-            {
-                result = new TZwjLastDfTime();
-            }
-
-            internal Builder(TZwjLastDfTime message)
-            {
-                result = message.Copy();
-            }
-
             public uint DevType
             {
                 get { return result.devType_; }
@@ -70,13 +44,6 @@ namespace BTSCS
             {
                 get { return result.time_; }
                 set { result.time_ = value; }
-            }
-
-            public TZwjLastDfTime Build()
-            {
-                TZwjLastDfTime built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

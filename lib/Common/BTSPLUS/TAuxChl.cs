@@ -1,9 +1,11 @@
+using Google.ProtocolBuffers;
+
 namespace BTSPLUS
 {
     /// <summary>
     /// 辅助通道
     /// </summary>
-    public sealed partial class TAuxChl
+    public sealed partial class TAuxChl : GeneratedMessage<TAuxChl, TAuxChl.Builder>
     {
         private uint auxChlID_;
         private TDataType dataType_;
@@ -30,36 +32,8 @@ namespace BTSPLUS
             get { return typeIndex_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TAuxChl, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TAuxChl Copy()
-        {
-            TAuxChl copy = (TAuxChl)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TAuxChl result;
-
-            public Builder()
-            {
-                result = new TAuxChl();
-            }
-
-            internal Builder(TAuxChl message)
-            {
-                result = message.Copy();
-            }
-
             public uint AuxChlID
             {
                 get { return result.auxChlID_; }
@@ -82,13 +56,6 @@ namespace BTSPLUS
             {
                 get { return result.typeIndex_; }
                 set { result.typeIndex_ = value; }
-            }
-
-            public TAuxChl Build()
-            {
-                TAuxChl built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

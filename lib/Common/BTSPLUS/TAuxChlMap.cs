@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using Google.ProtocolBuffers;
 
 namespace BTSPLUS
 {
     /// <summary>
     /// 主通道的辅助通道映射
     /// </summary>
-    public sealed partial class TAuxChlMap
+    public sealed partial class TAuxChlMap : GeneratedMessage<TAuxChlMap, TAuxChlMap.Builder>
     {
         private uint mainChlID_;
         private List<TAuxChl> auxChlList_ = new List<TAuxChl>();
@@ -25,37 +26,8 @@ namespace BTSPLUS
             get { return auxChlList_.Count; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TAuxChlMap, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TAuxChlMap Copy()
-        {
-            TAuxChlMap copy = (TAuxChlMap)MemberwiseClone();
-            copy.auxChlList_ = new List<TAuxChl>(auxChlList_);
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TAuxChlMap result;
-
-            public Builder()
-            {
-                result = new TAuxChlMap();
-            }
-
-            internal Builder(TAuxChlMap message)
-            {
-                result = message.Copy();
-            }
-
             public uint MainChlID
             {
                 get { return result.mainChlID_; }
@@ -70,13 +42,6 @@ namespace BTSPLUS
             public int AuxChlCount
             {
                 get { return result.auxChlList_.Count; }
-            }
-
-            public TAuxChlMap Build()
-            {
-                TAuxChlMap built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

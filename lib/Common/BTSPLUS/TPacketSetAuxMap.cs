@@ -6,7 +6,7 @@ namespace BTSPLUS
     /// <summary>
     /// 设置辅助通道映射
     /// </summary>
-    public sealed partial class TPacketSetAuxMap
+    public sealed partial class TPacketSetAuxMap : GeneratedMessage<TPacketSetAuxMap, TPacketSetAuxMap.Builder>
     {
         private uint isTotalMap_;
         private List<TAuxChlMap> auxMapSetList_ = new List<TAuxChlMap>();
@@ -32,37 +32,8 @@ namespace BTSPLUS
             get { return guid_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TPacketSetAuxMap, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TPacketSetAuxMap Copy()
-        {
-            TPacketSetAuxMap copy = (TPacketSetAuxMap)MemberwiseClone();
-            copy.auxMapSetList_ = new List<TAuxChlMap>(auxMapSetList_);
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TPacketSetAuxMap result;
-
-            public Builder()
-            {
-                result = new TPacketSetAuxMap();
-            }
-
-            internal Builder(TPacketSetAuxMap message)
-            {
-                result = message.Copy();
-            }
-
             public uint IsTotalMap
             {
                 get { return result.isTotalMap_; }
@@ -83,13 +54,6 @@ namespace BTSPLUS
             {
                 get { return result.guid_; }
                 set { result.guid_ = value; }
-            }
-
-            public TPacketSetAuxMap Build()
-            {
-                TPacketSetAuxMap built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

@@ -6,7 +6,7 @@ namespace BTSPLUS
     /// <summary>
     /// Plus设备信息
     /// </summary>
-    public sealed partial class TProtoDeviceInfo
+    public sealed partial class TProtoDeviceInfo : GeneratedMessage<TProtoDeviceInfo, TProtoDeviceInfo.Builder>
     {
         private ByteString sN_ = ByteString.Empty;
         private List<TProtoXwjInfo> xwjInfoList_ = new List<TProtoXwjInfo>();
@@ -48,39 +48,8 @@ namespace BTSPLUS
             get { return gUIModuleInfoList_.Count; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TProtoDeviceInfo, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TProtoDeviceInfo Copy()
-        {
-            TProtoDeviceInfo copy = (TProtoDeviceInfo)MemberwiseClone();
-            copy.xwjInfoList_ = new List<TProtoXwjInfo>(xwjInfoList_);
-            copy.sMBusXwjInfoList_ = new List<TProtoSMBusXwjInfo>(sMBusXwjInfoList_);
-            copy.gUIModuleInfoList_ = new List<TProtoGUIModuleInfo>(gUIModuleInfoList_);
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TProtoDeviceInfo result;
-
-            public Builder()
-            {
-                result = new TProtoDeviceInfo();
-            }
-
-            internal Builder(TProtoDeviceInfo message)
-            {
-                result = message.Copy();
-            }
-
             public ByteString SN
             {
                 get { return result.sN_; }
@@ -115,13 +84,6 @@ namespace BTSPLUS
             public int GUIModuleInfoCount
             {
                 get { return result.gUIModuleInfoList_.Count; }
-            }
-
-            public TProtoDeviceInfo Build()
-            {
-                TProtoDeviceInfo built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

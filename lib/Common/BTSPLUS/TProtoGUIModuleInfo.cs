@@ -5,7 +5,7 @@ namespace BTSPLUS
     /// <summary>
     /// GUI模块信息
     /// </summary>
-    public sealed partial class TProtoGUIModuleInfo
+    public sealed partial class TProtoGUIModuleInfo : GeneratedMessage<TProtoGUIModuleInfo, TProtoGUIModuleInfo.Builder>
     {
         private uint gUINo_;
         private ByteString guidNo_ = ByteString.Empty;
@@ -26,36 +26,8 @@ namespace BTSPLUS
             get { return softVersion_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TProtoGUIModuleInfo, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TProtoGUIModuleInfo Copy()
-        {
-            TProtoGUIModuleInfo copy = (TProtoGUIModuleInfo)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TProtoGUIModuleInfo result;
-
-            public Builder()
-            {
-                result = new TProtoGUIModuleInfo();
-            }
-
-            internal Builder(TProtoGUIModuleInfo message)
-            {
-                result = message.Copy();
-            }
-
             public uint GUINo
             {
                 get { return result.gUINo_; }
@@ -72,13 +44,6 @@ namespace BTSPLUS
             {
                 get { return result.softVersion_; }
                 set { result.softVersion_ = value; }
-            }
-
-            public TProtoGUIModuleInfo Build()
-            {
-                TProtoGUIModuleInfo built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

@@ -5,7 +5,7 @@ namespace BTSPLUS
     /// <summary>
     /// SMBus下位机信息
     /// </summary>
-    public sealed partial class TProtoSMBusXwjInfo
+    public sealed partial class TProtoSMBusXwjInfo : GeneratedMessage<TProtoSMBusXwjInfo, TProtoSMBusXwjInfo.Builder>
     {
         private uint xwjNo_;
         private ByteString guidNo_ = ByteString.Empty;
@@ -26,36 +26,8 @@ namespace BTSPLUS
             get { return softVersion_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TProtoSMBusXwjInfo, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TProtoSMBusXwjInfo Copy()
-        {
-            TProtoSMBusXwjInfo copy = (TProtoSMBusXwjInfo)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TProtoSMBusXwjInfo result;
-
-            public Builder()
-            {
-                result = new TProtoSMBusXwjInfo();
-            }
-
-            internal Builder(TProtoSMBusXwjInfo message)
-            {
-                result = message.Copy();
-            }
-
             public uint XwjNo
             {
                 get { return result.xwjNo_; }
@@ -72,13 +44,6 @@ namespace BTSPLUS
             {
                 get { return result.softVersion_; }
                 set { result.softVersion_ = value; }
-            }
-
-            public TProtoSMBusXwjInfo Build()
-            {
-                TProtoSMBusXwjInfo built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

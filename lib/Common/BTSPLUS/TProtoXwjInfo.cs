@@ -6,7 +6,7 @@ namespace BTSPLUS
     /// <summary>
     /// 下位机信息
     /// </summary>
-    public sealed partial class TProtoXwjInfo
+    public sealed partial class TProtoXwjInfo : GeneratedMessage<TProtoXwjInfo, TProtoXwjInfo.Builder>
     {
         private uint xwjNo_;
         private ByteString guidNo_ = ByteString.Empty;
@@ -38,37 +38,8 @@ namespace BTSPLUS
             get { return dataTypeList_.Count; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TProtoXwjInfo, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TProtoXwjInfo Copy()
-        {
-            TProtoXwjInfo copy = (TProtoXwjInfo)MemberwiseClone();
-            copy.dataTypeList_ = new List<TAuxData>(dataTypeList_);
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TProtoXwjInfo result;
-
-            public Builder()
-            {
-                result = new TProtoXwjInfo();
-            }
-
-            internal Builder(TProtoXwjInfo message)
-            {
-                result = message.Copy();
-            }
-
             public uint XwjNo
             {
                 get { return result.xwjNo_; }
@@ -95,13 +66,6 @@ namespace BTSPLUS
             public int DataTypeCount
             {
                 get { return result.dataTypeList_.Count; }
-            }
-
-            public TProtoXwjInfo Build()
-            {
-                TProtoXwjInfo built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

@@ -5,7 +5,7 @@ namespace BTSPLUS
     /// <summary>
     /// 83系列下位机信息
     /// </summary>
-    public sealed partial class TProtoXwjInfo83
+    public sealed partial class TProtoXwjInfo83 : GeneratedMessage<TProtoXwjInfo83, TProtoXwjInfo83.Builder>
     {
         private uint xwjNo_;
         private uint chlType_;
@@ -32,36 +32,8 @@ namespace BTSPLUS
             get { return softVersion_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TProtoXwjInfo83, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TProtoXwjInfo83 Copy()
-        {
-            TProtoXwjInfo83 copy = (TProtoXwjInfo83)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TProtoXwjInfo83 result;
-
-            public Builder()
-            {
-                result = new TProtoXwjInfo83();
-            }
-
-            internal Builder(TProtoXwjInfo83 message)
-            {
-                result = message.Copy();
-            }
-
             public uint XwjNo
             {
                 get { return result.xwjNo_; }
@@ -84,13 +56,6 @@ namespace BTSPLUS
             {
                 get { return result.softVersion_; }
                 set { result.softVersion_ = value; }
-            }
-
-            public TProtoXwjInfo83 Build()
-            {
-                TProtoXwjInfo83 built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }

@@ -1,9 +1,11 @@
+using Google.ProtocolBuffers;
+
 namespace BTSPLUS
 {
     /// <summary>
     /// 获取设备信息的回应
     /// </summary>
-    public sealed partial class TRespGetDeviceInfo
+    public sealed partial class TRespGetDeviceInfo : GeneratedMessage<TRespGetDeviceInfo, TRespGetDeviceInfo.Builder>
     {
         private TProtoDeviceInfo deviceInfo_;
         private TProtoDeviceInfo83 deviceInfo83_;
@@ -18,36 +20,8 @@ namespace BTSPLUS
             get { return deviceInfo83_; }
         }
 
-        public static Builder CreateBuilder()
+        public sealed class Builder : GeneratedBuilder<TRespGetDeviceInfo, Builder>
         {
-            return new Builder();
-        }
-
-        public Builder ToBuilder()
-        {
-            return new Builder(this);
-        }
-
-        private TRespGetDeviceInfo Copy()
-        {
-            TRespGetDeviceInfo copy = (TRespGetDeviceInfo)MemberwiseClone();
-            return copy;
-        }
-
-        public sealed class Builder
-        {
-            private TRespGetDeviceInfo result;
-
-            public Builder()
-            {
-                result = new TRespGetDeviceInfo();
-            }
-
-            internal Builder(TRespGetDeviceInfo message)
-            {
-                result = message.Copy();
-            }
-
             public TProtoDeviceInfo DeviceInfo
             {
                 get { return result.deviceInfo_; }
@@ -58,13 +32,6 @@ namespace BTSPLUS
             {
                 get { return result.deviceInfo83_; }
                 set { result.deviceInfo83_ = value; }
-            }
-
-            public TRespGetDeviceInfo Build()
-            {
-                TRespGetDeviceInfo built = result;
-                result = built.Copy();
-                return built;
             }
         }
     }
