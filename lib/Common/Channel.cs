@@ -13,11 +13,11 @@ namespace Common
         public byte UnitID { get; set; }
         public int ChlID { get; set; }
         /// <summary>
-        /// 所在下位机号
+        /// 所在下位机的板号(从0起)
         /// </summary>
         public int XwjID { get; set; }
         /// <summary>
-        /// 辅助通道所在下位机号
+        /// 辅助通道所在下位机的板号(从0起)
         /// </summary>
         public int AuxXwjID { get; set; }
         public bool IsOnline { get; set; }

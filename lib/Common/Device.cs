@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
@@ -5,6 +7,15 @@ namespace Common
     /// </summary>
     public partial class Device
     {
+        /// <summary>
+        /// 一个下位机的信息
+        /// </summary>
+        public class XwjInfo
+        {
+            public string Guid { get; set; }
+            public string Ver { get; set; }
+        }
+
         public DevType.type DevType { get; set; }
         public ushort DevID { get; set; }
         public bool IsOnline { get; set; }
@@ -22,5 +33,9 @@ namespace Common
         /// Plus设备上报的设备信息
         /// </summary>
         public BTSPLUS.TRespGetDeviceInfo DevInfoPlus { get; set; }
+        /// <summary>
+        /// 各下位机的信息, 键为下位机号(板号+1)
+        /// </summary>
+        public Dictionary<int, XwjInfo> DicXwjInfo { get; set; } = new Dictionary<int, XwjInfo>();
     }
 }

@@ -13,6 +13,10 @@ namespace Network
     {
         public const int PORT = 8001;
         /// <summary>
+        /// 连接服务器的端口, 默认8001
+        /// </summary>
+        public static int SvrPort { get; set; } = PORT;
+        /// <summary>
         /// 升级包每帧的字节数
         /// </summary>
         public const int FILE_PACKET_SIZE = 1024;
@@ -42,7 +46,7 @@ namespace Network
         public bool AllowCanFD { get; private set; }
 
         public Client(string svrIP, object owner, Common.Version.ClientVersion ver, bool bConnect, SysConfigParam.Language_Tpye lang)
-            : this(svrIP, PORT, owner, ver.ToString(), bConnect, lang)
+            : this(svrIP, SvrPort, owner, ver.ToString(), bConnect, lang)
         {
         }
 

@@ -9,12 +9,16 @@ namespace Network
     {
         public new const int PORT = 8002;
         /// <summary>
+        /// 连接9系列服务器的端口, 默认8002
+        /// </summary>
+        public static new int SvrPort { get; set; } = PORT;
+        /// <summary>
         /// 设备树上9系列服务器名称的后缀
         /// </summary>
         public const string EndTag9s = "(9s)";
 
         public Client9(string svrIP, object owner, string ver, bool bConnect, SysConfigParam.Language_Tpye lang)
-            : base(svrIP, PORT, owner, ver, bConnect, lang)
+            : base(svrIP, SvrPort, owner, ver, bConnect, lang)
         {
         }
 

@@ -10,14 +10,14 @@ namespace Network
 {
     /// <summary>
     /// 与服务器之间的帧: [Int32 后续长度][名称(BinaryWriter字符串)][Int32 序号][值的个数][值...]
-    /// 每个值先写一个类型字节再写内容; 对象写类型名和全部实例字段, 双方用同一套程序集还原
+    /// 每个值先写一个类型字节再写内容; 列表、字典逐项写, 对象写类型名和全部实例字段, 双方用同一套程序集还原
     /// </summary>
     public static class NetCodec
     {
         private enum Tag : byte
         {
             Null, Bool, Byte, SByte, Int16, UInt16, Int32, UInt32, Int64, UInt64, Single, Double,
-            String, Bytes, Enum, List, Array, Object, DateTime
+            String, Bytes, Enum, List, Array, Object, DateTime, Dictionary
         }
 
         public static byte[] EncodeFrame(string name, int seq, object[] values)
@@ -134,6 +134,19 @@ namespace Network
                 }
                 return;
             }
+            if (value is IDictionary && t.IsGenericType)
+            {
+                IDictionary dic = (IDictionary)value;
+                bw.Write((byte)Tag.Dictionary);
+                bw.Write(t.AssemblyQualifiedName);
+                bw.Write(dic.Count);
+                foreach (DictionaryEntry item in dic)
+                {
+                    WriteValue(bw, item.Key);
+                    WriteValue(bw, item.Value);
+                }
+                return;
+            }
             if (value is IList && t.IsGenericType)
             {
                 IList list = (IList)value;
@@ -201,6 +214,17 @@ namespace Network
                             list.Add(ReadValue(br));
                         }
                         return list;
+                    }
+                case Tag.Dictionary:
+                    {
+                        IDictionary dic = (IDictionary)Activator.CreateInstance(FindType(br.ReadString()));
+                        int count = br.ReadInt32();
+                        for (int i = 0; i < count; i++)
+                        {
+                            object key = ReadValue(br);
+                            dic[key] = ReadValue(br);
+                        }
+                        return dic;
                     }
                 case Tag.Object:
                     {

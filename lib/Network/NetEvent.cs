@@ -160,5 +160,7 @@ namespace Network
         public object Msg1 { get; set; }
         public object Msg2 { get; set; }
         public object Msg3 { get; set; }
+        public object Msg4 { get; set; }
+        public object Msg5 { get; set; }
     }
 }

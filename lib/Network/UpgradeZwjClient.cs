@@ -14,7 +14,7 @@ namespace Network
         public UInt16 Ver { get; private set; }
 
         public UpgradeZwjClient(string svrIP, object owner, UInt16 ver)
-            : base(svrIP, Client.PORT, owner)
+            : base(svrIP, Client.SvrPort, owner)
         {
             Ver = ver;
             Start();

@@ -37,6 +37,9 @@ namespace BtsServer
         public List<SimDevice> Devices { get; private set; } = new List<SimDevice>();
         public List<Channel> Channels { get; private set; } = new List<Channel>();
 
+        /// <summary>
+        /// port为0时由系统分配, Start后Port为实际端口
+        /// </summary>
         public Server(int port)
         {
             Port = port;
@@ -96,6 +99,15 @@ namespace BtsServer
                         break;
                 }
             }
+            // 每个有通道的下位机一条下位机信息, 键为板号+1
+            foreach (Channel chl in Channels)
+            {
+                SimDevice dev = FindDev((byte)chl.DevType, chl.DevID);
+                if (dev != null && !dev.Dev.DicXwjInfo.ContainsKey(chl.XwjID + 1))
+                {
+                    dev.Dev.DicXwjInfo[chl.XwjID + 1] = new Device.XwjInfo { Guid = dev.Dev.ZwjGuid.Substring(2) + (chl.XwjID + 1).ToString("X2"), Ver = dev.XwjVer };
+                }
+            }
         }
 
         private static DevType.type ParseDevType(string text)
@@ -114,8 +126,8 @@ namespace BtsServer
         public void Start()
         {
             _listener = new TcpListener(IPAddress.Loopback, Port);
-            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
+            Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
             _thread = new Thread(Accept) { IsBackground = true };
             _thread.Start();
         }
@@ -283,7 +295,14 @@ namespace BtsServer
                     SendEvent(conn, seq, NetEvent.type.RespGetZwjVer, devType, devID, result, 2, dev == null ? new byte[0] : Encoding.ASCII.GetBytes(dev.Dev.ZwjVer));
                     break;
                 case "GetXwjVer":
-                    SendEvent(conn, seq, NetEvent.type.GetXwjVer, devType, devID, result, 2, dev == null ? new byte[0] : Encoding.ASCII.GetBytes(dev.XwjVer), null, (byte)v[2]);
+                    {
+                        Device.XwjInfo xwj = null;
+                        if (dev != null)
+                        {
+                            dev.Dev.DicXwjInfo.TryGetValue((byte)v[2], out xwj);
+                        }
+                        SendEvent(conn, seq, NetEvent.type.GetXwjVer, devType, devID, xwj == null ? 1u : 0u, 2, xwj == null ? new byte[0] : Encoding.ASCII.GetBytes(xwj.Ver), null, (byte)v[2]);
+                    }
                     break;
                 case "GetXwjVerEx":
                     SendEvent(conn, seq, NetEvent.type.GetXwjVerEx, devType, devID, result, 0, new List<BTSCS.ProXwjInfo>());
@@ -421,9 +440,13 @@ namespace BtsServer
                     {
                         dev.XwjImage = dev.Receiving.ToArray();
                         string ver = ImageVersion(dev.XwjImage);
-                        if (ver != null)
+                        foreach (byte xwjID in dev.XwjImageTargets)
                         {
-                            dev.XwjVer = ver;
+                            Device.XwjInfo xwj;
+                            if (ver != null && dev.Dev.DicXwjInfo.TryGetValue(xwjID, out xwj))
+                            {
+                                xwj.Ver = ver;
+                            }
                         }
                     }
                     dev.Receiving = null;
@@ -456,16 +479,16 @@ namespace BtsServer
         }
 
         /// <summary>
-        /// 通道视图: 32个下位机各8字节(首字节为通道类型, 0为无), 第256字节为0表示小网络模块
+        /// 通道视图: 32个下位机(板号0..31)各8字节(首字节为通道类型, 0为无), 第256字节为0表示小网络模块
         /// </summary>
         private byte[] ChlView(byte devType, ushort devID)
         {
             byte[] view = new byte[264];
             foreach (Channel chl in Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID))
             {
-                if (chl.XwjID >= 1 && chl.XwjID <= 32)
+                if (chl.XwjID >= 0 && chl.XwjID < 32)
                 {
-                    view[(chl.XwjID - 1) * 8] = 1;
+                    view[chl.XwjID * 8] = 1;
                 }
             }
             return view;

@@ -21,6 +21,9 @@ namespace BtsServer
 
         public Device Dev = new Device();
         public uint IP;
+        /// <summary>
+        /// 下位机的初始版本(数据文件中给出)
+        /// </summary>
         public string XwjVer;
         /// <summary>
         /// 最后一次推送的中位机升级包

@@ -12,7 +12,7 @@ using Xunit;
 namespace BTS.Tests.Network
 {
     /// <summary>
-    /// Network.Client / UpgradeZwjClient against the BTS server stand-in on loopback 8001
+    /// Network.Client / UpgradeZwjClient against the BTS server stand-in on a free loopback port
     /// </summary>
     public class ClientTests : IDisposable
     {
@@ -23,9 +23,10 @@ namespace BTS.Tests.Network
 
         public ClientTests()
         {
-            _server = new BtsServer.Server(Client.PORT);
+            _server = new BtsServer.Server(0);
             _server.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt"));
             _server.Start();
+            Client.SvrPort = _server.Port;
         }
 
         public void Dispose()
@@ -35,6 +36,7 @@ namespace BTS.Tests.Network
                 client.Dispose();
             }
             _server.Stop();
+            Client.SvrPort = Client.PORT;
         }
 
         private Client Connect()
@@ -67,7 +69,8 @@ namespace BTS.Tests.Network
             Assert.True(client.Connected);
             Assert.Equal(2, client.LookForAllDev().Count);
             Assert.Equal(4, client.LookForChls(DevType.type.dev24_4sV8X_samba, 1).Count);
-            Assert.Equal(2, client.LookForChlsByXwjID(DevType.type.dev24_4sV8X_samba, 1, 2).Count);
+            Assert.Equal(2, client.LookForChlsByXwjID(DevType.type.dev24_4sV8X_samba, 1, 1).Count);
+            Assert.Equal("X_1.0.3", client.LookForDev(DevType.type.dev24_4sV8X_samba, 1).DicXwjInfo[2].Ver);
             Assert.Equal("4S_2.15.9", client.LookForDev(DevType.type.dev23_4sV2X_samba, 2).ZwjVer);
             Assert.True(client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 1).IsRunning);
             Assert.True(client.AllowNegativeRange);
