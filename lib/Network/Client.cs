@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Common;
 
 namespace Network
@@ -20,12 +21,16 @@ namespace Network
         /// 升级包每帧的字节数
         /// </summary>
         public const int FILE_PACKET_SIZE = 1024;
+        /// <summary>
+        /// 升级包一帧等待确认的毫秒数, 超时以TimeOutUpdateZwj/UpdateXwjTimeOut通知
+        /// </summary>
+        public const int FILE_ACK_TIMEOUT = 10000;
 
         private readonly object _lock = new object();
         private List<Device> _listDev = new List<Device>();
         private List<Channel> _listChl = new List<Channel>();
         private readonly Dictionary<int, object> _dicOwner = new Dictionary<int, object>();
-        private readonly Dictionary<int, KeyValuePair<FilePush, int>> _dicFilePush = new Dictionary<int, KeyValuePair<FilePush, int>>();
+        private readonly Dictionary<int, FilePacket> _dicFilePush = new Dictionary<int, FilePacket>();
         private readonly string _clientVersion;
 
         public SysConfigParam.Language_Tpye Language { get; set; }
@@ -318,9 +323,46 @@ namespace Network
                 }
                 if (seq != 0)
                 {
-                    _dicFilePush[seq] = new KeyValuePair<FilePush, int>(push, step);
+                    _dicFilePush[seq] = new FilePacket { Push = push, Step = step, Timer = new Timer(OnFileAckTimeOut, seq, FILE_ACK_TIMEOUT, Timeout.Infinite) };
                 }
             }
+        }
+
+        private void OnFileAckTimeOut(object state)
+        {
+            FilePacket pending = TakeFilePacket((int)state);
+            if (pending == null)
+            {
+                return;
+            }
+            FilePush push = pending.Push;
+            LogFile.LogErr(string.Format("设备{0}-{1}升级包第{2}帧回应超时", push.DevType, push.DevID, pending.Step));
+            RaiseMsg(new NetEvent { MsgType = push.Name == "UpdateZwj" ? NetEvent.type.TimeOutUpdateZwj : NetEvent.type.UpdateXwjTimeOut, DevType = push.DevType, DevID = push.DevID });
+        }
+
+        /// <summary>
+        /// 取出等待确认的一帧并停止其超时
+        /// </summary>
+        private FilePacket TakeFilePacket(int seq)
+        {
+            lock (_dicFilePush)
+            {
+                FilePacket pending;
+                if (!_dicFilePush.TryGetValue(seq, out pending))
+                {
+                    return null;
+                }
+                _dicFilePush.Remove(seq);
+                pending.Timer.Dispose();
+                return pending;
+            }
+        }
+
+        private class FilePacket
+        {
+            public FilePush Push;
+            public int Step;
+            public Timer Timer;
         }
 
         private class FilePush
@@ -361,6 +403,10 @@ namespace Network
             }
             lock (_dicFilePush)
             {
+                foreach (FilePacket pending in _dicFilePush.Values)
+                {
+                    pending.Timer.Dispose();
+                }
                 _dicFilePush.Clear();
             }
             RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_SERVER_OFFLINE });
@@ -452,17 +498,13 @@ namespace Network
         /// </summary>
         private void OnFileAck(int seq, uint result)
         {
-            KeyValuePair<FilePush, int> pending;
-            lock (_dicFilePush)
+            FilePacket pending = TakeFilePacket(seq);
+            if (pending == null)
             {
-                if (!_dicFilePush.TryGetValue(seq, out pending))
-                {
-                    return;
-                }
-                _dicFilePush.Remove(seq);
+                return;
             }
-            FilePush push = pending.Key;
-            int step = pending.Value;
+            FilePush push = pending.Push;
+            int step = pending.Step;
             NetEvent e = new NetEvent { DevType = push.DevType, DevID = push.DevID, Result = result };
             if (push.Name == "UpdateZwj")
             {

@@ -440,8 +440,10 @@ namespace BtsServer
                     {
                         dev.XwjImage = dev.Receiving.ToArray();
                         string ver = ImageVersion(dev.XwjImage);
-                        foreach (byte xwjID in dev.XwjImageTargets)
+                        for (int i = 0; i < dev.XwjImageTargets.Length; i++)
                         {
+                            byte xwjID = dev.XwjImageTargets[i];
+                            Broadcast("Event", NetEvent.type.UpdateXwjProgress, devType, devID, (byte)0, 0u, 0, (uint)dev.XwjImageTargets.Length, (uint)i, 100u);
                             Device.XwjInfo xwj;
                             if (ver != null && dev.Dev.DicXwjInfo.TryGetValue(xwjID, out xwj))
                             {
