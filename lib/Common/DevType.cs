@@ -33,8 +33,25 @@ namespace Common
             ZWJ_C5S,
             ZWJ_CCSP,
             XAV08F,
+            BTS9S = 90,
             SINGLE_PLUS_SERIES = 0x80,
             Unknown = 0xFE,
+        }
+
+        /// <summary>
+        /// 9系列设备
+        /// </summary>
+        public static bool Is9S(type t)
+        {
+            return t == type.BTS9S;
+        }
+
+        /// <summary>
+        /// Plus系列设备
+        /// </summary>
+        public static bool IsPlus(type t)
+        {
+            return t == type.SINGLE_PLUS_SERIES;
         }
     }
 }
