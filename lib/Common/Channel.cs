@@ -10,6 +10,10 @@ namespace Common
         public string SvrIP { get; set; }
         public DevType.type DevType { get; set; }
         public ushort DevID { get; set; }
+        /// <summary>
+        /// 通道所在的设备(中位机), 由Network.Client按设备列表设置
+        /// </summary>
+        public Device Zwj { get; set; }
         public byte UnitID { get; set; }
         public int ChlID { get; set; }
         /// <summary>
@@ -20,6 +24,14 @@ namespace Common
         /// 辅助通道所在下位机的板号(从0起)
         /// </summary>
         public int AuxXwjID { get; set; }
+        /// <summary>
+        /// 辅助通道
+        /// </summary>
+        public bool IsAux { get; set; }
+        /// <summary>
+        /// 辅助通道映射到的主通道号
+        /// </summary>
+        public int AuxMapChlID { get; set; }
         public bool IsOnline { get; set; }
         public bool IsRunning { get; set; }
         public uint TestID { get; set; }

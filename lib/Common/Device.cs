@@ -18,6 +18,10 @@ namespace Common
 
         public DevType.type DevType { get; set; }
         public ushort DevID { get; set; }
+        /// <summary>
+        /// 9系列设备的唯一号
+        /// </summary>
+        public uint Nuid { get; set; }
         public bool IsOnline { get; set; }
         /// <summary>
         /// 中位机软件版本

@@ -426,7 +426,7 @@ namespace Network
                         _listChl = (List<Channel>)values[1];
                         foreach (Channel chl in _listChl)
                         {
-                            chl.SvrIP = SvrIP;
+                            JoinChl(chl);
                         }
                     }
                     RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_DEVLIST });
@@ -472,6 +472,10 @@ namespace Network
             {
                 _listDev.RemoveAll(d => d.DevType == dev.DevType && d.DevID == dev.DevID);
                 _listDev.Add(dev);
+                foreach (Channel chl in _listChl.Where(c => c.DevType == dev.DevType && c.DevID == dev.DevID))
+                {
+                    chl.Zwj = dev;
+                }
             }
             RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_DEV_UPDATED, DevType = (byte)dev.DevType, DevID = dev.DevID, Msg1 = dev.IsOnline, Msg2 = (byte)dev.DevType });
         }
@@ -482,7 +486,7 @@ namespace Network
             {
                 foreach (Channel chl in listChl)
                 {
-                    chl.SvrIP = SvrIP;
+                    JoinChl(chl);
                     _listChl.RemoveAll(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.UnitID == chl.UnitID && c.ChlID == chl.ChlID);
                     _listChl.Add(chl);
                 }
@@ -491,6 +495,15 @@ namespace Network
             {
                 RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_CHLINFO, DevType = (byte)dev.Key.DevType, DevID = dev.Key.DevID, Msg1 = dev.ToList() });
             }
+        }
+
+        /// <summary>
+        /// 服务器发来的通道挂到本客户端的设备上
+        /// </summary>
+        private void JoinChl(Channel chl)
+        {
+            chl.SvrIP = SvrIP;
+            chl.Zwj = _listDev.FirstOrDefault(d => d.DevType == chl.DevType && d.DevID == chl.DevID);
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Common;
 
 namespace Network
@@ -29,6 +31,22 @@ namespace Network
         {
             int index = svrIP.IndexOf('(');
             return index < 0 ? svrIP : svrIP.Substring(0, index);
+        }
+
+        /// <summary>
+        /// 唯一号为nuid的设备上的通道
+        /// </summary>
+        public Channel LookForChl(uint nuid, int unitID, int chlID)
+        {
+            return LookForAllChls().FirstOrDefault(c => !c.IsAux && c.Zwj != null && c.Zwj.Nuid == nuid && c.UnitID == unitID && c.ChlID == chlID);
+        }
+
+        /// <summary>
+        /// 唯一号为nuid的设备上的辅助通道
+        /// </summary>
+        public List<Channel> LookForAuxChls(uint nuid)
+        {
+            return LookForAllChls().Where(c => c.IsAux && c.Zwj != null && c.Zwj.Nuid == nuid).ToList();
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace BtsServer
         }
 
         /// <summary>
-        /// 读数据文件: svr/dev/chl/file 行, 格式见随附的devices.txt
+        /// 读数据文件: svr/dev/chl/aux/file 行, 格式见随附的devices.txt
         /// </summary>
         public void Load(string dataFile)
         {
@@ -72,6 +72,7 @@ namespace BtsServer
                         dev.Dev.ZwjGuid = items[4];
                         dev.IP = BitConverter.ToUInt32(IPAddress.Parse(items[5]).GetAddressBytes(), 0);
                         dev.XwjVer = items[6];
+                        dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
                         Devices.Add(dev);
                         break;
@@ -85,6 +86,19 @@ namespace BtsServer
                             XwjID = int.Parse(items[5]),
                             TestID = uint.Parse(items[6]),
                             IsRunning = uint.Parse(items[6]) != 0,
+                            IsOnline = true,
+                        });
+                        break;
+                    case "aux":
+                        Channels.Add(new Channel
+                        {
+                            DevType = ParseDevType(items[1]),
+                            DevID = ushort.Parse(items[2]),
+                            UnitID = byte.Parse(items[3]),
+                            ChlID = byte.Parse(items[4]),
+                            XwjID = int.Parse(items[5]),
+                            IsAux = true,
+                            AuxMapChlID = int.Parse(items[6]),
                             IsOnline = true,
                         });
                         break;

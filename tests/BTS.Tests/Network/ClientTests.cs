@@ -37,6 +37,7 @@ namespace BTS.Tests.Network
             }
             _server.Stop();
             Client.SvrPort = Client.PORT;
+            Client9.SvrPort = Client9.PORT;
         }
 
         private Client Connect()
@@ -67,7 +68,7 @@ namespace BTS.Tests.Network
             Client client = Connect();
 
             Assert.True(client.Connected);
-            Assert.Equal(2, client.LookForAllDev().Count);
+            Assert.Equal(3, client.LookForAllDev().Count);
             Assert.Equal(4, client.LookForChls(DevType.type.dev24_4sV8X_samba, 1).Count);
             Assert.Equal(2, client.LookForChlsByXwjID(DevType.type.dev24_4sV8X_samba, 1, 1).Count);
             Assert.Equal("X_1.0.3", client.LookForDev(DevType.type.dev24_4sV8X_samba, 1).DicXwjInfo[2].Ver);
@@ -82,6 +83,23 @@ namespace BTS.Tests.Network
             Assert.Same(client, off.Client);
             Assert.False(client.Connected);
             Assert.False(client.LookForDev(DevType.type.dev23_4sV2X_samba, 2).IsOnline);
+        }
+
+        [Fact]
+        public void NineSeriesClientFindsChannelsByTheDevicesNuid()
+        {
+            Client9.SvrPort = _server.Port;
+            Client9 client = new Client9("127.0.0.1", this, "9.0", true, SysConfigParam.Language_Tpye.FollowSystem);
+            _clients.Add(client);
+            client.OnLineMsg += e => _events.Add(e);
+            WaitFor(NetEvent.type.DEV_DEVLIST);
+            uint nuid = client.LookForDev(DevType.type.BTS9S, 3).Nuid;
+
+            List<Channel> aux = client.LookForAuxChls(nuid);
+
+            Assert.Equal(new[] { 1, 2 }, aux.Select(c => c.AuxMapChlID).OrderBy(i => i));
+            Assert.False(client.LookForChl(nuid, 1, 2).IsAux);
+            Assert.Same(client.LookForDev(DevType.type.BTS9S, 3), client.LookForChl(nuid, 1, 2).Zwj);
         }
 
         [Fact]
