@@ -77,30 +77,27 @@ namespace BtsServer
                         Devices.Add(dev);
                         break;
                     case "chl":
-                        Channels.Add(new Channel
-                        {
-                            DevType = ParseDevType(items[1]),
-                            DevID = ushort.Parse(items[2]),
-                            UnitID = byte.Parse(items[3]),
-                            ChlID = byte.Parse(items[4]),
-                            XwjID = int.Parse(items[5]),
-                            TestID = uint.Parse(items[6]),
-                            IsRunning = uint.Parse(items[6]) != 0,
-                            IsOnline = true,
-                        });
-                        break;
                     case "aux":
-                        Channels.Add(new Channel
+                        Channel chl = new Channel
                         {
                             DevType = ParseDevType(items[1]),
                             DevID = ushort.Parse(items[2]),
                             UnitID = byte.Parse(items[3]),
                             ChlID = byte.Parse(items[4]),
                             XwjID = int.Parse(items[5]),
-                            IsAux = true,
-                            AuxMapChlID = int.Parse(items[6]),
                             IsOnline = true,
-                        });
+                        };
+                        if (items[0] == "aux")
+                        {
+                            chl.IsAux = true;
+                            chl.AuxMapChlID = int.Parse(items[6]);
+                        }
+                        else
+                        {
+                            chl.TestID = uint.Parse(items[6]);
+                            chl.IsRunning = chl.TestID != 0;
+                        }
+                        Channels.Add(chl);
                         break;
                     case "file":
                         FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).Files.Add(new SimDevice.SimFile
@@ -532,10 +529,10 @@ namespace BtsServer
                         PacketGetBackupFileNameResp resp = new PacketGetBackupFileNameResp(pkt.DevType);
                         if (dev != null)
                         {
-                            List<SimDevice.SimFile> files = dev.Files.Where(f => f.FileType == req.FileType && f.UnitID == req.UnitID).ToList();
+                            List<KeyValuePair<string, byte[]>> files = dev.Files.Where(f => f.FileType == req.FileType && f.UnitID == req.UnitID)
+                                .Select(f => new KeyValuePair<string, byte[]>(f.Name, f.Data)).ToList();
                             resp.TotalFileInfoNum = (uint)files.Count;
-                            resp.ListFileInfo = files.Skip((int)req.GottonFileInfoNum).Take(FILE_NAMES_PER_PAGE)
-                                .Select(f => new PacketGetBackupFileNameResp.FileInfo { FileName = Encoding.UTF8.GetBytes(f.Name), FileLen = (uint)f.Data.Length }).ToList();
+                            resp.ListFileInfo = FileInfos(files, req.GottonFileInfoNum);
                         }
                         return Result(resp, pkt, dev);
                     }
@@ -600,8 +597,7 @@ namespace BtsServer
                         PacketGetSvrBackupFileName req = (PacketGetSvrBackupFileName)pkt;
                         PacketGetSvrBackupFileNameResp resp = new PacketGetSvrBackupFileNameResp(pkt.DevType);
                         resp.TotalFileInfoNum = (uint)svrFiles.Count;
-                        resp.ListFileInfo = svrFiles.Skip((int)req.GottonFileNameNum).Take(FILE_NAMES_PER_PAGE)
-                            .Select(f => new PacketGetBackupFileNameResp.FileInfo { FileName = Encoding.UTF8.GetBytes(f.Key), FileLen = (uint)f.Value.Length }).ToList();
+                        resp.ListFileInfo = FileInfos(svrFiles, req.GottonFileNameNum);
                         return Result(resp, pkt, dev);
                     }
                 case CmdDefine.SET_ZWJ_FILE:
@@ -686,6 +682,15 @@ namespace BtsServer
             PacketResp unknown = new PacketResp(pkt.Cmd, pkt.DevType);
             unknown.Result = 1;
             return Result(unknown, pkt, null);
+        }
+
+        /// <summary>
+        /// 一页文件名: 跳过已取得的gotton个
+        /// </summary>
+        private static List<PacketGetBackupFileNameResp.FileInfo> FileInfos(IEnumerable<KeyValuePair<string, byte[]>> files, uint gotton)
+        {
+            return files.Skip((int)gotton).Take(FILE_NAMES_PER_PAGE)
+                .Select(f => new PacketGetBackupFileNameResp.FileInfo { FileName = Encoding.UTF8.GetBytes(f.Key), FileLen = (uint)f.Value.Length }).ToList();
         }
 
         private static PacketResp Result(PacketResp resp, Packet req, SimDevice dev)
