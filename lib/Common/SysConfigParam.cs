@@ -8,6 +8,9 @@ namespace Common
     /// </summary>
     public class SysConfigParam
     {
+        public SystemUnit SysUnit = new SystemUnit();
+        public SystemSet sysSet = new SystemSet();
+
         public enum Language_Tpye
         {
             FollowSystem,

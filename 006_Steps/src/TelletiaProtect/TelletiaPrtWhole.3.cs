@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Common.Resource;
-using Common.Unit;
-using CommonCtrlEx;
 using Common;
+using static Common.Unit;
 
 
 namespace Steps.TelletiaProtect
