@@ -90,7 +90,15 @@ namespace Network
                     object[] values;
                     while (!_disposed && NetCodec.ReadFrame(_stream, out name, out seq, out values))
                     {
-                        OnFrame(name, seq, values);
+                        // 处理函数的异常只记日志, 不断开连接
+                        try
+                        {
+                            OnFrame(name, seq, values);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogFile.LogErr(ex.ToString());
+                        }
                     }
                 }
                 catch (Exception ex)
