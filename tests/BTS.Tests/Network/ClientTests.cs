@@ -170,6 +170,21 @@ namespace BTS.Tests.Network
         }
 
         [Fact]
+        public void HandlerThatThrowsDoesNotDropTheConnection()
+        {
+            Client client = Connect();
+            client.OnLineMsg += e => { throw new InvalidOperationException("handler fault"); };
+
+            client.SendGetZwjVer(DevType.type.dev23_4sV2X_samba, 2, null);
+            WaitFor(NetEvent.type.RespGetZwjVer);
+            client.SendGetZwjIP(DevType.type.dev23_4sV2X_samba, 2, null);
+            NetEvent ip = WaitFor(NetEvent.type.RespGetZwjIP);
+
+            Assert.True(client.Connected);
+            Assert.Equal(0x0100007Fu, ip.Msg1);
+        }
+
+        [Fact]
         public void SetForAnUnknownDeviceFails()
         {
             Client client = Connect();
