@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace Common
+{
+    /// <summary>
+    /// 设备下的一个通道, 由Network.Client按服务器的通道列表维护
+    /// </summary>
+    public partial class Channel
+    {
+        public string SvrIP { get; set; }
+        public DevType.type DevType { get; set; }
+        public ushort DevID { get; set; }
+        /// <summary>
+        /// 通道所在的设备(中位机), 由Network.Client按设备列表设置
+        /// </summary>
+        public Device Zwj { get; set; }
+        public byte UnitID { get; set; }
+        public int ChlID { get; set; }
+        /// <summary>
+        /// 所在下位机的板号(从0起)
+        /// </summary>
+        public int XwjID { get; set; }
+        /// <summary>
+        /// 辅助通道所在下位机的板号(从0起)
+        /// </summary>
+        public int AuxXwjID { get; set; }
+        /// <summary>
+        /// 辅助通道
+        /// </summary>
+        public bool IsAux { get; set; }
+        /// <summary>
+        /// 辅助通道映射到的主通道号
+        /// </summary>
+        public int AuxMapChlID { get; set; }
+        public bool IsOnline { get; set; }
+        public bool IsRunning { get; set; }
+        public uint TestID { get; set; }
+        public string Remark { get; set; }
+        public string Barcode { get; set; }
+        /// <summary>
+        /// 以本通道为首的并联通道
+        /// </summary>
+        public List<Channel> ParallChls { get; set; } = new List<Channel>();
+    }
+}
