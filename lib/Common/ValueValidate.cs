@@ -14,5 +14,23 @@ namespace Common
         {
             return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
         }
+
+        /// <summary>
+        /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
+        /// </summary>
+        public static uint MakeDevUid(byte devType, int devID)
+        {
+            return ((uint)devType << 16) | (ushort)devID;
+        }
+
+        public static byte GetDevTypeFromDevUid(uint devUid)
+        {
+            return (byte)(devUid >> 16);
+        }
+
+        public static ushort GetDevIDFromDevUid(uint devUid)
+        {
+            return (ushort)(devUid & 0xFFFF);
+        }
     }
 }
