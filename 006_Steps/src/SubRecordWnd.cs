@@ -63,9 +63,9 @@ namespace Steps
         private void SubRecordWnd_Load(object sender, EventArgs e)
         {
             RefreshLanguage();
-            comboBoxType.Items.Add(RecordStep.Text(RecordStep.recordType.CV));
-            comboBoxType.Items.Add(RecordStep.Text(RecordStep.recordType.CP));
-            comboBoxType.Items.Add(RecordStep.Text(RecordStep.recordType.Resistor));
+            comboBoxType.Items.Add(RecordStep.Text(RecordStep.type.CV));
+            comboBoxType.Items.Add(RecordStep.Text(RecordStep.type.CP));
+            comboBoxType.Items.Add(RecordStep.Text(RecordStep.type.Resistor));
             comboBoxType.Text = RecordStep.Text(this.Record.RecordType);
             txtL.Text = _sysConfig.SysUnit.ToDisplayValueStr(this.Record.Low,
                 RecordStep.UnitType(this.Record.RecordType), _currRange, true, 0);
@@ -222,8 +222,8 @@ namespace Steps
 
             if (type == RecordStep.type.Resistor)
             {
-                txtL.TextInputType = LimitTextBox.InputType.PositiveDecimal;
-                txtH.TextInputType = LimitTextBox.InputType.PositiveDecimal;
+                txtL.TextInputType = LimitTextBox.InputType.PositiveDouble;
+                txtH.TextInputType = LimitTextBox.InputType.PositiveDouble;
 
                 // 如果已输入小于0的数，则清除
                 double min = 0;
@@ -244,8 +244,8 @@ namespace Steps
             }
             else
             {
-                txtL.TextInputType = LimitTextBox.InputType.Decimal;
-                txtH.TextInputType = LimitTextBox.InputType.Decimal;
+                txtL.TextInputType = LimitTextBox.InputType.Double;
+                txtH.TextInputType = LimitTextBox.InputType.Double;
             }
         }
     }

@@ -1,0 +1,281 @@
+using System;
+using System.Globalization;
+
+namespace Common
+{
+    /// <summary>
+    /// 系统显示单位：每个物理量一个前缀号（见 Unit.UnitIndex），数据以基本单位保存
+    /// </summary>
+    public class SystemUnit
+    {
+        public int Time;
+        public int StepEditTime;
+        public int Volt;
+        public int Curr;
+        public int Cap;
+        public int Eng;
+        public int Pow;
+        public int IR;
+        public int Temp;
+        public int Weight;
+        public int F;
+        public int Pa;
+        public int Length;
+
+        /// <summary>
+        /// 各物理量显示的小数位数（文字），空为不限
+        /// </summary>
+        public string RadioTime = "";
+        public string RadioVolt = "";
+        public string RadioCurr = "";
+        public string RadioCap = "";
+        public string RadioEng = "";
+        public string RadioPow = "";
+        public string RadioIR = "";
+        public string RadioTemp = "";
+        public string RadioWeight = "";
+        public string RadioF = "";
+        public string RadioPa = "";
+        public string RadioLength = "";
+
+        /// <summary>
+        /// 预设单位: Cus1 为 V/A/Ah/Wh/W, Cus2 电流容量能量功率用 mA/mAh/mWh/mW, Cus3 再加电压用 mV
+        /// </summary>
+        public static SystemUnit GetDefUnit(Unit.UnitIndex index)
+        {
+            SystemUnit unit = new SystemUnit();
+            if (index == Unit.UnitIndex.Cus2 || index == Unit.UnitIndex.Cus3)
+            {
+                unit.Curr = 1;
+                unit.Cap = 1;
+                unit.Eng = 1;
+                unit.Pow = 1;
+            }
+            if (index == Unit.UnitIndex.Cus3)
+            {
+                unit.Volt = 1;
+            }
+            return unit;
+        }
+
+        public SystemUnit Clone()
+        {
+            return (SystemUnit)MemberwiseClone();
+        }
+
+        private int Prefix(Unit.type t)
+        {
+            switch (t)
+            {
+                case Unit.type.Time: return Time;
+                case Unit.type.StepTime: return StepEditTime;
+                case Unit.type.Volt: return Volt;
+                case Unit.type.Curr: return Curr;
+                case Unit.type.Cap: return Cap;
+                case Unit.type.Eng: return Eng;
+                case Unit.type.Pow: return Pow;
+                case Unit.type.IR: return IR;
+                case Unit.type.Temp: return Temp;
+                case Unit.type.Weight: return Weight;
+                case Unit.type.F: return F;
+                case Unit.type.Pa: return Pa;
+                case Unit.type.Length: return Length;
+                default: return 0;
+            }
+        }
+
+        private string Radio(Unit.type t)
+        {
+            switch (t)
+            {
+                case Unit.type.Time: case Unit.type.StepTime: return RadioTime;
+                case Unit.type.Volt: return RadioVolt;
+                case Unit.type.Curr: return RadioCurr;
+                case Unit.type.Cap: return RadioCap;
+                case Unit.type.Eng: return RadioEng;
+                case Unit.type.Pow: return RadioPow;
+                case Unit.type.IR: return RadioIR;
+                case Unit.type.Temp: return RadioTemp;
+                case Unit.type.Weight: return RadioWeight;
+                case Unit.type.F: return RadioF;
+                case Unit.type.Pa: return RadioPa;
+                case Unit.type.Length: return RadioLength;
+                default: return "";
+            }
+        }
+
+        /// <summary>
+        /// 物理量的显示单位
+        /// </summary>
+        public Unit.UnitIndex GetUnitIndex(Unit.type t)
+        {
+            return t == Unit.type.noType ? Unit.UnitIndex.None : Unit.GetUnit(t, Prefix(t));
+        }
+
+        public string GetUnitStr(Unit.type t)
+        {
+            return Unit.Text(GetUnitIndex(t));
+        }
+
+        /// <summary>
+        /// 显示值（文字）转为基本单位，空或非数字为 0
+        /// </summary>
+        public double ToBaseValue(string value, Unit.type t)
+        {
+            return ToBaseValue(value, GetUnitIndex(t));
+        }
+
+        public static double ToBaseValue(string value, Unit.UnitIndex u)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return 0;
+            }
+            return v * Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 基本单位的值转为显示单位
+        /// </summary>
+        public double ToDisplayValue(double value, Unit.type t)
+        {
+            return value / Unit.GetScale(GetUnitIndex(t));
+        }
+
+        /// <summary>
+        /// 基本单位的值转为显示文字。decimals 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
+        /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
+        /// </summary>
+        public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        {
+            int radio;
+            if (decimals <= 0)
+            {
+                decimals = int.TryParse(Radio(t), out radio) ? radio : -1;
+            }
+            return Format(ToDisplayValue(value, t), bTrimZero, decimals);
+        }
+
+        public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return "";
+            }
+            return ToDisplayValueStr(v, t, currRange, bTrimZero, decimals);
+        }
+
+        public string ToDisplayTempStr(string value, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.Temp, 0, bTrimZero);
+        }
+
+        public string ToDisplayTemp(double value)
+        {
+            return ToDisplayValueStr(value, Unit.type.Temp);
+        }
+
+        public string ToDisplayCurrStr(string value, double currRange, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.Curr, currRange, bTrimZero);
+        }
+
+        public string ToDisplayVoltStr(string value, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.Volt, 0, bTrimZero);
+        }
+
+        /// <summary>
+        /// 秒数的显示文字
+        /// </summary>
+        public string ToDisplayTime(double seconds)
+        {
+            return seconds.ToString("0.###", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 显示值(文字)换成基本单位的值(文字); 不是数字时原样返回
+        /// </summary>
+        public string ToBaseValueStr(string value, Unit.type t)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return value;
+            }
+            return ToBaseValue(value, t).ToString("R", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)换成指定单位的值
+        /// </summary>
+        public static double ToDisplayValue(string value, Unit.UnitIndex u)
+        {
+            double v;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v);
+            return v / Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 指定单位的值换成基本单位的值
+        /// </summary>
+        public static double ToBaseValue(double value, Unit.UnitIndex u)
+        {
+            return value * Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 显示的时间换成秒: 时:分:秒 格式, 或指定单位的数值
+        /// </summary>
+        public static double GetTimeFromDispaly(string text, Unit.UnitIndex u)
+        {
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return 0;
+            }
+            if (text.Contains(":"))
+            {
+                double seconds = 0;
+                foreach (string part in text.Split(':'))
+                {
+                    seconds = seconds * 60 + double.Parse(part, CultureInfo.CurrentCulture);
+                }
+                return seconds;
+            }
+            return double.Parse(text, CultureInfo.CurrentCulture) * Unit.GetScale(u);
+        }
+
+        private static string Format(double v, bool bTrimZero, int decimals)
+        {
+            if (decimals < 0)
+            {
+                return v.ToString("0.######", CultureInfo.CurrentCulture);
+            }
+            string s = v.ToString("F" + decimals, CultureInfo.CurrentCulture);
+            string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            if (bTrimZero && s.Contains(sep))
+            {
+                s = s.TrimEnd('0').TrimEnd(sep.ToCharArray());
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// 秒数显示为 时:分:秒；bMs 带毫秒，bShowZeroHour 小时为 0 时也显示
+        /// </summary>
+        public static string SetTimeDispaly(double seconds, bool bMs, bool bShowZeroHour)
+        {
+            TimeSpan ts = TimeSpan.FromSeconds(seconds);
+            long hours = (long)ts.TotalHours;
+            string s = (hours > 0 || bShowZeroHour) ? string.Format("{0:00}:{1:00}:{2:00}", hours, ts.Minutes, ts.Seconds)
+                : string.Format("{0:00}:{1:00}", ts.Minutes, ts.Seconds);
+            if (bMs)
+            {
+                s += string.Format(".{0:000}", ts.Milliseconds);
+            }
+            return s;
+        }
+    }
+}

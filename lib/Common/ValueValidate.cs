@@ -1,0 +1,37 @@
+using System.Text.RegularExpressions;
+
+namespace Common
+{
+    /// <summary>
+    /// 输入值校验
+    /// </summary>
+    public class ValueValidate
+    {
+        /// <summary>
+        /// 是否为数字(可带负号和小数)
+        /// </summary>
+        public static bool IsNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 设备唯一号: 设备类型 * 10000 + 设备号, 如服务器数据库的 dev_uid (dev_uid / 10000 为类型, dev_uid % 10000 为设备号);
+        /// (类型+1, 0) 即为该类型之后的第一个号
+        /// </summary>
+        public static uint MakeDevUid(byte devType, int devID)
+        {
+            return (uint)(devType * 10000 + devID);
+        }
+
+        public static byte GetDevTypeFromDevUid(uint devUid)
+        {
+            return (byte)(devUid / 10000);
+        }
+
+        public static ushort GetDevIDFromDevUid(uint devUid)
+        {
+            return (ushort)(devUid % 10000);
+        }
+    }
+}
