@@ -250,9 +250,9 @@ namespace Common
         }
 
         /// <summary>
-        /// 读出一个通道的总线映射; 表里没有时为 null
+        /// 读出一个通道的总线映射; 表里没有时, bAll 为真得到各列表为空的一条, 否则为 null
         /// </summary>
-        private static BusIndexMap GetBusIndexMap(string svrIP, Channel chl)
+        private static BusIndexMap GetBusIndexMap(string svrIP, Channel chl, bool bAll)
         {
             BusIndexMap map = new BusIndexMap();
             map.DevUid = ValueValidate.MakeDevUid((byte)chl.DevType, chl.DevID);
@@ -265,7 +265,7 @@ namespace Common
                 new MySqlParameter("@dev_uid", map.DevUid), new MySqlParameter("@unit_id", map.UnitID), new MySqlParameter("@chl_id", map.ChlID));
             if (dv.Count <= 0)
             {
-                return null;
+                return bAll ? map : null;
             }
             map.ListCanBusIndex = ParseBusList(Sql.ParseStr(dv, 0, "can_bus_index"));
             map.ListMsgChl = ParseBusList(Sql.ParseStr(dv, 0, "msg_chl"));
@@ -278,7 +278,7 @@ namespace Common
         /// </summary>
         public static List<BusIndexMap> GetListBusIndexMap(string svrIP, List<Channel> listChl)
         {
-            return listChl.Select(chl => GetBusIndexMap(svrIP, chl)).Where(map => map != null).ToList();
+            return listChl.Select(chl => GetBusIndexMap(svrIP, chl, false)).Where(map => map != null).ToList();
         }
 
         /// <summary>
@@ -286,17 +286,7 @@ namespace Common
         /// </summary>
         public static List<BusIndexMap> GetAllListBusIndexMap(string svrIP, List<Channel> listChl)
         {
-            List<BusIndexMap> listMap = new List<BusIndexMap>();
-            foreach (Channel chl in listChl)
-            {
-                BusIndexMap map = GetBusIndexMap(svrIP, chl);
-                if (map == null)
-                {
-                    map = new BusIndexMap { DevUid = ValueValidate.MakeDevUid((byte)chl.DevType, chl.DevID), DevID = chl.DevID, UnitID = chl.UnitID, ChlID = chl.ChlID, UnitIDDisplay = chl.UnitID, ChlIDDisplay = chl.ChlID };
-                }
-                listMap.Add(map);
-            }
-            return listMap;
+            return listChl.Select(chl => GetBusIndexMap(svrIP, chl, true)).ToList();
         }
 
         /// <summary>
