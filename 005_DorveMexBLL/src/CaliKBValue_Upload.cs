@@ -143,7 +143,7 @@ namespace DorveMex.BLL
                 // call's catch.
                 listOutPutData.Clear();
                 var jsonText = JsonConvert.SerializeObject(req);
-                string url = @"https://api.calibration.example/calibration/api/Calibration/sample_kb";
+                string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
                 LogNC.LogHit(string.Format("上传KB值接口:{0}\n上传参数为:{1}", url, jsonText));
                 var client = new RestClient(url);
                 // A timeout of -1 means no timeout, so a hung service blocks this worker thread
@@ -292,7 +292,7 @@ namespace DorveMex.BLL
                                     _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliKBDataDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedKBData");
                                     foreach (string reqJson in _listUpFailedKBDataTmp)
                                     {
-                                        string url = @"https://api.calibration.example/calibration/api/Calibration/sample_kb";
+                                        string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
                                         LogNC.LogHit(string.Format("上传离线KB值接口:{0}\n上传参数为:{1}", url, reqJson));
                                         var client = new RestClient(url);
                                         client.Timeout = -1;

@@ -107,7 +107,7 @@ namespace DorveMex.BLL
                 Logintype.password = ReadIni_GetCaliTaskID("password", "");
                 Logintype.appKey = "YOUR_APP_KEY";
                 string data = JsonConvert.SerializeObject(Logintype);
-                string url = "https://login.example/api/Check/Login";
+                string url = CaliServer.Url("https://login.example/api/Check/Login");
                 LogNC.LogHit(string.Format("ERP登录接口:{0}", url));
 
                 RestClient client = new RestClient(url);
@@ -308,7 +308,7 @@ namespace DorveMex.BLL
                 //序列化json
                 string data = JsonConvert.SerializeObject(UpRTData_model);
 
-                string url = "https://calibration.example/calibration/api/Calibration/v4/sample";
+                string url = CaliServer.Url("https://calibration.example/calibration/api/Calibration/v4/sample");
                 LogNC.LogHit(string.Format("上传实时数据接口:{0}\n上传参数为:{1}", url,data));
 
                 RestClient client = new RestClient(url);
@@ -638,7 +638,7 @@ namespace DorveMex.BLL
                                     foreach (var data in listRes)
                                     {
                                         //上传
-                                        string url = "https://calibration.example/calibration/api/Calibration/v4/sample";
+                                        string url = CaliServer.Url("https://calibration.example/calibration/api/Calibration/v4/sample");
                                         LogNC.LogHit(string.Format("上传离线实时数据接口:{0}\n上传参数为:{1}", url,data));
                                         RestClient client = new RestClient(url);
                                         client.Timeout = -1;

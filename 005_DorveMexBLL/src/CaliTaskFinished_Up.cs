@@ -101,7 +101,7 @@ namespace DorveMex.BLL
                 // Every task ID in the batch goes in one request, so the service accepts or
                 // rejects them all together.
                 var jsonText = JsonConvert.SerializeObject(listreq);
-                string url = @"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch"; 
+                string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch"); 
 
                 LogNC.LogHit(string.Format("校准任务完成接口:{0}\n上传参数为:{1}", url, jsonText));
                 var client = new RestClient(url);
@@ -241,7 +241,7 @@ namespace DorveMex.BLL
                                     _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliFinishedDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliTaskFinished_Upload.RunThreadUpFailedCaliFinished");
                                     foreach (string reqJson in _listUpFailedKBDataTmp)
                                     {
-                                        string url = @"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch";
+                                        string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch");
                                         LogNC.LogHit(string.Format("上传离线校准任务完成标志接口:{0}\n上传参数为:{1}", url, reqJson));
                                         var client = new RestClient(url);
                                         client.Timeout = -1;

@@ -13,5 +13,6 @@ namespace Common.Log
         MASTER,
         XWJ,
         LIMS,
+        Info,
     }
 }

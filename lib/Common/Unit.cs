@@ -1,0 +1,14 @@
+namespace Common
+{
+    /// <summary>
+    /// 单位
+    /// </summary>
+    public class Unit
+    {
+        public enum UnitIndex
+        {
+            V,
+            A,
+        }
+    }
+}
