@@ -138,9 +138,9 @@ namespace DorveMex.BLL
                 }
                  req.data = reqData;
                 
-                // The caller's list is emptied before the post. On a 401 the recursive call
-                // therefore receives an empty list, and listOutPutData[0] throws inside that
-                // call's catch.
+                // The caller's list is emptied before the post; a copy is kept for the resend
+                // after a new login on a 401.
+                List<KBValue> listRetry = new List<KBValue>(listOutPutData);
                 listOutPutData.Clear();
                 var jsonText = JsonConvert.SerializeObject(req);
                 string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
@@ -167,9 +167,8 @@ namespace DorveMex.BLL
                         _logInfo.SendTip(Leaver.LOG, str);
                         return false;
                     }
-                    // The retry receives the already-cleared list, and this path does not save the
-                    // JSON to the failed-upload cache.
-                    if (!KBValue_Upload(listOutPutData)) return false;
+                    // This path does not save the JSON to the failed-upload cache.
+                    if (!KBValue_Upload(listRetry)) return false;
                         
                     
                 }

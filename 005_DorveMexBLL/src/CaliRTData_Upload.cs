@@ -302,7 +302,9 @@ namespace DorveMex.BLL
                 }
                 UpRTData_model.data = listData;
                 // The rows are dropped from the caller's buffer before sending. A failed send is
-                // kept only as the serialized JSON through SaveCaliUpFailedData, not as rows.
+                // kept only as the serialized JSON through SaveCaliUpFailedData, not as rows; a
+                // copy is kept for the resend after a new login.
+                List<CaliGridDate> listRetry = new List<CaliGridDate>(listOutPutData);
                 listOutPutData.Clear();//清空列表
 
                 //序列化json
@@ -322,8 +324,7 @@ namespace DorveMex.BLL
                 IRestResponse response = client.Execute(request);
 
                 GetRtSampleValueRes ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
-                // On 401 the method logs in again and calls itself with the same buffer, which has
-                // already been cleared above.
+                // On 401 the method logs in again and calls itself with the rows of this batch.
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     if (!GetToken_login())
@@ -335,7 +336,7 @@ namespace DorveMex.BLL
                     }
                     else
                     {
-                        return RTData_Upload(listOutPutData, ref dicSeqId);
+                        return RTData_Upload(listRetry, ref dicSeqId);
                     }
                 }
 

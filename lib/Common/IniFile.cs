@@ -73,7 +73,7 @@ namespace Common
                     if (pos > 0 && string.Equals(line.Substring(0, pos).Trim(), key, StringComparison.OrdinalIgnoreCase))
                     {
                         lines[i] = key + "=" + value;
-                        File.WriteAllLines(file, lines, Encoding.UTF8);
+                        File.WriteAllLines(file, lines, new UTF8Encoding(false));
                         return;
                     }
                 }
@@ -88,7 +88,7 @@ namespace Common
                     sectionEnd = header + 1;
                 }
                 lines.Insert(sectionEnd, key + "=" + value);
-                File.WriteAllLines(file, lines, Encoding.UTF8);
+                File.WriteAllLines(file, lines, new UTF8Encoding(false));
             }
         }
     }

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using CaliService;
+using Common;
+using Common.Cail;
+using Common.Log;
+using DorveMex.BLL;
+using Xunit;
+
+namespace BTS.Tests.DorveMex
+{
+    /// <summary>
+    /// The uploads share GetCaliTaskID.ini and static queues: one collection, run one after another.
+    /// </summary>
+    [Collection("CaliService")]
+    public class CaliUploadTests : IDisposable
+    {
+        private class TipLog : ITipLog
+        {
+            public List<string> Tips = new List<string>();
+
+            public void SendTip(Leaver leaver, string msg)
+            {
+                lock (Tips)
+                    Tips.Add(msg);
+            }
+        }
+
+        private readonly int _port;
+        private CaliServiceHost _service;
+        private readonly List<Thread> _threads = new List<Thread>();
+        private readonly TipLog _log = new TipLog();
+
+        public CaliUploadTests()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            _port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            _service = new CaliServiceHost(_port);
+            _service.Start();
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("CaliServer", "http://127.0.0.1:" + _port);
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("account", "cali01");
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("password", "pw");
+            new CaliRTData_Upload(_log);
+            new CaliKBValue_Upload(_log);
+            new CaliTaskFinished_Up(_log);
+        }
+
+        public void Dispose()
+        {
+            foreach (Thread t in _threads)
+                t.Abort();
+            _service.Stop();
+        }
+
+        private void Run(ThreadStart start)
+        {
+            Thread t = new Thread(start) { IsBackground = true };
+            t.Start();
+            _threads.Add(t);
+        }
+
+        private static bool WaitFor(Func<bool> cond)
+        {
+            for (int i = 0; i < 200 && !cond(); i++)
+                Thread.Sleep(50);
+            return cond();
+        }
+
+        private static CaliGridDate Row(double setValue)
+        {
+            CailBox box = new CailBox { IP = "127.0.0.1", DevID = 1, VoltRange = 50000 };
+            box.dicCaliTaskID["127.0.0.1_1"] = 900;
+            box.dicCaliTaskID["127.0.0.1_1_2"] = 901;
+            return new CaliGridDate
+            {
+                IP = "127.0.0.1", Dev = 1, ChlID = 2, caliChl = new CaliChannel(box, 2), cali_action = 1,
+                byCaliType = 0x11, dRangeVal = 5, SetValue = setValue, MeterValue = setValue + 1, ShowValue = setValue - 1,
+                StartTime = DateTime.Now,
+            };
+        }
+
+        [Fact]
+        public void QueuedSamplesArePostedByTheUploadThread()
+        {
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            CaliRTData_Upload.AddUploadRTData(Row(25000));
+            Run(CaliRTData_Upload.RunThreadUploadRTData);
+
+            Assert.True(WaitFor(() => _service.Bodies("sample").Count == 1));
+            string body = _service.Bodies("sample")[0];
+            Assert.Contains("\"task_id\":900", body);
+            Assert.Contains("\"task_sub_id\":901", body);
+            Assert.Contains("\"control_value\":2.5", body);
+            Assert.Contains("\"cali_scale\":50.0", body);
+        }
+
+        [Fact]
+        public void BadTokenLogsInAgainAndSendsTheBatch()
+        {
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("Token", "expired");
+            List<CaliGridDate> rows = new List<CaliGridDate> { Row(10000) };
+            Dictionary<long, short> seq = new Dictionary<long, short>();
+
+            Assert.True(CaliRTData_Upload.RTData_Upload(rows, ref seq));
+            Assert.Contains("cali01", _service.Bodies("Login").Single());
+            Assert.NotEqual("expired", CaliRTData_Upload.ReadIni_GetCaliTaskID("Token", ""));
+            Assert.Single(_service.Bodies("sample"));
+        }
+
+        [Fact]
+        public void QueuedKBValuesArePostedByTheUploadThread()
+        {
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            KBValue kb = new KBValue { ZwjIP = "127.0.0.1", Devid = 1, Chlid = 2, byCaliType = 0x12, rangeVal = 100000, lAD_K = 12345, bError = true, err_code = 7, StartTime = DateTime.Now };
+            kb.dicCaliTaskID["127.0.0.1_1"] = 900;
+            kb.dicCaliTaskID["127.0.0.1_1_2"] = 901;
+            CaliKBValue_Upload.AddUploadKBValue(kb);
+            Run(CaliKBValue_Upload.RunThreadUploadKBValue);
+
+            Assert.True(WaitFor(() => _service.Bodies("sample_kb").Count == 1));
+            string body = _service.Bodies("sample_kb")[0];
+            Assert.Contains("\"task_id\":900", body);
+            Assert.Contains("\"state\":3", body);
+            Assert.Contains("\"range\":10.0", body);
+            Assert.Contains("\"AD_K_value\":12345", body);
+            Assert.Contains("\"conclusion\":2", body);
+        }
+
+        [Fact]
+        public void FinishedTasksArePostedAsOneBatch()
+        {
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            CaliTaskFinished_Up.AddUploadCaliTaskFinished(900);
+            CaliTaskFinished_Up.AddUploadCaliTaskFinished(901);
+            Run(CaliTaskFinished_Up.RunThreadUploadCaliTaskFinished);
+
+            Assert.True(WaitFor(() => _service.Bodies("complete_conclusion_betch").Count == 1));
+            Assert.Equal("[{\"task_id\":900},{\"task_id\":901}]", _service.Bodies("complete_conclusion_betch")[0]);
+        }
+
+        [Fact]
+        public void BatchFailedWhileServiceIsDownIsResentLater()
+        {
+            string dir = Common.BTS.ConfigDir() + "/CaliUpFailedData";
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            Dictionary<long, short> seq = new Dictionary<long, short>();
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            Assert.True(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(10000) }, ref seq));
+
+            _service.Stop();
+            Assert.False(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(20000) }, ref seq));
+            Assert.Single(Directory.GetFiles(dir));
+
+            // back after a second, so the next success names a new failed-data file
+            Thread.Sleep(1100);
+            _service = new CaliServiceHost(_port);
+            _service.Start();
+            Assert.True(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(30000) }, ref seq));
+            Run(CaliRTData_Upload.RunThreadUpFailedData);
+
+            Assert.True(WaitFor(() => _service.Bodies("sample").Count == 2));
+            Assert.Contains("\"control_value\":2.0", _service.Bodies("sample")[1]);
+            Assert.True(WaitFor(() => Directory.GetFiles(dir).Length == 0));
+        }
+    }
+}
