@@ -4,27 +4,18 @@
 // (discharge finished).
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 
 namespace ModbusFixture
 {
-    public class ModbusFixtureHost
+    public class ModbusFixtureHost : TcpStandIn
     {
         public const ushort StatusRegister = 30001;
-        private readonly TcpListener _listener;
         private readonly Dictionary<ushort, ushort> _holding = new Dictionary<ushort, ushort>();
         private readonly Dictionary<ushort, ushort> _input = new Dictionary<ushort, ushort>();
 
-        public ModbusFixtureHost(int port)
+        public ModbusFixtureHost(int port) : base(port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
-        }
-
-        public int Port
-        {
-            get { return ((IPEndPoint)_listener.LocalEndpoint).Port; }
         }
 
         public ushort Holding(ushort address)
@@ -39,75 +30,22 @@ namespace ModbusFixture
                 return _input.ContainsKey(address) ? _input[address] : (ushort)0;
         }
 
-        public void Start()
+        protected override void Serve(NetworkStream stream)
         {
-            _listener.Start();
-            new Thread(Accept) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
-        private void Accept()
-        {
-            while (true)
+            byte[] header = new byte[7];
+            while (ReadExactly(stream, header))
             {
-                TcpClient client;
-                try
-                {
-                    client = _listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
+                byte[] pdu = new byte[(header[4] << 8 | header[5]) - 1];
+                if (!ReadExactly(stream, pdu))
                     return;
-                }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
-            }
-        }
-
-        private static bool ReadExactly(NetworkStream stream, byte[] buff)
-        {
-            int read = 0;
-            while (read < buff.Length)
-            {
-                int n;
-                try
-                {
-                    n = stream.Read(buff, read, buff.Length - read);
-                }
-                catch (Exception)
-                {
-                    return false;
-                }
-                if (n <= 0)
-                    return false;
-                read += n;
-            }
-            return true;
-        }
-
-        private void Serve(TcpClient client)
-        {
-            using (client)
-            {
-                NetworkStream stream = client.GetStream();
-                byte[] header = new byte[7];
-                while (ReadExactly(stream, header))
-                {
-                    byte[] pdu = new byte[(header[4] << 8 | header[5]) - 1];
-                    if (!ReadExactly(stream, pdu))
-                        return;
-                    byte[] reply = Handle(pdu);
-                    byte[] frame = new byte[7 + reply.Length];
-                    Array.Copy(header, frame, 4);
-                    frame[4] = (byte)((reply.Length + 1) >> 8);
-                    frame[5] = (byte)(reply.Length + 1);
-                    frame[6] = header[6];
-                    Array.Copy(reply, 0, frame, 7, reply.Length);
-                    stream.Write(frame, 0, frame.Length);
-                }
+                byte[] reply = Handle(pdu);
+                byte[] frame = new byte[7 + reply.Length];
+                Array.Copy(header, frame, 4);
+                frame[4] = (byte)((reply.Length + 1) >> 8);
+                frame[5] = (byte)(reply.Length + 1);
+                frame[6] = header[6];
+                Array.Copy(reply, 0, frame, 7, reply.Length);
+                stream.Write(frame, 0, frame.Length);
             }
         }
 
@@ -170,12 +108,7 @@ namespace ModbusFixture
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 5020;
-            ModbusFixtureHost host = new ModbusFixtureHost(port);
-            host.Start();
-            Console.WriteLine("Modbus fixture stand-in on 127.0.0.1:{0}", port);
-            if (Console.ReadLine() == null)
-                Thread.Sleep(Timeout.Infinite);
-            host.Stop();
+            new ModbusFixtureHost(port).RunUntilEnter("Modbus fixture stand-in");
         }
     }
 }

@@ -3,20 +3,16 @@
 // sign, zero padding) and records the values set.
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 
 namespace TempSource
 {
-    public class TempSourceHost
+    public class TempSourceHost : ModbusFixture.TcpStandIn
     {
-        private readonly TcpListener _listener;
         private readonly List<double> _values = new List<double>();
 
-        public TempSourceHost(int port)
+        public TempSourceHost(int port) : base(port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
         }
 
         /// <summary>
@@ -31,66 +27,18 @@ namespace TempSource
             }
         }
 
-        public void Start()
+        protected override void Serve(NetworkStream stream)
         {
-            _listener.Start();
-            new Thread(Accept) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
-        private void Accept()
-        {
-            while (true)
+            byte[] frame = new byte[10];
+            while (ReadExactly(stream, frame))
             {
-                TcpClient client;
-                try
-                {
-                    client = _listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            using (client)
-            {
-                NetworkStream stream = client.GetStream();
-                byte[] frame = new byte[10];
-                while (true)
-                {
-                    int read = 0;
-                    while (read < frame.Length)
-                    {
-                        int n;
-                        try
-                        {
-                            n = stream.Read(frame, read, frame.Length - read);
-                        }
-                        catch (Exception)
-                        {
-                            return;
-                        }
-                        if (n <= 0)
-                            return;
-                        read += n;
-                    }
-                    uint raw = (uint)(frame[4] << 24 | frame[5] << 16 | frame[6] << 8 | frame[7]);
-                    double value = (raw & 0x7FFFFFFF) / 100.0;
-                    if ((raw & 0x80000000) != 0)
-                        value = -value;
-                    lock (_values)
-                        _values.Add(value);
-                    Console.WriteLine("set {0} (byte count {1})", value, frame[3]);
-                }
+                uint raw = (uint)(frame[4] << 24 | frame[5] << 16 | frame[6] << 8 | frame[7]);
+                double value = (raw & 0x7FFFFFFF) / 100.0;
+                if ((raw & 0x80000000) != 0)
+                    value = -value;
+                lock (_values)
+                    _values.Add(value);
+                Console.WriteLine("set {0} (byte count {1})", value, frame[3]);
             }
         }
 
@@ -100,12 +48,7 @@ namespace TempSource
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
-            TempSourceHost host = new TempSourceHost(port);
-            host.Start();
-            Console.WriteLine("temperature source stand-in on 127.0.0.1:{0}", port);
-            if (Console.ReadLine() == null)
-                Thread.Sleep(Timeout.Infinite);
-            host.Stop();
+            new TempSourceHost(port).RunUntilEnter("temperature source stand-in");
         }
     }
 }
