@@ -17,7 +17,7 @@ namespace FormHost
             switch (args.Length > 0 ? args[0] : "")
             {
                 case "NwCaliUI":
-                    form = new NwCaliUI.NwCaliUI("BTS Client", SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple);
+                    form = new NwCaliUI.NwCaliUI("BTS Client", SysConfigParam.Language_Tpye.Chinese);
                     break;
                 default:
                     Console.WriteLine("FormHost.exe NwCaliUI");

@@ -6,14 +6,11 @@ using System.Threading;
 namespace Common
 {
     /// <summary>
-    /// 程序公共信息: 配置目录, 当前语言
+    /// 程序公共: 目录和语言
     /// </summary>
-    public static class BTS
+    public class BTS
     {
-        /// <summary>
-        /// 当前界面语言
-        /// </summary>
-        public static SysConfigParam.Language_Tpye Language { get; set; }
+        public static SysConfigParam.Language_Tpye Language = SysConfigParam.Language_Tpye.FollowSystem;
 
         /// <summary>
         /// 配置目录: 程序目录下的 Config, 不存在时创建
@@ -29,24 +26,16 @@ namespace Common
         }
 
         /// <summary>
-        /// 按语言设置当前线程的界面文化, 资源文本随之切换
+        /// 切换语言: 设置当前线程和资源的区域
         /// </summary>
-        public static void RefreshLanguage(SysConfigParam.Language_Tpye language, object owner = null)
+        public static void RefreshLanguage(SysConfigParam.Language_Tpye lang, object ctrl = null, bool onlyThread = false)
         {
-            string name;
-            switch (language)
-            {
-                case SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple:
-                    name = "zh-CN";
-                    break;
-                case SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad:
-                    name = "zh-TW";
-                    break;
-                default:
-                    name = "en-US";
-                    break;
-            }
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(name);
+            if (!onlyThread)
+                Language = lang;
+            CultureInfo culture = SysConfigParam.GetCulture(lang);
+            Thread.CurrentThread.CurrentUICulture = culture;
+            Thread.CurrentThread.CurrentCulture = culture;
+            Common.Resource.Resource.Culture = culture;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace NwCaliUI
             InitializeComponent();
             Text = title;
             _language = language;
-            BTS.Language = language;
+            BTS.RefreshLanguage(language);
             _box.CCRangeHigh[0] = 100000;
 
             new CaliRTData_Upload(this);
@@ -61,7 +61,6 @@ namespace NwCaliUI
             if (language != _language)
             {
                 _language = language;
-                BTS.Language = language;
                 BTS.RefreshLanguage(language);
             }
         }
