@@ -71,7 +71,7 @@ namespace NwCaliUI
             this.lblSubTaskID.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.txtSubTaskID.Text = "1001";
             this.txtSubTaskID.Width = 100;
-            this.lblSetValue.Text = "设置值(V)";
+            this.lblSetValue.Text = "设置值(V/A)";
             this.lblSetValue.AutoSize = true;
             this.lblSetValue.Margin = new System.Windows.Forms.Padding(3, 6, 0, 0);
             this.txtSetValue.Text = "2.5";

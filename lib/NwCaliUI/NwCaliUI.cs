@@ -111,7 +111,7 @@ namespace NwCaliUI
         }
 
         /// <summary>
-        /// 设置值(V)换算为基本单位
+        /// 设置值(V 或 A)换算为基本单位
         /// </summary>
         private double SetValue
         {

@@ -1,0 +1,9 @@
+namespace DorveMex.Methods.CaliMethodsEx
+{
+    /// <summary>
+    /// 工装与设备通道的匹配
+    /// </summary>
+    public class ToolMatchup
+    {
+    }
+}
