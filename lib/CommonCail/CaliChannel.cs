@@ -20,7 +20,7 @@ namespace Common.Cail
 
         public override string ToString()
         {
-            return string.Format("{0}-{1}", Box, ChlID + 1);
+            return string.Format("{0}-{1}", Box, ChlID);
         }
     }
 }
