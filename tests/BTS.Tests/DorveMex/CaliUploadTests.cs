@@ -8,7 +8,6 @@ using System.Threading;
 using CaliService;
 using Common;
 using Common.Cail;
-using Common.Log;
 using DorveMex.BLL;
 using Xunit;
 
@@ -20,17 +19,6 @@ namespace BTS.Tests.DorveMex
     [Collection("CaliService")]
     public class CaliUploadTests : IDisposable
     {
-        private class TipLog : ITipLog
-        {
-            public List<string> Tips = new List<string>();
-
-            public void SendTip(Leaver leaver, string msg)
-            {
-                lock (Tips)
-                    Tips.Add(msg);
-            }
-        }
-
         private readonly int _port;
         private CaliServiceHost _service;
         private readonly List<Thread> _threads = new List<Thread>();

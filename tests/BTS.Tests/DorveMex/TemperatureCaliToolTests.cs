@@ -1,6 +1,5 @@
 using System.Threading;
 using Common.Cail;
-using Common.Log;
 using DorveMex.BLL;
 using TempSource;
 using Xunit;
@@ -9,13 +8,6 @@ namespace BTS.Tests.DorveMex
 {
     public class TemperatureCaliToolTests
     {
-        private class TipLog : ITipLog
-        {
-            public void SendTip(Leaver leaver, string msg)
-            {
-            }
-        }
-
         [Fact]
         public void SetValuesReachTheTemperatureSource()
         {
