@@ -6,90 +6,120 @@ using System.Text;
 namespace Common
 {
     /// <summary>
-    /// ini 文件读写: [节] 下的 键=值
+    /// ini 文件读写：Documents 为当前用户文档下的 BTS 目录，Local 为程序目录
     /// </summary>
     public class IniFile
     {
         private static readonly object _lock = new object();
 
-        /// <summary>
-        /// 读取键值, 文件/节/键不存在时返回默认值, 结果最长 nSize-1 个字符
-        /// </summary>
-        public static string Read(string file, string section, string key, string def, int nSize)
+        private static string DocumentsPath(string file)
         {
-            lock (_lock)
-            {
-                string value = def;
-                if (File.Exists(file))
-                {
-                    string curr = null;
-                    foreach (string raw in File.ReadAllLines(file, Encoding.UTF8))
-                    {
-                        string line = raw.Trim();
-                        if (line.StartsWith("[") && line.EndsWith("]"))
-                        {
-                            curr = line.Substring(1, line.Length - 2).Trim();
-                            continue;
-                        }
-                        int pos = line.IndexOf('=');
-                        if (pos > 0 && string.Equals(curr, section, StringComparison.OrdinalIgnoreCase)
-                            && string.Equals(line.Substring(0, pos).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                        {
-                            value = line.Substring(pos + 1).Trim();
-                            break;
-                        }
-                    }
-                }
-                if (value != null && nSize > 0 && value.Length > nSize - 1)
-                {
-                    value = value.Substring(0, nSize - 1);
-                }
-                return value;
-            }
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "BTS", file);
+        }
+
+        private static string LocalPath(string file)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+        }
+
+        public static string ReadDocuments(string file, string section, string key, string def, int nSize = 1024)
+        {
+            return Read(DocumentsPath(file), section, key, def, nSize);
+        }
+
+        public static void WriteDocuments(string file, string section, string key, string value)
+        {
+            Write(DocumentsPath(file), section, key, value);
+        }
+
+        public static string ReadLocal(string file, string section, string key, string def, int nSize = 1024)
+        {
+            return Read(LocalPath(file), section, key, def, nSize);
+        }
+
+        public static void WriteLocal(string file, string section, string key, string value)
+        {
+            Write(LocalPath(file), section, key, value);
         }
 
         /// <summary>
-        /// 写入键值, 没有的节和键会添加
+        /// 读一个键；没有时为 def。值两端的一对引号去掉，长度不超过 nSize-1
         /// </summary>
-        public static void Write(string file, string section, string key, string value)
+        public static string Read(string path, string section, string key, string def, int nSize = 1024)
+        {
+            string value = def;
+            lock (_lock)
+            {
+                List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
+                int index = FindKey(lines, section, key);
+                if (index >= 0)
+                {
+                    string line = lines[index];
+                    value = line.Substring(line.IndexOf('=') + 1).Trim();
+                    if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
+                    {
+                        value = value.Substring(1, value.Length - 2);
+                    }
+                }
+            }
+            if (value != null && nSize > 0 && value.Length > nSize - 1)
+            {
+                value = value.Substring(0, nSize - 1);
+            }
+            return value;
+        }
+
+        public static void Write(string path, string section, string key, string value)
         {
             lock (_lock)
             {
-                List<string> lines = File.Exists(file) ? new List<string>(File.ReadAllLines(file, Encoding.UTF8)) : new List<string>();
-                string curr = null;
-                int sectionEnd = -1;
-                for (int i = 0; i < lines.Count; i++)
+                List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
+                string entry = key + "=" + value;
+                int index = FindKey(lines, section, key);
+                if (index >= 0)
                 {
-                    string line = lines[i].Trim();
-                    if (line.StartsWith("[") && line.EndsWith("]"))
-                    {
-                        curr = line.Substring(1, line.Length - 2).Trim();
-                        continue;
-                    }
-                    if (!string.Equals(curr, section, StringComparison.OrdinalIgnoreCase))
-                        continue;
-                    sectionEnd = i + 1;
-                    int pos = line.IndexOf('=');
-                    if (pos > 0 && string.Equals(line.Substring(0, pos).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                    {
-                        lines[i] = key + "=" + value;
-                        File.WriteAllLines(file, lines, new UTF8Encoding(false));
-                        return;
-                    }
+                    lines[index] = entry;
                 }
-                if (sectionEnd < 0)
+                else
                 {
-                    int header = lines.FindIndex(l => string.Equals(l.Trim(), "[" + section + "]", StringComparison.OrdinalIgnoreCase));
-                    if (header < 0)
+                    int sec = lines.FindIndex(p => p.Trim() == "[" + section + "]");
+                    if (sec < 0)
                     {
                         lines.Add("[" + section + "]");
-                        header = lines.Count - 1;
+                        lines.Add(entry);
                     }
-                    sectionEnd = header + 1;
+                    else
+                    {
+                        int end = sec + 1;
+                        while (end < lines.Count && !lines[end].TrimStart().StartsWith("["))
+                        {
+                            end++;
+                        }
+                        lines.Insert(end, entry);
+                    }
                 }
-                lines.Insert(sectionEnd, key + "=" + value);
-                File.WriteAllLines(file, lines, new UTF8Encoding(false));
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllLines(path, lines.ToArray(), Encoding.UTF8);
             }
+        }
+
+        private static int FindKey(List<string> lines, string section, string key)
+        {
+            bool inSection = false;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string line = lines[i].Trim();
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    inSection = string.Equals(line.Substring(1, line.Length - 2), section, StringComparison.OrdinalIgnoreCase);
+                }
+                else if (inSection && line.Contains("=")
+                    && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                {
+                    return i;
+                }
+            }
+            return -1;
         }
     }
 }

@@ -1,14 +1,137 @@
+using System;
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
-    /// 单位
+    /// 物理量与单位。单位号 UnitIndex = (物理量 &lt;&lt; 4) | 前缀号，前缀号 0 为基本单位（数据以此保存）
     /// </summary>
     public class Unit
     {
+        /// <summary>
+        /// 物理量
+        /// </summary>
+        public enum type
+        {
+            noType,
+            Time,
+            StepTime,
+            Volt,
+            Curr,
+            Cap,
+            Eng,
+            Pow,
+            IR,
+            Temp,
+            Weight,
+            F,
+            Pa,
+            Length,
+            Flow,
+        }
+
         public enum UnitIndex
         {
-            V,
-            A,
+            None = 0,
+            s = (type.Time << 4), min, h, ms,
+            StepS = (type.StepTime << 4), StepMin, StepH, StepMs,
+            V = (type.Volt << 4), mV, uV, kV,
+            A = (type.Curr << 4), mA, uA, kA,
+            Ah = (type.Cap << 4), mAh, uAh, kAh,
+            Wh = (type.Eng << 4), mWh, uWh, kWh,
+            W = (type.Pow << 4), mW, uW, kW,
+            mOhm = (type.IR << 4), Ohm, uOhm, kOhm,
+            DegC = (type.Temp << 4),
+            g = (type.Weight << 4), mg, ug, kg,
+            F = (type.F << 4), mF, uF,
+            Pa = (type.Pa << 4), kPa, MPa,
+            m = (type.Length << 4), mm, um, km,
+            LpM = (type.Flow << 4),
+        }
+
+        public static type TypeOf(UnitIndex u)
+        {
+            return (type)((int)u >> 4);
+        }
+
+        /// <summary>
+        /// 物理量的某个前缀号对应的单位
+        /// </summary>
+        public static UnitIndex GetUnit(type t, int prefix)
+        {
+            return (UnitIndex)(((int)t << 4) | (prefix & 15));
+        }
+
+        /// <summary>
+        /// 单位对基本单位的倍数
+        /// </summary>
+        public static double GetScale(UnitIndex u)
+        {
+            string name = u.ToString();
+            switch (u)
+            {
+                case UnitIndex.min: case UnitIndex.StepMin: return 60;
+                case UnitIndex.h: case UnitIndex.StepH: return 3600;
+                case UnitIndex.ms: case UnitIndex.StepMs: return 1e-3;
+                case UnitIndex.mOhm: return 1;
+                case UnitIndex.Ohm: return 1e3;
+                case UnitIndex.uOhm: return 1e-3;
+                case UnitIndex.kOhm: return 1e6;
+                case UnitIndex.mm: return 1e-3;
+                case UnitIndex.um: return 1e-6;
+                case UnitIndex.km: return 1e3;
+                case UnitIndex.MPa: return 1e6;
+            }
+            if (name.Length > 1 && name[0] == 'm')
+            {
+                return 1e-3;
+            }
+            if (name.Length > 1 && name[0] == 'u')
+            {
+                return 1e-6;
+            }
+            if (name.Length > 1 && name[0] == 'k')
+            {
+                return 1e3;
+            }
+            return 1;
+        }
+
+        /// <summary>
+        /// 单位的显示文字
+        /// </summary>
+        public static string Text(UnitIndex u)
+        {
+            switch (u)
+            {
+                case UnitIndex.None: return "";
+                case UnitIndex.StepS: return "s";
+                case UnitIndex.StepMin: return "min";
+                case UnitIndex.StepH: return "h";
+                case UnitIndex.StepMs: return "ms";
+                case UnitIndex.DegC: return "℃";
+                case UnitIndex.mOhm: return "mΩ";
+                case UnitIndex.Ohm: return "Ω";
+                case UnitIndex.uOhm: return "μΩ";
+                case UnitIndex.kOhm: return "kΩ";
+                case UnitIndex.LpM: return "L/min";
+                default: return u.ToString().Replace('u', 'μ');
+            }
+        }
+
+        /// <summary>
+        /// 由显示文字得到单位；同名时取时间（而非工步时间）的单位，不认识为 None
+        /// </summary>
+        public static UnitIndex GetIndex(string text)
+        {
+            foreach (UnitIndex u in Enum.GetValues(typeof(UnitIndex)).Cast<UnitIndex>())
+            {
+                if (u != UnitIndex.None && Text(u) == text)
+                {
+                    return u;
+                }
+            }
+            return UnitIndex.None;
         }
     }
 }

@@ -20,9 +20,9 @@ namespace NwCaliUI
         private CaliSystemConfig _configCali = new CaliSystemConfig { ToolWaitTime = 3000 };
         private TemperatureCaliTool _temperatureCaliTool;
         /// <summary>
-        /// 被校准的箱子: 电压量程 5V, 电流量程 10A(基本单位 0.1mV / 0.1mA)
+        /// 被校准的箱子: 电压量程 5V, 电流量程 10A
         /// </summary>
-        private CailBox _box = new CailBox { VoltRange = 50000 };
+        private CailBox _box = new CailBox { VoltRange = 5 };
 
         public NwCaliUI(string title, SysConfigParam.Language_Tpye language)
         {
@@ -30,7 +30,7 @@ namespace NwCaliUI
             Text = title;
             _language = language;
             BTS.RefreshLanguage(language);
-            _box.CCRangeHigh[0] = 100000;
+            _box.CCRangeHigh[0] = 10;
 
             new CaliRTData_Upload(this);
             new CaliKBValue_Upload(this);
@@ -111,16 +111,16 @@ namespace NwCaliUI
         }
 
         /// <summary>
-        /// 设置值(V 或 A)换算为基本单位
+        /// 设置值(V 或 A)
         /// </summary>
         private double SetValue
         {
-            get { return double.Parse(txtSetValue.Text) * 10000; }
+            get { return double.Parse(txtSetValue.Text); }
         }
 
         private double MeterValue
         {
-            get { return double.Parse(txtMeterValue.Text) * 10000; }
+            get { return double.Parse(txtMeterValue.Text); }
         }
 
         private void btnLogin_Click(object sender, EventArgs e)

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
 using CommonCtrl;
-using Common.Unit;
 using Common.Resource;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
+using static Common.Unit;
 
 namespace Steps.TelletiaProtect
 {

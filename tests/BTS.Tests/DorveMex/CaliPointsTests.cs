@@ -11,9 +11,9 @@ namespace BTS.Tests.DorveMex
         [Fact]
         public void OnlyTheCurrentRangesAskedForAreCounted()
         {
-            CailBox box = new CailBox { boxType = CailEnum.BoxType.MAINBOX, VoltRange = 50000 };
-            box.CCRangeHigh[0] = 10000;
-            box.CCRangeHigh[1] = 100000;
+            CailBox box = new CailBox { boxType = CailEnum.BoxType.MAINBOX, VoltRange = 5 };
+            box.CCRangeHigh[0] = 1;
+            box.CCRangeHigh[1] = 10;
             CaliSystemConfig config = new CaliSystemConfig { PrecisDefault = true };
             config.listCaliAccuNeedCaliRange.Add(2);
             config.listCaliAccuPointPercent.AddRange(new double[] { 10, 50, 90 });

@@ -63,13 +63,13 @@ namespace BTS.Tests.DorveMex
 
         private static CaliGridDate Row(double setValue)
         {
-            CailBox box = new CailBox { IP = "127.0.0.1", DevID = 1, VoltRange = 50000 };
+            CailBox box = new CailBox { IP = "127.0.0.1", DevID = 1, VoltRange = 5 };
             box.dicCaliTaskID["127.0.0.1_1"] = 900;
             box.dicCaliTaskID["127.0.0.1_1_2"] = 901;
             return new CaliGridDate
             {
                 IP = "127.0.0.1", Dev = 1, ChlID = 2, caliChl = new CaliChannel(box, 2), cali_action = 1,
-                byCaliType = 0x11, dRangeVal = 5, SetValue = setValue, MeterValue = setValue + 1, ShowValue = setValue - 1,
+                byCaliType = 0x11, dRangeVal = 5, SetValue = setValue, MeterValue = setValue + 0.001, ShowValue = setValue - 0.001,
                 StartTime = DateTime.Now,
             };
         }
@@ -78,7 +78,7 @@ namespace BTS.Tests.DorveMex
         public void QueuedSamplesArePostedByTheUploadThread()
         {
             Assert.True(CaliRTData_Upload.GetToken_login());
-            CaliRTData_Upload.AddUploadRTData(Row(25000));
+            CaliRTData_Upload.AddUploadRTData(Row(2.5));
             Run(CaliRTData_Upload.RunThreadUploadRTData);
 
             Assert.True(WaitFor(() => _service.Bodies("sample").Count == 1));
@@ -93,7 +93,7 @@ namespace BTS.Tests.DorveMex
         public void BadTokenLogsInAgainAndSendsTheBatch()
         {
             CaliRTData_Upload.WriteIni_GetCaliTaskID("Token", "expired");
-            List<CaliGridDate> rows = new List<CaliGridDate> { Row(10000) };
+            List<CaliGridDate> rows = new List<CaliGridDate> { Row(1) };
             Dictionary<long, short> seq = new Dictionary<long, short>();
 
             Assert.True(CaliRTData_Upload.RTData_Upload(rows, ref seq));
@@ -106,7 +106,7 @@ namespace BTS.Tests.DorveMex
         public void QueuedKBValuesArePostedByTheUploadThread()
         {
             Assert.True(CaliRTData_Upload.GetToken_login());
-            KBValue kb = new KBValue { ZwjIP = "127.0.0.1", Devid = 1, Chlid = 2, byCaliType = 0x12, rangeVal = 100000, lAD_K = 12345, bError = true, err_code = 7, StartTime = DateTime.Now };
+            KBValue kb = new KBValue { ZwjIP = "127.0.0.1", Devid = 1, Chlid = 2, byCaliType = 0x12, rangeVal = 10, lAD_K = 12345, bError = true, err_code = 7, StartTime = DateTime.Now };
             kb.dicCaliTaskID["127.0.0.1_1"] = 900;
             kb.dicCaliTaskID["127.0.0.1_1_2"] = 901;
             CaliKBValue_Upload.AddUploadKBValue(kb);
@@ -141,17 +141,17 @@ namespace BTS.Tests.DorveMex
                 Directory.Delete(dir, true);
             Dictionary<long, short> seq = new Dictionary<long, short>();
             Assert.True(CaliRTData_Upload.GetToken_login());
-            Assert.True(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(10000) }, ref seq));
+            Assert.True(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(1) }, ref seq));
 
             _service.Stop();
-            Assert.False(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(20000) }, ref seq));
+            Assert.False(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(2) }, ref seq));
             Assert.Single(Directory.GetFiles(dir));
 
             // back after a second, so the next success names a new failed-data file
             Thread.Sleep(1100);
             _service = new CaliServiceHost(_port);
             _service.Start();
-            Assert.True(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(30000) }, ref seq));
+            Assert.True(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(3) }, ref seq));
             Run(CaliRTData_Upload.RunThreadUpFailedData);
 
             Assert.True(WaitFor(() => _service.Bodies("sample").Count == 2));
