@@ -13,16 +13,55 @@ namespace Common
         public static SysConfigParam.Language_Tpye Language = SysConfigParam.Language_Tpye.FollowSystem;
 
         /// <summary>
-        /// 配置目录: 程序目录下的 Config, 不存在时创建
+        /// 程序所在目录
+        /// </summary>
+        public static string ExePath()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+        }
+
+        /// <summary>
+        /// 公共配置根目录(所有用户共用): 程序目录
+        /// </summary>
+        public static string ConfigRootPublic()
+        {
+            return ExePath();
+        }
+
+        /// <summary>
+        /// 系统配置目录
         /// </summary>
         public static string ConfigDir()
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config");
-            if (!Directory.Exists(dir))
-            {
-                Directory.CreateDirectory(dir);
-            }
+            return Path.Combine(ConfigRootPublic(), "Config");
+        }
+
+        /// <summary>
+        /// 当前用户的配置目录, 不存在时创建
+        /// </summary>
+        public static string CurrUserConfigDir()
+        {
+            string dir = Path.Combine(ConfigRootPublic(), "User", Environment.UserName);
+            Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>
+        /// 四舍五入取整, 避免浮点误差(如 0.1*1000 得 99.999…)截成少一
+        /// </summary>
+        public static long ToInt64(double value)
+        {
+            return (long)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static uint ToUInt32(double value)
+        {
+            return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static bool IsZero(double value)
+        {
+            return Math.Abs(value) < 1e-7;
         }
 
         /// <summary>
@@ -36,19 +75,6 @@ namespace Common
             Thread.CurrentThread.CurrentUICulture = culture;
             Thread.CurrentThread.CurrentCulture = culture;
             Common.Resource.Resource.Culture = culture;
-        }
-
-        /// <summary>
-        /// 四舍五入取整，避免浮点误差（如 0.1*1000 得 99.999…）截成少一
-        /// </summary>
-        public static long ToInt64(double value)
-        {
-            return (long)Math.Round(value, MidpointRounding.AwayFromZero);
-        }
-
-        public static uint ToUInt32(double value)
-        {
-            return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
         }
     }
 }

@@ -37,7 +37,12 @@ namespace Common
             Goto,
             DCR,
             Sim,
+            SetVar,
         }
+
+        public static type[] DefaulStepTypeColleges = {
+            type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.END
+        };
 
         /// <summary>
         /// 类型的显示文字
@@ -113,6 +118,14 @@ namespace Common
                 default:
                     return false;
             }
+        }
+
+        /// <summary>
+        /// 是否充电或放电工步
+        /// </summary>
+        public static bool IsChargeOrDisCharge(type t)
+        {
+            return IsCharge(t) || IsDisCharge(t);
         }
     }
 }

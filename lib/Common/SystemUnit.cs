@@ -38,6 +38,31 @@ namespace Common
         public string RadioPa = "";
         public string RadioLength = "";
 
+        /// <summary>
+        /// 预设单位: Cus1 为 V/A/Ah/Wh/W, Cus2 电流容量能量功率用 mA/mAh/mWh/mW, Cus3 再加电压用 mV
+        /// </summary>
+        public static SystemUnit GetDefUnit(Unit.UnitIndex index)
+        {
+            SystemUnit unit = new SystemUnit();
+            if (index == Unit.UnitIndex.Cus2 || index == Unit.UnitIndex.Cus3)
+            {
+                unit.Curr = 1;
+                unit.Cap = 1;
+                unit.Eng = 1;
+                unit.Pow = 1;
+            }
+            if (index == Unit.UnitIndex.Cus3)
+            {
+                unit.Volt = 1;
+            }
+            return unit;
+        }
+
+        public SystemUnit Clone()
+        {
+            return (SystemUnit)MemberwiseClone();
+        }
+
         private int Prefix(Unit.type t)
         {
             switch (t)
@@ -124,15 +149,15 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值转为显示文字。decimals 小于 0 时按该物理量设定的小数位数（未设定为不限）；
+        /// 基本单位的值转为显示文字。decimals 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
         /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
         /// </summary>
         public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
         {
             int radio;
-            if (decimals < 0 && int.TryParse(Radio(t), out radio))
+            if (decimals <= 0)
             {
-                decimals = radio;
+                decimals = int.TryParse(Radio(t), out radio) ? radio : -1;
             }
             return Format(ToDisplayValue(value, t), bTrimZero, decimals);
         }
@@ -150,6 +175,81 @@ namespace Common
         public string ToDisplayTempStr(string value, bool bTrimZero)
         {
             return ToDisplayValueStr(value, Unit.type.Temp, 0, bTrimZero);
+        }
+
+        public string ToDisplayTemp(double value)
+        {
+            return ToDisplayValueStr(value, Unit.type.Temp);
+        }
+
+        public string ToDisplayCurrStr(string value, double currRange, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.Curr, currRange, bTrimZero);
+        }
+
+        public string ToDisplayVoltStr(string value, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.Volt, 0, bTrimZero);
+        }
+
+        /// <summary>
+        /// 秒数的显示文字
+        /// </summary>
+        public string ToDisplayTime(double seconds)
+        {
+            return seconds.ToString("0.###", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 显示值(文字)换成基本单位的值(文字); 不是数字时原样返回
+        /// </summary>
+        public string ToBaseValueStr(string value, Unit.type t)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return value;
+            }
+            return ToBaseValue(value, t).ToString("R", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)换成指定单位的值
+        /// </summary>
+        public static double ToDisplayValue(string value, Unit.UnitIndex u)
+        {
+            double v;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v);
+            return v / Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 指定单位的值换成基本单位的值
+        /// </summary>
+        public static double ToBaseValue(double value, Unit.UnitIndex u)
+        {
+            return value * Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 显示的时间换成秒: 时:分:秒 格式, 或指定单位的数值
+        /// </summary>
+        public static double GetTimeFromDispaly(string text, Unit.UnitIndex u)
+        {
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return 0;
+            }
+            if (text.Contains(":"))
+            {
+                double seconds = 0;
+                foreach (string part in text.Split(':'))
+                {
+                    seconds = seconds * 60 + double.Parse(part, CultureInfo.CurrentCulture);
+                }
+                return seconds;
+            }
+            return double.Parse(text, CultureInfo.CurrentCulture) * Unit.GetScale(u);
         }
 
         private static string Format(double v, bool bTrimZero, int decimals)

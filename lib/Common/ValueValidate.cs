@@ -1,0 +1,36 @@
+using System.Text.RegularExpressions;
+
+namespace Common
+{
+    /// <summary>
+    /// 输入值校验
+    /// </summary>
+    public class ValueValidate
+    {
+        /// <summary>
+        /// 是否为数字(可带负号和小数)
+        /// </summary>
+        public static bool IsNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
+        /// </summary>
+        public static uint MakeDevUid(byte devType, int devID)
+        {
+            return ((uint)devType << 16) | (ushort)devID;
+        }
+
+        public static byte GetDevTypeFromDevUid(uint devUid)
+        {
+            return (byte)(devUid >> 16);
+        }
+
+        public static ushort GetDevIDFromDevUid(uint devUid)
+        {
+            return (ushort)(devUid & 0xFFFF);
+        }
+    }
+}
