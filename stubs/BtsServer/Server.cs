@@ -286,6 +286,15 @@ namespace BtsServer
                     }
                     SendEvent(conn, seq, ok ? NetEvent.type.RespChgZlkPlus : NetEvent.type.RespChgZlk, pkt.DevType, pkt.DevID, ok ? 0u : 1u, 0);
                 }
+                else if (pkt is PacketCali)
+                {
+                    PacketCaliResp resp = target == null ? new PacketCaliResp { Result = 1 } : target.Cali((PacketCali)pkt);
+                    resp.Cmd = pkt.Cmd;
+                    resp.DevType = pkt.DevType;
+                    resp.DevID = pkt.DevID;
+                    resp.ChlID = ((PacketCali)pkt).ChlID;
+                    SendEvent(conn, seq, NetEvent.type.OnResponse, pkt.DevType, pkt.DevID, resp.Result, 0, resp);
+                }
                 return;
             }
             if (name == "SelectDev")
