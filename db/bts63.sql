@@ -230,3 +230,12 @@ CREATE TABLE bus_index_map (
   msg_chl VARCHAR(64),
   rs485_bus_index VARCHAR(64)
 );
+
+-- a channel's mapping onto the device's external adapter configuration (guid)
+CREATE TABLE external_adapter_map (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  guid VARCHAR(64),
+  map_info VARCHAR(1024)
+);

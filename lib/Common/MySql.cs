@@ -312,7 +312,44 @@ namespace Common
         public static void ZwjUpgradeMoveBusIndexMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
         {
             CreateBusIndexMapTable(svrIP);
-            MySqlHelper.ExecuteNonQuery(svrIP, "update bus_index_map set dev_uid = @new_uid where dev_uid = @old_uid", true,
+            MoveDevUid(svrIP, "bus_index_map", oldDevType, newDevType, devID);
+        }
+
+        /// <summary>
+        /// 各通道的外部适配器映射, 没有映射的通道不在其中
+        /// </summary>
+        public static List<AdapterMapItem> GetListAdapterMapItem(string svrIP, List<Channel> listChl)
+        {
+            List<AdapterMapItem> listItem = new List<AdapterMapItem>();
+            foreach (Channel chl in listChl)
+            {
+                DataView dv = MySqlHelper.Execute(svrIP, "select * from external_adapter_map where" + ChlCnd, true,
+                    ChlParams((byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, 0));
+                for (int i = 0; i < dv.Count; i++)
+                {
+                    AdapterMapItem item = new AdapterMapItem();
+                    item.DevUid = Sql.ParseUInt32(dv, i, "dev_uid");
+                    item.UnitID = Sql.ParseByte(dv, i, "unit_id");
+                    item.ChlID = Sql.ParseInt32(dv, i, "chl_id");
+                    item.GUID = Sql.ParseStr(dv, i, "guid");
+                    item.MapInfo = Sql.ParseStr(dv, i, "map_info");
+                    listItem.Add(item);
+                }
+            }
+            return listItem;
+        }
+
+        /// <summary>
+        /// 设备升级换了设备类型: 外部适配器映射移到新的 dev_uid 下
+        /// </summary>
+        public static void ZwjUpgradeMoveExternalAdapterMapMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
+        {
+            MoveDevUid(svrIP, "external_adapter_map", oldDevType, newDevType, devID);
+        }
+
+        private static void MoveDevUid(string svrIP, string strTable, Enum oldDevType, Enum newDevType, int devID)
+        {
+            MySqlHelper.ExecuteNonQuery(svrIP, "update " + strTable + " set dev_uid = @new_uid where dev_uid = @old_uid", true,
                 new MySqlParameter("@new_uid", ValueValidate.MakeDevUid(Convert.ToByte(newDevType), devID)),
                 new MySqlParameter("@old_uid", ValueValidate.MakeDevUid(Convert.ToByte(oldDevType), devID)));
         }
