@@ -239,3 +239,9 @@ CREATE TABLE external_adapter_map (
   guid VARCHAR(64),
   map_info VARCHAR(1024)
 );
+
+-- the external adapter configuration last sent to a device, as JSON
+CREATE TABLE external_adapter_config (
+  dev_uid INT UNSIGNED NOT NULL,
+  config TEXT
+);

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Common.Version;
 using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
 
 namespace Common
 {
@@ -337,6 +338,17 @@ namespace Common
                 }
             }
             return listItem;
+        }
+
+        /// <summary>
+        /// 发给设备的外部适配器配置存到数据库(JSON), 一台设备一份
+        /// </summary>
+        public static void UpdateZwjExternalAdapterConfig(string svrIP, byte devType, int devID, object allPlc)
+        {
+            uint devUid = ValueValidate.MakeDevUid(devType, devID);
+            MySqlHelper.ExecuteNonQuery(svrIP, "delete from external_adapter_config where dev_uid = @dev_uid", true, new MySqlParameter("@dev_uid", devUid));
+            MySqlHelper.ExecuteNonQuery(svrIP, "insert into external_adapter_config values (@dev_uid, @config)", true,
+                new MySqlParameter("@dev_uid", devUid), new MySqlParameter("@config", JsonConvert.SerializeObject(allPlc)));
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using Common;
 using Xunit;
 
@@ -32,6 +33,19 @@ namespace BTS.Tests
             Assert.Empty(MySql.GetListAdapterMapItem(Bts63.SvrIP, listChl));
             listChl[0].DevType = (DevType.type)4;
             Assert.Equal("plc1:0", MySql.GetListAdapterMapItem(Bts63.SvrIP, listChl)[0].MapInfo);
+        }
+
+        [Fact]
+        public void SentConfigurationReplacesTheDevicesLastOne()
+        {
+            Bts63.Reset();
+            MySql.UpdateZwjExternalAdapterConfig(Bts63.SvrIP, 3, 5, new { GUID = "G1" });
+            MySql.UpdateZwjExternalAdapterConfig(Bts63.SvrIP, 3, 5, new { GUID = "G2" });
+            MySql.UpdateZwjExternalAdapterConfig(Bts63.SvrIP, 3, 6, new { GUID = "G3" });
+
+            DataView dv = MySqlHelper.Execute(Bts63.SvrIP, "select * from external_adapter_config where dev_uid = 30005");
+            Assert.Equal(1, dv.Count);
+            Assert.Contains("\"G2\"", Sql.ParseStr(dv, 0, "config"));
         }
     }
 }
