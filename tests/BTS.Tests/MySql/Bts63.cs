@@ -1,3 +1,5 @@
+extern alias MySqlData;
+
 using System;
 using System.Data;
 using System.IO;
@@ -8,17 +10,27 @@ namespace BTS.Tests
 {
     /// <summary>
     /// The server's database on this machine's MariaDB (.ci/run sets it up): the login as App.InitMySql
-    /// sets it, and a fresh schema from db/bts63.sql for each test. The tests that use it run one at a time.
+    /// sets it, and a fresh schema from db/bts63.sql for each test. The tests that use it run one at a time,
+    /// and one test run at a time on the machine: the first Reset waits for the database lock, held until
+    /// the run's process ends.
     /// </summary>
     public static class Bts63
     {
         public const string SvrIP = "127.0.0.1";
+
+        private static MySqlData::MySql.Data.MySqlClient.MySqlConnection _lock;
 
         public static void Reset()
         {
             MySqlHelper.DbName = "bts63";
             MySqlHelper.UserName = "BtsClient";
             MySqlHelper.Pwd = "<DB_PASSWORD>";
+            if (_lock == null)
+            {
+                _lock = new MySqlData::MySql.Data.MySqlClient.MySqlConnection("server=" + SvrIP + ";user id=" + MySqlHelper.UserName + ";password=" + MySqlHelper.Pwd + ";SslMode=None");
+                _lock.Open();
+                new MySqlData::MySql.Data.MySqlClient.MySqlCommand("SELECT GET_LOCK('bts63-tests', 900)", _lock).ExecuteScalar();
+            }
             DataView dv = MySqlHelper.Execute(SvrIP, "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_SCHEMA = DATABASE()");
             for (int i = 0; i < dv.Count; i++)
             {
