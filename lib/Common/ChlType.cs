@@ -11,5 +11,10 @@ namespace Common
             XwjAtmelSmbus = 0x60,
             Gui2Xwj = 0x61,
         }
+
+        public static string Text(type t)
+        {
+            return EnumText.Get("ChlType_", t);
+        }
     }
 }

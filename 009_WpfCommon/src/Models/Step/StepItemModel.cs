@@ -6,10 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using WpfCommon.Instrument;
-using WpfCommon.Models.Instr;
-using WpfCommon.ViewModels;
-using WpfCommon.Views;
 
 namespace WpfCommon.Models.Step
 {
@@ -876,7 +872,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                return RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(CurrRangeParamBaseValue, Unit.type.Cur, CurrRange, true, 0);
+                return RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(CurrRangeParamBaseValue, Unit.type.Curr, CurrRange, true, 0);
             }
             set
             {
@@ -888,7 +884,7 @@ namespace WpfCommon.Models.Step
                 }
                 else
                 {
-                    CurrRangeParamBaseValue = RuntimeData.SysConfig.SysUnit.ToBaseValueStr(value, Unit.type.Cur);
+                    CurrRangeParamBaseValue = RuntimeData.SysConfig.SysUnit.ToBaseValueStr(value, Unit.type.Curr);
                 }
                 OnPropertyChanged();
             }
@@ -964,11 +960,11 @@ namespace WpfCommon.Models.Step
                 }
                 else
                 {
-                    var unitIndex = RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Ah);
-                    if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.UAh) { AbortParamUnit = string.Empty; }
+                    var unitIndex = RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Cap);
+                    if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.uAh) { AbortParamUnit = string.Empty; }
                     else
                     {
-                        AbortParamUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Ah);
+                        AbortParamUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Cap);
                     }
                 }
                 return;
@@ -1160,7 +1156,7 @@ namespace WpfCommon.Models.Step
             {
                 Expression = string.Empty;
                 ExpressionName = string.Empty;
-                SetType = ConditionStep.SetType.Temporary;
+                SetType = ConditionStep.SetType.Expression;
                 GlobleVarUserID = Common.Expression.ValueType.None;
             }
             else if (ComparedParamType == ConditionStep.type.WaterCooler_Condition)
@@ -1597,7 +1593,7 @@ namespace WpfCommon.Models.Step
                     }
                     else
                     {
-                        if (SetType == ConditionStep.SetType.Save)
+                        if (SetType == ConditionStep.SetType.Groble)
                         {
                             return Common.Expression.Key(GlobleVarUserID) + ": " + ExpressionName + "(" + Expression + ")";
                         }
@@ -1929,7 +1925,7 @@ namespace WpfCommon.Models.Step
                             StepItemParamValue = StepParam;
                         }
                     }
-                    else if (StepType == Common.StepType.type.ExecuteSimStep)
+                    else if (StepType == Common.StepType.type.Sim)
                     {
                         if (SimStepParam != null)
                         {
@@ -2013,17 +2009,17 @@ namespace WpfCommon.Models.Step
                         StepItemParamValue = strValue.TrimEnd(';', ' ');
                     }
                 }
-                else if (StepType == Common.StepType.type.Free)
+                else if (StepType == Common.StepType.type.Rest)
                 {
                 }
-                else if (StepType == Common.StepType.type.Loop)
+                else if (StepType == Common.StepType.type.Cycle)
                 {
                     if (!string.IsNullOrWhiteSpace(StepParamValue1) && !string.IsNullOrWhiteSpace(StepParamValue2))
                     {
                         StepParam = Resource.startStep + " " + StepParamValue1 + ";  " + Resource.cycleCount + " " + StepParamValue2;
                     }
                 }
-                else if (StepType == Common.StepType.type.Control)
+                else if (StepType == Common.StepType.type.Ctrl)
                 {
                     if (ControlParam != null)
                     {
@@ -2130,7 +2126,7 @@ namespace WpfCommon.Models.Step
                         }
                     }
                 }
-                else if (StepType == Common.StepType.type.ExecuteChlSimStep)
+                else if (StepType == Common.StepType.type.Follow)
                 {
                     if (FollowParam != null)
                     {
@@ -2161,16 +2157,16 @@ namespace WpfCommon.Models.Step
                     }
                     else
                     {
-                        var unitIndex = unit.GetUnitIndex(Unit.type.Ah);
-                        if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.UAh)
+                        var unitIndex = unit.GetUnitIndex(Unit.type.Cap);
+                        if (unitIndex == Unit.UnitIndex.mAh || unitIndex == Unit.UnitIndex.uAh)
                         {
                             AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue;
                             CuoffValue = AbortParamValue;
                         }
                         else
                         {
-                            AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " " + unit.GetUnitStr(Unit.type.Ah);
-                            CuoffValue = AbortParamValue + " " + unit.GetUnitStr(Unit.type.Ah);
+                            AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " " + unit.GetUnitStr(Unit.type.Cap);
+                            CuoffValue = AbortParamValue + " " + unit.GetUnitStr(Unit.type.Cap);
                         }
                     }
                 }
@@ -2190,9 +2186,9 @@ namespace WpfCommon.Models.Step
             if (!IsIfItem)
             {
                 if (Common.StepType.IsChargeOrDisCharge(StepType) ||               //充电放电工步
-                    StepType == Common.StepType.type.Free ||                       //静置
-                    StepType == Common.StepType.type.Control ||                    //控制工步
-                    StepType == Common.StepType.type.ExecuteChlSimStep ||          //仿真
+                    StepType == Common.StepType.type.Rest ||                       //静置
+                    StepType == Common.StepType.type.Ctrl ||                    //控制工步
+                    StepType == Common.StepType.type.Follow ||          //仿真
                     StepType == Common.StepType.type.SetVar)                       //设置条件
                 {
                     if (string.IsNullOrEmpty(CurrRangeParamBaseValue) || CurrRangeParamBaseValue.Contains(Resource.Automatic))
@@ -2204,13 +2200,13 @@ namespace WpfCommon.Models.Step
                             //求实际电流
                             PreCurrRange = Unit.GetCurrRange((int)PreCurrRange);
                             var currStr = unit.ToDisplayCurrStr(PreCurrRange.ToString(), CurrRange, true);
-                            tempCap = "(" + currStr + " " + unit.GetUnitStr(Unit.type.Cur) + ")";
+                            tempCap = "(" + currStr + " " + unit.GetUnitStr(Unit.type.Curr) + ")";
                         }
                         CurrRangeParam = Resource.Automatic + tempCap;
                     }
                     else
                     {
-                        CurrRangeParam = unit.ToDisplayCurrStr(CurrRangeParamBaseValue, CurrRange, true) + " " + unit.GetUnitStr(Unit.type.Cur);
+                        CurrRangeParam = unit.ToDisplayCurrStr(CurrRangeParamBaseValue, CurrRange, true) + " " + unit.GetUnitStr(Unit.type.Curr);
                     }
                 }
             }
@@ -2363,7 +2359,7 @@ namespace WpfCommon.Models.Step
         public static List<TableTipModel> GetTableTip(SlopeStep slopeStep, SystemUnit sysUnit, float nCurrRange)
         {
             var list = new List<TableTipModel>();
-            var u = Unit.type.Cur;
+            var u = Unit.type.Curr;
             if (slopeStep.SlopeType != SlopeStep.type.I) u = Unit.type.Volt;
             TableTipModel tipModel1 = new TableTipModel();
             tipModel1.Value1 = Resource.startValue + "(" + sysUnit.GetUnitStr(u) + ")";
@@ -2398,8 +2394,8 @@ namespace WpfCommon.Models.Step
         public static List<TableTipModel> GetTableTip(PulseStep pulseStep, SystemUnit sysUnit, float nCurrRange)
         {
             var list = new List<TableTipModel>();
-            var u = Unit.type.Cur;
-            if (pulseStep.PulseType != PulseStep.type.I) u = Unit.type.Cap;
+            var u = Unit.type.Curr;
+            if (pulseStep.PulseType != PulseStep.type.CURR) u = Unit.type.Cap;
             list.Add(new TableTipModel() { Value1 = Resource.VoltH + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltH, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
             list.Add(new TableTipModel() { Value1 = Resource.VoltL + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltL, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
             list.Add(new TableTipModel() { Value1 = Resource.pulseValue + "(" + sysUnit.GetUnitStr(u) + ")", Value2 = Resource.pulseWidth });
@@ -2474,7 +2470,7 @@ namespace WpfCommon.Models.Step
                 list.Add(new TableTipModel() { Value1 = Resource.Cutoff + ":", Value2 = string.Format("{0}(V)", followStep.VoltFollow.Cutoff) });
                 list.Add(new TableTipModel() { Value1 = Resource.CutoffDeviation + ":", Value2 = string.Format("{0}(V)", followStep.VoltFollow.CutoffDeviation) });
             }
-            var v = SystemUnit.GetTimeFromDispaly(followStep.LimitTime, Unit.UnitIndex.Second);
+            var v = SystemUnit.GetTimeFromDispaly(followStep.LimitTime, Unit.UnitIndex.s);
             list.Add(new TableTipModel() { Value1 = Resource.TimeCutoff + ":", Value2 = string.Format("{0}(hh:mm:ss.ms)", SystemUnit.SetTimeDispaly(v, true, true)) });
             if (!string.IsNullOrWhiteSpace(followStep.LimitCurr))
             {
