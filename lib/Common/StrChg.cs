@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 
 namespace Common
 {
@@ -19,6 +20,18 @@ namespace Common
             }
             uint value;
             return uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// 字节串的十六进制文本, bSpace时字节之间加空格
+        /// </summary>
+        public static string BufToStr16(byte[] buf, bool bSpace = true)
+        {
+            if (buf == null)
+            {
+                return string.Empty;
+            }
+            return string.Join(bSpace ? " " : string.Empty, buf.Select(b => b.ToString("X2")));
         }
     }
 }

@@ -14,7 +14,8 @@ namespace Common
             UDS_CAN,
             SerialPortMode,
             SPSocketMode,
-            CollegeCustomized
+            CollegeCustomized,
+            启动模块化调整BMS
         }
 
         public enum StartMode81

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text.RegularExpressions;
 
 namespace Common
@@ -13,6 +15,36 @@ namespace Common
         public static bool IsNumber(string str)
         {
             return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 文件是否被其它程序占用(存在且不能独占打开)
+        /// </summary>
+        public static bool IsFileUsed(string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                using (new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 本机当前时区(小时)
+        /// </summary>
+        public static double GetCurrTimeZone()
+        {
+            return TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalHours;
         }
     }
 }

@@ -136,10 +136,10 @@ namespace WpfBTSDALib.View
             FilterSection1Time = ToDisplayTime(_config.FilterSection1Time);
             // Voltages are converted from base to display units for the text boxes; btnOK_Click
             // converts them back.
-            FilterSection1Volt = SystemUnit.ToDisplayValueStr(_config.FilterSection1Volt, UnitIndex.voltage, 0, true);
+            FilterSection1Volt = SystemUnit.ToDisplayValueStr(_config.FilterSection1Volt, UnitIndex.V, 0, true);
             FilterSection2Time1 = ToDisplayTime(_config.FilterSection2Time1);
             FilterSection2Time2 = ToDisplayTime(_config.FilterSection2Time2);
-            FilterSection3Volt = SystemUnit.ToDisplayValueStr(_config.FilterSection3Volt, UnitIndex.voltage, 0, true);
+            FilterSection3Volt = SystemUnit.ToDisplayValueStr(_config.FilterSection3Volt, UnitIndex.V, 0, true);
         }
 
         /// <summary>
@@ -391,11 +391,11 @@ namespace WpfBTSDALib.View
             // Same conditions as built in FilterNdc; keep both in step when fields change.
             byte[] buf = StructChange.StructToBytes(new FilterCnd()
             {
-                nS1Time = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Time, UnitIndex.time),
-                dS1Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Volt, UnitIndex.voltage),
-                nS2Time1 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time1, UnitIndex.time),
-                nS2TIme2 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time2, UnitIndex.time),
-                dS3Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection3Volt, UnitIndex.voltage),
+                nS1Time = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Time, UnitIndex.s),
+                dS1Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Volt, UnitIndex.V),
+                nS2Time1 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time1, UnitIndex.s),
+                nS2TIme2 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time2, UnitIndex.s),
+                dS3Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection3Volt, UnitIndex.V),
                 btIsDelErrVolt = (byte)(_config.FilterDelErrVolt ? 1 : 0),
                 btIsFilterByRecord = (byte)(_config.IsFilterByTimeRange ? 0 : 1),
                 dwFilterDataCount = (uint)_config.FilterRecordCount,
@@ -566,11 +566,11 @@ namespace WpfBTSDALib.View
             uint nSrcDataCount = nDataCount;
 
             FilterCnd filterCnd = new FilterCnd();
-            filterCnd.nS1Time = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Time, UnitIndex.time);
-            filterCnd.dS1Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Volt, UnitIndex.voltage);
-            filterCnd.nS2Time1 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time1, UnitIndex.time);
-            filterCnd.nS2TIme2 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time2, UnitIndex.time);
-            filterCnd.dS3Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection3Volt, UnitIndex.voltage);
+            filterCnd.nS1Time = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Time, UnitIndex.s);
+            filterCnd.dS1Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection1Volt, UnitIndex.V);
+            filterCnd.nS2Time1 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time1, UnitIndex.s);
+            filterCnd.nS2TIme2 = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection2Time2, UnitIndex.s);
+            filterCnd.dS3Volt = (UInt64)SystemUnit.ToDisplayValue(_config.FilterSection3Volt, UnitIndex.V);
             filterCnd.btIsDelErrVolt = (byte)(_config.FilterDelErrVolt ? 1 : 0);
             // Inverse of IsFilterByTimeRange: 1 selects filtering by record count.
             filterCnd.btIsFilterByRecord = (byte)(_config.IsFilterByTimeRange ? 0 : 1);
@@ -939,10 +939,10 @@ namespace WpfBTSDALib.View
                     // stored in seconds and voltages in base units.
                     _config.IsFilterByTimeRange = true;
                     _config.FilterSection1Time = ToBaseTime(FilterSection1Time);
-                    _config.FilterSection1Volt = SystemUnit.ToBaseValue(FilterSection1Volt, UnitIndex.voltage);
+                    _config.FilterSection1Volt = SystemUnit.ToBaseValue(FilterSection1Volt, UnitIndex.V);
                     _config.FilterSection2Time1 = ToBaseTime(FilterSection2Time1);
                     _config.FilterSection2Time2 = ToBaseTime(FilterSection2Time2);
-                    _config.FilterSection3Volt = SystemUnit.ToBaseValue(FilterSection3Volt, UnitIndex.voltage);
+                    _config.FilterSection3Volt = SystemUnit.ToBaseValue(FilterSection3Volt, UnitIndex.V);
                 }
                 else
                 {

@@ -391,8 +391,8 @@ namespace WpfBTSDALib.View
             List<CurveDatas> listCurveData = new List<CurveDatas>();
 
             var curloCode = AddLine(listCurveData, AxisType.日志编号);
-            var curSeqId = AddLine(listCurveData, AxisType.序号);
-            var curTimeMs = AddLine(listCurveData, AxisType.时间T_S);
+            var curSeqId = AddLine(listCurveData, AxisType.Index);
+            var curTimeMs = AddLine(listCurveData, AxisType.Time);
             CurveDatas curCEngLower = null, curDEngLower = null, curVolt = null, curCurr = null, curWorkType = null, curCCap = null, curDCap = null;
             CurveDatas curLogIndex = null;
 
@@ -401,9 +401,9 @@ namespace WpfBTSDALib.View
             {
                 curCEngLower= AddLine(listCurveData, AxisType.内部充电电能低位);
                 curDEngLower= AddLine(listCurveData, AxisType.内部放电电能低位);
-                curVolt= AddLine(listCurveData, AxisType.电压);
-                curCurr= AddLine(listCurveData, AxisType.电流);
-                curWorkType= AddLine(listCurveData, AxisType.工步类型);
+                curVolt= AddLine(listCurveData, AxisType.Voltage);
+                curCurr= AddLine(listCurveData, AxisType.LineCurrent);
+                curWorkType= AddLine(listCurveData, AxisType.Status);
                 curLogIndex = AddLine(listCurveData, AxisType.日志索引);
             }
             else if (!(file is NdfFile))

@@ -9,5 +9,13 @@ namespace Common.Nda
         {
             return Curve.Text(t);
         }
+
+        /// <summary>
+        /// 曲线数据值四舍五入为 uint
+        /// </summary>
+        public static uint ToUInt32(this double value)
+        {
+            return BTS.ToUInt32(value);
+        }
     }
 }

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using BTSDALib.Commons;
+using Common;
+using Common.Nda;
+using Common.Ndc;
+
+namespace BTSDALib
+{
+    /// <summary>
+    /// 打开数据文件: .ndax 为 zip(data.ndc 及其工步/日志/辅助文件, TestInfo.xml, Step.xml), 解到程序目录 NdaData\tmp 下的
+    /// 临时目录后按 NDC 打开, 关闭时删除; .ndc 直接打开
+    /// </summary>
+    public class Ndax
+    {
+        static readonly Dictionary<string, string> _dicTmpDir = new Dictionary<string, string>();
+
+        public static IBTSFile OpenFile(string path, Action<int> progress, ref string msg)
+        {
+            try
+            {
+                string mainPath = path;
+                if (Path.GetExtension(path).ToLower() == ".ndax")
+                {
+                    string dir = Path.Combine(BTS.ExePath(), "NdaData", "tmp", Guid.NewGuid().ToString("N"));
+                    Directory.CreateDirectory(dir);
+                    ZipHelper.UnZip(path, dir);
+                    progress?.Invoke(50);
+                    lock (_dicTmpDir)
+                    {
+                        _dicTmpDir[path] = dir;
+                    }
+                    mainPath = Path.Combine(dir, "data.ndc");
+                }
+                var ndc = new NdcFile();
+                ndc.FilePathMain = mainPath;
+                if (!ndc.OpenFile(true))
+                {
+                    msg = $"{path}";
+                    CloseFile(path, ndc);
+                    return null;
+                }
+                progress?.Invoke(100);
+                return ndc;
+            }
+            catch (Exception ex)
+            {
+                msg = ex.Message;
+                LogFile.LogErr($"打开文件{path}失败 {ex}");
+                return null;
+            }
+        }
+
+        public static void CloseFile(string path, IBTSFile file)
+        {
+            (file as NdcFile)?.CloseFile();
+            string dir = null;
+            lock (_dicTmpDir)
+            {
+                if (_dicTmpDir.TryGetValue(path, out dir))
+                {
+                    _dicTmpDir.Remove(path);
+                }
+            }
+            try
+            {
+                if (dir != null && Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr($"删除临时目录{dir}失败 {ex.Message}");
+            }
+        }
+    }
+}
