@@ -138,7 +138,7 @@ namespace WpfBTS.ViewModel
             switch (RuntimeData.SysConfig.ViewType)
             {
                 case Common.SysConfigParam.View_Type.ListView:
-                    ChlDisplayType = DisplayItemType.DisplayItemType_List;
+                    ChlDisplayType = DisplayItemType.List;
                     break;
                 case Common.SysConfigParam.View_Type.CardView:
                     ChlDisplayType = DisplayItemType.DisplayItemType_Card;
@@ -257,7 +257,7 @@ namespace WpfBTS.ViewModel
             // When the key is missing, TryGetValue sets strRemark to null, not to the empty
             // string.
             RuntimeData.SysConfig.DicSvrRemark.TryGetValue(svrIPPort, out strRemark);
-            DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = ips[0], RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.Offline };
+            DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = ips[0], RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.SvrOffline };
             // With no port given, the default is 8001. For example "10.x.x.x" becomes port 8001
             // and "10.x.x.x:8002" becomes port 8002.
             svrNode.Port = "8001";
@@ -389,7 +389,7 @@ namespace WpfBTS.ViewModel
                     }
                     string strRemark = string.Empty;
                     RuntimeData.SysConfig.DicSvrRemark.TryGetValue(svrIPAndPort, out strRemark);
-                    DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = svrIP, Port = port, RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.Offline };
+                    DeviceTreeNode svrNode = new DeviceTreeNode { SvrIP = svrIP, Port = port, RemarkName = strRemark, NodeType = DeviceTreeNodeType.Server, StatusType = DeviceTreeNodeStatusType.SvrOffline };
                     DevTreeViewModel.TreeNodes.Add(svrNode);
 
                     if (svrNode.Is9s)
@@ -946,35 +946,35 @@ namespace WpfBTS.ViewModel
             // Resource.Culture is set as well, so resource strings follow the new language.
             switch (type)
             {
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple:
+                case Common.SysConfigParam.Language_Tpye.Chinese:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-CN");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-CN");
                         Resource.Culture = CultureInfo.GetCultureInfo("zh-CN");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad:
+                case Common.SysConfigParam.Language_Tpye.ChineseTraditional:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("zh-TW");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("zh-TW");
                         Resource.Culture = CultureInfo.GetCultureInfo("zh-TW");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_En:
+                case Common.SysConfigParam.Language_Tpye.English:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en");
                         Resource.Culture = CultureInfo.GetCultureInfo("en");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ko:
+                case Common.SysConfigParam.Language_Tpye.Korean:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ko");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ko");
                         Resource.Culture = CultureInfo.GetCultureInfo("ko");
                     }
                     break;
-                case Common.SysConfigParam.Language_Tpye.Language_Tpye_Ja:
+                case Common.SysConfigParam.Language_Tpye.Japanese:
                     {
                         Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("ja");
                         Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ja");
@@ -993,7 +993,7 @@ namespace WpfBTS.ViewModel
         {
             switch (type)
             {
-                case SystemMenuType.Config:
+                case SystemMenuType.SysSetting:
                     {
                         // The start mode is captured before the dialog so Restart can tell whether
                         // the dialog changed it.
@@ -1014,7 +1014,7 @@ namespace WpfBTS.ViewModel
                         Restart(oldMode);
                     }
                     break;
-                case SystemMenuType.Hlep:
+                case SystemMenuType.Help:
                     {
                         try
                         {
@@ -1036,13 +1036,13 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     break;
-                case SystemMenuType.About:
+                case SystemMenuType.AboutUs:
                     {
                         WinAbout dlg = new WinAbout();
                         dlg.ShowDialog();
                         break;
                     }
-                case SystemMenuType.Update:
+                case SystemMenuType.CheckVersion:
                     {
                         WinUpdateVersion WindowUpdateVersion = new WinUpdateVersion();
                         var upvm = new WinUpdateVersionViewModel();
@@ -1081,7 +1081,7 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     break;
-                case ToolMenuType.NwCali:
+                case ToolMenuType.Calibration:
                     {
                         try
                         {
@@ -1132,7 +1132,7 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     break;
-                case ToolMenuType.ClearHis:
+                case ToolMenuType.DelHisData:
                     {
                         if (RuntimeData.CurrClient?.SvrIP != "127.0.0.1")
                         {
@@ -1142,13 +1142,13 @@ namespace WpfBTS.ViewModel
                         deleteHistoryData.ShowDialog();
                     }
                     break;
-                case ToolMenuType.ZwjList:
+                case ToolMenuType.MMachineList:
                     {
                         WinZwjList winZwjList = new WinZwjList();
                         winZwjList.ShowDialog();
                     }
                     break;
-                case ToolMenuType.DownloadLog:
+                case ToolMenuType.LogDownload:
                     {
                         string strDownloadLog = AppDomain.CurrentDomain.BaseDirectory + "\\DownloadLog.exe";
                         try
@@ -1164,8 +1164,8 @@ namespace WpfBTS.ViewModel
                                 }
                                 // Every language other than the two Chinese variants gets
                                 // -ENGLISH, including Korean and Japanese.
-                                if(RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple &&
-                                    RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad)
+                                if(RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.Chinese &&
+                                    RuntimeData.SysConfig.Language != SysConfigParam.Language_Tpye.ChineseTraditional)
                                 {
                                     strExePara += " -ENGLISH";
                                 }
@@ -1401,7 +1401,7 @@ namespace WpfBTS.ViewModel
         private void SaveViewType()
         {
             SysConfigParam.View_Type viewType = SysConfigParam.View_Type.ListView;
-            if (ChlDisplayType == DisplayItemType.DisplayItemType_List)
+            if (ChlDisplayType == DisplayItemType.List)
             {
                 viewType = SysConfigParam.View_Type.ListView;
             }
@@ -1960,7 +1960,7 @@ namespace WpfBTS.ViewModel
                 }
                 else
                 {
-                    node.StatusType = DeviceTreeNodeStatusType.Online;
+                    node.StatusType = DeviceTreeNodeStatusType.SvrOnline;
                 }
                 node.SvrDisStatus = (e.Client as Client).SvrDisStatus;
                 node.SvrMemoryStatus = (e.Client as Client).SvrMemoryStatus;
@@ -1992,7 +1992,7 @@ namespace WpfBTS.ViewModel
             if (node != null)
             {
                 node.IsOnline = false;
-                node.StatusType = DeviceTreeNodeStatusType.Offline;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOffline;
                 foreach (var item in node.Children)
                 {
                     item.IsOnline = false;
@@ -2028,7 +2028,7 @@ namespace WpfBTS.ViewModel
                 {
                     node.IsOnline = e.Client.Connected;
                 }
-                node.StatusType = DeviceTreeNodeStatusType.Online;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOnline;
             }
             catch(Exception ex)
             {
@@ -2706,11 +2706,11 @@ namespace WpfBTS.ViewModel
                     DevLogItem logItem = DevLog.GetInstance().DicLogsPlus[nChlLog];
                     // Simplified Chinese uses PrtCh and Traditional uses PrtChTW. Every other
                     // language, Korean and Japanese included, gets PrtEn.
-                    if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Language_Tpye_Ch_Simple)
+                    if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Chinese)
                     {
                         strShow = strShow + ":" + logItem.PrtCh;
                     }
-                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.Language_Tpye_Ch_Trad)
+                    else if (RuntimeData.SysConfig.Language == SysConfigParam.Language_Tpye.ChineseTraditional)
                     {
                         strShow = strShow + ":" + logItem.PrtChTW;
                     }
@@ -3299,7 +3299,7 @@ namespace WpfBTS.ViewModel
             if (node != null)
             {
                 node.IsOnline = false;
-                node.StatusType = DeviceTreeNodeStatusType.Offline;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOffline;
                 foreach (var item in node.Children)
                 {
                     item.IsOnline = false;
@@ -3333,7 +3333,7 @@ namespace WpfBTS.ViewModel
                 }
                 // The version is read from the server's database each time it reports online.
                 node.Version = MySqlHelper9.GetSvrVersionStr(e.SvrIP, false);
-                node.StatusType = DeviceTreeNodeStatusType.Online;
+                node.StatusType = DeviceTreeNodeStatusType.SvrOnline;
                 node.RefreshTip();
             }
             catch (Exception ex)
