@@ -31,5 +31,17 @@ namespace Common
         {
             return ListCusGroup.Count;
         }
+
+        /// <summary>
+        /// 读写方式在 listRw 中的 SMBUS 寄存器名称，供条件选择
+        /// </summary>
+        public static List<string> GetAllBitRegisterIfStr(SMBUS smbus, List<SMBUS.RwType> listRw)
+        {
+            if (smbus == null)
+            {
+                return new List<string>();
+            }
+            return smbus.ListRegister.Where(p => listRw.Contains(p.Rw)).Select(p => p.Name).ToList();
+        }
     }
 }
