@@ -1,0 +1,11 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+namespace DevComponents.DotNetBar
+{
+    /// <summary>
+    /// 停靠区布局中的一格
+    /// </summary>
+    public class DocumentBaseContainer
+    {
+    }
+}

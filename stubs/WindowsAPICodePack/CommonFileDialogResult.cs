@@ -1,0 +1,10 @@
+// Stand-in for Windows API Code Pack (Microsoft.WindowsAPICodePack.Shell): the result of a common file dialog.
+namespace Microsoft.WindowsAPICodePack.Dialogs
+{
+    public enum CommonFileDialogResult
+    {
+        None = 0,
+        Ok = 1,
+        Cancel = 2,
+    }
+}
