@@ -12,7 +12,6 @@ using WpfCommon;
 using Common;
 using Common.Resource;
 using WpfControl.Utils;
-using Common.Struct;
 using WpfBTSDALib.View;
 using _File = System.IO.File;
 using System.Windows.Interop;

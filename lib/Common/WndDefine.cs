@@ -10,6 +10,22 @@ namespace Common
     {
         public const int WM_COPYDATA = 0x004A;
 
+        /// <summary>
+        /// WM_COPYDATA 的 dwData: 数据的用途
+        /// </summary>
+        public enum WmCopyDataCommand
+        {
+            /// <summary>
+            /// 第二个实例的启动参数(以 "####" 分隔), 已运行的实例置顶并打开
+            /// </summary>
+            ActiveWindow = 9000,
+            RefreshConfig = 9001,
+            RefreshConfigUnit = 9002,
+            RefreshConfigDA = 9003,
+            RefreshCompareCurveList = 9004,
+            RefreshUserLogin = 9005
+        }
+
         [StructLayout(LayoutKind.Sequential)]
         public struct COPYDATASTRUCT_NDA
         {

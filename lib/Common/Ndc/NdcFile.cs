@@ -30,19 +30,19 @@ namespace Common.Ndc
         /// </summary>
         public class DataRecord
         {
-            public uint SeqID;
-            public uint StepID;
-            public uint Cycle;
-            public uint WorkType;
-            public double TestTime;
+            public uint SeqID { get; set; }
+            public uint StepID { get; set; }
+            public uint Cycle { get; set; }
+            public uint WorkType { get; set; }
+            public double TestTime { get; set; }
             /// <summary>
             /// 记录的绝对时间, 1970-01-01 起的秒数(UTC)
             /// </summary>
-            public double AbsTime;
-            public double Volt;
-            public double Curr;
-            public double Cap;
-            public double Eng;
+            public double AbsTime { get; set; }
+            public double Volt { get; set; }
+            public double Curr { get; set; }
+            public double Cap { get; set; }
+            public double Eng { get; set; }
         }
 
         /// <summary>
@@ -50,20 +50,20 @@ namespace Common.Ndc
         /// </summary>
         public class LogRecord
         {
-            public uint LogCode;
-            public uint SeqID;
+            public uint LogCode { get; set; }
+            public uint SeqID { get; set; }
             /// <summary>
             /// 1970-01-01 起的秒数(UTC)
             /// </summary>
-            public double Time;
-            public uint LogIndex;
-            public uint WorkType;
-            public ulong CEng;
-            public ulong DEng;
-            public int Volt;
-            public int Curr;
-            public ulong CCap;
-            public ulong DCap;
+            public double Time { get; set; }
+            public uint LogIndex { get; set; }
+            public uint WorkType { get; set; }
+            public ulong CEng { get; set; }
+            public ulong DEng { get; set; }
+            public int Volt { get; set; }
+            public int Curr { get; set; }
+            public ulong CCap { get; set; }
+            public ulong DCap { get; set; }
         }
 
         /// <summary>
