@@ -224,14 +224,6 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的值
-        /// </summary>
-        public static double ToDisplayValue(double value, Unit.UnitIndex u)
-        {
-            return value / Unit.GetScale(u);
-        }
-
-        /// <summary>
         /// 基本单位的值换成指定单位的显示文字
         /// </summary>
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
