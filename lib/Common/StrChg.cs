@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -7,7 +9,7 @@ namespace Common
     /// <summary>
     /// 字符串转换
     /// </summary>
-    public class StrChg
+    public static class StrChg
     {
         /// <summary>
         /// 十六进制文字转为数值（可带 0x 前缀与空格），不是十六进制时为 0
@@ -21,18 +23,6 @@ namespace Common
             }
             uint value;
             return uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
-        }
-
-        /// <summary>
-        /// 字节串的十六进制文本, bSpace时字节之间加空格
-        /// </summary>
-        public static string BufToStr16(byte[] buf, bool bSpace = true)
-        {
-            if (buf == null)
-            {
-                return string.Empty;
-            }
-            return string.Join(bSpace ? " " : string.Empty, buf.Select(b => b.ToString("X2")));
         }
 
         /// <summary>
@@ -69,6 +59,81 @@ namespace Common
                 return str;
             }
             return Encoding.GetEncoding(936).GetString(Encoding.GetEncoding(28591).GetBytes(str));
+        }
+
+        /// <summary>
+        /// 设备回应中的字符串: bEndWithZero时到第一个0字节为止
+        /// </summary>
+        public static string ByteToStr(this byte[] buf, bool bEndWithZero)
+        {
+            if (buf == null)
+            {
+                return string.Empty;
+            }
+            int len = buf.Length;
+            if (bEndWithZero)
+            {
+                int end = Array.IndexOf(buf, (byte)0);
+                if (end >= 0)
+                {
+                    len = end;
+                }
+            }
+            return Encoding.UTF8.GetString(buf, 0, len);
+        }
+
+        /// <summary>
+        /// 字节串的十六进制文本, bSpace时字节之间加空格
+        /// </summary>
+        public static string BufToStr16(this byte[] buf, bool bSpace = true)
+        {
+            if (buf == null)
+            {
+                return string.Empty;
+            }
+            return string.Join(bSpace ? " " : string.Empty, buf.Select(b => b.ToString("X2")));
+        }
+
+        /// <summary>
+        /// 字符串的UTF8字节
+        /// </summary>
+        public static byte[] StrToByte(this string str)
+        {
+            return Encoding.UTF8.GetBytes(str ?? string.Empty);
+        }
+
+        /// <summary>
+        /// 十六进制文本(可带空格或'-')的字节
+        /// </summary>
+        public static List<byte> Str16ToBuf(this string str)
+        {
+            string hex = new string((str ?? string.Empty).Where(Uri.IsHexDigit).ToArray());
+            List<byte> buf = new List<byte>();
+            for (int i = 0; i + 1 < hex.Length; i += 2)
+            {
+                buf.Add(Convert.ToByte(hex.Substring(i, 2), 16));
+            }
+            return buf;
+        }
+
+        /// <summary>
+        /// 网络字节序的IPv4地址(第一个字节为第一段)的点分文本
+        /// </summary>
+        public static string GetIpFromUint32(uint nIp)
+        {
+            return new System.Net.IPAddress(BitConverter.GetBytes(nIp)).ToString();
+        }
+
+        /// <summary>
+        /// 设备回应中的时间, "yyyy-MM-dd HH:mm:ss"; 年为 0(未设)时为空
+        /// </summary>
+        public static string TimeToStrEx(this Nda.NdaDefine.NdaSysTime time)
+        {
+            if (time.wYear == 0)
+            {
+                return string.Empty;
+            }
+            return $"{time.wYear:D4}-{time.wMonth:D2}-{time.wDay:D2} {time.wHour:D2}:{time.wMinute:D2}:{time.wSecond:D2}";
         }
     }
 }

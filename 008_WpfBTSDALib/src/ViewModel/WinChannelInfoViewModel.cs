@@ -12,7 +12,7 @@ using Infrastructure.Core;
 using Infrastructure.Utils;
 using Microsoft.Win32;
 using Network;
-using Steps.ViewGlobalPrt;
+using static Steps.ViewGlobalPrt;
 using WpfBTSDALib.Models;
 using WpfBTSDALib.View;
 using WpfCommon;
@@ -1079,7 +1079,7 @@ namespace WpfBTSDALib.ViewModel
                 _listProprety3.Add(new Steps.StepHead.StepHeadProprety(Steps.StepHead.PropretyType.SoftVersion));
                 _listProprety3.Add(new Steps.StepHead.StepHeadProprety(Steps.StepHead.PropretyType.FirewareVer));
                 _listProprety3.Add(new Steps.StepHead.StepHeadProprety(Steps.StepHead.PropretyType.HardwareVer));
-                _listProprety3.Add(new Steps.StepHead.StepHeadProprety(Steps.StepHead.PropretyType.Global));
+                _listProprety3.Add(new Steps.StepHead.StepHeadProprety(Steps.StepHead.PropretyType.GobalParam));
             }
             else
             {
@@ -1164,7 +1164,7 @@ namespace WpfBTSDALib.ViewModel
                     SetProprety(Steps.StepHead.PropretyType.SoftVersion, ClientVersion);
 
                 // This row holds prompt text. Double-clicking it opens the global protection view.
-                SetProprety(Steps.StepHead.PropretyType.Global, Resource.doubleClickDisplayGlobalPrt);
+                SetProprety(Steps.StepHead.PropretyType.GobalParam, Resource.doubleClickDisplayGlobalPrt);
                 SetProprety(Steps.StepHead.PropretyType.CaliTime, CaliTime); //校准时间
                 if (step9!=null)
                 {
