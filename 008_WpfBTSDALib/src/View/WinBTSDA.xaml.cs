@@ -136,7 +136,7 @@ namespace WpfBTSDALib.View
 
         private void btnOpen_Click(object sender, RoutedEventArgs e)
         {
-            var dlg = new OpenFileDialog { Filter = "*.ndax|*.ndax|*.ndc|*.ndc" };
+            var dlg = new OpenFileDialog { Filter = "*.ndax|*.ndax" };
             if (dlg.ShowDialog(this) == true)
             {
                 OpenData(dlg.FileName);
@@ -145,6 +145,10 @@ namespace WpfBTSDALib.View
 
         private void btnFilter_Click(object sender, RoutedEventArgs e)
         {
+            if (_file == null)
+            {
+                return;
+            }
             var win = new WinDataFilter(_testInfo, _file) { Owner = this };
             if (win.ShowDialog() == true)
             {
