@@ -10,31 +10,35 @@ namespace BTSDALib
 {
     /// <summary>
     /// 打开数据文件: .ndax 为 zip(data.ndc 及其工步/日志/辅助文件, TestInfo.xml, Step.xml), 解到程序目录 NdaData\tmp 下的
-    /// 临时目录后按 NDC 打开, 关闭时删除; .ndc 直接打开
+    /// 临时目录(每次打开一个)后按 NDC 打开, 关闭时删除; .ndc 直接打开
     /// </summary>
     public class Ndax
     {
-        static readonly Dictionary<string, string> _dicTmpDir = new Dictionary<string, string>();
+        static readonly Dictionary<IBTSFile, string> _dicTmpDir = new Dictionary<IBTSFile, string>();
 
         public static IBTSFile OpenFile(string path, Action<int> progress, ref string msg)
         {
             try
             {
                 string mainPath = path;
+                string dir = null;
                 if (Path.GetExtension(path).ToLower() == ".ndax")
                 {
-                    string dir = Path.Combine(BTS.ExePath(), "NdaData", "tmp", Guid.NewGuid().ToString("N"));
+                    dir = Path.Combine(BTS.ExePath(), "NdaData", "tmp", Guid.NewGuid().ToString("N"));
                     Directory.CreateDirectory(dir);
                     ZipHelper.UnZip(path, dir);
                     progress?.Invoke(50);
-                    lock (_dicTmpDir)
-                    {
-                        _dicTmpDir[path] = dir;
-                    }
                     mainPath = Path.Combine(dir, "data.ndc");
                 }
                 var ndc = new NdcFile();
                 ndc.FilePathMain = mainPath;
+                if (dir != null)
+                {
+                    lock (_dicTmpDir)
+                    {
+                        _dicTmpDir[ndc] = dir;
+                    }
+                }
                 if (!ndc.OpenFile(true))
                 {
                     msg = $"{path}";
@@ -58,9 +62,9 @@ namespace BTSDALib
             string dir = null;
             lock (_dicTmpDir)
             {
-                if (_dicTmpDir.TryGetValue(path, out dir))
+                if (file != null && _dicTmpDir.TryGetValue(file, out dir))
                 {
-                    _dicTmpDir.Remove(path);
+                    _dicTmpDir.Remove(file);
                 }
             }
             try
