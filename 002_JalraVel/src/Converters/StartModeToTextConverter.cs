@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Data;
 using Common;
 using Common.Resource;
-using Common.SystemSet;
+using static Common.SystemSet;
 
 namespace JalraVel.Converters
 {

@@ -1,9 +1,6 @@
 using Common;
 using static Common.ChlColor;
 using Common.Log;
-using Common.Prompt;
-using Input;
-using Prompt;
 using Infrastructure.Core;
 using System;
 using System.Collections.Generic;

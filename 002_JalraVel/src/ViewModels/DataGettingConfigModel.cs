@@ -1,6 +1,4 @@
 using Common;
-using Common.Prompt;
-using Prompt;
 using Infrastructure.Core;
 using System;
 using System.ComponentModel;

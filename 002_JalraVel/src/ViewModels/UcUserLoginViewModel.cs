@@ -1,6 +1,5 @@
 using BTSService.Services;
 using Common;
-using Common.HttpService.RequestModel;
 using Common.Resource;
 using Infrastructure.Core;
 using PropertyChanged;
@@ -15,7 +14,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using WpfCommon;
-using WpfCommon.Files;
 using WpfCommon.Helpers;
 using WpfCommon.Models;
 using WpfCommon.Service;

@@ -14,7 +14,6 @@ using WpfControl.Utils;
 using Common.Resource;
 using Microsoft.Win32;
 using WpfCommon;
-using WpfCommon.Common;
 using WpfCommon.Helpers;
 using Common;
 

@@ -15,7 +15,6 @@ using Common;
 using Common.Resource;
 using PropertyChanged;
 using WpfCommon;
-using WpfCommon.Base;
 using WpfCommon.Models;
 using WpfControl.Controls;
 using WpfControl.Helpers;

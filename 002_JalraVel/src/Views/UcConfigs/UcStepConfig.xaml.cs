@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace JalraVel.Views.UcConfigs
+{
+    public partial class UcStepConfig : UserControl
+    {
+        public UcStepConfig()
+        {
+            InitializeComponent();
+        }
+    }
+}
