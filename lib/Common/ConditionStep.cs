@@ -120,7 +120,7 @@ namespace Common
                 case type.Resistance_Condition:
                     return Unit.type.IR;
             }
-            return Unit.type.None;
+            return Unit.type.noType;
         }
 
         /// <summary>

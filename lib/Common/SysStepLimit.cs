@@ -85,7 +85,7 @@ namespace Common
                 return Unit.type.Time;
             if (name.Contains("Vol") || name.Contains("PCCV") || name == "ACVRMS" || name == "ACVRMSLimit")
                 return Unit.type.Volt;
-            return Unit.type.None;
+            return Unit.type.noType;
         }
     }
 }

@@ -79,14 +79,36 @@ namespace Common
                 case Unit.type.F: return F;
                 case Unit.type.Pa: return Pa;
                 case Unit.type.Length: return Length;
-                case Unit.type.Second: return Unit.UnitIndex.Second;
-                case Unit.type.Humidity: return Unit.UnitIndex.RH;
-                case Unit.type.Vacuum:
-                case Unit.type.pressChangeKpa: return Unit.UnitIndex.kPa;
-                case Unit.type.Flow: return Unit.UnitIndex.LPerMin;
-                case Unit.type.Voc: return Unit.UnitIndex.ppm;
             }
-            return Unit.UnitIndex.UnitNone;
+            return Unit.BaseUnit(t);
+        }
+
+        public Unit.UnitIndex GetUnit(Unit.type t)
+        {
+            return GetUnitIndex(t);
+        }
+
+        /// <summary>
+        /// 设置物理量的显示单位; 固定单位的量不能设置
+        /// </summary>
+        public void SetUnit(Unit.type t, Unit.UnitIndex u)
+        {
+            switch (t)
+            {
+                case Unit.type.Time: Time = u; break;
+                case Unit.type.StepTime: StepEditTime = u; break;
+                case Unit.type.Volt: Volt = u; break;
+                case Unit.type.Curr: Curr = u; break;
+                case Unit.type.Cap: Cap = u; break;
+                case Unit.type.Eng: Eng = u; break;
+                case Unit.type.Pow: Pow = u; break;
+                case Unit.type.IR: IR = u; break;
+                case Unit.type.Temp: Temp = u; break;
+                case Unit.type.Weight: Weight = u; break;
+                case Unit.type.F: F = u; break;
+                case Unit.type.Pa: Pa = u; break;
+                case Unit.type.Length: Length = u; break;
+            }
         }
 
         public int GetRadio(Unit.type t)
@@ -125,7 +147,9 @@ namespace Common
             Unit.UnitIndex index = GetUnitIndex(t);
             if (t == Unit.type.Temp && index == Unit.UnitIndex.DegF)
                 return value * 9 / 5 + 32;
-            return value / Unit.GetScale(index);
+            if (index == Unit.UnitIndex.HMS || index == Unit.UnitIndex.DHMS)
+                return value;
+            return value * Unit.GetScale(Unit.BaseUnit(t)) / Unit.GetScale(index);
         }
 
         /// <summary>
@@ -136,7 +160,9 @@ namespace Common
             Unit.UnitIndex index = GetUnitIndex(t);
             if (t == Unit.type.Temp && index == Unit.UnitIndex.DegF)
                 return (value - 32) * 5 / 9;
-            return value * Unit.GetScale(index);
+            if (index == Unit.UnitIndex.HMS || index == Unit.UnitIndex.DHMS)
+                return value;
+            return value * Unit.GetScale(index) / Unit.GetScale(Unit.BaseUnit(t));
         }
 
         /// <summary>
@@ -176,6 +202,28 @@ namespace Common
                 return ToDisplayValueStr(value, t);
             string format = (fixedRadio ? "F" : "0.") + (fixedRadio ? (GetRadio(t) + addRadio).ToString() : new string('#', GetRadio(t) + addRadio));
             return ToDisplayValue(value, t).ToString(format, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 显示值(文字)换成基本单位的值; 空或不是数字为0
+        /// </summary>
+        public double ToBaseValue(string value, Unit.type t)
+        {
+            double d;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+            return ToBaseValue(d, t);
+        }
+
+        public static double ToBaseValue(string value, Unit.UnitIndex index)
+        {
+            double d;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
+            return ToBaseValue(d, index);
+        }
+
+        public string ToDisplayTempStr(string value, bool fixedRadio)
+        {
+            return ToDisplayValueStr(value, Unit.type.Temp, 0, fixedRadio);
         }
 
         public string ToDisplayCurrStr(string value, float currRange, bool fixedRadio)
