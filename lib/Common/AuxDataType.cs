@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
@@ -10,6 +13,37 @@ namespace Common
             Normal,
             VAux,
             TAux
+        }
+
+        /// <summary>
+        /// 可导出的辅助数据
+        /// </summary>
+        public enum DataType
+        {
+            RefTemp,
+            SpTemp1,
+            Scan,
+            ChlTCTemp
+        }
+
+        public static DataType[] AllDataType = { DataType.RefTemp, DataType.SpTemp1 };
+
+        public static string ToString(DataType t)
+        {
+            return EnumText.Get("AuxData_", t);
+        }
+
+        /// <summary>
+        /// 文件含有的辅助数据类型, 去掉exclude中的
+        /// </summary>
+        public static List<DataType> GetAllDisplayAuxDataType(Nda.IBTSFile file, List<DataType> exclude)
+        {
+            return file.ListAuxDataType.Where(t => exclude == null || !exclude.Contains(t)).ToList();
+        }
+
+        public static List<AuxDataTypeItem> GetAllAuxDataType(Nda.IBTSFile file)
+        {
+            return file.ListAuxItem;
         }
 
         /// <summary>

@@ -20,7 +20,10 @@ namespace Common
         public enum StartMode81
         {
             Normal,
-            StepMode
+            StepMode,
+            Professional,
+            University,
+            UnDefined
         }
 
         public enum StepDisplayType

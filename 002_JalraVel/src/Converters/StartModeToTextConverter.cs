@@ -21,7 +21,7 @@ namespace JalraVel.Converters
 
             switch ((StartMode81)value)
             {
-                case StartMode81.Nomal:
+                case StartMode81.Normal:
                     return Resource.normalMode;
                 case StartMode81.Professional:
                     return Resource.ProfessionalMode;

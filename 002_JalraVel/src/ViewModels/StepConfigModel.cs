@@ -339,7 +339,7 @@ namespace JalraVel.ViewModels
                     // StartModee81 ENABLE selects the full step set, any other value the normal
                     // one; the first assignment is always replaced by one of the branches.
                     StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-                    if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+                    if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
                     {
                         steptypes = StepType.AllStepTypeColleges;
                     }
@@ -418,7 +418,7 @@ namespace JalraVel.ViewModels
             MinRecordTime = sysSet.MinRecordTime;
 
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 steptypes = StepType.AllStepTypeColleges;
             }
@@ -526,7 +526,7 @@ namespace JalraVel.ViewModels
         public void InitStepColor(SystemSet sysSetting)
         {
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 steptypes = StepType.AllStepTypeColleges;
             }
@@ -569,7 +569,7 @@ namespace JalraVel.ViewModels
             // follows ListStepType, and custom names are cleared.
             SystemSet sysSetting = RuntimeData.SysConfig.sysSet;
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 steptypes = StepType.AllStepTypeColleges;
             }

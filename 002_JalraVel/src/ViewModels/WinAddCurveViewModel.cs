@@ -631,16 +631,16 @@ namespace JalraVel.ViewModels
                 ObservableCollection<CurveAxisModel> YAxisList = null;
                 switch (yAxis.YAxisType)
                 {
-                    case YAxisType.Y1:
+                    case YAxisType.YLeft:
                         YAxisList = Y1AxisList;
                         break;
-                    case YAxisType.Y2:
+                    case YAxisType.YRight:
                         YAxisList = Y2AxisList;
                         break;
-                    case YAxisType.Y3:
+                    case YAxisType.YRight1of1:
                         YAxisList = Y3AxisList;
                         break;
-                    case YAxisType.Y4:
+                    case YAxisType.YRight2of1:
                         YAxisList = Y4AxisList;
                         break;
                     default:
@@ -684,16 +684,16 @@ namespace JalraVel.ViewModels
                     // to CurveAxisParamList.
                     switch (yAxis.YAxisType)
                     {
-                        case YAxisType.Y1:
+                        case YAxisType.YLeft:
                             SelectY1Axis = tempCurveAxis;
                             break;
-                        case YAxisType.Y2:
+                        case YAxisType.YRight:
                             SelectY2Axis = tempCurveAxis;
                             break;
-                        case YAxisType.Y3:
+                        case YAxisType.YRight1of1:
                             SelectY3Axis = tempCurveAxis;
                             break;
-                        case YAxisType.Y4:
+                        case YAxisType.YRight2of1:
                             SelectY4Axis = tempCurveAxis;
                             break;
                         default:
@@ -716,22 +716,22 @@ namespace JalraVel.ViewModels
 
         private void OnY1SelectChanged()
         {
-            AddYLine(SelectY1Axis, YAxisType.Y1);
+            AddYLine(SelectY1Axis, YAxisType.YLeft);
         }
 
         private void OnY2SelectChanged()
         {
-            AddYLine(SelectY2Axis, YAxisType.Y2);
+            AddYLine(SelectY2Axis, YAxisType.YRight);
         }
 
         private void OnY3SelectChanged()
         {
-            AddYLine(SelectY3Axis, YAxisType.Y3);
+            AddYLine(SelectY3Axis, YAxisType.YRight1of1);
         }
 
         private void OnY4SelectChanged()
         {
-            AddYLine(SelectY4Axis, YAxisType.Y4);
+            AddYLine(SelectY4Axis, YAxisType.YRight2of1);
         }
 
         /// <summary>
@@ -842,22 +842,22 @@ namespace JalraVel.ViewModels
 
         public void RemoveYLine1(CurveAxisModel yCurveAxis)
         {
-            RemoveYLine(yCurveAxis, YAxisType.Y1);
+            RemoveYLine(yCurveAxis, YAxisType.YLeft);
         }
 
         public void RemoveYLine2(CurveAxisModel yCurveAxis)
         {
-            RemoveYLine(yCurveAxis, YAxisType.Y2);
+            RemoveYLine(yCurveAxis, YAxisType.YRight);
         }
 
         public void RemoveYLine3(CurveAxisModel yCurveAxis)
         {
-            RemoveYLine(yCurveAxis, YAxisType.Y3);
+            RemoveYLine(yCurveAxis, YAxisType.YRight1of1);
         }
 
         public void RemoveYLine4(CurveAxisModel yCurveAxis)
         {
-            RemoveYLine(yCurveAxis, YAxisType.Y4);
+            RemoveYLine(yCurveAxis, YAxisType.YRight2of1);
         }
 
         /// <summary>

@@ -223,7 +223,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y1);
+                    ctx.AddYLine(item, YAxisType.YLeft);
                 }
             }
         }
@@ -248,7 +248,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y2);
+                    ctx.AddYLine(item, YAxisType.YRight);
                 }
             }
         }
@@ -273,7 +273,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y3);
+                    ctx.AddYLine(item, YAxisType.YRight1of1);
                 }
             }
         }
@@ -298,7 +298,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y4);
+                    ctx.AddYLine(item, YAxisType.YRight2of1);
                 }
             }
         }

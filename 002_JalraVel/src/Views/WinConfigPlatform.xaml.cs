@@ -464,7 +464,7 @@ namespace JalraVel.Views
                     // Each theme is detected by a path fragment in the Source of the merged
                     // dictionaries. "/Resources/Color.xaml" does not match
                     // "/Resources/Color.white.xaml", because ".white" sits between the two parts.
-                    if (RuntimeData.SysConfig.AppSkinType == AppSkinType.白色主题)
+                    if (RuntimeData.SysConfig.AppSkinType == AppSkinType.White)
                     {
                         bool isWhiteType = false;
                         for (var i = 0; i < System.Windows.Application.Current.Resources.MergedDictionaries.Count; i++)
@@ -481,7 +481,7 @@ namespace JalraVel.Views
                             vm.BaseConfigModel.SetSkin(RuntimeData.SysConfig.AppSkinType);
                         }
                     }
-                    else if (RuntimeData.SysConfig.AppSkinType == AppSkinType.黑色主题)
+                    else if (RuntimeData.SysConfig.AppSkinType == AppSkinType.Dark)
                     {
                         bool isBlackType = false;
                         for (var i = 0; i < System.Windows.Application.Current.Resources.MergedDictionaries.Count; i++)
@@ -498,7 +498,7 @@ namespace JalraVel.Views
                             vm.BaseConfigModel.SetSkin(RuntimeData.SysConfig.AppSkinType);
                         }
                     }
-                    else if (RuntimeData.SysConfig.AppSkinType == AppSkinType.蓝色主题)
+                    else if (RuntimeData.SysConfig.AppSkinType == AppSkinType.Dim)
                     {
                         bool isBlueType = false;
                         for (var i = 0; i < System.Windows.Application.Current.Resources.MergedDictionaries.Count; i++)

@@ -78,6 +78,16 @@ namespace Common.Nda
             YRight2of1
         }
 
+        /// <summary>
+        /// 数据层级: 循环, 工步, 记录
+        /// </summary>
+        public enum DataType
+        {
+            Cycle,
+            Step,
+            Detail
+        }
+
         public static AxisType[] DefaultCycleAxisCollege = {
             AxisType.Cycle, AxisType.DcCap, AxisType.AccuCapcity, AxisType.DcEnergy
         };

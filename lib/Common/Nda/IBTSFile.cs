@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+
+namespace Common.Nda
+{
+    /// <summary>
+    /// 一个打开的数据文件
+    /// </summary>
+    public interface IBTSFile
+    {
+        /// <summary>
+        /// 是否为9s设备的数据
+        /// </summary>
+        bool Is9s();
+
+        /// <summary>
+        /// 文件是否含有该单位类型的自定义辅助数据
+        /// </summary>
+        bool HasCustomAuxType(Unit.type type);
+
+        /// <summary>
+        /// 文件含有的辅助数据类型
+        /// </summary>
+        List<AuxDataType.DataType> ListAuxDataType { get; }
+
+        /// <summary>
+        /// 文件含有的辅助通道
+        /// </summary>
+        List<AuxDataTypeItem> ListAuxItem { get; }
+    }
+}
