@@ -234,7 +234,11 @@ namespace WpfCommon
         /// 需要输入密码
         /// </summary>
         Pwd,
-        KeepInfusion
+        KeepInfusion,
+        Ignore,
+        Swith,
+        Cancel,
+        Force
     }
 
     /// <summary>

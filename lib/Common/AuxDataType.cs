@@ -41,6 +41,19 @@ namespace Common
             return file.ListAuxDataType.Where(t => exclude == null || !exclude.Contains(t)).ToList();
         }
 
+        /// <summary>
+        /// 辅助数据的物理量
+        /// </summary>
+        public static Unit.type UnitType(type t)
+        {
+            switch (t)
+            {
+                case type.VAux: return Unit.type.Volt;
+                case type.TAux: return Unit.type.Temp;
+                default: return Unit.type.noType;
+            }
+        }
+
         public static List<AuxDataTypeItem> GetAllAuxDataType(Nda.IBTSFile file)
         {
             return file.ListAuxItem;

@@ -13,5 +13,11 @@ namespace Common
         public Color Color { get; set; }
         public AuxDataType.type AuxDataType { get; set; }
         public long AuxKey { get; set; }
+        public int AuxID { get; set; }
+        public int AuxType { get; set; }
+        public int MapAuxID { get; set; }
+        public bool IsShow { get; set; } = true;
+        public string SignalName { get; set; }
+        public string SignalUnit { get; set; }
     }
 }

@@ -11,5 +11,16 @@ namespace Common
         public Curve.AxisType XType { get; set; } = Curve.AxisType.TotalTimevalue;
         public List<CurveLineParam> ListYLine { get; set; } = new List<CurveLineParam>();
         public bool IsShow { get; set; } = true;
+        public string LabelName { get; set; }
+        public System.Drawing.Color BackColor { get; set; } = System.Drawing.Color.White;
+        public double Q0 { get; set; }
+        public double DqdvVoltInterval { get; set; }
+        public string BatModelName { get; set; }
+
+        public CurveParam Clone()
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<CurveParam>(Newtonsoft.Json.JsonConvert.SerializeObject(this),
+                new Newtonsoft.Json.JsonSerializerSettings() { ObjectCreationHandling = Newtonsoft.Json.ObjectCreationHandling.Replace });
+        }
     }
 }

@@ -30,6 +30,15 @@ namespace Common
             type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.End
         };
 
+        public static type[] NormalStepTypeColleges = {
+            type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.End, type.Loop, type.Pulse, type.Slope
+        };
+
+        public static type[] AllStepTypeColleges = {
+            type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.End, type.Pause, type.Free, type.Loop, type.Pulse,
+            type.Slope, type.SubStep, type.SetVar, type.Control, type.ExecuteSimStep, type.ExecuteChlSimStep
+        };
+
         public static string Text(type t)
         {
             return EnumText.Get("Step_", t);
@@ -41,6 +50,16 @@ namespace Common
         public static bool IsChargeOrDisCharge(type t)
         {
             return t == type.CCChg || t == type.CCDChg || t == type.CVChg;
+        }
+
+        public static bool IsCharge(type t)
+        {
+            return t == type.CCChg || t == type.CVChg;
+        }
+
+        public static bool IsDisCharge(type t)
+        {
+            return t == type.CCDChg;
         }
     }
 }

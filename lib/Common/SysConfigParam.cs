@@ -104,6 +104,37 @@ namespace Common
             }
         };
 
+        /// <summary>
+        /// 普通模式和高校模式的右键菜单项
+        /// </summary>
+        public static RightMenuType[] NormalCollegeRigthMenuType = {
+            RightMenuType.TestChannelCmd,
+            RightMenuType.StopChannelCmd,
+            RightMenuType.StopCurrentStepCmd,
+            RightMenuType.StopCurrentTestCmd,
+            RightMenuType.PauseSelectedChl,
+            RightMenuType.PauseNotSelectedChl,
+            RightMenuType.PauseAllChl,
+            RightMenuType.TestComment,
+            RightMenuType.ColumnMenu_Log
+        };
+
+        public static RightMenuType[] AllCollegeRigthMenuType = (RightMenuType[])System.Enum.GetValues(typeof(RightMenuType));
+
+        /// <summary>
+        /// 可附加显示的通道视图
+        /// </summary>
+        public static View_Type[] AttachedViewType = { View_Type.ListView, View_Type.DetailView, View_Type.ListDetailView };
+
+        /// <summary>
+        /// 报警声音开关, 报警停止方式(0-3), 每个等级的声音文件, 每个日志码的报警等级, 不发声的日志码
+        /// </summary>
+        public bool IsBeep { get; set; }
+        public int AlarmType { get; set; }
+        public Dictionary<int, string> dicgradePath { get; set; } = new Dictionary<int, string>();
+        public Dictionary<int, int> dicLogGrade_voice { get; set; } = new Dictionary<int, int>();
+        public List<int> ListPrtCode { get; set; } = new List<int>();
+
         public Language_Tpye Language { get; set; }
         public SystemSet sysSet { get; set; } = new SystemSet();
         public SystemDA SysDA { get; set; } = new SystemDA();

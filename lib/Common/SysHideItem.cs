@@ -10,7 +10,8 @@ namespace Common
             Aux,
             TempBox,
             Other,
-            Profile
+            Profile,
+            singleStepRange
         }
 
         public static string Text(HideType t)

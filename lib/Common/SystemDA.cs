@@ -20,6 +20,39 @@ namespace Common
             HuaChengReport
         }
 
+        /// <summary>
+        /// 循环的统计方式: 模式, 起始工步, 工步数
+        /// </summary>
+        public class CycleModeParam
+        {
+            public Curve.CycleMode CycleMode { get; set; }
+            public int CycleModeStartStep { get; set; } = 1;
+            public int CycleModeStepRange { get; set; } = 1;
+        }
+
+        public CycleModeParam CycleMode { get; set; } = new CycleModeParam();
+        public bool IsDisplayRecordLogLight { get; set; }
+        public bool IsDisplayTipLogLight { get; set; }
+        public bool IsDisplayWarningLogLight { get; set; }
+        public bool IsDisplayErrLogLight { get; set; }
+        public List<Curve.AxisType> ListAllCycleDisplay { get; set; } = new List<Curve.AxisType>();
+        public List<Curve.AxisType> ListAllStepDisplay { get; set; } = new List<Curve.AxisType>();
+        public List<Curve.AxisType> ListAllDetailDisplay { get; set; } = new List<Curve.AxisType>();
+
+        /// <summary>
+        /// 保存的顺序在前, 其余的按all的顺序接在后面
+        /// </summary>
+        public static List<Curve.AxisType> GetAllAxis(List<Curve.AxisType> saved, Curve.AxisType[] all)
+        {
+            var list = new List<Curve.AxisType>(saved);
+            foreach (var t in all)
+            {
+                if (!list.Contains(t))
+                    list.Add(t);
+            }
+            return list;
+        }
+
         public CustomReportParam CustomReport { get; set; } = new CustomReportParam();
         public List<CurveParam> ListCurve { get; set; } = new List<CurveParam>();
         public Font DisplayFont { get; set; }

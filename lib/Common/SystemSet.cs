@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 
 namespace Common
 {
@@ -14,7 +15,42 @@ namespace Common
             UDS_CAN,
             SerialPortMode,
             SPSocketMode,
-            CollegeCustomized
+            CollegeCustomized,
+            Auto,
+            Quavilor,
+            WX
+        }
+
+        /// <summary>
+        /// 提示方式
+        /// </summary>
+        public enum TipType
+        {
+            NoTip,
+            UserTip,
+            SystemTip,
+            SystemTipNoStop,
+            Ignore,
+            Swith,
+            Cancel,
+            Force
+        }
+
+        /// <summary>
+        /// 单工步启动时的高级保护检查
+        /// </summary>
+        public enum AdvancedType
+        {
+            DontCheck,
+            Prompt,
+            Control
+        }
+
+        public enum BarcodeFileType
+        {
+            Excel,
+            CSV,
+            Text
         }
 
         public enum StartMode81
@@ -80,6 +116,98 @@ namespace Common
         public bool MustSetCutoffCurrWhenCVDChg { get; set; }
         public bool MustSeCutoffCurrWhenCVChg { get; set; }
         public bool MustSetCutoffCurrWhenPCCCV { get; set; }
+
+        // 条码
+        public BarcodeFileType BarcodeFileTypee { get; set; }
+        public bool AllowSmallLetterBarcode { get; set; }
+        public uint BarcodeLength { get; set; }
+        public uint BarcodeCountEachUnit { get; set; } = 1;
+        public string DefaultFormPath { get; set; } = "";
+        public bool CheckHisBarcodeRepeate { get; set; }
+        public TipType RepeatWhenHisBarcode { get; set; } = TipType.Force;
+        public TipType NoBarcodeWhenStart { get; set; } = TipType.Ignore;
+
+        // 防呆
+        public TipType StartIfProtected { get; set; }
+        public TipType ContinueIfProtected { get; set; }
+        public TipType StartTip { get; set; }
+        public TipType ContinueTip { get; set; }
+        public string StartTipMsg { get; set; } = "";
+        public string ContinueTipMsg { get; set; } = "";
+        public bool IsNeedPwdCheckWhenSavePrt { get; set; }
+        public AdvancedType PrtWhenSingleStartt { get; set; }
+        public bool TipWhenPrt { get; set; }
+        public bool SaveBarcodeUnAuto { get; set; }
+        public bool SaveSingleRemarkUnAuto { get; set; }
+        public bool ChlCopyDisablePrt { get; set; }
+        public bool ChlCopyDisableStop { get; set; }
+        public bool ChlCopyDisablePause { get; set; }
+        public bool IsResetContinue { get; set; }
+        public bool IsMoveContinue { get; set; }
+        public bool AllowStopWhenPause { get; set; }
+        public bool StopAutoNoTip { get; set; }
+        public bool SwitchNoPasswd { get; set; }
+        public bool TipWhetherUploadApple { get; set; }
+        public bool PwdWhenExit { get; set; }
+        public bool ImprotantCtrlNoNeedPwd { get; set; }
+        public bool ChkCustomStatusWhenExit { get; set; }
+        public bool IsM2DPL { get; set; }
+
+        // 工步
+        public int VoltRange { get; set; }
+        public int AuxVoltRange { get; set; }
+        public int AuxTempRange { get; set; }
+        public int CurrRange { get; set; }
+        public List<float> ListCurrRange { get; set; } = new List<float>();
+        public double PrtRange { get; set; }
+        public string DefaultRecordTime { get; set; } = "";
+        public string MinRecordTime { get; set; } = "";
+        public Dictionary<StepType.type, string> DicStepStepTypeCustom { get; set; } = new Dictionary<StepType.type, string>();
+        public Dictionary<StepType.type, Color> DicStepColor { get; set; } = new Dictionary<StepType.type, Color>();
+        public Dictionary<StepType.type, Color> DicStepBlackColor { get; set; } = new Dictionary<StepType.type, Color>();
+        public List<SysHideItem.HideType> ListSysHideItem { get; set; } = new List<SysHideItem.HideType>();
+
+        // 显示和数据
+        public bool ShowDevType { get; set; }
+        public bool HideRealDevID { get; set; }
+        public bool ShowInTaskBarWhenMin { get; set; }
+        public int ChlCountEachRow { get; set; }
+        public int SplitChlCount { get; set; }
+        public List<SysConfigParam.View_Type> ViewTypes { get; set; } = new List<SysConfigParam.View_Type>();
+        public bool IsExportAux { get; set; }
+        public bool IsMergeMainAux { get; set; }
+
+        /// <summary>
+        /// 通道状态颜色
+        /// </summary>
+        public ChlColor ChlColorInfo { get; set; } = new ChlColor();
+
+        /// <summary>
+        /// 通道状态颜色恢复默认
+        /// </summary>
+        public void Def_chlColor()
+        {
+            ChlColorInfo = new ChlColor();
+            foreach (ChlColor.type t in ChlColor.DefaultType)
+            {
+                ChlColorInfo.DicChlColor[t] = new ChlColor.ChlColorItem(t, ChlColor.ChlColorItem.DefalutForeColor, ChlColor.DefaultBackColor(t), true);
+            }
+        }
+
+        public static bool IsAutoLineStartMode(StartMode mode)
+        {
+            return mode == StartMode.Auto;
+        }
+
+        public static bool IsQuavilor(StartMode mode)
+        {
+            return mode == StartMode.Quavilor;
+        }
+
+        public static bool IsWX(StartMode mode)
+        {
+            return mode == StartMode.WX;
+        }
 
         public void Init()
         {

@@ -35,6 +35,9 @@ namespace Common
         public string RadioF { get; set; } = "3";
         public string RadioPa { get; set; } = "3";
         public string RadioLength { get; set; } = "3";
+        public Unit.UnitIndex DisplayTime { get; set; } = Unit.UnitIndex.HMS;
+        public Unit.UnitIndex CapRate { get; set; } = Unit.UnitIndex.C_Ah;
+        public string RadioCapRate { get; set; } = "3";
 
         /// <summary>
         /// 预设单位: Cus1 为 V/A/Ah, Cus2 为 V/mA/mAh, Cus3 为 mV/mA/mAh
@@ -79,6 +82,8 @@ namespace Common
                 case Unit.type.F: return F;
                 case Unit.type.Pa: return Pa;
                 case Unit.type.Length: return Length;
+                case Unit.type.DisplayTime: return DisplayTime;
+                case Unit.type.CapRate: return CapRate;
             }
             return Unit.BaseUnit(t);
         }
@@ -263,6 +268,11 @@ namespace Common
         /// <summary>
         /// 基本单位的值换成指定单位的值
         /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex index)
+        {
+            return (value / Unit.GetScale(index)).ToString(CultureInfo.InvariantCulture);
+        }
+
         public static double ToDisplayValue(string value, Unit.UnitIndex index)
         {
             double d;

@@ -32,7 +32,11 @@ namespace Common
             Humidity,
             Vacuum,
             pressChangeKpa,
-            Voc
+            Voc,
+            DisplayTime,
+            CapRate,
+            MAXListNumber,
+            Refint
         }
 
         /// <summary>
@@ -45,6 +49,7 @@ namespace Common
             min,
             h,
             ms,
+            Ratio = 7,
             HMS = 8,
             DHMS,
             uV = 20,
@@ -86,7 +91,12 @@ namespace Common
             mm,
             Cus1 = 200,
             Cus2,
-            Cus3
+            Cus3,
+            Minute = min,
+            VOLT = V,
+            Default = Cus1,
+            PackData = Cus2,
+            UnitPower = Cus3
         }
 
         /// <summary>
@@ -186,7 +196,29 @@ namespace Common
         /// <summary>
         /// 电流量程: 量程值以mA保存, 返回A
         /// </summary>
-        public static float GetCurrRange(int range)
+        /// <summary>
+        /// 单位所属的物理量: 按单位编号的十位分组
+        /// </summary>
+        public static type GetUnitType(UnitIndex index)
+        {
+            int i = (int)index;
+            if (i > 0 && i < 20) return type.Time;
+            if (i < 30) return type.Volt;
+            if (i < 40) return type.Curr;
+            if (i < 50) return type.Cap;
+            if (i < 60) return type.Eng;
+            if (i < 70) return type.Pow;
+            if (i < 80) return type.IR;
+            if (i < 90) return type.Temp;
+            if (i < 100) return type.Weight;
+            if (i < 105) return type.F;
+            if (i < 110) return type.Humidity;
+            if (i < 120) return type.Pa;
+            if (i < 130) return type.Length;
+            return type.noType;
+        }
+
+        public static float GetCurrRange(float range)
         {
             return range / 1000f;
         }

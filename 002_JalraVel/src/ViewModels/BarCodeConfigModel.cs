@@ -190,30 +190,25 @@ namespace JalraVel.ViewModels
             setting.DefaultFormPath = this.FormationPath;
             setting.CheckHisBarcodeRepeate = this.IsCheckRepeat;
 
-            // This block reads from setting and writes to this, the same direction as Init.
-            // RepeatWhenHisBarcode is therefore never set from RepeatOperationType, and the page
-            // value is replaced by the stored one.
-            if (setting.RepeatWhenHisBarcode == SystemSet.TipType.Cancel)
+            if (this.RepeatOperationType == TipOperationType.Cancel)
             {
-                this.RepeatOperationType = TipOperationType.Cancel;
+                setting.RepeatWhenHisBarcode = SystemSet.TipType.Cancel;
             }
             else//默认转强制执行
             {
-                this.RepeatOperationType = TipOperationType.Force;
+                setting.RepeatWhenHisBarcode = SystemSet.TipType.Force;
             }
 
-            // Like the block above, this reads setting.NoBarcodeWhenStart into
-            // NoneBarCodeOperationType. The stored NoBarcodeWhenStart is left unchanged.
-            switch (setting.NoBarcodeWhenStart)
+            switch (this.NoneBarCodeOperationType)
             {
-                case SystemSet.TipType.Ignore:
-                    this.NoneBarCodeOperationType = TipOperationType.Ignore;
+                case TipOperationType.Ignore:
+                    setting.NoBarcodeWhenStart = SystemSet.TipType.Ignore;
                     break;
-                case SystemSet.TipType.Swith:
-                    this.NoneBarCodeOperationType = TipOperationType.Swith;
+                case TipOperationType.Swith:
+                    setting.NoBarcodeWhenStart = SystemSet.TipType.Swith;
                     break;
-                case SystemSet.TipType.Cancel:
-                    this.NoneBarCodeOperationType = TipOperationType.Cancel;
+                case TipOperationType.Cancel:
+                    setting.NoBarcodeWhenStart = SystemSet.TipType.Cancel;
                     break;
                 default:
                     break;

@@ -58,7 +58,7 @@ namespace JalraVel.ViewModels
             this.ShowInTaskBarWhenMin = ss.ShowInTaskBarWhenMin;
             this.ChlCountEachRow = ss.ChlCountEachRow;
             this.SplitChlCount = ss.SplitChlCount;
-            this.CurveTime = ss.CurveTime;
+            this.CurveTime = (uint)ss.CurveTime;
 
             // Init adds to ViewTypeSource and never clears it, so a second Init on the same
             // instance lists each view type twice.
@@ -84,7 +84,7 @@ namespace JalraVel.ViewModels
             ss.ShowInTaskBarWhenMin = this.ShowInTaskBarWhenMin;
             ss.ChlCountEachRow = this.ChlCountEachRow;
             ss.SplitChlCount = this.SplitChlCount;
-            ss.CurveTime = this.CurveTime;
+            ss.CurveTime = (int)this.CurveTime;
 
             // The saved view types are rebuilt from the checked rows alone, so any saved type that
             // has no row is dropped here.

@@ -441,10 +441,10 @@ namespace JalraVel.ViewModels
 
             // Each IsShow flag is true when its item is in ListSysHideItem, and save writes the
             // same mapping back, so a load and save keeps the list unchanged.
-            IsShowSingleStepCurrRange = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.SINGLESTEPCURR);
-            IsShowAux = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AUX);
-            IsShowTempBox = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TEMPBOX);
-            IsShowOther = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.MODEL);
+            IsShowSingleStepCurrRange = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
+            IsShowAux = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
+            IsShowTempBox = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TempBox);
+            IsShowOther = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Other);
             // Inverted mapping: ZeroRecord 0 means record, so 0 gives true and save writes 0 for
             // true.
             IsZeroRecord = _globalPrt.ZeroRecord == 0 ? true : false;
@@ -502,13 +502,13 @@ namespace JalraVel.ViewModels
 
             sysSet.ListSysHideItem.Clear();
             if (IsShowSingleStepCurrRange)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.SINGLESTEPCURR);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.singleStepRange);
             if (IsShowAux)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.AUX);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.Aux);
             if (IsShowTempBox)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.TEMPBOX);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.TempBox);
             if (IsShowOther)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.MODEL);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.Other);
             // IsZeroRecord true is written as 0, which here means record.
             _globalPrt.ZeroRecord = (byte)(IsZeroRecord ? 0 : 1);         //0为记录
             // Always written as 0 on every save, whatever was loaded.
@@ -611,17 +611,17 @@ namespace JalraVel.ViewModels
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["DischargeBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.STATIC)
+            if (model.StepType == StepType.type.Rest)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["RestBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.PAUSE)
+            if (model.StepType == StepType.type.Pause)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["PauseBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.COMBINE || model.StepType == StepType.type.TERMINAL)
+            if (model.StepType == StepType.type.Cycle || model.StepType == StepType.type.End)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["MainForeground"];
                 return;

@@ -237,23 +237,22 @@ namespace JalraVel.ViewModels
             // Choices are written into sysConfig.SysUnit only, not into the SysUnitDic entries.
             var sysUnit = sysConfig.SysUnit;
 
-            // Only the low four bits of each unit index are stored. For example, 0x23 is saved as
-            // 0x03, and any index above 15 loses its high bits.
-            sysUnit.Time = this.TimeFormat & 0x0F;
-            sysUnit.Volt = this.VoltUnit & 0x0F;
-            sysUnit.Curr = this.CurrUnit & 0x0F;
-            sysUnit.Cap = this.CapUnit & 0x0F;
-            sysUnit.Eng = this.EngUnit & 0x0F;
-            sysUnit.Pow = this.PowUnit & 0x0F;
-            sysUnit.IR = this.IRUnit & 0x0F;
-            sysUnit.Temp = this.TempUnit & 0x0F;
-            sysUnit.Weight = this.WeightUnit & 0x0F;
-            sysUnit.F = this.FUnit & 0x0F;
-            sysUnit.Pa = this.PaUnit & 0x0F;
-            sysUnit.Length = this.LengthUnit & 0x0F;
-            sysUnit.StepEditTime = this.StepTimeFormat & 0x0F;
-            sysUnit.DisplayTime = this.DisplayTimeFormat & 0x0F;
-            sysUnit.CapRate = this.CapRateUnit & 0x0F;
+            // Each choice is stored as the full unit index.
+            sysUnit.Time = (Unit.UnitIndex)this.TimeFormat;
+            sysUnit.Volt = (Unit.UnitIndex)this.VoltUnit;
+            sysUnit.Curr = (Unit.UnitIndex)this.CurrUnit;
+            sysUnit.Cap = (Unit.UnitIndex)this.CapUnit;
+            sysUnit.Eng = (Unit.UnitIndex)this.EngUnit;
+            sysUnit.Pow = (Unit.UnitIndex)this.PowUnit;
+            sysUnit.IR = (Unit.UnitIndex)this.IRUnit;
+            sysUnit.Temp = (Unit.UnitIndex)this.TempUnit;
+            sysUnit.Weight = (Unit.UnitIndex)this.WeightUnit;
+            sysUnit.F = (Unit.UnitIndex)this.FUnit;
+            sysUnit.Pa = (Unit.UnitIndex)this.PaUnit;
+            sysUnit.Length = (Unit.UnitIndex)this.LengthUnit;
+            sysUnit.StepEditTime = (Unit.UnitIndex)this.StepTimeFormat;
+            sysUnit.DisplayTime = (Unit.UnitIndex)this.DisplayTimeFormat;
+            sysUnit.CapRate = (Unit.UnitIndex)this.CapRateUnit;
 
             // Decimal-place strings are copied as entered, with no check on format or range.
             sysUnit.RadioTime = this.RadixTime;
@@ -295,7 +294,7 @@ namespace JalraVel.ViewModels
 
                 switch (type)
                 {
-                    case Unit.type.First:
+                    case Unit.type.Time:
                         // Ratio shares this type but is never offered as a time format.
                         if (i != (int)Unit.UnitIndex.Ratio)
                         {
@@ -308,7 +307,7 @@ namespace JalraVel.ViewModels
                             this.StepTimeFormatSource.Add(i);
                         }
                         break;
-                    case Unit.type.Voltgae:
+                    case Unit.type.Volt:
                         this.VoltUnitSource.Add(i);
                         break;
                     case Unit.type.Curr:
@@ -354,10 +353,10 @@ namespace JalraVel.ViewModels
         private void InitSysUnit(SystemUnit sysUnit)
         {
             // Enum indices are cast to int so they match the int items in the source lists.
-            this.TimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.First);
+            this.TimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.Time);
             this.StepTimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.StepTime);
             this.DisplayTimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.DisplayTime);
-            this.VoltUnit = (int)sysUnit.GetUnitIndex(Unit.type.Voltgae);
+            this.VoltUnit = (int)sysUnit.GetUnitIndex(Unit.type.Volt);
             this.CurrUnit = (int)sysUnit.GetUnitIndex(Unit.type.Curr);
             this.CapUnit = (int)sysUnit.GetUnitIndex(Unit.type.Cap);
             this.EngUnit = (int)sysUnit.GetUnitIndex(Unit.type.Eng);

@@ -749,7 +749,7 @@ namespace JalraVel.ViewModels
                 // Only lines already on the same Y axis take part in the replacement rules below.
                 var curveAxisList = CurveAxisParamList.Where(param => param.YCurveAxis.CurveLineParam.YAxisType == yAxisType).ToList();
                 // Choosing the Null entry clears every line on this Y axis.
-                if (yCurveAxis.CurveLineParam.AxisType == AxisType.Null)
+                if (yCurveAxis.CurveLineParam.AxisType == AxisType.None)
                 {
                     //清空坐标
                     foreach (var param in curveAxisList)

@@ -29,6 +29,19 @@ namespace JalraVel.Views
     public partial class WinConfigPlatform : WpfControl.Controls.WindowPopup
     {
         /// <summary>
+        /// 显示哪些配置页: 全部, 工步编辑(工步和单位), 流程图编辑(单位), 驱动(通道), 基本参数(基本、单位和分析), 清空
+        /// </summary>
+        public enum ConfigDisplayType
+        {
+            Clear = -1,
+            All = 0,
+            Normal = 1,
+            comConfig = 2,
+            Drive = 3,
+            BaseParam = 4
+        }
+
+        /// <summary>
         /// A new window and a new view model are built only when there is none or the previous one
         /// reports closed. Otherwise the same window is returned. The lock stops two threads from
         /// each building one.
@@ -292,7 +305,7 @@ namespace JalraVel.Views
                 }
                 // With -1, every panel stays collapsed and the tree stays empty until LoadType is
                 // called with another value.
-                LoadType(-1);
+                LoadType(ConfigDisplayType.Clear);
                 LoadConfigPanels();
                 zScrollViewer.ScrollToTop();
                 // The window is hidden 200 ms later on the UI thread, and only if it is still
@@ -331,8 +344,9 @@ namespace JalraVel.Views
         /// basics, unit and DA tool. -1 hides all. Any other value keeps the current visibility but
         /// still stores CurType and rebuilds the tree.
         /// </summary>
-        public void LoadType(int type = 0)
+        public void LoadType(ConfigDisplayType displayType = ConfigDisplayType.All)
         {
+            int type = (int)displayType;
             CurType = type;
             if (type == 0)
             {
@@ -787,6 +801,48 @@ namespace JalraVel.Views
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 滚动时选中最上面一个可见配置项对应的菜单节点; 点菜单引起的滚动不处理
+        /// </summary>
+        private void ZScrollViewer_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            if (_ignoreScrollChanged || e.VerticalChange == 0)
+            {
+                return;
+            }
+            var items = this.navTree.ItemsSource as List<ConfigTreeNode>;
+            if (items == null)
+            {
+                return;
+            }
+            ConfigTreeNode topNode = null;
+            foreach (var node in items.SelectMany(item => new[] { item }.Concat(item.Children)))
+            {
+                var element = node.ConfigElement as FrameworkElement;
+                if (element == null || !element.IsVisible)
+                {
+                    continue;
+                }
+                // 配置项相对滚动区域顶部的位置, 已滚过顶部的项中取最后一个
+                var top = element.TransformToAncestor(zScrollViewer).Transform(new Point(0, 0)).Y;
+                if (top <= 1)
+                {
+                    topNode = node;
+                }
+            }
+            if (topNode == null || topNode.IsSelected)
+            {
+                return;
+            }
+            _igonreSelectChanged = true;
+            if (topNode.ParentNode != null)
+            {
+                topNode.ParentNode.IsExpanded = true;
+            }
+            topNode.IsSelected = true;
+            _igonreSelectChanged = false;
         }
 
         private void Zsv_ScrollChangedTemp(object sender, ScrollChangedEventArgs e)

@@ -6,14 +6,14 @@ namespace WpfCommon.Helpers
     /// Copies alpha, red, green and blue channel by channel, so transparency is kept in both
     /// directions.
     /// </summary>
-    public class ColorConverterUtil
+    public static class ColorConverterUtil
     {
         /// <summary>
         /// WinForm的颜色
         /// </summary>
         /// <param name="color"></param>
         /// <returns></returns>
-        public static Color GetWfColor(System.Windows.Media.Color color)
+        public static Color GetWfColor(this System.Windows.Media.Color color)
         {
             return Color.FromArgb(color.A, color.R, color.G, color.B);
         }
@@ -23,7 +23,7 @@ namespace WpfCommon.Helpers
         /// </summary>
         /// <param name="color"></param>
         /// <returns></returns>
-        public static System.Windows.Media.Color GetWpfColor(Color color)
+        public static System.Windows.Media.Color GetWpfColor(this Color color)
         {
             return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
         }

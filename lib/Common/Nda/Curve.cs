@@ -54,6 +54,23 @@ namespace Common.Nda
             ManualContrast,
             WorkContrast,
             BaseContrast,
+            ChargeCapCalc,
+            CustomVar,
+            DiffCap,
+            DiffVol,
+            IncreaCapVol,
+            VolChart,
+            List2,
+            P,
+            Seq,
+            _Bit_2_,
+            _Bit_3_,
+            _Bit_4_,
+            _Bit_5_,
+            _Bit_6_,
+            _Bit_7_,
+            _Bit_8_,
+            _Bit_9_,
 
             DataArray_Aux = 100000,
             DataArray_DBC = 200000,
@@ -87,6 +104,63 @@ namespace Common.Nda
             Step,
             Detail
         }
+
+        /// <summary>
+        /// 循环的统计方式
+        /// </summary>
+        public enum CycleMode
+        {
+            Normal,
+            CC_DC,
+            DC_CC,
+            StepRange
+        }
+
+        public static AxisType[] AllCycleAxis = {
+            AxisType.Cycle, AxisType.ChiralCap, AxisType.DcCap, AxisType.AccuCapcity, AxisType.DcEnergy, AxisType.DcTime, AxisType.DcCurr, AxisType.List2
+        };
+
+        public static AxisType[] AllStepAxis = {
+            AxisType.Cycle, AxisType.Status, AxisType.StepTime, AxisType.LineVoltage, AxisType.LineCurrent, AxisType.Power,
+            AxisType.AccuCapcity, AxisType.DcCap, AxisType.DcEnergy, AxisType.AuxTemp, AxisType.List2
+        };
+
+        public static AxisType[] AllDetailAxis = {
+            AxisType.Index, AxisType.Seq, AxisType.Cycle, AxisType.Status, AxisType.StepTime, AxisType.TotalTimevalue, AxisType.CurTime,
+            AxisType.LineVoltage, AxisType.LineCurrent, AxisType.Power, AxisType.P, AxisType.AccuCapcity, AxisType.DcEnergy,
+            AxisType.AuxTemp, AxisType.Temperature, AxisType.Humidity
+        };
+
+        public static AxisType[] AllCustomCycleAxis = {
+            AxisType.Cycle, AxisType.ChiralCap, AxisType.DcCap, AxisType.AccuCapcity, AxisType.DcEnergy, AxisType.DcTime, AxisType.DcCurr,
+            AxisType.List2, AxisType._Bit_2_, AxisType._Bit_3_, AxisType._Bit_4_, AxisType._Bit_5_, AxisType._Bit_6_, AxisType._Bit_7_,
+            AxisType._Bit_8_, AxisType._Bit_9_
+        };
+
+        public static AxisType[] AllCustomStepAxis = AllStepAxis;
+
+        /// <summary>
+        /// 曲线的X轴, 每个X轴可选的Y轴
+        /// </summary>
+        public static AxisType[] XAxis = {
+            AxisType.TotalTimevalue, AxisType.Time, AxisType.StepTime, AxisType.Index, AxisType.Cycle, AxisType.LineVoltage, AxisType.AccuCapcity
+        };
+
+        private static AxisType[] YOfTime = {
+            AxisType.LineVoltage, AxisType.LineCurrent, AxisType.Power, AxisType.AccuCapcity, AxisType.uiCap, AxisType.DcEnergy,
+            AxisType.AuxTemp, AxisType.Temperature, AxisType.Humidity, AxisType.CustomVar
+        };
+
+        public static Dictionary<AxisType, AxisType[]> YAxis = new Dictionary<AxisType, AxisType[]>()
+        {
+            { AxisType.TotalTimevalue, YOfTime },
+            { AxisType.Time, YOfTime },
+            { AxisType.StepTime, YOfTime },
+            { AxisType.Index, YOfTime },
+            { AxisType.Cycle, new[] { AxisType.ChiralCap, AxisType.DcCap, AxisType.AccuCapcity, AxisType.DcEnergy, AxisType.DcTime, AxisType.ChargeCapCalc } },
+            { AxisType.LineVoltage, new[] { AxisType.IncreaCapVol, AxisType.DiffCap, AxisType.LineCurrent, AxisType.AccuCapcity, AxisType.VolChart } },
+            { AxisType.AccuCapcity, new[] { AxisType.LineVoltage, AxisType.DiffVol, AxisType.LineCurrent } },
+        };
 
         public static AxisType[] DefaultCycleAxisCollege = {
             AxisType.Cycle, AxisType.DcCap, AxisType.AccuCapcity, AxisType.DcEnergy

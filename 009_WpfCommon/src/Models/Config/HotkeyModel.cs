@@ -49,6 +49,21 @@ namespace WpfCommon.Models.Config
             return ret;
         }
 
+        /// <summary>
+        /// 换成配置中保存的WinForms按键
+        /// </summary>
+        public Common.SysConfigParam.ShortCutKey GetShortCutKey()
+        {
+            var modifiers = System.Windows.Forms.Keys.None;
+            if ((this.ModifierKeys & ModifierKeys.Control) == ModifierKeys.Control)
+                modifiers |= System.Windows.Forms.Keys.Control;
+            if ((this.ModifierKeys & ModifierKeys.Shift) == ModifierKeys.Shift)
+                modifiers |= System.Windows.Forms.Keys.Shift;
+            if ((this.ModifierKeys & ModifierKeys.Alt) == ModifierKeys.Alt)
+                modifiers |= System.Windows.Forms.Keys.Alt;
+            return new Common.SysConfigParam.ShortCutKey(modifiers, (System.Windows.Forms.Keys)KeyInterop.VirtualKeyFromKey(this.Key));
+        }
+
         public bool Equal(HotkeyModel hotkey) 
         {
             if (hotkey.Key == this.Key && hotkey.ModifierKeys == this.ModifierKeys) 
