@@ -76,7 +76,7 @@ namespace Steps
         {
             //// 加载系统单位到文本框中
             this.lbldV.Text = "dV(" + this._sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")：";
-            this.lbldT.Text = "dt(" + this._sysUnit.GetUnitStr(Common.Unit.type.Second) + ")：";
+            this.lbldT.Text = "dt(" + this._sysUnit.GetUnitStr(Common.Unit.type.Time) + ")：";
             // EnableEdit is read only here, so set it before showing the form.
             if (!this.EnableEdit)
             {
@@ -143,7 +143,7 @@ namespace Steps
                         // The minimum is parsed and cast to uint. dt is compared after converting
                         // it to base time units.
                         uint nMinRecordTime = (uint)BTS.ToInt64(double.Parse(this._sysMinRecordTime));
-                        if (BTS.ToUInt32(this._sysUnit.ToBaseValue(this.txtdT.Text, Unit.type.Second)) < nMinRecordTime)
+                        if (BTS.ToUInt32(this._sysUnit.ToBaseValue(this.txtdT.Text, Unit.type.Time)) < nMinRecordTime)
                         {
                             MessageBox.Show(string.Format("dt {0}{1}ms", Resource.CanNotLessThan, this._sysMinRecordTime));
                             return;

@@ -1,47 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
-    /// 工步中按报文发送的一条CAN报文: 帧类型 0标准帧 1扩展帧, 发送方式 0周期 1单次
+    /// bin 数据发送表的一行（一帧 CAN 报文）及其数据自增
     /// </summary>
-    public class BinMsgView
+    public class BinMsgView : BinSendView
     {
-        public bool Select { get; set; }
-        public string Name { get; set; } = string.Empty;
-        public uint ID { get; set; }
-        public byte FrameType { get; set; }
-        public string strData { get; set; } = string.Empty;
-        public byte SendType { get; set; }
-        public string SendNum { get; set; } = string.Empty;
-        public string Interval { get; set; } = string.Empty;
+        public uint ID;
+        public string strData = "";
+        /// <summary>
+        /// DBCExtendType
+        /// </summary>
+        public byte FrameType;
 
-        public BinMsgView(bool select)
+        public BinMsgView()
         {
-            Select = select;
+        }
+
+        /// <summary>
+        /// bNew 为 true 时是新插入的行（缺省值）
+        /// </summary>
+        public BinMsgView(bool bNew)
+        {
+        }
+
+        public BinMsgView(DBCMessage msg)
+        {
+            CopyFrom(msg);
+            ID = msg.nMessage_Id;
+            strData = msg.ReqData;
+            FrameType = (byte)(msg.nFrame & 1);
+        }
+
+        public DBCMessage ToMessage()
+        {
+            DBCMessage msg = NewMessage();
+            msg.nMessage_Id = ID;
+            msg.ReqData = strData;
+            msg.nFrame = FrameType;
+            return msg;
         }
 
         public BinMsgView Clone()
         {
-            return (BinMsgView)MemberwiseClone();
+            return CloneView<BinMsgView>();
         }
 
         public string GetFrameType()
         {
-            return FrameType == 0 ? Resource.Resource.StandardFrame : Resource.Resource.ExtendedFrame;
+            return FrameType == (byte)DBCExtendType.Extended ? Resource.Resource.ExtendFrame : Resource.Resource.StandardFrame;
         }
 
-        public void SetFrameType(string text)
+        public void SetFrameType(string str)
         {
-            FrameType = (byte)(text == Resource.Resource.StandardFrame ? 0 : 1);
+            FrameType = (byte)(str == Resource.Resource.ExtendFrame ? DBCExtendType.Extended : DBCExtendType.Standard);
         }
 
-        public string GetSendType()
+        public void SetValue(DbcView.ColType col, object value)
         {
-            return SendType == 1 ? Resource.Resource.OneTimeSend : Resource.Resource.CycleSend;
-        }
-
-        public void SetSendType(string text)
-        {
-            SendType = (byte)(text == Resource.Resource.OneTimeSend ? 1 : 0);
+            string str = value == null ? "" : value.ToString();
+            if (SetSendValue(col, str))
+            {
+                return;
+            }
+            switch (col)
+            {
+                case DbcView.ColType.MessageId: uint.TryParse(str, System.Globalization.NumberStyles.HexNumber, null, out ID); break;
+                case DbcView.ColType.ReqData: strData = str; break;
+                case DbcView.ColType.FrameType: SetFrameType(str); break;
+            }
         }
     }
 }

@@ -93,8 +93,17 @@ namespace Common
         }
 
         public StartMode StartModee { get; set; }
+        /// <summary>
+        /// 启动时搜索 BMS ID（发送 DBC 时不限信号个数）
+        /// </summary>
         public bool IsStartSearchBmsID { get; set; }
+        /// <summary>
+        /// 允许编辑、另存 .xwdbc
+        /// </summary>
         public bool AllowEidtXWdbc { get; set; }
+        /// <summary>
+        /// 表达式字节码（*.byte）目录
+        /// </summary>
         public string ByteCodePath { get; set; } = "";
         public StartMode81 StartModee81 { get; set; }
         public StepDisplayType StepDisplayMode { get; set; }

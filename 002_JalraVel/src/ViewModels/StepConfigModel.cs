@@ -621,7 +621,7 @@ namespace JalraVel.ViewModels
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["PauseBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.Cycle || model.StepType == StepType.type.End)
+            if (model.StepType == StepType.type.Cycle || model.StepType == StepType.type.END)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["MainForeground"];
                 return;

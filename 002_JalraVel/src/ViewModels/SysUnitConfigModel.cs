@@ -237,22 +237,23 @@ namespace JalraVel.ViewModels
             // Choices are written into sysConfig.SysUnit only, not into the SysUnitDic entries.
             var sysUnit = sysConfig.SysUnit;
 
-            // Each choice is stored as the full unit index.
-            sysUnit.Time = (Unit.UnitIndex)this.TimeFormat;
-            sysUnit.Volt = (Unit.UnitIndex)this.VoltUnit;
-            sysUnit.Curr = (Unit.UnitIndex)this.CurrUnit;
-            sysUnit.Cap = (Unit.UnitIndex)this.CapUnit;
-            sysUnit.Eng = (Unit.UnitIndex)this.EngUnit;
-            sysUnit.Pow = (Unit.UnitIndex)this.PowUnit;
-            sysUnit.IR = (Unit.UnitIndex)this.IRUnit;
-            sysUnit.Temp = (Unit.UnitIndex)this.TempUnit;
-            sysUnit.Weight = (Unit.UnitIndex)this.WeightUnit;
-            sysUnit.F = (Unit.UnitIndex)this.FUnit;
-            sysUnit.Pa = (Unit.UnitIndex)this.PaUnit;
-            sysUnit.Length = (Unit.UnitIndex)this.LengthUnit;
-            sysUnit.StepEditTime = (Unit.UnitIndex)this.StepTimeFormat;
-            sysUnit.DisplayTime = (Unit.UnitIndex)this.DisplayTimeFormat;
-            sysUnit.CapRate = (Unit.UnitIndex)this.CapRateUnit;
+            // Only the low four bits of each unit index are stored. For example, 0x23 is saved as
+            // 0x03, and any index above 15 loses its high bits.
+            sysUnit.Time = this.TimeFormat & 0x0F;
+            sysUnit.Volt = this.VoltUnit & 0x0F;
+            sysUnit.Curr = this.CurrUnit & 0x0F;
+            sysUnit.Cap = this.CapUnit & 0x0F;
+            sysUnit.Eng = this.EngUnit & 0x0F;
+            sysUnit.Pow = this.PowUnit & 0x0F;
+            sysUnit.IR = this.IRUnit & 0x0F;
+            sysUnit.Temp = this.TempUnit & 0x0F;
+            sysUnit.Weight = this.WeightUnit & 0x0F;
+            sysUnit.F = this.FUnit & 0x0F;
+            sysUnit.Pa = this.PaUnit & 0x0F;
+            sysUnit.Length = this.LengthUnit & 0x0F;
+            sysUnit.StepEditTime = this.StepTimeFormat & 0x0F;
+            sysUnit.DisplayTime = this.DisplayTimeFormat & 0x0F;
+            sysUnit.CapRate = this.CapRateUnit & 0x0F;
 
             // Decimal-place strings are copied as entered, with no check on format or range.
             sysUnit.RadioTime = this.RadixTime;
@@ -284,8 +285,8 @@ namespace JalraVel.ViewModels
                 {
                     continue;
                 }
-                var type = Unit.GetUnitType((Unit.UnitIndex)i);
-                var unit = Unit.GetUnit((Unit.UnitIndex)i);
+                var type = Unit.TypeOf((Unit.UnitIndex)i);
+                var unit = Unit.Text((Unit.UnitIndex)i);
                 // Indices with no unit text are left out of every list.
                 if (string.IsNullOrEmpty(unit))
                 {

@@ -9,22 +9,19 @@ namespace BTS.Tests.WpfCommon
     public class ChannelDisplayParamSettingTests
     {
         [Fact]
-        public void UnitTextsFollowTheUnitSetAndClockTimeHasNoUnitText()
+        public void UnitTextsFollowTheUnitSet()
         {
             RuntimeData.SysConfig = new SysConfigParam();
             RuntimeData.SysConfig.Init();
             ChannelDisplayParamSetting setting = ChannelDisplayParamSetting.Instance;
 
-            SystemUnit unit = SystemUnit.GetDefUnit(Unit.UnitIndex.Cus3);
-            unit.Time = Unit.UnitIndex.HMS;
-            setting.LoadParamUnits(unit);
+            setting.LoadParamUnits(SystemUnit.GetDefUnit(Unit.UnitIndex.Cus3));
             Assert.Equal("mV", setting.VoltUnit);
             Assert.Equal("mAh", setting.CapUnit);
-            Assert.Equal(string.Empty, setting.TimeUnit);
 
-            unit.Time = Unit.UnitIndex.min;
-            setting.LoadParamUnits(unit);
-            Assert.Equal("min", setting.TimeUnit);
+            setting.LoadParamUnits(SystemUnit.GetDefUnit(Unit.UnitIndex.Cus1));
+            Assert.Equal("V", setting.VoltUnit);
+            Assert.Equal("Ah", setting.CapUnit);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace BTS.Tests.WpfCommon
                 SysConfigParam loaded = SysConfigParam.LoadConfigByIni(null, path);
 
                 Assert.Equal(JsonConvert.SerializeObject(config), JsonConvert.SerializeObject(loaded));
-                Assert.Equal(Unit.UnitIndex.mA, loaded.SysUnit.Curr);
+                Assert.Equal("mA", loaded.SysUnit.GetUnitStr(Unit.type.Curr));
             }
             finally
             {

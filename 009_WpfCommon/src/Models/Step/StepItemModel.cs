@@ -1156,7 +1156,7 @@ namespace WpfCommon.Models.Step
             {
                 Expression = string.Empty;
                 ExpressionName = string.Empty;
-                SetType = ConditionStep.SetType.Temporary;
+                SetType = ConditionStep.SetType.Expression;
                 GlobleVarUserID = Common.Expression.ValueType.None;
             }
             else if (ComparedParamType == ConditionStep.type.WaterCooler_Condition)
@@ -1593,7 +1593,7 @@ namespace WpfCommon.Models.Step
                     }
                     else
                     {
-                        if (SetType == ConditionStep.SetType.Save)
+                        if (SetType == ConditionStep.SetType.Groble)
                         {
                             return Common.Expression.Key(GlobleVarUserID) + ": " + ExpressionName + "(" + Expression + ")";
                         }
@@ -1925,7 +1925,7 @@ namespace WpfCommon.Models.Step
                             StepItemParamValue = StepParam;
                         }
                     }
-                    else if (StepType == Common.StepType.type.ExecuteSimStep)
+                    else if (StepType == Common.StepType.type.Sim)
                     {
                         if (SimStepParam != null)
                         {
@@ -2009,17 +2009,17 @@ namespace WpfCommon.Models.Step
                         StepItemParamValue = strValue.TrimEnd(';', ' ');
                     }
                 }
-                else if (StepType == Common.StepType.type.Free)
+                else if (StepType == Common.StepType.type.Rest)
                 {
                 }
-                else if (StepType == Common.StepType.type.Loop)
+                else if (StepType == Common.StepType.type.Cycle)
                 {
                     if (!string.IsNullOrWhiteSpace(StepParamValue1) && !string.IsNullOrWhiteSpace(StepParamValue2))
                     {
                         StepParam = Resource.startStep + " " + StepParamValue1 + ";  " + Resource.cycleCount + " " + StepParamValue2;
                     }
                 }
-                else if (StepType == Common.StepType.type.Control)
+                else if (StepType == Common.StepType.type.Ctrl)
                 {
                     if (ControlParam != null)
                     {
@@ -2126,7 +2126,7 @@ namespace WpfCommon.Models.Step
                         }
                     }
                 }
-                else if (StepType == Common.StepType.type.ExecuteChlSimStep)
+                else if (StepType == Common.StepType.type.Follow)
                 {
                     if (FollowParam != null)
                     {
@@ -2186,9 +2186,9 @@ namespace WpfCommon.Models.Step
             if (!IsIfItem)
             {
                 if (Common.StepType.IsChargeOrDisCharge(StepType) ||               //充电放电工步
-                    StepType == Common.StepType.type.Free ||                       //静置
-                    StepType == Common.StepType.type.Control ||                    //控制工步
-                    StepType == Common.StepType.type.ExecuteChlSimStep ||          //仿真
+                    StepType == Common.StepType.type.Rest ||                       //静置
+                    StepType == Common.StepType.type.Ctrl ||                    //控制工步
+                    StepType == Common.StepType.type.Follow ||          //仿真
                     StepType == Common.StepType.type.SetVar)                       //设置条件
                 {
                     if (string.IsNullOrEmpty(CurrRangeParamBaseValue) || CurrRangeParamBaseValue.Contains(Resource.Automatic))
@@ -2395,7 +2395,7 @@ namespace WpfCommon.Models.Step
         {
             var list = new List<TableTipModel>();
             var u = Unit.type.Curr;
-            if (pulseStep.PulseType != PulseStep.type.I) u = Unit.type.Cap;
+            if (pulseStep.PulseType != PulseStep.type.CURR) u = Unit.type.Cap;
             list.Add(new TableTipModel() { Value1 = Resource.VoltH + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltH, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
             list.Add(new TableTipModel() { Value1 = Resource.VoltL + ":" + sysUnit.ToDisplayVoltStr(pulseStep.VoltL, true) + sysUnit.GetUnitStr(Unit.type.Volt) });
             list.Add(new TableTipModel() { Value1 = Resource.pulseValue + "(" + sysUnit.GetUnitStr(u) + ")", Value2 = Resource.pulseWidth });
