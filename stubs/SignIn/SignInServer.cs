@@ -1,0 +1,342 @@
+// Stand-in for the sign-in (passport) service that the account panel of 002_JalraVel calls through
+// BTSService.Services.UserLoginService. It listens with HttpListener on a loopback prefix and keeps
+// accounts, verification codes, login QR codes, tokens and uploaded avatars in memory.
+// Every answer is JSON {Code, Success, Message, Data}. Verification codes are not sent by SMS or
+// mail: the stand-in writes them to its log. A QR code is confirmed by the phone side through
+// POST api/passport/confirmQRCode {codeId, account, password}; until then its check answers Code 666.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace SignIn
+{
+    public class SignInServer : IDisposable
+    {
+        class Account
+        {
+            public int PassportId;
+            public string Name;
+            public string Password;
+            public string NickName;
+            public string RealName;
+            public int Gender;
+            public string HeadImage;
+        }
+
+        readonly HttpListener _listener = new HttpListener();
+        readonly Thread _thread;
+        readonly TextWriter _log;
+        readonly object _lock = new object();
+        readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
+        readonly Dictionary<string, Account> _tokens = new Dictionary<string, Account>();
+        readonly Dictionary<string, KeyValuePair<string, string>> _verCodes = new Dictionary<string, KeyValuePair<string, string>>();
+        readonly Dictionary<string, Account> _qrCodes = new Dictionary<string, Account>();
+        readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
+        readonly Random _random = new Random();
+
+        public string Prefix { get; }
+
+        public SignInServer(string prefix, TextWriter log = null)
+        {
+            Prefix = prefix.EndsWith("/") ? prefix : prefix + "/";
+            _log = log ?? TextWriter.Null;
+            _listener.Prefixes.Add(Prefix);
+            _listener.Start();
+            _thread = new Thread(Run) { IsBackground = true };
+            _thread.Start();
+        }
+
+        public void AddUser(string account, string password)
+        {
+            lock (_lock)
+            {
+                _accounts[account] = new Account() { PassportId = _accounts.Count + 1, Name = account, Password = password, NickName = account };
+            }
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+        }
+
+        void Run()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try
+                {
+                    ctx = _listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                try
+                {
+                    Handle(ctx);
+                }
+                catch (Exception ex)
+                {
+                    _log.WriteLine("error: " + ex.Message);
+                    Reply(ctx, 500, false, ex.Message, null);
+                }
+            }
+        }
+
+        void Handle(HttpListenerContext ctx)
+        {
+            string path = ctx.Request.Url.AbsolutePath.Trim('/');
+            _log.WriteLine(ctx.Request.HttpMethod + " " + path);
+            byte[] body;
+            using (var ms = new MemoryStream())
+            {
+                ctx.Request.InputStream.CopyTo(ms);
+                body = ms.ToArray();
+            }
+            JObject json = null;
+            if (ctx.Request.ContentType != null && ctx.Request.ContentType.StartsWith("application/json"))
+            {
+                json = JObject.Parse(Encoding.UTF8.GetString(body));
+            }
+            lock (_lock)
+            {
+                switch (path)
+                {
+                    case "api/passport/sendVerCode": SendVerCode(ctx, json); return;
+                    case "api/passport/register": Register(ctx, json); return;
+                    case "api/passport/login": Login(ctx, json); return;
+                    case "api/passport/forgotPassword": ForgotPassword(ctx, json); return;
+                    case "api/passport/loginQRCode": LoginQRCode(ctx); return;
+                    case "api/passport/confirmQRCode": ConfirmQRCode(ctx, json); return;
+                    case "api/passport/validateLoginQRCode": ValidateQRCode(ctx); return;
+                }
+                if (path.StartsWith("files/") && _files.ContainsKey(path.Substring(6)))
+                {
+                    var data = _files[path.Substring(6)];
+                    ctx.Response.ContentType = "image/png";
+                    ctx.Response.OutputStream.Write(data, 0, data.Length);
+                    ctx.Response.Close();
+                    return;
+                }
+                // the rest need a valid token
+                Account user = null;
+                string auth = ctx.Request.Headers["Authorization"];
+                if (auth != null && auth.StartsWith("Bearer "))
+                {
+                    _tokens.TryGetValue(auth.Substring(7), out user);
+                }
+                if (user == null)
+                {
+                    Reply(ctx, 401, false, "token invalid", null);
+                    return;
+                }
+                switch (path)
+                {
+                    case "api/user/info":
+                        Reply(ctx, 200, true, null, new
+                        {
+                            account = user.Name, passportId = user.PassportId, mobile = IsMail(user.Name) ? null : user.Name,
+                            email = IsMail(user.Name) ? user.Name : null, nickName = user.NickName, realName = user.RealName,
+                            gender = user.Gender, headImage = user.HeadImage, isEnterpriseVerify = false
+                        });
+                        return;
+                    case "api/user/modifyInfo":
+                        user.NickName = (string)json["nickName"];
+                        user.RealName = (string)json["realName"];
+                        user.Gender = (int?)json["gender"] ?? 0;
+                        Reply(ctx, 200, true, null, null);
+                        return;
+                    case "api/user/modifyHeadImage":
+                        user.HeadImage = (string)json["headImage"];
+                        Reply(ctx, 200, true, null, null);
+                        return;
+                    case "api/user/modifyPassword":
+                        if ((string)json["oldPassword"] != user.Password)
+                        {
+                            Reply(ctx, 200, false, "wrong password", null);
+                            return;
+                        }
+                        user.Password = (string)json["newPassword"];
+                        // 改密码后旧的登录失效
+                        foreach (var key in _tokens.Where(t => t.Value == user).Select(t => t.Key).ToList())
+                            _tokens.Remove(key);
+                        Reply(ctx, 200, true, null, null);
+                        return;
+                    case "api/file/upload":
+                        string id = Guid.NewGuid().ToString("N");
+                        _files[id] = FilePart(body, ctx.Request.ContentType);
+                        Reply(ctx, 200, true, null, Prefix + "files/" + id);
+                        return;
+                }
+                Reply(ctx, 404, false, "not found: " + path, null);
+            }
+        }
+
+        static bool IsMail(string name)
+        {
+            return name != null && name.Contains("@");
+        }
+
+        void SendVerCode(HttpListenerContext ctx, JObject json)
+        {
+            string id = Guid.NewGuid().ToString("N");
+            string code = _random.Next(100000, 1000000).ToString();
+            _verCodes[id] = new KeyValuePair<string, string>((string)json["account"], code);
+            _log.WriteLine("verification code for " + json["account"] + " (" + json["eventCode"] + "): " + code);
+            Reply(ctx, 200, true, null, new { VerCodeId = id });
+        }
+
+        /// <summary>
+        /// 验证码用过即失效
+        /// </summary>
+        bool CheckVerCode(JObject json, string account)
+        {
+            KeyValuePair<string, string> code;
+            string id = (string)json["verCodeId"] ?? "";
+            if (!_verCodes.TryGetValue(id, out code) || code.Key != account || code.Value != (string)json["verCode"])
+                return false;
+            _verCodes.Remove(id);
+            return true;
+        }
+
+        void Register(HttpListenerContext ctx, JObject json)
+        {
+            string account = (string)json["account"];
+            if (_accounts.ContainsKey(account))
+            {
+                Reply(ctx, 200, false, "account exists", null);
+                return;
+            }
+            if (!CheckVerCode(json, account))
+            {
+                Reply(ctx, 200, false, "wrong verification code", null);
+                return;
+            }
+            AddUser(account, (string)json["password"]);
+            Reply(ctx, 200, true, null, null);
+        }
+
+        void Login(HttpListenerContext ctx, JObject json)
+        {
+            string account = (string)json["account"];
+            Account user;
+            bool ok = _accounts.TryGetValue(account, out user)
+                && ((bool?)json["isVerCode"] == true ? CheckVerCode(json, account) : user.Password == (string)json["password"]);
+            if (!ok)
+            {
+                Reply(ctx, 200, false, "wrong account or password", null);
+                return;
+            }
+            Reply(ctx, 200, true, null, UserInfo(user));
+        }
+
+        void ForgotPassword(HttpListenerContext ctx, JObject json)
+        {
+            string account = (string)json["account"];
+            Account user;
+            if (!_accounts.TryGetValue(account, out user) || !CheckVerCode(json, account))
+            {
+                Reply(ctx, 200, false, "wrong account or verification code", null);
+                return;
+            }
+            user.Password = (string)json["password"];
+            Reply(ctx, 200, true, null, null);
+        }
+
+        void LoginQRCode(HttpListenerContext ctx)
+        {
+            string id = Guid.NewGuid().ToString("N");
+            _qrCodes[id] = null;
+            Reply(ctx, 200, true, null, new { CodeContent = Prefix + "qr/" + id, CodeId = id, Expiry = DateTime.Now.AddMinutes(5).ToString("s") });
+        }
+
+        void ConfirmQRCode(HttpListenerContext ctx, JObject json)
+        {
+            string id = (string)json["codeId"];
+            Account user;
+            if (!_qrCodes.ContainsKey(id) || !_accounts.TryGetValue((string)json["account"], out user) || user.Password != (string)json["password"])
+            {
+                Reply(ctx, 200, false, "wrong code, account or password", null);
+                return;
+            }
+            _qrCodes[id] = user;
+            Reply(ctx, 200, true, null, null);
+        }
+
+        void ValidateQRCode(HttpListenerContext ctx)
+        {
+            string id = ctx.Request.QueryString["codeId"] ?? "";
+            Account user;
+            if (!_qrCodes.TryGetValue(id, out user))
+            {
+                Reply(ctx, 200, false, "unknown code", null);
+                return;
+            }
+            if (user == null)
+            {
+                Reply(ctx, 666, true, "waiting", null);
+                return;
+            }
+            _qrCodes.Remove(id);
+            Reply(ctx, 200, true, null, UserInfo(user));
+        }
+
+        object UserInfo(Account user)
+        {
+            string token = Guid.NewGuid().ToString("N");
+            _tokens[token] = user;
+            return new
+            {
+                PassportId = user.PassportId, Nickname = user.NickName, Realname = user.RealName, HeadImage = user.HeadImage,
+                Mobile = IsMail(user.Name) ? null : user.Name, Email = IsMail(user.Name) ? user.Name : null, Gender = user.Gender,
+                IdentityToken = token
+            };
+        }
+
+        /// <summary>
+        /// multipart/form-data 中第一个部分的内容
+        /// </summary>
+        static byte[] FilePart(byte[] body, string contentType)
+        {
+            string boundary = "--" + contentType.Substring(contentType.IndexOf("boundary=") + 9).Trim('"');
+            string text = Encoding.GetEncoding("ISO-8859-1").GetString(body);
+            int start = text.IndexOf("\r\n\r\n", text.IndexOf(boundary)) + 4;
+            int end = text.IndexOf("\r\n" + boundary, start);
+            return body.Skip(start).Take(end - start).ToArray();
+        }
+
+        /// <summary>
+        /// HTTP状态码和返回的Code相同, 666(等待扫码)时HTTP为200
+        /// </summary>
+        void Reply(HttpListenerContext ctx, int code, bool success, string message, object data)
+        {
+            ctx.Response.StatusCode = code == 666 ? 200 : code;
+            ctx.Response.ContentType = "application/json";
+            byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { Code = code, Success = success, Message = message, Data = data }));
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+        }
+
+        static void Main(string[] args)
+        {
+            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:5080/";
+            using (var server = new SignInServer(prefix, Console.Out))
+            {
+                foreach (string pair in args.Skip(1))
+                {
+                    int i = pair.IndexOf(':');
+                    server.AddUser(pair.Substring(0, i), pair.Substring(i + 1));
+                }
+                Console.WriteLine("sign-in stand-in on " + server.Prefix);
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using Common;
+using JalraVel.ViewModels;
+using WpfCommon;
+using Xunit;
+
+namespace BTS.Tests.JalraVel
+{
+    /// <summary>
+    /// 设置页写进 SysConfigParam, 新的页从中读回同样的选择
+    /// </summary>
+    [Collection("ConfigDir")]
+    public class SettingsPageTests
+    {
+        static SysConfigParam NewConfig()
+        {
+            var config = new SysConfigParam();
+            config.Init();
+            RuntimeData.SysConfig = config;
+            return config;
+        }
+
+        [Fact]
+        public void BarcodePageSavesAndReadsBack()
+        {
+            var config = NewConfig();
+            var page = new BarCodeConfigModel();
+            page.BarcodeFileType = BarcodeFileType.CSV;
+            page.BarCodeLenght = 12;
+            page.IsCheckRepeat = true;
+            page.RepeatOperationType = TipOperationType.Cancel;
+            page.NoneBarCodeOperationType = TipOperationType.Swith;
+            page.SaveToSystemSetting(config);
+
+            var reread = new BarCodeConfigModel();
+            reread.Init(config);
+
+            Assert.Equal(BarcodeFileType.CSV, reread.BarcodeFileType);
+            Assert.Equal(12u, reread.BarCodeLenght);
+            Assert.True(reread.IsCheckRepeat);
+            Assert.Equal(TipOperationType.Cancel, reread.RepeatOperationType);
+            Assert.Equal(TipOperationType.Swith, reread.NoneBarCodeOperationType);
+        }
+
+        [Fact]
+        public void DataPageKeepsStoredStepWhenBoxIsBlank()
+        {
+            var config = NewConfig();
+            config.SysDA.CycleMode.CycleModeStartStep = 7;
+            var page = new DataGettingConfigModel();
+            page.CycleMode = (int)Common.Nda.Curve.CycleMode.StepRange;
+            page.StepStart = " ";
+            page.StepCount = "3";
+            page.SaveToSystemSetting(config);
+
+            Assert.Equal(Common.Nda.Curve.CycleMode.StepRange, config.SysDA.CycleMode.CycleMode);
+            Assert.Equal(7, config.SysDA.CycleMode.CycleModeStartStep);
+            Assert.Equal(3, config.SysDA.CycleMode.CycleModeStepRange);
+        }
+    }
+}
