@@ -149,6 +149,11 @@ namespace Common
             return value / Unit.GetScale(GetUnitIndex(t));
         }
 
+        public static double ToDisplayValue(double value, Unit.UnitIndex u)
+        {
+            return value / Unit.GetScale(u);
+        }
+
         /// <summary>
         /// 基本单位的值转为显示文字。decimals 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
         /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
