@@ -65,28 +65,36 @@ namespace SignIn
             _listener.Close();
         }
 
+        /// <summary>
+        /// 一次处理一个请求, 直到 Dispose 关闭监听
+        /// </summary>
         void Run()
         {
-            while (_listener.IsListening)
+            try
             {
-                HttpListenerContext ctx;
-                try
+                for (;;)
                 {
-                    ctx = _listener.GetContext();
+                    Serve(_listener.GetContext());
                 }
-                catch (Exception)
-                {
-                    return;
-                }
-                try
-                {
-                    Handle(ctx);
-                }
-                catch (Exception ex)
-                {
-                    _log.WriteLine("error: " + ex.Message);
-                    Reply(ctx, 500, false, ex.Message, null);
-                }
+            }
+            catch (HttpListenerException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        void Serve(HttpListenerContext ctx)
+        {
+            try
+            {
+                Handle(ctx);
+            }
+            catch (Exception ex)
+            {
+                _log.WriteLine("error: " + ex.Message);
+                Reply(ctx, 500, false, ex.Message, null);
             }
         }
 
