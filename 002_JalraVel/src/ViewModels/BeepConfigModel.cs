@@ -119,11 +119,12 @@ namespace JalraVel.ViewModels
             return true;
         }
         /// <summary>
-        /// Appends to the lists without clearing them, so a second call on the same instance
-        /// duplicates every row.
+        /// Rebuilds the level and detail rows; the window calls this each time it is shown.
         /// </summary>
         public override void Init(SysConfigParam sysConfig)
         {
+            BeepLevelList.Clear();
+            BeepDetailList.Clear();
             this.IsEnabled = sysConfig.IsBeep;
             var alarmType = sysConfig.AlarmType;
             // Stored values 0 to 3 map to the four stop modes. Any other value falls back to

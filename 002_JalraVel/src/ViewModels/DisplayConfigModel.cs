@@ -60,8 +60,8 @@ namespace JalraVel.ViewModels
             this.SplitChlCount = ss.SplitChlCount;
             this.CurveTime = (uint)ss.CurveTime;
 
-            // Init adds to ViewTypeSource and never clears it, so a second Init on the same
-            // instance lists each view type twice.
+            // The window calls Init each time it is shown, so the rows are rebuilt.
+            this.ViewTypeSource.Clear();
             foreach (SysConfigParam.View_Type viewType in SysConfigParam.AttachedViewType)
             {
                 // One row is added for each attachable view type, checked when the saved settings

@@ -467,8 +467,9 @@ namespace JalraVel.ViewModels
             // A RangeCurr below 0.001 becomes 0 and leaves the stored CurrRange untouched.
             if (range != 0)
                 sysSet.CurrRange = range;
-            // Appends in order 1 to 4 so that index 0 to 3 match what Init reads back; a range
+            // Rebuilt in order 1 to 4 so that index 0 to 3 match what Init reads back; a range
             // below 0.001 is stored as 0.
+            sysSet.ListCurrRange.Clear();
             sysSet.ListCurrRange.Add((float)GetCurrRange(CurrRange1));
             sysSet.ListCurrRange.Add((float)GetCurrRange(CurrRange2));
             sysSet.ListCurrRange.Add((float)GetCurrRange(CurrRange3));

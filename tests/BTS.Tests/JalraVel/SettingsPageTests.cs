@@ -56,5 +56,21 @@ namespace BTS.Tests.JalraVel
             Assert.Equal(7, config.SysDA.CycleMode.CycleModeStartStep);
             Assert.Equal(3, config.SysDA.CycleMode.CycleModeStepRange);
         }
+
+        [Fact]
+        public void AlarmPageShownTwiceStillSaves()
+        {
+            var config = NewConfig();
+            config.dicgradePath[1] = "level1.wav";
+            config.ListPrtCode.Add(0x1A);
+            var page = new BeepConfigModel();
+            // the window reads the settings again each time it is shown
+            page.Init(config);
+            page.SaveToSystemSetting(config);
+
+            Assert.Single(page.BeepLevelList);
+            Assert.Equal("level1.wav", config.dicgradePath[1]);
+            Assert.Empty(config.ListPrtCode);
+        }
     }
 }
