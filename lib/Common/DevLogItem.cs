@@ -19,20 +19,35 @@ namespace Common
         public LogLeaver LogLeaverr { get; set; }
 
         /// <summary>
+        /// 日志编号
+        /// </summary>
+        public int LogCode { get; set; }
+
+        /// <summary>
         /// 中文文字
         /// </summary>
-        public string TextCn { get; set; }
+        public string PrtCh { get; set; }
+
+        /// <summary>
+        /// 繁体中文文字, 没有时用中文
+        /// </summary>
+        public string PrtChTW { get; set; }
 
         /// <summary>
         /// 英文文字
         /// </summary>
-        public string TextEn { get; set; }
+        public string PrtEn { get; set; }
+
+        /// <summary>
+        /// 报警等级
+        /// </summary>
+        public int FireRating { get; set; }
 
         string Format(SysConfigParam.Language_Tpye lang, params object[] values)
         {
             bool bChinese = lang == SysConfigParam.Language_Tpye.Chinese || lang == SysConfigParam.Language_Tpye.ChineseTraditional
                 || (lang == SysConfigParam.Language_Tpye.FollowSystem && System.Globalization.CultureInfo.CurrentUICulture.Name.StartsWith("zh"));
-            string text = bChinese || string.IsNullOrEmpty(TextEn) ? TextCn : TextEn;
+            string text = bChinese || string.IsNullOrEmpty(PrtEn) ? PrtCh : PrtEn;
             try
             {
                 return string.Format(text ?? string.Empty, values);
