@@ -245,3 +245,32 @@ CREATE TABLE external_adapter_config (
   dev_uid INT UNSIGNED NOT NULL,
   config TEXT
 );
+
+-- 9 series: the per-channel test table <nuid as 8 hex digits>_<channel> is made LIKE test9;
+-- bgn_time and end_time are microseconds since 1970-01-01 local time; a test's own row has data_type 0,
+-- with its step file name and the real-time parameters the channel reports (JSON list)
+CREATE TABLE test9 (
+  mid_nuid INT UNSIGNED NOT NULL,
+  mid_dev_id INT,
+  unit_id INT,
+  chl_phyid INT,
+  test_datasn INT,
+  test_id INT UNSIGNED NOT NULL,
+  bgn_time BIGINT,
+  end_time BIGINT,
+  creator VARCHAR(64),
+  batch VARCHAR(64),
+  description VARCHAR(255),
+  data_type INT,
+  step_name VARCHAR(512),
+  rt_param TEXT
+);
+
+-- 9 series: the barcode table barcode_<yyyyMMdd> is made LIKE barcode9
+CREATE TABLE barcode9 (
+  mid_nuid INT UNSIGNED NOT NULL,
+  unit_id INT,
+  chl_phyid INT,
+  test_id INT UNSIGNED NOT NULL,
+  barcode VARCHAR(64)
+);

@@ -41,5 +41,91 @@ namespace Common
         /// 以本通道为首的并联通道
         /// </summary>
         public List<Channel> ParallChls { get; set; } = new List<Channel>();
+
+        /// <summary>
+        /// 锁定通道的用户与原因
+        /// </summary>
+        public class ChlLockInfo
+        {
+            public string UserName { get; set; } = string.Empty;
+            public string LockReason { get; set; } = string.Empty;
+        }
+
+        #region 服务器发来的通道状态与实时数据
+        public bool IsXwjOnline { get; set; }
+        public bool IsAuxOnline { get; set; }
+        public bool Locked { get; set; }
+        public ChlLockInfo LockInfo { get; set; } = new ChlLockInfo();
+        /// <summary>
+        /// 显示用的单元号
+        /// </summary>
+        public int UnitIDDisplay { get; set; }
+        public uint Cycle { get; set; }
+        public uint StepID { get; set; }
+        public StepType.type StepType { get; set; }
+        /// <summary>
+        /// 当前工步的电流量程(mA), 0 为未设
+        /// </summary>
+        public float CurrStepRange { get; set; }
+        /// <summary>
+        /// 电压(V)与温度(℃); 电流、容量、能量、功率为按量程缩放的原始值, 见 Unit.GetCurrScale
+        /// </summary>
+        public double Volt { get; set; }
+        public double Curr { get; set; }
+        public double Cap { get; set; }
+        public double CCap { get; set; }
+        public double DCap { get; set; }
+        public double Eng { get; set; }
+        public double CEng { get; set; }
+        public double DEng { get; set; }
+        public double Pow { get; set; }
+        public double Temp { get; set; }
+        /// <summary>
+        /// 工步时间与总时间(s)
+        /// </summary>
+        public double TestTime { get; set; }
+        public ulong TotalTime { get; set; }
+        /// <summary>
+        /// 自动线状态文字, 通道运行后清空
+        /// </summary>
+        public string AutoLineStatus { get; set; }
+        /// <summary>
+        /// 声光提示状态, 0 为无
+        /// </summary>
+        public int VoiceLightState { get; set; }
+        /// <summary>
+        /// 预约暂停的结束时间(1970年起的秒数), 0 为没有预约
+        /// </summary>
+        public uint ReservePauseTime { get; set; }
+        /// <summary>
+        /// 预约暂停超时的秒数
+        /// </summary>
+        public int ReservePauseTimeOut { get; set; }
+        /// <summary>
+        /// 辅助通道: 在所映射主通道上的序号(从1起)与类型
+        /// </summary>
+        public uint AuxID { get; set; }
+        public ChlType.type ChlType { get; set; }
+        /// <summary>
+        /// 9系列: 实时值, 与 ChlRtParam9 的参数一一对应
+        /// </summary>
+        public List<double> ListRtValue9 { get; set; } = new List<double>();
+        #endregion
+
+        #region 客户端保存的通道信息
+        /// <summary>
+        /// 映射到本通道的辅助通道
+        /// </summary>
+        public List<Channel> ListAuxChl { get; set; } = new List<Channel>();
+        /// <summary>
+        /// 9系列: 当前测试的实时参数, 由数据库的工步信息读得
+        /// </summary>
+        public ChlRtCustom ChlRtParam9 { get; set; }
+        /// <summary>
+        /// 需要重新读 ChlRtParam9; 测试号变了时 bTestIDChange 也置位
+        /// </summary>
+        public bool bRequery { get; set; } = true;
+        public bool bTestIDChange { get; set; }
+        #endregion
     }
 }

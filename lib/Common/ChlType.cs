@@ -8,13 +8,46 @@ namespace Common
         public enum type : uint
         {
             Main = 0,
+            Photic,
+            Phone,
+            GPRS,
+            PhonePhotic,
+            GPRSPhoto,
+            PhoneGPRS,
+            PhoneGprsPhoto,
+            Beidou,
+            PhonePhotoBeiduData,
+            Pre485Data,
+            Can1,
+            Can2,
+            Pre485DataCan1,
+            Pre485DataCan2,
+            Can1Can2,
+            Pre485DataCan1Can2,
+            PreData485,
+            BeidouPreData,
+            PreData485485,
+            PhotoPreData485,
+            PhoneBeiduData,
             XwjAtmelSmbus = 0x60,
             Gui2Xwj = 0x61,
+            XwjMemory = 0x62,
+            Video = 0x63,
         }
 
         public static string Text(type t)
         {
             return EnumText.Get("ChlType_", t);
         }
+
+        /// <summary>
+        /// 带电压数据(V_DATA)的辅助通道类型
+        /// </summary>
+        public static readonly type[] VoltAuxType = { type.BeidouPreData, type.PreData485485, type.PhoneBeiduData };
+
+        /// <summary>
+        /// 带温度数据(T_DATA)的辅助通道类型
+        /// </summary>
+        public static readonly type[] TempAuxType = { type.PreData485, type.BeidouPreData, type.PreData485485, type.PhotoPreData485, type.PhoneBeiduData };
     }
 }

@@ -34,6 +34,10 @@ namespace Common
         public bool EnableNegativeRange { get; set; }
         public bool EnableUpgradeSmbus { get; set; }
         /// <summary>
+        /// 设备支持预约暂停(空闲计时)
+        /// </summary>
+        public bool EnableFreeTime { get; set; }
+        /// <summary>
         /// Plus设备上报的设备信息
         /// </summary>
         public BTSPLUS.TRespGetDeviceInfo DevInfoPlus { get; set; }

@@ -178,6 +178,15 @@ namespace Common
         }
 
         /// <summary>
+        /// 测试的工步文件(路径)
+        /// </summary>
+        public static string GetStepName(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);
+            return dv == null ? string.Empty : Sql.ParseStr(dv, 0, "step_name");
+        }
+
+        /// <summary>
         /// 测试的工步修改次数
         /// </summary>
         public static int GetModifyCount(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
@@ -376,6 +385,11 @@ namespace Common
                 return str;
             }
             return Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(str));
+        }
+
+        public static string Utf8ToUnicode(string str, uint svrVer)
+        {
+            return Utf8ToUnicode(str, (ServerVersion)svrVer);
         }
     }
 }

@@ -14,5 +14,40 @@ namespace Common
         public string NominalCapacity = "";
         public string StepFileName = "";
         public List<StepItem> ListStep = new List<StepItem>();
+
+        /// <summary>
+        /// 倍率的基准: 按标称容量(C)、电流(A)、能量(kW、W)各一段, *_OCCUPY 为段尾
+        /// </summary>
+        public enum RateType
+        {
+            C,
+            C_BASE_OCCUPY,
+            A,
+            A_BASE_OCCUPY,
+            KW_M,
+            W_M,
+        }
+
+        public RateType RateTypee = RateType.C;
+
+        /// <summary>
+        /// 物料量(BatteryMass)的单位: 容量段 mAh, 电流段 A, kW 段 Wh, W 段 kWh
+        /// </summary>
+        public static Unit.UnitIndex GetBatteryMassUnit(RateType t)
+        {
+            if (t <= RateType.C_BASE_OCCUPY)
+            {
+                return Unit.UnitIndex.mAh;
+            }
+            if (t <= RateType.A_BASE_OCCUPY)
+            {
+                return Unit.UnitIndex.A;
+            }
+            if (t <= RateType.KW_M)
+            {
+                return Unit.UnitIndex.Wh;
+            }
+            return Unit.UnitIndex.kWh;
+        }
     }
 }

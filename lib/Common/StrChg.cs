@@ -50,6 +50,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 数据库中的电池条码: 去掉末尾补的 0 字节与空白
+        /// </summary>
+        public static string ChangeBarcode(string str)
+        {
+            return string.IsNullOrEmpty(str) ? string.Empty : str.TrimEnd('\0', ' ');
+        }
+
+        /// <summary>
         /// 逐字节存储的 GBK 字符串还原
         /// </summary>
         public static string GbkToUnicode(string str)

@@ -168,6 +168,23 @@ namespace Common
             return Format(ToDisplayValue(value, t), bTrimZero, decimals);
         }
 
+        /// <summary>
+        /// 物理量设定的小数位数, 未设定为 -1; currRange 保留给按量程定精度的调用者
+        /// </summary>
+        public int GetRadio(Unit.type t, double currRange)
+        {
+            int radio;
+            return int.TryParse(Radio(t), out radio) ? radio : -1;
+        }
+
+        /// <summary>
+        /// 绝对时间的显示文字: yyyy.MM.dd HH:mm:ss
+        /// </summary>
+        public string ToAbsTimeStr(DateTime time, Unit.type t)
+        {
+            return time.ToString("yyyy.MM.dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
         public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
         {
             double v;
@@ -235,6 +252,19 @@ namespace Common
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
         {
             return Format(ToDisplayValue(value, u), bTrimZero, -1);
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)显示为指定单位的文字, decimals 位小数; 不是数字时为空
+        /// </summary>
+        public static string ToDisplayValueStr(string value, Unit.UnitIndex u, double currRange, bool bTrimZero, int decimals)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return "";
+            }
+            return Format(v / Unit.GetScale(u), bTrimZero, decimals);
         }
 
         /// <summary>

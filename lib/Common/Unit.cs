@@ -40,6 +40,14 @@ namespace Common
             CapRate,
             MAXListNumber,
             Refint,
+            /// <summary>
+            /// 绝对时间(日期与时刻)
+            /// </summary>
+            ABS_TIME,
+            /// <summary>
+            /// 容量比(倍率)
+            /// </summary>
+            KA_PER_AH = CapRate,
         }
 
         public enum UnitIndex
@@ -83,6 +91,14 @@ namespace Common
             Default = Cus1,
             PackData = Cus2,
             UnitPower = Cus3,
+            MA = mA,
+            AH = Ah,
+            WH = Wh,
+            KWH = kWh,
+            /// <summary>
+            /// 容量比的 k 单位: 1 Ah 的容量对 1 mAh 的标称为 1 kA/Ah
+            /// </summary>
+            KA_PER_AH = (type.CapRate << 4) | 3,
         }
 
         public static type TypeOf(UnitIndex u)
@@ -107,6 +123,27 @@ namespace Common
         }
 
         /// <summary>
+        /// 通道电流、容量、能量、功率的原始值对基本单位的倍数: 9系列为基本单位; 其余按电流量程(mA),
+        /// 1A 以下的量程以 uA 计, 其余以 mA 计
+        /// </summary>
+        public static double GetCurrScale(float currRange, DevType.type devType)
+        {
+            if (DevType.Is9S(devType))
+            {
+                return 1;
+            }
+            return currRange > 0 && currRange < 1000 ? 1e6 : 1e3;
+        }
+
+        /// <summary>
+        /// 单位的显示文字(同 Text)
+        /// </summary>
+        public static string GetUnit(UnitIndex u)
+        {
+            return Text(u);
+        }
+
+        /// <summary>
         /// 单位对基本单位的倍数
         /// </summary>
         public static double GetScale(UnitIndex u)
@@ -125,6 +162,7 @@ namespace Common
                 case UnitIndex.um: return 1e-6;
                 case UnitIndex.km: return 1e3;
                 case UnitIndex.MPa: return 1e6;
+                case UnitIndex.KA_PER_AH: return 1e3;
             }
             if (name.Length > 1 && name[0] == 'm')
             {

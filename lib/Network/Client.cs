@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Common;
 
@@ -428,6 +429,7 @@ namespace Network
                         {
                             JoinChl(chl);
                         }
+                        JoinAuxChls();
                     }
                     RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_DEVLIST });
                     RaiseMsg(new NetEvent { MsgType = NetEvent.type.ClientOnline });
@@ -482,18 +484,57 @@ namespace Network
 
         private void OnChls(List<Channel> listChl)
         {
+            List<Channel> listKept = new List<Channel>();
             lock (_lock)
             {
                 foreach (Channel chl in listChl)
                 {
-                    JoinChl(chl);
-                    _listChl.RemoveAll(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.UnitID == chl.UnitID && c.ChlID == chl.ChlID);
-                    _listChl.Add(chl);
+                    Channel kept = _listChl.FirstOrDefault(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.UnitID == chl.UnitID && c.ChlID == chl.ChlID && c.IsAux == chl.IsAux);
+                    if (kept == null)
+                    {
+                        kept = chl;
+                        _listChl.Add(kept);
+                    }
+                    else
+                    {
+                        UpdateChl(kept, chl);
+                    }
+                    JoinChl(kept);
+                    listKept.Add(kept);
                 }
+                JoinAuxChls();
             }
-            foreach (var dev in listChl.GroupBy(c => new { c.DevType, c.DevID }))
+            foreach (var dev in listKept.GroupBy(c => new { c.DevType, c.DevID }))
             {
                 RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_CHLINFO, DevType = (byte)dev.Key.DevType, DevID = dev.Key.DevID, Msg1 = dev.ToList() });
+            }
+        }
+
+        /// <summary>
+        /// 服务器发来的通道值写到保存的通道上(通道界面引用保存的通道), 客户端自己的 9系列实时参数留下;
+        /// 测试号变了时要重读实时参数
+        /// </summary>
+        private static void UpdateChl(Channel kept, Channel chl)
+        {
+            bool bTestIDChange = kept.TestID != chl.TestID;
+            ChlRtCustom rtParam = kept.ChlRtParam9;
+            foreach (FieldInfo field in typeof(Channel).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                field.SetValue(kept, field.GetValue(chl));
+            }
+            kept.ChlRtParam9 = rtParam;
+            kept.bTestIDChange = bTestIDChange;
+            kept.bRequery = true;
+        }
+
+        /// <summary>
+        /// 每个主通道的辅助通道: 同一设备上映射到它的辅助通道
+        /// </summary>
+        private void JoinAuxChls()
+        {
+            foreach (Channel chl in _listChl.Where(c => !c.IsAux))
+            {
+                chl.ListAuxChl = _listChl.Where(c => c.IsAux && c.DevType == chl.DevType && c.DevID == chl.DevID && c.AuxMapChlID == chl.ChlID).ToList();
             }
         }
 

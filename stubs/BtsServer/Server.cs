@@ -46,7 +46,7 @@ namespace BtsServer
         }
 
         /// <summary>
-        /// 读数据文件: svr/dev/chl/aux/file 行, 格式见随附的devices.txt
+        /// 读数据文件: svr/dev/chl/aux/val/file 行, 格式见随附的devices.txt
         /// </summary>
         public void Load(string dataFile)
         {
@@ -86,6 +86,8 @@ namespace BtsServer
                             ChlID = byte.Parse(items[4]),
                             XwjID = int.Parse(items[5]),
                             IsOnline = true,
+                            IsXwjOnline = true,
+                            IsAuxOnline = true,
                         };
                         if (items[0] == "aux")
                         {
@@ -98,6 +100,16 @@ namespace BtsServer
                             chl.IsRunning = chl.TestID != 0;
                         }
                         Channels.Add(chl);
+                        break;
+                    case "val":
+                        {
+                            Channel valChl = Channels.First(c => !c.IsAux && c.DevType == ParseDevType(items[1]) && c.DevID == ushort.Parse(items[2])
+                                && c.UnitID == byte.Parse(items[3]) && c.ChlID == int.Parse(items[4]));
+                            foreach (string item in items.Skip(5))
+                            {
+                                SetChlValue(valChl, item.Substring(0, item.IndexOf('=')), item.Substring(item.IndexOf('=') + 1));
+                            }
+                        }
                         break;
                     case "file":
                         FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).Files.Add(new SimDevice.SimFile
@@ -119,6 +131,45 @@ namespace BtsServer
                     dev.Dev.DicXwjInfo[chl.XwjID + 1] = new Device.XwjInfo { Guid = dev.Dev.ZwjGuid.Substring(2) + (chl.XwjID + 1).ToString("X2"), Ver = dev.XwjVer };
                 }
             }
+            // 辅助通道在所映射主通道上的序号(从1起)
+            foreach (var group in Channels.Where(c => c.IsAux).GroupBy(c => new { c.DevType, c.DevID, c.AuxMapChlID }))
+            {
+                uint auxID = 1;
+                foreach (Channel aux in group)
+                {
+                    aux.AuxID = auxID++;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 通道的一项状态或实时数据: 名称为 Channel 的属性, 列表的值以逗号分开
+        /// </summary>
+        private static void SetChlValue(Channel chl, string name, string text)
+        {
+            System.Reflection.PropertyInfo prop = typeof(Channel).GetProperty(name);
+            object value;
+            if (prop.PropertyType == typeof(List<double>))
+            {
+                value = text.Split(',').Select(double.Parse).ToList();
+            }
+            else if (prop.PropertyType.IsEnum)
+            {
+                value = Enum.Parse(prop.PropertyType, text);
+            }
+            else
+            {
+                value = Convert.ChangeType(text, prop.PropertyType, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            prop.SetValue(chl, value);
+        }
+
+        /// <summary>
+        /// 通道的状态或实时数据变了: 发给所有客户端
+        /// </summary>
+        public void PushChls(List<Channel> listChl)
+        {
+            Broadcast("Chls", listChl);
         }
 
         private static DevType.type ParseDevType(string text)

@@ -1081,7 +1081,7 @@ namespace WpfCommon.Models
                         // A reserve pause time is returned directly and is not written to
                         // _endTime, so it is recomputed on every refresh and takes precedence over
                         // any cached value.
-                        if (Channel.Dev != null && Channel.Dev.EnableFreeTime && Channel.ReservePauseTime != 0)
+                        if (Channel.Zwj != null && Channel.Zwj.EnableFreeTime && Channel.ReservePauseTime != 0)
                         {
                             // The epoch is converted to local time, the reserve pause seconds are
                             // added, and then GetCurrTimeZone hours are subtracted. These three
@@ -1374,7 +1374,7 @@ namespace WpfCommon.Models
             {
                 //新表为test_note_300全兼容，老版本用test_note
                 string strTableName = "test_note";
-                if (RuntimeData.CurrClient.SvrVersion >= Common.Version.STEP_NOTE_2048)
+                if (RuntimeData.CurrClient.SvrVersion >= (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
                 {
                     strTableName = "test";
                 }
@@ -1384,7 +1384,7 @@ namespace WpfCommon.Models
                                     + " and unit_id = " + Channel.UnitID + " and chl_id = " + Channel.ChlID
                                     + " and test_id = " + nTestID;
 
-                if (RuntimeData.CurrClient.SvrVersion < Common.Version.STEP_NOTE_2048)
+                if (RuntimeData.CurrClient.SvrVersion < (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
                 {
                     strSql = strSql + " order by pair_id desc";
                 }
@@ -1423,7 +1423,7 @@ namespace WpfCommon.Models
             {
                 // The current step range takes priority over the parallel charge range. A step
                 // range of 0 means none is set.
-                float chlCurrRange = Channel.ChgParalRange;
+                float chlCurrRange = (float)Channel.ChgParalRange;
                 if (Channel.CurrStepRange != 0)
                 {
                     chlCurrRange = Channel.CurrStepRange; //获取当前工步量程
@@ -1514,7 +1514,7 @@ namespace WpfCommon.Models
 
         private string GetTableName(string strSvrIP, Channel chl, uint nTestID)
         {
-            if (RuntimeData.CurrClient.SvrVersion < Common.Version.STEP_NOTE_2048)
+            if (RuntimeData.CurrClient.SvrVersion < (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
             {
                 return string.Empty;
             }
@@ -1538,7 +1538,7 @@ namespace WpfCommon.Models
                 // table name is used. On newer servers an empty name means no table was found, and
                 // "0" is returned.
                 string tableName = GetTableName(RuntimeData.CurrClient.SvrIP, Channel, nTestID);
-                if (string.IsNullOrWhiteSpace(tableName) && RuntimeData.CurrClient.SvrVersion >= Common.Version.STEP_NOTE_2048)
+                if (string.IsNullOrWhiteSpace(tableName) && RuntimeData.CurrClient.SvrVersion >= (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
                 {
                     return "0";
                 }
@@ -1665,7 +1665,7 @@ namespace WpfCommon.Models
             }
 
             string strTableName = "barcode_current";
-            if (RuntimeData.CurrClient.SvrVersion >= Common.Version.STEP_NOTE_2048)
+            if (RuntimeData.CurrClient.SvrVersion >= (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
             {
                 strTableName = "test";
             }

@@ -7,6 +7,10 @@ namespace Common.Version
     {
         ver062200000 = 62200000,
         V_800 = 80000000,
+        /// <summary>
+        /// 自此版本起测试的工步名、条码记在 test 表(及各历史表), 之前在 test_note、barcode_current
+        /// </summary>
+        STEP_NOTE_2048 = V_800,
         V_9_0 = 90000000,
     }
 }
