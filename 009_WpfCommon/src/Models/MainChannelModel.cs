@@ -11,6 +11,8 @@ namespace WpfCommon.Models
     /// <summary>
     /// 显示数据类
     /// </summary>
+    // 属性自己比较并通知; 不让 PropertyChanged.Fody 再织入: 它会拿同名的缓存字段(_startTime、_endTime)比较 StartTime、EndTime
+    [PropertyChanged.DoNotNotify]
     public partial class MainChannelModel : System.ComponentModel.INotifyPropertyChanged
     {
         #region 基类
