@@ -5,10 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Network;
-using DevEx;
 using Common;
-using XH_WritePara;
-using Item;
 using Tftp.Net;
 
 namespace Upgrade

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 
 namespace Common
@@ -12,6 +13,58 @@ namespace Common
         public static SysConfigParam.Language_Tpye Language = SysConfigParam.Language_Tpye.FollowSystem;
 
         /// <summary>
+        /// 程序所在目录
+        /// </summary>
+        public static string ExePath()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+        }
+
+        /// <summary>
+        /// 公共配置根目录(所有用户共用): 程序目录
+        /// </summary>
+        public static string ConfigRootPublic()
+        {
+            return ExePath();
+        }
+
+        /// <summary>
+        /// 系统配置目录
+        /// </summary>
+        public static string ConfigDir()
+        {
+            return Path.Combine(ConfigRootPublic(), "Config");
+        }
+
+        /// <summary>
+        /// 当前用户的配置目录, 不存在时创建
+        /// </summary>
+        public static string CurrUserConfigDir()
+        {
+            string dir = Path.Combine(ConfigRootPublic(), "User", Environment.UserName);
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// 四舍五入取整, 避免浮点误差(如 0.1*1000 得 99.999…)截成少一
+        /// </summary>
+        public static long ToInt64(double value)
+        {
+            return (long)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static uint ToUInt32(double value)
+        {
+            return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static bool IsZero(double value)
+        {
+            return Math.Abs(value) < 1e-7;
+        }
+
+        /// <summary>
         /// 切换语言: 设置当前线程和资源的区域
         /// </summary>
         public static void RefreshLanguage(SysConfigParam.Language_Tpye lang, object ctrl = null, bool onlyThread = false)
@@ -22,6 +75,14 @@ namespace Common
             Thread.CurrentThread.CurrentUICulture = culture;
             Thread.CurrentThread.CurrentCulture = culture;
             Common.Resource.Resource.Culture = culture;
+        }
+
+        /// <summary>
+        /// 中位机升级文件的解压目录
+        /// </summary>
+        public static string ZwjUpgradeTempDir()
+        {
+            return Path.Combine(ExePath(), "UpZwjTemp");
         }
     }
 }

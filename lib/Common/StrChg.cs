@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Text;
 
 namespace Common
@@ -41,6 +43,39 @@ namespace Common
                 return str;
             }
             return Encoding.GetEncoding(936).GetString(Encoding.GetEncoding(28591).GetBytes(str));
+        }
+
+        /// <summary>
+        /// 设备回应中的字符串: bEndWithZero时到第一个0字节为止
+        /// </summary>
+        public static string ByteToStr(byte[] buf, bool bEndWithZero)
+        {
+            if (buf == null)
+            {
+                return string.Empty;
+            }
+            int len = buf.Length;
+            if (bEndWithZero)
+            {
+                int end = Array.IndexOf(buf, (byte)0);
+                if (end >= 0)
+                {
+                    len = end;
+                }
+            }
+            return Encoding.UTF8.GetString(buf, 0, len);
+        }
+
+        /// <summary>
+        /// 字节串的十六进制文本, bSpace时字节之间加空格
+        /// </summary>
+        public static string BufToStr16(byte[] buf, bool bSpace = true)
+        {
+            if (buf == null)
+            {
+                return string.Empty;
+            }
+            return string.Join(bSpace ? " " : string.Empty, buf.Select(b => b.ToString("X2")));
         }
     }
 }

@@ -1,0 +1,15 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar
+{
+    /// <summary>
+    /// 颜色, 或配色方案中的一项
+    /// </summary>
+    public class ColorEx
+    {
+        public Color Color { get; set; }
+        public eColorSchemePart ColorSchemePart { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar
+{
+    /// <summary>
+    /// 面板外观: 只保存设计器写入的值
+    /// </summary>
+    public class ItemStyle
+    {
+        public StringAlignment Alignment { get; set; }
+        public ColorEx BackColor1 { get; } = new ColorEx();
+        public ColorEx BackColor2 { get; } = new ColorEx();
+        public eBorderType Border { get; set; }
+        public ColorEx BorderColor { get; } = new ColorEx();
+        public ColorEx ForeColor { get; } = new ColorEx();
+        public int GradientAngle { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    /// <summary>
+    /// 带外观设置的面板: 背景色取Style.BackColor1
+    /// </summary>
+    public class PanelEx : Panel
+    {
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public Color DisabledBackColor { get; set; }
+        public ItemStyle Style { get; } = new ItemStyle();
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            if (!Style.BackColor1.Color.IsEmpty)
+            {
+                BackColor = Style.BackColor1.Color;
+            }
+            base.OnPaintBackground(e);
+        }
+    }
+}

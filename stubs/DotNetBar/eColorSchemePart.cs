@@ -1,0 +1,20 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+namespace DevComponents.DotNetBar
+{
+    public enum eColorSchemePart
+    {
+        None,
+        BarBackground,
+        BarCaptionBackground,
+        BarCaptionBackground2,
+        BarCaptionInactiveText,
+        BarDockedBorder,
+        BarDockedText,
+        ItemText,
+        PanelBackground,
+        PanelBackground2,
+        PanelBorder,
+        PanelText,
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+namespace DevComponents.DotNetBar
+{
+    public enum eDotNetBarStyle
+    {
+        OfficeXP,
+        Office2000,
+        Office2007,
+        Metro,
+        StyleManagerControlled,
+    }
+}
