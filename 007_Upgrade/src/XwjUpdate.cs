@@ -275,7 +275,7 @@ namespace Upgrade
         /// <param name="row"></param>
         /// <param name="t"></param>
         /// <param name="strToolTip"></param>
-        public void SetStatus(UpdateXwjStatus row, UpdateXwjStatus.type t, string strToolTip)
+        public void SetStatus(UpdateXwjStatus row, UpdateXwjStatus.type t, string strToolTip = "")
         {
             row.UpdateStatus = t;
             row.ToolTip = strToolTip;
@@ -584,6 +584,7 @@ namespace Upgrade
                 e.FixID = FixID;
                 e.Success = bSuccess;
                 e.ErrCode = strErrCode;
+                OnUpgradeResult(this, e);
             }
 			
         }

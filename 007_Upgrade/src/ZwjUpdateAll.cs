@@ -219,7 +219,7 @@ namespace Upgrade
             // Opening in Direct mode switches the combo to Smooth, unless the form is in an
             // auto-line start mode. That fires the SelectedIndexChanged handler, so the mode
             // changes with it.
-            if ((this._upgrade.Typee == ZwjUpgrade.Type.Direct) && (!SystemSet.IsAutoLineStartMode(this._startMode)))
+            if ((this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect) && (!SystemSet.IsAutoLineStartMode(this._startMode)))
             {
                 this.comboBoxUpgradeStyle.SelectedIndex = 1;
             }
@@ -534,7 +534,7 @@ namespace Upgrade
                     return;
                 }
             }
-            if (((this._upgrade.Typee == ZwjUpgrade.Type.Direct) || (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth)) || (this._upgrade.Typee == ZwjUpgrade.Type.reserve))
+            if (((this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect) || (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth)) || (this._upgrade.Typee == ZwjUpgrade.Type.reserve))
             {
                 if (string.IsNullOrWhiteSpace(this.txtZwjFile.Text))
                 {
@@ -559,7 +559,7 @@ namespace Upgrade
                     return;
                 }
             }
-            if (this._upgrade.Typee == ZwjUpgrade.Type.Direct)
+            if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
             {
                 this.StartUpgradeDirect();
             }
@@ -633,7 +633,7 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
-                this._newDevType = Common.DevType.type.UNKNOWN;
+                this._newDevType = Common.DevType.type.Unknown;
             }
             else
             {
@@ -958,7 +958,7 @@ namespace Upgrade
                     throw new Exception((string) obj);
                 }
                 List<UpdateDevInfo> list = this._upgrade.GetSelectRows();
-                if (this._upgrade.Typee == ZwjUpgrade.Type.Direct)
+                if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
                     foreach (UpdateDevInfo info in list)
                     {
@@ -1024,7 +1024,7 @@ namespace Upgrade
                 {
                     this.CompareUpgradeVersionTypes(info4, ref bVerBack);
                 }
-                if (this._upgrade.Typee == ZwjUpgrade.Type.Direct)
+                if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
                     bool flag = false;
                     foreach (UpdateDevInfo info5 in list)
@@ -1259,7 +1259,7 @@ namespace Upgrade
                             // a running channel. Recovery is blocked by any channel that does not
                             // allow an update. Smooth and backup are blocked by running channels.
                             // Other modes block nothing.
-                            if (this._upgrade.Typee == ZwjUpgrade.Type.Direct)
+                            if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                             {
                                 if ((zwjOldVerType == ZWjVersion.undefine) && WorkType.AllowUpdate(channel.WorkTypee))
                                 {

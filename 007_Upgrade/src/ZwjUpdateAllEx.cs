@@ -518,7 +518,7 @@ namespace Upgrade
                     {
                         if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                         {
-                            if (zwjVer == ZWjVersion.v1x)
+                            if (zwjVer == ZWjVersion.ZWJ_4S_1X)
                             {
                                 if (WorkType.AllowUpdate(chl.WorkTypee)) continue;
                                 flag = true;
@@ -712,8 +712,8 @@ namespace Upgrade
                     message = string.Format(ResourceN.ZwjUpgradeSmoothEnable, dev.DevType, dev.DevID, dev.DevType, row.NewDevType);
                     flag = false;
                 }
-                if (_upgrade.GetZwjVerType(row.NewVerInfo.Version) != ZWjVersion.v1x
-                    || row.OldZwjVer != ZWjVersion.v1x)
+                if (_upgrade.GetZwjVerType(row.NewVerInfo.Version) != ZWjVersion.ZWJ_4S_1X
+                    || row.OldZwjVer != ZWjVersion.ZWJ_4S_1X)
                 {
                     message = Resource.invalidFileVersion;
                     flag = false;

@@ -144,7 +144,7 @@ namespace Upgrade
                             // when the controller was at 2X, and then the upgrade buffer is sent
                             // over the normal client link rather than TFTP.
                             List<Channel> lst = _client.LookForChls(row.OldDevType, sDevID);//升级完成后恢复设备所有(支持的)通道连接状态                                                              
-                            if(row.OldZwjVer == (UInt32)ZWjVersion.ZWJ_4S_2X)
+                            if(row.OldZwjVer == ZWjVersion.ZWJ_4S_2X)
                             {
                                 _client.SendResetChlStatus(lst, true);
                             }
@@ -644,7 +644,7 @@ namespace Upgrade
                 {
                     //中位机回退不需要更改
                     row.RepeatedCount = 0;
-                    RunSetZwjBackupFile(row, row.DevId, UPGRADE_ZWJ.CmdDefine.END_FLAG.FLAG_FALSE, 0);
+                    RunSetZwjBackupFile(row, row.DevId, UPGRADE_ZWJ.CmdDefine.END_FLAG.NOT_END, 0);
                 }
                 else
                 {
@@ -664,7 +664,7 @@ namespace Upgrade
                     {
                         LogFile.LogHit(string.Format("设备{0} 中位机文件版本都为{1}，不需要转换", row.DevId, nVer));
                         row.RepeatedCount = 0;
-                        RunSetZwjBackupFile(row, row.DevId, UPGRADE_ZWJ.CmdDefine.END_FLAG.FLAG_FALSE, 0);
+                        RunSetZwjBackupFile(row, row.DevId, UPGRADE_ZWJ.CmdDefine.END_FLAG.NOT_END, 0);
                     }
                     else
                     {

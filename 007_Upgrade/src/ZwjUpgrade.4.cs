@@ -171,7 +171,7 @@ namespace Upgrade
         /// nOffset, END carries that file's CRC32, and ALL_END carries no file. Each response from
         /// the device drives the next call.
         /// </summary>
-        protected void RunSetZwjBackupFile(UpdateDevInfo row, ushort sDevID, CmdDefine.END_FLAG endFlag, uint nOffset)
+        protected void RunSetZwjBackupFile(UpdateDevInfo row, ushort sDevID, CmdDefine.END_FLAG endFlag = CmdDefine.END_FLAG.NOT_END, uint nOffset = 0)
         {
             try
             {

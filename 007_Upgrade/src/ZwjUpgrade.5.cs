@@ -572,7 +572,7 @@ namespace Upgrade
                             updateInfo.GUID = dev.ZwjGuid;
                         }
 
-                        if (_type == Type.UpgradeAndConfig)
+                        if (_type == Type.UpgradeDirect)
                         {
                             ZWjVersion zwjver = GetZwjVerType(strVerTmp);
                             IList<Channel> lstChl = _client.LookForChls((DevType.type)e.DevType, e.DevID);
@@ -580,7 +580,7 @@ namespace Upgrade
                             {
                                 // On 1X and plain 4 versions, a channel blocks the upgrade by its
                                 // work type; on later versions it blocks when it is running.
-                                if (zwjver == ZWjVersion.ZWJ_4S_1X || zwjver == ZWjVersion.ZWJ_4)
+                                if (zwjver == ZWjVersion.ZWJ_4S_1X || zwjver == ZWjVersion.ZWJ_4S_4X)
                                 {
                                     if (!WorkType.AllowUpdate(chl.WorkTypee))
                                     {
@@ -753,7 +753,7 @@ namespace Upgrade
                 // The run is marked finished before Release so that later device events are
                 // ignored by the handlers guarded by this flag.
                 _isUpdateFinished = true;
-                if(Typee >= Type.xReserve)
+                if(Typee >= Type.reserve)
                 {
                     Typee = Type.reserveFinish;
                 }
@@ -794,9 +794,9 @@ namespace Upgrade
             {
                 // A device that comes back is taken as the upgraded one when it reports the new
                 // type, when this is a recovery, or when no new type is set.
-                if (e.DevType == (byte)row.NewDevType || _type == Type.Recovery || row.NewDevType == DevType.type._INVALID)
+                if (e.DevType == (byte)row.NewDevType || _type == Type.Recovery || row.NewDevType == DevType.type.Unknown)
                 {
-                    if (row.NewDevType == DevType.type._INVALID)
+                    if (row.NewDevType == DevType.type.Unknown)
                     {
                         // With no new type, the upgrade ends only when the device returns under
                         // its old type after the restart.
@@ -821,7 +821,7 @@ namespace Upgrade
                                     new Action<UpdateDevInfo, bool>(GetNewZwjVer).BeginInvoke(row, true, null, null);
                                 }
                             }
-                            if (_type == Type.UpgradeAndConfig || _type == Type.Recovery || _type >= Type.xReserve)
+                            if (_type == Type.UpgradeDirect || _type == Type.Recovery || _type >= Type.reserve)
                             {
                                 SetStatus(row, UpdateZwjStatus.type.Finish);
                             }
@@ -955,7 +955,7 @@ namespace Upgrade
                     if (nIndex > nCount + 1 && updateInfo.UpgradeStatus == UpdateZwjStatus.type.SendFile)
                     {
                         SetStatus(updateInfo, UpdateZwjStatus.type.WaitRestart, "");
-                        if (_type == Type.UpgradeAndConfig || _type >= Type.xReserve)
+                        if (_type == Type.UpgradeDirect || _type >= Type.reserve)
                         {
                             NextZwj();
                         }
@@ -978,7 +978,7 @@ namespace Upgrade
         /// 设置设备信息
         /// </summary>
         /// <param name="bNewDev">是否新设备</param>
-        public void RunSetDevInfo(UpdateDevInfo row, DevType.type devType, bool bNewDev)
+        public void RunSetDevInfo(UpdateDevInfo row, DevType.type devType, bool bNewDev = false)
         {
             if (row.ClientUpgrade == null)
             {

@@ -659,6 +659,25 @@ namespace Upgrade
             }
         }
 
+        /// <summary>
+        /// A 2X unit may take only another 2X version.
+        /// </summary>
+        public void Check2XTo2XVersion(string[] strOldSubVers, Device dev, UpdateDevInfo updateInfo)
+        {
+            if (strOldSubVers.Count() < 3)
+            {
+                throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, dev.DevType, dev.DevID
+                    , "4S_2", "4S_2"));
+            }
+
+            string[] strNewSubVers = updateInfo.NewVerInfo.Version.Split('.');
+            if ((strOldSubVers[0].ToUpper() != "4S_2") || (strNewSubVers[0].ToUpper() != "4S_2"))
+            {
+                throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, dev.DevType, dev.DevID
+                    , strOldSubVers[0], strNewSubVers[0]));
+            }
+        }
+
         public void Check2XTo4XVersion(string[] strOldSubVers, Device dev, UpdateDevInfo updateInfo)
         {
             if (strOldSubVers.Count() < 3)
@@ -869,7 +888,7 @@ namespace Upgrade
             }
         }
 
-        public void SetStatus(UpdateDevInfo row, UpdateZwjStatus.type t, string strToolTip)
+        public void SetStatus(UpdateDevInfo row, UpdateZwjStatus.type t, string strToolTip = "")
         {
             // States past Wait are ignored unless an upgrade run has started.
             if (t > UpdateZwjStatus.type.Wait && !_isRunningUpdate)
@@ -937,13 +956,13 @@ namespace Upgrade
                 LogFile.LogErr(strErrCode);
             }
 
-            // The result object is built but never passed to OnUpgradeResult.
             if (OnUpgradeResult != null)
             {
                 EventUpgradeResult eventResult = new EventUpgradeResult();
                 eventResult.FixID = _fixID;
                 eventResult.Success = bSuccess;
                 eventResult.ErrCode = strErrCode;
+                OnUpgradeResult(this, eventResult);
             }
         }
 

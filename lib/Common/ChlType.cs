@@ -8,8 +8,31 @@ namespace Common
         public enum type : uint
         {
             Main = 0,
+            Photic,
+            Phone,
+            GPRS,
+            PhonePhotic,
+            GPRSPhoto,
+            PhoneGPRS,
+            PhoneGprsPhoto,
+            Beidou,
+            PhonePhotoBeiduData,
+            Pre485Data,
+            Can1,
+            Can2,
+            Pre485DataCan1,
+            Pre485DataCan2,
+            Can1Can2,
+            Pre485DataCan1Can2,
+            PreData485,
+            BeidouPreData,
+            PreData485485,
+            PhotoPreData485,
+            PhoneBeiduData,
             XwjAtmelSmbus = 0x60,
             Gui2Xwj = 0x61,
+            XwjMemory = 0x62,
+            Video = 0x63,
         }
     }
 }

@@ -33,6 +33,10 @@ namespace Common
             ZWJ_C5S,
             ZWJ_CCSP,
             XAV08F,
+            /// <summary>
+            /// 中位机类型的上界(不含)
+            /// </summary>
+            MAX,
             SINGLE_PLUS_SERIES = 0x80,
             Unknown = 0xFE,
         }

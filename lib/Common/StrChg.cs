@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
@@ -48,7 +49,7 @@ namespace Common
         /// <summary>
         /// 设备回应中的字符串: bEndWithZero时到第一个0字节为止
         /// </summary>
-        public static string ByteToStr(byte[] buf, bool bEndWithZero)
+        public static string ByteToStr(this byte[] buf, bool bEndWithZero)
         {
             if (buf == null)
             {
@@ -76,6 +77,36 @@ namespace Common
                 return string.Empty;
             }
             return string.Join(bSpace ? " " : string.Empty, buf.Select(b => b.ToString("X2")));
+        }
+
+        /// <summary>
+        /// 字符串的UTF8字节
+        /// </summary>
+        public static byte[] StrToByte(this string str)
+        {
+            return Encoding.UTF8.GetBytes(str ?? string.Empty);
+        }
+
+        /// <summary>
+        /// 十六进制文本(可带空格或'-')的字节
+        /// </summary>
+        public static List<byte> Str16ToBuf(this string str)
+        {
+            string hex = new string((str ?? string.Empty).Where(Uri.IsHexDigit).ToArray());
+            List<byte> buf = new List<byte>();
+            for (int i = 0; i + 1 < hex.Length; i += 2)
+            {
+                buf.Add(Convert.ToByte(hex.Substring(i, 2), 16));
+            }
+            return buf;
+        }
+
+        /// <summary>
+        /// 网络字节序的IPv4地址(第一个字节为第一段)的点分文本
+        /// </summary>
+        public static string GetIpFromUint32(uint nIp)
+        {
+            return new System.Net.IPAddress(BitConverter.GetBytes(nIp)).ToString();
         }
     }
 }
