@@ -21,47 +21,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 公共配置根目录(所有用户共用): 程序目录
+        /// 中位机升级文件的解压目录
         /// </summary>
-        public static string ConfigRootPublic()
+        public static string ZwjUpgradeTempDir()
         {
-            return ExePath();
-        }
-
-        /// <summary>
-        /// 系统配置目录
-        /// </summary>
-        public static string ConfigDir()
-        {
-            return Path.Combine(ConfigRootPublic(), "Config");
-        }
-
-        /// <summary>
-        /// 当前用户的配置目录, 不存在时创建
-        /// </summary>
-        public static string CurrUserConfigDir()
-        {
-            string dir = Path.Combine(ConfigRootPublic(), "User", Environment.UserName);
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
-        /// <summary>
-        /// 四舍五入取整, 避免浮点误差(如 0.1*1000 得 99.999…)截成少一
-        /// </summary>
-        public static long ToInt64(double value)
-        {
-            return (long)Math.Round(value, MidpointRounding.AwayFromZero);
-        }
-
-        public static uint ToUInt32(double value)
-        {
-            return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
-        }
-
-        public static bool IsZero(double value)
-        {
-            return Math.Abs(value) < 1e-7;
+            return Path.Combine(ExePath(), "UpZwjTemp");
         }
 
         /// <summary>
@@ -78,11 +42,16 @@ namespace Common
         }
 
         /// <summary>
-        /// 中位机升级文件的解压目录
+        /// 四舍五入取整，避免浮点误差（如 0.1*1000 得 99.999…）截成少一
         /// </summary>
-        public static string ZwjUpgradeTempDir()
+        public static long ToInt64(double value)
         {
-            return Path.Combine(ExePath(), "UpZwjTemp");
+            return (long)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static uint ToUInt32(double value)
+        {
+            return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -10,6 +11,20 @@ namespace Common
     /// </summary>
     public static class StrChg
     {
+        /// <summary>
+        /// 十六进制文字转为数值（可带 0x 前缀与空格），不是十六进制时为 0
+        /// </summary>
+        public static uint HexStrToUInt(string str)
+        {
+            string hex = (str ?? "").Replace(" ", "");
+            if (hex.StartsWith("0x") || hex.StartsWith("0X"))
+            {
+                hex = hex.Substring(2);
+            }
+            uint value;
+            return uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
         /// <summary>
         /// 用户输入放进 SQL 的 like '%...%' 前转义: 反斜杠、单引号, 以及 like 的通配符 % 和 _ 都按原字符匹配
         /// </summary>

@@ -15,7 +15,8 @@ namespace Common.SysSet
                 {
                     _instance = new UpdateConfig();
                     _instance.ServerIp = IniFile.ReadLocal("BTS.ini", "Update", "ServerIp", "127.0.0.1");
-                    _instance.Port = IniFile.ReadLocalInt("BTS.ini", "Update", "Port", "5000");
+                    int port;
+                    _instance.Port = int.TryParse(IniFile.ReadLocal("BTS.ini", "Update", "Port", "5000"), out port) ? port : 5000;
                 }
                 return _instance;
             }
