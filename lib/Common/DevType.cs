@@ -37,8 +37,30 @@ namespace Common
             /// 中位机类型的上界(不含)
             /// </summary>
             MAX,
+            BTS9S = 90,
             SINGLE_PLUS_SERIES = 0x80,
             Unknown = 0xFE,
+        }
+
+        /// <summary>
+        /// 9系列设备
+        /// </summary>
+        public static bool Is9S(type t)
+        {
+            return t == type.BTS9S;
+        }
+
+        /// <summary>
+        /// Plus系列设备
+        /// </summary>
+        public static bool IsPlus(type t)
+        {
+            return t == type.SINGLE_PLUS_SERIES;
+        }
+
+        public static bool IsPlus(byte t)
+        {
+            return IsPlus((type)t);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
@@ -5,8 +7,21 @@ namespace Common
     /// </summary>
     public partial class Device
     {
+        /// <summary>
+        /// 一个下位机的信息
+        /// </summary>
+        public class XwjInfo
+        {
+            public string Guid { get; set; }
+            public string Ver { get; set; }
+        }
+
         public DevType.type DevType { get; set; }
         public ushort DevID { get; set; }
+        /// <summary>
+        /// 9系列设备的唯一号
+        /// </summary>
+        public uint Nuid { get; set; }
         public bool IsOnline { get; set; }
         /// <summary>
         /// 中位机软件版本
@@ -22,5 +37,9 @@ namespace Common
         /// Plus设备上报的设备信息
         /// </summary>
         public BTSPLUS.TRespGetDeviceInfo DevInfoPlus { get; set; }
+        /// <summary>
+        /// 各下位机的信息, 键为下位机号(板号+1)
+        /// </summary>
+        public Dictionary<int, XwjInfo> DicXwjInfo { get; set; } = new Dictionary<int, XwjInfo>();
     }
 }

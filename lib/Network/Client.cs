@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Common;
 
 namespace Network
@@ -13,19 +14,26 @@ namespace Network
     {
         public const int PORT = 8001;
         /// <summary>
+        /// 连接服务器的端口, 默认8001
+        /// </summary>
+        public static int SvrPort { get; set; } = PORT;
+        /// <summary>
         /// 升级包每帧的字节数
         /// </summary>
         public const int FILE_PACKET_SIZE = 1024;
+        /// <summary>
+        /// 升级包一帧等待确认的毫秒数, 超时以TimeOutUpdateZwj/UpdateXwjTimeOut通知
+        /// </summary>
+        public const int FILE_ACK_TIMEOUT = 10000;
 
         private readonly object _lock = new object();
         private List<Device> _listDev = new List<Device>();
         private List<Channel> _listChl = new List<Channel>();
         private readonly Dictionary<int, object> _dicOwner = new Dictionary<int, object>();
-        private readonly Dictionary<int, KeyValuePair<FilePush, int>> _dicFilePush = new Dictionary<int, KeyValuePair<FilePush, int>>();
+        private readonly Dictionary<int, FilePacket> _dicFilePush = new Dictionary<int, FilePacket>();
         private readonly string _clientVersion;
-        private readonly object _owner;
 
-        public Language_Tpye Language { get; set; }
+        public SysConfigParam.Language_Tpye Language { get; set; }
         /// <summary>
         /// 实时曲线的时间长度
         /// </summary>
@@ -42,15 +50,14 @@ namespace Network
         public bool AllowFreeData { get; private set; }
         public bool AllowCanFD { get; private set; }
 
-        public Client(string svrIP, object owner, Common.Version.ClientVersion ver, bool bConnect, Language_Tpye lang)
-            : this(svrIP, PORT, owner, ver.ToString(), bConnect, lang)
+        public Client(string svrIP, object owner, Common.Version.ClientVersion ver, bool bConnect, SysConfigParam.Language_Tpye lang)
+            : this(svrIP, SvrPort, owner, ver.ToString(), bConnect, lang)
         {
         }
 
-        protected Client(string svrIP, int port, object owner, string ver, bool bConnect, Language_Tpye lang)
-            : base(svrIP, port)
+        protected Client(string svrIP, int port, object owner, string ver, bool bConnect, SysConfigParam.Language_Tpye lang)
+            : base(svrIP, port, owner)
         {
-            _owner = owner;
             _clientVersion = ver;
             Language = lang;
             if (bConnect)
@@ -156,6 +163,30 @@ namespace Network
             SendRequest(owner, "GetChlView", (byte)devType, devID);
         }
 
+        /// <summary>
+        /// 通道所在中位机的序列号, 回应GetZwjSn
+        /// </summary>
+        public void SendGetZwjSnEx(DevType.type devType, ushort devID, byte unitID, int chlID, uint testID, object owner)
+        {
+            SendRequest(owner, "GetZwjSnEx", (byte)devType, devID, unitID, chlID, testID);
+        }
+
+        /// <summary>
+        /// 通道所用下位机(辅板)的序列号, 回应GetXwjSn
+        /// </summary>
+        public void SendGetXwjSn(DevType.type devType, ushort devID, byte unitID, int chlID, uint testID, object owner)
+        {
+            SendRequest(owner, "GetXwjSn", (byte)devType, devID, unitID, chlID, testID);
+        }
+
+        /// <summary>
+        /// 通道测试所用的各版本, 回应GetVersionInfo
+        /// </summary>
+        public void SendGetVersionInfo(DevType.type devType, ushort devID, byte unitID, int chlID, uint testID, object owner)
+        {
+            SendRequest(owner, "GetVersionInfo", (byte)devType, devID, unitID, chlID, testID);
+        }
+
         public void SendGetLastRecDfTime()
         {
             SendFrame("GetLastRecDfTime");
@@ -169,6 +200,33 @@ namespace Network
         public void SendSetTftp(DevType.type devType, ushort devID, FtpUpgradeType.UpgradeType upgradeType, string strPath, int port)
         {
             SendSetTftp(devType, devID, upgradeType, strPath, (ushort)port);
+        }
+
+        /// <summary>
+        /// 外部设备转换器的配置(json)发给中位机
+        /// </summary>
+        public void SendAllPlcConfigJson(DevType.type devType, ushort devID, string strJson, string strGuid)
+        {
+            SendFrame("AllPlcConfigJson", (byte)devType, devID, strJson, strGuid);
+        }
+
+        /// <summary>
+        /// 建立并联通道组(第一个为组首), 回应SetChlParal(Msg1结果, Msg2组首单元号, Msg3组首通道号)
+        /// </summary>
+        public void SendSetParalDB(List<Channel> listChl)
+        {
+            Channel head = listChl[0];
+            SendFrame("SetParalDB", (byte)head.DevType, head.DevID, listChl.Select(c => c.UnitID).ToArray(), listChl.Select(c => c.ChlID).ToArray());
+        }
+
+        /// <summary>
+        /// 解除以head为首的并联通道组, 回应SetChlOrigin(Msg1结果, Msg2组首单元号, Msg3组首通道号)
+        /// </summary>
+        public void SendDelParalDB(Channel head)
+        {
+            List<Channel> listChl = new List<Channel> { head };
+            listChl.AddRange(head.ParallChls);
+            SendFrame("DelParalDB", (byte)head.DevType, head.DevID, listChl.Select(c => c.UnitID).ToArray(), listChl.Select(c => c.ChlID).ToArray());
         }
 
         public void SendRestartZwj(DevType.type devType, ushort devID)
@@ -265,9 +323,46 @@ namespace Network
                 }
                 if (seq != 0)
                 {
-                    _dicFilePush[seq] = new KeyValuePair<FilePush, int>(push, step);
+                    _dicFilePush[seq] = new FilePacket { Push = push, Step = step, Timer = new Timer(OnFileAckTimeOut, seq, FILE_ACK_TIMEOUT, Timeout.Infinite) };
                 }
             }
+        }
+
+        private void OnFileAckTimeOut(object state)
+        {
+            FilePacket pending = TakeFilePacket((int)state);
+            if (pending == null)
+            {
+                return;
+            }
+            FilePush push = pending.Push;
+            LogFile.LogErr(string.Format("设备{0}-{1}升级包第{2}帧回应超时", push.DevType, push.DevID, pending.Step));
+            RaiseMsg(new NetEvent { MsgType = push.Name == "UpdateZwj" ? NetEvent.type.TimeOutUpdateZwj : NetEvent.type.UpdateXwjTimeOut, DevType = push.DevType, DevID = push.DevID });
+        }
+
+        /// <summary>
+        /// 取出等待确认的一帧并停止其超时
+        /// </summary>
+        private FilePacket TakeFilePacket(int seq)
+        {
+            lock (_dicFilePush)
+            {
+                FilePacket pending;
+                if (!_dicFilePush.TryGetValue(seq, out pending))
+                {
+                    return null;
+                }
+                _dicFilePush.Remove(seq);
+                pending.Timer.Dispose();
+                return pending;
+            }
+        }
+
+        private class FilePacket
+        {
+            public FilePush Push;
+            public int Step;
+            public Timer Timer;
         }
 
         private class FilePush
@@ -308,6 +403,10 @@ namespace Network
             }
             lock (_dicFilePush)
             {
+                foreach (FilePacket pending in _dicFilePush.Values)
+                {
+                    pending.Timer.Dispose();
+                }
                 _dicFilePush.Clear();
             }
             RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_SERVER_OFFLINE });
@@ -327,10 +426,11 @@ namespace Network
                         _listChl = (List<Channel>)values[1];
                         foreach (Channel chl in _listChl)
                         {
-                            chl.SvrIP = SvrIP;
+                            JoinChl(chl);
                         }
                     }
                     RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_DEVLIST });
+                    RaiseMsg(new NetEvent { MsgType = NetEvent.type.ClientOnline });
                     break;
                 case "Dev":
                     OnDev((Device)values[0]);
@@ -372,6 +472,10 @@ namespace Network
             {
                 _listDev.RemoveAll(d => d.DevType == dev.DevType && d.DevID == dev.DevID);
                 _listDev.Add(dev);
+                foreach (Channel chl in _listChl.Where(c => c.DevType == dev.DevType && c.DevID == dev.DevID))
+                {
+                    chl.Zwj = dev;
+                }
             }
             RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_DEV_UPDATED, DevType = (byte)dev.DevType, DevID = dev.DevID, Msg1 = dev.IsOnline, Msg2 = (byte)dev.DevType });
         }
@@ -382,7 +486,7 @@ namespace Network
             {
                 foreach (Channel chl in listChl)
                 {
-                    chl.SvrIP = SvrIP;
+                    JoinChl(chl);
                     _listChl.RemoveAll(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.UnitID == chl.UnitID && c.ChlID == chl.ChlID);
                     _listChl.Add(chl);
                 }
@@ -394,21 +498,26 @@ namespace Network
         }
 
         /// <summary>
+        /// 服务器发来的通道挂到本客户端的设备上
+        /// </summary>
+        private void JoinChl(Channel chl)
+        {
+            chl.SvrIP = SvrIP;
+            chl.Zwj = _listDev.FirstOrDefault(d => d.DevType == chl.DevType && d.DevID == chl.DevID);
+        }
+
+        /// <summary>
         /// 升级包一帧的确认: 通知进度, 成功则发下一帧
         /// </summary>
         private void OnFileAck(int seq, uint result)
         {
-            KeyValuePair<FilePush, int> pending;
-            lock (_dicFilePush)
+            FilePacket pending = TakeFilePacket(seq);
+            if (pending == null)
             {
-                if (!_dicFilePush.TryGetValue(seq, out pending))
-                {
-                    return;
-                }
-                _dicFilePush.Remove(seq);
+                return;
             }
-            FilePush push = pending.Key;
-            int step = pending.Value;
+            FilePush push = pending.Push;
+            int step = pending.Step;
             NetEvent e = new NetEvent { DevType = push.DevType, DevID = push.DevID, Result = result };
             if (push.Name == "UpdateZwj")
             {

@@ -37,13 +37,16 @@ namespace BtsServer
         public List<SimDevice> Devices { get; private set; } = new List<SimDevice>();
         public List<Channel> Channels { get; private set; } = new List<Channel>();
 
+        /// <summary>
+        /// port为0时由系统分配, Start后Port为实际端口
+        /// </summary>
         public Server(int port)
         {
             Port = port;
         }
 
         /// <summary>
-        /// 读数据文件: svr/dev/chl/file 行, 格式见随附的devices.txt
+        /// 读数据文件: svr/dev/chl/aux/file 行, 格式见随附的devices.txt
         /// </summary>
         public void Load(string dataFile)
         {
@@ -69,21 +72,32 @@ namespace BtsServer
                         dev.Dev.ZwjGuid = items[4];
                         dev.IP = BitConverter.ToUInt32(IPAddress.Parse(items[5]).GetAddressBytes(), 0);
                         dev.XwjVer = items[6];
+                        dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
                         Devices.Add(dev);
                         break;
                     case "chl":
-                        Channels.Add(new Channel
+                    case "aux":
+                        Channel chl = new Channel
                         {
                             DevType = ParseDevType(items[1]),
                             DevID = ushort.Parse(items[2]),
                             UnitID = byte.Parse(items[3]),
                             ChlID = byte.Parse(items[4]),
                             XwjID = int.Parse(items[5]),
-                            TestID = uint.Parse(items[6]),
-                            IsRunning = uint.Parse(items[6]) != 0,
                             IsOnline = true,
-                        });
+                        };
+                        if (items[0] == "aux")
+                        {
+                            chl.IsAux = true;
+                            chl.AuxMapChlID = int.Parse(items[6]);
+                        }
+                        else
+                        {
+                            chl.TestID = uint.Parse(items[6]);
+                            chl.IsRunning = chl.TestID != 0;
+                        }
+                        Channels.Add(chl);
                         break;
                     case "file":
                         FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).Files.Add(new SimDevice.SimFile
@@ -94,6 +108,15 @@ namespace BtsServer
                             Data = Encoding.UTF8.GetBytes(string.Join(" ", items.Skip(6))),
                         });
                         break;
+                }
+            }
+            // 每个有通道的下位机一条下位机信息, 键为板号+1
+            foreach (Channel chl in Channels)
+            {
+                SimDevice dev = FindDev((byte)chl.DevType, chl.DevID);
+                if (dev != null && !dev.Dev.DicXwjInfo.ContainsKey(chl.XwjID + 1))
+                {
+                    dev.Dev.DicXwjInfo[chl.XwjID + 1] = new Device.XwjInfo { Guid = dev.Dev.ZwjGuid.Substring(2) + (chl.XwjID + 1).ToString("X2"), Ver = dev.XwjVer };
                 }
             }
         }
@@ -114,8 +137,8 @@ namespace BtsServer
         public void Start()
         {
             _listener = new TcpListener(IPAddress.Loopback, Port);
-            _listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _listener.Start();
+            Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
             _thread = new Thread(Accept) { IsBackground = true };
             _thread.Start();
         }
@@ -283,7 +306,14 @@ namespace BtsServer
                     SendEvent(conn, seq, NetEvent.type.RespGetZwjVer, devType, devID, result, 2, dev == null ? new byte[0] : Encoding.ASCII.GetBytes(dev.Dev.ZwjVer));
                     break;
                 case "GetXwjVer":
-                    SendEvent(conn, seq, NetEvent.type.GetXwjVer, devType, devID, result, 2, dev == null ? new byte[0] : Encoding.ASCII.GetBytes(dev.XwjVer), null, (byte)v[2]);
+                    {
+                        Device.XwjInfo xwj = null;
+                        if (dev != null)
+                        {
+                            dev.Dev.DicXwjInfo.TryGetValue((byte)v[2], out xwj);
+                        }
+                        SendEvent(conn, seq, NetEvent.type.GetXwjVer, devType, devID, xwj == null ? 1u : 0u, 2, xwj == null ? new byte[0] : Encoding.ASCII.GetBytes(xwj.Ver), null, (byte)v[2]);
+                    }
                     break;
                 case "GetXwjVerEx":
                     SendEvent(conn, seq, NetEvent.type.GetXwjVerEx, devType, devID, result, 0, new List<BTSCS.ProXwjInfo>());
@@ -308,7 +338,7 @@ namespace BtsServer
                 case "ResetChlStatus":
                     {
                         byte[] units = (byte[])v[2];
-                        byte[] chls = (byte[])v[3];
+                        int[] chls = (int[])v[3];
                         bool bLock = (bool)v[4];
                         List<Channel> changed = new List<Channel>();
                         for (int i = 0; i < units.Length; i++)
@@ -321,6 +351,44 @@ namespace BtsServer
                             }
                         }
                         Broadcast("Chls", changed);
+                    }
+                    break;
+                case "SetParalDB":
+                case "DelParalDB":
+                    {
+                        byte[] units = (byte[])v[2];
+                        int[] chls = (int[])v[3];
+                        List<Channel> group = new List<Channel>();
+                        for (int i = 0; i < units.Length; i++)
+                        {
+                            Channel chl = Channels.FirstOrDefault(c => (byte)c.DevType == devType && c.DevID == devID && c.UnitID == units[i] && c.ChlID == chls[i]);
+                            if (chl != null)
+                            {
+                                group.Add(chl);
+                            }
+                        }
+                        bool ok = group.Count == units.Length && group.Count > 0;
+                        if (ok)
+                        {
+                            foreach (Channel chl in group)
+                            {
+                                chl.ParallChls.Clear();
+                            }
+                            if (name == "SetParalDB")
+                            {
+                                group[0].ParallChls.AddRange(group.Skip(1));
+                            }
+                            Broadcast("Chls", group);
+                        }
+                        SendEvent(conn, seq, name == "SetParalDB" ? NetEvent.type.SetChlParal : NetEvent.type.SetChlOrigin, devType, devID, ok ? 0u : 1u, 0,
+                            ok ? 0u : 1u, units.Length > 0 ? (int)units[0] : 0, chls.Length > 0 ? chls[0] : 0);
+                    }
+                    break;
+                case "AllPlcConfigJson":
+                    if (dev != null)
+                    {
+                        dev.PlcConfigJson = (string)v[2];
+                        dev.PlcConfigGuid = (string)v[3];
                     }
                     break;
                 case "SetChlMapDb":
@@ -383,9 +451,15 @@ namespace BtsServer
                     {
                         dev.XwjImage = dev.Receiving.ToArray();
                         string ver = ImageVersion(dev.XwjImage);
-                        if (ver != null)
+                        for (int i = 0; i < dev.XwjImageTargets.Length; i++)
                         {
-                            dev.XwjVer = ver;
+                            byte xwjID = dev.XwjImageTargets[i];
+                            Broadcast("Event", NetEvent.type.UpdateXwjProgress, devType, devID, (byte)0, 0u, 0, (uint)dev.XwjImageTargets.Length, (uint)i, 100u);
+                            Device.XwjInfo xwj;
+                            if (ver != null && dev.Dev.DicXwjInfo.TryGetValue(xwjID, out xwj))
+                            {
+                                xwj.Ver = ver;
+                            }
                         }
                     }
                     dev.Receiving = null;
@@ -418,16 +492,16 @@ namespace BtsServer
         }
 
         /// <summary>
-        /// 通道视图: 32个下位机各8字节(首字节为通道类型, 0为无), 第256字节为0表示小网络模块
+        /// 通道视图: 32个下位机(板号0..31)各8字节(首字节为通道类型, 0为无), 第256字节为0表示小网络模块
         /// </summary>
         private byte[] ChlView(byte devType, ushort devID)
         {
             byte[] view = new byte[264];
             foreach (Channel chl in Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID))
             {
-                if (chl.XwjID >= 1 && chl.XwjID <= 32)
+                if (chl.XwjID >= 0 && chl.XwjID < 32)
                 {
-                    view[(chl.XwjID - 1) * 8] = 1;
+                    view[chl.XwjID * 8] = 1;
                 }
             }
             return view;
@@ -455,10 +529,10 @@ namespace BtsServer
                         PacketGetBackupFileNameResp resp = new PacketGetBackupFileNameResp(pkt.DevType);
                         if (dev != null)
                         {
-                            List<SimDevice.SimFile> files = dev.Files.Where(f => f.FileType == req.FileType && f.UnitID == req.UnitID).ToList();
+                            List<KeyValuePair<string, byte[]>> files = dev.Files.Where(f => f.FileType == req.FileType && f.UnitID == req.UnitID)
+                                .Select(f => new KeyValuePair<string, byte[]>(f.Name, f.Data)).ToList();
                             resp.TotalFileInfoNum = (uint)files.Count;
-                            resp.ListFileInfo = files.Skip((int)req.GottonFileInfoNum).Take(FILE_NAMES_PER_PAGE)
-                                .Select(f => new PacketGetBackupFileNameResp.FileInfo { FileName = Encoding.UTF8.GetBytes(f.Name), FileLen = (uint)f.Data.Length }).ToList();
+                            resp.ListFileInfo = FileInfos(files, req.GottonFileInfoNum);
                         }
                         return Result(resp, pkt, dev);
                     }
@@ -523,8 +597,7 @@ namespace BtsServer
                         PacketGetSvrBackupFileName req = (PacketGetSvrBackupFileName)pkt;
                         PacketGetSvrBackupFileNameResp resp = new PacketGetSvrBackupFileNameResp(pkt.DevType);
                         resp.TotalFileInfoNum = (uint)svrFiles.Count;
-                        resp.ListFileInfo = svrFiles.Skip((int)req.GottonFileNameNum).Take(FILE_NAMES_PER_PAGE)
-                            .Select(f => new PacketGetBackupFileNameResp.FileInfo { FileName = Encoding.UTF8.GetBytes(f.Key), FileLen = (uint)f.Value.Length }).ToList();
+                        resp.ListFileInfo = FileInfos(svrFiles, req.GottonFileNameNum);
                         return Result(resp, pkt, dev);
                     }
                 case CmdDefine.SET_ZWJ_FILE:
@@ -609,6 +682,15 @@ namespace BtsServer
             PacketResp unknown = new PacketResp(pkt.Cmd, pkt.DevType);
             unknown.Result = 1;
             return Result(unknown, pkt, null);
+        }
+
+        /// <summary>
+        /// 一页文件名: 跳过已取得的gotton个
+        /// </summary>
+        private static List<PacketGetBackupFileNameResp.FileInfo> FileInfos(IEnumerable<KeyValuePair<string, byte[]>> files, uint gotton)
+        {
+            return files.Skip((int)gotton).Take(FILE_NAMES_PER_PAGE)
+                .Select(f => new PacketGetBackupFileNameResp.FileInfo { FileName = Encoding.UTF8.GetBytes(f.Key), FileLen = (uint)f.Value.Length }).ToList();
         }
 
         private static PacketResp Result(PacketResp resp, Packet req, SimDevice dev)

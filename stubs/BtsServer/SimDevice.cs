@@ -21,6 +21,9 @@ namespace BtsServer
 
         public Device Dev = new Device();
         public uint IP;
+        /// <summary>
+        /// 下位机的初始版本(数据文件中给出)
+        /// </summary>
         public string XwjVer;
         /// <summary>
         /// 最后一次推送的中位机升级包
@@ -36,6 +39,11 @@ namespace BtsServer
         public List<PacketSetChlMapDb.ChlMap> ChlMap = new List<PacketSetChlMapDb.ChlMap>();
         public BTSPLUS.TPacketSetAuxMap AuxMap;
         public string Remark = string.Empty;
+        /// <summary>
+        /// 外部设备转换器的配置
+        /// </summary>
+        public string PlcConfigJson;
+        public string PlcConfigGuid;
         public List<SimFile> Files = new List<SimFile>();
         /// <summary>
         /// 服务器为该设备保存的备份, 按中位机版本, 每个版本一组文件

@@ -12,7 +12,7 @@ using Xunit;
 namespace BTS.Tests.Network
 {
     /// <summary>
-    /// Network.Client / UpgradeZwjClient against the BTS server stand-in on loopback 8001
+    /// Network.Client / UpgradeZwjClient against the BTS server stand-in on a free loopback port
     /// </summary>
     public class ClientTests : IDisposable
     {
@@ -23,9 +23,10 @@ namespace BTS.Tests.Network
 
         public ClientTests()
         {
-            _server = new BtsServer.Server(Client.PORT);
+            _server = new BtsServer.Server(0);
             _server.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt"));
             _server.Start();
+            Client.SvrPort = _server.Port;
         }
 
         public void Dispose()
@@ -35,11 +36,13 @@ namespace BTS.Tests.Network
                 client.Dispose();
             }
             _server.Stop();
+            Client.SvrPort = Client.PORT;
+            Client9.SvrPort = Client9.PORT;
         }
 
         private Client Connect()
         {
-            Client client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, Language_Tpye.CN);
+            Client client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.FollowSystem);
             _clients.Add(client);
             client.OnLineMsg += e => _events.Add(e);
             WaitFor(NetEvent.type.DEV_DEVLIST);
@@ -65,9 +68,10 @@ namespace BTS.Tests.Network
             Client client = Connect();
 
             Assert.True(client.Connected);
-            Assert.Equal(2, client.LookForAllDev().Count);
+            Assert.Equal(3, client.LookForAllDev().Count);
             Assert.Equal(4, client.LookForChls(DevType.type.dev24_4sV8X_samba, 1).Count);
-            Assert.Equal(2, client.LookForChlsByXwjID(DevType.type.dev24_4sV8X_samba, 1, 2).Count);
+            Assert.Equal(2, client.LookForChlsByXwjID(DevType.type.dev24_4sV8X_samba, 1, 1).Count);
+            Assert.Equal("X_1.0.3", client.LookForDev(DevType.type.dev24_4sV8X_samba, 1).DicXwjInfo[2].Ver);
             Assert.Equal("4S_2.15.9", client.LookForDev(DevType.type.dev23_4sV2X_samba, 2).ZwjVer);
             Assert.True(client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 1).IsRunning);
             Assert.True(client.AllowNegativeRange);
@@ -79,6 +83,23 @@ namespace BTS.Tests.Network
             Assert.Same(client, off.Client);
             Assert.False(client.Connected);
             Assert.False(client.LookForDev(DevType.type.dev23_4sV2X_samba, 2).IsOnline);
+        }
+
+        [Fact]
+        public void NineSeriesClientFindsChannelsByTheDevicesNuid()
+        {
+            Client9.SvrPort = _server.Port;
+            Client9 client = new Client9("127.0.0.1", this, "9.0", true, SysConfigParam.Language_Tpye.FollowSystem);
+            _clients.Add(client);
+            client.OnLineMsg += e => _events.Add(e);
+            WaitFor(NetEvent.type.DEV_DEVLIST);
+            uint nuid = client.LookForDev(DevType.type.BTS9S, 3).Nuid;
+
+            List<Channel> aux = client.LookForAuxChls(nuid);
+
+            Assert.Equal(new[] { 1, 2 }, aux.Select(c => c.AuxMapChlID).OrderBy(i => i));
+            Assert.False(client.LookForChl(nuid, 1, 2).IsAux);
+            Assert.Same(client.LookForDev(DevType.type.BTS9S, 3), client.LookForChl(nuid, 1, 2).Zwj);
         }
 
         [Fact]
