@@ -9,7 +9,7 @@ namespace Common
     /// <summary>
     /// 字符串转换
     /// </summary>
-    public class StrChg
+    public static class StrChg
     {
         /// <summary>
         /// 十六进制文字转为数值（可带 0x 前缀与空格），不是十六进制时为 0
