@@ -230,3 +230,39 @@ CREATE TABLE bus_index_map (
   msg_chl VARCHAR(64),
   rs485_bus_index VARCHAR(64)
 );
+
+-- external adapters of a channel (moved to the new device type after a middle-machine upgrade)
+CREATE TABLE external_adapter_map (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL
+);
+
+-- current ranges of a channel, alone and as the head of a parallel group
+CREATE TABLE chl_range (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  chg_curr_range DOUBLE,
+  chg_paral_range DOUBLE
+);
+
+-- the start information of a test: its step file (xml), adapter information and adapter map
+CREATE TABLE step_start_xml (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  test_id INT UNSIGNED NOT NULL,
+  step_xml MEDIUMTEXT,
+  adapter_info TEXT,
+  adapter_map TEXT
+);
+
+-- the DBC files (xml) of a test
+CREATE TABLE chl_dbc (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  test_id INT UNSIGNED NOT NULL,
+  dbc_xml MEDIUMTEXT
+);

@@ -57,6 +57,10 @@ namespace Upgrade
         public ushort DevId { get; set; }
         public string DevIP { get; set; } = string.Empty;
         public bool IsChecked { get; set; }
+        /// <summary>
+        /// 不能升级的行不可勾选
+        /// </summary>
+        public bool ReadOnly { get; set; }
         public UpdateZwjStatus.type UpgradeStatus { get; set; } = UpdateZwjStatus.type.Undefine;
         public UpdateType UpdateTypee { get; set; }
         public int Progress { get; set; }
@@ -101,5 +105,13 @@ namespace Upgrade
         public int CurrMoveChlPackIndex { get; set; }
         public List<Channel> ListAllMoveChl { get; private set; } = new List<Channel>();
         #endregion
+
+        /// <summary>
+        /// 提示中列出的设备: 类型-设备号
+        /// </summary>
+        public string Info()
+        {
+            return string.Format("{0}-{1}", OldDevType, DevId);
+        }
     }
 }

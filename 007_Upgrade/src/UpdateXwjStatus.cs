@@ -50,6 +50,14 @@ namespace Upgrade
         public type UpdateStatus { get; set; }
         public string ToolTip { get; set; } = string.Empty;
 
+        /// <summary>
+        /// 提示中列出的下位机: 类型-设备号-下位机号
+        /// </summary>
+        public string Info()
+        {
+            return string.Format("{0}-{1}-{2}", DevType, DevID, XwjID);
+        }
+
         public override string ToString()
         {
             return UpdateStatus.ToString();

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Common;
 using UPGRADE_ZWJ;
 using Network;
+using Resource = Common.Resource;
 
 namespace Upgrade
 {

@@ -278,6 +278,131 @@ namespace Common
         }
 
         /// <summary>
+        /// 中位机升级后设备类型变了: 外接适配器映射改到新设备下
+        /// </summary>
+        public static void ZwjUpgradeMoveExternalAdapterMapMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
+        {
+            MySqlHelper.ExecuteNonQuery(svrIP, "update external_adapter_map set dev_uid = @new_uid where dev_uid = @old_uid", true,
+                new MySqlParameter("@new_uid", MakeDevUid(Convert.ToByte(newDevType), devID)),
+                new MySqlParameter("@old_uid", MakeDevUid(Convert.ToByte(oldDevType), devID)));
+        }
+
+        public static uint GetCurrTestID(Channel chl)
+        {
+            return GetCurrTestID(chl.SvrIP, (byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID);
+        }
+
+        public static string GetBarcode(Channel chl, uint testID)
+        {
+            return GetBarcode(chl.SvrIP, (byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, testID);
+        }
+
+        /// <summary>
+        /// 通道的充电电流量程与并联量程(chl_range), 没有记录时不变
+        /// </summary>
+        public static void GetChlRange(string svrIP, Channel chl)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select chg_curr_range, chg_paral_range from chl_range where" + ChlCnd,
+                true, ChlParams((byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, 0));
+            if (dv.Count > 0)
+            {
+                chl.ChgCurrRange = Sql.ParseDouble(dv, 0, "chg_curr_range");
+                chl.ChgParalRange = Sql.ParseDouble(dv, 0, "chg_paral_range");
+            }
+        }
+
+        /// <summary>
+        /// 通道当前测试的工步(step_start_xml.step_xml, 工步文件的xml), 按记录顺序
+        /// </summary>
+        public static List<string> GetStepInfo(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            if (testID == 0)
+            {
+                testID = GetCurrTestID(svrIP, devType, devID, unitID, chlID);
+            }
+            DataView dv = MySqlHelper.Execute(svrIP, "select step_xml from step_start_xml where" + ChlCnd + " and test_id = @test_id",
+                true, ChlParams(devType, devID, unitID, chlID, testID));
+            List<string> list = new List<string>();
+            for (int i = 0; i < dv.Count; i++)
+            {
+                list.Add(Sql.ParseStr(dv, i, "step_xml"));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 通道当前测试的工步文件信息(创建者、备注、工步文件名), 工步表由GetStepInfo另取
+        /// </summary>
+        public static Step GetStepChlInfo(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            if (testID == 0)
+            {
+                testID = GetCurrTestID(svrIP, devType, devID, unitID, chlID);
+            }
+            Step step = new Step();
+            DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);
+            if (dv != null)
+            {
+                step.Creator = Sql.ParseStr(dv, 0, "creator");
+                step.Remark = Sql.ParseStr(dv, 0, "info");
+                step.StepFileName = Sql.ParseStr(dv, 0, "step_name");
+            }
+            return step;
+        }
+
+        /// <summary>
+        /// 启动信息所在的表
+        /// </summary>
+        public static string GetXmlInfoTableNameFromSql(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        {
+            return "step_start_xml";
+        }
+
+        /// <summary>
+        /// 通道一次测试的启动信息: 测试号列表与适配器映射
+        /// </summary>
+        public static StepStartXmlInfo GetXmlInfoFromSql(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID, uint nIndex)
+        {
+            StepStartXmlInfo info = new StepStartXmlInfo();
+            DataView dv = MySqlHelper.Execute(svrIP, "select adapter_map from step_start_xml where" + ChlCnd + " and test_id = @test_id",
+                true, ChlParams(devType, devID, unitID, chlID, testID));
+            if (dv.Count > 0)
+            {
+                info.AdapterMapXmlInfo = Sql.ParseStr(dv, 0, "adapter_map");
+            }
+            info.ListChlTestID.Add(new Tuple<uint, uint, int, uint>(MakeDevUid(devType, devID), (uint)unitID, chlID, testID));
+            return info;
+        }
+
+        /// <summary>
+        /// 启动信息中的适配器信息
+        /// </summary>
+        public static string GetAdapterInfoXmlStrFromSqlStepStartXml(string svrIP, byte devType, ushort devID, byte unitID, int chlID, uint testID)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select adapter_info from step_start_xml where" + ChlCnd + " and test_id = @test_id",
+                true, ChlParams(devType, devID, unitID, chlID, testID));
+            return dv.Count > 0 ? Sql.ParseStr(dv, 0, "adapter_info") : string.Empty;
+        }
+
+        /// <summary>
+        /// 写回启动信息: ListChlTestID的每个通道、测试号一行, 带适配器信息与映射
+        /// </summary>
+        public static void UpdateXmlInfo(StepStartXmlInfo xmlInfo, string adapterInfo, string adapterMap, string svrIP, byte devType, ushort devID, byte unitID, string tableName, uint nIndex)
+        {
+            foreach (Tuple<uint, uint, int, uint> chl in xmlInfo.ListChlTestID)
+            {
+                MySqlHelper.ExecuteNonQuery(svrIP, "update " + tableName + " set adapter_info = @adapter_info, adapter_map = @adapter_map"
+                    + " where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id and test_id = @test_id", true,
+                    new MySqlParameter("@adapter_info", adapterInfo),
+                    new MySqlParameter("@adapter_map", adapterMap),
+                    new MySqlParameter("@dev_uid", chl.Item1),
+                    new MySqlParameter("@unit_id", chl.Item2),
+                    new MySqlParameter("@chl_id", chl.Item3),
+                    new MySqlParameter("@test_id", chl.Item4));
+            }
+        }
+
+        /// <summary>
         /// 8.0.0 以前的服务器把 UTF-8 字节逐个存成字符, 读出后还原; 新服务器原样返回
         /// </summary>
         public static string Utf8ToUnicode(string str, ServerVersion svrVer)

@@ -14,5 +14,11 @@ namespace Common
         public string NominalCapacity = "";
         public string StepFileName = "";
         public List<StepItem> ListStep = new List<StepItem>();
+        /// <summary>
+        /// 工步用到的DBC、SMBus与自定义变量
+        /// </summary>
+        public List<DBC> ListDbc = new List<DBC>();
+        public SMBUS Smbus = new SMBUS();
+        public Grouping CusVarGroup = new Grouping();
     }
 }

@@ -17,7 +17,7 @@ using UPGRADE_ZWJ;
 
 namespace BtsServer
 {
-    public class Server
+    public partial class Server
     {
         /// <summary>
         /// 一次回应的备份文件名个数上限
@@ -466,7 +466,10 @@ namespace BtsServer
                     Restart(dev);
                     break;
                 default:
-                    Console.WriteLine("unknown request " + name);
+                    if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev))
+                    {
+                        Console.WriteLine("unknown request " + name);
+                    }
                     break;
             }
         }
