@@ -17,8 +17,6 @@ namespace Upgrade
         public enum UpdateType
         {
             undefined,
-            _None = undefined,
-            ZWJ_3S_ALL,
             ZWJ_4S_1X_To_1X,
             ZWJ_4S_1X_To_2X,
             ZWJ_4S_2X_To_2X,

@@ -27,7 +27,11 @@ namespace Upgrade
             reserve, //预约升级
             reserveWait, //等待预约升级
             reserveRunning, //正在预约升级
-            reserveFinish //预约升级结束
+            reserveFinish, //预约升级结束
+            EditSelect, //编辑选择
+            UpgradeNext, //升级下一个
+            UpgradeByIpAddr, //按IP地址升级
+            UpgradeByIpAddrReady //按IP地址升级就绪
         }
         private bool _noMessageBox=false;
         public bool NoMessageBox

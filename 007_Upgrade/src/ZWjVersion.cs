@@ -13,6 +13,5 @@ namespace Upgrade
         ZWJ_4S_8X = 3, //v1
         ZWJ_4S_5X = 4, //v8
         ZWJ_4S_N = 10000,//不增加序列号
-        undefine = -1,//未加载升级文件
     }
 }

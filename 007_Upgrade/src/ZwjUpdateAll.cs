@@ -70,7 +70,7 @@ namespace Upgrade
             this._listDevID = new List<ushort>();
             this._Zwj4SBinVer = string.Empty;
             this._dicFixPrepared = new Dictionary<int, bool>();
-            this._upgradeFile4SVer = ZWjVersion.undefine;
+            this._upgradeFile4SVer = ZWjVersion.ZWJ_4S_1X;
             this._tftpPath = string.Empty;
             this._upgrade = new ZwjUpgrade(client, this, null);
             this._upgrade.OnRefresh += _Upgrade_OnRefresh;
@@ -694,7 +694,7 @@ namespace Upgrade
             {
                 // undefine means the file name did not match any 4S version pattern, so the file
                 // is treated as a raw .bin image.
-                if (this.UpgradeFile4SVer == ZWjVersion.undefine)
+                if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_1X)
                 {
                     this._zwjBuf = this.Load_BinFile(strUpgradeFilePath, true);
                 }
@@ -751,9 +751,9 @@ namespace Upgrade
             // The upgrade paths allowed are: 1X to 1X with a raw .bin, 1X or 2X to 2X, 2X or 4X to
             // 4X, 4X or 5X to 5X, and 8X or N only onto the same family. Any other pairing throws,
             // and that aborts the whole batch.
-            if (this.UpgradeFile4SVer == ZWjVersion.undefine)
+            if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_1X)
             {
-                if (version3 != ZWjVersion.undefine)
+                if (version3 != ZWjVersion.ZWJ_4S_1X)
                 {
                     throw new Exception(string.Format(Resource2.UpgradePackageTypeInconsistent, oldDev.DevType, oldDev.DevID));
                 }
@@ -777,7 +777,7 @@ namespace Upgrade
                 {
                     throw new Exception(string.Format(global::Common.Resource.Resource1.unableUpgradeFile, str2));
                 }
-                if (version3 == ZWjVersion.undefine)
+                if (version3 == ZWjVersion.ZWJ_4S_1X)
                 {
                     row.NewVerInfo = new VersionInfoModel {
                         Version = str2
@@ -1261,11 +1261,11 @@ namespace Upgrade
                             // Other modes block nothing.
                             if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                             {
-                                if ((zwjOldVerType == ZWjVersion.undefine) && WorkType.AllowUpdate(channel.WorkTypee))
+                                if ((zwjOldVerType == ZWjVersion.ZWJ_4S_1X) && WorkType.AllowUpdate(channel.WorkTypee))
                                 {
                                     continue;
                                 }
-                                if (zwjOldVerType != ZWjVersion.undefine)
+                                if (zwjOldVerType != ZWjVersion.ZWJ_4S_1X)
                                 {
                                     if (!channel.IsRunning)
                                     {

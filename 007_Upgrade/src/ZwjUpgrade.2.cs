@@ -16,7 +16,7 @@ namespace Upgrade
             // 锁定设备，禁止直接查看
             List<Channel> listChl = _client.LookForChls(row.OldDevType, row.DevId);
 
-            if (UpdateDevInfo.UpdateType.ZWJ_3S_ALL == row.UpdateTypee)
+            if (UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_1X == row.UpdateTypee)
             {
                 // Channel status is reset before the image is sent, so the locked channels are not
                 // viewed during the upgrade.

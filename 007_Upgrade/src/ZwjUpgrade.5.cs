@@ -825,7 +825,7 @@ namespace Upgrade
                             {
                                 SetStatus(row, UpdateZwjStatus.type.Finish);
                             }
-                            else if (row.UpdateTypee == UpdateDevInfo.UpdateType._None || 
+                            else if (row.UpdateTypee == UpdateDevInfo.UpdateType.undefined || 
                                 row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_4X
                                 || row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_5X
                                 || row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_5X

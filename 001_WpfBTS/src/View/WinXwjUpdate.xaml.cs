@@ -159,7 +159,7 @@ namespace WpfBTS.View
                             var rows = this.ViewModel.Upgrade.LookForRow((byte)selectDevType, selectDevID, false);
                             foreach (Upgrade.UpdateXwjStatus row in rows)
                             {
-                                if (row.UpdateStatus >= Upgrade.UpdateXwjStatus.type.Upgrading)
+                                if (row.UpdateStatus >= Upgrade.UpdateXwjStatus.type.Update)
                                 {
                                     isSelect = false;
                                     break;

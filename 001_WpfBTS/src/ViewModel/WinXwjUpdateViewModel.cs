@@ -107,11 +107,11 @@ namespace WpfBTS.ViewModel
         {
             // Every type except Upgrade labels the button OK, and only three of them build the
             // device list.
-            if (this._upgrade.Typee != XwjUpdate.Type.Upgrade)
+            if (this._upgrade.Typee != XwjUpdate.Type.normal)
             {
                 this.BtnUpdateStr = Resource.ok;
             }
-            if(this._upgrade.Typee==XwjUpdate.Type.EditSelect||this._upgrade.Typee==XwjUpdate.Type.Upgrade||this._upgrade.Typee== XwjUpdate.Type.UpgradeByIpAddr)
+            if(this._upgrade.Typee==XwjUpdate.Type.EditSelect||this._upgrade.Typee==XwjUpdate.Type.normal||this._upgrade.Typee== XwjUpdate.Type.UpgradeByIpAddr)
             {
                 this.InitDevList();
             }
@@ -191,7 +191,7 @@ namespace WpfBTS.ViewModel
                     // picks the row in that list's order.
                     UpdateXwjStatus info = distinctRows[(int)index];
                     _upgrade.SendUpgradeResult(false, $"设备类型:{info.DevType},设备号:{info.DevID},下位机号:{info.XwjID},通道类型:{info.ChlTypeStr},当前状态{info.UpdateStatus},中位机返回升级失败");
-                    _upgrade.SetStatus(info, UpdateXwjStatus.StatusType.Failed, "");
+                    _upgrade.SetStatus(info, UpdateXwjStatus.type.Failed, "");
                     if (index >= total - 1)
                     {
                         isResetAll = true;
@@ -204,10 +204,10 @@ namespace WpfBTS.ViewModel
                 // Upgrading are forced to 100% and Finished. This path never restarts the device.
                 foreach (UpdateXwjStatus info in distinctRows)
                 {
-                    if (info.UpdateStatus <= UpdateXwjStatus.StatusType.Upgrading)  //解决文件全部发送完，设备显示100%传输，上位机显示升级中问题
+                    if (info.UpdateStatus <= UpdateXwjStatus.type.Update)  //解决文件全部发送完，设备显示100%传输，上位机显示升级中问题
                     {
                         info.Progress = 100;
-                        _upgrade.SetStatus(info, UpdateXwjStatus.StatusType.Finished, "");
+                        _upgrade.SetStatus(info, UpdateXwjStatus.type.Finish, "");
                     }
 
                 }
@@ -217,15 +217,15 @@ namespace WpfBTS.ViewModel
                 // A report for unit n implies unit n - 1 is done. If n - 1 is still at or below
                 // Upgrading, it is closed as Succeed at 100%, because its own 100% report can be
                 // lost.
-                if (index > 0 && distinctRows[(int)index - 1].UpdateStatus <= UpdateXwjStatus.StatusType.Upgrading) //解决最后几个包收不到100%问题
+                if (index > 0 && distinctRows[(int)index - 1].UpdateStatus <= UpdateXwjStatus.type.Update) //解决最后几个包收不到100%问题
                 {
                     distinctRows[(int)index - 1].Progress = 100;
-                    _upgrade.SetStatus(distinctRows[(int)index - 1], UpdateXwjStatus.StatusType.Succeed, "");
+                    _upgrade.SetStatus(distinctRows[(int)index - 1], UpdateXwjStatus.type.UpdateSuccess, "");
                 }
 
                 if (progress == 100)
                 {
-                    _upgrade.SetStatus(distinctRows[(int)index], UpdateXwjStatus.StatusType.Succeed, "");
+                    _upgrade.SetStatus(distinctRows[(int)index], UpdateXwjStatus.type.UpdateSuccess, "");
                     // The device is restarted only once its last unit reports 100%, not after each
                     // unit.
                     if (index >= total - 1)
@@ -254,7 +254,7 @@ namespace WpfBTS.ViewModel
         {
             this._upgrade.IsRunningUpdate = true;
             // Every type except Upgrade is switched to UpgradeNext once sending begins.
-            if (_upgrade.Typee != XwjUpdate.Type.Upgrade)
+            if (_upgrade.Typee != XwjUpdate.Type.normal)
             {
                 _upgrade.Typee = XwjUpdate.Type.UpgradeNext;
             }
@@ -274,7 +274,7 @@ namespace WpfBTS.ViewModel
                 {
                     // Rows that are not FileLoaded, or that repeat an earlier GUID, are left out.
                     // A device with none of these rows gets no transfer.
-                    if (info.UpdateStatus == UpdateXwjStatus.StatusType.FileLoaded && !_upgrade.IsRepeat(info))
+                    if (info.UpdateStatus == UpdateXwjStatus.type.LoadGuid && !_upgrade.IsRepeat(info))
                     {
                         isChgStatus = true;
                         int xwjID = info.XwjID; //下位机号
@@ -289,7 +289,7 @@ namespace WpfBTS.ViewModel
                         list[index] |= (byte)(shift << bitPos);
                         names += string.Format("{0} ", xwjID);
 
-                        _upgrade.SetStatus(info, UpdateXwjStatus.StatusType.FileSending, "");
+                        _upgrade.SetStatus(info, UpdateXwjStatus.type.SendFile, "");
                     }
                 }
                 if (isChgStatus)
@@ -472,11 +472,11 @@ namespace WpfBTS.ViewModel
             }
 
             // Only a direct upgrade refuses rows whose channel file is still loading.
-            if (_upgrade.Typee == XwjUpdate.Type.Upgrade)
+            if (_upgrade.Typee == XwjUpdate.Type.normal)
             {
                 foreach (UpdateXwjStatus row in rows)
                 {
-                    if (row.UpdateStatus == UpdateXwjStatus.StatusType.FileLoading)
+                    if (row.UpdateStatus == UpdateXwjStatus.type.FileLoading)
                     {
                         throw new Exception(Resource.chlNotFinishWhenUpgradeXwj);
                     }
@@ -493,11 +493,11 @@ namespace WpfBTS.ViewModel
 
             foreach (UpdateXwjStatus info in rows)
             {
-                this._upgrade.SetStatus(info, UpdateXwjStatus.StatusType.FileLoaded, "");
+                this._upgrade.SetStatus(info, UpdateXwjStatus.type.LoadGuid, "");
             }
             // Only a direct upgrade starts sending right away. The other types only mark the rows
             // FileLoaded.
-            if(this._upgrade.Typee== XwjUpdate.Type.Upgrade)
+            if(this._upgrade.Typee== XwjUpdate.Type.normal)
             {
                 this.NextZwj();
             }

@@ -368,7 +368,7 @@ namespace WpfBTS.ViewModel
             {
                 ServerStatus = Resource.disconnect;
             }
-            if (_upgrade.Typee == ZwjUpgrade.Type.UpdateDirect)
+            if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
             {
                 // Setting the index runs OnUpgradeStyleChanged, which writes (Type)1 back into
                 // Typee. The combo item at index 1 must therefore be UpdateDirect, or the mode
@@ -422,7 +422,7 @@ namespace WpfBTS.ViewModel
                 Device devInfo = row.OldDev;
                 if (devInfo == null)
                 {
-                    _upgrade.SetStatus(row, UpdateZwjStatus.type.offline, Resource.devNull);
+                    _upgrade.SetStatus(row, UpdateZwjStatus.type.Failed, Resource.devNull);
                     return;
                 }
                 // The row takes the device type decided when the file was loaded.
@@ -542,7 +542,7 @@ namespace WpfBTS.ViewModel
                             return;
                         }
                     }
-                    if (_upgrade.Typee == ZwjUpgrade.Type.UpdateDirect
+                    if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect
                         || _upgrade.Typee == ZwjUpgrade.Type.Smooth1230X
                         || _upgrade.Typee == ZwjUpgrade.Type.OprUpdateVer)
                     {
@@ -569,7 +569,7 @@ namespace WpfBTS.ViewModel
                             return;
                         }
                     }
-                    if (_upgrade.Typee == ZwjUpgrade.Type.UpdateDirect)
+                    if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                     {
                         StartUpgradeDirect();
                         return;
@@ -674,10 +674,10 @@ namespace WpfBTS.ViewModel
                 // recovery and upgrade all refuse rows in that state.
                 foreach (UpdateDevInfo row in _upgrade.ListUpgradeInfo)
                 {
-                    if (!(row.UpgradeStatus == UpdateZwjStatus.type.nextupgrade
-                        || row.UpgradeStatus == UpdateZwjStatus.type.unknowDevType
-                        || row.UpgradeStatus == UpdateZwjStatus.type.wait
-                        || row.UpgradeStatus == UpdateZwjStatus.type.running))
+                    if (!(row.UpgradeStatus == UpdateZwjStatus.type.Undefine
+                        || row.UpgradeStatus == UpdateZwjStatus.type.ChlRunning
+                        || row.UpgradeStatus == UpdateZwjStatus.type.Wait
+                        || row.UpgradeStatus == UpdateZwjStatus.type.Wait))
                     {
                         continue;
                     }
@@ -693,9 +693,9 @@ namespace WpfBTS.ViewModel
                         // families any running channel blocks it. Recovery checks work types,
                         // while smooth and backup check running channels. Smooth8X matches no
                         // branch, so its rows always become nextupgrade.
-                        if (_upgrade.Typee == ZwjUpgrade.Type.UpdateDirect)
+                        if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                         {
-                            if (zwjVer==ZWjVersion.DVR_8)
+                            if (zwjVer==ZWjVersion.ZWJ_4S_1X)
                             {
                                 if (WorkType.AllowUpdate(ch.WorkTypee) == false)
                                 {
@@ -732,11 +732,11 @@ namespace WpfBTS.ViewModel
                     }
                     if (bChg == true)
                     {
-                        _upgrade.SetStatus(row, UpdateZwjStatus.type.unknowDevType, "");
+                        _upgrade.SetStatus(row, UpdateZwjStatus.type.ChlRunning, "");
                     }
                     else
                     {
-                        _upgrade.SetStatus(row, UpdateZwjStatus.type.nextupgrade, "");
+                        _upgrade.SetStatus(row, UpdateZwjStatus.type.Undefine, "");
                     }
                 }
             }
@@ -811,11 +811,11 @@ namespace WpfBTS.ViewModel
                 SetEnable(false);
                 foreach (UpdateDevInfo row in listUpgradeInfo)
                 {
-                    _upgrade.SetStatus(row, UpdateZwjStatus.type.running, "");
+                    _upgrade.SetStatus(row, UpdateZwjStatus.type.Wait, "");
                     // This is set through the field, so it raises no NewDevType notification.
                     // Every row in an 8X smooth upgrade becomes ddn58.
                     _newDevType = Common.DevType.DeviceType2.ddn58;
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.Smooth8x;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_8X;
                     row.NewDevType = Common.DevType.DeviceType2.ddn58;
                     GetAllRunningChl(row);
                 }
@@ -889,8 +889,8 @@ namespace WpfBTS.ViewModel
                 // marked running.
                 foreach (UpdateDevInfo row in listUpgradeInfo)
                 {
-                    if (row.UpgradeStatus == UpdateZwjStatus.type.unknowDevType
-                        || row.UpgradeStatus == UpdateZwjStatus.type.wait)
+                    if (row.UpgradeStatus == UpdateZwjStatus.type.ChlRunning
+                        || row.UpgradeStatus == UpdateZwjStatus.type.Wait)
                     {
                         throw new Exception(Resource.chlWorkingWhenBackup);
                     }
@@ -899,7 +899,7 @@ namespace WpfBTS.ViewModel
                     int subOldVer = _upgrade.GetBinSubVer(oldVer);
                     // A DVR_NEW device whose sub-version is below 11 cannot be backed up. Recovery
                     // uses the same threshold.
-                    if (zwjOldVer == ZWjVersion.DVR_NEW && subOldVer < 11)
+                    if (zwjOldVer == ZWjVersion.ZWJ_4S_2X && subOldVer < 11)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjBackupEnable
                             , row.OldDevType, row.DevId, oldVer));
@@ -908,7 +908,7 @@ namespace WpfBTS.ViewModel
                 SetEnable(false);
                 foreach (UpdateDevInfo row in listUpgradeInfo)
                 {
-                    _upgrade.SetStatus(row, UpdateZwjStatus.type.running, "");
+                    _upgrade.SetStatus(row, UpdateZwjStatus.type.Wait, "");
                 }
                 _upgrade.NextZwj();
             }
@@ -941,15 +941,15 @@ namespace WpfBTS.ViewModel
                 }
                 foreach (UpdateDevInfo row in listUpgradeInfo)
                 {
-                    if (row.UpgradeStatus == UpdateZwjStatus.type.unknowDevType
-                        || row.UpgradeStatus == UpdateZwjStatus.type.wait)
+                    if (row.UpgradeStatus == UpdateZwjStatus.type.ChlRunning
+                        || row.UpgradeStatus == UpdateZwjStatus.type.Wait)
                     {
                         throw new Exception(Resource.chlNotFinishWhenRecoveryZwj);
                     }
                     string oldVer = row.OldVerStr;
                     ZWjVersion zwjOldVer = _upgrade.GetZwjVerType(oldVer);
                     int subOldVer = _upgrade.GetBinSubVer(oldVer);
-                    if (zwjOldVer == ZWjVersion.DVR_NEW && subOldVer < 11)
+                    if (zwjOldVer == ZWjVersion.ZWJ_4S_2X && subOldVer < 11)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjRecoveryEnable
                             , row.OldDevType, row.DevId, oldVer));
@@ -996,23 +996,23 @@ namespace WpfBTS.ViewModel
                 , StrChg.BufToStr16(Guid.NewGuid().ToByteArray(), false));
             _upgrade.DecompressionUpgradeFile(_tftpPath, strUpgradeFilePath);
             _tftpPath = _tftpPath.Replace("\\", "/");
-            if (UpgradeFile4SVer == ZWjVersion.DVR_NEW)
+            if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_2X)
             {
                 _newDevType = Common.DevType.DeviceType2.ddn34xx;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_2)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_4X)
             {
                 _newDevType = Common.DevType.DeviceType2.ddr_16s;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_3)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_8X)
             {
                 _newDevType = Common.DevType.DeviceType2.ddn58;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_4)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_5X)
             {
                 _newDevType = Common.DevType.DeviceType2.ddn2;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_N)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
                 _newDevType = Common.DevType.DeviceType2.other;
             }
@@ -1075,15 +1075,15 @@ namespace WpfBTS.ViewModel
             {
                 return;
             }
-            if (UpgradeFile4SVer == ZWjVersion.DVR_8)
+            if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_1X)
             {
                 _zwjBuf = Load_BinFile(strUpgradeFilePath, true);
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW
-             || UpgradeFile4SVer == ZWjVersion.DVR_NEW_3
-             || UpgradeFile4SVer == ZWjVersion.DVR_NEW_2
-             || UpgradeFile4SVer == ZWjVersion.DVR_NEW_4
-             || UpgradeFile4SVer == ZWjVersion.DVR_NEW_N)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_2X
+             || UpgradeFile4SVer == ZWjVersion.ZWJ_4S_8X
+             || UpgradeFile4SVer == ZWjVersion.ZWJ_4S_4X
+             || UpgradeFile4SVer == ZWjVersion.ZWJ_4S_5X
+             || UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
                 Load_4S_2XFile(strUpgradeFilePath);
             }
@@ -1131,9 +1131,9 @@ namespace WpfBTS.ViewModel
             }
 
             ZWjVersion zwjDevVer = _upgrade.GetZwjVerType(oldVer);
-            if (UpgradeFile4SVer == ZWjVersion.DVR_8)
+            if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_1X)
             {
-                if (zwjDevVer != ZWjVersion.DVR_8)
+                if (zwjDevVer != ZWjVersion.ZWJ_4S_1X)
                 {
                     throw new Exception(string.Format(Resource2.UpgradePackageTypeInconsistent, dev.DevType, dev.DevID));
                 }
@@ -1145,9 +1145,9 @@ namespace WpfBTS.ViewModel
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeSmoothEnable,
                         dev.DevType, dev.DevID, dev.DevType, _newDevType));
                 }
-                row.UpdateTypee = UpdateDevInfo.UpdateType.Direct;
+                row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_1X;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_2X)
             {
                 if (dev.DevType != _newDevType)
                 {
@@ -1160,22 +1160,22 @@ namespace WpfBTS.ViewModel
                     throw new Exception(string.Format(Resource1.unableUpgradeFile,
                         newVer));
                 }
-                if (zwjDevVer == ZWjVersion.DVR_8)
+                if (zwjDevVer == ZWjVersion.ZWJ_4S_1X)
                 {
                     row.NewVerInfo = new VersionInfoModel();
                     row.NewVerInfo.Version = newVer;
                     // A DVR_8 device receiving a DVR_NEW package needs the cross-family check and
                     // NewVerInfo. Same-family cases return without setting NewVerInfo.
                     _upgrade.Check1XTo2XVersion(arrayVer, dev, row);
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.min1230_max4XX;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X;
                 }
-                else if (zwjDevVer == ZWjVersion.DVR_NEW)
+                else if (zwjDevVer == ZWjVersion.ZWJ_4S_2X)
                 {
                     if (subOldVer < 11)
                     {
                         throw new Exception(string.Format(ResourceN.unableUpgradeVer, dev.DevType, dev.DevID, oldVer));
                     }
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.min4XX_max4XX;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_2X;
                 }
                 else
                 {
@@ -1183,37 +1183,37 @@ namespace WpfBTS.ViewModel
                         dev.DevType, dev.DevID, arrayVer[0], "4S_2"));
                 }
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_3)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_8X)
             {
-                if (zwjDevVer != ZWjVersion.DVR_NEW_3)
+                if (zwjDevVer != ZWjVersion.ZWJ_4S_8X)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable,
                         dev.DevType, dev.DevID, arrayVer[0], "4S_3"));
                 }
-                row.UpdateTypee = UpdateDevInfo.UpdateType.ddn58;
+                row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_8X_To_8X;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_N)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
-                if (zwjDevVer != ZWjVersion.DVR_NEW_N)
+                if (zwjDevVer != ZWjVersion.ZWJ_4S_N)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable,
                         dev.DevType, dev.DevID, arrayVer[0], "4S_N"));
                 }
-                row.UpdateTypee = UpdateDevInfo.UpdateType.other;
+                row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_N_To_N;
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_2)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_4X)
             {
-                if (zwjDevVer == ZWjVersion.DVR_NEW_2)
+                if (zwjDevVer == ZWjVersion.ZWJ_4S_4X)
                 {
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.ddr16_to_ddr16;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_4X;
                     return;
                 }
-                else if (zwjDevVer == ZWjVersion.DVR_NEW)
+                else if (zwjDevVer == ZWjVersion.ZWJ_4S_2X)
                 {
                     row.NewVerInfo = new VersionInfoModel();
                     row.NewVerInfo.Version = newVer;
                     _upgrade.Check2XTo4XVersion(arrayVer, dev, row);
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.ddr16_to_min4XX_max4XX;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_4X;
                 }
                 else
                 {
@@ -1221,19 +1221,19 @@ namespace WpfBTS.ViewModel
                             dev.DevType, dev.DevID, arrayVer[0], "4S_4"));
                 }
             }
-            else if (UpgradeFile4SVer == ZWjVersion.DVR_NEW_4)
+            else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_5X)
             {
-                if (zwjDevVer == ZWjVersion.DVR_NEW_4)
+                if (zwjDevVer == ZWjVersion.ZWJ_4S_5X)
                 {
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.ddn2_to_ddn2;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_5X_To_5X;
                     return;
                 }
-                else if (zwjDevVer == ZWjVersion.DVR_NEW_2)
+                else if (zwjDevVer == ZWjVersion.ZWJ_4S_4X)
                 {
                     row.NewVerInfo = new VersionInfoModel();
                     row.NewVerInfo.Version = newVer;
                     _upgrade.Check4XTo5XVersion(arrayVer, dev, row);
-                    row.UpdateTypee = UpdateDevInfo.UpdateType.min2_to_max5X;
+                    row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_5X;
                 }
                 else
                 {
@@ -1318,12 +1318,12 @@ namespace WpfBTS.ViewModel
                     throw new Exception((string)obj);
                 }
                 List<UpdateDevInfo> listUpgradeInfo = _upgrade.GetSelectRows();
-                if (_upgrade.Typee == ZwjUpgrade.Type.UpdateDirect)
+                if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
                     foreach (UpdateDevInfo row in listUpgradeInfo)
                     {
-                        if (row.UpgradeStatus == UpdateZwjStatus.type.unknowDevType
-                            || row.UpgradeStatus == UpdateZwjStatus.type.wait)
+                        if (row.UpgradeStatus == UpdateZwjStatus.type.ChlRunning
+                            || row.UpgradeStatus == UpdateZwjStatus.type.Wait)
                         {
                             throw new Exception(Resource.chlNotFinishWhenUpgradeZwj);
                         }
@@ -1350,8 +1350,8 @@ namespace WpfBTS.ViewModel
                     }
                     foreach (UpdateDevInfo row in listUpgradeInfo)
                     {
-                        if (row.UpgradeStatus == UpdateZwjStatus.type.unknowDevType
-                            || row.UpgradeStatus == UpdateZwjStatus.type.wait)
+                        if (row.UpgradeStatus == UpdateZwjStatus.type.ChlRunning
+                            || row.UpgradeStatus == UpdateZwjStatus.type.Wait)
                         {
                             throw new Exception(Resource.chlWorkingWhenUpgradeSmooth);
                         }
@@ -1386,17 +1386,17 @@ namespace WpfBTS.ViewModel
                 {
                     CompareUpgradeVersionTypes(row, ref bVerBack);
                 }
-                if (_upgrade.Typee == ZwjUpgrade.Type.UpdateDirect)
+                if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
                     bool bCheck = false;
                     foreach (UpdateDevInfo row in listUpgradeInfo)
                     {
                         // The direct-upgrade warning is shown once if any selected row uses one of
                         // these update types.
-                        if (row.UpdateTypee == UpdateDevInfo.UpdateType.Direct
-                            || row.UpdateTypee == UpdateDevInfo.UpdateType.min1230_max4XX
-                            || row.UpdateTypee == UpdateDevInfo.UpdateType.Smooth8x
-                            || row.UpdateTypee == UpdateDevInfo.UpdateType.min4XX_max4XX)
+                        if (row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_1X
+                            || row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X
+                            || row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_8X
+                            || row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_2X)
                         {
                             bCheck = true;
                             break;
@@ -1439,7 +1439,7 @@ namespace WpfBTS.ViewModel
                 SetEnable(false);
                 foreach (UpdateDevInfo row in listUpgradeInfo)
                 {
-                    _upgrade.SetStatus(row, UpdateZwjStatus.type.running, "");
+                    _upgrade.SetStatus(row, UpdateZwjStatus.type.Wait, "");
                 }
                 if (_upgrade.Typee == ZwjUpgrade.Type.OprUpdateVer)
                 {
@@ -1457,7 +1457,7 @@ namespace WpfBTS.ViewModel
                     else
                     {
                         LogFile.LogErr(string.Format("无消息回调"));
-                        _upgrade.Typee = ZwjUpgrade.Type.Null;
+                        _upgrade.Typee = ZwjUpgrade.Type.undefine;
                         if (OnHideWindow != null)
                             OnHideWindow(this, null);
                     }
