@@ -107,7 +107,7 @@ namespace DorveMex.BLL
                 Logintype.password = ReadIni_GetCaliTaskID("password", "");
                 Logintype.appKey = "YOUR_APP_KEY";
                 string data = JsonConvert.SerializeObject(Logintype);
-                string url = "https://login.example/api/Check/Login";
+                string url = CaliServer.Url("https://login.example/api/Check/Login");
                 LogNC.LogHit(string.Format("ERP登录接口:{0}", url));
 
                 RestClient client = new RestClient(url);
@@ -302,13 +302,15 @@ namespace DorveMex.BLL
                 }
                 UpRTData_model.data = listData;
                 // The rows are dropped from the caller's buffer before sending. A failed send is
-                // kept only as the serialized JSON through SaveCaliUpFailedData, not as rows.
+                // kept only as the serialized JSON through SaveCaliUpFailedData, not as rows; a
+                // copy is kept for the resend after a new login.
+                List<CaliGridDate> listRetry = new List<CaliGridDate>(listOutPutData);
                 listOutPutData.Clear();//清空列表
 
                 //序列化json
                 string data = JsonConvert.SerializeObject(UpRTData_model);
 
-                string url = "https://calibration.example/calibration/api/Calibration/v4/sample";
+                string url = CaliServer.Url("https://calibration.example/calibration/api/Calibration/v4/sample");
                 LogNC.LogHit(string.Format("上传实时数据接口:{0}\n上传参数为:{1}", url,data));
 
                 RestClient client = new RestClient(url);
@@ -322,8 +324,7 @@ namespace DorveMex.BLL
                 IRestResponse response = client.Execute(request);
 
                 GetRtSampleValueRes ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
-                // On 401 the method logs in again and calls itself with the same buffer, which has
-                // already been cleared above.
+                // On 401 the method logs in again and calls itself with the rows of this batch.
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     if (!GetToken_login())
@@ -335,7 +336,7 @@ namespace DorveMex.BLL
                     }
                     else
                     {
-                        return RTData_Upload(listOutPutData, ref dicSeqId);
+                        return RTData_Upload(listRetry, ref dicSeqId);
                     }
                 }
 
@@ -638,7 +639,7 @@ namespace DorveMex.BLL
                                     foreach (var data in listRes)
                                     {
                                         //上传
-                                        string url = "https://calibration.example/calibration/api/Calibration/v4/sample";
+                                        string url = CaliServer.Url("https://calibration.example/calibration/api/Calibration/v4/sample");
                                         LogNC.LogHit(string.Format("上传离线实时数据接口:{0}\n上传参数为:{1}", url,data));
                                         RestClient client = new RestClient(url);
                                         client.Timeout = -1;

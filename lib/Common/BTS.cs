@@ -29,6 +29,19 @@ namespace Common
         }
 
         /// <summary>
+        /// 配置目录: 程序目录下的 Config, 不存在时创建
+        /// </summary>
+        public static string ConfigDir()
+        {
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config");
+            if (!Directory.Exists(dir))
+            {
+                Directory.CreateDirectory(dir);
+            }
+            return dir;
+        }
+
+        /// <summary>
         /// 切换语言: 设置当前线程和资源的区域
         /// </summary>
         public static void RefreshLanguage(SysConfigParam.Language_Tpye lang, object ctrl = null, bool onlyThread = false)

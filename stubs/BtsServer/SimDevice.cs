@@ -1,6 +1,7 @@
 // Stands in for a middle machine as the BTS server sees it: what the stand-in server keeps per
 // device (versions, IP, pushed images, maps, backup files), changed by the requests it answers.
 using System.Collections.Generic;
+using System.Linq;
 using Common;
 using Network;
 
@@ -55,5 +56,28 @@ namespace BtsServer
         /// 正在接收的升级包
         /// </summary>
         public List<byte> Receiving;
+
+        /// <summary>
+        /// 收到的校准命令, 按顺序
+        /// </summary>
+        public List<PacketCali> CaliCmds = new List<PacketCali>();
+
+        /// <summary>
+        /// 校准命令: 记下命令; 读采样时回应该通道最后一次设置的码值
+        /// </summary>
+        public PacketCaliResp Cali(PacketCali pkt)
+        {
+            PacketCaliResp resp = new PacketCaliResp();
+            if (pkt.Cmd == (ushort)PacketCali.type.GET_CHL_SAMPLE)
+            {
+                PacketCali last = CaliCmds.LastOrDefault(c => c.ChlID == pkt.ChlID && c.Cmd <= (ushort)PacketCali.type.SET_DV);
+                resp.Value = last == null ? 0 : last.Value;
+            }
+            else
+            {
+                CaliCmds.Add(pkt);
+            }
+            return resp;
+        }
     }
 }
