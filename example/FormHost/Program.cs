@@ -7,7 +7,7 @@ namespace FormHost
     /// <summary>
     /// 示例宿主: FormHost.exe 窗口名, 打开该名字的 WinForms 窗口, 窗口关闭或隐藏时退出
     /// </summary>
-    static class Program
+    static partial class Program
     {
         [STAThread]
         static void Main(string[] args)
@@ -20,8 +20,13 @@ namespace FormHost
                     form = new NwCaliUI.NwCaliUI("BTS Client", SysConfigParam.Language_Tpye.Chinese);
                     break;
                 default:
-                    Console.WriteLine("FormHost.exe NwCaliUI");
-                    return;
+                    form = OpenUpgrade(args);
+                    if (form == null)
+                    {
+                        Console.WriteLine("FormHost.exe NwCaliUI|ZwjUpdateAll|ZwjUpdateAllEx");
+                        return;
+                    }
+                    break;
             }
             form.VisibleChanged += (s, e) =>
             {
