@@ -9,7 +9,7 @@ namespace FormHost
     static partial class Program
     {
         /// <summary>
-        /// 中位机升级窗口: FormHost.exe ZwjUpdateAll|ZwjUpdateAllEx [服务器IP(默认127.0.0.1)];
+        /// 中位机升级窗口: FormHost.exe ZwjUpdateAll|ZwjUpdateAllEx [服务器IP(默认127.0.0.1) [端口(默认8001)]];
         /// 宿主连上服务器, 等到设备列表后打开窗口. 不是这两个名字时为null
         /// </summary>
         static Form OpenUpgrade(string[] args)
@@ -20,6 +20,10 @@ namespace FormHost
                 return null;
             }
             string svrIP = args.Length > 1 ? args[1] : "127.0.0.1";
+            if (args.Length > 2)
+            {
+                Client.SvrPort = int.Parse(args[2]);
+            }
             Client client = new Client(svrIP, null, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.Chinese);
             for (int i = 0; i < 50 && client.LookForAllDev().Count == 0; i++)
             {

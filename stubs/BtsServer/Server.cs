@@ -460,10 +460,19 @@ namespace BtsServer
                     {
                         dev.XwjImage = dev.Receiving.ToArray();
                         string ver = ImageVersion(dev.XwjImage);
-                        for (int i = 0; i < dev.XwjImageTargets.Length; i++)
+                        // 下位机号为位掩码: 下位机n为第(n-1)/8字节的第(n-1)%8位
+                        List<byte> targets = new List<byte>();
+                        for (int n = 1; n <= dev.XwjImageTargets.Length * 8; n++)
                         {
-                            byte xwjID = dev.XwjImageTargets[i];
-                            Broadcast("Event", NetEvent.type.UpdateXwjProgress, devType, devID, (byte)0, 0u, 0, (uint)dev.XwjImageTargets.Length, (uint)i, 100u);
+                            if ((dev.XwjImageTargets[(n - 1) / 8] & (1 << ((n - 1) % 8))) != 0)
+                            {
+                                targets.Add((byte)n);
+                            }
+                        }
+                        for (int i = 0; i < targets.Count; i++)
+                        {
+                            byte xwjID = targets[i];
+                            Broadcast("Event", NetEvent.type.UpdateXwjProgress, devType, devID, (byte)0, 0u, 0, (uint)targets.Count, (uint)i, 100u);
                             Device.XwjInfo xwj;
                             if (ver != null && dev.Dev.DicXwjInfo.TryGetValue(xwjID, out xwj))
                             {

@@ -14,6 +14,7 @@ namespace BTS.Tests.Network
     /// <summary>
     /// Network.Client / UpgradeZwjClient against the BTS server stand-in on a free loopback port
     /// </summary>
+    [Collection("BTS server stand-in")]
     public class ClientTests : IDisposable
     {
         private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);

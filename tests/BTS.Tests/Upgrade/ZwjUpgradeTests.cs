@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Common;
+using global::Upgrade;
+using Xunit;
+
+namespace BTS.Tests.Upgrade
+{
+    /// <summary>
+    /// Middle-machine upgrade (ZwjUpgrade) against the BTS server stand-in; the test is the window
+    /// that hands the engine its image (IUpgrade)
+    /// </summary>
+    [Collection("BTS server stand-in")]
+    public class ZwjUpgradeTests
+    {
+        private readonly Window _window = new Window();
+
+        /// <summary>
+        /// An ARM image as LoadZwjFile accepts it: the vector table's branch instructions (byte 3 of
+        /// each word 0xea)
+        /// </summary>
+        private static byte[] ZwjImage(string version)
+        {
+            byte[] head = new byte[28];
+            for (int i = 3; i < 28; i += 4)
+            {
+                head[i] = 0xea;
+            }
+            return UpgradeStandIn.Image(8192, head, version);
+        }
+
+        [Fact]
+        public void DirectUpgradeOfOneRowEndsInFinishAndTheDeviceHoldsTheImage()
+        {
+            using (UpgradeStandIn standIn = new UpgradeStandIn(
+                "svr 08010000 8.1.0.0",
+                "dev dev22_4sV1X_samba 5 4S_1.2.26 00112233445566778899AABBCCDDEEFF 127.0.0.1 X_1.0.1",
+                "chl dev22_4sV1X_samba 5 1 1 0 0"))
+            {
+                string file = Path.GetTempFileName();
+                File.WriteAllBytes(file, ZwjImage("4S_1.2.27"));
+                ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, _window) { NoMessageBox = true, Typee = ZwjUpgrade.Type.UpgradeDirect };
+                _window.Upgrade = upgrade;
+                _window.Image = upgrade.LoadZwjFile(file);
+                File.Delete(file);
+                Device dev = standIn.Client.LookForDev(DevType.type.dev22_4sV1X_samba, 5);
+                UpdateDevInfo row = upgrade.AddMiddleDevRow(dev, true);
+                Assert.True(UpgradeStandIn.Until(() => row.OldVerStr == "4S_1.2.26" && row.DevIP == "127.0.0.1"));
+                row.UpdateTypee = upgrade.GetUpdateType(upgrade.GetZwjOldVerType(row), upgrade.GetZwjVerType("4S_1.2.27"));
+
+                upgrade.SetStatus(row, UpdateZwjStatus.type.Wait);
+                upgrade.NextZwj();
+
+                Assert.True(UpgradeStandIn.Until(() => row.UpgradeStatus >= UpdateZwjStatus.type.Finish), row.UpgradeStatus.ToString());
+                Assert.Equal(UpdateZwjStatus.type.Finish, row.UpgradeStatus);
+                Assert.Equal(_window.Image, standIn.Server.FindDev((byte)DevType.type.dev22_4sV1X_samba, 5).ZwjImage);
+                Assert.Equal("4S_1.2.27", standIn.Client.LookForDev(DevType.type.dev22_4sV1X_samba, 5).ZwjVer);
+                upgrade.Release();
+            }
+        }
+
+        [Fact]
+        public void LoadZwjFileRefusesAFileThatIsNoImage()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "this is a text file and no middle-machine image");
+            try
+            {
+                ZwjUpgrade upgrade = new ZwjUpgrade(new global::Network.Client("127.0.0.1", _window, Common.Version.ClientVersion.BTS_8_1_0_0, false, SysConfigParam.Language_Tpye.FollowSystem), _window);
+                Exception ex = Assert.Throws<Exception>(() => upgrade.LoadZwjFile(file));
+                Assert.Equal(Common.Resource.Resource.upgradeFileInvalid, ex.Message);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// The window's part: starts each row directly and hands over the loaded image
+        /// </summary>
+        private class Window : IUpgrade
+        {
+            public ZwjUpgrade Upgrade;
+            public byte[] Image;
+
+            public void RunNextZwj(UpdateDevInfo row)
+            {
+                Upgrade.RunUpgradeDirect(row);
+            }
+
+            public byte[] GetBoostBuf(UpdateDevInfo updateInfo)
+            {
+                return Image;
+            }
+
+            public string GetTftpPath(UpdateDevInfo updateInfo)
+            {
+                return string.Empty;
+            }
+
+            public byte[] GetZwjBuf(UpdateDevInfo updateInfo)
+            {
+                return Image;
+            }
+
+            public void ShowTip()
+            {
+            }
+
+            public void SetEnable(bool bEnable)
+            {
+            }
+        }
+    }
+}
