@@ -105,6 +105,14 @@ namespace Upgrade
         #endregion
 
         /// <summary>
+        /// 设备号列显示的文字
+        /// </summary>
+        public override string ToString()
+        {
+            return DevId.ToString();
+        }
+
+        /// <summary>
         /// 提示中列出的设备: 类型-设备号
         /// </summary>
         public string Info()

@@ -263,7 +263,9 @@ namespace BtsServer
                     BTSCS.TZwjLastDfTime.Builder row = BTSCS.TZwjLastDfTime.CreateBuilder();
                     row.DevType = (uint)d.Dev.DevType;
                     row.DevID = d.Dev.DevID;
-                    row.Time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                    // 有测试在跑的设备刚上传过数据, 空闲设备没有数据(0)
+                    bool running = Channels.Any(c => c.DevType == d.Dev.DevType && c.DevID == d.Dev.DevID && c.IsRunning);
+                    row.Time = running ? (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds : 0;
                     resp.DevsList.Add(row.Build());
                 }
                 SendEvent(conn, seq, NetEvent.type.RespGetLastRecDfTime, 0, 0, 0, 0, resp.Build());
