@@ -34,5 +34,10 @@ namespace Common
             XwjMemory = 0x62,
             Video = 0x63,
         }
+
+        public static string Text(type t)
+        {
+            return EnumText.Get("ChlType_", t);
+        }
     }
 }

@@ -4,28 +4,37 @@ using System.Diagnostics;
 namespace Common
 {
     /// <summary>
-    /// 记录一段代码的耗时: using块结束时, 超过nWarnMs毫秒(或bLog为真)写日志
+    /// 记录一段代码的耗时: using (new FuncTime("名称")) {...}; 耗时不少于 nLogMs 毫秒才写日志
     /// </summary>
     public class FuncTime : IDisposable
     {
-        private readonly string _name;
-        private readonly int _warnMs;
-        private readonly bool _log;
-        private readonly Stopwatch _watch = Stopwatch.StartNew();
+        readonly string _name;
+        readonly int _nLogMs;
+        readonly bool _bHit;
+        readonly Stopwatch _watch = Stopwatch.StartNew();
 
-        public FuncTime(string name, int nWarnMs, bool bLog)
+        public FuncTime(string name, int nLogMs = 0, bool bHit = false)
         {
             _name = name;
-            _warnMs = nWarnMs;
-            _log = bLog;
+            _nLogMs = nLogMs;
+            _bHit = bHit;
         }
 
         public void Dispose()
         {
             _watch.Stop();
-            if (_log || _watch.ElapsedMilliseconds > _warnMs)
+            if (_watch.ElapsedMilliseconds < _nLogMs)
             {
-                LogFile.LogHit(string.Format("{0}耗时{1}ms", _name, _watch.ElapsedMilliseconds));
+                return;
+            }
+            string msg = $"{_name} 耗时{_watch.ElapsedMilliseconds}ms";
+            if (_bHit)
+            {
+                LogFile.LogHit(msg);
+            }
+            else
+            {
+                LogFile.LogDebug(msg);
             }
         }
     }

@@ -85,7 +85,7 @@ namespace Common
         /// <summary>
         /// 字节串的十六进制文本, bSpace时字节之间加空格
         /// </summary>
-        public static string BufToStr16(byte[] buf, bool bSpace = true)
+        public static string BufToStr16(this byte[] buf, bool bSpace = true)
         {
             if (buf == null)
             {
@@ -122,6 +122,18 @@ namespace Common
         public static string GetIpFromUint32(uint nIp)
         {
             return new System.Net.IPAddress(BitConverter.GetBytes(nIp)).ToString();
+        }
+
+        /// <summary>
+        /// 设备回应中的时间, "yyyy-MM-dd HH:mm:ss"; 年为 0(未设)时为空
+        /// </summary>
+        public static string TimeToStrEx(this Nda.NdaDefine.NdaSysTime time)
+        {
+            if (time.wYear == 0)
+            {
+                return string.Empty;
+            }
+            return $"{time.wYear:D4}-{time.wMonth:D2}-{time.wDay:D2} {time.wHour:D2}:{time.wMinute:D2}:{time.wSecond:D2}";
         }
     }
 }

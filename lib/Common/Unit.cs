@@ -28,6 +28,14 @@ namespace Common
             Pa,
             Length,
             Flow,
+            /// <summary>
+            /// 以下为固定单位的量
+            /// </summary>
+            Second,
+            Humidity,
+            Vacuum,
+            pressChangeKpa,
+            Voc,
         }
 
         public enum UnitIndex
@@ -47,6 +55,21 @@ namespace Common
             Pa = (type.Pa << 4), kPa, MPa,
             m = (type.Length << 4), mm, um, km,
             LpM = (type.Flow << 4),
+            Second = (type.Second << 4),
+            RH = (type.Humidity << 4),
+            VacuumKPa = (type.Vacuum << 4),
+            PressKPa = (type.pressChangeKpa << 4),
+            ppm = (type.Voc << 4),
+            /// <summary>
+            /// 容量的倍率(C), 1C 为 1Ah
+            /// </summary>
+            C_Ah = (type.Cap << 4) | 4,
+            /// <summary>
+            /// 三套预设的显示单位, 见 SystemUnit.GetDefUnit
+            /// </summary>
+            Cus1 = 0x1000,
+            Cus2,
+            Cus3,
         }
 
         public static type TypeOf(UnitIndex u)
@@ -60,6 +83,14 @@ namespace Common
         public static UnitIndex GetUnit(type t, int prefix)
         {
             return (UnitIndex)(((int)t << 4) | (prefix & 15));
+        }
+
+        /// <summary>
+        /// 电流量程: 量程值以mA保存, 返回A
+        /// </summary>
+        public static float GetCurrRange(int range)
+        {
+            return range / 1000f;
         }
 
         /// <summary>
@@ -115,6 +146,10 @@ namespace Common
                 case UnitIndex.uOhm: return "μΩ";
                 case UnitIndex.kOhm: return "kΩ";
                 case UnitIndex.LpM: return "L/min";
+                case UnitIndex.Second: return "s";
+                case UnitIndex.RH: return "%RH";
+                case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
+                case UnitIndex.C_Ah: return "C";
                 default: return u.ToString().Replace('u', 'μ');
             }
         }

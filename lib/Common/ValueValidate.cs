@@ -1,16 +1,63 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+
 namespace Common
 {
     /// <summary>
-    /// 数值校验与组合
+    /// 输入值校验
     /// </summary>
     public class ValueValidate
     {
         /// <summary>
-        /// 数据库中的设备唯一号: 设备类型 * 10000 + 设备号
+        /// 是否为数字(可带负号和小数)
         /// </summary>
-        public static uint MakeDevUid(byte devType, long devID)
+        public static bool IsNumber(string str)
         {
-            return (uint)(devType * 10000 + devID);
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 文件是否被其它程序占用(存在且不能独占打开)
+        /// </summary>
+        public static bool IsFileUsed(string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                using (new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 本机当前时区(小时)
+        /// </summary>
+        public static double GetCurrTimeZone()
+        {
+            return TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalHours;
+        }
+
+        /// <summary>
+        /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
+        /// </summary>
+        public static uint MakeDevUid(byte devType, int devID)
+        {
+            return ((uint)devType << 16) | (ushort)devID;
+        }
+
+        public static uint MakeDevUid(byte devType, uint devID)
+        {
+            return MakeDevUid(devType, (int)devID);
         }
 
         /// <summary>
@@ -19,6 +66,16 @@ namespace Common
         public static ushort MakeUint16(byte btLow, byte btHigh)
         {
             return (ushort)(btLow | (btHigh << 8));
+        }
+
+        public static byte GetDevTypeFromDevUid(uint devUid)
+        {
+            return (byte)(devUid >> 16);
+        }
+
+        public static ushort GetDevIDFromDevUid(uint devUid)
+        {
+            return (ushort)(devUid & 0xFFFF);
         }
     }
 }

@@ -96,6 +96,10 @@ namespace BtsServer
                         {
                             chl.TestID = uint.Parse(items[6]);
                             chl.IsRunning = chl.TestID != 0;
+                            if (!chl.IsRunning)
+                            {
+                                chl.WorkTypee = WorkType.type.Online;
+                            }
                         }
                         Channels.Add(chl);
                         break;

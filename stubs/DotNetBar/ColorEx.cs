@@ -5,7 +5,7 @@ using System.Drawing;
 namespace DevComponents.DotNetBar
 {
     /// <summary>
-    /// 颜色, 或配色方案中的一项
+    /// 颜色：固定颜色或配色方案中的一项
     /// </summary>
     public class ColorEx
     {

@@ -5,16 +5,17 @@ using System.Drawing;
 namespace DevComponents.DotNetBar
 {
     /// <summary>
-    /// 面板外观: 只保存设计器写入的值
+    /// 停靠面板的外观：只保存设计器写入的值
     /// </summary>
     public class ItemStyle
     {
         public StringAlignment Alignment { get; set; }
+        public int GradientAngle { get; set; }
+        public eBorderType Border { get; set; }
+        public ColorEx BackColor { get; } = new ColorEx();
         public ColorEx BackColor1 { get; } = new ColorEx();
         public ColorEx BackColor2 { get; } = new ColorEx();
-        public eBorderType Border { get; set; }
-        public ColorEx BorderColor { get; } = new ColorEx();
         public ColorEx ForeColor { get; } = new ColorEx();
-        public int GradientAngle { get; set; }
+        public ColorEx BorderColor { get; } = new ColorEx();
     }
 }
