@@ -74,6 +74,15 @@ namespace BtsServer
                         dev.XwjVer = items[6];
                         dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
+                        // 4X/5X/8X版本的中位机上报设备信息(序列号为其GUID)
+                        if (Regex.IsMatch(dev.Dev.ZwjVer, "^4S_[458]", RegexOptions.IgnoreCase))
+                        {
+                            BTSPLUS.TProtoDeviceInfo.Builder info = BTSPLUS.TProtoDeviceInfo.CreateBuilder();
+                            info.SN = Google.ProtocolBuffers.ByteString.CopyFromUtf8(dev.Dev.ZwjGuid);
+                            BTSPLUS.TRespGetDeviceInfo.Builder resp = BTSPLUS.TRespGetDeviceInfo.CreateBuilder();
+                            resp.DeviceInfo = info.Build();
+                            dev.Dev.DevInfoPlus = resp.Build();
+                        }
                         Devices.Add(dev);
                         break;
                     case "chl":

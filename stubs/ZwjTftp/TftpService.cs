@@ -23,6 +23,11 @@ namespace ZwjTftp
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         private UdpClient _udp;
 
+        /// <summary>
+        /// 收完一个文件: 文件名, 内容
+        /// </summary>
+        public event Action<string, byte[]> FileReceived;
+
         public int Port { get; private set; }
         /// <summary>
         /// 收到的文件另存的目录, 空则只留在内存
@@ -147,6 +152,7 @@ namespace ZwjTftp
                     File.WriteAllBytes(Path.Combine(Folder, Path.GetFileName(name)), data.ToArray());
                 }
                 Console.WriteLine("TFTP {0}: {1} bytes received", name, data.Length);
+                FileReceived?.Invoke(name, data.ToArray());
             }
         }
 

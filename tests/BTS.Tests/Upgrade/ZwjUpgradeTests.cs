@@ -62,6 +62,45 @@ namespace BTS.Tests.Upgrade
         }
 
         [Fact]
+        public void DirectUpgradeOverTftpEndsInFinishAndTheDeviceHoldsTheImage()
+        {
+            using (UpgradeStandIn standIn = new UpgradeStandIn(
+                "svr 08010000 8.1.0.0",
+                "dev dev24_4sV8X_samba 1 4S_8.1.0.5 00112233445566778899AABBCCDDEEFF 127.0.0.1 X_1.0.3",
+                "chl dev24_4sV8X_samba 1 1 1 1 0",
+                "file dev24_4sV8X_samba 1 0 0 dev.ini [dev]id=1"))
+            {
+                standIn.Server.StartTftp(ZwjUpgrade.TFTP_PORT);
+                _window.TftpPath = "ZWJ/" + Guid.NewGuid().ToString("N");
+                string dir = Path.Combine("Liunx", _window.TftpPath, "release", "update");
+                Directory.CreateDirectory(dir);
+                byte[] image = ZwjImage("4S_8.1.0.6");
+                File.WriteAllBytes(Path.Combine(dir, "update.img"), image);
+                try
+                {
+                    ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, _window) { NoMessageBox = true, Typee = ZwjUpgrade.Type.UpgradeDirect };
+                    _window.Upgrade = upgrade;
+                    UpdateDevInfo row = upgrade.AddMiddleDevRow(standIn.Client.LookForDev(DevType.type.dev24_4sV8X_samba, 1), true);
+                    Assert.True(UpgradeStandIn.Until(() => row.OldVerStr == "4S_8.1.0.5" && row.DevIP == "127.0.0.1"));
+                    row.UpdateTypee = upgrade.GetUpdateType(upgrade.GetZwjOldVerType(row), upgrade.GetZwjVerType("4S_8.1.0.6"));
+
+                    upgrade.SetStatus(row, UpdateZwjStatus.type.Wait);
+                    upgrade.NextZwj();
+
+                    Assert.True(UpgradeStandIn.Until(() => row.UpgradeStatus >= UpdateZwjStatus.type.Finish), row.UpgradeStatus + " " + row.ToolTip);
+                    Assert.Equal(UpdateZwjStatus.type.Finish, row.UpgradeStatus);
+                    Assert.Equal(image, standIn.Server.FindDev((byte)DevType.type.dev24_4sV8X_samba, 1).ZwjImage);
+                    upgrade.Release();
+                }
+                finally
+                {
+                    standIn.Server.StopTftp();
+                    Directory.Delete(Path.Combine("Liunx", _window.TftpPath), true);
+                }
+            }
+        }
+
+        [Fact]
         public void LoadZwjFileRefusesAFileThatIsNoImage()
         {
             string file = Path.GetTempFileName();
@@ -85,6 +124,7 @@ namespace BTS.Tests.Upgrade
         {
             public ZwjUpgrade Upgrade;
             public byte[] Image;
+            public string TftpPath = string.Empty;
 
             public void RunNextZwj(UpdateDevInfo row)
             {
@@ -98,7 +138,7 @@ namespace BTS.Tests.Upgrade
 
             public string GetTftpPath(UpdateDevInfo updateInfo)
             {
-                return string.Empty;
+                return TftpPath;
             }
 
             public byte[] GetZwjBuf(UpdateDevInfo updateInfo)
