@@ -53,7 +53,7 @@ namespace Common
                 {
                     continue;
                 }
-                var item = new DevLogItem { LogLeaverr = leaver, TextCn = parts[3], TextEn = parts.Length > 4 ? parts[4] : string.Empty };
+                var item = new DevLogItem { LogCode = (int)code, LogLeaverr = leaver, PrtCh = parts[3], PrtChTW = parts[3], PrtEn = parts.Length > 4 ? parts[4] : string.Empty };
                 switch (parts[0])
                 {
                     case "9": DicLogs9[code] = item; break;

@@ -339,7 +339,7 @@ namespace JalraVel.ViewModels
                     // StartModee81 ENABLE selects the full step set, any other value the normal
                     // one; the first assignment is always replaced by one of the branches.
                     StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-                    if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+                    if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
                     {
                         steptypes = StepType.AllStepTypeColleges;
                     }
@@ -418,7 +418,7 @@ namespace JalraVel.ViewModels
             MinRecordTime = sysSet.MinRecordTime;
 
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 steptypes = StepType.AllStepTypeColleges;
             }
@@ -441,10 +441,10 @@ namespace JalraVel.ViewModels
 
             // Each IsShow flag is true when its item is in ListSysHideItem, and save writes the
             // same mapping back, so a load and save keeps the list unchanged.
-            IsShowSingleStepCurrRange = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.SINGLESTEPCURR);
-            IsShowAux = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AUX);
-            IsShowTempBox = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TEMPBOX);
-            IsShowOther = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.MODEL);
+            IsShowSingleStepCurrRange = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
+            IsShowAux = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
+            IsShowTempBox = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TempBox);
+            IsShowOther = sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Other);
             // Inverted mapping: ZeroRecord 0 means record, so 0 gives true and save writes 0 for
             // true.
             IsZeroRecord = _globalPrt.ZeroRecord == 0 ? true : false;
@@ -467,8 +467,9 @@ namespace JalraVel.ViewModels
             // A RangeCurr below 0.001 becomes 0 and leaves the stored CurrRange untouched.
             if (range != 0)
                 sysSet.CurrRange = range;
-            // Appends in order 1 to 4 so that index 0 to 3 match what Init reads back; a range
+            // Rebuilt in order 1 to 4 so that index 0 to 3 match what Init reads back; a range
             // below 0.001 is stored as 0.
+            sysSet.ListCurrRange.Clear();
             sysSet.ListCurrRange.Add((float)GetCurrRange(CurrRange1));
             sysSet.ListCurrRange.Add((float)GetCurrRange(CurrRange2));
             sysSet.ListCurrRange.Add((float)GetCurrRange(CurrRange3));
@@ -502,13 +503,13 @@ namespace JalraVel.ViewModels
 
             sysSet.ListSysHideItem.Clear();
             if (IsShowSingleStepCurrRange)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.SINGLESTEPCURR);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.singleStepRange);
             if (IsShowAux)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.AUX);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.Aux);
             if (IsShowTempBox)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.TEMPBOX);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.TempBox);
             if (IsShowOther)
-                sysSet.ListSysHideItem.Add(SysHideItem.HideType.MODEL);
+                sysSet.ListSysHideItem.Add(SysHideItem.HideType.Other);
             // IsZeroRecord true is written as 0, which here means record.
             _globalPrt.ZeroRecord = (byte)(IsZeroRecord ? 0 : 1);         //0为记录
             // Always written as 0 on every save, whatever was loaded.
@@ -526,7 +527,7 @@ namespace JalraVel.ViewModels
         public void InitStepColor(SystemSet sysSetting)
         {
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 steptypes = StepType.AllStepTypeColleges;
             }
@@ -569,7 +570,7 @@ namespace JalraVel.ViewModels
             // follows ListStepType, and custom names are cleared.
             SystemSet sysSetting = RuntimeData.SysConfig.sysSet;
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
-            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.ENABLE)
+            if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 steptypes = StepType.AllStepTypeColleges;
             }
@@ -611,17 +612,17 @@ namespace JalraVel.ViewModels
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["DischargeBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.STATIC)
+            if (model.StepType == StepType.type.Rest)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["RestBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.PAUSE)
+            if (model.StepType == StepType.type.Pause)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["PauseBrush"];
                 return;
             }
-            if (model.StepType == StepType.type.COMBINE || model.StepType == StepType.type.TERMINAL)
+            if (model.StepType == StepType.type.Cycle || model.StepType == StepType.type.END)
             {
                 model.ForeColorBrush = (SolidColorBrush)System.Windows.Application.Current.Resources["MainForeground"];
                 return;
