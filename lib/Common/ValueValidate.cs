@@ -48,11 +48,12 @@ namespace Common
         }
 
         /// <summary>
-        /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
+        /// 设备唯一号: 设备类型 * 10000 + 设备号, 如服务器数据库的 dev_uid (dev_uid / 10000 为类型, dev_uid % 10000 为设备号);
+        /// (类型+1, 0) 即为该类型之后的第一个号
         /// </summary>
         public static uint MakeDevUid(byte devType, int devID)
         {
-            return ((uint)devType << 16) | (ushort)devID;
+            return (uint)(devType * 10000 + devID);
         }
 
         public static uint MakeDevUid(byte devType, uint devID)
@@ -70,12 +71,12 @@ namespace Common
 
         public static byte GetDevTypeFromDevUid(uint devUid)
         {
-            return (byte)(devUid >> 16);
+            return (byte)(devUid / 10000);
         }
 
         public static ushort GetDevIDFromDevUid(uint devUid)
         {
-            return (ushort)(devUid & 0xFFFF);
+            return (ushort)(devUid % 10000);
         }
     }
 }

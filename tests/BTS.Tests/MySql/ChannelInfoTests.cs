@@ -39,6 +39,9 @@ namespace BTS.Tests
             Assert.False(MySql.GetRemark(Bts63.SvrIP, 3, 5, 1, 2, 6, out remark));
             Assert.Equal("BC7", MySql.GetBarcode(Bts63.SvrIP, 3, 5, 1, 2, 7));
             Assert.Equal("BC8", MySql.GetBarcode(Bts63.SvrIP, 3, 5, 1, 2, 8));
+            Channel chl = new Channel { SvrIP = Bts63.SvrIP, DevType = (DevType.type)3, DevID = 5, UnitID = 1, ChlID = 2 };
+            Assert.Equal("BC8", MySql.GetBarcode(chl, 0));
+            Assert.Equal("run", MySql.GetRemark(chl, 0));
             Assert.Equal(new DateTime(2024, 1, 5, 8, 0, 0), MySql.GetStartDateTime(Bts63.SvrIP, 3, 5, 1, 2, 7));
             Assert.Equal("d\\7.ndc", MySql.GetNdcPath(Bts63.SvrIP, 3, 5, 1, 2, 7));
             Assert.True(MySql.IsBarcodeExistInHistory(Bts63.SvrIP, "BC7"));
