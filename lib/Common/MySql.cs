@@ -439,7 +439,7 @@ namespace Common
             {
                 info.AdapterMapXmlInfo = Sql.ParseStr(dv, 0, "adapter_map");
             }
-            info.ListChlTestID.Add(new Tuple<uint, uint, int, uint>(MakeDevUid(devType, devID), (uint)unitID, chlID, testID));
+            info.ListChlTestID.Add(new Tuple<uint, uint, int, uint>(ValueValidate.MakeDevUid(devType, devID), (uint)unitID, chlID, testID));
             return info;
         }
 

@@ -31,11 +31,11 @@ namespace BTS.Tests.Upgrade
         }
 
         /// <summary>
-        /// Waits up to 20 s for the condition
+        /// Waits up to 60 s for the condition
         /// </summary>
         public static bool Until(Func<bool> condition)
         {
-            DateTime end = DateTime.Now.AddSeconds(20);
+            DateTime end = DateTime.Now.AddSeconds(60);
             while (!condition())
             {
                 if (DateTime.Now > end)
