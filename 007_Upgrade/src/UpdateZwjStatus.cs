@@ -1,4 +1,4 @@
-using Common.Resource;
+using Common;
 
 namespace Upgrade
 {
@@ -53,8 +53,7 @@ namespace Upgrade
         /// </summary>
         public static string Text(type t)
         {
-            string text = Resource.ResourceManager.GetString("ZwjStatus_" + t, Resource.Culture);
-            return string.IsNullOrEmpty(text) ? t.ToString() : text;
+            return EnumText.Get("ZwjStatus_", t);
         }
     }
 }
