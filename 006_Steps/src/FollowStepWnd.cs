@@ -223,7 +223,7 @@ namespace Steps
                         strToolTip = Resource.VoltSignal;
                     }
                 }
-                else if (_folStep.FolType == FollowStep.FollowType.CV)
+                else if (_folStep.FolType == FollowStep.FollowType.VoltCurr)
                 {
                     // CV loads both the current and the voltage item. Cutoff and deviation come
                     // from the voltage item, because GetFollowData stores them there and clears
@@ -252,7 +252,7 @@ namespace Steps
                 // stored value leaves the box blank.
                 if (!string.IsNullOrWhiteSpace(_folStep.LimitTime))
                 {
-                    long timeMs = SystemUnit.GetTimeFromDispaly(_folStep.LimitTime, Unit.UnitIndex.T_h);
+                    long timeMs = SystemUnit.GetTimeFromDispaly(_folStep.LimitTime, Unit.UnitIndex.eHourMinSecond);
                     txtLimitTime.Text = SystemUnit.SetTimeDispaly(timeMs, true, true);
                 }
                 else
@@ -271,7 +271,7 @@ namespace Steps
                 {
                     toolTip1.SetToolTip(labCurrInitValue, Resource.PositiveChgNegativeDChg);
                     toolTip1.SetToolTip(labPowerInitValue, Resource.PositiveChgNegativeDChg);
-                    if (_folStep.FolType != FollowStep.FollowType.CV)
+                    if (_folStep.FolType != FollowStep.FollowType.VoltCurr)
                     {
                         toolTip1.SetToolTip(labVoltInitValue, Resource.PositiveChgNegativeDChg);
                     }
@@ -345,7 +345,7 @@ namespace Steps
                 {
                     strToolTip = Resource.VoltSignal;
                 }
-                else if (type == FollowStep.FollowType.CV)
+                else if (type == FollowStep.FollowType.VoltCurr)
                 {
                     strToolTip = Resource.VoltSignal;
                 }
@@ -371,7 +371,7 @@ namespace Steps
                 bool bShowCurr = false;
                 bool bShowVolt = false;
                 bool bShowPower = false;
-                if (type == FollowStep.FollowType.CurrFollow || type == FollowStep.FollowType.CV)
+                if (type == FollowStep.FollowType.CurrFollow || type == FollowStep.FollowType.VoltCurr)
                 {
                     bShowCurr = true;
                 }
@@ -379,7 +379,7 @@ namespace Steps
                 {
                     bShowPower = true;
                 }
-                if (type == FollowStep.FollowType.VoltFollow || type == FollowStep.FollowType.CV)
+                if (type == FollowStep.FollowType.VoltFollow || type == FollowStep.FollowType.VoltCurr)
                 {
                     bShowVolt = true;
                 }
@@ -399,7 +399,7 @@ namespace Steps
                     bShowLimitCurr = false;
                     bShowLimitVolt = true;
                 }
-                if (type == FollowStep.FollowType.VoltFollow || type == FollowStep.FollowType.CV)
+                if (type == FollowStep.FollowType.VoltFollow || type == FollowStep.FollowType.VoltCurr)
                 {
                     bShowLimitCurr = true;
                     bShowLimitVolt = false;
@@ -424,7 +424,7 @@ namespace Steps
                 {
                     strUnit = "V";
                 }
-                else if (type == FollowStep.FollowType.CV)
+                else if (type == FollowStep.FollowType.VoltCurr)
                 {
                     strUnit = "V";
                 }
@@ -461,7 +461,7 @@ namespace Steps
 
                 txtVoltOutputMin.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
                 txtVoltOutputMax.TextInputType = CommonCtrl.LimitTextBox.InputType.Double;
-                if (folNType == FollowStep.FollowType.CV)
+                if (folNType == FollowStep.FollowType.VoltCurr)
                 {
                     txtVoltInitValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
                     toolTip1.SetToolTip(labVoltInitValue, string.Empty);
@@ -535,7 +535,7 @@ namespace Steps
         {
             if(string.IsNullOrWhiteSpace(txtLimitTime.Text))
             {
-                txtLimitTime.Text = SystemUnit.ToDisplayValueStr(0, Unit.UnitIndex.T_h, 0, true);
+                txtLimitTime.Text = SystemUnit.ToDisplayValueStr(0, Unit.UnitIndex.eHourMinSecond, 0, true);
             }
         }
         /// <summary>
@@ -544,7 +544,7 @@ namespace Steps
         /// </summary>
         private void txtTimeCutoff_Leave(object sender, EventArgs e)
         {
-            long timeMs = SystemUnit.GetTimeFromDispaly(txtLimitTime.Text, Unit.UnitIndex.T_h);
+            long timeMs = SystemUnit.GetTimeFromDispaly(txtLimitTime.Text, Unit.UnitIndex.eHourMinSecond);
             if (timeMs == 0)
             {
                 txtLimitTime.Text = string.Empty;
@@ -685,7 +685,7 @@ namespace Steps
                 fol.PowerFollow.Cutoff = txtCutoff.Text;
                 fol.PowerFollow.CutoffDeviation = txtCutoffDeviation.Text;
             }
-            else if (fol.FolType == FollowStep.FollowType.CV)
+            else if (fol.FolType == FollowStep.FollowType.VoltCurr)
             {
                 // CV stores empty cutoff fields on the current item. The cutoff pair is kept only
                 // on the voltage item, which is where InitFollowStep reads it back.
@@ -717,7 +717,7 @@ namespace Steps
             // millisecond count.
             if (!string.IsNullOrWhiteSpace(txtLimitTime.Text))
             {
-                fol.LimitTime = SystemUnit.GetTimeFromDispaly(txtLimitTime.Text, Unit.UnitIndex.T_h).ToString();
+                fol.LimitTime = SystemUnit.GetTimeFromDispaly(txtLimitTime.Text, Unit.UnitIndex.eHourMinSecond).ToString();
             }
 
             // The edited step is replaced only here, after every check has passed.
@@ -743,7 +743,7 @@ namespace Steps
                 List<string> listPowerUnitValid = FollowStep.GetUnitStr(FollowStep.FollowType.PowerFollow, true);
                 List<string> listVoltUnitValid = FollowStep.GetUnitStr(FollowStep.FollowType.VoltFollow, true);
 
-                if (type == FollowStep.FollowType.CurrFollow || type == FollowStep.FollowType.CV)
+                if (type == FollowStep.FollowType.CurrFollow || type == FollowStep.FollowType.VoltCurr)
                 {
                     if (string.IsNullOrWhiteSpace(comboBoxCurrSignal.Text))
                     {
@@ -823,7 +823,7 @@ namespace Steps
                     }
                 }
 
-                if (type == FollowStep.FollowType.VoltFollow || type == FollowStep.FollowType.CV)
+                if (type == FollowStep.FollowType.VoltFollow || type == FollowStep.FollowType.VoltCurr)
                 {
                     if (string.IsNullOrWhiteSpace(comboBoxVoltSignal.Text))
                     {
@@ -862,7 +862,7 @@ namespace Steps
                     }
                 }
 
-                if (type == FollowStep.FollowType.CV)
+                if (type == FollowStep.FollowType.VoltCurr)
                 {
                     // In CV the two initial values must both be filled or both be empty. A
                     // one-sided entry is rejected, naming the empty field.
@@ -895,7 +895,7 @@ namespace Steps
                 {
                     signalName = comboBoxVoltSignal.Text;
                 }
-                else if (type == FollowStep.FollowType.CV)
+                else if (type == FollowStep.FollowType.VoltCurr)
                 {
                     signalName = comboBoxVoltSignal.Text;// 电压信号
                 }

@@ -8,6 +8,17 @@ namespace Common
     /// </summary>
     public class BitRegister
     {
+        public string Name = "";
+        public string Unit = "";
+        public SMBUS.RwType Rw = SMBUS.RwType.Read;
+        public double dFactor = 1;
+        public double dOffset;
+
+        public BitRegister Clone()
+        {
+            return (BitRegister)MemberwiseClone();
+        }
+
         public enum FormatType
         {
             unsigned_type,

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
@@ -8,24 +12,81 @@ namespace Common
         public enum FollowType
         {
             Ignore,
-            Cur,
-            Power,
-            Volt,
-            CurVolt
+            CurrFollow,
+            PowerFollow,
+            VoltFollow,
+            /// <summary>
+            /// 电流电压同时跟随
+            /// </summary>
+            VoltCurr
         }
+
+        /// <summary>
+        /// 信号值的含义：绝对值（正为充电、负为放电）或信号本身
+        /// </summary>
+        public enum SignalType
+        {
+            AbsoluteValue,
+            Signal
+        }
+
+        public static readonly FollowType[] DefaultFollowType = { FollowType.CurrFollow, FollowType.PowerFollow, FollowType.VoltFollow, FollowType.VoltCurr };
+        public static readonly SignalType[] DefaultSignalType = { SignalType.AbsoluteValue, SignalType.Signal };
 
         public static string Text(FollowType t)
         {
             return EnumText.Get("Follow_", t);
         }
 
+        public static string Text(SignalType t)
+        {
+            return EnumText.Get("FollowSignal_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到跟随方式, 不认识为 Ignore
+        /// </summary>
+        public static FollowType TextToFollowType(string text)
+        {
+            foreach (FollowType t in Enum.GetValues(typeof(FollowType)))
+            {
+                if (Text(t) == text)
+                    return t;
+            }
+            return FollowType.Ignore;
+        }
+
+        public static SignalType TextToSignalType(string text)
+        {
+            return text == Text(SignalType.Signal) ? SignalType.Signal : SignalType.AbsoluteValue;
+        }
+
+        /// <summary>
+        /// 跟随信号可用的单位; bLower 为真时为小写
+        /// </summary>
+        public static List<string> GetUnitStr(FollowType t, bool bLower)
+        {
+            List<Unit.UnitIndex> list = new List<Unit.UnitIndex>();
+            switch (t)
+            {
+                case FollowType.CurrFollow: list.AddRange(new[] { Unit.UnitIndex.A, Unit.UnitIndex.mA }); break;
+                case FollowType.PowerFollow: list.AddRange(new[] { Unit.UnitIndex.W, Unit.UnitIndex.mW, Unit.UnitIndex.kW }); break;
+                case FollowType.VoltFollow: list.AddRange(new[] { Unit.UnitIndex.V, Unit.UnitIndex.mV }); break;
+            }
+            return list.Select(u => bLower ? Unit.Text(u).ToLower() : Unit.Text(u)).ToList();
+        }
+
         /// <summary>
         /// 跟随的信号
         /// </summary>
-        public class Signal
+        public class FollowStepItem
         {
             public string SigName { get; set; } = string.Empty;
             public string SigUnit { get; set; } = string.Empty;
+            /// <summary>
+            /// 信号单位(SigUnit)对应的单位, 由 SetUnitIndex 设置
+            /// </summary>
+            public Unit.UnitIndex UnitIndex { get; set; }
             public string OutputMax { get; set; } = string.Empty;
             public string OutputMin { get; set; } = string.Empty;
             public string InitialValue { get; set; } = string.Empty;
@@ -34,13 +95,31 @@ namespace Common
         }
 
         public FollowType FolType { get; set; }
-        public FollowType SigType { get; set; }
-        public Signal CurrFollow { get; set; } = new Signal();
-        public Signal VoltFollow { get; set; } = new Signal();
-        public Signal PowerFollow { get; set; } = new Signal();
+        public SignalType SigType { get; set; }
+        public FollowStepItem CurrFollow { get; set; } = new FollowStepItem();
+        public FollowStepItem VoltFollow { get; set; } = new FollowStepItem();
+        public FollowStepItem PowerFollow { get; set; } = new FollowStepItem();
+        /// <summary>
+        /// 时间截止, 毫秒数的文字
+        /// </summary>
         public string LimitTime { get; set; } = string.Empty;
         public string LimitCurr { get; set; } = string.Empty;
         public string LimitVolt { get; set; } = string.Empty;
+
+        /// <summary>
+        /// 按信号单位的文字(不分大小写)设置信号的单位; 不是该跟随方式可用的单位为 None
+        /// </summary>
+        public void SetUnitIndex(FollowStepItem item, FollowType t)
+        {
+            int index = GetUnitStr(t, true).IndexOf((item.SigUnit ?? "").ToLower());
+            switch (t)
+            {
+                case FollowType.CurrFollow: item.UnitIndex = index < 0 ? (item.SigUnit ?? "").ToLower() == "ua" ? Unit.UnitIndex.uA : Unit.UnitIndex.None : new[] { Unit.UnitIndex.A, Unit.UnitIndex.mA }[index]; break;
+                case FollowType.PowerFollow: item.UnitIndex = index < 0 ? Unit.UnitIndex.None : new[] { Unit.UnitIndex.W, Unit.UnitIndex.mW, Unit.UnitIndex.kW }[index]; break;
+                case FollowType.VoltFollow: item.UnitIndex = index < 0 ? Unit.UnitIndex.None : new[] { Unit.UnitIndex.V, Unit.UnitIndex.mV }[index]; break;
+                default: item.UnitIndex = Unit.UnitIndex.None; break;
+            }
+        }
 
         /// <summary>
         /// 跟随的信号名: 按跟随方式取电流/电压/功率信号, 电流电压同时跟随时用/连接
@@ -49,10 +128,10 @@ namespace Common
         {
             switch (FolType)
             {
-                case FollowType.Cur: return CurrFollow.SigName;
-                case FollowType.Volt: return VoltFollow.SigName;
-                case FollowType.Power: return PowerFollow.SigName;
-                case FollowType.CurVolt: return CurrFollow.SigName + "/" + VoltFollow.SigName;
+                case FollowType.CurrFollow: return CurrFollow.SigName;
+                case FollowType.VoltFollow: return VoltFollow.SigName;
+                case FollowType.PowerFollow: return PowerFollow.SigName;
+                case FollowType.VoltCurr: return CurrFollow.SigName + "/" + VoltFollow.SigName;
             }
             return string.Empty;
         }

@@ -33,6 +33,69 @@ namespace Common
         }
 
         /// <summary>
+        /// 读写方式在 listRw 中的 DBC 信号名称，供条件选择
+        /// </summary>
+        public static List<string> GetAllSignalIfStr(List<DBC> listDbc, List<DBC.ReadWrite> listRw)
+        {
+            List<string> list = new List<string>();
+            if (listDbc == null)
+            {
+                return list;
+            }
+            foreach (DBC dbc in listDbc)
+            {
+                foreach (DBCMessage msg in dbc.messages)
+                {
+                    list.AddRange(msg.vSignals.Where(s => listRw.Contains(s.ReadWrite)).Select(s => s.strName));
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 信号、寄存器的单位；都没有该名称（如自定义变量）时为空
+        /// </summary>
+        public static string GetUnit(string name, List<DBC> listDbc, SMBUS smbus, Grouping group)
+        {
+            object sv = GetSignalOrVar(name, listDbc, smbus, group);
+            if (sv is DBCSignal)
+            {
+                return ((DBCSignal)sv).Unit;
+            }
+            return sv is BitRegister ? ((BitRegister)sv).Unit : string.Empty;
+        }
+
+        /// <summary>
+        /// 名称对应的 DBC 信号(DBCSignal)、SMBUS 寄存器(BitRegister)或自定义变量(CustomVar)，没有为 null
+        /// </summary>
+        public static object GetSignalOrVar(string name, List<DBC> listDbc, SMBUS smbus, Grouping group)
+        {
+            if (listDbc != null)
+            {
+                foreach (DBC dbc in listDbc)
+                {
+                    foreach (DBCMessage msg in dbc.messages)
+                    {
+                        DBCSignal sig = msg.vSignals.FirstOrDefault(s => s.strName == name);
+                        if (sig != null)
+                        {
+                            return sig;
+                        }
+                    }
+                }
+            }
+            if (smbus != null)
+            {
+                BitRegister reg = smbus.ListRegister.FirstOrDefault(p => p.Name == name);
+                if (reg != null)
+                {
+                    return reg;
+                }
+            }
+            return group == null ? null : group.ListCusGroup.FirstOrDefault(p => p.Name == name);
+        }
+
+        /// <summary>
         /// 读写方式在 listRw 中的 SMBUS 寄存器名称，供条件选择
         /// </summary>
         public static List<string> GetAllBitRegisterIfStr(SMBUS smbus, List<SMBUS.RwType> listRw)

@@ -5,7 +5,7 @@ using System.Linq;
 namespace Common
 {
     /// <summary>
-    /// SMBUS 寄存器表：每个寄存器的名称与读写方式
+    /// SMBUS 寄存器表
     /// </summary>
     public class SMBUS
     {
@@ -16,21 +16,12 @@ namespace Common
             ReadWrite,
         }
 
-        /// <summary>
-        /// 一个寄存器
-        /// </summary>
-        public class Register
-        {
-            public string Name = "";
-            public RwType Rw = RwType.Read;
-        }
-
-        public List<Register> ListRegister = new List<Register>();
+        public List<BitRegister> ListRegister = new List<BitRegister>();
 
         public SMBUS Clone()
         {
             SMBUS smbus = new SMBUS();
-            smbus.ListRegister = ListRegister.Select(p => new Register { Name = p.Name, Rw = p.Rw }).ToList();
+            smbus.ListRegister = ListRegister.Select(p => p.Clone()).ToList();
             return smbus;
         }
     }

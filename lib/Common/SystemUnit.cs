@@ -227,24 +227,53 @@ namespace Common
         }
 
         /// <summary>
-        /// 显示的时间换成秒: 时:分:秒 格式, 或指定单位的数值
+        /// 显示的时间换成毫秒数: 时:分:秒(.毫秒) 格式, 或指定单位的数值
         /// </summary>
-        public static double GetTimeFromDispaly(string text, Unit.UnitIndex u)
+        public static long GetTimeFromDispaly(string text, Unit.UnitIndex u)
         {
             if (string.IsNullOrWhiteSpace(text))
             {
                 return 0;
             }
+            double seconds;
             if (text.Contains(":"))
             {
-                double seconds = 0;
+                seconds = 0;
                 foreach (string part in text.Split(':'))
                 {
                     seconds = seconds * 60 + double.Parse(part, CultureInfo.CurrentCulture);
                 }
-                return seconds;
             }
-            return double.Parse(text, CultureInfo.CurrentCulture) * Unit.GetScale(u);
+            else
+            {
+                seconds = double.Parse(text, CultureInfo.CurrentCulture) * Unit.GetScale(u);
+            }
+            return (long)Math.Round(seconds * 1000);
+        }
+
+        /// <summary>
+        /// 显示值(文字)换成基本单位的值(文字); 不是数字时原样返回
+        /// </summary>
+        public static string ToBaseValueStr(string value, Unit.UnitIndex u)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return value;
+            }
+            return ToBaseValue(value, u).ToString("R", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 基本单位的值显示为指定单位的文字; 时:分:秒 格式的单位把值当作毫秒数
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            if (u == Unit.UnitIndex.eHourMinSecond)
+            {
+                return SetTimeDispaly(value, true, true);
+            }
+            return Format(value / Unit.GetScale(u), bTrimZero, -1);
         }
 
         private static string Format(double v, bool bTrimZero, int decimals)
@@ -263,11 +292,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 秒数显示为 时:分:秒；bMs 带毫秒，bShowZeroHour 小时为 0 时也显示
+        /// 毫秒数显示为 时:分:秒；bMs 带毫秒，bShowZeroHour 小时为 0 时也显示
         /// </summary>
-        public static string SetTimeDispaly(double seconds, bool bMs, bool bShowZeroHour)
+        public static string SetTimeDispaly(double ms, bool bMs, bool bShowZeroHour)
         {
-            TimeSpan ts = TimeSpan.FromSeconds(seconds);
+            TimeSpan ts = TimeSpan.FromMilliseconds(ms);
             long hours = (long)ts.TotalHours;
             string s = (hours > 0 || bShowZeroHour) ? string.Format("{0:00}:{1:00}:{2:00}", hours, ts.Minutes, ts.Seconds)
                 : string.Format("{0:00}:{1:00}", ts.Minutes, ts.Seconds);

@@ -42,12 +42,28 @@ namespace Common
         {
             None = 0,
             s = (type.Time << 4), min, h, ms,
+            /// <summary>
+            /// 时:分:秒.毫秒 格式的时间
+            /// </summary>
+            eHourMinSecond,
             StepS = (type.StepTime << 4), StepMin, StepH, StepMs,
             V = (type.Volt << 4), mV, uV, kV,
+            /// <summary>
+            /// 工步中以 V 输入的电压
+            /// </summary>
+            C_VM_Step,
             A = (type.Curr << 4), mA, uA, kA,
+            /// <summary>
+            /// 工步中以 A 输入的电流
+            /// </summary>
+            C_IM_Step,
             Ah = (type.Cap << 4), mAh, uAh, kAh,
             Wh = (type.Eng << 4), mWh, uWh, kWh,
             W = (type.Pow << 4), mW, uW, kW,
+            /// <summary>
+            /// 工步中以 W 输入的功率
+            /// </summary>
+            P_P_Step,
             mOhm = (type.IR << 4), Ohm, uOhm, kOhm,
             DegC = (type.Temp << 4),
             g = (type.Weight << 4), mg, ug, kg,
@@ -150,6 +166,10 @@ namespace Common
                 case UnitIndex.RH: return "%RH";
                 case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
                 case UnitIndex.C_Ah: return "C";
+                case UnitIndex.C_VM_Step: return "V";
+                case UnitIndex.C_IM_Step: return "A";
+                case UnitIndex.P_P_Step: return "W";
+                case UnitIndex.eHourMinSecond: return "hh:mm:ss.ms";
                 default: return u.ToString().Replace('u', 'μ');
             }
         }

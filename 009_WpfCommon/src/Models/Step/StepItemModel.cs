@@ -2415,7 +2415,7 @@ namespace WpfCommon.Models.Step
             if (followStep.FolType == FollowStep.FollowType.Ignore) return list;
             list.Add(new TableTipModel() { Value1 = Resource.FollowType + ":", Value2 = FollowStep.Text(followStep.FolType) });
             list.Add(new TableTipModel() { Value1 = Resource.SignalType + ":", Value2 = FollowStep.Text(followStep.SigType) });
-            if (followStep.FolType == FollowStep.FollowType.Cur)
+            if (followStep.FolType == FollowStep.FollowType.CurrFollow)
             {
                 list.Add(new TableTipModel() { Value1 = Resource.CurrSignal + ":", Value2 = string.Format("{0}({1})", followStep.CurrFollow.SigName, followStep.CurrFollow.SigUnit) });
                 list.Add(new TableTipModel() { Value1 = Resource.MaximumOutput + ":", Value2 = string.Format("{0}(A)", followStep.CurrFollow.OutputMax) });
@@ -2427,7 +2427,7 @@ namespace WpfCommon.Models.Step
                 list.Add(new TableTipModel() { Value1 = Resource.Cutoff + ":", Value2 = string.Format("{0}(A)", followStep.CurrFollow.Cutoff) });
                 list.Add(new TableTipModel() { Value1 = Resource.CutoffDeviation + ":", Value2 = string.Format("{0}(A)", followStep.CurrFollow.CutoffDeviation) });
             }
-            else if (followStep.FolType == FollowStep.FollowType.Power)
+            else if (followStep.FolType == FollowStep.FollowType.PowerFollow)
             {
                 list.Add(new TableTipModel() { Value1 = Resource.PowerSignal + ":", Value2 = string.Format("{0}({1})", followStep.PowerFollow.SigName, followStep.PowerFollow.SigUnit) });
                 list.Add(new TableTipModel() { Value1 = Resource.MaximumOutput + ":", Value2 = string.Format("{0}(W)", followStep.PowerFollow.OutputMax) });
@@ -2439,7 +2439,7 @@ namespace WpfCommon.Models.Step
                 list.Add(new TableTipModel() { Value1 = Resource.Cutoff + ":", Value2 = string.Format("{0}(V)", followStep.PowerFollow.Cutoff) });
                 list.Add(new TableTipModel() { Value1 = Resource.CutoffDeviation + ":", Value2 = string.Format("{0}(V)", followStep.PowerFollow.CutoffDeviation) });
             }
-            else if (followStep.FolType == FollowStep.FollowType.Volt)
+            else if (followStep.FolType == FollowStep.FollowType.VoltFollow)
             {
                 list.Add(new TableTipModel() { Value1 = Resource.VoltSignal + ":", Value2 = string.Format("{0}({1})", followStep.VoltFollow.SigName, followStep.VoltFollow.SigUnit) });
                 list.Add(new TableTipModel() { Value1 = Resource.MaximumOutput + ":", Value2 = string.Format("{0}(V)", followStep.VoltFollow.OutputMax) });
@@ -2451,7 +2451,7 @@ namespace WpfCommon.Models.Step
                 list.Add(new TableTipModel() { Value1 = Resource.Cutoff + ":", Value2 = string.Format("{0}(W)", followStep.VoltFollow.Cutoff) });
                 list.Add(new TableTipModel() { Value1 = Resource.CutoffDeviation + ":", Value2 = string.Format("{0}(W)", followStep.VoltFollow.CutoffDeviation) });
             }
-            else if (followStep.FolType == FollowStep.FollowType.CurVolt)
+            else if (followStep.FolType == FollowStep.FollowType.VoltCurr)
             {
                 list.Add(new TableTipModel() { Value1 = Resource.CurrSignal + ":", Value2 = string.Format("{0}({1})", followStep.CurrFollow.SigName, followStep.CurrFollow.SigUnit) });
                 list.Add(new TableTipModel() { Value1 = Resource.MaximumOutput + ":", Value2 = string.Format("{0}(A)", followStep.CurrFollow.OutputMax) });
