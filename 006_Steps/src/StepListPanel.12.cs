@@ -431,7 +431,7 @@ namespace Steps
                 SlopeDisplayItem slopeDisplayItem = new SlopeDisplayItem();
                 // Current slopes are converted as current. Every other slope type is converted as
                 // voltage.
-                if (slopeStep.SlopeType == Common.SlopeStep.type.Current)
+                if (slopeStep.SlopeType == Common.SlopeStep.type.slopeCurr)
                 {
                     slopeDisplayItem._start = _sysConfig.SysUnit.ToDisplayCurr(p.StartValue);
                     slopeDisplayItem._end = _sysConfig.SysUnit.ToDisplayCurr(p.EndValue);
@@ -447,7 +447,7 @@ namespace Steps
 
             // The type-i unit is the final choice only for non-current slopes.
             slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.i);
-            if (slopeDisplay._SlopeType == Common.SlopeStep.Text(Common.SlopeStep.type.Current))
+            if (slopeDisplay._SlopeType == Common.SlopeStep.Text(Common.SlopeStep.type.slopeCurr))
             {
                 slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.ii);
             }

@@ -7,14 +7,27 @@ namespace Common
     {
         public enum type
         {
-            I,
-            U,
+            slopeCurr,
+            slopeVolt,
             Ramp
         }
 
         public static string Text(type t)
         {
             return EnumText.Get("Slope_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到斜坡类型, 不认识为电流斜坡
+        /// </summary>
+        public static type GetTypeFromText(string text)
+        {
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (Text(t) == text)
+                    return t;
+            }
+            return type.slopeCurr;
         }
 
         public class SlopeItem

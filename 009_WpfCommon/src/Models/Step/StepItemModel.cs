@@ -2360,15 +2360,15 @@ namespace WpfCommon.Models.Step
         {
             var list = new List<TableTipModel>();
             var u = Unit.type.Curr;
-            if (slopeStep.SlopeType != SlopeStep.type.I) u = Unit.type.Volt;
+            if (slopeStep.SlopeType != SlopeStep.type.slopeCurr) u = Unit.type.Volt;
             TableTipModel tipModel1 = new TableTipModel();
             tipModel1.Value1 = Resource.startValue + "(" + sysUnit.GetUnitStr(u) + ")";
             tipModel1.Value2 = Resource.endValue + "(" + sysUnit.GetUnitStr(u) + ")";
-            if (slopeStep.SlopeType == SlopeStep.type.I)
+            if (slopeStep.SlopeType == SlopeStep.type.slopeCurr)
             {
                 tipModel1.Value3 = string.Format("{0}(mA/s)", Resource.slopeCurr);
             }
-            else if (slopeStep.SlopeType == SlopeStep.type.U)
+            else if (slopeStep.SlopeType == SlopeStep.type.slopeVolt)
             {
                 tipModel1.Value3 = string.Format("{0}(mV/s)", Resource.slopeVolt);
             }
