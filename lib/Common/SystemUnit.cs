@@ -224,14 +224,6 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的值
-        /// </summary>
-        public static double ToDisplayValue(double value, Unit.UnitIndex u)
-        {
-            return value / Unit.GetScale(u);
-        }
-
-        /// <summary>
         /// 指定单位的值换成基本单位的值
         /// </summary>
         public static double ToBaseValue(double value, Unit.UnitIndex u)
