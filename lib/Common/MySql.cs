@@ -15,16 +15,11 @@ namespace Common
     /// </summary>
     public class MySql
     {
-        private static uint MakeDevUid(byte devType, int devID)
-        {
-            return (uint)(devType * 10000 + devID);
-        }
-
         private static MySqlParameter[] ChlParams(byte devType, int devID, int unitID, int chlID, uint testID)
         {
             return new MySqlParameter[]
             {
-                new MySqlParameter("@dev_uid", MakeDevUid(devType, devID)),
+                new MySqlParameter("@dev_uid", ValueValidate.MakeDevUid(devType, devID)),
                 new MySqlParameter("@unit_id", unitID),
                 new MySqlParameter("@chl_id", chlID),
                 new MySqlParameter("@test_id", testID),
@@ -250,6 +245,27 @@ namespace Common
         }
 
         /// <summary>
+        /// 各通道的总线映射, 表里没有的通道总线序号为空
+        /// </summary>
+        public static List<BusIndexMap> GetAllListBusIndexMap(string svrIP, List<Channel> listChl)
+        {
+            List<BusIndexMap> list = new List<BusIndexMap>();
+            foreach (Channel chl in listChl)
+            {
+                uint devUid = ValueValidate.MakeDevUid((byte)chl.DevType, chl.DevID);
+                BusIndexMap map = GetBusIndexMap(svrIP, devUid, chl.UnitID, chl.ChlID) ?? new BusIndexMap();
+                map.DevUid = devUid;
+                map.DevID = chl.DevID;
+                map.UnitID = chl.UnitID;
+                map.ChlID = chl.ChlID;
+                map.UnitIDDisplay = chl.UnitID + 1;
+                map.ChlIDDisplay = chl.ChlID + 1;
+                list.Add(map);
+            }
+            return list;
+        }
+
+        /// <summary>
         /// 保存各通道的总线映射, 替换原有的
         /// </summary>
         public static void UpdateBusIndex(string svrIP, List<BusIndexMap> listMap)
@@ -273,8 +289,8 @@ namespace Common
         {
             CreateBusIndexMapTable(svrIP);
             MySqlHelper.ExecuteNonQuery(svrIP, "update bus_index_map set dev_uid = @new_uid where dev_uid = @old_uid", true,
-                new MySqlParameter("@new_uid", MakeDevUid(Convert.ToByte(newDevType), devID)),
-                new MySqlParameter("@old_uid", MakeDevUid(Convert.ToByte(oldDevType), devID)));
+                new MySqlParameter("@new_uid", ValueValidate.MakeDevUid(Convert.ToByte(newDevType), devID)),
+                new MySqlParameter("@old_uid", ValueValidate.MakeDevUid(Convert.ToByte(oldDevType), devID)));
         }
 
         /// <summary>

@@ -14,5 +14,23 @@ namespace Common
         {
             return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
         }
+
+        /// <summary>
+        /// 设备的唯一标识: 设备类型 * 10000 + 设备号
+        /// </summary>
+        public static uint MakeDevUid(byte devType, int devID)
+        {
+            return (uint)(devType * 10000 + devID);
+        }
+
+        public static byte GetDevTypeFromDevUid(uint devUid)
+        {
+            return (byte)(devUid / 10000);
+        }
+
+        public static ushort GetDevIDFromDevUid(uint devUid)
+        {
+            return (ushort)(devUid % 10000);
+        }
     }
 }
