@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Common
@@ -14,7 +15,12 @@ namespace Common
             UDS_CAN,
             SerialPortMode,
             SPSocketMode,
-            CollegeCustomized
+            CollegeCustomized,
+            比亚迪面料,
+            稳爱标签化成,
+            稳创诺标签化成,
+            闻泰标签化成,
+            弗迪
         }
 
         public enum StartMode81
@@ -81,6 +87,18 @@ namespace Common
         public bool ShowAllChls { get; set; }
         public bool ExportAutoBackup { get; set; }
         public bool HideCtrlStepID { get; set; }
+        /// <summary>
+        /// 备注的组成项: 每项为(备注名, 分隔符)
+        /// </summary>
+        public List<Tuple<string, string>> ListRemark { get; set; } = new List<Tuple<string, string>>();
+        /// <summary>
+        /// 启动时检查电池型号(批号)
+        /// </summary>
+        public bool BatteryTypeCheck { get; set; }
+        /// <summary>
+        /// 可选的电池型号(批号)
+        /// </summary>
+        public List<string> listBatteryType { get; set; } = new List<string>();
         public bool MustSetCutoffCurrWhenCCCVChg { get; set; }
         public bool MustSetCutoffCurrWhenCCCVDCChg { get; set; }
         public bool MustSetCutoffCurrWhenCVDChg { get; set; }
