@@ -59,6 +59,21 @@ namespace Common
             return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
         }
 
+        public static int ToInt32(double value)
+        {
+            return (int)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static float ToFloat(double value)
+        {
+            return (float)value;
+        }
+
+        /// <summary>
+        /// 已登记 CAPI 功能: 非 Telletia 模式也显示时间间隔等列
+        /// </summary>
+        public static bool IsRegditCAPI;
+
         public static bool IsZero(double value)
         {
             return Math.Abs(value) < 1e-7;

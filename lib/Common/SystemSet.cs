@@ -11,6 +11,21 @@ namespace Common
         public enum StartMode
         {
             Normal,
+            ChgTest,
+            DschgTest,
+            LoopTest,
+            QCStart,
+            LSMB,
+            ValsaRen,
+            MELVOFEN,
+            CATLEAS,
+            SOFT,
+            PRIRALORLowBat,
+            TELLETIA_NEXT_1005,
+            TELLETIA_PAVE_OPTIMIZE,
+            TELLETIA_POWER_OPTIMIZE,
+            G802_WX,
+            G802_WX_CWJTM,
             USB_CAN,
             UDS_CAN,
             SerialPortMode,
@@ -123,6 +138,54 @@ namespace Common
             ShowAllChls = false;
             ExportAutoBackup = true;
             HideCtrlStepID = false;
+        }
+
+        /// <summary>
+        /// 单工步启动时的保护来源
+        /// </summary>
+        public enum AdvancedType
+        {
+            None,
+            SOLTELIX,
+            PRIRALOR
+        }
+
+        public static bool IsTelletia(StartMode m)
+        {
+            return m == StartMode.TELLETIA_NEXT_1005 || m == StartMode.TELLETIA_PAVE_OPTIMIZE || m == StartMode.TELLETIA_POWER_OPTIMIZE;
+        }
+
+        public static bool IsALDETOR(StartMode m)
+        {
+            return m == StartMode.CATLEAS;
+        }
+
+        public static bool IsSoft(StartMode m)
+        {
+            return m == StartMode.SOFT;
+        }
+
+        public static bool IsWX(StartMode m)
+        {
+            return m == StartMode.G802_WX || m == StartMode.G802_WX_CWJTM;
+        }
+
+        /// <summary>
+        /// 自动线项目按启动模式名的前缀分组
+        /// </summary>
+        public static bool IsQHAutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("QH");
+        }
+
+        public static bool IsL52AutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("L52");
+        }
+
+        public static bool IsC2AutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("C2");
         }
 
         public static string Text(CustomFileNameType t)

@@ -281,6 +281,19 @@ namespace Common
             return Format(value / Unit.GetScale(u), bTrimZero, -1);
         }
 
+        /// <summary>
+        /// 基本单位的值(文字)显示为指定单位的文字, decimals 位小数; 不是数字时为空
+        /// </summary>
+        public static string ToDisplayValueStr(string value, Unit.UnitIndex u, double currRange, bool bTrimZero, int decimals)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return "";
+            }
+            return Format(v / Unit.GetScale(u), bTrimZero, decimals);
+        }
+
         private static string Format(double v, bool bTrimZero, int decimals)
         {
             if (decimals < 0)

@@ -16,6 +16,22 @@ namespace Common
         }
 
         /// <summary>
+        /// 是否为非负数字(可带小数)
+        /// </summary>
+        public static bool IsUNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 是否为非负整数
+        /// </summary>
+        public static bool IsUInt(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+$");
+        }
+
+        /// <summary>
         /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
         /// </summary>
         public static uint MakeDevUid(byte devType, int devID)

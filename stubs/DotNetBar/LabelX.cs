@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class LabelX : Label
+    public class LabelX : Label, BaseItemControl
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool AntiAlias { get; set; }

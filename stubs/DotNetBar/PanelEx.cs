@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar
     {
         public ItemStyle Style { get; } = new ItemStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
-        public bool CanvasColor { get; set; }
+        public System.Drawing.Color CanvasColor { get; set; }
+        public System.Drawing.Color DisabledBackColor { get; set; }
     }
 }

@@ -17,14 +17,14 @@ namespace Steps.TelletiaProtect
             InitDataGridViewRow();
 
             #region 充电转恒压
-            TelletiaPrtData.SetText(CCCVChg.prtVoltAbs, txtCVChgVoltAbs, CCCVChg.prtVoltPercent, txtCVChgVoltPercent, Unit.UnitIndex.Prt_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.prtVoltAbs, txtCVChgVoltAbs, CCCVChg.prtVoltPercent, txtCVChgVoltPercent, Unit.UnitIndex.V, nCurrRange);
 
             List<Common.TelletiaWaveSectionPrt> waveList = new List<Common.TelletiaWaveSectionPrt>();
             waveList.Add(CCCVChg.currWaveBias1);
             waveList.Add(CCCVChg.currWaveBias2);
             waveList.Add(CCCVChg.currWaveBias3);
             bool bExitsFileName = false;
-            TelletiaPrtData.SetWave(waveList, dataGridViewCVChgCurrWave, Unit.type.Prt_current, ref bExitsFileName);
+            TelletiaPrtData.SetWave(waveList, dataGridViewCVChgCurrWave, Unit.type.Curr, ref bExitsFileName);
             // The time column is shown only in read-only mode. It is shown when a row carries a
             // file name or when the check below finds a time interval. In edit mode it keeps its
             // designer visibility.
@@ -57,9 +57,9 @@ namespace Steps.TelletiaProtect
                 }
             }
 
-            TelletiaPrtData.SetText(CCCVChg.prtCurrRise, txtCVChgCurrAbs, Unit.UnitIndex.Prt_Current, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.T4Temp, txtTempRise, Unit.UnitIndex.Prt_Temperature, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.P2Press, txtPressRise, Unit.UnitIndex.Prt_Press, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.prtCurrRise, txtCVChgCurrAbs, Unit.UnitIndex.A, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.T4Temp, txtTempRise, Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.P2Press, txtPressRise, Unit.UnitIndex.kPa, nCurrRange);
             #endregion
 
             #region 恒压充电
@@ -92,8 +92,8 @@ namespace Steps.TelletiaProtect
                 txtCCChgSec.Text = "";
             }
 
-            TelletiaPrtData.SetText(CCCVChg.prtTelletiaVoltH, txtCCChgVoltH, Unit.UnitIndex.Prt_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.prtTelletiaVoltL, txtCCChgVoltL, Unit.UnitIndex.Prt_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.prtTelletiaVoltH, txtCCChgVoltH, Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.prtTelletiaVoltL, txtCCChgVoltL, Unit.UnitIndex.V, nCurrRange);
 
             if (!string.IsNullOrWhiteSpace(CCCVChg.SetVoltTime))
             {
@@ -143,10 +143,10 @@ namespace Steps.TelletiaProtect
                 txtMoreThanCCChgSec.Text = "";
             }
 
-            TelletiaPrtData.SetText(CCCVChg.SetVoltVoltL, txtCCChgVoltL2, Unit.UnitIndex.Prt_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.MoreThanSetVoltH, txtMoreThanCCChgVoltH, Unit.UnitIndex.Prt_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.SetVoltVoltL, txtCCChgVoltL2, Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.MoreThanSetVoltH, txtMoreThanCCChgVoltH, Unit.UnitIndex.V, nCurrRange);
 
-            TelletiaPrtData.SetText(CCCVChg.prtCurrAbs, txtCCChgCurrAbs, CCCVChg.prtCurrPercent, txtCCChgCurrPercent, Unit.UnitIndex.Prt_Current, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.prtCurrAbs, txtCCChgCurrAbs, CCCVChg.prtCurrPercent, txtCCChgCurrPercent, Unit.UnitIndex.A, nCurrRange);
 
             // These three fixed voltage-rise sections go to the first grid. The free-length list
             // ListVoltRiseSpeed is filled into the second grid.
@@ -163,22 +163,22 @@ namespace Steps.TelletiaProtect
             waveList2.Add(CCCVChg.voltWaveBias2);
             waveList2.Add(CCCVChg.voltWaveBias3);
             bool bExitsFileName2 = false;
-            TelletiaPrtData.SetWave(waveList2, dataGridViewCCChgVoltWave, Unit.type.Prt_Volt, ref bExitsFileName2);
+            TelletiaPrtData.SetWave(waveList2, dataGridViewCCChgVoltWave, Unit.type.Volt, ref bExitsFileName2);
             if ((!_enableEdit) & bExitsFileName2)
             {
                 colCCChgVoltWaveTime.Visible = true;
             }
             TelletiaPrtData.SetErrCount(CCCVChg.VoltDropErrCount, dataGridViewCCChgVoltWave);
 
-            TelletiaPrtData.SetText(CCCVChg.prtVoltDrop, txtCCChgVoltPrt, Unit.UnitIndex.Prt_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.VoltDip, txtDipVolt, Unit.UnitIndex.Prt_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.StartCap, txtStartCap, Unit.UnitIndex.Prt_Capacity, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.EndCap, txtEndCap, Unit.UnitIndex.Prt_Capacity, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.prtVoltDrop, txtCCChgVoltPrt, Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.VoltDip, txtDipVolt, Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.StartCap, txtStartCap, Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.EndCap, txtEndCap, Unit.UnitIndex.mAh, nCurrRange);
 
-            TelletiaPrtData.SetTest(CCCVChg.VoltChange, CCCVChg.OpenNeedleBedWhenVoltChange, this.txtCCChgVoltPrtFloor, this.checkBoxCCChgOpenBed, Unit.UnitIndex.Prt_Volt, nCurrRange);
+            TelletiaPrtData.SetTest(CCCVChg.VoltChange, CCCVChg.OpenNeedleBedWhenVoltChange, this.txtCCChgVoltPrtFloor, this.checkBoxCCChgOpenBed, Unit.UnitIndex.V, nCurrRange);
 
-            TelletiaPrtData.SetText(CCCVChg.T4Temp, txtTempRise, Unit.UnitIndex.Prt_Temperature, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.P2Press, txtPressRise, Unit.UnitIndex.Prt_Press, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.T4Temp, txtTempRise, Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.P2Press, txtPressRise, Unit.UnitIndex.kPa, nCurrRange);
 
             // Only the exact string "1" ticks the box. Null, an empty string or any other value
             // leaves it unticked.
@@ -200,13 +200,13 @@ namespace Steps.TelletiaProtect
                 this.checkBoxFirstStepEnable.Checked = false;
             }
 
-            TelletiaPrtData.SetText(CCCVChg.delayStep, txtdelayStep, Unit.UnitIndex.PRT_VOLT_SEG, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.delayMainAux, txtdelayMainAux, Unit.UnitIndex.PRT_VOLT_SEG, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.cycleIR, txtCycleIR, Unit.UnitIndex.Prt_Resistance, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.delayStep, txtdelayStep, Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.delayMainAux, txtdelayMainAux, Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.cycleIR, txtCycleIR, Unit.UnitIndex.mOhm, nCurrRange);
 
-            TelletiaPrtData.SetText(CCCVChg.auxDiffVolt, this.txtAuxDiffVolt, Unit.UnitIndex.Prt_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.mainAuxDiffVolt, this.txtMainAuxDiffVolt, Unit.UnitIndex.Prt_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.DiffCurr, this.txtDiffCurr, Unit.UnitIndex.Prt_Current, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.auxDiffVolt, this.txtAuxDiffVolt, Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.mainAuxDiffVolt, this.txtMainAuxDiffVolt, Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.DiffCurr, this.txtDiffCurr, Unit.UnitIndex.A, nCurrRange);
 
             // The resistance band grid is fixed at five rows. Only the first five stored sections
             // are shown, and stored sections beyond that are dropped on the next Get.
@@ -218,15 +218,15 @@ namespace Steps.TelletiaProtect
                     DataGridViewRow row = dataGridViewCycleIR.Rows[i];
                     CycleIRCurrSectionItem item = CCCVChg.CurrSection.ListSections[i];
 
-                    row.Cells[colCurrL.Index].Value = SystemUnit.ToDisplayValue(item.CurrL, Unit.UnitIndex.Prt_Current);
-                    row.Cells[colCurrH.Index].Value = SystemUnit.ToDisplayValue(item.CurrH, Unit.UnitIndex.Prt_Current);
-                    row.Cells[colIR.Index].Value = SystemUnit.ToDisplayValue(item.IR, Unit.UnitIndex.Prt_Resistance);
+                    row.Cells[colCurrL.Index].Value = SystemUnit.ToDisplayValue(item.CurrL, Unit.UnitIndex.A);
+                    row.Cells[colCurrH.Index].Value = SystemUnit.ToDisplayValue(item.CurrH, Unit.UnitIndex.A);
+                    row.Cells[colIR.Index].Value = SystemUnit.ToDisplayValue(item.IR, Unit.UnitIndex.mOhm);
                 }
             }
             
-            TelletiaPrtData.SetText(CCCVChg.CurrJumpStartCap, this.txtCurrJumpStartCap, Unit.UnitIndex.Prt_Capacity, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.CurrJumpEndCap, this.txtCurrJumpEndCap, Unit.UnitIndex.Prt_Capacity, nCurrRange);
-            TelletiaPrtData.SetText(CCCVChg.CurrJump, this.txtCurrJump, Unit.UnitIndex.Prt_Current, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.CurrJumpStartCap, this.txtCurrJumpStartCap, Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.CurrJumpEndCap, this.txtCurrJumpEndCap, Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetText(CCCVChg.CurrJump, this.txtCurrJump, Unit.UnitIndex.A, nCurrRange);
             #endregion
         }
         //==EditTelletiaPrtCCCCVChg==
@@ -242,7 +242,7 @@ namespace Steps.TelletiaProtect
             // limit.
             if (!string.IsNullOrWhiteSpace(txtCVChgVoltAbs.Text))
             {
-                CCCVChg.prtVoltAbs = TelletiaPrtData.ToBaseValueStr(txtCVChgVoltAbs, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.prtVoltAbs = TelletiaPrtData.ToBaseValueStr(txtCVChgVoltAbs, Unit.UnitIndex.V);
             }
 
             if (!string.IsNullOrWhiteSpace(txtCVChgVoltPercent.Text))
@@ -266,7 +266,7 @@ namespace Steps.TelletiaProtect
 
                     Common.TelletiaWaveSectionPrt wavePrt = new Common.TelletiaWaveSectionPrt();
                     waveList.Add(wavePrt);
-                    TelletiaPrtData.GetWave(dataGridViewCVChgCurrWave.Rows[index], waveList[index], Unit.type.Prt_current, false);
+                    TelletiaPrtData.GetWave(dataGridViewCVChgCurrWave.Rows[index], waveList[index], Unit.type.Curr, false);
                 }
                 catch (System.Exception ex)
                 {
@@ -296,17 +296,17 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(txtCVChgCurrAbs.Text))
             {
-                CCCVChg.prtCurrRise = TelletiaPrtData.ToBaseValueStr(txtCVChgCurrAbs, Unit.UnitIndex.Prt_Current);
+                CCCVChg.prtCurrRise = TelletiaPrtData.ToBaseValueStr(txtCVChgCurrAbs, Unit.UnitIndex.A);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtTempRise.Text))
             {
-                CCCVChg.T4Temp = TelletiaPrtData.ToBaseValueStr(this.txtTempRise, Unit.UnitIndex.Prt_Temperature);
+                CCCVChg.T4Temp = TelletiaPrtData.ToBaseValueStr(this.txtTempRise, Unit.UnitIndex.DegC);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtPressRise.Text))
             {
-                CCCVChg.P2Press = TelletiaPrtData.ToBaseValueStr(this.txtPressRise, Unit.UnitIndex.Prt_Press);
+                CCCVChg.P2Press = TelletiaPrtData.ToBaseValueStr(this.txtPressRise, Unit.UnitIndex.kPa);
             }
             #endregion
 
@@ -334,19 +334,19 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(this.txtCCChgVoltH.Text))
             {
-                CCCVChg.prtTelletiaVoltH = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltH, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.prtTelletiaVoltH = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltH, Unit.UnitIndex.V);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtCCChgVoltL.Text))
             {
-                CCCVChg.prtTelletiaVoltL = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltL, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.prtTelletiaVoltL = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltL, Unit.UnitIndex.V);
             }
 
             // This runs even when both voltage boxes are blank, and then it compares the values
             // already on the object. Both the Large and Small results reject the pair, and any
             // other result is accepted.
             CompareBase.compareType compareRet = TelletiaPrtData.CompareValue(CCCVChg.prtTelletiaVoltH, CCCVChg.prtTelletiaVoltL);
-            if (compareRet == CompareBase.compareType.Large || compareRet == CompareBase.compareType.Small)
+            if (compareRet == CompareBase.compareType.CompareType_higher || compareRet == CompareBase.compareType.CompareType_lower)
             {
                 throw new Exception(Resource.ccchgLargeLess);
             }
@@ -393,16 +393,16 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(this.txtCCChgVoltL2.Text))
             {
-                CCCVChg.SetVoltVoltL = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltL2, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.SetVoltVoltL = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltL2, Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(this.txtMoreThanCCChgVoltH.Text))
             {
-                CCCVChg.MoreThanSetVoltH = TelletiaPrtData.ToBaseValueStr(this.txtMoreThanCCChgVoltH, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.MoreThanSetVoltH = TelletiaPrtData.ToBaseValueStr(this.txtMoreThanCCChgVoltH, Unit.UnitIndex.V);
             }
 
             if (!string.IsNullOrWhiteSpace(txtCCChgCurrAbs.Text))
             {
-                CCCVChg.prtCurrAbs = TelletiaPrtData.ToBaseValueStr(txtCCChgCurrAbs, Unit.UnitIndex.Prt_Current);
+                CCCVChg.prtCurrAbs = TelletiaPrtData.ToBaseValueStr(txtCCChgCurrAbs, Unit.UnitIndex.A);
             }
 
             if (!string.IsNullOrWhiteSpace(txtCCChgCurrPercent.Text))
@@ -452,7 +452,7 @@ namespace Steps.TelletiaProtect
 
                     Common.TelletiaWaveSectionPrt wavePrt = new Common.TelletiaWaveSectionPrt();
                     waveList2.Add(wavePrt);
-                    TelletiaPrtData.GetWave(dataGridViewCCChgVoltWave.Rows[index], waveList2[index], Unit.type.Prt_Volt, false);
+                    TelletiaPrtData.GetWave(dataGridViewCCChgVoltWave.Rows[index], waveList2[index], Unit.type.Volt, false);
                 }
                 catch (System.Exception ex)
                 {
@@ -479,35 +479,35 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(this.txtCCChgVoltPrt.Text))
             {
-                CCCVChg.prtVoltDrop = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltPrt, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.prtVoltDrop = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltPrt, Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(this.txtDipVolt.Text))
             {
-                CCCVChg.VoltDip = TelletiaPrtData.ToBaseValueStr(this.txtDipVolt, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.VoltDip = TelletiaPrtData.ToBaseValueStr(this.txtDipVolt, Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(this.txtStartCap.Text))
             {
-                CCCVChg.StartCap = TelletiaPrtData.ToBaseValueStr(this.txtStartCap, Unit.UnitIndex.Prt_Capacity);
+                CCCVChg.StartCap = TelletiaPrtData.ToBaseValueStr(this.txtStartCap, Unit.UnitIndex.mAh);
             }
             if (!string.IsNullOrWhiteSpace(this.txtEndCap.Text))
             {
-                CCCVChg.EndCap = TelletiaPrtData.ToBaseValueStr(this.txtEndCap, Unit.UnitIndex.Prt_Capacity);
+                CCCVChg.EndCap = TelletiaPrtData.ToBaseValueStr(this.txtEndCap, Unit.UnitIndex.mAh);
             }
             // The open-bed flag is saved only together with a volt-change floor. With the floor
             // blank, the checkbox state is not written.
             if (!string.IsNullOrWhiteSpace(this.txtCCChgVoltPrtFloor.Text))
             {
-                CCCVChg.VoltChange = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltPrtFloor, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.VoltChange = TelletiaPrtData.ToBaseValueStr(this.txtCCChgVoltPrtFloor, Unit.UnitIndex.V);
                 CCCVChg.OpenNeedleBedWhenVoltChange = (byte)(this.checkBoxCCChgOpenBed.Checked ? 1 : 0);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtTempRise.Text))
             {
-                CCCVChg.T4Temp = TelletiaPrtData.ToBaseValueStr(this.txtTempRise, Unit.UnitIndex.Prt_Temperature);
+                CCCVChg.T4Temp = TelletiaPrtData.ToBaseValueStr(this.txtTempRise, Unit.UnitIndex.DegC);
             }
             if (!string.IsNullOrWhiteSpace(this.txtPressRise.Text))
             {
-                CCCVChg.P2Press = TelletiaPrtData.ToBaseValueStr(this.txtPressRise, Unit.UnitIndex.Prt_Press);
+                CCCVChg.P2Press = TelletiaPrtData.ToBaseValueStr(this.txtPressRise, Unit.UnitIndex.kPa);
             }
 
             //安全电流是否需要断开电源通道
@@ -531,30 +531,30 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(this.txtdelayStep.Text))
             {
-                CCCVChg.delayStep = TelletiaPrtData.ToBaseValueStr(this.txtdelayStep, Unit.UnitIndex.PRT_VOLT_SEG);
+                CCCVChg.delayStep = TelletiaPrtData.ToBaseValueStr(this.txtdelayStep, Unit.UnitIndex.s);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtdelayMainAux.Text))
             {
-                CCCVChg.delayMainAux = TelletiaPrtData.ToBaseValueStr(this.txtdelayMainAux, Unit.UnitIndex.PRT_VOLT_SEG);
+                CCCVChg.delayMainAux = TelletiaPrtData.ToBaseValueStr(this.txtdelayMainAux, Unit.UnitIndex.s);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtCycleIR.Text))
             {
-                CCCVChg.cycleIR = TelletiaPrtData.ToBaseValueStr(this.txtCycleIR, Unit.UnitIndex.Prt_Resistance);
+                CCCVChg.cycleIR = TelletiaPrtData.ToBaseValueStr(this.txtCycleIR, Unit.UnitIndex.mOhm);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtAuxDiffVolt.Text))
             {
-                CCCVChg.auxDiffVolt = TelletiaPrtData.ToBaseValueStr(this.txtAuxDiffVolt, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.auxDiffVolt = TelletiaPrtData.ToBaseValueStr(this.txtAuxDiffVolt, Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(this.txtMainAuxDiffVolt.Text))
             {
-                CCCVChg.mainAuxDiffVolt = TelletiaPrtData.ToBaseValueStr(this.txtMainAuxDiffVolt, Unit.UnitIndex.Prt_Volt);
+                CCCVChg.mainAuxDiffVolt = TelletiaPrtData.ToBaseValueStr(this.txtMainAuxDiffVolt, Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(this.txtDiffCurr.Text))
             {
-                CCCVChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(this.txtDiffCurr, Unit.UnitIndex.Prt_Current);
+                CCCVChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(this.txtDiffCurr, Unit.UnitIndex.A);
             }
 
             // A row is taken only when its lower current, upper current and resistance are all
@@ -571,9 +571,9 @@ namespace Steps.TelletiaProtect
                 }
 
                 CycleIRCurrSectionItem temp = new CycleIRCurrSectionItem();
-                temp.CurrH = (float)SystemUnit.ToBaseValue(row.Cells[colCurrH.Index].Value.ToString(), Unit.UnitIndex.Prt_Current);
-                temp.CurrL = (float)SystemUnit.ToBaseValue(row.Cells[colCurrL.Index].Value.ToString(), Unit.UnitIndex.Prt_Current);
-                temp.IR = (float)SystemUnit.ToBaseValue(row.Cells[colIR.Index].Value.ToString(), Unit.UnitIndex.Prt_Resistance);
+                temp.CurrH = (float)SystemUnit.ToBaseValue(row.Cells[colCurrH.Index].Value.ToString(), Unit.UnitIndex.A);
+                temp.CurrL = (float)SystemUnit.ToBaseValue(row.Cells[colCurrL.Index].Value.ToString(), Unit.UnitIndex.A);
+                temp.IR = (float)SystemUnit.ToBaseValue(row.Cells[colIR.Index].Value.ToString(), Unit.UnitIndex.mOhm);
 
                 if (temp.CurrH <= temp.CurrL)
                 {
@@ -599,17 +599,17 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(this.txtCurrJumpStartCap.Text))
             {
-                CCCVChg.CurrJumpStartCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpStartCap, Unit.UnitIndex.Prt_Capacity);
+                CCCVChg.CurrJumpStartCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpStartCap, Unit.UnitIndex.mAh);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtCurrJumpEndCap.Text))
             {
-                CCCVChg.CurrJumpEndCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpEndCap, Unit.UnitIndex.Prt_Capacity);
+                CCCVChg.CurrJumpEndCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpEndCap, Unit.UnitIndex.mAh);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtCurrJump.Text))
             {
-                CCCVChg.CurrJump = TelletiaPrtData.ToBaseValueStr(this.txtCurrJump, Unit.UnitIndex.Prt_Current);
+                CCCVChg.CurrJump = TelletiaPrtData.ToBaseValueStr(this.txtCurrJump, Unit.UnitIndex.A);
             }
             #endregion
         }

@@ -213,8 +213,8 @@ namespace Steps.TelletiaProtect
                 this.txtCCChgSec.Text = "";
             }
 
-            TelletiaPrtData.SetText(CCChg.prtTelletiaVoltH, this.txtCCChgVoltH, Common.Unit.UnitIndex.CCChg_Volt,nCurrRange);
-            TelletiaPrtData.SetText(CCChg.prtTelletiaVoltL, this.txtCCChgVoltL, Common.Unit.UnitIndex.CCChg_Volt,nCurrRange);
+            TelletiaPrtData.SetText(CCChg.prtTelletiaVoltH, this.txtCCChgVoltH, Common.Unit.UnitIndex.V,nCurrRange);
+            TelletiaPrtData.SetText(CCChg.prtTelletiaVoltL, this.txtCCChgVoltL, Common.Unit.UnitIndex.V,nCurrRange);
             #region  ALDETOR  初始加载数据~~~~
             if (string.IsNullOrWhiteSpace(CCChg.SetVoltTime) == false)
             {
@@ -261,14 +261,14 @@ namespace Steps.TelletiaProtect
                 this.txtMoreThanCCChgMin.Text = "";
                 this.txtMoreThanCCChgSec.Text = "";
             }
-            TelletiaPrtData.SetText(CCChg.SetVoltVoltL, this.txtCCChgVoltL2, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.MoreThanSetVoltH, this.txtMoreThanCCChgVoltH, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.SetVoltVoltL, this.txtCCChgVoltL2, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.MoreThanSetVoltH, this.txtMoreThanCCChgVoltH, Common.Unit.UnitIndex.V, nCurrRange);
             // The error count is copied as raw text without any unit conversion.
             this.txtErrCountValue.Text = CCChg.prtErrCountValue;
-            TelletiaPrtData.SetText(CCChg.prtErrRange, this.txtErrRange, Common.Unit.UnitIndex.OutCurr, nCurrRange);//新增测试参数加载
+            TelletiaPrtData.SetText(CCChg.prtErrRange, this.txtErrRange, Common.Unit.UnitIndex.A, nCurrRange);//新增测试参数加载
             // Absolute and percent current limits are loaded together because they are handled as
             // one pair.
-            TelletiaPrtData.SetText(CCChg.prtCurrAbs, this.txtCCChgCurrAbs, CCChg.prtCurrPercent, this.txtCCChgCurrPercent, Common.Unit.UnitIndex.CCChg_Curr, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.prtCurrAbs, this.txtCCChgCurrAbs, CCChg.prtCurrPercent, this.txtCCChgCurrPercent, Common.Unit.UnitIndex.A, nCurrRange);
             #endregion
             // The three fixed rise-speed sections always fill the first grid in order 1, 2, 3.
             TelletiaPrtData.SetVoltSection(new List<TelletiaVoltSectionPrt> { CCChg.chgVoltRiseSpeed1, CCChg.chgVoltRiseSpeed2, CCChg.chgVoltRiseSpeed3 }, this.dataGridViewCCChgVoltRise);
@@ -292,14 +292,14 @@ namespace Steps.TelletiaProtect
 
             bool bExistVoltDropError = false;
             TelletiaPrtData.SetWave(CCChg.ListAdjacentVoltDrop, this.dataGridViewAdjacentVoltDrop, Common.Unit.type.Time, ref bExistVoltDropError);
-            TelletiaPrtData.SetText(CCChg.prtVoltDrop, this.txtCCChgVoltPrt, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.VoltDip, this.txtDipVolt, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);//"电压降超出"
-            TelletiaPrtData.SetText(CCChg.StartCap, this.txtStartCap, Common.Unit.UnitIndex.CCChg_Cap, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.EndCap, this.txtEndCap, Common.Unit.UnitIndex.CCChg_Cap, nCurrRange);
-            TelletiaPrtData.SetTest(CCChg.VoltChange, CCChg.OpenNeedleBedWhenVoltChange, this.txtCCChgVoltPrtFloor, this.checkBoxCCChgOpenBed, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.prtVoltDrop, this.txtCCChgVoltPrt, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.VoltDip, this.txtDipVolt, Common.Unit.UnitIndex.V, nCurrRange);//"电压降超出"
+            TelletiaPrtData.SetText(CCChg.StartCap, this.txtStartCap, Common.Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.EndCap, this.txtEndCap, Common.Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetTest(CCChg.VoltChange, CCChg.OpenNeedleBedWhenVoltChange, this.txtCCChgVoltPrtFloor, this.checkBoxCCChgOpenBed, Common.Unit.UnitIndex.V, nCurrRange);
 
-            TelletiaPrtData.SetText(CCChg.T4Temp, this.txtTempRise, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.P2Press, this.txtPressRise, Common.Unit.UnitIndex.Press, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.T4Temp, this.txtTempRise, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.P2Press, this.txtPressRise, Common.Unit.UnitIndex.kPa, nCurrRange);
             // Only the exact string "1" checks the box; null, empty or any other text leaves it
             // unchecked.
             if (CCChg.PrtCurrSafe == "1")//如果勾选   线圈乏电流检查
@@ -319,14 +319,14 @@ namespace Steps.TelletiaProtect
                 checkBoxFirstStepEnable.Checked = false;
             }
             // Both delays use the auxiliary-voltage unit index.
-            TelletiaPrtData.SetText(CCChg.delayStep, this.txtdelayStep, Common.Unit.UnitIndex.AuxVolt, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.delayMainAux, this.txtdelayMainAux, Common.Unit.UnitIndex.AuxVolt, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.delayStep, this.txtdelayStep, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.delayMainAux, this.txtdelayMainAux, Common.Unit.UnitIndex.s, nCurrRange);
 
                 #region   CATL步次数据加载反显
-            TelletiaPrtData.SetText(CCChg.cycleIR, this.txtCycleIR, Common.Unit.UnitIndex.Resistance, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.auxDiffVolt, this.txtAuxDiffVolt, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.mainAuxDiffVolt, this.txtMainAuxDiffVolt, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.DiffCurr, this.txtDiffCurr, Common.Unit.UnitIndex.CCChg_Curr, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.cycleIR, this.txtCycleIR, Common.Unit.UnitIndex.mOhm, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.auxDiffVolt, this.txtAuxDiffVolt, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.mainAuxDiffVolt, this.txtMainAuxDiffVolt, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.DiffCurr, this.txtDiffCurr, Common.Unit.UnitIndex.A, nCurrRange);
             // The table keeps exactly five rows, and the loop copies at most five sections; any
             // extra stored sections are not shown, and fewer leave the remaining rows empty.
             this.dataGridViewCycleIR.RowCount = 5;
@@ -339,17 +339,17 @@ namespace Steps.TelletiaProtect
                     CycleIRCurrSectionItem item = CCChg.CurrSection.ListSections[i];
                     // The raw stored value is converted to the display unit here, so the grid
                     // never shows the unit it was serialized in.
-                    row.Cells[colCurrL.Index].Value = Common.SystemUnit.ToDisplayValue(item.CurrL, Unit.UnitIndex.CCChg_Curr);//解决序列化会更改单位，出现异常数据错误
-                    row.Cells[colCurrH.Index].Value = Common.SystemUnit.ToDisplayValue(item.CurrH, Unit.UnitIndex.CCChg_Curr);//解决序列化会更改单位
-                    row.Cells[colIR.Index].Value = Common.SystemUnit.ToDisplayValue(item.IR, Unit.UnitIndex.Resistance);//解决序列化会更改单位
+                    row.Cells[colCurrL.Index].Value = Common.SystemUnit.ToDisplayValue(item.CurrL, Unit.UnitIndex.A);//解决序列化会更改单位，出现异常数据错误
+                    row.Cells[colCurrH.Index].Value = Common.SystemUnit.ToDisplayValue(item.CurrH, Unit.UnitIndex.A);//解决序列化会更改单位
+                    row.Cells[colIR.Index].Value = Common.SystemUnit.ToDisplayValue(item.IR, Unit.UnitIndex.mOhm);//解决序列化会更改单位
                 }
             }
             #endregion
 
-            TelletiaPrtData.SetText(CCChg.voltJumpValue, this.txtVoltJump, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
-            TelletiaPrtData.SetText(CCChg.VoltJumpDiff, this.txtVoltJump2, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.voltJumpValue, this.txtVoltJump, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.VoltJumpDiff, this.txtVoltJump2, Common.Unit.UnitIndex.V, nCurrRange);
 
-            TelletiaPrtData.SetText(CCChg.voltInspect, this.txtVoltInspect, Common.Unit.UnitIndex.CCChg_Volt, nCurrRange);
+            TelletiaPrtData.SetText(CCChg.voltInspect, this.txtVoltInspect, Common.Unit.UnitIndex.V, nCurrRange);
         }
     }
 }

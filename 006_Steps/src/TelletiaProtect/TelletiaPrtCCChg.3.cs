@@ -44,17 +44,17 @@ namespace Steps.TelletiaProtect
             #region 充电电压
             if (!string.IsNullOrWhiteSpace(txtCCChgVoltH.Text))
             {
-                CCChg.prtTelletiaVoltH = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltH, Common.Unit.UnitIndex.Volt);
+                CCChg.prtTelletiaVoltH = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltH, Common.Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(txtCCChgVoltL.Text))
             {
-                CCChg.prtTelletiaVoltL = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltL, Common.Unit.UnitIndex.Volt);
+                CCChg.prtTelletiaVoltL = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltL, Common.Unit.UnitIndex.V);
             }
             // Compares the record's fields, not the boxes. A blank box leaves its earlier record
             // value in the comparison. High below low, or an unreadable value, aborts the whole
             // read.
             var result = TelletiaPrtData.CompareValue(CCChg.prtTelletiaVoltH, CCChg.prtTelletiaVoltL);
-            if (result == Common.CompareBase.compareType.less || result == Common.CompareBase.compareType.errFormat)
+            if (result == Common.CompareBase.compareType.CompareType_lower || result == Common.CompareBase.compareType.CompareType_unknown)
             {
                 throw new Exception(Common.Resource.Resource.ccchgLargeLess);
             }
@@ -99,18 +99,18 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(txtCCChgVoltL2.Text))
             {
-                CCChg.SetVoltVoltL = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltL2, Common.Unit.UnitIndex.Volt);
+                CCChg.SetVoltVoltL = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltL2, Common.Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(txtMoreThanCCChgVoltH.Text))
             {
-                CCChg.MoreThanSetVoltH = TelletiaPrtData.ToBaseValueStr(txtMoreThanCCChgVoltH, Common.Unit.UnitIndex.Volt);
+                CCChg.MoreThanSetVoltH = TelletiaPrtData.ToBaseValueStr(txtMoreThanCCChgVoltH, Common.Unit.UnitIndex.V);
             }
             #endregion
 
             #region 终止电流
             if (!string.IsNullOrWhiteSpace(txtCCChgCurrAbs.Text))
             {
-                CCChg.prtCurrAbs = TelletiaPrtData.ToBaseValueStr(txtCCChgCurrAbs, Common.Unit.UnitIndex.Curr);
+                CCChg.prtCurrAbs = TelletiaPrtData.ToBaseValueStr(txtCCChgCurrAbs, Common.Unit.UnitIndex.A);
             }
             if (!string.IsNullOrWhiteSpace(txtCCChgCurrPercent.Text))
             {
@@ -126,7 +126,7 @@ namespace Steps.TelletiaProtect
             }
             if (!string.IsNullOrWhiteSpace(txtErrRange.Text))
             {
-                CCChg.prtErrRange = TelletiaPrtData.ToBaseValueStr(txtErrRange, Common.Unit.UnitIndex.Page);
+                CCChg.prtErrRange = TelletiaPrtData.ToBaseValueStr(txtErrRange, Common.Unit.UnitIndex.A);
             }
             // Count and range go together: one without the other is refused. When both are set, an
             // end current must also be set, either absolute or percent. All three checks read the
@@ -256,27 +256,27 @@ namespace Steps.TelletiaProtect
             #region 电压降保护
             if (!string.IsNullOrWhiteSpace(txtCCChgVoltPrt.Text))
             {
-                CCChg.prtVoltDrop = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltPrt, Common.Unit.UnitIndex.Volt);
+                CCChg.prtVoltDrop = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltPrt, Common.Unit.UnitIndex.V);
             }
             //跌电压保护
             if (!string.IsNullOrWhiteSpace(txtDipVolt.Text))
             {
-                CCChg.VoltDip = TelletiaPrtData.ToBaseValueStr(txtDipVolt, Common.Unit.UnitIndex.Volt);
+                CCChg.VoltDip = TelletiaPrtData.ToBaseValueStr(txtDipVolt, Common.Unit.UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(txtStartCap.Text))
             {
-                CCChg.StartCap = TelletiaPrtData.ToBaseValueStr(txtStartCap, Common.Unit.UnitIndex.CapacityMah);
+                CCChg.StartCap = TelletiaPrtData.ToBaseValueStr(txtStartCap, Common.Unit.UnitIndex.mAh);
             }
             if (!string.IsNullOrWhiteSpace(txtEndCap.Text))
             {
-                CCChg.EndCap = TelletiaPrtData.ToBaseValueStr(txtEndCap, Common.Unit.UnitIndex.CapacityMah);
+                CCChg.EndCap = TelletiaPrtData.ToBaseValueStr(txtEndCap, Common.Unit.UnitIndex.mAh);
             }
             #endregion
 
             #region 电压转点功能
             if (!string.IsNullOrWhiteSpace(txtCCChgVoltPrtFloor.Text))
             {
-                CCChg.VoltChange = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltPrtFloor, Common.Unit.UnitIndex.Volt);
+                CCChg.VoltChange = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltPrtFloor, Common.Unit.UnitIndex.V);
                 // The needle-bed flag is written only when a change voltage is entered. Otherwise
                 // it keeps its earlier value.
                 CCChg.OpenNeedleBedWhenVoltChange = (byte)(checkBoxCCChgOpenBed.Checked ? (1) : (0));
@@ -286,14 +286,14 @@ namespace Steps.TelletiaProtect
             #region 温度上升保护
             if (!string.IsNullOrWhiteSpace(txtTempRise.Text))
             {
-                CCChg.T4Temp = TelletiaPrtData.ToBaseValueStr(txtTempRise, Common.Unit.UnitIndex.Temperation);
+                CCChg.T4Temp = TelletiaPrtData.ToBaseValueStr(txtTempRise, Common.Unit.UnitIndex.DegC);
             }
             #endregion
 
             #region 压力上升保护
             if (!string.IsNullOrWhiteSpace(txtPressRise.Text))
             {
-                CCChg.P2Press = TelletiaPrtData.ToBaseValueStr(txtPressRise, Common.Unit.UnitIndex.Pressure);
+                CCChg.P2Press = TelletiaPrtData.ToBaseValueStr(txtPressRise, Common.Unit.UnitIndex.kPa);
             }
             #endregion
 
@@ -324,14 +324,14 @@ namespace Steps.TelletiaProtect
             #region 起前延时
             if (!string.IsNullOrWhiteSpace(txtdelayStep.Text))
             {
-                CCChg.delayStep = TelletiaPrtData.ToBaseValueStr(txtdelayStep, Common.Unit.UnitIndex.Time);
+                CCChg.delayStep = TelletiaPrtData.ToBaseValueStr(txtdelayStep, Common.Unit.UnitIndex.s);
             }
             #endregion
 
             #region 主辅回路延时
             if (!string.IsNullOrWhiteSpace(txtdelayMainAux.Text))
             {
-                CCChg.delayMainAux = TelletiaPrtData.ToBaseValueStr(txtdelayMainAux, Common.Unit.UnitIndex.Time);
+                CCChg.delayMainAux = TelletiaPrtData.ToBaseValueStr(txtdelayMainAux, Common.Unit.UnitIndex.s);
             }
             #endregion
 
@@ -340,28 +340,28 @@ namespace Steps.TelletiaProtect
             #region IR检测IR大小
             if (!string.IsNullOrWhiteSpace(txtCycleIR.Text))
             {
-                CCChg.cycleIR = TelletiaPrtData.ToBaseValueStr(txtCycleIR, Common.Unit.UnitIndex.R);
+                CCChg.cycleIR = TelletiaPrtData.ToBaseValueStr(txtCycleIR, Common.Unit.UnitIndex.mOhm);
             }
             #endregion
 
             #region 辅助阻检测电压差
             if (!string.IsNullOrWhiteSpace(txtAuxDiffVolt.Text))
             {
-                CCChg.auxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtAuxDiffVolt, Common.Unit.UnitIndex.Volt);
+                CCChg.auxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtAuxDiffVolt, Common.Unit.UnitIndex.V);
             }
             #endregion
 
             #region 辅主阻检测电压差
             if (!string.IsNullOrWhiteSpace(txtMainAuxDiffVolt.Text))
             {
-                CCChg.mainAuxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtMainAuxDiffVolt, Common.Unit.UnitIndex.Volt);
+                CCChg.mainAuxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtMainAuxDiffVolt, Common.Unit.UnitIndex.V);
             }
             #endregion
 
             #region 检测电流
             if (!string.IsNullOrWhiteSpace(txtDiffCurr.Text))
             {
-                CCChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(txtDiffCurr, Common.Unit.UnitIndex.Curr);
+                CCChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(txtDiffCurr, Common.Unit.UnitIndex.A);
             }
             #endregion
 
@@ -378,9 +378,9 @@ namespace Steps.TelletiaProtect
                 {
                     Common.CycleIRCurrSectionItem item = new Common.CycleIRCurrSectionItem();
                     // Each cell is converted to the base unit before narrowing to float.
-                    item.CurrH = (float)System.Convert.ToDouble(Common.SystemUnit.ToBaseValue(row.Cells[colCurrH.Index].Value.ToString(), Common.Unit.UnitIndex.Curr));
-                    item.CurrL = (float)System.Convert.ToDouble(Common.SystemUnit.ToBaseValue(row.Cells[colCurrL.Index].Value.ToString(), Common.Unit.UnitIndex.Curr));
-                    item.IR = (float)System.Convert.ToDouble(Common.SystemUnit.ToBaseValue(row.Cells[colIR.Index].Value.ToString(), Common.Unit.UnitIndex.R));
+                    item.CurrH = (float)System.Convert.ToDouble(Common.SystemUnit.ToBaseValue(row.Cells[colCurrH.Index].Value.ToString(), Common.Unit.UnitIndex.A));
+                    item.CurrL = (float)System.Convert.ToDouble(Common.SystemUnit.ToBaseValue(row.Cells[colCurrL.Index].Value.ToString(), Common.Unit.UnitIndex.A));
+                    item.IR = (float)System.Convert.ToDouble(Common.SystemUnit.ToBaseValue(row.Cells[colIR.Index].Value.ToString(), Common.Unit.UnitIndex.mOhm));
                     // Equal bounds are refused as well as reversed ones. The message carries the
                     // 1-based row number.
                     if(item.CurrH <= item.CurrL)
@@ -406,14 +406,14 @@ namespace Steps.TelletiaProtect
             #region 电流段绝对装跳变范围保护
             if (!string.IsNullOrWhiteSpace(txtVoltJump.Text))
             {
-                CCChg.voltJumpValue = TelletiaPrtData.ToBaseValueStr(txtVoltJump, Common.Unit.UnitIndex.Volt);
+                CCChg.voltJumpValue = TelletiaPrtData.ToBaseValueStr(txtVoltJump, Common.Unit.UnitIndex.V);
             }
             #endregion
 
             #region IR检测点间隔保护
             if (!string.IsNullOrWhiteSpace(txtVoltInspect.Text))
             {
-                CCChg.voltInspect = TelletiaPrtData.ToBaseValueStr(txtVoltInspect, Common.Unit.UnitIndex.Volt);
+                CCChg.voltInspect = TelletiaPrtData.ToBaseValueStr(txtVoltInspect, Common.Unit.UnitIndex.V);
             }
             #endregion
             #endregion
@@ -421,7 +421,7 @@ namespace Steps.TelletiaProtect
             #region 转电压后比转电压高于保护
             if (!string.IsNullOrWhiteSpace(txtVoltJump2.Text))
             {
-                CCChg.VoltJumpDiff = TelletiaPrtData.ToBaseValueStr(txtVoltJump2, Common.Unit.UnitIndex.Volt);
+                CCChg.VoltJumpDiff = TelletiaPrtData.ToBaseValueStr(txtVoltJump2, Common.Unit.UnitIndex.V);
             }
             #endregion
         }

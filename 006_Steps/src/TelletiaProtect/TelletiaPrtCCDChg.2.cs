@@ -18,9 +18,9 @@ public partial class TelletiaPrtCCDChg : Form
 	public void SetCCDChg(Common.TelletiaPrtCCDChg CCDChg, int nCurrRange)
 	{
 		InitDataGridViewRow();
-		TelletiaPrtData.SetText(CCDChg.prtCurrAbs, txtCCDChgCurrAbs, CCDChg.prtCurrPercent, txtCCDChgCurrPercent, Unit.UnitIndex.Amp, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.prtCurrAbs, txtCCDChgCurrAbs, CCDChg.prtCurrPercent, txtCCDChgCurrPercent, Unit.UnitIndex.A, nCurrRange);
 		txtErrCountValue.Text = CCDChg.prtErrCountValue;
-		TelletiaPrtData.SetText(CCDChg.prtErrRange, txtErrRange, Unit.UnitIndex.Coulomb, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.prtErrRange, txtErrRange, Unit.UnitIndex.A, nCurrRange);
 		TelletiaPrtData.SetVoltSection(new List<TelletiaVoltSectionPrt> { CCDChg.dchgVoltDescend1, CCDChg.dchgVoltDescend2, CCDChg.dchgVoltDescend3 }, dataGridViewCCDChgVoltDescend);
 		List<TelletiaWaveSectionPrt> list = new List<TelletiaWaveSectionPrt>();
 		list.Add(CCDChg.voltWaveBias1);
@@ -35,10 +35,10 @@ public partial class TelletiaPrtCCDChg : Form
 			colCCDChgVoltWaveTime.Visible = true;
 		}
 		TelletiaPrtData.SetErrCount(CCDChg.VoltRiseErrCount, dataGridViewCCDChgVoltWave);
-		TelletiaPrtData.SetText(CCDChg.prtVoltRise, txtCCDChgVoltAbs, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.prtVoltL, txtCCDChgVoltL, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.T4Temp, txtTempRise, Unit.UnitIndex.TempDelta, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.P2Press, txtPressRise, Unit.UnitIndex.kPascal, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.prtVoltRise, txtCCDChgVoltAbs, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.prtVoltL, txtCCDChgVoltL, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.T4Temp, txtTempRise, Unit.UnitIndex.DegC, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.P2Press, txtPressRise, Unit.UnitIndex.kPa, nCurrRange);
 		if (CCDChg.PrtCurrSafe == "1")
 		{
 			checkBoxCurrSave.Checked = true;
@@ -55,12 +55,12 @@ public partial class TelletiaPrtCCDChg : Form
 		{
 			checkBoxFirstStepEnable.Checked = false;
 		}
-		TelletiaPrtData.SetText(CCDChg.delayStep, txtdelayStep, Unit.UnitIndex.Time, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.delayMainAux, txtdelayMainAux, Unit.UnitIndex.Time, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.delayStep, txtdelayStep, Unit.UnitIndex.s, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.delayMainAux, txtdelayMainAux, Unit.UnitIndex.s, nCurrRange);
 		TelletiaPrtData.SetText(CCDChg.cycleIR, txtCycleIR, Unit.UnitIndex.Ohm, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.auxDiffVolt, txtAuxDiffVolt, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.mainAuxDiffVolt, txtMainAuxDiffVolt, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.DiffCurr, txtDiffCurr, Unit.UnitIndex.Amp, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.auxDiffVolt, txtAuxDiffVolt, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.mainAuxDiffVolt, txtMainAuxDiffVolt, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.DiffCurr, txtDiffCurr, Unit.UnitIndex.A, nCurrRange);
 		// The IR grid always has five rows. Sections beyond the fifth are not shown, and rows
 		// without a section stay empty.
 		dataGridViewCycleIR.RowCount = 5;
@@ -70,17 +70,17 @@ public partial class TelletiaPrtCCDChg : Form
 			{
 				DataGridViewRow dataGridViewRow = dataGridViewCycleIR.Rows[i];
 				CycleIRCurrSectionItem cycleIRCurrSectionItem = CCDChg.CurrSection.ListSections[i];
-				dataGridViewRow.Cells[colCurrL.Index].Value = SystemUnit.ToDisplayValue(cycleIRCurrSectionItem.CurrL, Unit.UnitIndex.Amp);
-				dataGridViewRow.Cells[colCurrH.Index].Value = SystemUnit.ToDisplayValue(cycleIRCurrSectionItem.CurrH, Unit.UnitIndex.Amp);
+				dataGridViewRow.Cells[colCurrL.Index].Value = SystemUnit.ToDisplayValue(cycleIRCurrSectionItem.CurrL, Unit.UnitIndex.A);
+				dataGridViewRow.Cells[colCurrH.Index].Value = SystemUnit.ToDisplayValue(cycleIRCurrSectionItem.CurrH, Unit.UnitIndex.A);
 				dataGridViewRow.Cells[colIR.Index].Value = SystemUnit.ToDisplayValue(cycleIRCurrSectionItem.IR, Unit.UnitIndex.Ohm);
 			}
 		}
-		TelletiaPrtData.SetText(CCDChg.voltJumpValue, txtVoltJump, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.VoltJumpDiff, txtVoltJump2, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.VoltDip, txtDipVolt, Unit.UnitIndex.Volt, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.StartCap, txtStartCap, Unit.UnitIndex.Capacity, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.EndCap, txtEndCap, Unit.UnitIndex.Capacity, nCurrRange);
-		TelletiaPrtData.SetText(CCDChg.voltInspect, txtVoltInspect, Unit.UnitIndex.Volt, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.voltJumpValue, txtVoltJump, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.VoltJumpDiff, txtVoltJump2, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.VoltDip, txtDipVolt, Unit.UnitIndex.V, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.StartCap, txtStartCap, Unit.UnitIndex.mAh, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.EndCap, txtEndCap, Unit.UnitIndex.mAh, nCurrRange);
+		TelletiaPrtData.SetText(CCDChg.voltInspect, txtVoltInspect, Unit.UnitIndex.V, nCurrRange);
 	}
 
 	/// <summary>
@@ -92,7 +92,7 @@ public partial class TelletiaPrtCCDChg : Form
 	{
 		if (!string.IsNullOrWhiteSpace(txtCCDChgCurrAbs.Text))
 		{
-			CCDChg.prtCurrAbs = TelletiaPrtData.ToBaseValueStr(txtCCDChgCurrAbs, Unit.UnitIndex.Amp);
+			CCDChg.prtCurrAbs = TelletiaPrtData.ToBaseValueStr(txtCCDChgCurrAbs, Unit.UnitIndex.A);
 		}
 		if (!string.IsNullOrWhiteSpace(txtCCDChgCurrPercent.Text))
 		{
@@ -104,7 +104,7 @@ public partial class TelletiaPrtCCDChg : Form
 		}
 		if (!string.IsNullOrWhiteSpace(txtErrRange.Text))
 		{
-			CCDChg.prtErrRange = TelletiaPrtData.ToBaseValueStr(txtErrRange, Unit.UnitIndex.Coulomb);
+			CCDChg.prtErrRange = TelletiaPrtData.ToBaseValueStr(txtErrRange, Unit.UnitIndex.A);
 		}
 		// The checks read the model, not the text boxes, so values kept from earlier count too.
 		// Error count and error range must be set together, and either one then needs an absolute
@@ -180,19 +180,19 @@ public partial class TelletiaPrtCCDChg : Form
 		}
 		if (!string.IsNullOrWhiteSpace(txtCCDChgVoltAbs.Text))
 		{
-			CCDChg.prtVoltRise = TelletiaPrtData.ToBaseValueStr(txtCCDChgVoltAbs, Unit.UnitIndex.Volt);
+			CCDChg.prtVoltRise = TelletiaPrtData.ToBaseValueStr(txtCCDChgVoltAbs, Unit.UnitIndex.V);
 		}
 		if (!string.IsNullOrWhiteSpace(txtCCDChgVoltL.Text))
 		{
-			CCDChg.prtVoltL = TelletiaPrtData.ToBaseValueStr(txtCCDChgVoltL, Unit.UnitIndex.Volt);
+			CCDChg.prtVoltL = TelletiaPrtData.ToBaseValueStr(txtCCDChgVoltL, Unit.UnitIndex.V);
 		}
 		if (!string.IsNullOrWhiteSpace(txtTempRise.Text))
 		{
-			CCDChg.T4Temp = TelletiaPrtData.ToBaseValueStr(txtTempRise, Unit.UnitIndex.TempDelta);
+			CCDChg.T4Temp = TelletiaPrtData.ToBaseValueStr(txtTempRise, Unit.UnitIndex.DegC);
 		}
 		if (!string.IsNullOrWhiteSpace(txtPressRise.Text))
 		{
-			CCDChg.P2Press = TelletiaPrtData.ToBaseValueStr(txtPressRise, Unit.UnitIndex.kPascal);
+			CCDChg.P2Press = TelletiaPrtData.ToBaseValueStr(txtPressRise, Unit.UnitIndex.kPa);
 		}
 		// A checked box is stored as "1" and an unchecked one as an empty string. SetCCDChg treats
 		// only "1" as checked.
@@ -214,11 +214,11 @@ public partial class TelletiaPrtCCDChg : Form
 		}
 		if (!string.IsNullOrWhiteSpace(txtdelayStep.Text))
 		{
-			CCDChg.delayStep = TelletiaPrtData.ToBaseValueStr(txtdelayStep, Unit.UnitIndex.Time);
+			CCDChg.delayStep = TelletiaPrtData.ToBaseValueStr(txtdelayStep, Unit.UnitIndex.s);
 		}
 		if (!string.IsNullOrWhiteSpace(txtdelayMainAux.Text))
 		{
-			CCDChg.delayMainAux = TelletiaPrtData.ToBaseValueStr(txtdelayMainAux, Unit.UnitIndex.Time);
+			CCDChg.delayMainAux = TelletiaPrtData.ToBaseValueStr(txtdelayMainAux, Unit.UnitIndex.s);
 		}
 		if (!string.IsNullOrWhiteSpace(txtCycleIR.Text))
 		{
@@ -226,23 +226,23 @@ public partial class TelletiaPrtCCDChg : Form
 		}
 		if (!string.IsNullOrWhiteSpace(txtAuxDiffVolt.Text))
 		{
-			CCDChg.auxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtAuxDiffVolt, Unit.UnitIndex.Volt);
+			CCDChg.auxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtAuxDiffVolt, Unit.UnitIndex.V);
 		}
 		if (!string.IsNullOrWhiteSpace(txtMainAuxDiffVolt.Text))
 		{
-			CCDChg.mainAuxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtMainAuxDiffVolt, Unit.UnitIndex.Volt);
+			CCDChg.mainAuxDiffVolt = TelletiaPrtData.ToBaseValueStr(txtMainAuxDiffVolt, Unit.UnitIndex.V);
 		}
 		if (!string.IsNullOrWhiteSpace(txtDiffCurr.Text))
 		{
-			CCDChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(txtDiffCurr, Unit.UnitIndex.Amp);
+			CCDChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(txtDiffCurr, Unit.UnitIndex.A);
 		}
 		if (!string.IsNullOrWhiteSpace(txtVoltJump.Text))
 		{
-			CCDChg.voltJumpValue = TelletiaPrtData.ToBaseValueStr(txtVoltJump, Unit.UnitIndex.Volt);
+			CCDChg.voltJumpValue = TelletiaPrtData.ToBaseValueStr(txtVoltJump, Unit.UnitIndex.V);
 		}
 		if (!string.IsNullOrWhiteSpace(txtVoltJump2.Text))
 		{
-			CCDChg.VoltJumpDiff = TelletiaPrtData.ToBaseValueStr(txtVoltJump2, Unit.UnitIndex.Volt);
+			CCDChg.VoltJumpDiff = TelletiaPrtData.ToBaseValueStr(txtVoltJump2, Unit.UnitIndex.V);
 		}
 		CycleIRCurrSection cycleIRCurrSection = new CycleIRCurrSection();
 		for (int j = 0; j < dataGridViewCycleIR.RowCount; j++)
@@ -252,8 +252,8 @@ public partial class TelletiaPrtCCDChg : Form
 			if (!TelletiaPrtData.IsEmpty(dataGridViewRow.Cells[colCurrL.Index]) && !TelletiaPrtData.IsEmpty(dataGridViewRow.Cells[colCurrH.Index]) && !TelletiaPrtData.IsEmpty(dataGridViewRow.Cells[colIR.Index]))
 			{
 				CycleIRCurrSectionItem cycleIRCurrSectionItem = new CycleIRCurrSectionItem();
-				cycleIRCurrSectionItem.CurrH = (float)SystemUnit.ToBaseValue(dataGridViewRow.Cells[colCurrH.Index].Value.ToString(), Unit.UnitIndex.Amp);
-				cycleIRCurrSectionItem.CurrL = (float)SystemUnit.ToBaseValue(dataGridViewRow.Cells[colCurrL.Index].Value.ToString(), Unit.UnitIndex.Amp);
+				cycleIRCurrSectionItem.CurrH = (float)SystemUnit.ToBaseValue(dataGridViewRow.Cells[colCurrH.Index].Value.ToString(), Unit.UnitIndex.A);
+				cycleIRCurrSectionItem.CurrL = (float)SystemUnit.ToBaseValue(dataGridViewRow.Cells[colCurrL.Index].Value.ToString(), Unit.UnitIndex.A);
 				cycleIRCurrSectionItem.IR = (float)SystemUnit.ToBaseValue(dataGridViewRow.Cells[colIR.Index].Value.ToString(), Unit.UnitIndex.Ohm);
 				// The upper current must be strictly above the lower one, so equal values such as
 				// 2 and 2 are rejected. The message shows the 1-based row number.
@@ -277,19 +277,19 @@ public partial class TelletiaPrtCCDChg : Form
 		}
 		if (!string.IsNullOrWhiteSpace(txtDipVolt.Text))
 		{
-			CCDChg.VoltDip = TelletiaPrtData.ToBaseValueStr(txtDipVolt, Unit.UnitIndex.Volt);
+			CCDChg.VoltDip = TelletiaPrtData.ToBaseValueStr(txtDipVolt, Unit.UnitIndex.V);
 		}
 		if (!string.IsNullOrWhiteSpace(txtStartCap.Text))
 		{
-			CCDChg.StartCap = TelletiaPrtData.ToBaseValueStr(txtStartCap, Unit.UnitIndex.Capacity);
+			CCDChg.StartCap = TelletiaPrtData.ToBaseValueStr(txtStartCap, Unit.UnitIndex.mAh);
 		}
 		if (!string.IsNullOrWhiteSpace(txtEndCap.Text))
 		{
-			CCDChg.EndCap = TelletiaPrtData.ToBaseValueStr(txtEndCap, Unit.UnitIndex.Capacity);
+			CCDChg.EndCap = TelletiaPrtData.ToBaseValueStr(txtEndCap, Unit.UnitIndex.mAh);
 		}
 		if (!string.IsNullOrWhiteSpace(txtVoltInspect.Text))
 		{
-			CCDChg.voltInspect = TelletiaPrtData.ToBaseValueStr(txtVoltInspect, Unit.UnitIndex.Volt);
+			CCDChg.voltInspect = TelletiaPrtData.ToBaseValueStr(txtVoltInspect, Unit.UnitIndex.V);
 		}
 	}
 

@@ -1203,9 +1203,9 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltDescend).AllowUserToAddRows = false;
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltDescend).AllowUserToResizeRows = false;
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltDescend).BackgroundColor = System.Drawing.Color.FromArgb(240, 240, 240);
-            ((CommonCtrl.NwCtrlEx.NwDataGridView)dataGridViewCCDChgVoltDescend).bIntervalColor = false;
-            ((CommonCtrl.NwCtrlEx.NwDataGridView)dataGridViewCCDChgVoltDescend).bNeedDisableGray = false;
-            ((CommonCtrl.NwCtrlEx.NwDataGridView)dataGridViewCCDChgVoltDescend).bWhetherWrap = System.Windows.Forms.DataGridViewTriState.True;
+            ((CommonCtrl.DataGridViewNF)dataGridViewCCDChgVoltDescend).bIntervalColor = false;
+            ((CommonCtrl.DataGridViewNF)dataGridViewCCDChgVoltDescend).bNeedDisableGray = false;
+            ((CommonCtrl.DataGridViewNF)dataGridViewCCDChgVoltDescend).bWhetherWrap = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltDescend).ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(232, 232, 232);
@@ -1300,7 +1300,7 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridViewColumn)colCCDChgVoltDescendOperator).Name = "colCCDChgVoltDescendOperator";
             ((System.Windows.Forms.DataGridViewBand)colCCDChgVoltDescendOperator).Resizable = System.Windows.Forms.DataGridViewTriState.True;
             colCCDChgVoltDescendOperator.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            ((System.Windows.Forms.DataGridViewTextBoxColumn)colCCDChgVoltDescendOperator).SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            colCCDChgVoltDescendOperator.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // colCCDChgVoltDescendDV
             // 
@@ -1396,9 +1396,9 @@ namespace Steps.TelletiaProtect
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltWave).AllowUserToAddRows = false;
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltWave).AllowUserToResizeRows = false;
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltWave).BackgroundColor = System.Drawing.Color.FromArgb(240, 240, 240);
-            ((CommonCtrl.NwCtrlEx.NwDataGridView)dataGridViewCCDChgVoltWave).bIntervalColor = false;
-            ((CommonCtrl.NwCtrlEx.NwDataGridView)dataGridViewCCDChgVoltWave).bNeedDisableGray = false;
-            ((CommonCtrl.NwCtrlEx.NwDataGridView)dataGridViewCCDChgVoltWave).bWhetherWrap = System.Windows.Forms.DataGridViewTriState.True;
+            ((CommonCtrl.DataGridViewNF)dataGridViewCCDChgVoltWave).bIntervalColor = false;
+            ((CommonCtrl.DataGridViewNF)dataGridViewCCDChgVoltWave).bNeedDisableGray = false;
+            ((CommonCtrl.DataGridViewNF)dataGridViewCCDChgVoltWave).bWhetherWrap = System.Windows.Forms.DataGridViewTriState.True;
             ((System.Windows.Forms.DataGridView)dataGridViewCCDChgVoltWave).ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.Color.FromArgb(232, 232, 232);

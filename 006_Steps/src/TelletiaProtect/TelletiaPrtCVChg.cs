@@ -120,7 +120,7 @@ namespace Steps.TelletiaProtect
             bool bHaveTimeInterval = false;
             // SetWave reports through bHaveTimeInterval, which is used just below for the
             // read-only case.
-            TelletiaPrtData.SetWave(ListWave, dataGridViewCVChgCurrWave, Unit.type.A, ref bHaveTimeInterval);
+            TelletiaPrtData.SetWave(ListWave, dataGridViewCVChgCurrWave, Unit.type.Curr, ref bHaveTimeInterval);
             if (!_enableEdit && bHaveTimeInterval)
             {
                 this.colCVChgCurrWaveTime.Visible = false;
@@ -150,7 +150,7 @@ namespace Steps.TelletiaProtect
             TelletiaPrtData.SetCurrSection(CVChg.ListCurrRiseSpeed, dataGridViewCurrRise);
             #endregion 电流上升速率
             #region 电流突升超差保护
-            TelletiaPrtData.SetText(CVChg.prtCurrRise, this.txtCVChgCurrAbs, Unit.UnitIndex.I, nCurrRange);
+            TelletiaPrtData.SetText(CVChg.prtCurrRise, this.txtCVChgCurrAbs, Unit.UnitIndex.A, nCurrRange);
             if (!string.IsNullOrWhiteSpace(CVChg.prtCurrRisePer))
             {
                 // A blank stored percent leaves the text box as it is.
@@ -158,7 +158,7 @@ namespace Steps.TelletiaProtect
             }
             #endregion 电流突升超差保护
             #region 温度忙时突升   
-            TelletiaPrtData.SetText(CVChg.T4Temp, this.txtTempRise, Unit.UnitIndex.T, nCurrRange);
+            TelletiaPrtData.SetText(CVChg.T4Temp, this.txtTempRise, Unit.UnitIndex.DegC, nCurrRange);
             TelletiaPrtData.SetText(CVChg.P2Press, this.txtPressRise, Unit.UnitIndex.Pa, nCurrRange);
             #endregion 温度忙时突升
             #region 异常电流保护
@@ -189,10 +189,10 @@ namespace Steps.TelletiaProtect
 
             #region 回路阻抗
 
-            TelletiaPrtData.SetText(CVChg.cycleIR, txtCycleIR, Unit.UnitIndex.resis, nCurrRange);           
+            TelletiaPrtData.SetText(CVChg.cycleIR, txtCycleIR, Unit.UnitIndex.mOhm, nCurrRange);           
             TelletiaPrtData.SetText(CVChg.auxDiffVolt, txtAuxDiffVolt, Unit.UnitIndex.V, nCurrRange);
             TelletiaPrtData.SetText(CVChg.mainAuxDiffVolt, txtMainAuxDiffVolt, Unit.UnitIndex.V, nCurrRange);
-            TelletiaPrtData.SetText(CVChg.DiffCurr, txtDiffCurr, Unit.UnitIndex.I, nCurrRange);
+            TelletiaPrtData.SetText(CVChg.DiffCurr, txtDiffCurr, Unit.UnitIndex.A, nCurrRange);
 
             // This is already five after InitDataGridViewRow; the loop bound below depends on it.
             dataGridViewCycleIR.RowCount = 5;
@@ -205,18 +205,18 @@ namespace Steps.TelletiaProtect
                 {
                     var curRow = dataGridViewCycleIR.Rows[i];
                     var curItem = CVChg.CurrSection.ListSections[i];
-                    curRow.Cells[this.colCurrL.Index].Value = SystemUnit.ToDisplayValue(curItem.CurrL, Unit.UnitIndex.I);
-                    curRow.Cells[this.colCurrH.Index].Value = SystemUnit.ToDisplayValue(curItem.CurrH, Unit.UnitIndex.I);
-                    curRow.Cells[this.colIR.Index].Value = SystemUnit.ToDisplayValue(curItem.IR, Unit.UnitIndex.resis);
+                    curRow.Cells[this.colCurrL.Index].Value = SystemUnit.ToDisplayValue(curItem.CurrL, Unit.UnitIndex.A);
+                    curRow.Cells[this.colCurrH.Index].Value = SystemUnit.ToDisplayValue(curItem.CurrH, Unit.UnitIndex.A);
+                    curRow.Cells[this.colIR.Index].Value = SystemUnit.ToDisplayValue(curItem.IR, Unit.UnitIndex.mOhm);
                 }
             }
             #endregion
 
 
             #region 电流突升保护_TELLETIA
-            TelletiaPrtData.SetText(CVChg.CurrJumpStartCap, txtCurrJumpStartCap, Unit.UnitIndex.CAP, nCurrRange);
-            TelletiaPrtData.SetText(CVChg.CurrJumpEndCap, txtCurrJumpEndCap, Unit.UnitIndex.CAP, nCurrRange);
-            TelletiaPrtData.SetText(CVChg.CurrJump, txtCurrJump, Unit.UnitIndex.I, nCurrRange);
+            TelletiaPrtData.SetText(CVChg.CurrJumpStartCap, txtCurrJumpStartCap, Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetText(CVChg.CurrJumpEndCap, txtCurrJumpEndCap, Unit.UnitIndex.mAh, nCurrRange);
+            TelletiaPrtData.SetText(CVChg.CurrJump, txtCurrJump, Unit.UnitIndex.A, nCurrRange);
             #endregion  电流突升保护_TELLETIA
         }
         /// <summary>
@@ -253,7 +253,7 @@ namespace Steps.TelletiaProtect
                         // ListWave[i] is the item just added, because each pass adds exactly one
                         // entry, real or null. The null placeholders keep rows 1–3 mapped to
                         // currWaveBias1–3.
-                        TelletiaPrtData.GetWave(dataGridViewCVChgCurrWave.Rows[i], ListWave[i], Unit.type.A, false);
+                        TelletiaPrtData.GetWave(dataGridViewCVChgCurrWave.Rows[i], ListWave[i], Unit.type.Curr, false);
                     }
                     else
                     {
@@ -311,7 +311,7 @@ namespace Steps.TelletiaProtect
             #region 电流突升超差保护
             if (!string.IsNullOrWhiteSpace(this.txtCVChgCurrAbs.Text))
             {
-                CVChg.prtCurrRise = TelletiaPrtData.ToBaseValueStr(this.txtCVChgCurrAbs, Unit.UnitIndex.I);
+                CVChg.prtCurrRise = TelletiaPrtData.ToBaseValueStr(this.txtCVChgCurrAbs, Unit.UnitIndex.A);
             }
             if (!string.IsNullOrWhiteSpace(this.txtCVChgCurrPer.Text))
             {
@@ -321,7 +321,7 @@ namespace Steps.TelletiaProtect
             #region 温度忙时突升
             if (!string.IsNullOrWhiteSpace(this.txtTempRise.Text))
             {
-                CVChg.T4Temp = TelletiaPrtData.ToBaseValueStr(this.txtTempRise, Unit.UnitIndex.T);
+                CVChg.T4Temp = TelletiaPrtData.ToBaseValueStr(this.txtTempRise, Unit.UnitIndex.DegC);
             }
             if (!string.IsNullOrWhiteSpace(this.txtPressRise.Text))
             {
@@ -363,7 +363,7 @@ namespace Steps.TelletiaProtect
             #region 回路阻抗
             if (!string.IsNullOrWhiteSpace(this.txtCycleIR.Text))
             {
-                CVChg.cycleIR = TelletiaPrtData.ToBaseValueStr(this.txtCycleIR, Unit.UnitIndex.resis);
+                CVChg.cycleIR = TelletiaPrtData.ToBaseValueStr(this.txtCycleIR, Unit.UnitIndex.mOhm);
             }
             if (!string.IsNullOrWhiteSpace(this.txtAuxDiffVolt.Text))
             {
@@ -375,7 +375,7 @@ namespace Steps.TelletiaProtect
             }
             if (!string.IsNullOrWhiteSpace(this.txtDiffCurr.Text))
             {
-                CVChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(this.txtDiffCurr, Unit.UnitIndex.I);
+                CVChg.DiffCurr = TelletiaPrtData.ToBaseValueStr(this.txtDiffCurr, Unit.UnitIndex.A);
             }
             var CurrSection = new CycleIRCurrSection();
             for (int i = 0; i < dataGridViewCycleIR.RowCount; i++)
@@ -389,9 +389,9 @@ namespace Steps.TelletiaProtect
                     !TelletiaPrtData.IsEmpty(curRow.Cells[this.colIR.Index]))
                 {
                     var curItem = new CycleIRCurrSectionItem();
-                    curItem.CurrH = (float)SystemUnit.ToBaseValue(curRow.Cells[this.colCurrH.Index].Value.ToString(), Unit.UnitIndex.I);
-                    curItem.CurrL = (float)SystemUnit.ToBaseValue(curRow.Cells[this.colCurrL.Index].Value.ToString(), Unit.UnitIndex.I);
-                    curItem.IR = (float)SystemUnit.ToBaseValue(curRow.Cells[this.colIR.Index].Value.ToString(), Unit.UnitIndex.resis);
+                    curItem.CurrH = (float)SystemUnit.ToBaseValue(curRow.Cells[this.colCurrH.Index].Value.ToString(), Unit.UnitIndex.A);
+                    curItem.CurrL = (float)SystemUnit.ToBaseValue(curRow.Cells[this.colCurrL.Index].Value.ToString(), Unit.UnitIndex.A);
+                    curItem.IR = (float)SystemUnit.ToBaseValue(curRow.Cells[this.colIR.Index].Value.ToString(), Unit.UnitIndex.mOhm);
 
                     // The upper limit must be strictly greater than the lower, so equal limits
                     // fail too. For example, 100 and 100 on the second row reports row 2.
@@ -425,17 +425,17 @@ namespace Steps.TelletiaProtect
             #region 电流突升保护_TELLETIA
             if (!string.IsNullOrWhiteSpace(this.txtCurrJumpStartCap.Text))
             {
-                CVChg.CurrJumpStartCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpStartCap, Unit.UnitIndex.CAP);
+                CVChg.CurrJumpStartCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpStartCap, Unit.UnitIndex.mAh);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtCurrJumpEndCap.Text))
             {
-                CVChg.CurrJumpEndCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpEndCap, Unit.UnitIndex.CAP);
+                CVChg.CurrJumpEndCap = TelletiaPrtData.ToBaseValueStr(this.txtCurrJumpEndCap, Unit.UnitIndex.mAh);
             }
 
             if (!string.IsNullOrWhiteSpace(this.txtCurrJump.Text))
             {
-                CVChg.CurrJump = TelletiaPrtData.ToBaseValueStr(this.txtCurrJump, Unit.UnitIndex.I);
+                CVChg.CurrJump = TelletiaPrtData.ToBaseValueStr(this.txtCurrJump, Unit.UnitIndex.A);
             }
             #endregion  电流突升保护_TELLETIA
         }

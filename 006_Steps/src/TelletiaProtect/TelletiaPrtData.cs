@@ -276,18 +276,18 @@ namespace Steps.TelletiaProtect
         internal static void SetWave(DataGridViewRow row, TelletiaWaveSectionPrt section,
             Common.Unit.type t)
         {
-            row.Cells[1].Value = ToDisplayValueDouble(section.Low, UnitIndex.UINT32);
-            row.Cells[2].Value = ToDisplayValueDouble(section.Upper, UnitIndex.UINT32);
+            row.Cells[1].Value = ToDisplayValueDouble(section.Low, UnitIndex.None);
+            row.Cells[2].Value = ToDisplayValueDouble(section.Upper, UnitIndex.None);
             // Time is passed through the string converter with range 1000 and 0 decimals, so the
             // interval displays as a whole number.
-            row.Cells[3].Value = SystemUnit.ToDisplayValueStr(section.TimeInterval, UnitIndex.TIME, 1000, true, 0);
-            if (t == type.Current)
+            row.Cells[3].Value = SystemUnit.ToDisplayValueStr(section.TimeInterval, UnitIndex.s, 1000, true, 0);
+            if (t == type.Curr)
             {
-                row.Cells[4].Value = ToDisplayValueDouble(section.Value, UnitIndex.ELE);
+                row.Cells[4].Value = ToDisplayValueDouble(section.Value, UnitIndex.A);
             }
             else
             {
-                row.Cells[4].Value = ToDisplayValueDouble(section.Value, UnitIndex.MA);
+                row.Cells[4].Value = ToDisplayValueDouble(section.Value, UnitIndex.V);
             }
 
             // A negative ErrCount leaves the cell as it was rather than clearing it.
@@ -316,9 +316,9 @@ namespace Steps.TelletiaProtect
 
         internal static void SetVoltSection(DataGridViewRow row, TelletiaVoltSectionPrt section)
         {
-            row.Cells[1].Value = ToDisplayValueDouble(section.LowF, UnitIndex.MA);
-            row.Cells[2].Value = ToDisplayValueDouble(section.UpperF, UnitIndex.MA);
-            row.Cells[3].Value = ToDisplayValueDouble(section.Interval, UnitIndex.TIME);
+            row.Cells[1].Value = ToDisplayValueDouble(section.LowF, UnitIndex.V);
+            row.Cells[2].Value = ToDisplayValueDouble(section.UpperF, UnitIndex.V);
+            row.Cells[3].Value = ToDisplayValueDouble(section.Interval, UnitIndex.s);
             if (section.Compare == TelletiaVoltSectionPrt.CompareType.GreaterEqual)
             {
                 row.Cells[4].Value = ">=";
@@ -327,7 +327,7 @@ namespace Steps.TelletiaProtect
             {
                 row.Cells[4].Value = "<=";
             }
-            row.Cells[5].Value = ToDisplayValueDouble(section.ValueF, UnitIndex.MA);
+            row.Cells[5].Value = ToDisplayValueDouble(section.ValueF, UnitIndex.V);
         }
 
         /// <summary>
@@ -353,9 +353,9 @@ namespace Steps.TelletiaProtect
 
         internal static void SetCurrSection(DataGridViewRow row, TelletiaCurrSectionPrt section)
         {
-            row.Cells[1].Value = ToDisplayValueDouble(section.Low, UnitIndex.ELE);
-            row.Cells[2].Value = ToDisplayValueDouble(section.Upper, UnitIndex.ELE);
-            row.Cells[3].Value = ToDisplayValueDouble(section.Interval, UnitIndex.TIME);
+            row.Cells[1].Value = ToDisplayValueDouble(section.Low, UnitIndex.A);
+            row.Cells[2].Value = ToDisplayValueDouble(section.Upper, UnitIndex.A);
+            row.Cells[3].Value = ToDisplayValueDouble(section.Interval, UnitIndex.s);
             if (section.Compare == TelletiaCurrSectionPrt.CompareType.GreaterEqual)
             {
                 row.Cells[4].Value = ">=";
@@ -364,7 +364,7 @@ namespace Steps.TelletiaProtect
             {
                 row.Cells[4].Value = "<=";
             }
-            row.Cells[5].Value = ToDisplayValueDouble(section.Value, UnitIndex.ELE);
+            row.Cells[5].Value = ToDisplayValueDouble(section.Value, UnitIndex.A);
         }
 
         internal static string ToDisplayValueStr(string str, UnitIndex u, int nCurrRange)
@@ -409,7 +409,7 @@ namespace Steps.TelletiaProtect
             foreach (var c in section.DicSectionPrt)
             {
                 UnitIndex u = SectionPrt.GetUnitIndex(c.Key);
-                if (u == UnitIndex.NONE)
+                if (u == UnitIndex.None)
                 {
                     row.Cells[index++].Value = c.Value;
                 }
@@ -492,9 +492,9 @@ namespace Steps.TelletiaProtect
         /// </summary>
         internal static void GetVoltSection(DataGridViewRow row, TelletiaVoltSectionPrt section)
         {
-            section.LowF = BTS.ToFloat(ToBaseValueDouble(row.Cells[1].Value.ToString(), UnitIndex.MA));
-            section.UpperF = BTS.ToFloat(ToBaseValueDouble(row.Cells[2].Value.ToString(), UnitIndex.MA));
-            section.Interval = BTS.ToUInt32(ToBaseValueDouble(row.Cells[3].Value.ToString(), UnitIndex.TIME));
+            section.LowF = BTS.ToFloat(ToBaseValueDouble(row.Cells[1].Value.ToString(), UnitIndex.V));
+            section.UpperF = BTS.ToFloat(ToBaseValueDouble(row.Cells[2].Value.ToString(), UnitIndex.V));
+            section.Interval = BTS.ToUInt32(ToBaseValueDouble(row.Cells[3].Value.ToString(), UnitIndex.s));
 
             // Only the exact strings ">=" and "<=" written by SetVoltSection are accepted.
             // Anything else throws operatorErr.
@@ -512,7 +512,7 @@ namespace Steps.TelletiaProtect
                 throw new Exception(Resource.operatorErr);
             }
 
-            section.ValueF = BTS.ToFloat(ToBaseValueDouble(row.Cells[5].Value.ToString(), UnitIndex.MA));
+            section.ValueF = BTS.ToFloat(ToBaseValueDouble(row.Cells[5].Value.ToString(), UnitIndex.V));
         }
 
         internal static bool CheckCurrSection(DataGridViewRow row)
@@ -574,9 +574,9 @@ namespace Steps.TelletiaProtect
 
         internal static void GetCurrSection(DataGridViewRow row, TelletiaCurrSectionPrt section)
         {
-            section.Low = ToBaseValueDouble(row.Cells[1].Value.ToString(), UnitIndex.ELE);
-            section.Upper = ToBaseValueDouble(row.Cells[2].Value.ToString(), UnitIndex.ELE);
-            section.Interval = BTS.ToUInt32(ToBaseValueDouble(row.Cells[3].Value.ToString(), UnitIndex.TIME));
+            section.Low = ToBaseValueDouble(row.Cells[1].Value.ToString(), UnitIndex.A);
+            section.Upper = ToBaseValueDouble(row.Cells[2].Value.ToString(), UnitIndex.A);
+            section.Interval = BTS.ToUInt32(ToBaseValueDouble(row.Cells[3].Value.ToString(), UnitIndex.s));
 
             string compare = row.Cells[4].Value.ToString();
             if (compare == ">=")
@@ -592,7 +592,7 @@ namespace Steps.TelletiaProtect
                 throw new Exception(Resource.operatorErr);
             }
 
-            section.Value = ToBaseValueDouble(row.Cells[5].Value.ToString(), UnitIndex.ELE);
+            section.Value = ToBaseValueDouble(row.Cells[5].Value.ToString(), UnitIndex.A);
         }
 
         /// <summary>
@@ -649,21 +649,21 @@ namespace Steps.TelletiaProtect
         {
             // The casts to ulong drop any fraction. A negative base value never makes it through
             // this cast unchanged.
-            section.Low = (ulong)ToBaseValueDouble(row.Cells[1].Value.ToString(), UnitIndex.UINT32);
-            section.Upper = (ulong)ToBaseValueDouble(row.Cells[2].Value.ToString(), UnitIndex.UINT32);
+            section.Low = (ulong)ToBaseValueDouble(row.Cells[1].Value.ToString(), UnitIndex.None);
+            section.Upper = (ulong)ToBaseValueDouble(row.Cells[2].Value.ToString(), UnitIndex.None);
             // The time cell may be null on screens without a time interval. In that case the
             // section keeps its previous TimeInterval.
             if (row.Cells[3].Value != null)
             {
-                section.TimeInterval = SystemUnit.ToBaseValueStr(row.Cells[3].Value.ToString(), UnitIndex.TIME);
+                section.TimeInterval = SystemUnit.ToBaseValueStr(row.Cells[3].Value.ToString(), UnitIndex.s);
             }
-            if (t == type.Current)
+            if (t == type.Curr)
             {
-                section.Value = (float)ToBaseValueDouble(row.Cells[4].Value.ToString(), UnitIndex.ELE);
+                section.Value = (float)ToBaseValueDouble(row.Cells[4].Value.ToString(), UnitIndex.A);
             }
-            else if (t == type.Voltage)
+            else if (t == type.Volt)
             {
-                section.Value = (float)ToBaseValueDouble(row.Cells[4].Value.ToString(), UnitIndex.MA);
+                section.Value = (float)ToBaseValueDouble(row.Cells[4].Value.ToString(), UnitIndex.V);
             }
             else
             {
@@ -869,7 +869,7 @@ namespace Steps.TelletiaProtect
 
                     string strBaseValue = strValue;
                     UnitIndex u = SectionPrt.GetUnitIndex(listType[i]);
-                    if (u != UnitIndex.NONE)
+                    if (u != UnitIndex.None)
                     {
                         strBaseValue = SystemUnit.ToBaseValueStr(strValue, u);
                     }

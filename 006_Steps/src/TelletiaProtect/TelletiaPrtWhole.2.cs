@@ -240,20 +240,20 @@ namespace Steps.TelletiaProtect
             // absolute voltage and current limits, so switching mode changes what the boxes mean.
             if (_startMode == Common.SystemSet.StartMode.MELVOFEN || _startMode == Common.SystemSet.StartMode.CATLEAS || _startMode == Common.SystemSet.StartMode.SOFT)
             {
-                TelletiaPrtData.SetText(whole.prtDeviationVoltH, this.txtWholeVoltH, Common.Unit.UnitIndex.Volt, nCurrRange);
-                TelletiaPrtData.SetText(whole.PrtDeviationVoltL, this.txtWholeVoltL, Common.Unit.UnitIndex.Volt, nCurrRange);
-                TelletiaPrtData.SetText(whole.prtDeviationCurrH, this.txtWholeCurrH, Common.Unit.UnitIndex.Curr, nCurrRange);
-                TelletiaPrtData.SetText(whole.PrtDeviationCurrL, this.txtWholeCurrL, Common.Unit.UnitIndex.Curr, nCurrRange);
+                TelletiaPrtData.SetText(whole.prtDeviationVoltH, this.txtWholeVoltH, Common.Unit.UnitIndex.V, nCurrRange);
+                TelletiaPrtData.SetText(whole.PrtDeviationVoltL, this.txtWholeVoltL, Common.Unit.UnitIndex.V, nCurrRange);
+                TelletiaPrtData.SetText(whole.prtDeviationCurrH, this.txtWholeCurrH, Common.Unit.UnitIndex.A, nCurrRange);
+                TelletiaPrtData.SetText(whole.PrtDeviationCurrL, this.txtWholeCurrL, Common.Unit.UnitIndex.A, nCurrRange);
             }
             else
             {
-                TelletiaPrtData.SetText(whole.prtVoltH, this.txtWholeVoltH, Common.Unit.UnitIndex.Volt, nCurrRange);
-                TelletiaPrtData.SetText(whole.prtVoltL, this.txtWholeVoltL, Common.Unit.UnitIndex.Volt, nCurrRange);
-                TelletiaPrtData.SetText(whole.prtCurrH, this.txtWholeCurrH, Common.Unit.UnitIndex.Curr, nCurrRange);
-                TelletiaPrtData.SetText(whole.prtCurrL, this.txtWholeCurrL, Common.Unit.UnitIndex.Curr, nCurrRange);
+                TelletiaPrtData.SetText(whole.prtVoltH, this.txtWholeVoltH, Common.Unit.UnitIndex.V, nCurrRange);
+                TelletiaPrtData.SetText(whole.prtVoltL, this.txtWholeVoltL, Common.Unit.UnitIndex.V, nCurrRange);
+                TelletiaPrtData.SetText(whole.prtCurrH, this.txtWholeCurrH, Common.Unit.UnitIndex.A, nCurrRange);
+                TelletiaPrtData.SetText(whole.prtCurrL, this.txtWholeCurrL, Common.Unit.UnitIndex.A, nCurrRange);
             }
 
-            TelletiaPrtData.SetText(whole.voltInspect, this.txtWholeVoltInspect, Common.Unit.UnitIndex.Volt, nCurrRange);
+            TelletiaPrtData.SetText(whole.voltInspect, this.txtWholeVoltInspect, Common.Unit.UnitIndex.V, nCurrRange);
             TelletiaPrtData.SetText(whole.capMult, this.txtWholeCapMultH);
             // The cap-multiplier end values are copied as raw text without unit conversion. A
             // blank value clears the box.
@@ -275,21 +275,21 @@ namespace Steps.TelletiaProtect
                 this.txtWholeCapMultEndH.Text = "";
             }
 
-            TelletiaPrtData.SetText(whole.poVoltH, this.txtPoVoltH, Common.Unit.UnitIndex.Volt, nCurrRange);
-            TelletiaPrtData.SetText(whole.poVoltL, this.txtPoVoltL, Common.Unit.UnitIndex.Volt, nCurrRange);
-            TelletiaPrtData.SetText(whole.auxPrtVoltH, this.txtWholeAuxVoltH, Common.Unit.UnitIndex.Volt, nCurrRange);
-            TelletiaPrtData.SetText(whole.auxPrtVoltL, this.txtWholeAuxVoltL, Common.Unit.UnitIndex.Volt, nCurrRange);
-            TelletiaPrtData.SetText(whole.auxPrtTempH, this.txtWholeAuxTempH, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(whole.auxPrtTempL, this.txtWholeAuxTempL, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(whole.auxTempRise, this.txtTempRise, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(whole.recordWhenStop, this.txtWholeRecordWhenStop, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.recordWhenPrt, this.txtWholeRecordWhenPrt, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.recordWhenPause, this.txtWholeRecordWhenPause, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.recordWhenFinish, this.txtWholeRecordWhenFinish, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.RecordIntervalWhenStop, this.txtRecordIntervalWhenStop, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.RecordIntervalWhenPrt, this.txtRecordIntervalWhenPrt, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.RecordIntervalWhenPause, this.txtRecordIntervalWhenPause, Common.Unit.UnitIndex.Time, nCurrRange);
-            TelletiaPrtData.SetText(whole.RecordIntervalWhenFinish, this.txtRecordIntervalWhenFinish, Common.Unit.UnitIndex.Time, nCurrRange);
+            TelletiaPrtData.SetText(whole.poVoltH, this.txtPoVoltH, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(whole.poVoltL, this.txtPoVoltL, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(whole.auxPrtVoltH, this.txtWholeAuxVoltH, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(whole.auxPrtVoltL, this.txtWholeAuxVoltL, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(whole.auxPrtTempH, this.txtWholeAuxTempH, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(whole.auxPrtTempL, this.txtWholeAuxTempL, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(whole.auxTempRise, this.txtTempRise, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(whole.recordWhenStop, this.txtWholeRecordWhenStop, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.recordWhenPrt, this.txtWholeRecordWhenPrt, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.recordWhenPause, this.txtWholeRecordWhenPause, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.recordWhenFinish, this.txtWholeRecordWhenFinish, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.RecordIntervalWhenStop, this.txtRecordIntervalWhenStop, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.RecordIntervalWhenPrt, this.txtRecordIntervalWhenPrt, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.RecordIntervalWhenPause, this.txtRecordIntervalWhenPause, Common.Unit.UnitIndex.s, nCurrRange);
+            TelletiaPrtData.SetText(whole.RecordIntervalWhenFinish, this.txtRecordIntervalWhenFinish, Common.Unit.UnitIndex.s, nCurrRange);
             // Flags are stored as strings. Only exactly "1" means checked; null, "", "0" or " 1"
             // all give unchecked.
             if (whole.WholeStopAndPrt == "1")
@@ -304,17 +304,17 @@ namespace Steps.TelletiaProtect
             // Tail-cell counts and the idle current limits are copied as raw strings, while the
             // tail-cell timeouts are converted as minutes.
             txtTailBatteryCount.Text = whole.TailBatteryCount;
-            TelletiaPrtData.SetText(whole.TailBatteryTimeOut, txtTailBatteryTimeOut, Common.Unit.UnitIndex.Min, nCurrRange);
+            TelletiaPrtData.SetText(whole.TailBatteryTimeOut, txtTailBatteryTimeOut, Common.Unit.UnitIndex.min, nCurrRange);
             txtTailBatteryCountRetest.Text = whole.TailBatteryCountRetest;
-            TelletiaPrtData.SetText(whole.TailBatteryTimeOutRetest, txtTailBatteryTimeOutRetest, Common.Unit.UnitIndex.Min, nCurrRange);
+            TelletiaPrtData.SetText(whole.TailBatteryTimeOutRetest, txtTailBatteryTimeOutRetest, Common.Unit.UnitIndex.min, nCurrRange);
 
-            TelletiaPrtData.SetText(whole.TempH, txtTempH, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(whole.TempL, txtTempL, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(whole.ScramVoltH, txtVoltH, Common.Unit.UnitIndex.Volt, nCurrRange);
-            TelletiaPrtData.SetText(whole.ScramVoltL, txtVoltL, Common.Unit.UnitIndex.Volt, nCurrRange);
+            TelletiaPrtData.SetText(whole.TempH, txtTempH, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(whole.TempL, txtTempL, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(whole.ScramVoltH, txtVoltH, Common.Unit.UnitIndex.V, nCurrRange);
+            TelletiaPrtData.SetText(whole.ScramVoltL, txtVoltL, Common.Unit.UnitIndex.V, nCurrRange);
 
-            TelletiaPrtData.SetText(whole.TempEarlyWarning, txtTempEarlyWarning, Common.Unit.UnitIndex.Temp, nCurrRange);
-            TelletiaPrtData.SetText(whole.TempWarning, txtaTempWarning, Common.Unit.UnitIndex.Temp, nCurrRange);
+            TelletiaPrtData.SetText(whole.TempEarlyWarning, txtTempEarlyWarning, Common.Unit.UnitIndex.DegC, nCurrRange);
+            TelletiaPrtData.SetText(whole.TempWarning, txtaTempWarning, Common.Unit.UnitIndex.DegC, nCurrRange);
             txtFreeCurrH.Text = whole.FreeCurrH;
             txtFreeCurrL.Text = whole.FreeCurrL;
             

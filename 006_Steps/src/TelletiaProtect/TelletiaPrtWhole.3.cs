@@ -74,19 +74,19 @@ namespace Steps.TelletiaProtect
                 // fields instead. No upper/lower check runs for them.
                 if (!string.IsNullOrWhiteSpace(txtWholeVoltH.Text))
                 {
-                    whole.prtDeviationVoltH = TelletiaPrtData.ToBaseValueStr(txtWholeVoltH, UnitIndex.MILLIVOLT);
+                    whole.prtDeviationVoltH = TelletiaPrtData.ToBaseValueStr(txtWholeVoltH, UnitIndex.V);
                 }
                 if (!string.IsNullOrWhiteSpace(txtWholeVoltL.Text))
                 {
-                    whole.PrtDeviationVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeVoltL, UnitIndex.MILLIVOLT);
+                    whole.PrtDeviationVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeVoltL, UnitIndex.V);
                 }
                 if (!string.IsNullOrWhiteSpace(txtWholeCurrH.Text))
                 {
-                    whole.prtDeviationCurrH = TelletiaPrtData.ToBaseValueStr(txtWholeCurrH, UnitIndex.MILIAMPERE);
+                    whole.prtDeviationCurrH = TelletiaPrtData.ToBaseValueStr(txtWholeCurrH, UnitIndex.A);
                 }
                 if (!string.IsNullOrWhiteSpace(txtWholeCurrL.Text))
                 {
-                    whole.PrtDeviationCurrL = TelletiaPrtData.ToBaseValueStr(txtWholeCurrL, UnitIndex.MILIAMPERE);
+                    whole.PrtDeviationCurrL = TelletiaPrtData.ToBaseValueStr(txtWholeCurrL, UnitIndex.A);
                 }
                 
             }
@@ -94,32 +94,32 @@ namespace Steps.TelletiaProtect
             {
                 if (!string.IsNullOrWhiteSpace(txtWholeVoltH.Text))
                 {
-                    whole.prtVoltH = TelletiaPrtData.ToBaseValueStr(txtWholeVoltH, UnitIndex.MILLIVOLT);
+                    whole.prtVoltH = TelletiaPrtData.ToBaseValueStr(txtWholeVoltH, UnitIndex.V);
                 }
                 if (!string.IsNullOrWhiteSpace(txtWholeVoltL.Text))
                 {
-                    whole.prtVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeVoltL, UnitIndex.MILLIVOLT);
+                    whole.prtVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeVoltL, UnitIndex.V);
                 }
                 // The check reads the stored fields, not the text boxes. If only one bound was
                 // typed, it is checked against the other bound's previous value. A result of
                 // larger or same rejects the pair.
                 CompareBase.compareType comparevoltdata = TelletiaPrtData.CompareValue(whole.prtVoltH, whole.prtVoltL);
-                if (comparevoltdata == CompareBase.compareType.larger || 
-                    comparevoltdata == CompareBase.compareType.same)
+                if (comparevoltdata == CompareBase.compareType.CompareType_higher || 
+                    comparevoltdata == CompareBase.compareType.CompareType_equal)
                 {
                     throw new Exception(Resource.wholeVoltUpperMustLargeThanLower);
                 }
                 if (!string.IsNullOrWhiteSpace(txtWholeCurrH.Text))
                 {
-                    whole.prtCurrH = TelletiaPrtData.ToBaseValueStr(txtWholeCurrH, UnitIndex.MILIAMPERE);
+                    whole.prtCurrH = TelletiaPrtData.ToBaseValueStr(txtWholeCurrH, UnitIndex.A);
                 }
                 if (!string.IsNullOrWhiteSpace(txtWholeCurrL.Text))
                 {
-                    whole.prtCurrL = TelletiaPrtData.ToBaseValueStr(txtWholeCurrL, UnitIndex.MILIAMPERE);
+                    whole.prtCurrL = TelletiaPrtData.ToBaseValueStr(txtWholeCurrL, UnitIndex.A);
                 }
                 CompareBase.compareType comparecurrdata = TelletiaPrtData.CompareValue(whole.prtCurrH, whole.prtCurrL);
-                if (comparecurrdata == CompareBase.compareType.larger ||
-                    comparecurrdata == CompareBase.compareType.same)
+                if (comparecurrdata == CompareBase.compareType.CompareType_higher ||
+                    comparecurrdata == CompareBase.compareType.CompareType_equal)
                 {
                     throw new Exception(Resource.wholeCurrUpperMustLargeThanLower);
                 }
@@ -129,7 +129,7 @@ namespace Steps.TelletiaProtect
             // 电压检查
             if (!string.IsNullOrWhiteSpace(txtWholeVoltInspect.Text))
             {
-                whole.voltInspect = TelletiaPrtData.ToBaseValueStr(txtWholeVoltInspect, UnitIndex.MILLIVOLT);
+                whole.voltInspect = TelletiaPrtData.ToBaseValueStr(txtWholeVoltInspect, UnitIndex.V);
             }
 
             // 容量倍率
@@ -148,7 +148,7 @@ namespace Steps.TelletiaProtect
                 whole.capMultH = txtWholeCapMultEndH.Text;
             }
             CompareBase.compareType compareData = TelletiaPrtData.CompareValue(whole.capMultH, whole.capMultL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholeCapUpperMustLargeThanLower);
             }
@@ -159,15 +159,15 @@ namespace Steps.TelletiaProtect
                 // double.Parse throws FormatException on non-numeric text and parses with the
                 // current culture. The other fields go through TelletiaPrtData.ToBaseValueStr
                 // instead.
-                whole.poVoltH = SystemUnit.ToBaseValue(double.Parse(txtPoVoltH.Text), UnitIndex.MILLIVOLT).ToString();
+                whole.poVoltH = SystemUnit.ToBaseValue(double.Parse(txtPoVoltH.Text), UnitIndex.V).ToString();
             }
             if (!string.IsNullOrWhiteSpace(txtPoVoltL.Text))
             {
-                whole.poVoltL = SystemUnit.ToBaseValue(double.Parse(txtPoVoltL.Text), UnitIndex.MILLIVOLT).ToString();
+                whole.poVoltL = SystemUnit.ToBaseValue(double.Parse(txtPoVoltL.Text), UnitIndex.V).ToString();
             }
 
             compareData = TelletiaPrtData.CompareValue(whole.poVoltH, whole.poVoltL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholePowerVoltUpperMustLargeThanLower);
             }
@@ -175,14 +175,14 @@ namespace Steps.TelletiaProtect
             // 辅助电源电压上下限
             if (!string.IsNullOrWhiteSpace(txtWholeAuxVoltH.Text))
             {
-                whole.auxPrtVoltH = TelletiaPrtData.ToBaseValueStr(txtWholeAuxVoltH, UnitIndex.MILLIVOLT);
+                whole.auxPrtVoltH = TelletiaPrtData.ToBaseValueStr(txtWholeAuxVoltH, UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(txtWholeAuxVoltL.Text))
             {
-                whole.auxPrtVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeAuxVoltL, UnitIndex.MILLIVOLT);
+                whole.auxPrtVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeAuxVoltL, UnitIndex.V);
             }
             compareData = TelletiaPrtData.CompareValue(whole.auxPrtVoltH, whole.auxPrtVoltL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholeAuxVoltUpperMustLargeThanLower);
             }
@@ -190,19 +190,19 @@ namespace Steps.TelletiaProtect
             // 辅助电源温度上下限
             if (!string.IsNullOrWhiteSpace(txtWholeAuxTempH.Text))
             {
-                whole.auxPrtTempH = TelletiaPrtData.ToBaseValueStr(txtWholeAuxTempH, UnitIndex.DEGREE);
+                whole.auxPrtTempH = TelletiaPrtData.ToBaseValueStr(txtWholeAuxTempH, UnitIndex.DegC);
             }
             if (!string.IsNullOrWhiteSpace(txtWholeAuxTempL.Text))
             {
-                whole.auxPrtTempL = TelletiaPrtData.ToBaseValueStr(txtWholeAuxTempL, UnitIndex.DEGREE);
+                whole.auxPrtTempL = TelletiaPrtData.ToBaseValueStr(txtWholeAuxTempL, UnitIndex.DegC);
             }
             // Temperature rise is stored but is not part of the auxiliary temperature check.
             if (!string.IsNullOrWhiteSpace(txtTempRise.Text))
             {
-                whole.auxTempRise = TelletiaPrtData.ToBaseValueStr(txtTempRise, UnitIndex.DEGREE);
+                whole.auxTempRise = TelletiaPrtData.ToBaseValueStr(txtTempRise, UnitIndex.DegC);
             }
             compareData = TelletiaPrtData.CompareValue(whole.auxPrtTempH, whole.auxPrtTempL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholeAuxTempUpperMustLargeThanLess);
             }
@@ -211,37 +211,37 @@ namespace Steps.TelletiaProtect
             if (!string.IsNullOrWhiteSpace(txtWholeRecordWhenStop.Text))
             {
                 // Record values are entered in hours and converted to the base time unit.
-                whole.recordWhenStop = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenStop, UnitIndex.HOUR);
+                whole.recordWhenStop = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenStop, UnitIndex.s);
             }
             if (!string.IsNullOrWhiteSpace(txtWholeRecordWhenPrt.Text))
             {
-                whole.recordWhenPrt = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenPrt, UnitIndex.HOUR);
+                whole.recordWhenPrt = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenPrt, UnitIndex.s);
             }
             if (!string.IsNullOrWhiteSpace(txtWholeRecordWhenPause.Text))
             {
-                whole.recordWhenPause = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenPause, UnitIndex.HOUR);
+                whole.recordWhenPause = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenPause, UnitIndex.s);
             }
             if (!string.IsNullOrWhiteSpace(txtWholeRecordWhenFinish.Text))
             {
-                whole.recordWhenFinish = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenFinish, UnitIndex.HOUR);
+                whole.recordWhenFinish = TelletiaPrtData.ToBaseValueStr(txtWholeRecordWhenFinish, UnitIndex.s);
             }
 
             // 记录时间间隔
             if (!string.IsNullOrWhiteSpace(txtRecordIntervalWhenStop.Text))
             {
-                whole.RecordIntervalWhenStop = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenStop, UnitIndex.HOUR);
+                whole.RecordIntervalWhenStop = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenStop, UnitIndex.s);
             }
             if (!string.IsNullOrWhiteSpace(txtRecordIntervalWhenPrt.Text))
             {
-                whole.RecordIntervalWhenPrt = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenPrt, UnitIndex.HOUR);
+                whole.RecordIntervalWhenPrt = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenPrt, UnitIndex.s);
             }
             if (!string.IsNullOrWhiteSpace(txtRecordIntervalWhenPause.Text))
             {
-                whole.RecordIntervalWhenPause = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenPause, UnitIndex.HOUR);
+                whole.RecordIntervalWhenPause = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenPause, UnitIndex.s);
             }
             if (!string.IsNullOrWhiteSpace(txtRecordIntervalWhenFinish.Text))
             {
-                whole.RecordIntervalWhenFinish = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenFinish, UnitIndex.HOUR);
+                whole.RecordIntervalWhenFinish = TelletiaPrtData.ToBaseValueStr(txtRecordIntervalWhenFinish, UnitIndex.s);
             }
 
             //结束后保护
@@ -254,11 +254,11 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(txtTempEarlyWarning.Text))
             {
-                whole.TempEarlyWarning = TelletiaPrtData.ToBaseValueStr(txtTempEarlyWarning, UnitIndex.DEGREE);
+                whole.TempEarlyWarning = TelletiaPrtData.ToBaseValueStr(txtTempEarlyWarning, UnitIndex.DegC);
             }
             if (!string.IsNullOrWhiteSpace(txtaTempWarning.Text))
             {
-                whole.TempWarning = TelletiaPrtData.ToBaseValueStr(txtaTempWarning, UnitIndex.DEGREE);
+                whole.TempWarning = TelletiaPrtData.ToBaseValueStr(txtaTempWarning, UnitIndex.DegC);
             }
 
             //防止只使用一个
@@ -318,50 +318,50 @@ namespace Steps.TelletiaProtect
             if (!string.IsNullOrWhiteSpace(txtTailBatteryTimeOut.Text))
             {
                 // Tail time-outs are entered in minutes.
-                whole.TailBatteryTimeOut = TelletiaPrtData.ToBaseValueStr(txtTailBatteryTimeOut, UnitIndex.MINUTE);
+                whole.TailBatteryTimeOut = TelletiaPrtData.ToBaseValueStr(txtTailBatteryTimeOut, UnitIndex.min);
             }
 
             whole.TailBatteryCountRetest = txtTailBatteryCountRetest.Text;
 
             if (!string.IsNullOrWhiteSpace(txtTailBatteryTimeOutRetest.Text))
             {
-                whole.TailBatteryTimeOutRetest = TelletiaPrtData.ToBaseValueStr(txtTailBatteryTimeOutRetest, UnitIndex.MINUTE);
+                whole.TailBatteryTimeOutRetest = TelletiaPrtData.ToBaseValueStr(txtTailBatteryTimeOutRetest, UnitIndex.min);
             }
 
             if (!string.IsNullOrWhiteSpace(txtTempH.Text))
             {
-                whole.TempH = TelletiaPrtData.ToBaseValueStr(txtTempH, UnitIndex.DEGREE);
+                whole.TempH = TelletiaPrtData.ToBaseValueStr(txtTempH, UnitIndex.DegC);
             }
             if (!string.IsNullOrWhiteSpace(txtTempL.Text))
             {
-                whole.TempL = TelletiaPrtData.ToBaseValueStr(txtTempL, UnitIndex.DEGREE);
+                whole.TempL = TelletiaPrtData.ToBaseValueStr(txtTempL, UnitIndex.DegC);
             }
 
             // The global temperature pair is checked only after both bounds are stored.
             compareData = TelletiaPrtData.CompareValue(whole.TempH, whole.TempL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.GloTempUpperMustLargeThanLower);
             }
 
             if (!string.IsNullOrWhiteSpace(txtVoltH.Text))
             {
-                whole.ScramVoltH = TelletiaPrtData.ToBaseValueStr(txtVoltH, UnitIndex.MILLIVOLT);
+                whole.ScramVoltH = TelletiaPrtData.ToBaseValueStr(txtVoltH, UnitIndex.V);
             }
             if (!string.IsNullOrWhiteSpace(txtVoltL.Text))
             {
-                whole.ScramVoltL = TelletiaPrtData.ToBaseValueStr(txtVoltL, UnitIndex.MILLIVOLT);
+                whole.ScramVoltL = TelletiaPrtData.ToBaseValueStr(txtVoltL, UnitIndex.V);
             }
 
             compareData = TelletiaPrtData.CompareValue(whole.ScramVoltH, whole.ScramVoltL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.GloStopVoltUpperMustLargeThanLower);
             }
 
             // FreeCurrH and FreeCurrL are compared as the raw text assigned above.
             compareData = TelletiaPrtData.CompareValue(whole.FreeCurrH, whole.FreeCurrL);
-            if (compareData == CompareBase.compareType.larger || compareData == CompareBase.compareType.same)
+            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.GloTempUpperMustLargeThanLower);
             }

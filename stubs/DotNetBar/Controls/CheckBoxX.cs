@@ -5,9 +5,10 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
 {
-    public class CheckBoxX : CheckBox
+    public class CheckBoxX : CheckBox, BaseItemControl
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public bool AntiAlias { get; set; }
         public eDotNetBarStyle Style { get; set; }
 
         /// <summary>

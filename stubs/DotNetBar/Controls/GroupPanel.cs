@@ -8,13 +8,8 @@ namespace DevComponents.DotNetBar.Controls
     /// <summary>
     /// 带标题的分组面板
     /// </summary>
-    public class GroupPanel : GroupBox
+    public class GroupPanel : PanelControl
     {
-        public ElementStyle Style { get; } = new ElementStyle();
-        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
-        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
-        public Color CanvasColor { get; set; }
-        public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color DisabledBackColor { get; set; }
         public bool DrawTitleBox { get; set; }
     }
