@@ -343,10 +343,10 @@ namespace Steps.TelletiaProtect
             }
 
             // This runs even when both voltage boxes are blank, and then it compares the values
-            // already on the object. Both the Large and Small results reject the pair, and any
-            // other result is accepted.
+            // already on the object. A high limit below or equal to the low one rejects the
+            // pair, and any other result is accepted.
             CompareBase.compareType compareRet = TelletiaPrtData.CompareValue(CCCVChg.prtTelletiaVoltH, CCCVChg.prtTelletiaVoltL);
-            if (compareRet == CompareBase.compareType.CompareType_higher || compareRet == CompareBase.compareType.CompareType_lower)
+            if (compareRet == CompareBase.compareType.CompareType_lower || compareRet == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.ccchgLargeLess);
             }

@@ -51,10 +51,9 @@ namespace Steps.TelletiaProtect
                 CCChg.prtTelletiaVoltL = TelletiaPrtData.ToBaseValueStr(txtCCChgVoltL, Common.Unit.UnitIndex.V);
             }
             // Compares the record's fields, not the boxes. A blank box leaves its earlier record
-            // value in the comparison. High below low, or an unreadable value, aborts the whole
-            // read.
+            // value in the comparison. High below or equal to low aborts the whole read.
             var result = TelletiaPrtData.CompareValue(CCChg.prtTelletiaVoltH, CCChg.prtTelletiaVoltL);
-            if (result == Common.CompareBase.compareType.CompareType_lower || result == Common.CompareBase.compareType.CompareType_unknown)
+            if (result == Common.CompareBase.compareType.CompareType_lower || result == Common.CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Common.Resource.Resource.ccchgLargeLess);
             }

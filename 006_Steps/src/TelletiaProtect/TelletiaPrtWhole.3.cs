@@ -102,9 +102,9 @@ namespace Steps.TelletiaProtect
                 }
                 // The check reads the stored fields, not the text boxes. If only one bound was
                 // typed, it is checked against the other bound's previous value. A result of
-                // larger or same rejects the pair.
+                // upper below or equal to lower rejects the pair.
                 CompareBase.compareType comparevoltdata = TelletiaPrtData.CompareValue(whole.prtVoltH, whole.prtVoltL);
-                if (comparevoltdata == CompareBase.compareType.CompareType_higher || 
+                if (comparevoltdata == CompareBase.compareType.CompareType_lower || 
                     comparevoltdata == CompareBase.compareType.CompareType_equal)
                 {
                     throw new Exception(Resource.wholeVoltUpperMustLargeThanLower);
@@ -118,7 +118,7 @@ namespace Steps.TelletiaProtect
                     whole.prtCurrL = TelletiaPrtData.ToBaseValueStr(txtWholeCurrL, UnitIndex.A);
                 }
                 CompareBase.compareType comparecurrdata = TelletiaPrtData.CompareValue(whole.prtCurrH, whole.prtCurrL);
-                if (comparecurrdata == CompareBase.compareType.CompareType_higher ||
+                if (comparecurrdata == CompareBase.compareType.CompareType_lower ||
                     comparecurrdata == CompareBase.compareType.CompareType_equal)
                 {
                     throw new Exception(Resource.wholeCurrUpperMustLargeThanLower);
@@ -148,7 +148,7 @@ namespace Steps.TelletiaProtect
                 whole.capMultH = txtWholeCapMultEndH.Text;
             }
             CompareBase.compareType compareData = TelletiaPrtData.CompareValue(whole.capMultH, whole.capMultL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholeCapUpperMustLargeThanLower);
             }
@@ -167,7 +167,7 @@ namespace Steps.TelletiaProtect
             }
 
             compareData = TelletiaPrtData.CompareValue(whole.poVoltH, whole.poVoltL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholePowerVoltUpperMustLargeThanLower);
             }
@@ -182,7 +182,7 @@ namespace Steps.TelletiaProtect
                 whole.auxPrtVoltL = TelletiaPrtData.ToBaseValueStr(txtWholeAuxVoltL, UnitIndex.V);
             }
             compareData = TelletiaPrtData.CompareValue(whole.auxPrtVoltH, whole.auxPrtVoltL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholeAuxVoltUpperMustLargeThanLower);
             }
@@ -202,7 +202,7 @@ namespace Steps.TelletiaProtect
                 whole.auxTempRise = TelletiaPrtData.ToBaseValueStr(txtTempRise, UnitIndex.DegC);
             }
             compareData = TelletiaPrtData.CompareValue(whole.auxPrtTempH, whole.auxPrtTempL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.wholeAuxTempUpperMustLargeThanLess);
             }
@@ -339,7 +339,7 @@ namespace Steps.TelletiaProtect
 
             // The global temperature pair is checked only after both bounds are stored.
             compareData = TelletiaPrtData.CompareValue(whole.TempH, whole.TempL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.GloTempUpperMustLargeThanLower);
             }
@@ -354,14 +354,14 @@ namespace Steps.TelletiaProtect
             }
 
             compareData = TelletiaPrtData.CompareValue(whole.ScramVoltH, whole.ScramVoltL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.GloStopVoltUpperMustLargeThanLower);
             }
 
             // FreeCurrH and FreeCurrL are compared as the raw text assigned above.
             compareData = TelletiaPrtData.CompareValue(whole.FreeCurrH, whole.FreeCurrL);
-            if (compareData == CompareBase.compareType.CompareType_higher || compareData == CompareBase.compareType.CompareType_equal)
+            if (compareData == CompareBase.compareType.CompareType_lower || compareData == CompareBase.compareType.CompareType_equal)
             {
                 throw new Exception(Resource.GloTempUpperMustLargeThanLower);
             }
