@@ -16,7 +16,7 @@ namespace Common
         }
 
         /// <summary>
-        /// 设备的唯一标识: 设备类型 * 10000 + 设备号
+        /// 设备的唯一标识: 设备类型 * 10000 + 设备号, 同服务器 SQL 的 dev_uid / 10000 与 dev_uid % 10000
         /// </summary>
         public static uint MakeDevUid(byte devType, int devID)
         {
