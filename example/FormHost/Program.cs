@@ -19,8 +19,11 @@ namespace FormHost
                 case "NwCaliUI":
                     form = new NwCaliUI.NwCaliUI("BTS Client", SysConfigParam.Language_Tpye.Chinese);
                     break;
+                case "CanDbcEdit":
+                    form = CanDbcEditHost(args.Length > 1 ? args[1] : "");
+                    break;
                 default:
-                    Console.WriteLine("FormHost.exe NwCaliUI");
+                    Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc]");
                     return;
             }
             form.VisibleChanged += (s, e) =>
@@ -29,6 +32,20 @@ namespace FormHost
                     Application.ExitThread();
             };
             Application.Run(form);
+        }
+
+        /// <summary>
+        /// DBC 编辑窗口: 打开 path 的文件, 宿主的菜单给出保存与另存为
+        /// </summary>
+        static Form CanDbcEditHost(string path)
+        {
+            Steps.CanDbcEdit edit = new Steps.CanDbcEdit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping(), false);
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.save, null, edit.btnSave_Click));
+            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, edit.btnSaveAs_Click));
+            edit.Controls.Add(menu);
+            edit.MainMenuStrip = menu;
+            return edit;
         }
     }
 }
