@@ -32,21 +32,21 @@ namespace Common
         }
 
         /// <summary>
-        /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
+        /// 设备的唯一标识: 设备类型 * 10000 + 设备号, 同服务器 SQL 的 dev_uid / 10000 与 dev_uid % 10000
         /// </summary>
         public static uint MakeDevUid(byte devType, int devID)
         {
-            return ((uint)devType << 16) | (ushort)devID;
+            return (uint)(devType * 10000 + devID);
         }
 
         public static byte GetDevTypeFromDevUid(uint devUid)
         {
-            return (byte)(devUid >> 16);
+            return (byte)(devUid / 10000);
         }
 
         public static ushort GetDevIDFromDevUid(uint devUid)
         {
-            return (ushort)(devUid & 0xFFFF);
+            return (ushort)(devUid % 10000);
         }
     }
 }
