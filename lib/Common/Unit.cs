@@ -36,6 +36,10 @@ namespace Common
             Vacuum,
             pressChangeKpa,
             Voc,
+            DisplayTime,
+            CapRate,
+            MAXListNumber,
+            Refint,
         }
 
         public enum UnitIndex
@@ -86,6 +90,15 @@ namespace Common
             Cus1 = 0x1000,
             Cus2,
             Cus3,
+            /// <summary>
+            /// 时间类的比值, 不作时间格式
+            /// </summary>
+            Ratio = (type.Time << 4) | 15,
+            Minute = min,
+            VOLT = V,
+            Default = Cus1,
+            PackData = Cus2,
+            UnitPower = Cus3,
         }
 
         public static type TypeOf(UnitIndex u)
