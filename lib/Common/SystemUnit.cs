@@ -230,14 +230,6 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的显示文字
-        /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
-        {
-            return Format(ToDisplayValue(value, u), bTrimZero, -1);
-        }
-
-        /// <summary>
         /// 基本单位的值换成指定单位的值(文字)
         /// </summary>
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u)
