@@ -145,6 +145,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 单位的显示文字(同 Text)
+        /// </summary>
+        public static string GetUnit(UnitIndex u)
+        {
+            return Text(u);
+        }
+
+        /// <summary>
         /// 单位的显示文字
         /// </summary>
         public static string Text(UnitIndex u)

@@ -1,0 +1,34 @@
+using System;
+
+namespace Common
+{
+    /// <summary>
+    /// 调试与模拟设置(程序目录下TestSimu.ini)
+    /// </summary>
+    public class TestSimuIni
+    {
+        private const string FILE = "TestSimu.ini";
+
+        /// <summary>
+        /// 客户端调试模式: [BTS] ClientDebug=1
+        /// </summary>
+        public static bool IsBTSClientDebug()
+        {
+            return IniFile.ReadLocal(FILE, "BTS", "ClientDebug", "0") == "1";
+        }
+
+        /// <summary>
+        /// 中位机升级文件版本号对应的设备类型: [ZwjBinVer] 版本号=设备类型名, 没有则undefined
+        /// </summary>
+        public static DevType.type ZwjBinVerDevType(uint zwjBinVer)
+        {
+            string name = IniFile.ReadLocal(FILE, "ZwjBinVer", zwjBinVer.ToString(), string.Empty);
+            DevType.type devType;
+            if (Enum.TryParse(name, out devType))
+            {
+                return devType;
+            }
+            return DevType.type.undefined;
+        }
+    }
+}
