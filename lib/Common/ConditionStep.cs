@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Common
 {
@@ -71,7 +73,11 @@ namespace Common
             NAH,
             NAH24H,
             TemperatureC3xxxHot,
-            VH
+            VH,
+            /// <summary>
+            /// 二级保护的组合表达式
+            /// </summary>
+            N2Expression
         }
 
         public enum jumpType
@@ -82,7 +88,12 @@ namespace Common
             Execute_Abort,
             Execute_Continue,
             Execute_GoumpLabel,
-            Execute_StepNumber
+            Execute_StepNumber,
+            /// <summary>
+            /// 转到二级保护的去向(N2 模式 / CPief 10PPM 模式)
+            /// </summary>
+            GotoN2FaildList,
+            Goto10PPMFaildList
         }
 
         public string Variable = "";
@@ -103,6 +114,58 @@ namespace Common
 
         public string Expression { get; set; } = string.Empty;
         public string ExpressionName { get; set; } = string.Empty;
+        public type ConditionType { get; set; }
+        public jumpType JumpLine { get; set; }
+
+        /// <summary>
+        /// 组合表达式成立后的去向
+        /// </summary>
+        public List<ExpressionN2Group.GotoType> ListN2Goto { get; set; } = new List<ExpressionN2Group.GotoType>();
+
+        /// <summary>
+        /// 去向的文字, 以逗号分隔
+        /// </summary>
+        public string N2GotoStr
+        {
+            get { return string.Join(",", ListN2Goto.Select(g => ExpressionN2Group.Text(g))); }
+        }
+
+        /// <summary>
+        /// 由逗号分隔的去向文字得到去向, 不认识的略去
+        /// </summary>
+        public static List<ExpressionN2Group.GotoType> GetGotoList(string text)
+        {
+            List<ExpressionN2Group.GotoType> list = new List<ExpressionN2Group.GotoType>();
+            foreach (string item in (text ?? string.Empty).Split(','))
+            {
+                ExpressionN2Group.GotoType t = ExpressionN2Group.TextToGotoType(item.Trim());
+                if (t != ExpressionN2Group.GotoType.None)
+                {
+                    list.Add(t);
+                }
+            }
+            return list;
+        }
+
+        public string ToolTip()
+        {
+            return ExpressionName + ": " + Expression + " Goto: " + N2GotoStr;
+        }
+
+        public ConditionStep Clone()
+        {
+            ConditionStep step = (ConditionStep)MemberwiseClone();
+            step.ListN2Goto = new List<ExpressionN2Group.GotoType>(ListN2Goto);
+            return step;
+        }
+
+        /// <summary>
+        /// 表格中显示组合的名字
+        /// </summary>
+        public override string ToString()
+        {
+            return ExpressionName;
+        }
 
         /// <summary>
         /// 判断参数的物理量

@@ -7,12 +7,13 @@ namespace Common
 {
     /// <summary>
     /// 表达式编译为字节码(*.byte): 逆波兰序的指令, 每条为一个操作码加操作数.
-    /// 0x01 数值(8字节 double), 0x02 变量(2字节 Expression.ValueType), 0x10-0x1D 二元运算, 0x20 取负, 0x21 非, 0xFF 结束
+    /// 0x01 数值(8字节 double), 0x02 变量(2字节 Expression.ValueType), 0x03 二级保护条件(2字节 ExpressionN2Group.type), 0x10-0x1D 二元运算, 0x20 取负, 0x21 非, 0xFF 结束
     /// </summary>
     public class ExpressionFile
     {
         private const byte OP_NUM = 0x01;
         private const byte OP_VAR = 0x02;
+        private const byte OP_N2 = 0x03;
         private const byte OP_NEG = 0x20;
         private const byte OP_NOT = 0x21;
         private const byte OP_END = 0xFF;
@@ -149,6 +150,13 @@ namespace Common
                 }
                 bw.Write(OP_NUM);
                 bw.Write(value);
+                return;
+            }
+            ExpressionN2Group.type n2 = ExpressionN2Group.TextToType(token);
+            if (n2 != ExpressionN2Group.type.None)
+            {
+                bw.Write(OP_N2);
+                bw.Write((ushort)n2);
                 return;
             }
             Expression.ValueType v = Expression.KeyToType(token);

@@ -38,7 +38,8 @@ namespace Common
             PRIRALORLowBat,
             TELLETIA_NEXT_1005,
             TELLETIA_PAVE_OPTIMIZE,
-            TELLETIA_POWER_OPTIMIZE
+            TELLETIA_POWER_OPTIMIZE,
+            CPief
         }
 
         /// <summary>
@@ -270,6 +271,14 @@ namespace Common
             ShowAllChls = false;
             ExportAutoBackup = true;
             HideCtrlStepID = false;
+        }
+
+        /// <summary>
+        /// CPief 模式: 二级保护按 10PPM 的条件组合
+        /// </summary>
+        public static bool IsCPief(StartMode m)
+        {
+            return m == StartMode.CPief;
         }
 
         public static bool IsTelletia(StartMode m)

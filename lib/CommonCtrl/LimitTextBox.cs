@@ -33,6 +33,26 @@ namespace CommonCtrl
         /// </summary>
         public System.Text.Encoding TextEncode { get; set; }
 
+        private string _hintText = "";
+        private ToolTip _hintTip;
+
+        /// <summary>
+        /// 输入提示, 鼠标停在框上时显示
+        /// </summary>
+        public string HintText
+        {
+            get { return _hintText; }
+            set
+            {
+                _hintText = value ?? "";
+                if (_hintTip == null)
+                {
+                    _hintTip = new ToolTip();
+                }
+                _hintTip.SetToolTip(this, _hintText);
+            }
+        }
+
         /// <summary>
         /// 文本是否满足输入类型、范围与正则
         /// </summary>
