@@ -2488,10 +2488,10 @@ namespace Steps
             {
                 switch (cndType)
                 {
-                    case ConditionStep.CndType.dbc:
+                    case ConditionStep.CndType.DBC:
                         ListDBC.Clear();
                         break;
-                    case ConditionStep.CndType.smbus:
+                    case ConditionStep.CndType.SMBUS:
                         ListSmbusCnd.Clear();
                         break;
                     default:
@@ -2516,14 +2516,14 @@ namespace Steps
         {
             try
             {
-                if (e.cndType == ConditionStep.CndType.dbc)
+                if (e.cndType == ConditionStep.CndType.DBC)
                 {
                     foreach (var item in e.ListDBC)
                     {
                         AddDBC(item);
                     }
                 }
-                else if (e.cndType == ConditionStep.CndType.smbus)
+                else if (e.cndType == ConditionStep.CndType.SMBUS)
                 {
                     foreach (var item in e.ListSmbusCnd)
                     {

@@ -513,7 +513,7 @@ namespace Steps
                     OtherValue other = row.Cells[_colOther.Index].Value as OtherValue;
                     if (other != null)
                     {
-                        other.ClearCondition(ConditionStep.CndType.Smbus);
+                        other.ClearCondition(ConditionStep.CndType.SMBUS);
                         row.Cells[_colOther.Index].ToolTipText = other.Text();
                     }
                 }

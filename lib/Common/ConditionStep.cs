@@ -74,6 +74,16 @@ namespace Common
             VH
         }
 
+        /// <summary>
+        /// 条件的来源: 工步参数、DBC 信号、SMBUS 寄存器
+        /// </summary>
+        public enum CndType
+        {
+            STEP,
+            DBC,
+            SMBUS
+        }
+
         public enum jumpType
         {
             None,
