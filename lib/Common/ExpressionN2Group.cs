@@ -79,14 +79,7 @@ namespace Common
 
         public static type TextToType(string text)
         {
-            foreach (type t in Enum.GetValues(typeof(type)))
-            {
-                if (t != type.None && Text(t) == text)
-                {
-                    return t;
-                }
-            }
-            return type.None;
+            return FromText(text, t => Text(t), type.None);
         }
 
         public static string Text(GotoType t)
@@ -96,14 +89,22 @@ namespace Common
 
         public static GotoType TextToGotoType(string text)
         {
-            foreach (GotoType t in Enum.GetValues(typeof(GotoType)))
+            return FromText(text, t => Text(t), GotoType.None);
+        }
+
+        /// <summary>
+        /// 由文字得到枚举值, 不认识为 none
+        /// </summary>
+        private static T FromText<T>(string text, Func<T, string> toText, T none)
+        {
+            foreach (T t in Enum.GetValues(typeof(T)))
             {
-                if (t != GotoType.None && Text(t) == text)
+                if (!t.Equals(none) && toText(t) == text)
                 {
                     return t;
                 }
             }
-            return GotoType.None;
+            return none;
         }
     }
 }
