@@ -10,13 +10,11 @@ namespace Steps.TelletiaProtect.N2Group
     /// <summary>
     /// 二级保护条件的参数窗口: 判定值与持续时间(ms); 确定后 Value 为新的条件
     /// </summary>
-    public class N2GroupParamWnd<T> : Form where T : SecondGroupBase, new()
+    public class N2GroupParamWnd<T> : N2GroupDialog where T : SecondGroupBase, new()
     {
         private readonly LimitTextBox txtValue = new LimitTextBox();
         private readonly LimitTextBox txtTime = new LimitTextBox();
         private T _value = new T();
-
-        public bool EnableEdit { get; set; } = true;
 
         public T Value
         {
@@ -37,17 +35,7 @@ namespace Steps.TelletiaProtect.N2Group
             txtValue.Size = new Size(150, 21);
             txtTime.Location = new Point(90, 42);
             txtTime.Size = new Size(150, 21);
-            Button btnOK = new Button { Text = Resource.ok, Location = new Point(84, 78), Size = new Size(75, 23) };
-            Button btnCancel = new Button { Text = Resource.cancel, Location = new Point(165, 78), Size = new Size(75, 23), DialogResult = DialogResult.Cancel };
-            btnOK.Click += btnOK_Click;
-            Controls.AddRange(new Control[] { lblValue, txtValue, lblTime, txtTime, btnOK, btnCancel });
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
-            ClientSize = new Size(256, 112);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            InitDialog(new Control[] { lblValue, txtValue, lblTime, txtTime }, new Size(256, 112), btnOK_Click);
         }
 
         protected override void OnLoad(EventArgs e)
