@@ -64,7 +64,8 @@ namespace Common
         }
 
         /// <summary>
-        /// 设备的唯一标识: 设备类型 * 10000 + 设备号, 同服务器 SQL 的 dev_uid / 10000 与 dev_uid % 10000
+        /// 设备唯一号: 设备类型 * 10000 + 设备号, 如服务器数据库的 dev_uid (dev_uid / 10000 为类型, dev_uid % 10000 为设备号);
+        /// (类型+1, 0) 即为该类型之后的第一个号
         /// </summary>
         public static uint MakeDevUid(byte devType, int devID)
         {
