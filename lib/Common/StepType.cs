@@ -44,6 +44,16 @@ namespace Common
             type.Rest, type.CCChg, type.CCDChg, type.CVChg, type.Cycle, type.Pause, type.END
         };
 
+        public static type[] NormalStepTypeColleges = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CVChg, type.Cycle, type.Pause, type.END, type.Pulse, type.Slope
+        };
+
+        public static type[] AllStepTypeColleges = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
+            type.CPCVChg, type.CPCVDChg, type.CRChg, type.CRDChg, type.CRCVChg, type.CRCVDChg, type.Cycle, type.Pulse, type.Slope,
+            type.Follow, type.Ctrl, type.SubStep, type.Pause, type.Goto, type.DCR, type.Sim, type.SetVar, type.END
+        };
+
         /// <summary>
         /// 类型的显示文字
         /// </summary>

@@ -21,6 +21,8 @@ namespace Common
         public int F;
         public int Pa;
         public int Length;
+        public int DisplayTime;
+        public int CapRate;
 
         /// <summary>
         /// 各物理量显示的小数位数（文字），空为不限
@@ -37,6 +39,7 @@ namespace Common
         public string RadioF = "";
         public string RadioPa = "";
         public string RadioLength = "";
+        public string RadioCapRate = "";
 
         /// <summary>
         /// 预设单位: Cus1 为 V/A/Ah/Wh/W, Cus2 电流容量能量功率用 mA/mAh/mWh/mW, Cus3 再加电压用 mV
@@ -80,6 +83,8 @@ namespace Common
                 case Unit.type.F: return F;
                 case Unit.type.Pa: return Pa;
                 case Unit.type.Length: return Length;
+                case Unit.type.DisplayTime: return DisplayTime;
+                case Unit.type.CapRate: return CapRate;
                 default: return 0;
             }
         }
@@ -100,6 +105,7 @@ namespace Common
                 case Unit.type.F: return RadioF;
                 case Unit.type.Pa: return RadioPa;
                 case Unit.type.Length: return RadioLength;
+                case Unit.type.CapRate: return RadioCapRate;
                 default: return "";
             }
         }
@@ -221,6 +227,22 @@ namespace Common
             double v;
             double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v);
             return v / Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 基本单位的值换成指定单位的显示文字
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            return Format(ToDisplayValue(value, u), bTrimZero, -1);
+        }
+
+        /// <summary>
+        /// 基本单位的值换成指定单位的值(文字)
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u)
+        {
+            return (value / Unit.GetScale(u)).ToString(CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text.RegularExpressions;
 
 namespace Common
@@ -16,7 +18,38 @@ namespace Common
         }
 
         /// <summary>
-        /// 设备的唯一标识: 设备类型 * 10000 + 设备号, 同服务器 SQL 的 dev_uid / 10000 与 dev_uid % 10000
+        /// 文件是否被其它程序占用(存在且不能独占打开)
+        /// </summary>
+        public static bool IsFileUsed(string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                using (new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 本机当前时区(小时)
+        /// </summary>
+        public static double GetCurrTimeZone()
+        {
+            return TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalHours;
+        }
+
+        /// <summary>
+        /// 设备唯一号: 设备类型 * 10000 + 设备号, 如服务器数据库的 dev_uid (dev_uid / 10000 为类型, dev_uid % 10000 为设备号);
+        /// (类型+1, 0) 即为该类型之后的第一个号
         /// </summary>
         public static uint MakeDevUid(byte devType, int devID)
         {

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Data;
 using Common;
 using Common.Resource;
-using Common.SystemSet;
+using static Common.SystemSet;
 
 namespace JalraVel.Converters
 {
@@ -21,7 +21,7 @@ namespace JalraVel.Converters
 
             switch ((StartMode81)value)
             {
-                case StartMode81.Nomal:
+                case StartMode81.Normal:
                     return Resource.normalMode;
                 case StartMode81.Professional:
                     return Resource.ProfessionalMode;

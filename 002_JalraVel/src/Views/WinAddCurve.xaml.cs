@@ -14,7 +14,6 @@ using WpfControl.Utils;
 using Common.Resource;
 using Microsoft.Win32;
 using WpfCommon;
-using WpfCommon.Common;
 using WpfCommon.Helpers;
 using Common;
 
@@ -224,7 +223,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y1);
+                    ctx.AddYLine(item, YAxisType.YLeft);
                 }
             }
         }
@@ -249,7 +248,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y2);
+                    ctx.AddYLine(item, YAxisType.YRight);
                 }
             }
         }
@@ -274,7 +273,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y3);
+                    ctx.AddYLine(item, YAxisType.YRight1of1);
                 }
             }
         }
@@ -299,7 +298,7 @@ namespace JalraVel.Views
                 foreach (var item in curveAxisModel.AuxCurveParamList)
                 {
                     if (!item.IsChecked) { continue; }
-                    ctx.AddYLine(item, YAxisType.Y4);
+                    ctx.AddYLine(item, YAxisType.YRight2of1);
                 }
             }
         }
