@@ -94,8 +94,6 @@ namespace Common
             /// 时间类的比值, 不作时间格式
             /// </summary>
             Ratio = (type.Time << 4) | 15,
-            Minute = min,
-            VOLT = V,
             Default = Cus1,
             PackData = Cus2,
             UnitPower = Cus3,

@@ -301,7 +301,7 @@ namespace JalraVel.ViewModels
                         {
                             // Indices below Minute appear in both time lists. Minute and above
                             // appear only in the step-edit time list.
-                            if (i < (int)Unit.UnitIndex.Minute)
+                            if (i < (int)Unit.UnitIndex.min)
                             {
                                 this.TimeFormatSource.Add(i);
                             }

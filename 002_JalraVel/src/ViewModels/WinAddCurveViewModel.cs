@@ -709,7 +709,7 @@ namespace JalraVel.ViewModels
             //设定的Q0容量
             Q0 = SelectAdvCurve.CurveParam.Q0.ToString();
             //设定的增量电压间隔
-            DQDVVolInterval = SystemUnit.ToDisplayValueStr(SelectAdvCurve.CurveParam.DqdvVoltInterval, Unit.UnitIndex.VOLT);
+            DQDVVolInterval = SystemUnit.ToDisplayValueStr(SelectAdvCurve.CurveParam.DqdvVoltInterval, Unit.UnitIndex.V);
             //电池模型名称
             BatteryModel = SelectAdvCurve.CurveParam.BatModelName;
         }
@@ -1084,7 +1084,7 @@ namespace JalraVel.ViewModels
                 {
                     // An empty interval leaves the stored interval unchanged. The text is
                     // converted from the display unit to the base volt value.
-                    SelectAdvCurve.CurveParam.DqdvVoltInterval = SystemUnit.ToBaseValue(DQDVVolInterval, Unit.UnitIndex.VOLT);
+                    SelectAdvCurve.CurveParam.DqdvVoltInterval = SystemUnit.ToBaseValue(DQDVVolInterval, Unit.UnitIndex.V);
                 }
 
                 //设定的Q0容量
