@@ -30,5 +30,13 @@ namespace Common
             }
             return DevType.type.undefined;
         }
+
+        /// <summary>
+        /// 标签后缀的映射文字: [Map组号] 序号=文字, 未设为空
+        /// </summary>
+        public static string GetMap(int group, int index)
+        {
+            return IniFile.ReadLocal(FILE, "Map" + group, index.ToString(), "");
+        }
     }
 }

@@ -18,6 +18,22 @@ namespace Common
         }
 
         /// <summary>
+        /// 是否为非负数字(可带小数)
+        /// </summary>
+        public static bool IsUNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 是否为非负整数
+        /// </summary>
+        public static bool IsUInt(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+$");
+        }
+
+        /// <summary>
         /// 文件是否被其它程序占用(存在且不能独占打开)
         /// </summary>
         public static bool IsFileUsed(string fileName)

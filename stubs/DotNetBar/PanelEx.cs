@@ -1,6 +1,5 @@
 // Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
 // the controls derive from the WinForms ones, with only the members the project calls.
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -12,7 +11,7 @@ namespace DevComponents.DotNetBar
     {
         public ItemStyle Style { get; } = new ItemStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
-        public Color CanvasColor { get; set; }
-        public Color DisabledBackColor { get; set; }
+        public System.Drawing.Color CanvasColor { get; set; }
+        public System.Drawing.Color DisabledBackColor { get; set; }
     }
 }
