@@ -7,7 +7,7 @@ namespace FormHost
     /// <summary>
     /// 示例宿主: FormHost.exe 窗口名, 打开该名字的 WinForms 窗口, 窗口关闭或隐藏时退出
     /// </summary>
-    static class Program
+    static partial class Program
     {
         [STAThread]
         static void Main(string[] args)
@@ -19,9 +19,17 @@ namespace FormHost
                 case "NwCaliUI":
                     form = new NwCaliUI.NwCaliUI("BTS Client", SysConfigParam.Language_Tpye.Chinese);
                     break;
+                case "CanDbcEdit":
+                    form = CanDbcEditHost(args.Length > 1 ? args[1] : "");
+                    break;
                 default:
-                    Console.WriteLine("FormHost.exe NwCaliUI");
-                    return;
+                    form = OpenUpgrade(args);
+                    if (form == null)
+                    {
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        return;
+                    }
+                    break;
             }
             form.VisibleChanged += (s, e) =>
             {
@@ -29,6 +37,20 @@ namespace FormHost
                     Application.ExitThread();
             };
             Application.Run(form);
+        }
+
+        /// <summary>
+        /// DBC 编辑窗口: 打开 path 的文件, 宿主的菜单给出保存与另存为
+        /// </summary>
+        static Form CanDbcEditHost(string path)
+        {
+            Steps.CanDbcEdit edit = new Steps.CanDbcEdit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping(), false);
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.save, null, edit.btnSave_Click));
+            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, edit.btnSaveAs_Click));
+            edit.Controls.Add(menu);
+            edit.MainMenuStrip = menu;
+            return edit;
         }
     }
 }

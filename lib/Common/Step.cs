@@ -14,6 +14,12 @@ namespace Common
         public string NominalCapacity = "";
         public string StepFileName = "";
         public List<StepItem> ListStep = new List<StepItem>();
+        /// <summary>
+        /// 工步用到的DBC、SMBus与自定义变量
+        /// </summary>
+        public List<DBC> ListDbc = new List<DBC>();
+        public SMBUS Smbus = new SMBUS();
+        public Grouping CusVarGroup = new Grouping();
 
         /// <summary>
         /// 倍率的基准: 按标称容量(C)、电流(A)、能量(kW、W)各一段, *_OCCUPY 为段尾

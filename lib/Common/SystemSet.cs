@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -16,10 +17,29 @@ namespace Common
             SerialPortMode,
             SPSocketMode,
             CollegeCustomized,
+            比亚迪面料,
+            稳爱标签化成,
+            稳创诺标签化成,
+            闻泰标签化成,
+            弗迪,
             启动模块化调整BMS,
             Auto,
             Quavilor,
-            WX
+            WX,
+            ChgTest,
+            DschgTest,
+            LoopTest,
+            QCStart,
+            LSMB,
+            ValsaRen,
+            MELVOFEN,
+            CATLEAS,
+            SOFT,
+            PRIRALORLowBat,
+            TELLETIA_NEXT_1005,
+            TELLETIA_PAVE_OPTIMIZE,
+            TELLETIA_POWER_OPTIMIZE,
+            CPief
         }
 
         /// <summary>
@@ -44,7 +64,9 @@ namespace Common
         {
             DontCheck,
             Prompt,
-            Control
+            Control,
+            SOLTELIX,
+            PRIRALOR
         }
 
         public enum BarcodeFileType
@@ -121,6 +143,18 @@ namespace Common
         public bool ShowAllChls { get; set; }
         public bool ExportAutoBackup { get; set; }
         public bool HideCtrlStepID { get; set; }
+        /// <summary>
+        /// 备注的组成项: 每项为(备注名, 分隔符)
+        /// </summary>
+        public List<Tuple<string, string>> ListRemark { get; set; } = new List<Tuple<string, string>>();
+        /// <summary>
+        /// 启动时检查电池型号(批号)
+        /// </summary>
+        public bool BatteryTypeCheck { get; set; }
+        /// <summary>
+        /// 可选的电池型号(批号)
+        /// </summary>
+        public List<string> listBatteryType { get; set; } = new List<string>();
         public bool MustSetCutoffCurrWhenCCCVChg { get; set; }
         public bool MustSetCutoffCurrWhenCCCVDCChg { get; set; }
         public bool MustSetCutoffCurrWhenCVDChg { get; set; }
@@ -237,6 +271,47 @@ namespace Common
             ShowAllChls = false;
             ExportAutoBackup = true;
             HideCtrlStepID = false;
+        }
+
+        /// <summary>
+        /// CPief 模式: 二级保护按 10PPM 的条件组合
+        /// </summary>
+        public static bool IsCPief(StartMode m)
+        {
+            return m == StartMode.CPief;
+        }
+
+        public static bool IsTelletia(StartMode m)
+        {
+            return m == StartMode.TELLETIA_NEXT_1005 || m == StartMode.TELLETIA_PAVE_OPTIMIZE || m == StartMode.TELLETIA_POWER_OPTIMIZE;
+        }
+
+        public static bool IsALDETOR(StartMode m)
+        {
+            return m == StartMode.CATLEAS;
+        }
+
+        public static bool IsSoft(StartMode m)
+        {
+            return m == StartMode.SOFT;
+        }
+
+        /// <summary>
+        /// 自动线项目按启动模式名的前缀分组
+        /// </summary>
+        public static bool IsQHAutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("QH");
+        }
+
+        public static bool IsL52AutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("L52");
+        }
+
+        public static bool IsC2AutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("C2");
         }
 
         public static string Text(CustomFileNameType t)

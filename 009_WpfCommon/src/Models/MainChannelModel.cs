@@ -1005,7 +1005,7 @@ namespace WpfCommon.Models
             // When ShowFreeWhenPrt is set, the pause, wait, OCV and buzzer states are also treated
             // as idle, so the end time and idle time are loaded for them too. The idle parameters
             // are loaded before the main ones on every refresh.
-            if (Channel.WorkTypee == WorkType.type.IDLE || (sysConfig.ShowFreeWhenPrt && (Channel.WorkTypee == WorkType.type.PRT ||
+            if (Channel.WorkTypee == WorkType.type.Online || (sysConfig.ShowFreeWhenPrt && (Channel.WorkTypee == WorkType.type.PRT ||
                 Channel.WorkTypee == WorkType.type.PAUSE ||
                 Channel.WorkTypee == WorkType.type.WAIT_PTT ||
                 Channel.WorkTypee == WorkType.type.OCV ||
@@ -1059,7 +1059,7 @@ namespace WpfCommon.Models
 
                 if (DevType.Is9S(Channel.DevType))
                 {
-                    if (Channel.WorkTypee == WorkType.type.IDLE || Channel.WorkTypee == WorkType.type.PRT)
+                    if (Channel.WorkTypee == WorkType.type.Online || Channel.WorkTypee == WorkType.type.PRT)
                     {
                         var endTime = MySqlHelper9.GetEndTime(Channel.SvrIP, Channel.Zwj.Nuid, Channel.RealChlID, Channel.TestID);
                         if (endTime.Year > 1970)
@@ -1431,7 +1431,7 @@ namespace WpfCommon.Models
                     chlCurrRange = Channel.CurrStepRange; //获取当前工步量程
                 }
                 double dRangeCurr = Unit.GetCurrScale(chlCurrRange, Channel.DevType);
-                double dChannelCap = SystemUnit.ToDisplayValue(Channel.Cap / dRangeCurr, Unit.UnitIndex.AH);
+                double dChannelCap = SystemUnit.ToDisplayValue(Channel.Cap / dRangeCurr, Unit.UnitIndex.Ah);
                 double dBatteryMass = 0;
                 // An unparsable or zero mass returns an empty string. In that case the caller's
                 // int.TryParse fails and CapRateInt keeps its previous value.
@@ -1450,10 +1450,10 @@ namespace WpfCommon.Models
                 // threshold. Reordering the enum changes which unit the mass is converted to.
                 if (RateType <= Common.Step.RateType.C_BASE_OCCUPY)
                 {
-                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.MA);
+                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.mA);
                     double dRate = (dChannelCap / dBatteryMass);
 
-                    strRate = sysUnit.ToDisplayValueStr(SystemUnit.ToBaseValue(dRate, Unit.UnitIndex.KA_PER_AH), Unit.type.KA_PER_AH, 1000, true, 0);
+                    strRate = sysUnit.ToDisplayValueStr(SystemUnit.ToBaseValue(dRate, Unit.UnitIndex.KA_PER_AH), Unit.type.CapRate, 1000, true, 0);
                 }
                 else if (RateType <= Common.Step.RateType.A_BASE_OCCUPY)
                 {
@@ -1465,13 +1465,13 @@ namespace WpfCommon.Models
                 }
                 else if (RateType <= Common.Step.RateType.KW_M)
                 {
-                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.WH);
+                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.Wh);
                     double dRate = (dChannelCap / dBatteryMass);
                     strRate = String.Format("{0:f2}", dRate + 0.001);
                 }
                 else if (RateType <= Common.Step.RateType.W_M)
                 {
-                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.KWH);
+                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.kWh);
                     double dRate = (dChannelCap / dBatteryMass);
                     strRate = String.Format("{0:f2}", dRate + 0.001);
                 }

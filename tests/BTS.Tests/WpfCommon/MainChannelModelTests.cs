@@ -36,7 +36,7 @@ namespace BTS.Tests.WpfCommon
                 "chl BTS9S 3 1 1 0 5",
                 "aux BTS9S 3 1 7 2 1",
                 "val dev24_4sV8X_samba 1 1 1 StepType=CCChg Volt=3.65 Curr=1500 Cap=1200 ChgCurrRange=6000",
-                "val BTS9S 3 1 1 IsRunning=False WorkTypee=IDLE RealChlID=1 ListRtValue9=3600,4.125",
+                "val BTS9S 3 1 1 IsRunning=False WorkTypee=Online RealChlID=1 ListRtValue9=3600,4.125",
             });
             _server.Load(_dataFile);
             _server.Start();
@@ -127,7 +127,7 @@ namespace BTS.Tests.WpfCommon
             model.RefreshData(DisplayItemType.List, visible);
 
             Assert.True(model.IsIdleStatus);
-            Assert.Equal(WorkType.Text(WorkType.type.IDLE), model.Status);
+            Assert.Equal(WorkType.Text(WorkType.type.Online), model.Status);
             Assert.Equal("2024.03.01 10:00:00", model.EndTime);
             Assert.Equal("2024.03.01", model.EndDate);
             Assert.Equal(2, chl.ChlRtParam9.Count);
