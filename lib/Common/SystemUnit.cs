@@ -230,10 +230,14 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的显示文字
+        /// 基本单位的值换成指定单位的显示文字; 时:分:秒 格式的单位把值当作毫秒数
         /// </summary>
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
         {
+            if (u == Unit.UnitIndex.eHourMinSecond)
+            {
+                return SetTimeDispaly(value, true, true);
+            }
             return Format(ToDisplayValue(value, u), bTrimZero, -1);
         }
 
@@ -289,18 +293,6 @@ namespace Common
                 return value;
             }
             return ToBaseValue(value, u).ToString("R", CultureInfo.CurrentCulture);
-        }
-
-        /// <summary>
-        /// 基本单位的值显示为指定单位的文字; 时:分:秒 格式的单位把值当作毫秒数
-        /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
-        {
-            if (u == Unit.UnitIndex.eHourMinSecond)
-            {
-                return SetTimeDispaly(value, true, true);
-            }
-            return Format(value / Unit.GetScale(u), bTrimZero, -1);
         }
 
         private static string Format(double v, bool bTrimZero, int decimals)

@@ -173,6 +173,8 @@ namespace Common
             switch (u)
             {
                 case UnitIndex.None: return "";
+                case UnitIndex.min: return "min";
+                case UnitIndex.V: return "V";
                 case UnitIndex.StepS: return "s";
                 case UnitIndex.StepMin: return "min";
                 case UnitIndex.StepH: return "h";
