@@ -11,6 +11,8 @@ namespace DevComponents.DotNetBar
     {
         public StringAlignment Alignment { get; set; }
         public int GradientAngle { get; set; }
+        public eBorderType Border { get; set; }
+        public Font Font { get; set; }
         public ColorEx BackColor { get; } = new ColorEx();
         public ColorEx BackColor1 { get; } = new ColorEx();
         public ColorEx BackColor2 { get; } = new ColorEx();

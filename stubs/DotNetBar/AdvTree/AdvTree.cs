@@ -1,0 +1,71 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.AdvTree
+{
+    /// <summary>
+    /// 带勾选框的树：勾选单选节点时取消同级其他单选节点，勾选与选中改变时引发 AfterCheck、AfterNodeSelect
+    /// </summary>
+    public class AdvTree : TreeView
+    {
+        public AdvTree()
+        {
+            CheckBoxes = true;
+            HideSelection = false;
+        }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public ElementStyle CellStyleDefault { get; set; }
+        public ElementStyle NodeStyle { get; set; }
+        public ElementStyle NodeStyleMouseOver { get; set; }
+        public ElementStyle NodeStyleSelected { get; set; }
+        public List<ElementStyle> Styles { get; } = new List<ElementStyle>();
+        public NodeConnector NodesConnector { get; set; }
+        public bool AllowExternalDrop { get; set; }
+        public bool DragDropEnabled { get; set; }
+        public int ExpandWidth { get; set; }
+        public bool MultiSelect { get; set; }
+        public bool SelectionBox { get; set; }
+        public eSelectionStyle SelectionBoxStyle { get; set; }
+
+        public new event AdvTreeCellEventHandler AfterCheck;
+        public event AdvTreeNodeEventHandler AfterNodeSelect;
+
+        /// <summary>
+        /// 选中的第一级节点的序号，没有为 -1
+        /// </summary>
+        public int SelectedIndex
+        {
+            get { return SelectedNode == null ? -1 : Nodes.IndexOf(SelectedNode); }
+            set { SelectedNode = value >= 0 && value < Nodes.Count ? Nodes[value] : null; }
+        }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            Node node = e.Node as Node;
+            if (node != null && node.Checked && node.CheckBoxStyle == eCheckBoxStyle.RadioButton)
+            {
+                TreeNodeCollection siblings = node.Parent == null ? Nodes : node.Parent.Nodes;
+                foreach (TreeNode other in siblings)
+                {
+                    Node n = other as Node;
+                    if (n != null && n != node && n.Checked && n.CheckBoxStyle == eCheckBoxStyle.RadioButton)
+                    {
+                        n.Checked = false;
+                    }
+                }
+            }
+            AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(e.Action, node));
+        }
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            base.OnAfterSelect(e);
+            AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(e.Action, e.Node as Node));
+        }
+    }
+}

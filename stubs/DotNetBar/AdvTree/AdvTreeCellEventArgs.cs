@@ -1,0 +1,24 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+using System;
+using System.Windows.Forms;
+
+namespace DevComponents.AdvTree
+{
+    public delegate void AdvTreeCellEventHandler(object sender, AdvTreeCellEventArgs e);
+
+    /// <summary>
+    /// 节点的勾选改变
+    /// </summary>
+    public class AdvTreeCellEventArgs : EventArgs
+    {
+        public TreeViewAction Action { get; private set; }
+        public Node Node { get; private set; }
+
+        public AdvTreeCellEventArgs(TreeViewAction action, Node node)
+        {
+            Action = action;
+            Node = node;
+        }
+    }
+}

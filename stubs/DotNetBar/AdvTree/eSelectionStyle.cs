@@ -1,0 +1,11 @@
+// Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
+// the controls derive from the WinForms ones, with only the members the project calls.
+namespace DevComponents.AdvTree
+{
+    public enum eSelectionStyle
+    {
+        HighlightCells,
+        FullRowSelect,
+        NodeMarker,
+    }
+}
