@@ -62,18 +62,25 @@ namespace Common
         }
 
         /// <summary>
-        /// 跟随信号可用的单位; bLower 为真时为小写
+        /// 跟随信号可用的单位
+        /// </summary>
+        private static Unit.UnitIndex[] SignalUnits(FollowType t)
+        {
+            switch (t)
+            {
+                case FollowType.CurrFollow: return new[] { Unit.UnitIndex.A, Unit.UnitIndex.mA };
+                case FollowType.PowerFollow: return new[] { Unit.UnitIndex.W, Unit.UnitIndex.mW, Unit.UnitIndex.kW };
+                case FollowType.VoltFollow: return new[] { Unit.UnitIndex.V, Unit.UnitIndex.mV };
+                default: return new Unit.UnitIndex[0];
+            }
+        }
+
+        /// <summary>
+        /// 跟随信号可用的单位文字; bLower 为真时为小写
         /// </summary>
         public static List<string> GetUnitStr(FollowType t, bool bLower)
         {
-            List<Unit.UnitIndex> list = new List<Unit.UnitIndex>();
-            switch (t)
-            {
-                case FollowType.CurrFollow: list.AddRange(new[] { Unit.UnitIndex.A, Unit.UnitIndex.mA }); break;
-                case FollowType.PowerFollow: list.AddRange(new[] { Unit.UnitIndex.W, Unit.UnitIndex.mW, Unit.UnitIndex.kW }); break;
-                case FollowType.VoltFollow: list.AddRange(new[] { Unit.UnitIndex.V, Unit.UnitIndex.mV }); break;
-            }
-            return list.Select(u => bLower ? Unit.Text(u).ToLower() : Unit.Text(u)).ToList();
+            return SignalUnits(t).Select(u => bLower ? Unit.Text(u).ToLower() : Unit.Text(u)).ToList();
         }
 
         /// <summary>
@@ -111,14 +118,14 @@ namespace Common
         /// </summary>
         public void SetUnitIndex(FollowStepItem item, FollowType t)
         {
-            int index = GetUnitStr(t, true).IndexOf((item.SigUnit ?? "").ToLower());
-            switch (t)
+            string unit = (item.SigUnit ?? string.Empty).ToLower();
+            if (t == FollowType.CurrFollow && unit == "ua")
             {
-                case FollowType.CurrFollow: item.UnitIndex = index < 0 ? (item.SigUnit ?? "").ToLower() == "ua" ? Unit.UnitIndex.uA : Unit.UnitIndex.None : new[] { Unit.UnitIndex.A, Unit.UnitIndex.mA }[index]; break;
-                case FollowType.PowerFollow: item.UnitIndex = index < 0 ? Unit.UnitIndex.None : new[] { Unit.UnitIndex.W, Unit.UnitIndex.mW, Unit.UnitIndex.kW }[index]; break;
-                case FollowType.VoltFollow: item.UnitIndex = index < 0 ? Unit.UnitIndex.None : new[] { Unit.UnitIndex.V, Unit.UnitIndex.mV }[index]; break;
-                default: item.UnitIndex = Unit.UnitIndex.None; break;
+                // 电流信号也可以是 uA（跟随工步窗口的检查同样放行）
+                item.UnitIndex = Unit.UnitIndex.uA;
+                return;
             }
+            item.UnitIndex = SignalUnits(t).FirstOrDefault(u => Unit.Text(u).ToLower() == unit);
         }
 
         /// <summary>
