@@ -1,6 +1,5 @@
 // Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
 // the controls derive from the WinForms ones, with only the members the project calls.
-using System;
 using System.Windows.Forms;
 
 namespace DevComponents.AdvTree
@@ -10,15 +9,10 @@ namespace DevComponents.AdvTree
     /// <summary>
     /// 节点的勾选改变
     /// </summary>
-    public class AdvTreeCellEventArgs : EventArgs
+    public class AdvTreeCellEventArgs : AdvTreeNodeEventArgs
     {
-        public TreeViewAction Action { get; private set; }
-        public Node Node { get; private set; }
-
-        public AdvTreeCellEventArgs(TreeViewAction action, Node node)
+        public AdvTreeCellEventArgs(TreeViewAction action, Node node) : base(action, node)
         {
-            Action = action;
-            Node = node;
         }
     }
 }
