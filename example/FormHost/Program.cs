@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Common;
 
@@ -22,8 +24,13 @@ namespace FormHost
                 case "CanDbcEdit":
                     form = CanDbcEditHost(args.Length > 1 ? args[1] : "");
                     break;
+                case "BusIndexMapWnd":
+                    form = BusIndexMapHost(args.Length > 1 ? args[1] : "127.0.0.1");
+                    if (form == null)
+                        return;
+                    break;
                 default:
-                    Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc]");
+                    Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP]");
                     return;
             }
             form.VisibleChanged += (s, e) =>
@@ -46,6 +53,29 @@ namespace FormHost
             edit.Controls.Add(menu);
             edit.MainMenuStrip = menu;
             return edit;
+        }
+
+        /// <summary>
+        /// 总线序号映射窗口: 数据库登录如主程序(App.InitMySql), 连上服务器, 取它的第一台设备
+        /// </summary>
+        static Form BusIndexMapHost(string svrIP)
+        {
+            MySqlHelper.DbName = "bts63";
+            MySqlHelper.UserName = "BtsClient";
+            MySqlHelper.Pwd = "<DB_PASSWORD>";
+            Network.Client client = new Network.Client(svrIP, null, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.Chinese);
+            for (int i = 0; i < 50 && client.LookForAllDev().Count == 0; i++)
+                Thread.Sleep(100);
+            Device dev = client.LookForAllDev().FirstOrDefault();
+            if (dev == null)
+            {
+                Console.WriteLine("服务器 " + svrIP + " 没有设备");
+                return null;
+            }
+            Steps.BusIndexMapWnd wnd = new Steps.BusIndexMapWnd(client);
+            wnd.SvrIP = svrIP;
+            wnd.DevUid = ValueValidate.MakeDevUid((byte)dev.DevType, dev.DevID);
+            return wnd;
         }
     }
 }
