@@ -29,7 +29,7 @@ namespace BTS.Tests
             {
                 _lock = new MySqlData::MySql.Data.MySqlClient.MySqlConnection("server=" + SvrIP + ";user id=" + MySqlHelper.UserName + ";password=" + MySqlHelper.Pwd + ";SslMode=None");
                 _lock.Open();
-                new MySqlData::MySql.Data.MySqlClient.MySqlCommand("SELECT GET_LOCK('bts63-tests', 900)", _lock).ExecuteScalar();
+                new MySqlData::MySql.Data.MySqlClient.MySqlCommand("SELECT GET_LOCK('bts63-tests', 900)", _lock) { CommandTimeout = 0 }.ExecuteScalar();
             }
             DataView dv = MySqlHelper.Execute(SvrIP, "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_SCHEMA = DATABASE()");
             for (int i = 0; i < dv.Count; i++)
