@@ -36,6 +36,10 @@ namespace Common
             Vacuum,
             pressChangeKpa,
             Voc,
+            DisplayTime,
+            CapRate,
+            MAXListNumber,
+            Refint,
         }
 
         public enum UnitIndex
@@ -70,6 +74,15 @@ namespace Common
             Cus1 = 0x1000,
             Cus2,
             Cus3,
+            /// <summary>
+            /// 时间类的比值, 不作时间格式
+            /// </summary>
+            Ratio = (type.Time << 4) | 15,
+            Minute = min,
+            VOLT = V,
+            Default = Cus1,
+            PackData = Cus2,
+            UnitPower = Cus3,
         }
 
         public static type TypeOf(UnitIndex u)
@@ -88,7 +101,7 @@ namespace Common
         /// <summary>
         /// 电流量程: 量程值以mA保存, 返回A
         /// </summary>
-        public static float GetCurrRange(int range)
+        public static float GetCurrRange(float range)
         {
             return range / 1000f;
         }
