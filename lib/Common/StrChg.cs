@@ -1,4 +1,8 @@
 using System.Globalization;
+<<<<<<< HEAD
+=======
+using System.Linq;
+>>>>>>> p008
 using System.Text;
 
 namespace Common
@@ -9,6 +13,35 @@ namespace Common
     public class StrChg
     {
         /// <summary>
+<<<<<<< HEAD
+=======
+        /// 十六进制文字转为数值（可带 0x 前缀与空格），不是十六进制时为 0
+        /// </summary>
+        public static uint HexStrToUInt(string str)
+        {
+            string hex = (str ?? "").Replace(" ", "");
+            if (hex.StartsWith("0x") || hex.StartsWith("0X"))
+            {
+                hex = hex.Substring(2);
+            }
+            uint value;
+            return uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// 字节串的十六进制文本, bSpace时字节之间加空格
+        /// </summary>
+        public static string BufToStr16(byte[] buf, bool bSpace = true)
+        {
+            if (buf == null)
+            {
+                return string.Empty;
+            }
+            return string.Join(bSpace ? " " : string.Empty, buf.Select(b => b.ToString("X2")));
+        }
+
+        /// <summary>
+>>>>>>> p008
         /// 用户输入放进 SQL 的 like '%...%' 前转义: 反斜杠、单引号, 以及 like 的通配符 % 和 _ 都按原字符匹配
         /// </summary>
         public static string ChgSymbol(string str)
@@ -42,6 +75,7 @@ namespace Common
                 return str;
             }
             return Encoding.GetEncoding(936).GetString(Encoding.GetEncoding(28591).GetBytes(str));
+<<<<<<< HEAD
         }
 
         /// <summary>
@@ -56,6 +90,8 @@ namespace Common
             }
             uint value;
             return uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
+=======
+>>>>>>> p008
         }
     }
 }

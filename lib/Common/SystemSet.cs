@@ -16,6 +16,7 @@ namespace Common
             SerialPortMode,
             SPSocketMode,
             CollegeCustomized,
+<<<<<<< HEAD
             Auto,
             Quavilor,
             WX
@@ -51,6 +52,9 @@ namespace Common
             Excel,
             CSV,
             Text
+=======
+            启动模块化调整BMS
+>>>>>>> p008
         }
 
         public enum StartMode81

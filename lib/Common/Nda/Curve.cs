@@ -54,6 +54,7 @@ namespace Common.Nda
             ManualContrast,
             WorkContrast,
             BaseContrast,
+<<<<<<< HEAD
             ChargeCapCalc,
             CustomVar,
             DiffCap,
@@ -71,6 +72,19 @@ namespace Common.Nda
             _Bit_7_,
             _Bit_8_,
             _Bit_9_,
+=======
+            日志编号,
+            日志索引,
+            内部充电电能低位,
+            内部放电电能低位,
+            日志_充电电能_低位,
+            日志_放电电能_低位,
+            日志_电压,
+            日志_电流,
+            日志_工步类型,
+            日志_充电容量,
+            日志_放电容量,
+>>>>>>> p008
 
             DataArray_Aux = 100000,
             DataArray_DBC = 200000,
