@@ -138,12 +138,12 @@ namespace DorveMex.BLL
                 }
                  req.data = reqData;
                 
-                // The caller's list is emptied before the post. On a 401 the recursive call
-                // therefore receives an empty list, and listOutPutData[0] throws inside that
-                // call's catch.
+                // The caller's list is emptied before the post; a copy is kept for the resend
+                // after a new login on a 401.
+                List<KBValue> listRetry = new List<KBValue>(listOutPutData);
                 listOutPutData.Clear();
                 var jsonText = JsonConvert.SerializeObject(req);
-                string url = @"https://api.calibration.example/calibration/api/Calibration/sample_kb";
+                string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
                 LogNC.LogHit(string.Format("上传KB值接口:{0}\n上传参数为:{1}", url, jsonText));
                 var client = new RestClient(url);
                 // A timeout of -1 means no timeout, so a hung service blocks this worker thread
@@ -167,9 +167,8 @@ namespace DorveMex.BLL
                         _logInfo.SendTip(Leaver.LOG, str);
                         return false;
                     }
-                    // The retry receives the already-cleared list, and this path does not save the
-                    // JSON to the failed-upload cache.
-                    if (!KBValue_Upload(listOutPutData)) return false;
+                    // This path does not save the JSON to the failed-upload cache.
+                    if (!KBValue_Upload(listRetry)) return false;
                         
                     
                 }
@@ -292,7 +291,7 @@ namespace DorveMex.BLL
                                     _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliKBDataDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedKBData");
                                     foreach (string reqJson in _listUpFailedKBDataTmp)
                                     {
-                                        string url = @"https://api.calibration.example/calibration/api/Calibration/sample_kb";
+                                        string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
                                         LogNC.LogHit(string.Format("上传离线KB值接口:{0}\n上传参数为:{1}", url, reqJson));
                                         var client = new RestClient(url);
                                         client.Timeout = -1;
