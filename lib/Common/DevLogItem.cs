@@ -1,17 +1,3 @@
-<<<<<<< HEAD
-namespace Common
-{
-    /// <summary>
-    /// 设备日志码的说明和报警等级
-    /// </summary>
-    public class DevLogItem
-    {
-        public int LogCode { get; set; }
-        public string PrtCh { get; set; }
-        public string PrtChTW { get; set; }
-        public string PrtEn { get; set; }
-        public int FireRating { get; set; }
-=======
 using System;
 
 namespace Common
@@ -31,6 +17,22 @@ namespace Common
         }
 
         public LogLeaver LogLeaverr { get; set; }
+
+        /// <summary>
+        /// 日志编号
+        /// </summary>
+        public int LogCode { get; set; }
+
+        /// <summary>
+        /// 报警(消防)等级
+        /// </summary>
+        public int FireRating { get; set; }
+
+        public string PrtCh => TextCn;
+
+        public string PrtChTW => TextCn;
+
+        public string PrtEn => TextEn;
 
         /// <summary>
         /// 中文文字
@@ -72,6 +74,5 @@ namespace Common
         {
             return bShowValue ? Format(lang, cEng, dEng, volt, curr) : Format(lang);
         }
->>>>>>> p008
     }
 }

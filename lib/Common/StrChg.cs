@@ -1,8 +1,5 @@
 using System.Globalization;
-<<<<<<< HEAD
-=======
 using System.Linq;
->>>>>>> p008
 using System.Text;
 
 namespace Common
@@ -13,8 +10,6 @@ namespace Common
     public class StrChg
     {
         /// <summary>
-<<<<<<< HEAD
-=======
         /// 十六进制文字转为数值（可带 0x 前缀与空格），不是十六进制时为 0
         /// </summary>
         public static uint HexStrToUInt(string str)
@@ -41,7 +36,6 @@ namespace Common
         }
 
         /// <summary>
->>>>>>> p008
         /// 用户输入放进 SQL 的 like '%...%' 前转义: 反斜杠、单引号, 以及 like 的通配符 % 和 _ 都按原字符匹配
         /// </summary>
         public static string ChgSymbol(string str)
@@ -75,23 +69,6 @@ namespace Common
                 return str;
             }
             return Encoding.GetEncoding(936).GetString(Encoding.GetEncoding(28591).GetBytes(str));
-<<<<<<< HEAD
-        }
-
-        /// <summary>
-        /// 十六进制文字转为数值（可带 0x 前缀与空格），不是十六进制时为 0
-        /// </summary>
-        public static uint HexStrToUInt(string str)
-        {
-            string hex = (str ?? "").Replace(" ", "");
-            if (hex.StartsWith("0x") || hex.StartsWith("0X"))
-            {
-                hex = hex.Substring(2);
-            }
-            uint value;
-            return uint.TryParse(hex, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : 0;
-=======
->>>>>>> p008
         }
     }
 }

@@ -16,10 +16,10 @@ namespace Common
             SerialPortMode,
             SPSocketMode,
             CollegeCustomized,
-<<<<<<< HEAD
             Auto,
             Quavilor,
-            WX
+            WX,
+            启动模块化调整BMS
         }
 
         /// <summary>
@@ -52,9 +52,6 @@ namespace Common
             Excel,
             CSV,
             Text
-=======
-            启动模块化调整BMS
->>>>>>> p008
         }
 
         public enum StartMode81

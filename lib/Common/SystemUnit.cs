@@ -230,18 +230,11 @@ namespace Common
         }
 
         /// <summary>
-<<<<<<< HEAD
         /// 基本单位的值换成指定单位的值(文字)
         /// </summary>
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u)
         {
             return (value / Unit.GetScale(u)).ToString(CultureInfo.CurrentCulture);
-=======
-        /// 基本单位的值换成指定单位的值
-        /// </summary>
-        public static double ToDisplayValue(double value, Unit.UnitIndex u)
-        {
-            return value / Unit.GetScale(u);
         }
 
         /// <summary>
@@ -250,7 +243,6 @@ namespace Common
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
         {
             return Format(ToDisplayValue(value, u), bTrimZero, -1);
->>>>>>> p008
         }
 
         /// <summary>

@@ -54,7 +54,6 @@ namespace Common.Nda
             ManualContrast,
             WorkContrast,
             BaseContrast,
-<<<<<<< HEAD
             ChargeCapCalc,
             CustomVar,
             DiffCap,
@@ -72,7 +71,6 @@ namespace Common.Nda
             _Bit_7_,
             _Bit_8_,
             _Bit_9_,
-=======
             日志编号,
             日志索引,
             内部充电电能低位,
@@ -84,7 +82,6 @@ namespace Common.Nda
             日志_工步类型,
             日志_充电容量,
             日志_放电容量,
->>>>>>> p008
 
             DataArray_Aux = 100000,
             DataArray_DBC = 200000,

@@ -26,8 +26,6 @@ namespace Common.Nda
         /// 文件含有的辅助通道
         /// </summary>
         List<AuxDataTypeItem> ListAuxItem { get; }
-<<<<<<< HEAD
-=======
 
         /// <summary>
         /// 记录条数; nAuxID, nType 都为 0 时是主通道的记录
@@ -38,6 +36,5 @@ namespace Common.Nda
         /// 读出全部日志, 按各曲线的数据项(日志编号, 序号, 时间...)填入各自的 ListData
         /// </summary>
         void GetAllLogDataEx(List<CurveDatas> listCurveData);
->>>>>>> p008
     }
 }
