@@ -29,6 +29,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 中位机升级文件的解压目录
+        /// </summary>
+        public static string ZwjUpgradeTempDir()
+        {
+            return Path.Combine(ExePath(), "UpZwjTemp");
+        }
+
+        /// <summary>
         /// 系统配置目录
         /// </summary>
         public static string ConfigDir()

@@ -204,6 +204,9 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// 自动线启动模式
+        /// </summary>
         public static bool IsAutoLineStartMode(StartMode mode)
         {
             return mode == StartMode.Auto;

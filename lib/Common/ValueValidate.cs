@@ -51,7 +51,7 @@ namespace Common
         /// 设备唯一号: 设备类型 * 10000 + 设备号, 如服务器数据库的 dev_uid (dev_uid / 10000 为类型, dev_uid % 10000 为设备号);
         /// (类型+1, 0) 即为该类型之后的第一个号
         /// </summary>
-        public static uint MakeDevUid(byte devType, int devID)
+        public static uint MakeDevUid(byte devType, long devID)
         {
             return (uint)(devType * 10000 + devID);
         }
@@ -64,6 +64,14 @@ namespace Common
         public static ushort GetDevIDFromDevUid(uint devUid)
         {
             return (ushort)(devUid % 10000);
+        }
+
+        /// <summary>
+        /// 低字节与高字节组成的16位数
+        /// </summary>
+        public static ushort MakeUint16(byte btLow, byte btHigh)
+        {
+            return (ushort)(btLow | (btHigh << 8));
         }
     }
 }

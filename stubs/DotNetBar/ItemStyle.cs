@@ -16,5 +16,6 @@ namespace DevComponents.DotNetBar
         public ColorEx BackColor2 { get; } = new ColorEx();
         public ColorEx ForeColor { get; } = new ColorEx();
         public ColorEx BorderColor { get; } = new ColorEx();
+        public eBorderType Border { get; set; }
     }
 }
