@@ -95,7 +95,7 @@ namespace WpfBTS
         // Base start-up runs only on the path that opens the client, not when this copy shuts
         // down.
         base.OnStartup(e);
-				RuntimeData.StartType = WinStartType.Normal;
+				RuntimeData.StartType = WinStartType.BTS_Client;
 
 				System.Windows.Forms.Application.EnableVisualStyles();
 				// Removing each handler before adding it keeps it registered only once.

@@ -33,6 +33,11 @@ namespace Upgrade
             reserve = 5,//预约状态
             reserveWait,//预约等待状态
             reserveFinish = 8,//预约完成状态
+            Smooth1230X,//1.2.30.X 平滑升级
+            OprUpdateVer,//以下为打开窗体时定下的操作: 升级到指定版本
+            OprCurrUpgradeVer,//升级到当前升级包的版本
+            OprZwjVer,//设置服务器当前的中位机文件版本
+            OprUpdateTask,//升级到指定版本的任务已开始
         };
 
         //开始线程                                             

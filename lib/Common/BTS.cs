@@ -67,6 +67,11 @@ namespace Common
             return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
         }
 
+        public static ulong ToUInt64(double value)
+        {
+            return (ulong)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
         public static bool IsZero(double value)
         {
             return Math.Abs(value) < 1e-7;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Common
 {
@@ -41,5 +42,17 @@ namespace Common
         /// 以本通道为首的并联通道
         /// </summary>
         public List<Channel> ParallChls { get; set; } = new List<Channel>();
+        /// <summary>
+        /// 映射到本通道的辅助通道
+        /// </summary>
+        public List<Channel> ListAuxChl { get; set; } = new List<Channel>();
+
+        /// <summary>
+        /// 本通道显示的辅助数据名称: 每个映射来的辅助通道一项
+        /// </summary>
+        public List<string> GetAuxDataList(SystemSet.StartMode mode, bool bShowDbcComment)
+        {
+            return ListAuxChl.Select(aux => Resource.Resource.auxChannel + aux.ChlID).ToList();
+        }
     }
 }

@@ -13,7 +13,11 @@ namespace Common
             记录 = 0,
             提示,
             警告,
-            错误
+            错误,
+            LOG_INFO = 记录,
+            LOG_DEBUG = 提示,
+            LOG_WARNING = 警告,
+            LOG_ERROR = 错误
         }
 
         public LogLeaver LogLeaverr { get; set; }

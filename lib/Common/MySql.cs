@@ -177,6 +177,60 @@ namespace Common
         }
 
         /// <summary>
+        /// 迁移到本通道本测试之前的各段 (由近到远): 原通道(带测试号)和该段的记录数
+        /// </summary>
+        public static List<Tuple<Channel, uint>> GetMoveChl(Channel chl, uint testID)
+        {
+            List<Tuple<Channel, uint>> list = new List<Tuple<Channel, uint>>();
+            byte devType = (byte)chl.DevType;
+            int devID = chl.DevID;
+            int unitID = chl.UnitID;
+            int chlID = chl.ChlID;
+            while (list.Count < 1000)
+            {
+                DataView dv = MySqlHelper.Execute(chl.SvrIP, "select * from h_bts_step_move where move_dev_uid = @dev_uid and move_unit_id = @unit_id and move_chl_id = @chl_id and move_test_id = @test_id",
+                    true, ChlParams(devType, devID, unitID, chlID, testID));
+                if (dv == null || dv.Count <= 0)
+                {
+                    break;
+                }
+                uint devUid = Sql.ParseUInt32(dv, 0, "dev_uid");
+                devType = ValueValidate.GetDevTypeFromDevUid(devUid);
+                devID = ValueValidate.GetDevIDFromDevUid(devUid);
+                unitID = Sql.ParseByte(dv, 0, "unit_id");
+                chlID = Sql.ParseInt32(dv, 0, "chl_id");
+                testID = Sql.ParseUInt32(dv, 0, "test_id");
+                Channel from = new Channel { SvrIP = chl.SvrIP, DevType = (DevType.type)devType, DevID = (ushort)devID, UnitID = (byte)unitID, ChlID = chlID, TestID = testID };
+                DataView test = GetTestRow(chl.SvrIP, devType, devID, unitID, chlID, testID);
+                list.Add(new Tuple<Channel, uint>(from, test == null ? 0 : Sql.ParseUInt32(test, 0, "rec_num")));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 测试时映射到该通道的辅助通道(h_bts612_chlmap, 当前测试查 bts612_chlmap)
+        /// </summary>
+        public static List<Channel> GetAuxChls(string svrIP, Channel chl, uint testID)
+        {
+            MySqlParameter[] param = ChlParams((byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, testID);
+            DataView dv = MySqlHelper.Execute(svrIP, "select * from h_bts612_chlmap where dev_uid = @dev_uid and unit_id = @unit_id and chl_map_id = @chl_id and test_id = @test_id and aux_chl_map_id > 0", true, param);
+            if (dv == null || dv.Count == 0)
+            {
+                dv = MySqlHelper.Execute(svrIP, "select * from bts612_chlmap where dev_uid = @dev_uid and unit_id = @unit_id and chl_map_id = @chl_id and aux_chl_map_id > 0", true, param);
+            }
+            List<Channel> list = new List<Channel>();
+            for (int i = 0; dv != null && i < dv.Count; i++)
+            {
+                list.Add(new Channel
+                {
+                    SvrIP = svrIP, DevType = chl.DevType, DevID = chl.DevID, UnitID = chl.UnitID, IsAux = true, AuxMapChlID = chl.ChlID,
+                    ChlID = Sql.ParseInt32(dv, i, "aux_chl_map_id"), RealChlID = Sql.ParseInt32(dv, i, "real_chl_id"), TestID = testID
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
         /// 测试的工步修改次数
         /// </summary>
         public static int GetModifyCount(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)

@@ -148,6 +148,25 @@ namespace Common
         public List<BottomStatusType> BottomStatusList { get; set; } = new List<BottomStatusType>();
 
         /// <summary>
+        /// 服务器列表("ip" 或 "ip:port")与各服务器的备注(键为 "ip:port")
+        /// </summary>
+        public List<string> AllSvrList { get; set; } = new List<string>();
+        public Dictionary<string, string> DicSvrRemark { get; set; } = new Dictionary<string, string>();
+
+        /// <summary>
+        /// 通道格子: 宽度(%), 大/小格子和测试结束后显示的项, 悬浮提示项, 隐藏的辅助通道数据, 大格子默认隐藏辅助数据, DBC 数据显示注释
+        /// </summary>
+        public int BatterySize { get; set; } = 100;
+        public List<ChlViewDisplay.ChlViewDisplayType> ListLargeChlViewDisplay { get; set; } = new List<ChlViewDisplay.ChlViewDisplayType>();
+        public List<ChlViewDisplay.ChlViewDisplayType> ListSmallChlViewDisplay { get; set; } = new List<ChlViewDisplay.ChlViewDisplayType>();
+        public List<ChlViewDisplay.ChlViewDisplayType> ListBigFinishViewDisplay { get; set; } = new List<ChlViewDisplay.ChlViewDisplayType>();
+        public List<SuspendedTip.SuspendedTipType> ListSuspendedType { get; set; } = new List<SuspendedTip.SuspendedTipType>();
+        public List<string> ListHideLargeAuxParam { get; set; } = new List<string>();
+        public List<string> ListHideSmallAuxParam { get; set; } = new List<string>();
+        public bool HideAuxDefaultInLarge { get; set; }
+        public bool AuxDBCShowCommentInLarge { get; set; }
+
+        /// <summary>
         /// 默认值
         /// </summary>
         public void Init()
@@ -168,6 +187,8 @@ namespace Common
             {
                 BottomStatusType.Notice, BottomStatusType.Error, BottomStatusType.Fan, BottomStatusType.Download
             };
+            AllSvrList = new List<string>() { "127.0.0.1" };
+            DicSvrRemark = new Dictionary<string, string>();
         }
 
         private static JsonSerializerSettings JsonSettings()

@@ -1,17 +1,17 @@
 namespace Common
 {
     /// <summary>
-    /// 工步的工作类型
+    /// 通道的工作状态
     /// </summary>
     public class WorkType
     {
         public enum type
         {
-            Invalid = 0,
             /// <summary>
             /// 在线空闲, 没有测试
             /// </summary>
             Online,
+            Invalid,
         }
 
         /// <summary>

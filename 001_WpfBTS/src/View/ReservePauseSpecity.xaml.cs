@@ -36,8 +36,8 @@ namespace WpfBTS.View
         private List<string> _listStepID;
         public string StepText { get { return _stepText; } set { if (string.Equals(_stepText, value)) { return; } _stepText = value; RaisePropertyChanged(PropertyChangedArgsCache.ReserveValue); RaisePropertyChanged(PropertyChangedArgsCache.StepText); } }
         private string _stepText;
-        public DevType.DeviceType2 DevTypee { get { return _devType; } set { if (_devType == value) { return; } _devType = value; RaisePropertyChanged(PropertyChangedArgsCache.DevTypee); } }
-        private DevType.DeviceType2 _devType;
+        public DevType.type DevTypee { get { return _devType; } set { if (_devType == value) { return; } _devType = value; RaisePropertyChanged(PropertyChangedArgsCache.DevTypee); } }
+        private DevType.type _devType;
         public bool IsEdit { get { return _isEdit; } set { if (_isEdit == value) { return; } _isEdit = value; RaisePropertyChanged(PropertyChangedArgsCache.IsEdit); } }
         private bool _isEdit;
         /// <summary>
@@ -132,7 +132,7 @@ namespace WpfBTS.View
                     }
                     // Device types ordered below iTestN limit the cycle to 65535 and the step to
                     // 254; Parse runs only after IsUInt accepts the text.
-                    if ((int)_devType < (int)DevType.DeviceType2.iTestN && UInt32.Parse(CycleText) > 65535)
+                    if ((int)_devType < (int)DevType.type.iTestN && UInt32.Parse(CycleText) > 65535)
                     {
                         MessageBoxEx.Show(string.Format(Resource1.tooLarge, Resource.cycleID), Resource.error, null, MessageBoxButton.OK, MessageBoxType.Error);
                         return;
@@ -146,7 +146,7 @@ namespace WpfBTS.View
                         return;
                     }
 
-                    if ((int)_devType < (int)DevType.DeviceType2.iTestN && UInt32.Parse(StepText) > 254)
+                    if ((int)_devType < (int)DevType.type.iTestN && UInt32.Parse(StepText) > 254)
                     {
                         MessageBoxEx.Show(string.Format(Resource1.tooLarge, Resource.stepID), Resource.error, null, MessageBoxButton.OK, MessageBoxType.Error);
                         return;

@@ -126,7 +126,7 @@ namespace WpfBTS.View
                 vm.ActionAddExitMap += new Action<List<MapNodeChl>, uint, uint, uint, uint, ChlType.type, uint, bool>(AddExitMap);
             }
         }
-        public void SetDevType(DevType.DeviceType2 t)
+        public void SetDevType(DevType.type t)
         {
             panelMap.DevTypee = t;
         }
@@ -153,8 +153,8 @@ namespace WpfBTS.View
             {
                 // The channel list's "map to all/custom" menu is removed for DeviceType2.Max and
                 // for any type below DVR09Plus.
-                if ((vm.DevType == DevType.DeviceType2.Max)
-                    || (vm.DevType < DevType.DeviceType2.DVR09Plus)
+                if ((vm.DevType == DevType.type.Max)
+                    || (vm.DevType < DevType.type.DVR09Plus)
                     )
                 {
                     ChlGrid.ContextMenu = null;

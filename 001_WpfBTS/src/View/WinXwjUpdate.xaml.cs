@@ -4,7 +4,6 @@ using System.Data;
 using WpfBTS.ViewModel;
 using Common;
 using WpfCommon;
-using WpfCommon.Resource;
 using WpfControl.Converters;
 using WpfControl.Utils;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.Drawing;
 using WpfBTS.ViewModel;
 using Common;
 using WpfCommon;
-using WpfCommon.Resource;
 using WpfControl.Converters;
 using WpfControl.Utils;
 using System.Windows;

@@ -1,4 +1,4 @@
-using Common.SuspendedTip;
+using static Common.SuspendedTip;
 using System.ComponentModel;
 
 namespace WpfBTS.ViewModel

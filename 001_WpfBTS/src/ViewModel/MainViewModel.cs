@@ -1207,7 +1207,7 @@ namespace WpfBTS.ViewModel
         /// device-type group → device; with it off, server → device. The setting must match the one
         /// in force when the nodes were built, otherwise the lookup returns null.
         /// </summary>
-        private DeviceTreeNode LookForDev(string strIP,string port, DevType.DeviceType2 devType, ushort devID)
+        private DeviceTreeNode LookForDev(string strIP,string port, DevType.type devType, ushort devID)
         {
             bool showDev = RuntimeData.SysConfig.sysSet.ShowDevType;
             var tmp = DevTreeViewModel.TreeNodes.FirstOrDefault(item => item.SvrIP == strIP && item.Port == port);
@@ -1240,7 +1240,7 @@ namespace WpfBTS.ViewModel
                 var states = new List<FanStateModel>();
                 foreach (var client9s in RuntimeData.Clients)
                 {
-                    foreach (Device item in client9s.LookForAllDev(DevType.DeviceType2.Device_NULL))
+                    foreach (Device item in client9s.LookForAllDev(DevType.type.Device_NULL))
                     {
                         FanStateModel state = new FanStateModel();
                         // The remark key is "ip:port", the same form AllSvrList and DicSvrRemark
@@ -1803,7 +1803,7 @@ namespace WpfBTS.ViewModel
                 // minutes.
                 if (noDfDev.LastDfTime == 0)
                 {
-                    tip = string.Format(ResourceN.devNoDf, e.SvrIP, (DevType.DeviceType2)noDfDev.DevType, noDfDev.DevID);
+                    tip = string.Format(ResourceN.devNoDf, e.SvrIP, (DevType.type)noDfDev.DevType, noDfDev.DevID);
 
                 }
                 else
@@ -1813,7 +1813,7 @@ namespace WpfBTS.ViewModel
                     // cast truncates.
                     DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
                     DateTime endTime = startTime.AddSeconds((double)noDfDev.LastDfTime);
-                    tip = string.Format(ResourceN.devNoDfMin, e.SvrIP, (DevType.DeviceType2)noDfDev.DevType, noDfDev.DevID, (int)(DateTime.Now - endTime).TotalMinutes);
+                    tip = string.Format(ResourceN.devNoDfMin, e.SvrIP, (DevType.type)noDfDev.DevType, noDfDev.DevID, (int)(DateTime.Now - endTime).TotalMinutes);
                 }
 
                 AddNotive(null, 0, e.SvrIP, tip, NotiveListModel.Lever.Error);
@@ -1823,7 +1823,7 @@ namespace WpfBTS.ViewModel
             {
                 ChlBase chlBase = new ChlBase
                 {
-                    DevType = (DevType.DeviceType2)noDfChl.DevType,
+                    DevType = (DevType.type)noDfChl.DevType,
                     DevID = (ushort)noDfChl.DevID,
                     UnitID = (byte)noDfChl.UnitID,
                     ChlID = noDfChl.ChlID
@@ -2044,8 +2044,8 @@ namespace WpfBTS.ViewModel
         {
             NdaDefine.NdaVersionInfo btsInfo = (NdaDefine.NdaVersionInfo)e.Msg1;
             Network.Client nwClient = e.Client as Network.Client;
-            Device dev = nwClient?.LookForDev((DevType.DeviceType2)e.DevType, e.DevID);
-            var node = LookForDev(e.SvrIP, nwClient.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+            Device dev = nwClient?.LookForDev((DevType.type)e.DevType, e.DevID);
+            var node = LookForDev(e.SvrIP, nwClient.Port, (DevType.type)e.DevType, e.DevID);
             if (node != null)
             {
                 node.DevIP = dev.IP;
@@ -2089,17 +2089,17 @@ namespace WpfBTS.ViewModel
             if (node != null)
             {
                 string strRemark = string.Empty;
-                string devRemarkKey = string.Format("{0}_{1}_{2}", e.SvrIP, (DevType.DeviceType2)e.DevType, e.DevID);
+                string devRemarkKey = string.Format("{0}_{1}_{2}", e.SvrIP, (DevType.type)e.DevType, e.DevID);
                 RuntimeData.SysConfig.DicDevRemark.TryGetValue(devRemarkKey, out strRemark);
                 // An existing node is updated in place, so its position in the tree and its
                 // selection survive.
-                var devNode = LookForDev(e.SvrIP, e.Client.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+                var devNode = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
                 if (devNode == null)
                 {
                     devNode = new DeviceTreeNode { SvrIP = e.SvrIP, 
                         Port = node.Port,
                         DevID = e.DevID, 
-                        DevType = (DevType.DeviceType2)e.DevType, 
+                        DevType = (DevType.type)e.DevType, 
                         IsOnline = (bool)e.Msg1, 
                         RemarkName = strRemark, 
                         NodeType = DeviceTreeNodeType.Device };
@@ -2110,7 +2110,7 @@ namespace WpfBTS.ViewModel
                         var oneDevTypeNode = node.Children.FirstOrDefault(item => (int)item.DevType == e.DevType);
                         if (oneDevTypeNode == null)
                         {
-                            oneDevTypeNode = new DeviceTreeNode { SvrIP = e.SvrIP, Port = node.Port, DevType = (DevType.DeviceType2)e.DevType, NodeType = DeviceTreeNodeType.DevType };
+                            oneDevTypeNode = new DeviceTreeNode { SvrIP = e.SvrIP, Port = node.Port, DevType = (DevType.type)e.DevType, NodeType = DeviceTreeNodeType.DevType };
                             node.Children.Add(oneDevTypeNode);
                         }
                         oneDevTypeNode.Children.Add(devNode);
@@ -2125,13 +2125,13 @@ namespace WpfBTS.ViewModel
                     devNode.SvrIP = e.SvrIP;
                     devNode.Port = node.Port;
                     devNode.DevID = e.DevID;
-                    devNode.DevType = (DevType.DeviceType2)e.DevType;
+                    devNode.DevType = (DevType.type)e.DevType;
                     devNode.IsOnline = (bool)e.Msg1;
                     devNode.RemarkName = strRemark;
                 }
-                if (devNode.DevType == DevType.DeviceType2.Device_Unknow)
+                if (devNode.DevType == DevType.type.Device_Unknow)
                 {
-                    devNode.RealDevType = (DevType.DeviceType2)(byte)e.Msg2;
+                    devNode.RealDevType = (DevType.type)(byte)e.Msg2;
                 }
                 if (devNode.IsOnline)
                 {
@@ -2159,23 +2159,23 @@ namespace WpfBTS.ViewModel
         /// </summary>
         private void OnGetDevInfo(NetEvent e)
         {
-            var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+            var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
             if (node != null)
             {
                 string strRemarkName = (string)e.Msg2;
                 if (!string.IsNullOrWhiteSpace(strRemarkName))
                 {
                     string strDevRemark = string.Empty;
-                    string strKey = string.Format("{0}_{1}_{2}", e.SvrIP, (DevType.DeviceType2)e.DevType, e.DevID);
+                    string strKey = string.Format("{0}_{1}_{2}", e.SvrIP, (DevType.type)e.DevType, e.DevID);
                     RuntimeData.SysConfig.DicDevRemark.TryGetValue(strKey, out strDevRemark);
                     node.RemarkName = strRemarkName;
                     RuntimeData.SysConfig.DicDevRemark[strKey] = strRemarkName;
                 }                
                 // Only devices at or above Device_BTSPLUS refresh their IP, GUID and software
                 // version here.
-                if (e.Client is Network.Client && e.DevType >= (byte)DevType.DeviceType2.Device_BTSPLUS)
+                if (e.Client is Network.Client && e.DevType >= (byte)DevType.type.Device_BTSPLUS)
                 {
-                    Device dev = (e.Client as Network.Client).LookForDev((DevType.DeviceType2)e.DevType, e.DevID);
+                    Device dev = (e.Client as Network.Client).LookForDev((DevType.type)e.DevType, e.DevID);
                     if (dev != null && node != null)
                     {
                         node.DevIP = dev.IP;
@@ -2185,7 +2185,7 @@ namespace WpfBTS.ViewModel
                         {
                             // Plus types read DeviceInfo. The other types in this range read
                             // DeviceInfo83.
-                            if (DevType.IsPlus((DevType.DeviceType2)e.DevType))
+                            if (DevType.IsPlus((DevType.type)e.DevType))
                             {
                                 node.ZwjVer = Common.StrChg.ByteToStr(dev9.DeviceInfo.SoftVersion.ToArray());
                             }
@@ -2233,7 +2233,7 @@ namespace WpfBTS.ViewModel
             {
                 return;
             }
-            if (RuntimeData.CurrNode.SvrIP != e.SvrIP || RuntimeData.CurrNode.Port != e.Client.Port || RuntimeData.CurrNode.DevType != (DevType.DeviceType2)e.DevType || RuntimeData.CurrNode.DevID != e.DevID)
+            if (RuntimeData.CurrNode.SvrIP != e.SvrIP || RuntimeData.CurrNode.Port != e.Client.Port || RuntimeData.CurrNode.DevType != (DevType.type)e.DevType || RuntimeData.CurrNode.DevID != e.DevID)
             {
                 return;
             }
@@ -2372,10 +2372,10 @@ namespace WpfBTS.ViewModel
              ChlPanelVeiwModel.InitListDisplayView();
             // Device info is refreshed after the panel rebuild, so the tooltip reflects the latest
             // map response.
-            if (e.Client is Network.Client && e.DevType >= (byte)DevType.DeviceType2.Device_BTSPLUS)
+            if (e.Client is Network.Client && e.DevType >= (byte)DevType.type.Device_BTSPLUS)
             {
-                Device dev = (e.Client as Network.Client).LookForDev((DevType.DeviceType2)e.DevType, e.DevID);
-                var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+                Device dev = (e.Client as Network.Client).LookForDev((DevType.type)e.DevType, e.DevID);
+                var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
                 if (dev != null && node != null)
                 {
                     node.DevIP = dev.IP;
@@ -2383,7 +2383,7 @@ namespace WpfBTS.ViewModel
                     TRespGetDeviceInfo dev9 = dev.DevInfoPlus as TRespGetDeviceInfo;
                     if (dev9 != null)
                     {
-                        if (DevType.IsPlus((DevType.DeviceType2)e.DevType))
+                        if (DevType.IsPlus((DevType.type)e.DevType))
                         {
                             node.ZwjVer = Common.StrChg.ByteToStr(dev9.DeviceInfo.SoftVersion.ToArray());
                         }
@@ -2443,7 +2443,7 @@ namespace WpfBTS.ViewModel
                 {
                     return;
                 }
-                Channel chl = client.LookForChl((DevType.DeviceType2)e.DevType, (int)e.DevID, (int)e.UnitID, (byte)respReserve.ChannelID);
+                Channel chl = client.LookForChl((DevType.type)e.DevType, (int)e.DevID, (int)e.UnitID, (byte)respReserve.ChannelID);
                 if (chl == null)
                 {
                     return;
@@ -2489,7 +2489,7 @@ namespace WpfBTS.ViewModel
                 {
                     return;
                 }
-                Channel chl = client.LookForChl((DevType.DeviceType2)e.DevType, (int)e.DevID, (int)e.UnitID, (byte)respReserve.ChNo);
+                Channel chl = client.LookForChl((DevType.type)e.DevType, (int)e.DevID, (int)e.UnitID, (byte)respReserve.ChNo);
                 if (chl == null)
                 {
                     return;
@@ -2644,7 +2644,7 @@ namespace WpfBTS.ViewModel
             // Msg2 has to be a boxed ulong exactly. Unboxing any other numeric type throws
             // InvalidCastException.
             ulong ustepID = (ulong)e.Msg2;
-            ChlPanelVeiwModel.OnSpecialContinue(e.Client as Network.Client, (DevType.DeviceType2)e.DevType, e.DevID, e.UnitID, ustepID);
+            ChlPanelVeiwModel.OnSpecialContinue(e.Client as Network.Client, (DevType.type)e.DevType, e.DevID, e.UnitID, ustepID);
         }
 
         private void OnStartTestID(NetEvent e)
@@ -2657,15 +2657,15 @@ namespace WpfBTS.ViewModel
             ChlPanelVeiwModel.OnStartTestID(e.SvrIP, e.DevType, e.DevID, e.UnitID, e.Msg1);
             // BTS83 and BTS83Plus responses carry a unit id for each channel. The other types use
             // a list of channel/test-id pairs that all share the event's UnitID.
-            if (e.DevType == (byte)DevType.DeviceType2.Device_BTS83 ||
-                e.DevType == (byte)DevType.DeviceType2.Device_BTS83Plus)
+            if (e.DevType == (byte)DevType.type.Device_BTS83 ||
+                e.DevType == (byte)DevType.type.Device_BTS83Plus)
             {
                 var resp = e.Msg1 as ProtocStart83Resp;
                 if (resp != null)
                 {
                     foreach (var item in resp.StartChlInfoList)
                     {
-                        Common.BackupManager.SetTestID(e.SvrIP, (DevType.DeviceType2)e.DevType, (int)e.DevID, item.UnitID, item.ChlID, item.TestID);
+                        Common.BackupManager.SetTestID(e.SvrIP, (DevType.type)e.DevType, (int)e.DevID, item.UnitID, item.ChlID, item.TestID);
                     }
                     Common.BackupManager.SaveBackupSet("");
                 }
@@ -2677,7 +2677,7 @@ namespace WpfBTS.ViewModel
                 {
                     foreach (var item in resp)
                     {
-                        Common.BackupManager.SetTestID(e.SvrIP, (DevType.DeviceType2)e.DevType, (int)e.DevID, (int)e.UnitID, (int)item.ChlID, item.TestID);
+                        Common.BackupManager.SetTestID(e.SvrIP, (DevType.type)e.DevType, (int)e.DevID, (int)e.UnitID, (int)item.ChlID, item.TestID);
                     }
                     Common.BackupManager.SaveBackupSet("");
                 }
@@ -2859,7 +2859,7 @@ namespace WpfBTS.ViewModel
         {
             // The device node is removed only while offline, and only from the server node's
             // direct children.
-            var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+            var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
             if (node != null)
             {
                 if (!node.IsOnline)
@@ -2906,7 +2906,7 @@ namespace WpfBTS.ViewModel
             {
                 NdaDefine.NdaZwjSn state = (NdaDefine.NdaZwjSn)e.Msg1;
                 uint errCode = (uint)e.Msg3;
-                DeviceTreeNode devNode = LookForDev(e.SvrIP, e.Client.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+                DeviceTreeNode devNode = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
                 // The node is updated only for error code 0. A blank GUID string keeps the old
                 // SnGuid, but the tooltip is refreshed anyway.
                 if (errCode == 0 && devNode != null)
@@ -2944,8 +2944,8 @@ namespace WpfBTS.ViewModel
         /// </summary>
         private void OnRefreshZwjStatus(NetEvent e)
         {
-            Device dev = ((Network.Client)e.Client).LookForDev((DevType.DeviceType2)e.DevType, e.DevID);
-            DeviceTreeNode node = LookForDev(e.SvrIP, e.Client.Port, (DevType.DeviceType2)e.DevType, e.DevID);
+            Device dev = ((Network.Client)e.Client).LookForDev((DevType.type)e.DevType, e.DevID);
+            DeviceTreeNode node = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
             if (node != null && dev != null)
             {
                 if (dev.ZwjStatuss.ListDiskInfo.Count == 0)
@@ -3127,7 +3127,7 @@ namespace WpfBTS.ViewModel
             {
                 // Devices below Device_BTSPLUS have no fallback source, so their hand units keep
                 // whatever version they had.
-                if (dev != null && dev.DevType >= DevType.DeviceType2.Device_BTSPLUS)
+                if (dev != null && dev.DevType >= DevType.type.Device_BTSPLUS)
                 {
                     TRespGetDeviceInfo info = dev.DevInfoPlus as TRespGetDeviceInfo;
                     if (DevType.IsPlus(dev.DevType))
@@ -3143,7 +3143,7 @@ namespace WpfBTS.ViewModel
                             xwj.XwjVer = strVer;
                         }
                     }
-                    else if (dev.DevType >= DevType.DeviceType2.Device_BTS83)
+                    else if (dev.DevType >= DevType.type.Device_BTS83)
                     {
                         strVer = string.Empty;
                         foreach (var xwj in XwjSnList)

@@ -249,7 +249,7 @@ namespace WpfBTS.ViewModel
         /// <summary>
         /// 设备类型
         /// </summary>
-        public Common.DevType.DeviceType2 DevType
+        public Common.DevType.type DevType
         {
             get
             {
@@ -310,7 +310,7 @@ namespace WpfBTS.ViewModel
         /// <summary>
         /// 设备类型
         /// </summary>
-        private DevType.DeviceType2 devType;
+        private DevType.type devType;
         #endregion
         #region 接口
         /// <summary>
@@ -505,7 +505,7 @@ namespace WpfBTS.ViewModel
         /// <summary>
         /// 设备类型
         /// </summary>
-        public Common.DevType.DeviceType2 DevType
+        public Common.DevType.type DevType
         {
             get
             {
@@ -646,7 +646,7 @@ namespace WpfBTS.ViewModel
         /// <summary>
         /// 设备类型
         /// </summary>
-        private DevType.DeviceType2 devType;
+        private DevType.type devType;
         /// <summary>
         /// 设备ID
         /// </summary>

@@ -16,13 +16,13 @@ using System.Threading;
 using WpfBTS.Utils;
 using WpfCommon;
 using Common;
-using Common.DevLogItem;
+using static Common.DevLogItem;
 using Common.Ndc;
 using Common.Nda;
 using static Common.Nda.Curve;
 using Common.Resource;
 using Common.Version;
-using Common.SystemDA;
+using static Common.SystemDA;
 using WpfControl.Utils;
 
 namespace WpfBTS.ViewModel
@@ -33,9 +33,9 @@ namespace WpfBTS.ViewModel
     /// </summary>
     public class UcSearchDataViewModel : INotifyPropertyChanged
     {
-        private List<DevType.DeviceType2> _devTypes = DevType.HisSearchDevType;
+        private List<DevType.type> _devTypes = DevType.HisSearchDevType;
 
-        public List<DevType.DeviceType2> DevTypes
+        public List<DevType.type> DevTypes
         {
             get { return _devTypes; }
             private set
@@ -745,7 +745,7 @@ namespace WpfBTS.ViewModel
                             {
                                 Index = i + 1,
                                 SvrIP = source[i].Row["ser_ip"].ToString(),
-                                DevType = (DevType.DeviceType2)(byte)double.Parse(source[i].Row["dev_type"].ToString()),
+                                DevType = (DevType.type)(byte)double.Parse(source[i].Row["dev_type"].ToString()),
                                 DevID = source[i].Row["dev_id"].ToString(),
                                 UnitID = source[i].Row["unit_id"].ToString(),
                                 ChlID = source[i].Row["chl_id"].ToString(),
@@ -798,7 +798,7 @@ namespace WpfBTS.ViewModel
                     IsVisibleDevType = false;
                     // Device logs always come from the current client's server.
                     LogSearch.SvrIP = RuntimeData.CurrClient.SvrIP;
-                    if (LogSearch.DevType != DevType.DeviceType2.DUMMY)
+                    if (LogSearch.DevType != DevType.type.undefined)
                     {
                         SearchDevLog(LogSearch);
                     }
@@ -808,8 +808,8 @@ namespace WpfBTS.ViewModel
                     }
                 }
 
-                // DevType goes back to DUMMY after every search, local ones included.
-                LogSearch.DevType = DevType.DeviceType2.DUMMY;
+                // DevType goes back to undefined (no type) after every search, local ones included.
+                LogSearch.DevType = DevType.type.undefined;
             }
             catch (Exception ex)
             {
@@ -904,7 +904,7 @@ namespace WpfBTS.ViewModel
             }
 
             string sqlCnd = "";
-            if (queryCnd.DevType != DevType.DeviceType2.DUMMY && !string.IsNullOrWhiteSpace(queryCnd.DevID))
+            if (queryCnd.DevType != DevType.type.undefined && !string.IsNullOrWhiteSpace(queryCnd.DevID))
             {
                 int nDevID = 0;
                 int.TryParse(queryCnd.DevID, out nDevID);
@@ -919,7 +919,7 @@ namespace WpfBTS.ViewModel
                 // dev_uid % 10000 as in the select list. Example: 5 matches both 270005 and 30005.
                 sqlCnd += " t.dev_uid % 10000 = " + ToSqlNumber(queryCnd.DevID);
             }
-            else if (queryCnd.DevType != DevType.DeviceType2.DUMMY)
+            else if (queryCnd.DevType != DevType.type.undefined)
             {
                 // All devices of one type: strictly between that type's uid with id 0 and the next
                 // type's.
@@ -927,7 +927,7 @@ namespace WpfBTS.ViewModel
                     + " and t.dev_uid < " + ValueValidate.MakeDevUid((byte)(queryCnd.DevType + 1), 0).ToString();
             }
 
-            if (queryCnd.DevType == DevType.DeviceType2.DUMMY)
+            if (queryCnd.DevType == DevType.type.undefined)
             {
                 if (!string.IsNullOrWhiteSpace(queryCnd.UnitID) && !string.IsNullOrWhiteSpace(queryCnd.ChlID))
                 {
@@ -936,7 +936,7 @@ namespace WpfBTS.ViewModel
                         sqlCnd += " and ";
                     }
                     sqlCnd += "(";
-                    // Device type DUMMY covers both layouts. Rows above 270000 match the flat
+                    // Device type undefined covers both layouts. Rows above 270000 match the flat
                     // chl_id built from unit and channel, e.g. unit 3, channel 5 as 21. Rows below
                     // 270000 match unit_id and chl_id separately. int.Parse here throws on
                     // non-numeric text, unlike ToSqlNumber, and that ends the search.
@@ -967,7 +967,7 @@ namespace WpfBTS.ViewModel
                     sqlCnd += ")";
                 }
             }
-            else if (queryCnd.DevType < DevType.DeviceType2.PLUSVB_CHG)
+            else if (queryCnd.DevType < DevType.type.SINGLE_PLUS_SERIES)
             {
                 // Types below PLUSVB_CHG keep separate unit_id and chl_id columns.
                 AddSqlCndInt(ref sqlCnd, queryCnd.UnitID, "t.unit_id");
@@ -1051,7 +1051,7 @@ namespace WpfBTS.ViewModel
         private string GetSql9(string StrSvrIP, HisDataSearchModel queryCnd, List<string> listTableNames, List<string> listBarcodeTableNames, int nLimit)
         {
             ServerVersion SvrVersion = ServerVersion.V_9_0;
-            DevType.DeviceType2 DevType9 = DevType.DeviceType2.DEV_9S;
+            DevType.type DevType9 = DevType.type.BTS9S;
             // start_time and end_time are filled with now() so the rows carry the columns
             // DoHisSelect reads. ResetResultDate9 overwrites them from start_timelong and
             // end_timelong.
@@ -1368,7 +1368,7 @@ namespace WpfBTS.ViewModel
                 temp[i]["test_name"] = Common.MySql.Utf8ToUnicode(temp[i]["test_name"] as string, svrVer);
                 temp[i]["barcode"] = Common.MySql.Utf8ToUnicode(temp[i]["barcode"] as string, svrVer);
 
-                if (DevType.IsPlus((DevType.DeviceType2)Sql.ParseInt32(temp, i, "dev_type")))
+                if (DevType.IsPlus((DevType.type)Sql.ParseInt32(temp, i, "dev_type")))
                 {
                     int realChlID = Sql.ParseInt32(temp, i, "chl_id");
                     // Plus rows store one flat channel number, which is split back into a unit and
@@ -1725,7 +1725,7 @@ namespace WpfBTS.ViewModel
                             var record = new DevLogRecord();
 
                             uint devUid = Sql.ParseUInt32(devLog, i, "dev_uid");
-                            record.DevType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(devUid);
+                            record.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(devUid);
                             record.DevID = ValueValidate.GetDevIDFromDevUid(devUid);
                             record.ChlID = Sql.ParseInt32(devLog, i, "chl_id");
                             record.Time = Sql.ParseDateTime(devLog, i, "test_atime");
@@ -1791,7 +1791,7 @@ namespace WpfBTS.ViewModel
         }
 
         /// <summary>
-        /// DevType DUMMY: searches every type on the current server.
+        /// DevType undefined: searches every type on the current server.
         /// </summary>
         private void SearchAllDevTypeLog(LogSearchModel queryCnd)
         {
@@ -1849,7 +1849,7 @@ namespace WpfBTS.ViewModel
                 cmd += GetDevUidSqlString(queryCnd.DevType, queryCnd.DevID);
                 // Both layouts in one WHERE clause: PLUSVB_CHG and later match the flat chl_id,
                 // and earlier types match unit_id and chl_id.
-                cmd += $" and ((dev_uid / 10000 >= {(byte)DevType.DeviceType2.PLUSVB_CHG} ";
+                cmd += $" and ((dev_uid / 10000 >= {(byte)DevType.type.SINGLE_PLUS_SERIES} ";
                 if (!string.IsNullOrWhiteSpace(queryCnd.UnitID) && !string.IsNullOrWhiteSpace(queryCnd.ChlID))
                 {
                     cmd += " and chl_id = " + (((int.Parse(queryCnd.UnitID) - 1) * 8) + int.Parse(queryCnd.ChlID)).ToString();
@@ -1862,7 +1862,7 @@ namespace WpfBTS.ViewModel
                 {
                     cmd += " and (((chl_id - 1) % 8) + 1) = " + ToSqlNumber(queryCnd.ChlID);
                 }
-                cmd += $") or (dev_uid / 10000 < {(byte)DevType.DeviceType2.PLUSVB_CHG}  ";
+                cmd += $") or (dev_uid / 10000 < {(byte)DevType.type.SINGLE_PLUS_SERIES}  ";
                 if (!string.IsNullOrWhiteSpace(queryCnd.UnitID))
                 {
                     cmd += " and unit_id = " + ToSqlNumber(queryCnd.UnitID);
@@ -1873,14 +1873,14 @@ namespace WpfBTS.ViewModel
                 }
                 cmd += "))";
 
-                var mutiDevType = new Dictionary<ushort, List<DevType.DeviceType2>>();
+                var mutiDevType = new Dictionary<ushort, List<DevType.type>>();
                 bool bMutiDevType = false;
                 var logData = MySqlHelper.Execute(queryCnd.SvrIP, cmd);
                 for (int i = 0; i < logData.Count; i++)
                 {
                     uint testID = Sql.ParseUInt32(logData, i, "test_id");
                     uint devUid = Sql.ParseUInt32(logData, i, "dev_uid");
-                    DevType.DeviceType2 devType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(devUid);
+                    DevType.type devType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(devUid);
                     ushort devID = ValueValidate.GetDevIDFromDevUid(devUid);
                     byte unitID = Sql.ParseByte(logData, i, "unit_id");
                     ushort chlID = Sql.ParseUInt16(logData, i, "chl_id");
@@ -1890,7 +1890,7 @@ namespace WpfBTS.ViewModel
                     // shows more than one type, IsVisibleDevType is set.
                     if (!mutiDevType.ContainsKey(devID))
                     {
-                        mutiDevType[devID] = new List<DevType.DeviceType2>();
+                        mutiDevType[devID] = new List<DevType.type>();
                     }
                     if (!mutiDevType[devID].Contains(devType))
                     {
@@ -1943,7 +1943,7 @@ namespace WpfBTS.ViewModel
 
                 var tableResult = MySqlHelper.Execute(queryCnd.SvrIP, sqlTables);
                 int nRow = tableResult.Count;
-                uint btPulsDevType = uint.Parse(DevType.DeviceType2.PLUSVB_CHG.ToString().Substring(3));
+                uint btPulsDevType = uint.Parse(DevType.type.SINGLE_PLUS_SERIES.ToString().Substring(3));
                 for (int i = 0; i < nRow; i++)
                 {
                     string tableName = Sql.ParseStr(tableResult, i, "table_name");
@@ -1990,7 +1990,7 @@ namespace WpfBTS.ViewModel
                 }
 
                 var mutiDevType = new Dictionary<string, List<DevLogRecord>>();
-                var mutiDevType2 = new Dictionary<ushort, List<DevType.DeviceType2>>();
+                var mutiDevType2 = new Dictionary<ushort, List<DevType.type>>();
                 bool bMutiDevType = false;
                 if (listLogTableNames.Count > 0)
                 {
@@ -2029,7 +2029,7 @@ namespace WpfBTS.ViewModel
                                 continue;
                             }
 
-                            record.DevType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
+                            record.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
                             record.DevID = ValueValidate.GetDevIDFromDevUid(tempDevUid);
                             record.UnitID = Sql.ParseByte(devLog, j, "unit_id");
                             record.ChlID = Sql.ParseInt32(devLog, j, "chl_id");
@@ -2052,7 +2052,7 @@ namespace WpfBTS.ViewModel
                             }
                             if (!mutiDevType2.ContainsKey(record.DevID))
                             {
-                                mutiDevType2[record.DevID] = new List<DevType.DeviceType2>();
+                                mutiDevType2[record.DevID] = new List<DevType.type>();
                             }
                             if (!mutiDevType2[record.DevID].Contains(record.DevType))
                             {
@@ -2111,7 +2111,7 @@ namespace WpfBTS.ViewModel
                             {
                                 continue;
                             }
-                            record.DevType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
+                            record.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
                             record.DevID = ValueValidate.GetDevIDFromDevUid(tempDevUid);
                             record.UnitID = Sql.ParseByte(devLog, j, "unit_id");
                             record.ChlID = Sql.ParseInt32(devLog, j, "chl_id");
@@ -2132,7 +2132,7 @@ namespace WpfBTS.ViewModel
                             }
                             if (!mutiDevType2.ContainsKey(record.DevID))
                             {
-                                mutiDevType2[record.DevID] = new List<DevType.DeviceType2>();
+                                mutiDevType2[record.DevID] = new List<DevType.type>();
                             }
                             if (!mutiDevType2[record.DevID].Contains(record.DevType))
                             {
@@ -2155,7 +2155,7 @@ namespace WpfBTS.ViewModel
                     // The key is split back into dev_uid, unit and channel to build a one-channel
                     // query for GetParalLog.
                     var keys = kv.Key.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    query.DevType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(uint.Parse(keys[0]));
+                    query.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(uint.Parse(keys[0]));
                     query.DevID = ValueValidate.GetDevIDFromDevUid(uint.Parse(keys[0])).ToString();
                     query.UnitID = ushort.Parse(keys[1]).ToString();
                     query.ChlID = int.Parse(keys[2]).ToString();
@@ -2185,7 +2185,7 @@ namespace WpfBTS.ViewModel
                 // returns an empty list.
                 var client = RuntimeData.CurrClient as Client9;
 
-                var chls = client.LookForAllChls(DevType.DeviceType2.DUMMY);
+                var chls = client.LookForAllChls(DevType.type.undefined);
 
                 if (!string.IsNullOrWhiteSpace(queryCnd.DevID))
                 {
@@ -2266,7 +2266,7 @@ namespace WpfBTS.ViewModel
 
                     var record = new DevLogRecord();
 
-                    record.DevType = DevType.DeviceType2.DEV_9S;
+                    record.DevType = DevType.type.BTS9S;
                     record.DevID = devLog.wDevId;
                     record.UnitID = devLog.btUnitID;
                     record.ChlID = devLog.btPhyChlID;
@@ -2293,15 +2293,15 @@ namespace WpfBTS.ViewModel
             return listLogItems;
         }
 
-        private string GetDevUidSqlString(DevType.DeviceType2 devType, string strDevid)
+        private string GetDevUidSqlString(DevType.type devType, string strDevid)
         {
             string str = string.Empty;
             try
             {
-                // DUMMY with no device id spans every type, from uid (0, 0) to (255, 65535). With
+                // undefined with no device id spans every type, from uid (0, 0) to (255, 65535). With
                 // an id it matches dev_uid % 10000 whatever the type. An id that fails TryParse
                 // becomes 0.
-                if (devType == DevType.DeviceType2.DUMMY)
+                if (devType == DevType.type.undefined)
                 {
                     if (string.IsNullOrWhiteSpace(strDevid))
                     {
@@ -2463,7 +2463,7 @@ namespace WpfBTS.ViewModel
                     cmd += " dev_uid > " + ValueValidate.MakeDevUid((byte)btDevType, 0).ToString()
                         + " and dev_uid < " + ValueValidate.MakeDevUid((byte)(btDevType + 1), 0).ToString();
                 }
-                if (btDevType >= (byte)DevType.DeviceType2.PLUSVB_CHG)
+                if (btDevType >= (byte)DevType.type.SINGLE_PLUS_SERIES)
                 {
                     if (!string.IsNullOrWhiteSpace(queryCnd.UnitID) && !string.IsNullOrWhiteSpace(queryCnd.ChlID))
                     {
@@ -2524,7 +2524,7 @@ namespace WpfBTS.ViewModel
 
                     Channel chl = new Channel
                     {
-                        DevType = (DevType.DeviceType2)btDevType,
+                        DevType = (DevType.type)btDevType,
                         DevID = sDevID,
                         UnitID = btUnitID,
                         ChlID = sChlID,
@@ -2573,7 +2573,7 @@ namespace WpfBTS.ViewModel
                     // is listed under that one channel.
                     foreach (var t in listNewDevLog)
                     {
-                        t.DevType = (DevType.DeviceType2)btDevType;
+                        t.DevType = (DevType.type)btDevType;
                         t.DevID = sDevID;
                         t.UnitID = btUnitID;
                         t.ChlID = sChlID;
@@ -2770,7 +2770,7 @@ namespace WpfBTS.ViewModel
                 string strTableName = string.Empty;
                 if (svrVer >= ServerVersion.V_800)
                 {
-                    strTableName = Common.MySql.LookForTableName(svrIP, (DevType.DeviceType2)devType, devID, unitID, chlID, nTestID);
+                    strTableName = Common.MySql.LookForTableName(svrIP, (DevType.type)devType, devID, unitID, chlID, nTestID);
                     if (string.IsNullOrWhiteSpace(strTableName))
                     {
                         return;
@@ -2779,7 +2779,7 @@ namespace WpfBTS.ViewModel
 
                 // Plus types keep one flat chl_id and no unit_id, so only chl_id is matched here.
                 // The other branch matches unit_id and chl_id separately.
-                if (devType >= (byte)DevType.DeviceType2.PLUSVB_CHG)
+                if (devType >= (byte)DevType.type.SINGLE_PLUS_SERIES)
                 {
                     // Rows come newest first and each one is inserted at position 0, so this
                     // segment ends up oldest first at the front of the list, ahead of the later
@@ -2801,7 +2801,7 @@ namespace WpfBTS.ViewModel
                         }
 
                         var record = new DevLogRecord();
-                        record.DevType = (DevType.DeviceType2)devType;
+                        record.DevType = (DevType.type)devType;
                         record.DevID = devID;
                         record.ChlID = Sql.ParseInt32(resultTable85, i, "chl_id");
                         record.Time = Sql.ParseDateTime(resultTable85, i, "test_atime");
@@ -2837,7 +2837,7 @@ namespace WpfBTS.ViewModel
                         {
                             continue;
                         }
-                        record.DevType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(devuid);
+                        record.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(devuid);
                         record.DevID = ValueValidate.GetDevIDFromDevUid(devuid);
                         record.UnitID = Sql.ParseByte(resultTable857, i, "unit_id");
                         record.ChlID = Sql.ParseInt32(resultTable857, i, "chl_id");
@@ -3003,7 +3003,7 @@ namespace WpfBTS.ViewModel
                     {
                         continue;
                     }
-                    record.DevType = (DevType.DeviceType2)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
+                    record.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
                     record.DevID = ValueValidate.GetDevIDFromDevUid(tempDevUid);
                     record.UnitID = Sql.ParseByte(logData, i, "unit_id");
                     record.ChlID = Sql.ParseInt32(logData, i, "chl_id");

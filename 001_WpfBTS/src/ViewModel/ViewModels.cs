@@ -75,7 +75,7 @@ namespace WpfBTS.ViewModel
         /// <summary>
         /// 设备类型
         /// </summary>
-        public DevType.DeviceType2 DevType
+        public DevType.type DevType
         {
             get
             {
@@ -293,7 +293,7 @@ namespace WpfBTS.ViewModel
         /// <summary>
         /// 设备类型
         /// </summary>
-        private DevType.DeviceType2 devType;
+        private DevType.type devType;
         /// <summary>
         /// 设备ID
         /// </summary>

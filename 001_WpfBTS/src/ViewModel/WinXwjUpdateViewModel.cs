@@ -8,16 +8,12 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using Common;
 using Common.Resource;
-using ConfigWpfCommMetro.WpfCommon;
 using Infrastructure.Core;
 using Infrastructure.Utils;
-using Infrastructure.ViewModel;
-using MahApps.Metro.Controls;
 using Network;
 using PropertyChanged;
 using Upgrade;
 using WpfBTS.Models;
-using static Common.Structs.Enumerates;
 using MessageBox = WpfControl.Utils.MessageBoxEx;
 
 namespace WpfBTS.ViewModel
@@ -65,7 +61,7 @@ namespace WpfBTS.ViewModel
         private XwjUpdate _upgrade;
         public XwjUpdate Upgrade { get { return this._upgrade; } }
 
-        public WinXwjUpdateViewModel(Client client, DevType.DeviceType2 devType, List<ushort> listDevID)
+        public WinXwjUpdateViewModel(Client client, DevType.type devType, List<ushort> listDevID)
         {
             this._upgrade = new XwjUpdate(client, devType, listDevID,this);
             this._upgrade.OnRefresh += _upgrade_OnRefresh;
@@ -240,7 +236,7 @@ namespace WpfBTS.ViewModel
 
             if (isResetAll)
             {
-                _upgrade.Client.SendRestartZwj((DevType.DeviceType2)e.DevType, e.DevID);
+                _upgrade.Client.SendRestartZwj((DevType.type)e.DevType, e.DevID);
             }
 
             _upgrade.CheckFinish();
@@ -294,7 +290,7 @@ namespace WpfBTS.ViewModel
                 }
                 if (isChgStatus)
                 {
-                    DevType.DeviceType2 devType = kvp.Value[0].DevType;
+                    DevType.type devType = kvp.Value[0].DevType;
                     ushort devID = kvp.Value[0].DevID;
                     // Each device is handed its own copy of the loaded file buffer.
                     byte[] bufXwj = new byte[_xwjBuf.Count()];
@@ -389,7 +385,7 @@ namespace WpfBTS.ViewModel
                     if (_upgrade.IsRunningUpdate)
                         return;
 
-                    List<Device> devices = this._upgrade.Client.LookForAllDev(DevType.DeviceType2.DevType_ALL);
+                    List<Device> devices = this._upgrade.Client.LookForAllDev(DevType.type.undefined);
                     foreach (Device dev in devices)
                     {
                         if (!dev.IsOnline)

@@ -217,8 +217,8 @@ namespace WpfBTS.ViewModel
 
         private string _Zwj4SBinVer = string.Empty;
 
-        private Common.DevType.DeviceType2 _newDevType;
-        public Common.DevType.DeviceType2 NewDevType
+        private Common.DevType.type _newDevType;
+        public Common.DevType.type NewDevType
         {
             get { return _newDevType; }
             set
@@ -256,7 +256,7 @@ namespace WpfBTS.ViewModel
             }
         }
 
-        private Common.DevType.DeviceType2 _currDevType;
+        private Common.DevType.type _currDevType;
 
         private List<ushort> _listDevID=new List<ushort>();
         public List<ushort> ListDevID
@@ -276,7 +276,7 @@ namespace WpfBTS.ViewModel
         #endregion
 
         #region 构造函数
-        public WinZwjUpdateViewModel(Client client, Common.DevType.DeviceType2 devType, List<ushort> listDevID)
+        public WinZwjUpdateViewModel(Client client, Common.DevType.type devType, List<ushort> listDevID)
         {
             // The (Device)null cast selects the constructor overload that takes a Device. This
             // view model is passed as the IUpgrade callback that supplies buffers and runs each
@@ -324,9 +324,9 @@ namespace WpfBTS.ViewModel
         #region 初始化方法
         public void InitDevList()
         {
-            // This queries the ddn58xx family and keeps only devices of the window's type whose
+            // This queries every device and keeps only devices of the window's type whose
             // IDs were passed in. Rows are numbered from 1.
-            List<Device> listDev = _upgrade.Client.LookForAllDev(Common.DevType.DeviceType2.ddn58xx);
+            List<Device> listDev = _upgrade.Client.LookForAllDev(Common.DevType.type.undefined);
             foreach (Device dev in listDev)
             {
                 if (dev.DevType == _currDevType && _listDevID.Contains(dev.DevID))
@@ -608,7 +608,7 @@ namespace WpfBTS.ViewModel
                 {
                     if (_upgrade.Client == null || _upgrade.Client.Connected == false) return;
                     if (_upgrade.IsRunningUpdate == true) return;
-                    List<Device> listDev = _upgrade.Client.LookForAllDev(Common.DevType.DeviceType2.ddn58xx);
+                    List<Device> listDev = _upgrade.Client.LookForAllDev(Common.DevType.type.undefined);
                     foreach (Device dev in listDev)
                     {
                         if (dev.IsOnline == true)
@@ -813,10 +813,10 @@ namespace WpfBTS.ViewModel
                 {
                     _upgrade.SetStatus(row, UpdateZwjStatus.type.Wait, "");
                     // This is set through the field, so it raises no NewDevType notification.
-                    // Every row in an 8X smooth upgrade becomes ddn58.
-                    _newDevType = Common.DevType.DeviceType2.ddn58;
+                    // Every row in an 8X smooth upgrade becomes HXD8.
+                    _newDevType = Common.DevType.type.HXD8;
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_8X;
-                    row.NewDevType = Common.DevType.DeviceType2.ddn58;
+                    row.NewDevType = Common.DevType.type.HXD8;
                     GetAllRunningChl(row);
                 }
                 // Each run gets its own TFTP folder, named from a hex rendering of a new GUID's 16
@@ -849,7 +849,7 @@ namespace WpfBTS.ViewModel
                 foreach (Channel chl in listChl)
                 {
                     if (chl.IsOnline == true
-                        && chl.WorkTypee != WorkType.type.NULL)
+                        && chl.WorkTypee != WorkType.type.Online)
                     {
                         Channel chlAll = new Channel();
                         chlAll.SvrIP = _upgrade.Client.SvrIP;
@@ -998,23 +998,23 @@ namespace WpfBTS.ViewModel
             _tftpPath = _tftpPath.Replace("\\", "/");
             if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_2X)
             {
-                _newDevType = Common.DevType.DeviceType2.ddn34xx;
+                _newDevType = Common.DevType.type.HXD2B;
             }
             else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_4X)
             {
-                _newDevType = Common.DevType.DeviceType2.ddr_16s;
+                _newDevType = Common.DevType.type.HXD4;
             }
             else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_8X)
             {
-                _newDevType = Common.DevType.DeviceType2.ddn58;
+                _newDevType = Common.DevType.type.HXD8;
             }
             else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_5X)
             {
-                _newDevType = Common.DevType.DeviceType2.ddn2;
+                _newDevType = Common.DevType.type.HXD5;
             }
             else if (UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
-                _newDevType = Common.DevType.DeviceType2.other;
+                _newDevType = Common.DevType.type.Unknown;
             }
             else
             {
@@ -1033,9 +1033,9 @@ namespace WpfBTS.ViewModel
             _zwjBuf = br.ReadBytes((int)fileSize);
 
 
-            // Only ddn34xx packages have a u-boot image loaded. For the other families _bootBuf
+            // Only HXD2B packages have a u-boot image loaded. For the other families _bootBuf
             // keeps whatever it held before.
-            if (_newDevType == Common.DevType.DeviceType2.ddn34xx)
+            if (_newDevType == Common.DevType.type.HXD2B)
             {
                 strFilePath = "Liunx\\" + _tftpPath + "/release/cross_update/u-boot.bin";
                 _bootBuf = Load_BinFile(strFilePath, false);

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Input;
+using Common;
+using Infrastructure.Core;
+using Infrastructure.Utils;
+using Network;
+using WpfCommon;
+using WpfCommon.Models;
+
+namespace WpfBTS.ViewModel
+{
+    /// <summary>
+    /// 通道面板: 当前树节点(服务器或设备)的通道, 按视图类型显示; 右键菜单交给 RightMenuAction
+    /// </summary>
+    public class UcChannelPanelViewModel : INotifyPropertyChanged
+    {
+        private ChlViewPanelEvent _panelEvent;
+        private bool _refreshListView = true;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// 右键菜单项被点击: 菜单项和选中的通道
+        /// </summary>
+        public event Action<ChlRightMenuItem, List<Channel>> RightMenuAction;
+
+        public UcChannelPanelViewModel(DisplayItemType displayType)
+        {
+            ChlDisplayType = displayType;
+            RightMenuItems = RuntimeData.SysConfig.sysSet.ListDisplayRightMenu
+                .Select(t => new ChlRightMenuItem { Type = t, IsSeparator = t == SysConfigParam.RightMenuType.Separator }).ToList();
+        }
+
+        public DisplayItemType ChlDisplayType { get; set; }
+
+        public bool IsLoading { get; set; }
+
+        public ThreadSafeObservableCollection<Channel> Channels { get; set; } = new ThreadSafeObservableCollection<Channel>();
+
+        public List<Channel> SelectedChls { get; set; } = new List<Channel>();
+
+        /// <summary>
+        /// 鼠标所在的通道
+        /// </summary>
+        public Channel MouseInChl { get; set; }
+
+        public List<ChlRightMenuItem> RightMenuItems { get; set; }
+
+        public ICommand RightMenuCmd => new RelayCommand<ChlRightMenuItem>(item =>
+        {
+            if (item == null || item.IsSeparator)
+            {
+                return;
+            }
+            RightMenuAction?.Invoke(item, SelectedChls.ToList());
+        });
+
+        /// <summary>
+        /// 记下面板要处理的事件, 下次刷新时按它重建
+        /// </summary>
+        public void SetChlViewPanelEvent(ChlViewPanelEvent.type type, object obj = null)
+        {
+            _panelEvent = new ChlViewPanelEvent(type, obj);
+        }
+
+        /// <summary>
+        /// 按当前节点重建通道列表: 服务器节点为该服务器的全部通道, 设备节点为该设备的通道
+        /// </summary>
+        public void InitListDisplayView()
+        {
+            _refreshListView = ChlDisplayType != DisplayItemType.DisplayItemType_Detail;
+            DeviceTreeNode node = RuntimeData.CurrNode;
+            Client client = RuntimeData.CurrClient as Client;
+            List<Channel> chls = new List<Channel>();
+            if (node != null && client != null)
+            {
+                chls = node.NodeType == DeviceTreeNodeType.Server ? client.LookForAllChls() : client.LookForChls(node.DevType, node.DevID);
+            }
+            foreach (Channel main in chls.Where(c => !c.IsAux))
+            {
+                main.ListAuxChl = chls.Where(c => c.IsAux && c.DevType == main.DevType && c.DevID == main.DevID && c.AuxMapChlID == main.ChlID).ToList();
+            }
+            Channels = new ThreadSafeObservableCollection<Channel>(chls.Where(c => !c.IsAux).ToList());
+            SelectedChls = new List<Channel>();
+            _panelEvent = null;
+            IsLoading = false;
+        }
+
+        /// <summary>
+        /// 停止列表视图的刷新 (详细视图不用它)
+        /// </summary>
+        public void AbortThreadListViewData()
+        {
+            _refreshListView = false;
+        }
+
+        /// <summary>
+        /// 每秒一次: 有待处理的面板事件时重建通道列表
+        /// </summary>
+        public void TimerRefresh()
+        {
+            if (_panelEvent != null && _refreshListView)
+            {
+                System.Windows.Application.Current?.Dispatcher.Invoke(InitListDisplayView);
+            }
+        }
+
+        /// <summary>
+        /// 当前节点下鼠标所在的通道; 不在通道上时为 null
+        /// </summary>
+        public Channel LookForCurrNodeMouseInChl()
+        {
+            return MouseInChl;
+        }
+
+        /// <summary>
+        /// 当前节点的全部(主)通道
+        /// </summary>
+        public List<Channel> LookForCurrNodeAllChl()
+        {
+            return Channels.ToList();
+        }
+    }
+}
