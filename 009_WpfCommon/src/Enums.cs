@@ -16,7 +16,11 @@ namespace WpfCommon
         /// <summary>
         /// 设备
         /// </summary>
-        Device
+        Device,
+        /// <summary>
+        /// 中位机列表里的一台中位机
+        /// </summary>
+        Common
     }
 
     /// <summary>

@@ -21,6 +21,35 @@ namespace Common
         }
 
         /// <summary>
+        /// Windows 服务程序所在目录(注册表 Services\服务名\ImagePath); 没有该服务时为空串
+        /// </summary>
+        public static string GetWindowsServiceInstallPath(string serviceName)
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + serviceName))
+                {
+                    string imagePath = key?.GetValue("ImagePath") as string;
+                    if (string.IsNullOrWhiteSpace(imagePath))
+                    {
+                        return string.Empty;
+                    }
+                    imagePath = imagePath.Trim();
+                    if (imagePath.StartsWith("\""))
+                    {
+                        imagePath = imagePath.Substring(1, imagePath.IndexOf('"', 1) - 1);
+                    }
+                    return Path.GetDirectoryName(imagePath);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
         /// 公共配置根目录(所有用户共用): 程序目录
         /// </summary>
         public static string ConfigRootPublic()

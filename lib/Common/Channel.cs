@@ -43,6 +43,45 @@ namespace Common
         /// </summary>
         public List<Channel> ParallChls { get; set; } = new List<Channel>();
         /// <summary>
+        /// 数据库中的设备唯一号(设备类型与设备号)
+        /// </summary>
+        public uint DevUid
+        {
+            get { return ValueValidate.MakeDevUid((byte)DevType, DevID); }
+            set
+            {
+                DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(value);
+                DevID = ValueValidate.GetDevIDFromDevUid(value);
+            }
+        }
+
+        /// <summary>
+        /// 通道的文字: [服务器 ][设备类型:]设备号-单元号-通道号[ 测试号]
+        /// </summary>
+        public string ToString(bool bDevType, bool bSvrIP, bool bTestID)
+        {
+            string str = string.Format("{0}-{1}-{2}", DevID, UnitID, ChlID);
+            if (bDevType)
+            {
+                str = DevType + ":" + str;
+            }
+            if (bSvrIP)
+            {
+                str = SvrIP + " " + str;
+            }
+            if (bTestID)
+            {
+                str += " " + TestID;
+            }
+            return str;
+        }
+
+        public override string ToString()
+        {
+            return ToString(false, false, false);
+        }
+
+        /// <summary>
         /// 映射到本通道的辅助通道
         /// </summary>
         public List<Channel> ListAuxChl { get; set; } = new List<Channel>();

@@ -37,10 +37,19 @@ namespace Common
             /// 中位机类型的上界(不含)
             /// </summary>
             MAX,
+            /// <summary>
+            /// 此前的类型循环号不超过 65535, 工步号不超过 254
+            /// </summary>
+            iTestN = MAX,
             BTS9S = 90,
             SINGLE_PLUS_SERIES = 0x80,
             Unknown = 0xFE,
         }
+
+        /// <summary>
+        /// 此后(不含 Plus)的设备的工步容量和日志在 83 表(cap_step83, cap_plat83, h_log_mid83)
+        /// </summary>
+        public const type DCIR = type.MAX;
 
         /// <summary>
         /// 9系列设备

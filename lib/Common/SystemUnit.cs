@@ -246,6 +246,19 @@ namespace Common
         }
 
         /// <summary>
+        /// 指定单位的值(文字)换成基本单位的值(文字); 不是数字时原样返回
+        /// </summary>
+        public static string ToBaseValueStr(string value, Unit.UnitIndex u)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return value;
+            }
+            return ToBaseValue(v, u).ToString("R", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
         /// 指定单位的值换成基本单位的值
         /// </summary>
         public static double ToBaseValue(double value, Unit.UnitIndex u)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace Common
@@ -15,6 +16,39 @@ namespace Common
         public static bool IsNumber(string str)
         {
             return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 是否为无符号整数
+        /// </summary>
+        public static bool IsUInt(string str)
+        {
+            uint v;
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+$") && uint.TryParse(str, out v);
+        }
+
+        /// <summary>
+        /// 是否为 IPv4 地址(四段 0-255)
+        /// </summary>
+        public static bool IsIP(string str)
+        {
+            string[] parts = (str ?? string.Empty).Split('.');
+            byte b;
+            return parts.Length == 4 && parts.All(p => Regex.IsMatch(p, @"^\d{1,3}$") && byte.TryParse(p, out b));
+        }
+
+        /// <summary>
+        /// 是否为子网掩码: 二进制为前面连续的 1 后面连续的 0
+        /// </summary>
+        public static bool IsSubNetMask(string str)
+        {
+            if (!IsIP(str))
+            {
+                return false;
+            }
+            uint mask = str.Split('.').Aggregate(0u, (v, p) => (v << 8) | uint.Parse(p));
+            uint inv = ~mask;
+            return (inv & (inv + 1)) == 0;
         }
 
         /// <summary>

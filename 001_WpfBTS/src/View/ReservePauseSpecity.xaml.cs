@@ -1,6 +1,6 @@
 using BTS;
 using Common;
-using Common.ReservePause;
+using static Common.ReservePause;
 using Common.Resource;
 using System;
 using System.Collections.Generic;
@@ -47,7 +47,7 @@ namespace WpfBTS.View
         {
             // Read straight from the text box, not bound: the entry is taken as seconds and
             // converted to the base-unit string.
-            get { return SystemUnit.ToBaseValueStr(txtTimeOut.Text, Unit.UnitIndex.S); }
+            get { return SystemUnit.ToBaseValueStr(txtTimeOut.Text, Unit.UnitIndex.s); }
         }
         public ReservePauseStepOrCycle ReserveValue
         {
