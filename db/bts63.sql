@@ -231,11 +231,19 @@ CREATE TABLE bus_index_map (
   rs485_bus_index VARCHAR(64)
 );
 
--- external adapters of a channel (moved to the new device type after a middle-machine upgrade)
+-- a channel's mapping onto the device's external adapter configuration (guid)
 CREATE TABLE external_adapter_map (
   dev_uid INT UNSIGNED NOT NULL,
   unit_id TINYINT UNSIGNED NOT NULL,
-  chl_id SMALLINT UNSIGNED NOT NULL
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  guid VARCHAR(64),
+  map_info VARCHAR(1024)
+);
+
+-- the external adapter configuration last sent to a device, as JSON
+CREATE TABLE external_adapter_config (
+  dev_uid INT UNSIGNED NOT NULL,
+  config TEXT
 );
 
 -- current ranges of a channel, alone and as the head of a parallel group

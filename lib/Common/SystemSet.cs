@@ -16,10 +16,10 @@ namespace Common
             SerialPortMode,
             SPSocketMode,
             CollegeCustomized,
+            启动模块化调整BMS,
             Auto,
             Quavilor,
-            WX,
-            启动模块化调整BMS
+            WX
         }
 
         /// <summary>
@@ -204,9 +204,6 @@ namespace Common
             }
         }
 
-        /// <summary>
-        /// 自动线启动模式
-        /// </summary>
         public static bool IsAutoLineStartMode(StartMode mode)
         {
             return mode == StartMode.Auto;
