@@ -421,16 +421,6 @@ namespace Common
         }
 
         /// <summary>
-        /// 中位机升级后设备类型变了: 外接适配器映射改到新设备下
-        /// </summary>
-        public static void ZwjUpgradeMoveExternalAdapterMapMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
-        {
-            MySqlHelper.ExecuteNonQuery(svrIP, "update external_adapter_map set dev_uid = @new_uid where dev_uid = @old_uid", true,
-                new MySqlParameter("@new_uid", ValueValidate.MakeDevUid(Convert.ToByte(newDevType), devID)),
-                new MySqlParameter("@old_uid", ValueValidate.MakeDevUid(Convert.ToByte(oldDevType), devID)));
-        }
-
-        /// <summary>
         /// 通道的充电电流量程与并联量程(chl_range), 没有记录时不变
         /// </summary>
         public static void GetChlRange(string svrIP, Channel chl)
