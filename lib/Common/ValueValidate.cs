@@ -85,9 +85,22 @@ namespace Common
         /// 设备唯一号: 设备类型 * 10000 + 设备号, 如服务器数据库的 dev_uid (dev_uid / 10000 为类型, dev_uid % 10000 为设备号);
         /// (类型+1, 0) 即为该类型之后的第一个号
         /// </summary>
-        public static uint MakeDevUid(byte devType, long devID)
+        public static uint MakeDevUid(byte devType, int devID)
         {
             return (uint)(devType * 10000 + devID);
+        }
+
+        public static uint MakeDevUid(byte devType, uint devID)
+        {
+            return MakeDevUid(devType, (int)devID);
+        }
+
+        /// <summary>
+        /// 低字节与高字节组成的16位数
+        /// </summary>
+        public static ushort MakeUint16(byte btLow, byte btHigh)
+        {
+            return (ushort)(btLow | (btHigh << 8));
         }
 
         public static byte GetDevTypeFromDevUid(uint devUid)
@@ -98,14 +111,6 @@ namespace Common
         public static ushort GetDevIDFromDevUid(uint devUid)
         {
             return (ushort)(devUid % 10000);
-        }
-
-        /// <summary>
-        /// 低字节与高字节组成的16位数
-        /// </summary>
-        public static ushort MakeUint16(byte btLow, byte btHigh)
-        {
-            return (ushort)(btLow | (btHigh << 8));
         }
     }
 }

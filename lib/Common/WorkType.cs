@@ -1,17 +1,17 @@
 namespace Common
 {
     /// <summary>
-    /// 通道的工作状态
+    /// 工步的工作类型
     /// </summary>
     public class WorkType
     {
         public enum type
         {
+            Invalid = 0,
             /// <summary>
             /// 在线空闲, 没有测试
             /// </summary>
-            Online,
-            Invalid,
+            Online
         }
 
         /// <summary>
