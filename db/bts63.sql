@@ -274,3 +274,7 @@ CREATE TABLE chl_dbc (
   test_id INT UNSIGNED NOT NULL,
   dbc_xml MEDIUMTEXT
 );
+
+-- 9 series logs, one table per middle machine, made by the server at run time: `<nuid as 8 lowercase hex digits>_log`
+-- (mid_nuid INT UNSIGNED, mid_dev_id INT, unit_id INT, chl_phyid INT, test_id INT, log_code INT UNSIGNED,
+--  log_sn INT UNSIGNED, local_time BIGINT UNSIGNED: microseconds since 1970)

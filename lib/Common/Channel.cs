@@ -43,6 +43,14 @@ namespace Common
         /// </summary>
         public List<Channel> ParallChls { get; set; } = new List<Channel>();
         /// <summary>
+        /// 显示给用户的单元号
+        /// </summary>
+        public int UnitIDDisplay
+        {
+            get { return UnitID; }
+        }
+
+        /// <summary>
         /// 数据库中的设备唯一号(设备类型与设备号)
         /// </summary>
         public uint DevUid

@@ -65,7 +65,7 @@ namespace Common
         /// <summary>
         /// plus/9系列设备日志的文字
         /// </summary>
-        public string Text(uint code, SysConfigParam.Language_Tpye lang, float value1, float value2, float value3, float value4, float value5, SystemSet.StartMode mode)
+        public string Text(uint code, SysConfigParam.Language_Tpye lang, float value1, float value2, float value3, float value4, float value5, SystemSet.StartMode mode = SystemSet.StartMode.Normal)
         {
             return Format(lang, value1, value2, value3, value4, value5);
         }
@@ -76,6 +76,14 @@ namespace Common
         public string Text(uint code, SysConfigParam.Language_Tpye lang, ulong cEng, ulong dEng, int volt, int curr, bool bShowValue, WorkType.type workType, SystemSet.StartMode mode)
         {
             return bShowValue ? Format(lang, cEng, dEng, volt, curr) : Format(lang);
+        }
+
+        /// <summary>
+        /// 日志的文字: 充电电能, 放电电能, 电压, 电流(已换算)
+        /// </summary>
+        public string Text(uint code, SysConfigParam.Language_Tpye lang, ulong cEng, ulong dEng, int volt, double curr)
+        {
+            return Format(lang, cEng, dEng, volt, curr);
         }
     }
 }

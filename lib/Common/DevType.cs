@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
@@ -50,6 +52,19 @@ namespace Common
         /// 此后(不含 Plus)的设备的工步容量和日志在 83 表(cap_step83, cap_plat83, h_log_mid83)
         /// </summary>
         public const type DCIR = type.MAX;
+
+        /// <summary>
+        /// 历史数据查询可选的设备类型(undefined 为全部); 9 系列服务器只有 9 系列设备
+        /// </summary>
+        public static List<type> HisSearchDevType = new List<type>
+        {
+            type.undefined, type.normal, type.BTS5, type.BTS25, type.BCTS, type.HXD2B, type.HXD2C, type.HXD4, type.HXD5, type.HXD8,
+            type.fc6F4, type.newfcgv, type.C6S, type.iTECH, type.MCU_6CV3A, type.MCU_6CV5A, type.SC4_9MM_V1,
+            type.dev22_4sV1X_samba, type.dev23_4sV2X_samba, type.dev24_4sV8X_samba, type.ZWJ_C5S, type.ZWJ_CCSP, type.XAV08F,
+            type.SINGLE_PLUS_SERIES
+        };
+
+        public static List<type> HisSearchDevType9 = new List<type> { type.BTS9S };
 
         /// <summary>
         /// 9系列设备

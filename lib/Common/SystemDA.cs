@@ -14,6 +14,7 @@ namespace Common
             Exce,
             CommonReport,
             CustomReport,
+            CUSTOM = CustomReport,
             CycleReport,
             LayerReport,
             SimReport,

@@ -17,5 +17,18 @@ namespace Common.Nda
             public byte[] chCreators = new byte[32];
             public byte[] chInfos = new byte[256];
         }
+
+        /// <summary>
+        /// 9 系列设备的一条日志: 设备号, 单元号, 物理通道号, 日志码, 日志序号, 本地时间(自 1970 年起的微秒数)
+        /// </summary>
+        public class NdaLog9
+        {
+            public ushort wDevId;
+            public byte btUnitID;
+            public byte btPhyChlID;
+            public uint dwLogCode;
+            public uint dwLogSN;
+            public ulong u64LocalTime;
+        }
     }
 }

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Common;
+using Network;
+
+namespace WpfBTS.Utils
+{
+    /// <summary>
+    /// 通道和历史记录的菜单: 查看数据、曲线对比、另存、报表、通道信息都在数据分析程序 BTSDA 里做,
+    /// 这里把所选测试的数据文件交给它
+    /// </summary>
+    public class ChlViewRightMenuUtil
+    {
+        public static void OnMenuViewData(SysConfigParam sysConfig, IClient client, Channel chl, List<Channel> chls)
+        {
+            DownloadUtil.Instance.OpenInBtsda(new List<Channel> { chl });
+        }
+
+        public static void OnMenuCurveCompare(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool bAll)
+        {
+            DownloadUtil.Instance.OpenInBtsda(chls);
+        }
+
+        public static void OnMenuSaveAs(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool isSaveWord)
+        {
+            DownloadUtil.Instance.OpenInBtsda(chls);
+        }
+
+        public static void OnMenuSaveAsReport(SysConfigParam sysConfig, IClient client, List<Channel> chls, SystemDA.ExportType exportType)
+        {
+            DownloadUtil.Instance.OpenInBtsda(chls);
+        }
+
+        public static void OnMenuGF(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool bAll)
+        {
+            DownloadUtil.Instance.OpenInBtsda(chls);
+        }
+
+        public static void OnMenuChlInfo(SysConfigParam sysConfig, IClient client, Channel chl, List<Channel> chls)
+        {
+            DownloadUtil.Instance.OpenInBtsda(new List<Channel> { chl });
+        }
+    }
+}
