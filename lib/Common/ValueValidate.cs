@@ -19,12 +19,19 @@ namespace Common
         }
 
         /// <summary>
-        /// 是否为无符号整数
+        /// 是否为非负数字(可带小数)
+        /// </summary>
+        public static bool IsUNumber(string str)
+        {
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 是否为非负整数
         /// </summary>
         public static bool IsUInt(string str)
         {
-            uint v;
-            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+$") && uint.TryParse(str, out v);
+            return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^\d+$");
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace DevComponents.DotNetBar
     {
         public ItemStyle Style { get; } = new ItemStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
-        public Color CanvasColor { get; set; }
-        public Color DisabledBackColor { get; set; }
+        public System.Drawing.Color CanvasColor { get; set; }
+        public System.Drawing.Color DisabledBackColor { get; set; }
     }
 }
