@@ -15,6 +15,28 @@ namespace WpfControl.Controls
         /// </summary>
         public bool IsClosed { get; private set; }
 
+        /// <summary>
+        /// 失去焦点时自动关闭(如状态栏弹出的小窗口)
+        /// </summary>
+        public bool CloseWhenDeactivated { get; set; }
+
+        private bool _closing;
+
+        protected override void OnDeactivated(System.EventArgs e)
+        {
+            base.OnDeactivated(e);
+            if (CloseWhenDeactivated && !_closing && !IsClosed)
+            {
+                Close();
+            }
+        }
+
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            base.OnClosing(e);
+            _closing = !e.Cancel;
+        }
+
         protected override void OnClosed(System.EventArgs e)
         {
             IsClosed = true;
