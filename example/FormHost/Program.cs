@@ -44,7 +44,7 @@ namespace FormHost
         /// </summary>
         static Form CanDbcEditHost(string path)
         {
-            Steps.CanDbcEdit edit = new Steps.CanDbcEdit(new SysConfigParam(), new Common.DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping(), false);
+            Steps.CanDbcEdit edit = new Steps.CanDbcEdit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping(), false);
             MenuStrip menu = new MenuStrip();
             menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.save, null, edit.btnSave_Click));
             menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, edit.btnSaveAs_Click));

@@ -1,6 +1,5 @@
 // Stand-in for DevComponents DotNetBar (a commercial WinForms control library no registry serves):
 // the controls derive from the WinForms ones, with only the members the project calls.
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
