@@ -5,6 +5,8 @@
 //       -> {"success":true,"msg":"","response":{"Version":"...","FileName":"..."}} with the newest
 //          version of that type, or success false and msg when the folder holds none
 //   GET /api/Version/Download?fileName=<file name> -> the file, 404 when it is not in the folder
+//   POST /api/DevInfo/Upload (the user's device and version information, JSON) -> kept as
+//       <folder>/devinfo/<n>.json, {"success":true,"msg":"","response":null}
 using System;
 using System.IO;
 using System.Linq;
@@ -93,6 +95,19 @@ namespace VersionServer
                     return;
                 }
                 Write(context.Response, 200, "application/octet-stream", File.ReadAllBytes(file));
+            }
+            else if (path.Equals("/api/DevInfo/Upload", StringComparison.OrdinalIgnoreCase) && request.HttpMethod == "POST")
+            {
+                // 用户设备信息: 按上传次序存为 devinfo/<序号>.json
+                string body;
+                using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                {
+                    body = reader.ReadToEnd();
+                }
+                string dir = Path.Combine(Folder, "devinfo");
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, Directory.GetFiles(dir).Length + 1 + ".json"), body, Encoding.UTF8);
+                Write(context.Response, 200, "application/json", Encoding.UTF8.GetBytes("{\"success\":true,\"msg\":\"\",\"response\":null}"));
             }
             else
             {
