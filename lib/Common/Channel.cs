@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Common
 {
@@ -56,10 +57,6 @@ namespace Common
         public bool IsAuxOnline { get; set; }
         public bool Locked { get; set; }
         public ChlLockInfo LockInfo { get; set; } = new ChlLockInfo();
-        /// <summary>
-        /// 显示用的单元号
-        /// </summary>
-        public int UnitIDDisplay { get; set; }
         public uint Cycle { get; set; }
         public uint StepID { get; set; }
         public StepType.type StepType { get; set; }
@@ -113,6 +110,54 @@ namespace Common
         #endregion
 
         #region 客户端保存的通道信息
+
+        /// <summary>
+        /// 显示给用户的单元号
+        /// </summary>
+        public int UnitIDDisplay
+        {
+            get { return UnitID; }
+        }
+
+        /// <summary>
+        /// 数据库中的设备唯一号(设备类型与设备号)
+        /// </summary>
+        public uint DevUid
+        {
+            get { return ValueValidate.MakeDevUid((byte)DevType, DevID); }
+            set
+            {
+                DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(value);
+                DevID = ValueValidate.GetDevIDFromDevUid(value);
+            }
+        }
+
+        /// <summary>
+        /// 通道的文字: [服务器 ][设备类型:]设备号-单元号-通道号[ 测试号]
+        /// </summary>
+        public string ToString(bool bDevType, bool bSvrIP, bool bTestID)
+        {
+            string str = string.Format("{0}-{1}-{2}", DevID, UnitID, ChlID);
+            if (bDevType)
+            {
+                str = DevType + ":" + str;
+            }
+            if (bSvrIP)
+            {
+                str = SvrIP + " " + str;
+            }
+            if (bTestID)
+            {
+                str += " " + TestID;
+            }
+            return str;
+        }
+
+        public override string ToString()
+        {
+            return ToString(false, false, false);
+        }
+
         /// <summary>
         /// 映射到本通道的辅助通道
         /// </summary>
@@ -127,5 +172,14 @@ namespace Common
         public bool bRequery { get; set; } = true;
         public bool bTestIDChange { get; set; }
         #endregion
+
+
+        /// <summary>
+        /// 本通道显示的辅助数据名称: 每个映射来的辅助通道一项
+        /// </summary>
+        public List<string> GetAuxDataList(SystemSet.StartMode mode, bool bShowDbcComment)
+        {
+            return ListAuxChl.Select(aux => Resource.Resource.auxChannel + aux.ChlID).ToList();
+        }
     }
 }
