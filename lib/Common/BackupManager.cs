@@ -90,6 +90,17 @@ namespace Common
         }
 
         /// <summary>
+        /// 全部备份任务的副本
+        /// </summary>
+        public static List<BackupParam> GetTasks()
+        {
+            lock (_lock)
+            {
+                return Tasks().ToList();
+            }
+        }
+
+        /// <summary>
         /// 保存备份任务; path 为空时存到配置目录的 BackupSet.json
         /// </summary>
         public static void SaveBackupSet(string path)

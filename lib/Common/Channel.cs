@@ -159,6 +159,38 @@ namespace Common
         }
 
         /// <summary>
+        /// 通道地址的副本(通知中保存)
+        /// </summary>
+        public ChlBase CloneChlBase()
+        {
+            return new ChlBase { ChlType = ChlType, RealChlID = RealChlID, DevType = DevType, DevID = DevID, UnitID = UnitID, ChlID = ChlID };
+        }
+
+        /// <summary>
+        /// 保护码(0为无保护)与保护时的值(plus设备)
+        /// </summary>
+        public uint PrtCode { get; set; }
+        public float[] PrtValue { get; set; }
+        /// <summary>
+        /// 保护时的充电、放电电能(设备原始值)
+        /// </summary>
+        public ulong nCEng { get; set; }
+        public ulong nDEng { get; set; }
+        /// <summary>
+        /// 设备实时数据中的测试号
+        /// </summary>
+        public uint RtTestID { get; set; }
+        /// <summary>
+        /// 并联的主通道(本通道为从通道时)
+        /// </summary>
+        public Channel ParallMainChl { get; set; }
+        /// <summary>
+        /// 启动时输入的备注和BDMS条码
+        /// </summary>
+        public string StartRemark { get; set; }
+        public string BdmsBarcode { get; set; }
+
+        /// <summary>
         /// 映射到本通道的辅助通道
         /// </summary>
         public List<Channel> ListAuxChl { get; set; } = new List<Channel>();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Common
 {
@@ -71,6 +72,14 @@ namespace Common
         }
 
         /// <summary>
+        /// plus设备保护日志的文字: 保护时的各个值
+        /// </summary>
+        public string Text(uint code, SysConfigParam.Language_Tpye lang, float[] values)
+        {
+            return Format(lang, (values ?? new float[0]).Cast<object>().ToArray());
+        }
+
+        /// <summary>
         /// 日志的文字: 充电电能, 放电电能, 电压, 电流
         /// </summary>
         public string Text(uint code, SysConfigParam.Language_Tpye lang, ulong cEng, ulong dEng, int volt, int curr, bool bShowValue, WorkType.type workType, SystemSet.StartMode mode)
@@ -81,7 +90,7 @@ namespace Common
         /// <summary>
         /// 日志的文字: 充电电能, 放电电能, 电压, 电流(已换算)
         /// </summary>
-        public string Text(uint code, SysConfigParam.Language_Tpye lang, ulong cEng, ulong dEng, int volt, double curr)
+        public string Text(uint code, SysConfigParam.Language_Tpye lang, ulong cEng, ulong dEng, double volt, double curr)
         {
             return Format(lang, cEng, dEng, volt, curr);
         }

@@ -65,6 +65,7 @@ namespace Common
             SAVE_STEP_FILE,
             USER_LOGIN,
             USER_LOGOUT,
+            RESERVE_PAUSE_LOG,
             Type_126_Upgrade_Dir = 126,
             UPGRADE_ZWJ_LOG = Type_126_Upgrade_Dir,
             WriteZwj = UPGRADE_XWJ_LOG,
@@ -78,6 +79,14 @@ namespace Common
         public static string LogDir()
         {
             return Path.Combine(BTS.ExePath(), "LogData");
+        }
+
+        /// <summary>
+        /// 同上; bChls 为 false 时不记通道
+        /// </summary>
+        public static void WriteLine(LogType type, string user, string dev, List<Channel> listChl, string detail, bool bChls)
+        {
+            WriteLine(type, user, dev, bChls ? listChl : new List<Channel>(), detail);
         }
 
         /// <summary>

@@ -485,7 +485,7 @@ namespace Common
         /// <summary>
         /// 启动信息所在的表
         /// </summary>
-        public static string GetXmlInfoTableNameFromSql(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
+        public static string GetXmlInfoTableNameFromSql(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID, uint nIndex = 0)
         {
             return "step_start_xml";
         }

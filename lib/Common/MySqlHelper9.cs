@@ -175,6 +175,57 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// 客户端的操作日志写入各中位机的日志表
+        /// </summary>
+        public static void SaveClientLog(string svrIP, List<NdaFile.NdaLog9> logs)
+        {
+            foreach (NdaFile.NdaLog9 log in logs)
+            {
+                ExecuteNonQuery(svrIP, "insert into `" + log.dwMidNuid.ToString("x8") + "_log` (mid_nuid, mid_dev_id, unit_id, chl_phyid, test_id, log_code, local_time)"
+                    + " values (@mid_nuid, @mid_dev_id, @unit_id, @chl_phyid, @test_id, @log_code, @local_time)", true,
+                    new MySqlParameter("@mid_nuid", log.dwMidNuid),
+                    new MySqlParameter("@mid_dev_id", log.wDevId),
+                    new MySqlParameter("@unit_id", log.btUnitID),
+                    new MySqlParameter("@chl_phyid", log.btPhyChlID),
+                    new MySqlParameter("@test_id", log.dwTestID),
+                    new MySqlParameter("@log_code", log.dwLogCode),
+                    new MySqlParameter("@local_time", log.u64LocalTime));
+            }
+        }
+
+        /// <summary>
+        /// 9系列启动信息: 每个通道、测试号一行(dev_uid 为中位机唯一号), 带工步文件与适配器信息
+        /// </summary>
+        public static void UpdateXmlInfo(StepStartXmlInfo xmlInfo, string svrIP, byte devType, string adapterInfo, uint nIndex)
+        {
+            foreach (Tuple<uint, uint, int, uint> chl in xmlInfo.ListChlTestID)
+            {
+                ExecuteNonQuery(svrIP, "insert into step_start_xml (dev_uid, unit_id, chl_id, test_id, step_xml, adapter_info, adapter_map)"
+                    + " values (@dev_uid, @unit_id, @chl_id, @test_id, @step_xml, @adapter_info, @adapter_map)", true,
+                    new MySqlParameter("@dev_uid", chl.Item1),
+                    new MySqlParameter("@unit_id", chl.Item2),
+                    new MySqlParameter("@chl_id", chl.Item3),
+                    new MySqlParameter("@test_id", chl.Item4),
+                    new MySqlParameter("@step_xml", xmlInfo.StepXml),
+                    new MySqlParameter("@adapter_info", adapterInfo),
+                    new MySqlParameter("@adapter_map", xmlInfo.AdapterMapXmlInfo));
+            }
+        }
+
+        /// <summary>
+        /// 改工步后一个通道的当前测试的工步文件
+        /// </summary>
+        public static void UpdateXmlInfo(StepStartXmlInfo xmlInfo, string svrIP, byte devType, uint nuid, byte unitID, byte chlID)
+        {
+            ExecuteNonQuery(svrIP, "update step_start_xml set step_xml = @step_xml where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id"
+                + " order by test_id desc limit 1", true,
+                new MySqlParameter("@step_xml", xmlInfo.StepXml),
+                new MySqlParameter("@dev_uid", nuid),
+                new MySqlParameter("@unit_id", unitID),
+                new MySqlParameter("@chl_id", chlID));
+        }
+
         private static List<NdaFile.NdaLog9> ReadLogs(string svrIP, string strNuid, string strCnd, params MySqlParameter[] parameters)
         {
             List<NdaFile.NdaLog9> logs = new List<NdaFile.NdaLog9>();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Common
@@ -42,6 +43,34 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// 预约暂停的操作: 预约, 取消预约
+        /// </summary>
+        public enum Action
+        {
+            ReserveStop,
+            Cancel
+        }
+
         public List<ReservePauseStepOrCycle> ListReserveStepOrCycle { get; set; } = new List<ReservePauseStepOrCycle>();
+
+        /// <summary>
+        /// 设备回应中的预约: 条数(ushort), 每条循环号、工步号(uint), 小端; index 移到其后
+        /// </summary>
+        public void Decode(List<byte> data, ref int index)
+        {
+            byte[] buf = data.ToArray();
+            int count = BitConverter.ToUInt16(buf, index);
+            index += 2;
+            ListReserveStepOrCycle = new List<ReservePauseStepOrCycle>();
+            for (int i = 0; i < count; i++)
+            {
+                ReservePauseStepOrCycle item = new ReservePauseStepOrCycle();
+                item.CycleID = BitConverter.ToUInt32(buf, index);
+                item.StepID = BitConverter.ToUInt32(buf, index + 4);
+                index += 8;
+                ListReserveStepOrCycle.Add(item);
+            }
+        }
     }
 }

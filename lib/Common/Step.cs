@@ -20,6 +20,10 @@ namespace Common
         public List<DBC> ListDbc = new List<DBC>();
         public SMBUS Smbus = new SMBUS();
         public Grouping CusVarGroup = new Grouping();
+        /// <summary>
+        /// 启动时加入的自动备份任务的参数, 没有时为 null
+        /// </summary>
+        public BackupParam BackupParam = null;
 
         /// <summary>
         /// 倍率的基准: 按标称容量(C)、电流(A)、能量(kW、W)各一段, *_OCCUPY 为段尾

@@ -70,6 +70,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 设备回应中以0结尾的字符串
+        /// </summary>
+        public static string ByteToStr(this byte[] buf)
+        {
+            return ByteToStr(buf, true);
+        }
+
+        /// <summary>
         /// 设备回应中的字符串: bEndWithZero时到第一个0字节为止
         /// </summary>
         public static string ByteToStr(this byte[] buf, bool bEndWithZero)

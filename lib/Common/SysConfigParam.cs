@@ -152,6 +152,10 @@ namespace Common
         /// </summary>
         public List<string> AllSvrList { get; set; } = new List<string>();
         public Dictionary<string, string> DicSvrRemark { get; set; } = new Dictionary<string, string>();
+        /// <summary>
+        /// 设备备注, 键为 "服务器IP_设备类型_设备号"
+        /// </summary>
+        public Dictionary<string, string> DicDevRemark { get; set; } = new Dictionary<string, string>();
 
         /// <summary>
         /// 通道格子: 宽度(%), 大/小格子和测试结束后显示的项, 悬浮提示项, 隐藏的辅助通道数据, 大格子默认隐藏辅助数据, DBC 数据显示注释
@@ -189,6 +193,7 @@ namespace Common
             };
             AllSvrList = new List<string>() { "127.0.0.1" };
             DicSvrRemark = new Dictionary<string, string>();
+            DicDevRemark = new Dictionary<string, string>();
         }
 
         private static JsonSerializerSettings JsonSettings()

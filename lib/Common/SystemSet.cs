@@ -39,7 +39,9 @@ namespace Common
             TELLETIA_NEXT_1005,
             TELLETIA_PAVE_OPTIMIZE,
             TELLETIA_POWER_OPTIMIZE,
-            CPief
+            CPief,
+            WorkStation,
+            MSGNZL
         }
 
         /// <summary>
@@ -116,6 +118,10 @@ namespace Common
         }
 
         public StartMode StartModee { get; set; }
+        /// <summary>
+        /// MSGNZL 模式下另加一个按 AutoBackupParam.config 的独立备份任务
+        /// </summary>
+        public bool IndependentBackup { get; set; }
         /// <summary>
         /// 启动时搜索 BMS ID（发送 DBC 时不限信号个数）
         /// </summary>

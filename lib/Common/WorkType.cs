@@ -21,12 +21,26 @@ namespace Common
             OCV,
             WAIT,
             BUZZER,
+            /// <summary>
+            /// 正常测试、模拟测试、控制器测试
+            /// </summary>
+            Normal,
+            Simulation,
+            Controller,
         }
 
         /// <summary>
         /// 该状态的通道所在设备可以升级
         /// </summary>
         public static bool AllowUpdate(type t)
+        {
+            return t == type.Online;
+        }
+
+        /// <summary>
+        /// 该状态的通道可以重新映射
+        /// </summary>
+        public static bool AllowMap(type t)
         {
             return t == type.Online;
         }

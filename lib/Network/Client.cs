@@ -420,10 +420,14 @@ namespace Network
                 case "ServerInfo":
                     OnServerInfo(values);
                     break;
+                case "SvrStatus":
+                    OnSvrStatus(values);
+                    break;
                 case "DevList":
                     lock (_lock)
                     {
                         _listDev = (List<Device>)values[0];
+                        _listDev.ForEach(d => d.SvrIP = SvrIP);
                         _listChl = (List<Channel>)values[1];
                         foreach (Channel chl in _listChl)
                         {
@@ -473,6 +477,7 @@ namespace Network
             lock (_lock)
             {
                 _listDev.RemoveAll(d => d.DevType == dev.DevType && d.DevID == dev.DevID);
+                dev.SvrIP = SvrIP;
                 _listDev.Add(dev);
                 foreach (Channel chl in _listChl.Where(c => c.DevType == dev.DevType && c.DevID == dev.DevID))
                 {

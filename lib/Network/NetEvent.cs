@@ -156,6 +156,10 @@ namespace Network
         /// 9系列通道的唯一号
         /// </summary>
         public uint Nuid { get; set; }
+        /// <summary>
+        /// 9系列: 回应所属中位机的设备类型
+        /// </summary>
+        public byte MidType { get; set; }
         public uint Result { get; set; }
         public object Msg1 { get; set; }
         public object Msg2 { get; set; }

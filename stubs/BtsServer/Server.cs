@@ -34,6 +34,10 @@ namespace BtsServer
         public uint SvrVersion { get; set; }
         public string SvrVerStr { get; set; }
         public List<string> Allows { get; private set; } = new List<string>();
+        /// <summary>
+        /// 各通道(设备类型-设备号-单元号-通道号)预约暂停的循环号、工步号
+        /// </summary>
+        public Dictionary<string, uint[]> Reserves { get; private set; } = new Dictionary<string, uint[]>();
         public List<SimDevice> Devices { get; private set; } = new List<SimDevice>();
         public List<Channel> Channels { get; private set; } = new List<Channel>();
 
@@ -71,6 +75,7 @@ namespace BtsServer
                         dev.Dev.ZwjVer = items[3];
                         dev.Dev.ZwjGuid = items[4];
                         dev.IP = BitConverter.ToUInt32(IPAddress.Parse(items[5]).GetAddressBytes(), 0);
+                        dev.Dev.IP = items[5];
                         dev.XwjVer = items[6];
                         dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
@@ -306,11 +311,23 @@ namespace BtsServer
             }
         }
 
+        /// <summary>
+        /// 服务器状态: 授权(svr 行列出 UnLicense 时未授权), 告警状态都为0, 数据目录为程序目录, 其磁盘空间(GB)
+        /// </summary>
+        private void SendSvrStatus(Connection conn)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            DriveInfo drive = new DriveInfo(Path.GetPathRoot(root));
+            conn.Send("SvrStatus", 0, !Allows.Contains("UnLicense"), 0, 0, 0, 0, root,
+                (int)(drive.TotalSize >> 30), (int)(drive.AvailableFreeSpace >> 30));
+        }
+
         private void Answer(Connection conn, string name, int seq, object[] v)
         {
             if (name == "Hello")
             {
                 conn.Send("ServerInfo", 0, SvrVersion, SvrVerStr, Allows.ToArray());
+                SendSvrStatus(conn);
                 conn.Send("DevList", 0, Devices.Select(d => d.Dev).ToList(), Channels);
                 return;
             }
@@ -426,6 +443,24 @@ namespace BtsServer
                             }
                         }
                         Broadcast("Chls", changed);
+                    }
+                    break;
+                case "ReservePause":
+                    {
+                        byte[] units = (byte[])v[2];
+                        int[] chls = (int[])v[3];
+                        for (int i = 0; i < units.Length; i++)
+                        {
+                            string key = string.Format("{0}-{1}-{2}-{3}", devType, devID, units[i], chls[i]);
+                            if ((int)v[6] == (int)ReservePause.Action.Cancel)
+                            {
+                                Reserves.Remove(key);
+                            }
+                            else
+                            {
+                                Reserves[key] = new uint[] { (uint)v[4], (uint)v[5] };
+                            }
+                        }
                     }
                     break;
                 case "SetParalDB":

@@ -15,6 +15,15 @@ namespace WpfBTS.Utils
             DownloadUtil.Instance.OpenInBtsda(new List<Channel> { chl });
         }
 
+        /// <summary>
+        /// 预约暂停(或取消)所选通道, 并记入操作日志
+        /// </summary>
+        public static void SendReservePause(Client client, List<Channel> chls, ReservePause.ReservePauseStepOrCycle value, string strRemark, ReservePause.Action action)
+        {
+            client.SendReservePause(chls, value, action);
+            LogAction.WriteLine(LogAction.LogType.RESERVE_PAUSE_LOG, client.UserInfo.UserStr, strRemark, chls, string.Format("{0}-{1}", value.CycleID, value.StepID), true);
+        }
+
         public static void OnMenuCurveCompare(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool bAll)
         {
             DownloadUtil.Instance.OpenInBtsda(chls);

@@ -2,10 +2,7 @@ using JalraVel.Views;
 using BTSCS;
 using BTSPLUS;
 using BTSService.Services;
-using BTSService.Services.File;
-using BTSService.Services.Temp;
 using Common;
-using Common.EquipmentLinkage;
 using Common.Nda;
 using Common.Resource;
 using CommonProto;
@@ -41,7 +38,6 @@ using WpfBTSDALib.ViewModel;
 using WpfCommon;
 using WpfCommon.Management;
 using WpfCommon.Models;
-using WpfCommon.Trace;
 
 namespace WpfBTS.ViewModel
 {
@@ -232,7 +228,7 @@ namespace WpfBTS.ViewModel
                 default:
                     break;
             }
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ChlWidth);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlDisplaySetting);
             SysconfigInit.NoticeRefreshConfig();
         }
 
@@ -349,7 +345,7 @@ namespace WpfBTS.ViewModel
                     }
                 }
                 SearchDataViewModel.CheckClientChanged();
-                ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_EquipmentTreeSelect);
+                ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.DevChanged);
                 ChlPanelVeiwModel.InitListDisplayView();
                 ClearMemory.Clear();
             }
@@ -790,7 +786,7 @@ namespace WpfBTS.ViewModel
             }
             // The panel event has to be set before InitListDisplayView, which rebuilds the view
             // for that event.
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_SwitchView);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlDisplayTypeChanged);
             ChlPanelVeiwModel.InitListDisplayView();
             ClearMemory.Clear();
         });
@@ -1240,7 +1236,7 @@ namespace WpfBTS.ViewModel
                 var states = new List<FanStateModel>();
                 foreach (var client9s in RuntimeData.Clients)
                 {
-                    foreach (Device item in client9s.LookForAllDev(DevType.type.Device_NULL))
+                    foreach (Device item in client9s.LookForAllDev(DevType.type.undefined))
                     {
                         FanStateModel state = new FanStateModel();
                         // The remark key is "ip:port", the same form AllSvrList and DicSvrRemark
@@ -1870,9 +1866,9 @@ namespace WpfBTS.ViewModel
                 List<Channel> chlAlarm = new List<Channel>();
                 foreach (var chl in chls)
                 {
-                    if (chl.WorkTypee == WorkType.type.Type_Normal ||
-                        chl.WorkTypee == WorkType.type.Type_Simulation ||
-                        chl.WorkTypee == WorkType.type.Type_Controller)
+                    if (chl.WorkTypee == WorkType.type.Normal ||
+                        chl.WorkTypee == WorkType.type.Simulation ||
+                        chl.WorkTypee == WorkType.type.Controller)
                     {
                         if (chl.PrtCode == 0)
                         {
@@ -2077,7 +2073,7 @@ namespace WpfBTS.ViewModel
             {
                 if (SystemSet.IsAutoLineStartMode(RuntimeData.SysConfig.sysSet.StartModee))
 				{
-                    if (RuntimeData.SysConfig.sysSet.StartModee == Common.SystemSet.StartMode.StartMode_WorkStation)
+                    if (RuntimeData.SysConfig.sysSet.StartModee == Common.SystemSet.StartMode.WorkStation)
                     {
                         return;
                     }
@@ -2110,7 +2106,7 @@ namespace WpfBTS.ViewModel
                         var oneDevTypeNode = node.Children.FirstOrDefault(item => (int)item.DevType == e.DevType);
                         if (oneDevTypeNode == null)
                         {
-                            oneDevTypeNode = new DeviceTreeNode { SvrIP = e.SvrIP, Port = node.Port, DevType = (DevType.type)e.DevType, NodeType = DeviceTreeNodeType.DevType };
+                            oneDevTypeNode = new DeviceTreeNode { SvrIP = e.SvrIP, Port = node.Port, DevType = (DevType.type)e.DevType, NodeType = DeviceTreeNodeType.DevGroup };
                             node.Children.Add(oneDevTypeNode);
                         }
                         oneDevTypeNode.Children.Add(devNode);
@@ -2129,7 +2125,7 @@ namespace WpfBTS.ViewModel
                     devNode.IsOnline = (bool)e.Msg1;
                     devNode.RemarkName = strRemark;
                 }
-                if (devNode.DevType == DevType.type.Device_Unknow)
+                if (devNode.DevType == DevType.type.Unknown)
                 {
                     devNode.RealDevType = (DevType.type)(byte)e.Msg2;
                 }
@@ -2173,7 +2169,7 @@ namespace WpfBTS.ViewModel
                 }                
                 // Only devices at or above Device_BTSPLUS refresh their IP, GUID and software
                 // version here.
-                if (e.Client is Network.Client && e.DevType >= (byte)DevType.type.Device_BTSPLUS)
+                if (e.Client is Network.Client && e.DevType >= (byte)DevType.type.SINGLE_PLUS_SERIES)
                 {
                     Device dev = (e.Client as Network.Client).LookForDev((DevType.type)e.DevType, e.DevID);
                     if (dev != null && node != null)
@@ -2368,11 +2364,11 @@ namespace WpfBTS.ViewModel
                 return;
             }
 
-             ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientMap);//放在获取通道列表之前，如果放后面 会出现现有映射AUX无法删除
+             ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.UpdateChlMap);//放在获取通道列表之前，如果放后面 会出现现有映射AUX无法删除
              ChlPanelVeiwModel.InitListDisplayView();
             // Device info is refreshed after the panel rebuild, so the tooltip reflects the latest
             // map response.
-            if (e.Client is Network.Client && e.DevType >= (byte)DevType.type.Device_BTSPLUS)
+            if (e.Client is Network.Client && e.DevType >= (byte)DevType.type.SINGLE_PLUS_SERIES)
             {
                 Device dev = (e.Client as Network.Client).LookForDev((DevType.type)e.DevType, e.DevID);
                 var node = LookForDev(e.SvrIP, e.Client.Port, (DevType.type)e.DevType, e.DevID);
@@ -2421,7 +2417,7 @@ namespace WpfBTS.ViewModel
                 return;
             }
 
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientParall);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.UpdateParall);
             ChlPanelVeiwModel.InitListDisplayView();
         }
 
@@ -2567,7 +2563,7 @@ namespace WpfBTS.ViewModel
         private BackupParam GetMSGNBackupParam(BackupParam stepBackupParam)
         {
             BackupParam reBackupParam = new BackupParam();
-            if (RuntimeData.SysConfig.sysSet.StartModee != SystemSet.StartMode.StartMode_MSGNZL || !RuntimeData.SysConfig.sysSet.IndependentBackup)
+            if (RuntimeData.SysConfig.sysSet.StartModee != SystemSet.StartMode.MSGNZL || !RuntimeData.SysConfig.sysSet.IndependentBackup)
             {
                 return reBackupParam;
             }
@@ -2598,7 +2594,7 @@ namespace WpfBTS.ViewModel
         {
             try
             {
-                if (RuntimeData.SysConfig.sysSet.StartModee != SystemSet.StartMode.StartMode_MSGNZL || !RuntimeData.SysConfig.sysSet.IndependentBackup)
+                if (RuntimeData.SysConfig.sysSet.StartModee != SystemSet.StartMode.MSGNZL || !RuntimeData.SysConfig.sysSet.IndependentBackup)
                 {
                     return;
                 }
@@ -2631,7 +2627,7 @@ namespace WpfBTS.ViewModel
             {
                 return;
             }
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientTempBoxMap);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.UpdateTempBoxMap);
         }
 
         private void OnSpecialContinue(NetEvent e)
@@ -2640,7 +2636,7 @@ namespace WpfBTS.ViewModel
             {
                 return;
             }
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientSpecialContinue, e);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.SpecialContinue, e);
             // Msg2 has to be a boxed ulong exactly. Unboxing any other numeric type throws
             // InvalidCastException.
             ulong ustepID = (ulong)e.Msg2;
@@ -2653,12 +2649,12 @@ namespace WpfBTS.ViewModel
             {
                 return;
             }
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientStartTestId, e);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.StartTestID, e);
             ChlPanelVeiwModel.OnStartTestID(e.SvrIP, e.DevType, e.DevID, e.UnitID, e.Msg1);
             // BTS83 and BTS83Plus responses carry a unit id for each channel. The other types use
             // a list of channel/test-id pairs that all share the event's UnitID.
-            if (e.DevType == (byte)DevType.type.Device_BTS83 ||
-                e.DevType == (byte)DevType.type.Device_BTS83Plus)
+            if (e.DevType == (byte)DevType.DCIR ||
+                e.DevType == (byte)DevType.type.SINGLE_PLUS_SERIES)
             {
                 var resp = e.Msg1 as ProtocStart83Resp;
                 if (resp != null)
@@ -2742,7 +2738,7 @@ namespace WpfBTS.ViewModel
                 ShowFailedTip(Resource.failedResetStep, e);
                 return;
             }
-            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ResetStepResult, e);
+            ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ResetStepResult, e);
         }
 
         /// <summary>
@@ -2798,7 +2794,7 @@ namespace WpfBTS.ViewModel
                 ch.ChlID = nEvent.ChlID;
                 Common.BackupManager.AddTask(param, ch, nTestIDTo, false);
                 //设置秒杀过滤备份参数
-                if (RuntimeData.SysConfig.sysSet.StartModee == SystemSet.StartMode.StartMode_MSGNZL && RuntimeData.SysConfig.sysSet.IndependentBackup)
+                if (RuntimeData.SysConfig.sysSet.StartModee == SystemSet.StartMode.MSGNZL && RuntimeData.SysConfig.sysSet.IndependentBackup)
                 {
                     Common.BackupManager.AddTask(GetMSGNBackupParam(param), ch, nTestIDTo, true);
                 }
@@ -2843,7 +2839,7 @@ namespace WpfBTS.ViewModel
                 ch.ChlID = nEvent.ChlID;
                 Common.BackupManager.AddTask(param, ch, nTestID);
                 //设置秒杀过滤备份参数
-                if (RuntimeData.SysConfig.sysSet.StartModee == SystemSet.StartMode.StartMode_MSGNZL && RuntimeData.SysConfig.sysSet.IndependentBackup)
+                if (RuntimeData.SysConfig.sysSet.StartModee == SystemSet.StartMode.MSGNZL && RuntimeData.SysConfig.sysSet.IndependentBackup)
                 {
                     Common.BackupManager.AddTask(GetMSGNBackupParam(param), ch, nTestID, true);
                 }
@@ -2876,9 +2872,9 @@ namespace WpfBTS.ViewModel
             if (RuntimeData.CurrNode != null)
             {
                 if (RuntimeData.CurrNode.NodeType == DeviceTreeNodeType.Server ||
-                    RuntimeData.CurrNode.NodeType == DeviceTreeNodeType.DevType)
+                    RuntimeData.CurrNode.NodeType == DeviceTreeNodeType.DevGroup)
                 {
-                    ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientDel, e);
+                    ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.DelOfflineDev, e);
                     ChlPanelVeiwModel.InitListDisplayView();
                 }
             }
@@ -3127,7 +3123,7 @@ namespace WpfBTS.ViewModel
             {
                 // Devices below Device_BTSPLUS have no fallback source, so their hand units keep
                 // whatever version they had.
-                if (dev != null && dev.DevType >= DevType.type.Device_BTSPLUS)
+                if (dev != null && dev.DevType >= DevType.type.SINGLE_PLUS_SERIES)
                 {
                     TRespGetDeviceInfo info = dev.DevInfoPlus as TRespGetDeviceInfo;
                     if (DevType.IsPlus(dev.DevType))
@@ -3143,7 +3139,7 @@ namespace WpfBTS.ViewModel
                             xwj.XwjVer = strVer;
                         }
                     }
-                    else if (dev.DevType >= DevType.type.Device_BTS83)
+                    else if (dev.DevType >= DevType.DCIR)
                     {
                         strVer = string.Empty;
                         foreach (var xwj in XwjSnList)
@@ -3380,7 +3376,7 @@ namespace WpfBTS.ViewModel
                             if (oneDevTypeNode == null)
                             {
                                 oneDevTypeNode = new DeviceTreeNode 
-                                { SvrIP = e.SvrIP, Port = node.Port, DevType = dev.DevType, NodeType = DeviceTreeNodeType.DevType };
+                                { SvrIP = e.SvrIP, Port = node.Port, DevType = dev.DevType, NodeType = DeviceTreeNodeType.DevGroup };
                                 node.Children.Add(oneDevTypeNode);
                             }
                             oneDevTypeNode.Children.Add(devNode);
@@ -3444,7 +3440,7 @@ namespace WpfBTS.ViewModel
         {
             try
             {
-                ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.ChlViewPanelEvent_ClientMap);
+                ChlPanelVeiwModel.SetChlViewPanelEvent(ChlViewPanelEvent.type.UpdateChlMap);
                 ChlPanelVeiwModel.InitListDisplayView();
                 //设置通道地址
                 Device dev = e.Msg1 as Device;

@@ -90,6 +90,63 @@ namespace WpfBTS.ViewModel
         }
 
         /// <summary>
+        /// 启动成功: 所启动的通道在运行, 面板下次刷新时重建
+        /// </summary>
+        public void OnStartTask(IClient client, List<Channel> chls, Step step)
+        {
+            foreach (Channel chl in chls)
+            {
+                chl.IsRunning = true;
+            }
+            SetChlViewPanelEvent(ChlViewPanelEvent.type.InitView, step);
+        }
+
+        /// <summary>
+        /// 主副通道续流: 该单元的通道从工步 stepID 起继续运行
+        /// </summary>
+        public void OnSpecialContinue(Client client, DevType.type devType, ushort devID, byte unitID, ulong stepID)
+        {
+            foreach (Channel chl in client.LookForChls(devType, devID).Where(c => c.UnitID == unitID))
+            {
+                chl.IsRunning = true;
+            }
+        }
+
+        /// <summary>
+        /// 启动后服务器发回的测试号: 83系列为各通道(带单元号)的列表, 其他为同一单元的通道、测试号列表
+        /// </summary>
+        public void OnStartTestID(string svrIP, byte devType, ushort devID, byte unitID, object msg)
+        {
+            Client client = RuntimeData.Clients.OfType<Client>().FirstOrDefault(c => c.SvrIP == svrIP);
+            if (client == null)
+            {
+                return;
+            }
+            if (msg is BTSCS.ProtocStart83Resp)
+            {
+                foreach (var item in (msg as BTSCS.ProtocStart83Resp).StartChlInfoList)
+                {
+                    Channel chl = client.LookForChl((DevType.type)devType, devID, item.UnitID, item.ChlID);
+                    if (chl != null)
+                    {
+                        chl.TestID = item.TestID;
+                    }
+                }
+            }
+            else if (msg is List<PacketSendTestIDResp.ChlTestID>)
+            {
+                foreach (var item in (List<PacketSendTestIDResp.ChlTestID>)msg)
+                {
+                    Channel chl = client.LookForChl((DevType.type)devType, devID, unitID, item.ChlID);
+                    if (chl != null)
+                    {
+                        chl.TestID = item.TestID;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// 停止列表视图的刷新 (详细视图不用它)
         /// </summary>
         public void AbortThreadListViewData()

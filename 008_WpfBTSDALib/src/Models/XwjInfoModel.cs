@@ -17,6 +17,10 @@ namespace WpfBTSDALib.Models
 
         public WinStartType StartType { get; set; }
         public string XwjID { get; set; }
+        /// <summary>
+        /// 辅板号(数值)
+        /// </summary>
+        public byte xwjID { get; set; }
         public string XwjGuid { get; set; }
         public string GuidTime { get; set; }
         public string ProductSN { get; set; }

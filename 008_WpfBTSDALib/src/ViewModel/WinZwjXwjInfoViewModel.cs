@@ -71,6 +71,50 @@ namespace WpfBTSDALib.ViewModel
             }
         }
 
+        /// <summary>
+        /// 服务器回来的主板指纹
+        /// </summary>
+        public void OnGetZwjSn(Common.Nda.NdaDefine.NdaZwjSn state)
+        {
+            ZwjSn = new ZwjInfoModel
+            {
+                ZwjGuid = StrChg.BufToStr16(state.btGuid, false),
+                GuidTime = StrChg.TimeToStrEx(state.stGuidTime),
+                ProductSN = StrChg.ByteToStr(state.btSN),
+                ProductionTime = StrChg.TimeToStrEx(state.stProductionTime),
+                CnpTime = StrChg.TimeToStrEx(state.stCpnTime),
+                CnpLanguage = state.btCpnLanguate.ToString(),
+                CnpCompatibility = state.btCompatibility.ToString(),
+                ZwjVer = ZwjSn?.ZwjVer,
+            };
+            Init();
+        }
+
+        /// <summary>
+        /// 服务器回来的辅板指纹: 辅板列表换成回来的各块, 显示第一块
+        /// </summary>
+        public void OnGetXwjSn(List<Common.Nda.NdaDefine.NdaXwjSn> xwjList)
+        {
+            Dispose();
+            XwjSnList.Clear();
+            foreach (var xwj in xwjList)
+            {
+                XwjInfoModel info = new XwjInfoModel
+                {
+                    StartType = StartType,
+                    xwjID = xwj.btXwjID,
+                    XwjID = xwj.btXwjID.ToString(),
+                    XwjGuid = StrChg.BufToStr16(xwj.btGuid, false),
+                    GuidTime = StrChg.TimeToStrEx(xwj.stGuidTime),
+                    ProductSN = StrChg.ByteToStr(xwj.btSN),
+                };
+                info.LoginGetEvent += Info_LoginGetEvent;
+                XwjSnList.Add(info);
+            }
+            Init();
+            StartGetReport();
+        }
+
         public void Dispose()
         {
             foreach (var xwj in XwjSnList)

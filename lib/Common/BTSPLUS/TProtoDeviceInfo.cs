@@ -8,6 +8,7 @@ namespace BTSPLUS
     /// </summary>
     public sealed partial class TProtoDeviceInfo : GeneratedMessage<TProtoDeviceInfo, TProtoDeviceInfo.Builder>
     {
+        private ByteString softVersion_ = ByteString.Empty;
         private ByteString sN_ = ByteString.Empty;
         private List<TProtoXwjInfo> xwjInfoList_ = new List<TProtoXwjInfo>();
         private List<TProtoSMBusXwjInfo> sMBusXwjInfoList_ = new List<TProtoSMBusXwjInfo>();
@@ -48,6 +49,11 @@ namespace BTSPLUS
             get { return gUIModuleInfoList_.Count; }
         }
 
+        public ByteString SoftVersion
+        {
+            get { return softVersion_; }
+        }
+
         public sealed class Builder : GeneratedBuilder<TProtoDeviceInfo, Builder>
         {
             public ByteString SN
@@ -84,6 +90,12 @@ namespace BTSPLUS
             public int GUIModuleInfoCount
             {
                 get { return result.gUIModuleInfoList_.Count; }
+            }
+
+            public ByteString SoftVersion
+            {
+                get { return result.softVersion_; }
+                set { result.softVersion_ = value; }
             }
         }
     }

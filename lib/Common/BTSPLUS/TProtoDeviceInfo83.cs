@@ -8,6 +8,7 @@ namespace BTSPLUS
     /// </summary>
     public sealed partial class TProtoDeviceInfo83 : GeneratedMessage<TProtoDeviceInfo83, TProtoDeviceInfo83.Builder>
     {
+        private ByteString softVersion_ = ByteString.Empty;
         private List<TProtoXwjInfo83> xwjInfoList_ = new List<TProtoXwjInfo83>();
 
         public IList<TProtoXwjInfo83> XwjInfoList
@@ -20,6 +21,11 @@ namespace BTSPLUS
             get { return xwjInfoList_.Count; }
         }
 
+        public ByteString SoftVersion
+        {
+            get { return softVersion_; }
+        }
+
         public sealed class Builder : GeneratedBuilder<TProtoDeviceInfo83, Builder>
         {
             public IList<TProtoXwjInfo83> XwjInfoList
@@ -30,6 +36,12 @@ namespace BTSPLUS
             public int XwjInfoCount
             {
                 get { return result.xwjInfoList_.Count; }
+            }
+
+            public ByteString SoftVersion
+            {
+                get { return result.softVersion_; }
+                set { result.softVersion_ = value; }
             }
         }
     }

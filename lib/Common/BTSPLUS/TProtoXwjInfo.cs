@@ -8,6 +8,10 @@ namespace BTSPLUS
     /// </summary>
     public sealed partial class TProtoXwjInfo : GeneratedMessage<TProtoXwjInfo, TProtoXwjInfo.Builder>
     {
+        private ByteString guidTime_ = ByteString.Empty;
+        private ByteString factorySN_ = ByteString.Empty;
+        private ByteString factoryTime_ = ByteString.Empty;
+        private uint language_;
         private uint xwjNo_;
         private ByteString guidNo_ = ByteString.Empty;
         private ByteString softVersion_ = ByteString.Empty;
@@ -38,6 +42,26 @@ namespace BTSPLUS
             get { return dataTypeList_.Count; }
         }
 
+        public ByteString GuidTime
+        {
+            get { return guidTime_; }
+        }
+
+        public ByteString FactorySN
+        {
+            get { return factorySN_; }
+        }
+
+        public ByteString FactoryTime
+        {
+            get { return factoryTime_; }
+        }
+
+        public uint Language
+        {
+            get { return language_; }
+        }
+
         public sealed class Builder : GeneratedBuilder<TProtoXwjInfo, Builder>
         {
             public uint XwjNo
@@ -66,6 +90,30 @@ namespace BTSPLUS
             public int DataTypeCount
             {
                 get { return result.dataTypeList_.Count; }
+            }
+
+            public ByteString GuidTime
+            {
+                get { return result.guidTime_; }
+                set { result.guidTime_ = value; }
+            }
+
+            public ByteString FactorySN
+            {
+                get { return result.factorySN_; }
+                set { result.factorySN_ = value; }
+            }
+
+            public ByteString FactoryTime
+            {
+                get { return result.factoryTime_; }
+                set { result.factoryTime_ = value; }
+            }
+
+            public uint Language
+            {
+                get { return result.language_; }
+                set { result.language_ = value; }
             }
         }
     }

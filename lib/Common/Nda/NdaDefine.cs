@@ -81,6 +81,11 @@ namespace Common.Nda
         /// <summary>
         /// 辅板功能位的文字: 置位的功能位号, 如 "0x5" 为 "0,2"
         /// </summary>
+        public static string XwjFunction(int function)
+        {
+            return XwjFunction((uint)function);
+        }
+
         public static string XwjFunction(this uint dwFunction)
         {
             var bits = new List<string>();

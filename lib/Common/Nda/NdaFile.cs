@@ -29,6 +29,23 @@ namespace Common.Nda
             public uint dwLogCode;
             public uint dwLogSN;
             public ulong u64LocalTime;
+            /// <summary>
+            /// 客户端写的日志: 标志, 中位机类型与唯一号, 单元唯一号, 行列号, 测试号, 用户、主机、产品、设备名与描述(定长, 0结尾)
+            /// </summary>
+            public byte btDataFlag;
+            public byte btDevType;
+            public uint dwMidNuid;
+            public uint dwUnitNuid;
+            public byte btChlIDRow;
+            public byte btChlIDCol;
+            public byte btChlIDAuxChlIndex;
+            public uint dwTestID;
+            public byte[] vcUserName;
+            public byte[] vcHostAddr;
+            public byte[] vcHostName;
+            public byte[] vcbtPrdSN;
+            public byte[] vcbtDevName;
+            public byte[] vcLogDesc;
         }
     }
 }

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Common;
+
+namespace Network
+{
+    public partial class Client
+    {
+        /// <summary>
+        /// 操作日志中记的用户
+        /// </summary>
+        public class User
+        {
+            public string UserStr { get; set; } = Environment.UserName;
+        }
+
+        public User UserInfo { get; set; } = new User();
+
+        /// <summary>
+        /// 服务器已授权(未授权时设备树显示 UnLicense)
+        /// </summary>
+        public bool SvrEnable { get; private set; }
+        /// <summary>
+        /// 服务器磁盘、内存、线程、数据库的告警状态(0为正常)
+        /// </summary>
+        public int SvrDisStatus { get; private set; }
+        public int SvrMemoryStatus { get; private set; }
+        public int SvrThreadStatus { get; private set; }
+        public int SvrMysqlStatus { get; private set; }
+        /// <summary>
+        /// 服务器保存数据文件(ndc)的目录与其磁盘的总空间、剩余空间(GB)
+        /// </summary>
+        public string NdcRoot { get; private set; }
+        public int NdcTotalDisk { get; private set; }
+        public int NdcFreeDisk { get; private set; }
+
+        /// <summary>
+        /// 通道的预约暂停(按循环号、工步号)或取消预约, 每台设备一个请求
+        /// </summary>
+        public void SendReservePause(List<Channel> listChl, ReservePause.ReservePauseStepOrCycle value, ReservePause.Action action)
+        {
+            foreach (var dev in listChl.GroupBy(c => new { c.DevType, c.DevID }))
+            {
+                SendFrame("ReservePause", (byte)dev.Key.DevType, dev.Key.DevID, dev.Select(c => c.UnitID).ToArray(), dev.Select(c => c.ChlID).ToArray(), value.CycleID, value.StepID, (int)action);
+            }
+        }
+
+        /// <summary>
+        /// 服务器状态: 授权, 四个告警状态, ndc目录, 总空间, 剩余空间
+        /// </summary>
+        private void OnSvrStatus(object[] values)
+        {
+            SvrEnable = (bool)values[0];
+            SvrDisStatus = (int)values[1];
+            SvrMemoryStatus = (int)values[2];
+            SvrThreadStatus = (int)values[3];
+            SvrMysqlStatus = (int)values[4];
+            NdcRoot = (string)values[5];
+            NdcTotalDisk = (int)values[6];
+            NdcFreeDisk = (int)values[7];
+            RaiseMsg(new NetEvent { MsgType = NetEvent.type.ServerStatus });
+        }
+    }
+}
