@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Common;
+using Network;
+using Xunit;
+
+namespace BTS.Tests.Network
+{
+    /// <summary>
+    /// The main window's server jobs through Network.Client against the BTS server stand-in:
+    /// the server's licence/disk status for the tree, the channel menu's reserve pause
+    /// </summary>
+    [Collection("BTS server stand-in")]
+    public class ClientMainTests : IDisposable
+    {
+        private readonly BtsServer.Server _server;
+        private readonly BlockingCollection<NetEvent> _events = new BlockingCollection<NetEvent>();
+        private Client _client;
+
+        public ClientMainTests()
+        {
+            _server = new BtsServer.Server(0);
+            _server.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt"));
+            _server.Start();
+            Client.SvrPort = _server.Port;
+            _client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.FollowSystem);
+            _client.OnLineMsg += e => _events.Add(e);
+            NetEvent ev;
+            while (_events.TryTake(out ev, TimeSpan.FromSeconds(10)) && ev.MsgType != NetEvent.type.DEV_DEVLIST)
+            {
+            }
+        }
+
+        public void Dispose()
+        {
+            _client.Dispose();
+            _server.Stop();
+            Client.SvrPort = Client.PORT;
+        }
+
+        [Fact]
+        public void ServerStatusAndReservePauseReachTheServer()
+        {
+            Assert.True(_client.SvrEnable);
+            Assert.False(string.IsNullOrEmpty(_client.NdcRoot));
+            Assert.True(_client.NdcTotalDisk >= _client.NdcFreeDisk);
+
+            Channel chl = _client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 1);
+            _client.SendReservePause(new List<Channel> { chl }, new ReservePause.ReservePauseStepOrCycle { CycleID = 2, StepID = 5 }, ReservePause.Action.ReserveStop);
+            string key = string.Format("{0}-1-1-1", (byte)DevType.type.dev24_4sV8X_samba);
+            for (int i = 0; i < 100 && !_server.Reserves.ContainsKey(key); i++)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.Equal(new uint[] { 2, 5 }, _server.Reserves[key]);
+        }
+    }
+}
