@@ -25,7 +25,21 @@ namespace Common
             启动模块化调整BMS,
             Auto,
             Quavilor,
-            WX
+            WX,
+            ChgTest,
+            DschgTest,
+            LoopTest,
+            QCStart,
+            LSMB,
+            ValsaRen,
+            MELVOFEN,
+            CATLEAS,
+            SOFT,
+            PRIRALORLowBat,
+            TELLETIA_NEXT_1005,
+            TELLETIA_PAVE_OPTIMIZE,
+            TELLETIA_POWER_OPTIMIZE,
+            CPief
         }
 
         /// <summary>
@@ -50,7 +64,9 @@ namespace Common
         {
             DontCheck,
             Prompt,
-            Control
+            Control,
+            SOLTELIX,
+            PRIRALOR
         }
 
         public enum BarcodeFileType
@@ -255,6 +271,47 @@ namespace Common
             ShowAllChls = false;
             ExportAutoBackup = true;
             HideCtrlStepID = false;
+        }
+
+        /// <summary>
+        /// CPief 模式: 二级保护按 10PPM 的条件组合
+        /// </summary>
+        public static bool IsCPief(StartMode m)
+        {
+            return m == StartMode.CPief;
+        }
+
+        public static bool IsTelletia(StartMode m)
+        {
+            return m == StartMode.TELLETIA_NEXT_1005 || m == StartMode.TELLETIA_PAVE_OPTIMIZE || m == StartMode.TELLETIA_POWER_OPTIMIZE;
+        }
+
+        public static bool IsALDETOR(StartMode m)
+        {
+            return m == StartMode.CATLEAS;
+        }
+
+        public static bool IsSoft(StartMode m)
+        {
+            return m == StartMode.SOFT;
+        }
+
+        /// <summary>
+        /// 自动线项目按启动模式名的前缀分组
+        /// </summary>
+        public static bool IsQHAutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("QH");
+        }
+
+        public static bool IsL52AutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("L52");
+        }
+
+        public static bool IsC2AutoProject(StartMode m)
+        {
+            return m.ToString().StartsWith("C2");
         }
 
         public static string Text(CustomFileNameType t)
