@@ -8,6 +8,50 @@ using Common;
 
 namespace Steps {
 	public partial class StepConfigSet : FormEx {
+		private SysConfigParam _sysConfig = new SysConfigParam();
+		/// <summary>
+		/// 加载显示时为真, 启动模式与9s设备的改变事件不处理
+		/// </summary>
+		private bool _isLoading = false;
+		private List<SysHideItem> _listSysHide = new List<SysHideItem>();
+
+		/// <summary>
+		/// 打开前设置, 点确定后为修改过的配置
+		/// </summary>
+		public SysConfigParam SysConfig {
+			get { return _sysConfig; }
+			set { _sysConfig = value; }
+		}
+
+		public StepConfigSet() {
+			InitializeComponent();
+			InitUnitComboBox();
+			Icon = ProgramImage.Icon;
+		}
+
+		private void StepConfigSet_Load(object sender, EventArgs e) {
+			_isLoading = true;
+			InitSysSet(_sysConfig);
+			_isLoading = false;
+		}
+
+		/// <summary>
+		/// 每个物理量的单位下拉框列出该量的全部单位
+		/// </summary>
+		private void InitUnitComboBox() {
+			ComboBox[] combos = { comboBoxTime, comboBoxStepTime, comboBoxVolt, comboBoxCurr, comboBoxCap, comboBoxEng, comboBoxPow,
+				comboBoxIR, comboBoxTemp, comboBoxWeight, comboBoxF, comboBoxPa, comboBoxLength };
+			Unit.type[] types = { Unit.type.Time, Unit.type.StepTime, Unit.type.Volt, Unit.type.Curr, Unit.type.Cap, Unit.type.Eng, Unit.type.Pow,
+				Unit.type.IR, Unit.type.Temp, Unit.type.Weight, Unit.type.F, Unit.type.Pa, Unit.type.Length };
+			for (int i = 0; i < combos.Length; i++) {
+				foreach (Unit.UnitIndex u in Enum.GetValues(typeof(Unit.UnitIndex))) {
+					string text = Unit.Text(u);
+					if (Unit.TypeOf(u) == types[i] && !string.IsNullOrEmpty(text) && !combos[i].Items.Contains(text))
+						combos[i].Items.Add(text);
+				}
+			}
+		}
+
 		private void InitSysSet(SysConfigParam sysConfig) {
 			SystemSet sysSet = sysConfig.sysSet;
 			cb9SDev.Checked = sysSet.Is9sDev;

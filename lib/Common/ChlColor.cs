@@ -6,6 +6,7 @@ namespace Common
     /// <summary>
     /// 通道状态颜色
     /// </summary>
+    [System.Serializable]
     public class ChlColor
     {
         public enum type

@@ -6,6 +6,7 @@ namespace Common
     /// <summary>
     /// 一个曲线图: X轴数据项和它的Y轴曲线
     /// </summary>
+    [System.Serializable]
     public class CurveParam
     {
         public Curve.AxisType XType { get; set; } = Curve.AxisType.TotalTimevalue;

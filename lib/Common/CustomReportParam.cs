@@ -7,6 +7,7 @@ namespace Common
     /// <summary>
     /// 自定义报表: 要导出的表和曲线
     /// </summary>
+    [System.Serializable]
     public class CustomReportParam
     {
         /// <summary>

@@ -38,6 +38,8 @@ namespace Common
             DCR,
             Sim,
             SetVar,
+            EIS,
+            Sleep,
         }
 
         public static type[] DefaulStepTypeColleges = {
@@ -52,6 +54,32 @@ namespace Common
             type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
             type.CPCVChg, type.CPCVDChg, type.CRChg, type.CRDChg, type.CRCVChg, type.CRCVDChg, type.Cycle, type.Pulse, type.Slope,
             type.Follow, type.Ctrl, type.SubStep, type.Pause, type.Goto, type.DCR, type.Sim, type.SetVar, type.END
+        };
+
+        /// <summary>
+        /// 工步设置中列出的工步类型(可启用/改名/改色); 9s设备, 各启动模式各有一份
+        /// </summary>
+        public static type[] DisplayStepType = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
+            type.CPCVChg, type.CPCVDChg, type.CRChg, type.CRDChg, type.CRCVChg, type.CRCVDChg, type.Cycle, type.Pulse, type.Slope,
+            type.Follow, type.Ctrl, type.SubStep, type.Pause, type.Goto, type.DCR, type.Sim, type.SetVar, type.EIS, type.END
+        };
+
+        public static type[] DisplayStepType9s = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
+            type.Cycle, type.Pause, type.Sleep, type.END
+        };
+
+        public static type[] DisplayStepTypeLg = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CVChg, type.Cycle, type.Pulse, type.EIS, type.END
+        };
+
+        public static type[] DisplayStepTypeMiniCell352 = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CVChg, type.Cycle, type.END
+        };
+
+        public static type[] DisplayStepTypeWX = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CPChg, type.CPDChg, type.Cycle, type.Pause, type.END
         };
 
         /// <summary>

@@ -11,6 +11,7 @@ namespace Common
     /// <summary>
     /// 系统配置: 保存为json文本, 加载时先取默认值再用文件中的值覆盖
     /// </summary>
+    [System.Serializable]
     public class SysConfigParam
     {
         public enum Language_Tpye

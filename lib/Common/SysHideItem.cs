@@ -14,9 +14,22 @@ namespace Common
             singleStepRange
         }
 
+        /// <summary>
+        /// 可隐藏的全部项(Profile, Aux 为大项)
+        /// </summary>
+        public static readonly HideType[] DefaultHideItem = (HideType[])System.Enum.GetValues(typeof(HideType));
+
+        public HideType HideItem;
+        public bool bHide;
+
         public static string Text(HideType t)
         {
             return EnumText.Get("Hide_", t);
+        }
+
+        public string Text()
+        {
+            return Text(HideItem);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
@@ -62,6 +64,48 @@ namespace Common
         {
             return EnumText.Get("StepLimit_", t);
         }
+
+        /// <summary>
+        /// 由显示文字得到限值项, 不认识的文字为 None
+        /// </summary>
+        public static type TextToType(string text)
+        {
+            foreach (type t in AllType)
+            {
+                if (Text(t) == text)
+                    return t;
+            }
+            return type.None;
+        }
+
+        public static readonly type[] AllType = ((type[])System.Enum.GetValues(typeof(type))).Where(t => t != type.None).ToArray();
+
+        /// <summary>
+        /// 保护项(可设为必须设置)
+        /// </summary>
+        public static readonly type[] AllPrtType = {
+            type.VoltH, type.VoltL, type.CurH, type.CurL, type.CapH, type.EngH, type.VolSingleH, type.VolSingleL, type.TempH, type.TempL
+        };
+
+        /// <summary>
+        /// 工步列表默认显示的列, 前三列(状态 电流 电压)固定
+        /// </summary>
+        public static readonly type[] DefaultShowLimitType = {
+            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.Power, type.CapacityCutoffValue, type.RecordTimeValue,
+            type.VoltH, type.VoltL, type.CurH, type.CurL, type.TempH, type.TempL
+        };
+
+        public static readonly type[] DefaultShowLimitTypeMiniCell352 = {
+            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.RecordTimeValue, type.VoltH, type.VoltL
+        };
+
+        public static readonly type[] DefaultShowLimitTypeN2 = {
+            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.CapacityCutoffValue, type.RecordTimeValue, type.VoltH, type.VoltL, type.CurH, type.CurL
+        };
+
+        public static readonly type[] DefaultShowLimitTypeWX = {
+            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.Power, type.RecordTimeValue, type.VoltH, type.VoltL, type.TempH
+        };
 
         /// <summary>
         /// 限值项的物理量

@@ -7,6 +7,7 @@ namespace Common
     /// <summary>
     /// 数据分析设置
     /// </summary>
+    [System.Serializable]
     public class SystemDA
     {
         public enum ExportType
@@ -23,6 +24,7 @@ namespace Common
         /// <summary>
         /// 循环的统计方式: 模式, 起始工步, 工步数
         /// </summary>
+        [System.Serializable]
         public class CycleModeParam
         {
             public Curve.CycleMode CycleMode { get; set; }

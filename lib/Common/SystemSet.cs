@@ -7,6 +7,7 @@ namespace Common
     /// <summary>
     /// 系统设置
     /// </summary>
+    [Serializable]
     public class SystemSet
     {
         public enum StartMode
@@ -39,7 +40,84 @@ namespace Common
             TELLETIA_NEXT_1005,
             TELLETIA_PAVE_OPTIMIZE,
             TELLETIA_POWER_OPTIMIZE,
-            CPief
+            CPief,
+            G352_4T_50A,
+            G352_6T_50A_CV,
+            G352_8T_50A,
+            G352_12T_80A,
+            G352_32T_30V10A,
+            G352_28T_20V25A,
+            G352_4T_50A_CVM,
+            G352_8T_1V4A_CVM,
+            G352_16T_5V6A_CC_CVM,
+            G352_24T_5V3A_CVA,
+            G352_3T_20V25A,
+            G352_28T_20V25A_CVM,
+            G352_14T_20V25A,
+            G352_10T_5V3A_CVM,
+            G352_8T_6V4A_CVA,
+            G352_5T_18V4A,
+            G352_8T_50A_CP,
+            G352_24T_20V25A,
+            G352_20T_200A,
+            G352_4T_200A,
+            G352_8T_200A,
+            G352_2T_5V20A,
+            G352_4T_5V20A,
+            G352_32T_5V20A,
+            G352_36T_5V20A,
+            G352_22T_5V20A,
+            G352_16T_5V6A_CC_CVA,
+            G352_16T_180V6A,
+            G352_7T_18V4A,
+            G352_16T_200A,
+            G352_16T_50A,
+            G352_2T_20V25A,
+            G352_2T_50A,
+            G352_32T_40A,
+            G352_32T_40A_4IO,
+            G352_28T_20V25A_CC_CVFAF,
+            G352_8T_20VA_MS,
+            G352_16T_30VA,
+            G352_24T_30VA,
+            G352_2T_18V6A,
+            G352_8T_18V6A,
+            G352_18T_30VA,
+            G352_22T_20V25A,
+            G352_30T_30VA,
+            G352_16T_30VA_CC,
+            G352_8T_30VA_CC,
+            G352_16T_30VA_CVA,
+            G352_16T_30VA_CVM,
+            G352_18T_40A,
+            G352_8T_9V19_7A,
+            G352_8T_9V19_7A_CVM,
+            G352_8T_6V20A_CVM,
+            G352_8T_40A,
+            G352_4T_30VA,
+            G352_7T_30VA,
+            G352_3T_30VA,
+            G352_18T_200A,
+            G352_24T_20V25A_C,
+            G352_16T_30VA_CC_CVM_CVA_CP,
+            G352_4T_30VA_2RS485,
+            G352_BU,
+            G352_28T_20V25A_CVACT_CVMS,
+            G352_3T_30VA_2RS485,
+            G352_2T_30VA_2RS485,
+            G352_98T,
+            MiniAcim_p300,
+            MiniAcimp500,
+            MiniAcimp100,
+            MiniCetis_T200,
+            G352_6T_10V25A,
+            MiniCetis_T200_DemoV3,
+            JC100,
+            JCG25A,
+            R1000,
+            G802_WX,
+            G802_4V_WX,
+            G802_WX_CWJTM
         }
 
         /// <summary>
@@ -54,7 +132,13 @@ namespace Common
             Ignore,
             Swith,
             Cancel,
-            Force
+            Force,
+            /// <summary>
+            /// 工步值/记录值小于量程千分之一时: 不提示, 提示, 禁止
+            /// </summary>
+            Nothing,
+            Tip,
+            Forbidden
         }
 
         /// <summary>
@@ -210,6 +294,43 @@ namespace Common
         public Dictionary<StepType.type, Color> DicStepColor { get; set; } = new Dictionary<StepType.type, Color>();
         public Dictionary<StepType.type, Color> DicStepBlackColor { get; set; } = new Dictionary<StepType.type, Color>();
         public List<SysHideItem.HideType> ListSysHideItem { get; set; } = new List<SysHideItem.HideType>();
+        /// <summary>
+        /// 工步列表显示的列(顺序即显示顺序)
+        /// </summary>
+        public List<SysStepLimit.type> ListSysStepLimit { get; set; } = new List<SysStepLimit.type>();
+        public bool Is9sDev { get; set; }
+        public string DefaultVoltH { get; set; } = "";
+        public string DefaultVoltL { get; set; } = "";
+        public string DefaultCurrH { get; set; } = "";
+        public string DefaultCurrL { get; set; } = "";
+        public string DefaultMinDuration { get; set; } = "";
+        public string CurrAbsDefault { get; set; } = "";
+        public uint CanDbcCount { get; set; }
+        public uint Rs485Count { get; set; }
+        public TipType TipWhenRecordLessThanThousand { get; set; } = TipType.Nothing;
+        public TipType TipWhenStepValueLessThenThousand { get; set; } = TipType.Nothing;
+        public bool IsCCToCV { get; set; }
+        public bool IsCCToCVCurr { get; set; }
+        public bool IsDCToDV { get; set; }
+        public bool IsDCToDVCurr { get; set; }
+        public bool AllowAtlPrtInSingleStep { get; set; }
+        public bool NotCheckStepWhenSave { get; set; }
+        public bool DisableChgPTNInStepManager { get; set; }
+        public bool MustJudgeCutofflimitWhenCVChg { get; set; }
+        /// <summary>
+        /// 单工步/全局必须设置的保护项, 仅提示的项
+        /// </summary>
+        public List<SysStepLimit.type> ListMustSetSingleStep { get; set; } = new List<SysStepLimit.type>();
+        public List<SysStepLimit.type> ListMustSetGloble { get; set; } = new List<SysStepLimit.type>();
+        public List<SysStepLimit.type> ListMustSetTipOnly { get; set; } = new List<SysStepLimit.type>();
+        public bool MustSetCreator { get; set; }
+        public bool MustSetSn { get; set; }
+        public bool MustSetReamrk { get; set; }
+
+        /// <summary>
+        /// 禁用工步的背景色, 工步类型不能设为此色
+        /// </summary>
+        public static readonly Color StepDisableBackColor = Color.LightGray;
 
         // 显示和数据
         public bool ShowDevType { get; set; }

@@ -6,6 +6,7 @@ namespace Common
     /// <summary>
     /// 系统显示单位：每个物理量一个前缀号（见 Unit.UnitIndex），数据以基本单位保存
     /// </summary>
+    [System.Serializable]
     public class SystemUnit
     {
         public int Time;

@@ -113,10 +113,15 @@ namespace Common
         }
 
         /// <summary>
-        /// 电流量程: 量程值以mA保存, 返回A
+        /// 电流量程, 返回A: 正值以mA保存; 工步设置(StepConfigSet.GetCurrRange)写入的负值,
+        /// 1A及以上为 -A, 小于1A为 -(A*1e9)
         /// </summary>
         public static float GetCurrRange(float range)
         {
+            if (range <= -1000000f)
+                return -range / 1000000000f;
+            if (range < 0)
+                return -range;
             return range / 1000f;
         }
 
