@@ -1,6 +1,5 @@
 using BTSPLUS;
 using BTSCS;
-using DBC.Net;
 using System;
 using System.Collections.Generic;
 using System.Data;

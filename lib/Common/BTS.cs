@@ -21,6 +21,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 中位机升级文件的解压目录
+        /// </summary>
+        public static string ZwjUpgradeTempDir()
+        {
+            return Path.Combine(ExePath(), "UpZwjTemp");
+        }
+
+        /// <summary>
         /// 公共配置根目录(所有用户共用): 程序目录
         /// </summary>
         public static string ConfigRootPublic()
