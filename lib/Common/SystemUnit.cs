@@ -231,18 +231,6 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的显示文字; 时:分:秒 格式的单位把值当作毫秒数
-        /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
-        {
-            if (u == Unit.UnitIndex.eHourMinSecond)
-            {
-                return SetTimeDispaly(value, true, true);
-            }
-            return Format(ToDisplayValue(value, u), bTrimZero, -1);
-        }
-
-        /// <summary>
         /// 基本单位的值换成指定单位的值(文字)
         /// </summary>
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u)
@@ -294,6 +282,18 @@ namespace Common
                 return value;
             }
             return ToBaseValue(value, u).ToString("R", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 基本单位的值显示为指定单位的文字; 时:分:秒 格式的单位把值当作毫秒数
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            if (u == Unit.UnitIndex.eHourMinSecond)
+            {
+                return SetTimeDispaly(value, true, true);
+            }
+            return Format(value / Unit.GetScale(u), bTrimZero, -1);
         }
 
         /// <summary>
