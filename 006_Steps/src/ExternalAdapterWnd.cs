@@ -16,6 +16,374 @@ namespace Steps
 {
     public partial class  ExternalAdapterWnd : FormEx
     {
+        #region 窗口
+        private Network.Client _currClient;
+        private AdapterAllPlc _allPlc = new AdapterAllPlc();
+        private AdapterPlcTreeWnd.PlcNode _currPlcNode;
+        private AdapterPlc _currPlc;
+        private AdapterAllPlc.ReadFunItem _currReadFunItem;
+        private AdapterAllPlc.WriteFunItem _currWriteItem;
+        private AdapterErrWnd _adapterErrWnd;
+        /// <summary>
+        /// 可选的设备(类型, 设备号), 与设备下拉框的项一一对应
+        /// </summary>
+        private List<Tuple<DevType.type, ushort>> _listDev = new List<Tuple<DevType.type, ushort>>();
+        private DevType.type _deviceType;
+        private ushort _devID;
+        private string _filePath = string.Empty;
+        private bool _isLoading = false;
+        private bool _isChanged = false;
+
+        public ExternalAdapterWnd(Network.Client client)
+        {
+            _currClient = client;
+            InitializeComponent();
+            Icon = ProgramImage.Icon;
+        }
+
+        private void ExternalAdapterWnd_Load(object sender, EventArgs e)
+        {
+            _isLoading = true;
+            foreach (AdapterEnum.ProtocolTypes t in AdapterEnum.DefaultProtocolTypes)
+                comboBoxProtoType.Items.Add(AdapterEnum.Text(t));
+            foreach (AdapterEnum.CommTypes t in AdapterEnum.DefaultCommTypes)
+                comboBoxComType.Items.Add(AdapterEnum.Text(t));
+            foreach (AdapterEnum.Types t in AdapterEnum.DefaultTypes)
+                comboBoxCSType.Items.Add(AdapterEnum.Text(t));
+            foreach (AdapterEnum.LogicTypes t in AdapterEnum.DefaultLogicTypes)
+                comboBoxLogicType.Items.Add(AdapterEnum.Text(t));
+            foreach (Device dev in _currClient.LookForAllDev())
+            {
+                _listDev.Add(new Tuple<DevType.type, ushort>(dev.DevType, dev.DevID));
+                comboBoxSelectDev.Items.Add(string.Format("{0}-{1}", dev.DevType, dev.DevID));
+            }
+            if (comboBoxSelectDev.Items.Count > 0)
+                comboBoxSelectDev.SelectedIndex = 0;
+            _isLoading = false;
+            SetAdapterInfo();
+            RefreshTitle();
+        }
+
+        /// <summary>
+        /// 容器内的输入控件全部清空
+        /// </summary>
+        private void ClearControlValue(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is TextBox)
+                    c.Text = string.Empty;
+                else if (c is ComboBox)
+                    ((ComboBox)c).SelectedIndex = -1;
+                else
+                    ClearControlValue(c);
+            }
+        }
+
+        private void SetPlcBaseDefaultCtrolValue()
+        {
+            AdapterPlc def = new AdapterPlc();
+            comboBoxProtoType.Text = AdapterEnum.Text(def.ProtoType);
+            comboBoxComType.Text = AdapterEnum.Text(def.CommType);
+            comboBoxCSType.Text = AdapterEnum.Text(def.Type);
+            comboBoxLogicType.Text = AdapterEnum.Text(def.ErrJudgeLogic.LogicType);
+            txtErrMax.Text = def.ErrJudgeLogic.ErrMax;
+        }
+
+        private void SetToolTip(string tip)
+        {
+            toolTip1.SetToolTip(comboBoxLogicType, tip);
+            toolTip1.SetToolTip(txtErrMax, tip);
+        }
+
+        /// <summary>
+        /// 两种逻辑都用错误次数上限, 标签说明是连续还是累计的次数
+        /// </summary>
+        private void SetLogicTypeControlVisible(AdapterEnum.LogicTypes t)
+        {
+            flowLayoutPanelErrMax.Visible = true;
+            lblErrMax.Text = AdapterEnum.TipText(t);
+        }
+
+        private void SetLogicTypeControlValue(AdapterPlc.ErrLogic logic)
+        {
+            txtErrMax.Text = logic.ErrMax;
+        }
+
+        private void GetLogicTypeControlValue(AdapterPlc.ErrLogic logic)
+        {
+            if (logic == null)
+                return;
+            logic.LogicType = AdapterEnum.GetLogicTypes(comboBoxLogicType.Text);
+            logic.ErrMax = txtErrMax.Text;
+        }
+
+        private void comboBoxLogicType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            AdapterEnum.LogicTypes t = AdapterEnum.GetLogicTypes(comboBoxLogicType.Text);
+            SetToolTip(AdapterEnum.TipText(t));
+            SetLogicTypeControlVisible(t);
+            ValueChanged();
+        }
+
+        /// <summary>
+        /// 容器内的控件(含子容器)可用与否
+        /// </summary>
+        public static void SetControlEnable(Control parent, bool bEnable)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c.HasChildren)
+                    SetControlEnable(c, bEnable);
+                else
+                    c.Enabled = bEnable;
+            }
+        }
+
+        /// <summary>
+        /// 保存到文件(JSON); 没有文件名或另存为时先选文件. 取消或失败为 false
+        /// </summary>
+        private bool OnSave(bool bSaveAs)
+        {
+            try
+            {
+                GetAdapterInfo();
+                string path = _filePath;
+                if (bSaveAs || string.IsNullOrWhiteSpace(path))
+                {
+                    SaveFileDialog dlg = new SaveFileDialog();
+                    dlg.Filter = "*.json|*.json";
+                    if (dlg.ShowDialog() != DialogResult.OK)
+                        return false;
+                    path = dlg.FileName;
+                }
+                System.IO.File.WriteAllText(path, JsonConvert.SerializeObject(_allPlc, Formatting.Indented), System.Text.Encoding.UTF8);
+                _filePath = path;
+                _isChanged = false;
+                RefreshTitle();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+        }
+
+        private void toolStripMenuItemOpen_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                OpenFileDialog dlg = new OpenFileDialog();
+                dlg.Filter = "*.json|*.json";
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
+                AdapterAllPlc allPlc = JsonConvert.DeserializeObject<AdapterAllPlc>(System.IO.File.ReadAllText(dlg.FileName, System.Text.Encoding.UTF8));
+                if (allPlc == null)
+                {
+                    MessageBox.Show(Common.Resource.Resource.loadFailed);
+                    return;
+                }
+                _allPlc = allPlc;
+                _filePath = dlg.FileName;
+                SetAdapterInfo();
+                RefreshTitle();
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void toolStripMenuItemSave_Click(object sender, EventArgs e)
+        {
+            OnSave(false);
+        }
+
+        private void toolStripMenuItemSaveAs_Click(object sender, EventArgs e)
+        {
+            OnSave(true);
+        }
+
+        private void _wnd_BeforeCurrNodeChange(object sender, EventArgs e)
+        {
+            GetPlcBaseValue();
+        }
+
+        private void _wnd_CurrNodeChanged(object sender, EventArgs e)
+        {
+            bool tempIsLoading = _isLoading;
+            _isLoading = true;
+            _currPlcNode = _wnd.CurrNode;
+            _currPlc = _currPlcNode == null ? null : _currPlcNode.Plc;
+            SetPlcBaseValue();
+            RefreshBarRightText();
+            // 协议改变会清掉功能, 功能表按现有的重取
+            dataGridViewFunRead.RowCount = 0;
+            dataGridViewFunRead.RowCount = _allPlc.ReadFuns.ListReadFunItem.Count;
+            dataGridViewFunWrite.RowCount = 0;
+            dataGridViewFunWrite.RowCount = _allPlc.WriteFuns.ListWriteFunItem.Count;
+            if (!_allPlc.ReadFuns.ListReadFunItem.Contains(_currReadFunItem))
+                _currReadFunItem = null;
+            if (!_allPlc.WriteFuns.ListWriteFunItem.Contains(_currWriteItem))
+                _currWriteItem = null;
+            RefreshFunRead();
+            RefreshFunWrite();
+            _isLoading = tempIsLoading;
+        }
+
+        /// <summary>
+        /// 各表显示的列表; 表列的 DataPropertyName 为项的字段名
+        /// </summary>
+        private System.Collections.IList GetGridList(object grid)
+        {
+            if (grid == dataGridViewFunRead) return _allPlc.ReadFuns.ListReadFunItem;
+            if (grid == dataGridViewFunWrite) return _allPlc.WriteFuns.ListWriteFunItem;
+            if (grid == dataGridViewProtects) return _allPlc.ListProtectItem;
+            if (grid == dataGridViewThirdSysInfo) return _allPlc.ListUploadInfo;
+            if (grid == dataGridViewFunReadCollection) return _currReadFunItem == null ? null : _currReadFunItem.ListReadItem;
+            if (grid == dataGridViewFunWriteCollection) return _currWriteItem == null ? null : _currWriteItem.ListWriteItem;
+            return null;
+        }
+
+        private void dataGridView_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            System.Collections.IList list = GetGridList(sender);
+            if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count)
+                return;
+            string prop = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
+            object item = list[e.RowIndex];
+            if (prop == "Index")
+            {
+                e.Value = e.RowIndex + 1;
+            }
+            else if (prop == "Format")
+            {
+                e.Value = AdapterEnum.Text(((CommonMySql.InsertDataFormat)item.GetType().GetField(prop).GetValue(item)).DataType);
+            }
+            else if (prop == "Crc")
+            {
+                AdapterCrc crc = ((AdapterAllPlc.WriteFunItem)item).Crc;
+                e.Value = crc.IsCrc ? AdapterEnum.Text(crc.CrcType) : "-";
+            }
+            else if (!string.IsNullOrEmpty(prop))
+            {
+                e.Value = item.GetType().GetField(prop).GetValue(item);
+            }
+        }
+
+        private void dataGridView_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            System.Collections.IList list = GetGridList(sender);
+            if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count)
+                return;
+            string prop = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
+            object item = list[e.RowIndex];
+            System.Reflection.FieldInfo field = string.IsNullOrEmpty(prop) ? null : item.GetType().GetField(prop);
+            if (field != null && field.FieldType == typeof(string))
+            {
+                field.SetValue(item, e.Value == null ? string.Empty : e.Value.ToString());
+                ValueChanged();
+            }
+        }
+
+        /// <summary>
+        /// 数据格式与校验列的按钮打开各自的设置窗口
+        /// </summary>
+        private void dataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            System.Collections.IList list = GetGridList(sender);
+            if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count || e.ColumnIndex < 0)
+                return;
+            DataGridView grid = (DataGridView)sender;
+            string prop = grid.Columns[e.ColumnIndex].DataPropertyName;
+            object item = list[e.RowIndex];
+            if (prop == "Format")
+            {
+                System.Reflection.FieldInfo field = item.GetType().GetField(prop);
+                CommonMySql.InsertDataFormat format = (CommonMySql.InsertDataFormat)field.GetValue(item);
+                InsertDataFormatWnd wnd = new InsertDataFormatWnd();
+                wnd.DataContentType = format.DataContentType;
+                wnd.InsertFormat = format;
+                if (wnd.ShowDialog() == DialogResult.OK && wnd.IsChanged)
+                {
+                    wnd.InsertFormat.DataContentType = format.DataContentType;
+                    field.SetValue(item, wnd.InsertFormat);
+                    ValueChanged();
+                }
+            }
+            else if (prop == "Crc")
+            {
+                AdapterAllPlc.WriteFunItem fun = (AdapterAllPlc.WriteFunItem)item;
+                AdapterCrcWnd wnd = new AdapterCrcWnd();
+                wnd.CrcInfo = fun.Crc;
+                if (wnd.ShowDialog() == DialogResult.OK && wnd.IsChanged)
+                {
+                    fun.Crc = wnd.CrcInfo;
+                    ValueChanged();
+                }
+            }
+            grid.InvalidateRow(e.RowIndex);
+        }
+
+        private void dataGridViewFunRead_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell cell = dataGridViewFunRead.CurrentCell;
+            _currReadFunItem = cell != null && cell.RowIndex < _allPlc.ReadFuns.ListReadFunItem.Count ? _allPlc.ReadFuns.ListReadFunItem[cell.RowIndex] : null;
+            RefreshFunRead();
+        }
+
+        private void dataGridViewFunWrite_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell cell = dataGridViewFunWrite.CurrentCell;
+            _currWriteItem = cell != null && cell.RowIndex < _allPlc.WriteFuns.ListWriteFunItem.Count ? _allPlc.WriteFuns.ListWriteFunItem[cell.RowIndex] : null;
+            RefreshFunWrite();
+        }
+
+        /// <summary>
+        /// 右键菜单: 在所在表的列表末尾加一项; 功能项属于当前外部设备, 带它的默认功能码
+        /// </summary>
+        private void toolStripMenuItemAdd_Click(object sender, EventArgs e)
+        {
+            DataGridView grid = contextMenuStripGrid.SourceControl as DataGridView;
+            System.Collections.IList list = GetGridList(grid);
+            if (list == null)
+                return;
+            object item = Activator.CreateInstance(list.GetType().GetGenericArguments()[0]);
+            if (item is AdapterAllPlc.ReadFunItem && _currPlc != null)
+            {
+                ((AdapterAllPlc.ReadFunItem)item).PlcName = _currPlc.Name;
+                ((AdapterAllPlc.ReadFunItem)item).FunCode = _currPlc.ReadFunCode;
+            }
+            else if (item is AdapterAllPlc.WriteFunItem && _currPlc != null)
+            {
+                ((AdapterAllPlc.WriteFunItem)item).PlcName = _currPlc.Name;
+                ((AdapterAllPlc.WriteFunItem)item).FunCode = _currPlc.WriteFunCode;
+            }
+            list.Add(item);
+            grid.RowCount = list.Count;
+            ValueChanged();
+        }
+
+        private void toolStripMenuItemDelete_Click(object sender, EventArgs e)
+        {
+            DataGridView grid = contextMenuStripGrid.SourceControl as DataGridView;
+            System.Collections.IList list = GetGridList(grid);
+            if (list == null || grid.CurrentCell == null || grid.CurrentCell.RowIndex >= list.Count)
+                return;
+            list.RemoveAt(grid.CurrentCell.RowIndex);
+            grid.RowCount = 0;
+            grid.RowCount = list.Count;
+            if (grid == dataGridViewFunRead)
+                dataGridViewFunRead_CurrentCellChanged(grid, EventArgs.Empty);
+            else if (grid == dataGridViewFunWrite)
+                dataGridViewFunWrite_CurrentCellChanged(grid, EventArgs.Empty);
+            ValueChanged();
+        }
+        #endregion
+
         #region 公用程序
         private void SetPlcBaseValue()
         {

@@ -4,7 +4,6 @@ using Common;
 using Common.Resource;
 using CommonCtrl;
 using CommonMySql;
-using DBC.Net;
 
 namespace Steps
 {

@@ -29,11 +29,19 @@ namespace FormHost
                     if (form == null)
                         return;
                     break;
+                case "StepConfigSet":
+                    SysConfigParam config = new SysConfigParam();
+                    config.Init();
+                    form = new Steps.StepConfigSet { SysConfig = config };
+                    break;
+                case "ExternalAdapterWnd":
+                    form = ExternalAdapterHost(args.Length > 1 ? args[1] : "127.0.0.1");
+                    break;
                 default:
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;
@@ -58,6 +66,20 @@ namespace FormHost
             edit.Controls.Add(menu);
             edit.MainMenuStrip = menu;
             return edit;
+        }
+
+        /// <summary>
+        /// 外部适配器窗口: 连上服务器, 设备列表为服务器的设备; 发送时查写数据库(登录如主程序)
+        /// </summary>
+        static Form ExternalAdapterHost(string svrIP)
+        {
+            MySqlHelper.DbName = "bts63";
+            MySqlHelper.UserName = "BtsClient";
+            MySqlHelper.Pwd = "<DB_PASSWORD>";
+            Network.Client client = new Network.Client(svrIP, null, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.Chinese);
+            for (int i = 0; i < 50 && client.LookForAllDev().Count == 0; i++)
+                Thread.Sleep(100);
+            return new Steps.ExternalAdapterWnd(client);
         }
 
         /// <summary>

@@ -341,6 +341,21 @@ namespace Common
         }
 
         /// <summary>
+        /// 保存各通道的外部适配器映射, 替换原有的
+        /// </summary>
+        public static void UpdateListAdapterMapItem(string svrIP, List<AdapterMapItem> listItem)
+        {
+            foreach (AdapterMapItem item in listItem)
+            {
+                MySqlParameter[] keys = { new MySqlParameter("@dev_uid", item.DevUid), new MySqlParameter("@unit_id", item.UnitID), new MySqlParameter("@chl_id", item.ChlID) };
+                MySqlHelper.ExecuteNonQuery(svrIP, "delete from external_adapter_map where" + ChlCnd, true, keys);
+                MySqlHelper.ExecuteNonQuery(svrIP, "insert into external_adapter_map values (@dev_uid, @unit_id, @chl_id, @guid, @map_info)", true,
+                    new MySqlParameter("@dev_uid", item.DevUid), new MySqlParameter("@unit_id", item.UnitID), new MySqlParameter("@chl_id", item.ChlID),
+                    new MySqlParameter("@guid", item.GUID), new MySqlParameter("@map_info", item.MapInfo));
+            }
+        }
+
+        /// <summary>
         /// 发给设备的外部适配器配置存到数据库(JSON), 一台设备一份
         /// </summary>
         public static void UpdateZwjExternalAdapterConfig(string svrIP, byte devType, int devID, object allPlc)

@@ -21,5 +21,13 @@ namespace Common
         {
             return t == type.Online;
         }
+
+        /// <summary>
+        /// 该状态的通道有未结束的测试(可接续)
+        /// </summary>
+        public static bool AllowContinue(type t)
+        {
+            return t != type.Invalid && t != type.Online;
+        }
     }
 }
