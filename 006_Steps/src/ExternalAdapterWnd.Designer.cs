@@ -699,7 +699,7 @@ namespace Steps
             // 
             this.lblErrMax.Name = "lblErrMax";
             this.lblErrMax.AutoSize = true;
-            this.lblErrMax.Text = "连续错误次数";
+            this.lblErrMax.Text = "错误次数上限";
             this.lblErrMax.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.lblErrMax.Margin = new System.Windows.Forms.Padding(3, 6, 3, 3);
             // 

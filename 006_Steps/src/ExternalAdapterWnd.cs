@@ -97,12 +97,11 @@ namespace Steps
         }
 
         /// <summary>
-        /// 两种逻辑都用错误次数上限, 标签说明是连续还是累计的次数
+        /// 两种逻辑都用错误次数上限(提示说明是连续还是累计的次数)
         /// </summary>
         private void SetLogicTypeControlVisible(AdapterEnum.LogicTypes t)
         {
             flowLayoutPanelErrMax.Visible = true;
-            lblErrMax.Text = AdapterEnum.TipText(t);
         }
 
         private void SetLogicTypeControlValue(AdapterPlc.ErrLogic logic)

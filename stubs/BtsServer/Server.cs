@@ -74,6 +74,7 @@ namespace BtsServer
                         dev.XwjVer = items[6];
                         dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
+                        dev.Dev.EnableAdapterFun = items.Skip(7).Contains(nameof(Device.EnableAdapterFun));
                         // 4X/5X/8X版本的中位机上报设备信息(序列号为其GUID)
                         if (Regex.IsMatch(dev.Dev.ZwjVer, "^4S_[458]", RegexOptions.IgnoreCase))
                         {
