@@ -259,27 +259,27 @@ namespace Steps
                     }
                 }
 
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.KPa).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.Pa).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.KG || _ctrlStep.ControlType == CtrlType.AdapterKG)
             {
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.KPa).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.Pa).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.YLFB || _ctrlStep.ControlType == CtrlType.AdapterYLFB)
             {
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.PaPerS).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.pressChangeKpa).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.WDKZ || _ctrlStep.ControlType == CtrlType.AdapterWDKZ)
             {
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.degreesCenigrade).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.Temp).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.YLFB_WD || _ctrlStep.ControlType == CtrlType.AdapterYLFB_WD)
             {
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.PaPerS).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.pressChangeKpa).ToString();
                 // For the combined press-change and temperature types, the temperature reuses
                 // txtOpenTime. RefreshEnable relabels lblOpenTime to match, and GetCtrlData reads
                 // the temperature back from the same box.
-                txtOpenTime.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.degreesCenigrade).ToString();
+                txtOpenTime.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.Temp).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.SD || _ctrlStep.ControlType == CtrlType.AdapterSD)
             {
@@ -299,11 +299,11 @@ namespace Steps
             }
             else if (_ctrlStep.ControlType == CtrlType.Flow)
             {
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.Flow, Unit.type.sccm).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.Flow, Unit.type.Flow).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.VOC)
             {
-                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.Voc, Unit.type.ppm).ToString();
+                txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.Voc, Unit.type.Voc).ToString();
             }
             else if (_ctrlStep.ControlType == CtrlType.OCV_TEST)
             {
@@ -433,21 +433,21 @@ namespace Steps
             CtrlType type = ControlStep.TextToCtrlType(this.comboBoxCtrlType.Text);
             if (type == CtrlType.ldxs)
             {
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.waitDelayTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.second));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.waitDelayTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.Second));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.KG || type == CtrlType.AdapterKG)
             {
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.vacuumValue, _sysConfig.SysUnit.GetUnitStr(Unit.type.KPa));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.vacuumValue, _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.YLFB || type == CtrlType.AdapterYLFB)
             {
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.PaPerS));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.pressChangeKpa));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
 
                 listVisible.Add(lblValue);
@@ -470,17 +470,17 @@ namespace Steps
             }
             else if (type == CtrlType.WDKZ || type == CtrlType.AdapterWDKZ)
             {
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.degreesCenigrade));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.YLFB_WD || type == CtrlType.AdapterYLFB_WD)
             {
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.PaPerS));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.pressChangeKpa));
                 // The open-time row is relabelled for temperature here. The vacuum branch sets it
                 // back to the valve open time.
-                lblOpenTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.degreesCenigrade));
+                lblOpenTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
                 txtOpenTime.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
                 listVisible.Add(lblValue);
@@ -528,14 +528,14 @@ namespace Steps
             }
             else if (type == CtrlType.Flow)
             {
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.flow, _sysConfig.SysUnit.GetUnitStr(Unit.type.sccm));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.flow, _sysConfig.SysUnit.GetUnitStr(Unit.type.Flow));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
             else if (type == CtrlType.VOC)
             {
-                lblValue.Text = string.Format("{0}({1})：", "VOC", _sysConfig.SysUnit.GetUnitStr(Unit.type.ppm));
+                lblValue.Text = string.Format("{0}({1})：", "VOC", _sysConfig.SysUnit.GetUnitStr(Unit.type.Voc));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
@@ -556,9 +556,9 @@ namespace Steps
             else
             {
                 // This branch covers the vacuum types and any type not handled above.
-                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.vacuumValue, _sysConfig.SysUnit.GetUnitStr(Unit.type.KPa));
-                lblOpenTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.SolenoidValveOpenTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.second));
-                lblCloseTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.SolenoidValveCloseTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.second));
+                lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.vacuumValue, _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa));
+                lblOpenTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.SolenoidValveOpenTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.Second));
+                lblCloseTime.Text = string.Format("{0}({1})：", Common.Resource.Resource.SolenoidValveCloseTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.Second));
 
                 listVisible.Add(lblVacuumType);
                 if (ControlStep.TextToVacuumType(this.comboBoxVacuumType.Text) != VacuumType.none)
@@ -702,7 +702,7 @@ namespace Steps
                     MessageBox.Show(Common.Resource.Resource.vacuumValueCanNotEmpty);
                     return false;
                 }
-                step.VacuumValueF = BTS.ToFloat(double.Parse(_sysConfig.SysUnit.ToBaseValueStr(this.txtValue.Text, Unit.type.KPa)));
+                step.VacuumValueF = BTS.ToFloat(double.Parse(_sysConfig.SysUnit.ToBaseValueStr(this.txtValue.Text, Unit.type.Pa)));
             }
             else if (step.ControlType == CtrlType.YLFB || step.ControlType == CtrlType.AdapterYLFB)
             {
@@ -711,7 +711,7 @@ namespace Steps
                     MessageBox.Show(Common.Resource.Resource.pressChangeCanNotEmpty);
                     return false;
                 }
-                step.PressChangeF = (float)_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.PaPerS);
+                step.PressChangeF = (float)_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.pressChangeKpa);
             }
             else if (step.ControlType == CtrlType.OCV_TEST)
             {
@@ -761,7 +761,7 @@ namespace Steps
                     MessageBox.Show(Common.Resource.Resource.tempCtrlCanNotEmpty);
                     return false;
                 }
-                step.TempCtrlF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.degreesCenigrade));
+                step.TempCtrlF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Temp));
             }
             else if (step.ControlType == CtrlType.YLFB_WD || step.ControlType == CtrlType.AdapterYLFB_WD)
             {
@@ -775,8 +775,8 @@ namespace Steps
                     MessageBox.Show(Common.Resource.Resource.tempCtrlCanNotEmpty);
                     return false;
                 }
-                step.PressChangeF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.PaPerS));
-                step.TempCtrlF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtOpenTime.Text, Unit.type.degreesCenigrade));
+                step.PressChangeF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.pressChangeKpa));
+                step.TempCtrlF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtOpenTime.Text, Unit.type.Temp));
             }
             else if (step.ControlType == CtrlType.yqnr)
             {
@@ -840,7 +840,7 @@ namespace Steps
                     MessageBox.Show(string.Format(Common.Resource.Resource1.empty, Common.Resource.Resource.flow));
                     return false;
                 }
-                step.Flow = (float)BTS.ToInt32(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.sccm));
+                step.Flow = (float)BTS.ToInt32(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Flow));
             }
             else if (step.ControlType == CtrlType.VOC)
             {
@@ -849,7 +849,7 @@ namespace Steps
                     MessageBox.Show(string.Format(Common.Resource.Resource1.empty, "VOC"));
                     return false;
                 }
-                step.Voc = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.ppm));
+                step.Voc = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Voc));
             }
             else if (step.ControlType == CtrlType.huanjing)
             {
@@ -912,7 +912,7 @@ namespace Steps
                     MessageBox.Show(Common.Resource.Resource.vacuumValueCanNotEmpty);
                     return false;
                 }
-                step.VacuumValueF = BTS.ToFloat(double.Parse(_sysConfig.SysUnit.ToBaseValueStr(this.txtValue.Text, Unit.type.KPa)));
+                step.VacuumValueF = BTS.ToFloat(double.Parse(_sysConfig.SysUnit.ToBaseValueStr(this.txtValue.Text, Unit.type.Pa)));
 
                 if (step.VacuumTypee != VacuumType.none)
                 {

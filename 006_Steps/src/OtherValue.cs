@@ -329,9 +329,9 @@ namespace Steps
         private string ToDisplay(TelletiaVoltSectionPrt prt)
         {
             string strText = string.Empty;
-            strText += Resource.lower + ToDisplay(prt.LowF.ToString(), Unit.type.VoltUnit);
-            strText += " " + Resource.upper + ToDisplay(prt.UpperF.ToString(), Unit.type.VoltUnit);
-            strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.TimeUnit);
+            strText += Resource.lower + ToDisplay(prt.LowF.ToString(), Unit.type.Volt);
+            strText += " " + Resource.upper + ToDisplay(prt.UpperF.ToString(), Unit.type.Volt);
+            strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.Time);
             if (prt.Compare == TelletiaVoltSectionPrt.CompareType.MoreThan)
             {
                 strText += " >= ";
@@ -340,7 +340,7 @@ namespace Steps
             {
                 strText += " <= ";
             }
-            strText += ToDisplay(prt.ValueF.ToString(), Unit.type.VoltUnit);
+            strText += ToDisplay(prt.ValueF.ToString(), Unit.type.Volt);
             return strText;
         }
 
@@ -377,9 +377,9 @@ namespace Steps
         private string ToDisplay(TelletiaCurrSectionPrt prt)
         {
             string strText = string.Empty;
-            strText += Resource.lower + ToDisplay(prt.Low.ToString(), Unit.type.CurrUnit);
-            strText += " " + Resource.upper + ToDisplay(prt.Upper.ToString(), Unit.type.CurrUnit);
-            strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.TimeUnit);
+            strText += Resource.lower + ToDisplay(prt.Low.ToString(), Unit.type.Curr);
+            strText += " " + Resource.upper + ToDisplay(prt.Upper.ToString(), Unit.type.Curr);
+            strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.Time);
             if (prt.Compare == TelletiaCurrSectionPrt.CompareType.MoreThan)
             {
                 strText += " >= ";
@@ -388,7 +388,7 @@ namespace Steps
             {
                 strText += " <= ";
             }
-            strText += ToDisplay(prt.Value.ToString(), Unit.type.CurrUnit);
+            strText += ToDisplay(prt.Value.ToString(), Unit.type.Curr);
             return strText;
         }
 
@@ -399,12 +399,12 @@ namespace Steps
         private string ToDisplay(TelletiaWaveSectionPrt prt, Unit.type unitType, ErrorCount err, int index)
         {
             string strText = string.Empty;
-            strText += Resource.lower + ToDisplay(prt.Low.ToString(), Unit.type.CapUnit);
+            strText += Resource.lower + ToDisplay(prt.Low.ToString(), Unit.type.Cap);
             if (!string.IsNullOrWhiteSpace(prt.TimeInterval))
             {
-                strText += " " + Resource.timeInterval + ToDisplay(prt.TimeInterval, Unit.type.TimeUnit);
+                strText += " " + Resource.timeInterval + ToDisplay(prt.TimeInterval, Unit.type.Time);
             }
-            strText += " " + Resource.upper + ToDisplay(prt.Upper.ToString(), Unit.type.CapUnit);
+            strText += " " + Resource.upper + ToDisplay(prt.Upper.ToString(), Unit.type.Cap);
             strText += " " + Resource.abs + ToDisplay(prt.Value.ToString(), unitType);
             // A shared error-count array takes precedence when it has an entry at this index. Only
             // then does the item's own ErrCount apply, and a negative ErrCount means it is not
@@ -439,31 +439,31 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(ccChg.chg_time))
             {
-                listPrtText.Add(strCCChg + " " + Resource.chgTime + ":" + ToDisplay(ccChg.chg_time, Unit.type.TimeUnit));
+                listPrtText.Add(strCCChg + " " + Resource.chgTime + ":" + ToDisplay(ccChg.chg_time, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.prtTelletiaVoltH))
             {
-                listPrtText.Add(strCCChg + " " + Resource.VoltH + ":" + ToDisplay(ccChg.prtTelletiaVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.VoltH + ":" + ToDisplay(ccChg.prtTelletiaVoltH, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.prtTelletiaVoltL))
             {
-                listPrtText.Add(strCCChg + " " + Resource.VoltL + ":" + ToDisplay(ccChg.prtTelletiaVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.VoltL + ":" + ToDisplay(ccChg.prtTelletiaVoltL, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.SetVoltTime))
             {
-                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVolt + "-" + Resource.chgTime + ":" + ToDisplay(ccChg.SetVoltTime, Unit.type.TimeUnit));
+                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVolt + "-" + Resource.chgTime + ":" + ToDisplay(ccChg.SetVoltTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.SetVoltVoltL))
             {
-                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVolt + "-" + Resource.VoltL + ":" + ToDisplay(ccChg.SetVoltVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVolt + "-" + Resource.VoltL + ":" + ToDisplay(ccChg.SetVoltVoltL, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.MoreThanSetVoltTime))
             {
-                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.chgTime + ":" + ToDisplay(ccChg.MoreThanSetVoltTime, Unit.type.TimeUnit));
+                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.chgTime + ":" + ToDisplay(ccChg.MoreThanSetVoltTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.MoreThanSetVoltH))
             {
-                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.VoltH + ":" + ToDisplay(ccChg.MoreThanSetVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.VoltH + ":" + ToDisplay(ccChg.MoreThanSetVoltH, Unit.type.Volt));
             }
             // In ALDETOR start mode the same setting uses a different label. The value and its
             // unit stay the same.
@@ -471,11 +471,11 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCCChg + " " + Resource.currBiasPrt + "-" + Resource.currValue + ":" + ToDisplay(ccChg.prtCurrAbs, Unit.type.CurrUnit));
+                    listPrtText.Add(strCCChg + " " + Resource.currBiasPrt + "-" + Resource.currValue + ":" + ToDisplay(ccChg.prtCurrAbs, Unit.type.Curr));
                 }
                 else
                 {
-                    listPrtText.Add(strCCChg + " " + Resource.currBiasPrtAbs + ":" + ToDisplay(ccChg.prtCurrAbs, Unit.type.CurrUnit));
+                    listPrtText.Add(strCCChg + " " + Resource.currBiasPrtAbs + ":" + ToDisplay(ccChg.prtCurrAbs, Unit.type.Curr));
                 }
             }
             if (!string.IsNullOrWhiteSpace(ccChg.prtCurrPercent))
@@ -488,11 +488,11 @@ namespace Steps
             }
             if (!string.IsNullOrWhiteSpace(ccChg.prtErrRange))
             {
-                listPrtText.Add(strCCChg + " " + Resource.errRange + ":" + ToDisplay(ccChg.prtErrRange, Unit.type.TimeUnit));
+                listPrtText.Add(strCCChg + " " + Resource.errRange + ":" + ToDisplay(ccChg.prtErrRange, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.prtVoltDrop))
             {
-                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + ":" + ToDisplay(ccChg.prtVoltDrop, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + ":" + ToDisplay(ccChg.prtVoltDrop, Unit.type.Volt));
             }
             // Entries in this list are labelled from 0, while the fixed slots below are labelled 1
             // to 3.
@@ -522,17 +522,17 @@ namespace Steps
             if (ccChg.voltWaveBias1 != null)
             {
                 listPrtText.Add(strCCChg + " " + Resource.voltDrop + "(V3)1:" + this.ToDisplay(ccChg.voltWaveBias1,
-                        Unit.type.VoltUnit, ccChg.VoltDropErrCount, 0));
+                        Unit.type.Volt, ccChg.VoltDropErrCount, 0));
             }
             if (ccChg.voltWaveBias2 != null)
             {
                 listPrtText.Add(strCCChg + " " + Resource.voltDrop + "(V3)2:" + this.ToDisplay(ccChg.voltWaveBias2,
-                        Unit.type.VoltUnit, ccChg.VoltDropErrCount, 1));
+                        Unit.type.Volt, ccChg.VoltDropErrCount, 1));
             }
             if (ccChg.voltWaveBias3 != null)
             {
                 listPrtText.Add(strCCChg + " " + Resource.voltDrop + "(V3)3:" + this.ToDisplay(ccChg.voltWaveBias3,
-                        Unit.type.VoltUnit, ccChg.VoltDropErrCount, 2));
+                        Unit.type.Volt, ccChg.VoltDropErrCount, 2));
             }
 
             // Adjacent voltage drops are labelled from 1. They pass no shared error count, so each
@@ -540,11 +540,11 @@ namespace Steps
             for (int i = 0; i < ccChg.ListAdjacentVoltDrop.Count; ++i)
             {
                 listPrtText.Add(strCCChg + " " + Resource.AdjVoltDrop + (i + 1).ToString()
-                        + ":" + this.ToDisplay(ccChg.ListAdjacentVoltDrop[i], Unit.type.VoltUnit, null, i));
+                        + ":" + this.ToDisplay(ccChg.ListAdjacentVoltDrop[i], Unit.type.Volt, null, i));
             }
             if (!string.IsNullOrWhiteSpace(ccChg.VoltChange))
             {
-                string strText = strCCChg + " " + Resource.VoltBiasPrtWholeFloor + ":" + this.ToDisplay(ccChg.VoltChange, Unit.type.VoltUnit);
+                string strText = strCCChg + " " + Resource.VoltBiasPrtWholeFloor + ":" + this.ToDisplay(ccChg.VoltChange, Unit.type.Volt);
                 // A nonzero flag adds the open-bed note to the same line instead of adding a line
                 // of its own.
                 if (ccChg.OpenNeedleBedWhenVoltChange != 0)
@@ -557,22 +557,22 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCCChg + " " + Resource.tempRise + ":" + this.ToDisplay(ccChg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strCCChg + " " + Resource.tempRise + ":" + this.ToDisplay(ccChg.T4Temp, Unit.type.Temp));
                 }
                 else
                 {
-                    listPrtText.Add(strCCChg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(ccChg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strCCChg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(ccChg.T4Temp, Unit.type.Temp));
                 }
             }
             if (!string.IsNullOrWhiteSpace(ccChg.P2Press))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCCChg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(ccChg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strCCChg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(ccChg.P2Press, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strCCChg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(ccChg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strCCChg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(ccChg.P2Press, Unit.type.Pa));
                 }
             }
 
@@ -585,27 +585,27 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(ccChg.voltJumpValue))
             {
-                listPrtText.Add(strCCChg + " " + Resource.voltDropValue + ":" + ToDisplay(ccChg.voltJumpValue, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.voltDropValue + ":" + ToDisplay(ccChg.voltJumpValue, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(ccChg.VoltDip))
             {
-                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + "-" + Resource.DipVolt + ":" + ToDisplay(ccChg.VoltDip, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + "-" + Resource.DipVolt + ":" + ToDisplay(ccChg.VoltDip, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(ccChg.StartCap))
             {
-                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + "-" + Resource.StartCap + ":" + ToDisplay(ccChg.StartCap, Unit.type.CapUnit));
+                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + "-" + Resource.StartCap + ":" + ToDisplay(ccChg.StartCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(ccChg.EndCap))
             {
-                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + "-" + Resource.endCap + ":" + ToDisplay(ccChg.EndCap, Unit.type.CapUnit));
+                listPrtText.Add(strCCChg + " " + Resource.voltageDrop + "-" + Resource.endCap + ":" + ToDisplay(ccChg.EndCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(ccChg.voltInspect))
             {
-                listPrtText.Add(strCCChg + " " + Resource.voltInspect + ":" + ToDisplay(ccChg.voltInspect, Unit.type.VoltUnit));
+                listPrtText.Add(strCCChg + " " + Resource.voltInspect + ":" + ToDisplay(ccChg.voltInspect, Unit.type.Volt));
             }
 
             TelletiaPrtCVChg cvChg = _telletiaPrt.CVChg;
@@ -613,7 +613,7 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(cvChg.prtVoltAbs))
             {
-                listPrtText.Add(strCVChg + " " + Resource.voltBiasPrtAbs + ":" + ToDisplay(cvChg.prtVoltAbs, Unit.type.VoltUnit));
+                listPrtText.Add(strCVChg + " " + Resource.voltBiasPrtAbs + ":" + ToDisplay(cvChg.prtVoltAbs, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(cvChg.prtVoltPercent))
             {
@@ -621,26 +621,26 @@ namespace Steps
             }
             if (!string.IsNullOrWhiteSpace(cvChg.prtCurrRise))
             {
-                listPrtText.Add(strCVChg + " " + Resource.currJump + ":" + ToDisplay(cvChg.prtCurrRise, Unit.type.CurrUnit));
+                listPrtText.Add(strCVChg + " " + Resource.currJump + ":" + ToDisplay(cvChg.prtCurrRise, Unit.type.Curr));
             }
             if (!string.IsNullOrWhiteSpace(cvChg.prtCurrRisePer))
             {
-                listPrtText.Add(strCVChg + " " + Resource.currJumpPer + ":" + ToDisplay(cvChg.prtCurrRisePer, Unit.type.Per));
+                listPrtText.Add(strCVChg + " " + Resource.currJumpPer + ":" + ToDisplay(cvChg.prtCurrRisePer, Unit.type.Percent));
             }
             if (cvChg.currWaveBias1 != null)
             {
                 listPrtText.Add(strCVChg + " " + Resource.currRise + "1:" + this.ToDisplay(cvChg.currWaveBias1,
-                        Unit.type.CurrUnit, cvChg.CurrRiseErrCount, 0));
+                        Unit.type.Curr, cvChg.CurrRiseErrCount, 0));
             }
             if (cvChg.currWaveBias2 != null)
             {
                 listPrtText.Add(strCVChg + " " + Resource.currRise + "2:" + this.ToDisplay(cvChg.currWaveBias2,
-                        Unit.type.CurrUnit, cvChg.CurrRiseErrCount, 1));
+                        Unit.type.Curr, cvChg.CurrRiseErrCount, 1));
             }
             if (cvChg.currWaveBias3 != null)
             {
                 listPrtText.Add(strCVChg + " " + Resource.currRise + "3:" + this.ToDisplay(cvChg.currWaveBias3,
-                        Unit.type.CurrUnit, cvChg.CurrRiseErrCount, 2));
+                        Unit.type.Curr, cvChg.CurrRiseErrCount, 2));
             }
             // Current-rise-speed entries are labelled from 1.
             for (int i = 0; i < cvChg.ListCurrRiseSpeed.Count; i++)
@@ -654,22 +654,22 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCVChg + " " + Resource.tempRise + ":" + this.ToDisplay(cvChg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strCVChg + " " + Resource.tempRise + ":" + this.ToDisplay(cvChg.T4Temp, Unit.type.Temp));
                 }
                 else
                 {
-                    listPrtText.Add(strCVChg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(cvChg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strCVChg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(cvChg.T4Temp, Unit.type.Temp));
                 }
             }
             if (!string.IsNullOrWhiteSpace(cvChg.P2Press))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCVChg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(cvChg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strCVChg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(cvChg.P2Press, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strCVChg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(cvChg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strCVChg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(cvChg.P2Press, Unit.type.Pa));
                 }
             }
 
@@ -680,17 +680,17 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(cvChg.CurrJump))
             {
-                listPrtText.Add(strCVChg + " " + Resource.currJump + "-" + Resource.JumpCurr + ":" + ToDisplay(cvChg.CurrJump, Unit.type.CurrUnit));
+                listPrtText.Add(strCVChg + " " + Resource.currJump + "-" + Resource.JumpCurr + ":" + ToDisplay(cvChg.CurrJump, Unit.type.Curr));
             }
 
             if (!string.IsNullOrWhiteSpace(cvChg.CurrJumpStartCap))
             {
-                listPrtText.Add(strCVChg + " " + Resource.currJump + "-" + Resource.StartCap + ":" + ToDisplay(cvChg.CurrJumpStartCap, Unit.type.CapUnit));
+                listPrtText.Add(strCVChg + " " + Resource.currJump + "-" + Resource.StartCap + ":" + ToDisplay(cvChg.CurrJumpStartCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(cvChg.CurrJumpEndCap))
             {
-                listPrtText.Add(strCVChg + " " + Resource.currJump + "-" + Resource.endCap + ":" + ToDisplay(cvChg.CurrJumpEndCap, Unit.type.CapUnit));
+                listPrtText.Add(strCVChg + " " + Resource.currJump + "-" + Resource.endCap + ":" + ToDisplay(cvChg.CurrJumpEndCap, Unit.type.Cap));
             }
 
             TelletiaPrtCCCVChg cccvChg = _telletiaPrt.CCCVChg;
@@ -698,7 +698,7 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(cccvChg.prtVoltAbs))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.voltBiasPrtAbs + ":" + ToDisplay(cccvChg.prtVoltAbs, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.voltBiasPrtAbs + ":" + ToDisplay(cccvChg.prtVoltAbs, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtVoltPercent))
             {
@@ -706,83 +706,83 @@ namespace Steps
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtCurrRise))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.currJump + ":" + ToDisplay(cccvChg.prtCurrRise, Unit.type.CurrUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.currJump + ":" + ToDisplay(cccvChg.prtCurrRise, Unit.type.Curr));
             }
             if (cccvChg.currWaveBias1 != null)
             {
                 listPrtText.Add(strCCCVChg + " " + Resource.currRise + "1:" + this.ToDisplay(cccvChg.currWaveBias1,
-                        Unit.type.CurrUnit, cccvChg.CurrRiseErrCount, 0));
+                        Unit.type.Curr, cccvChg.CurrRiseErrCount, 0));
             }
             if (cccvChg.currWaveBias2 != null)
             {
                 listPrtText.Add(strCCCVChg + " " + Resource.currRise + "2:" + this.ToDisplay(cccvChg.currWaveBias2,
-                        Unit.type.CurrUnit, cccvChg.CurrRiseErrCount, 1));
+                        Unit.type.Curr, cccvChg.CurrRiseErrCount, 1));
             }
             if (cccvChg.currWaveBias3 != null)
             {
                 listPrtText.Add(strCCCVChg + " " + Resource.currRise + "3:" + this.ToDisplay(cccvChg.currWaveBias3,
-                        Unit.type.CurrUnit, cccvChg.CurrRiseErrCount, 2));
+                        Unit.type.Curr, cccvChg.CurrRiseErrCount, 2));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.T4Temp))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCCCVChg + " " + Resource.tempRise + ":" + this.ToDisplay(cccvChg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strCCCVChg + " " + Resource.tempRise + ":" + this.ToDisplay(cccvChg.T4Temp, Unit.type.Temp));
                 }
                 else
                 {
-                    listPrtText.Add(strCCCVChg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(cccvChg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strCCCVChg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(cccvChg.T4Temp, Unit.type.Temp));
                 }
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.P2Press))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCCCVChg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(cccvChg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strCCCVChg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(cccvChg.P2Press, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strCCCVChg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(cccvChg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strCCCVChg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(cccvChg.P2Press, Unit.type.Pa));
                 }
             }
 
             if (!string.IsNullOrWhiteSpace(cccvChg.chg_time))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.chgTime + ":" + ToDisplay(cccvChg.chg_time, Unit.type.TimeUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.chgTime + ":" + ToDisplay(cccvChg.chg_time, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtTelletiaVoltH))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.VoltH + ":" + ToDisplay(cccvChg.prtTelletiaVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.VoltH + ":" + ToDisplay(cccvChg.prtTelletiaVoltH, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtTelletiaVoltL))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.VoltL + ":" + ToDisplay(cccvChg.prtTelletiaVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.VoltL + ":" + ToDisplay(cccvChg.prtTelletiaVoltL, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.SetVoltTime))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVolt + "-" + Resource.chgTime + ":" + ToDisplay(cccvChg.SetVoltTime, Unit.type.TimeUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVolt + "-" + Resource.chgTime + ":" + ToDisplay(cccvChg.SetVoltTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.SetVoltVoltL))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVolt + "-" + Resource.VoltL + ":" + ToDisplay(cccvChg.SetVoltVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVolt + "-" + Resource.VoltL + ":" + ToDisplay(cccvChg.SetVoltVoltL, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.MoreThanSetVoltTime))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.chgTime + ":" + ToDisplay(cccvChg.MoreThanSetVoltTime, Unit.type.TimeUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.chgTime + ":" + ToDisplay(cccvChg.MoreThanSetVoltTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.MoreThanSetVoltH))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.VoltH + ":" + ToDisplay(cccvChg.MoreThanSetVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.SetTimeChgVoltMoreThan + "-" + Resource.VoltH + ":" + ToDisplay(cccvChg.MoreThanSetVoltH, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtCurrAbs))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strCCCVChg + " " + Resource.currBiasPrt + "-" + Resource.currValue + ":" + ToDisplay(cccvChg.prtCurrAbs, Unit.type.CurrUnit));
+                    listPrtText.Add(strCCCVChg + " " + Resource.currBiasPrt + "-" + Resource.currValue + ":" + ToDisplay(cccvChg.prtCurrAbs, Unit.type.Curr));
                 }
                 else
                 {
-                    listPrtText.Add(strCCCVChg + " " + Resource.currBiasPrtAbs + ":" + ToDisplay(cccvChg.prtCurrAbs, Unit.type.CurrUnit));
+                    listPrtText.Add(strCCCVChg + " " + Resource.currBiasPrtAbs + ":" + ToDisplay(cccvChg.prtCurrAbs, Unit.type.Curr));
                 }
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtCurrPercent))
@@ -791,7 +791,7 @@ namespace Steps
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.prtVoltDrop))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + ":" + ToDisplay(cccvChg.prtVoltDrop, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + ":" + ToDisplay(cccvChg.prtVoltDrop, Unit.type.Volt));
             }
             if (cccvChg.ListVoltRiseSpeed != null
                 && cccvChg.ListVoltRiseSpeed.Count > 0)
@@ -817,21 +817,21 @@ namespace Steps
             if (cccvChg.voltWaveBias1 != null)
             {
                 listPrtText.Add(strCCCVChg + " " + Resource.voltDrop + "(V3)1:" + this.ToDisplay(cccvChg.voltWaveBias1,
-                        Unit.type.VoltUnit, cccvChg.VoltDropErrCount, 0));
+                        Unit.type.Volt, cccvChg.VoltDropErrCount, 0));
             }
             if (cccvChg.voltWaveBias2 != null)
             {
                 listPrtText.Add(strCCCVChg + " " + Resource.voltDrop + "(V3)2:" + this.ToDisplay(cccvChg.voltWaveBias2,
-                        Unit.type.VoltUnit, cccvChg.VoltDropErrCount, 1));
+                        Unit.type.Volt, cccvChg.VoltDropErrCount, 1));
             }
             if (cccvChg.voltWaveBias3 != null)
             {
                 listPrtText.Add(strCCCVChg + " " + Resource.voltDrop + "(V3)3:" + this.ToDisplay(cccvChg.voltWaveBias3,
-                        Unit.type.VoltUnit, cccvChg.VoltDropErrCount, 2));
+                        Unit.type.Volt, cccvChg.VoltDropErrCount, 2));
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.VoltChange))
             {
-                string strText = strCCCVChg + " " + Resource.VoltBiasPrtWholeFloor + ":" + this.ToDisplay(cccvChg.VoltChange, Unit.type.VoltUnit);
+                string strText = strCCCVChg + " " + Resource.VoltBiasPrtWholeFloor + ":" + this.ToDisplay(cccvChg.VoltChange, Unit.type.Volt);
                 if (cccvChg.OpenNeedleBedWhenVoltChange != 0)
                 {
                     strText += " " + Resource.openBed;
@@ -844,32 +844,32 @@ namespace Steps
             }
             if (!string.IsNullOrWhiteSpace(cccvChg.VoltDip))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + "-" + Resource.DipVolt + ":" + ToDisplay(cccvChg.VoltDip, Unit.type.VoltUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + "-" + Resource.DipVolt + ":" + ToDisplay(cccvChg.VoltDip, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(cccvChg.StartCap))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + "-" + Resource.StartCap + ":" + ToDisplay(cccvChg.StartCap, Unit.type.CapUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + "-" + Resource.StartCap + ":" + ToDisplay(cccvChg.StartCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(cccvChg.EndCap))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + "-" + Resource.endCap + ":" + ToDisplay(cccvChg.EndCap, Unit.type.CapUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.voltageDrop + "-" + Resource.endCap + ":" + ToDisplay(cccvChg.EndCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(cccvChg.CurrJump))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.currJump + "-" + Resource.JumpCurr + ":" + ToDisplay(cccvChg.CurrJump, Unit.type.CurrUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.currJump + "-" + Resource.JumpCurr + ":" + ToDisplay(cccvChg.CurrJump, Unit.type.Curr));
             }
 
             if (!string.IsNullOrWhiteSpace(cccvChg.CurrJumpStartCap))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.currJump + "-" + Resource.StartCap + ":" + ToDisplay(cccvChg.CurrJumpStartCap, Unit.type.CapUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.currJump + "-" + Resource.StartCap + ":" + ToDisplay(cccvChg.CurrJumpStartCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(cccvChg.CurrJumpEndCap))
             {
-                listPrtText.Add(strCCCVChg + " " + Resource.currJump + "-" + Resource.endCap + ":" + ToDisplay(cccvChg.CurrJumpEndCap, Unit.type.CapUnit));
+                listPrtText.Add(strCCCVChg + " " + Resource.currJump + "-" + Resource.endCap + ":" + ToDisplay(cccvChg.CurrJumpEndCap, Unit.type.Cap));
             }
 
             TelletiaPrtCCDChg dischg = _telletiaPrt.CCDChg;
@@ -879,11 +879,11 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strDischg + " " + Resource.currBiasPrt + "-" + Resource.currValue + ":" + ToDisplay(dischg.prtCurrAbs, Unit.type.CurrUnit));
+                    listPrtText.Add(strDischg + " " + Resource.currBiasPrt + "-" + Resource.currValue + ":" + ToDisplay(dischg.prtCurrAbs, Unit.type.Curr));
                 }
                 else
                 {
-                    listPrtText.Add(strDischg + " " + Resource.currBiasPrtAbs + ":" + ToDisplay(dischg.prtCurrAbs, Unit.type.CurrUnit));
+                    listPrtText.Add(strDischg + " " + Resource.currBiasPrtAbs + ":" + ToDisplay(dischg.prtCurrAbs, Unit.type.Curr));
                 }
             }
 
@@ -899,30 +899,30 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(dischg.prtErrRange))
             {
-                listPrtText.Add(strDischg + " " + Resource.errRange + ":" + ToDisplay(dischg.prtErrRange, Unit.type.TimeUnit));
+                listPrtText.Add(strDischg + " " + Resource.errRange + ":" + ToDisplay(dischg.prtErrRange, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(dischg.prtVoltRise))
             {
-                listPrtText.Add(strDischg + " " + Resource.voltBiasAbs + ":" + ToDisplay(dischg.prtVoltRise, Unit.type.VoltUnit));
+                listPrtText.Add(strDischg + " " + Resource.voltBiasAbs + ":" + ToDisplay(dischg.prtVoltRise, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(dischg.prtVoltL))
             {
-                listPrtText.Add(strDischg + " " + Resource.overDChgPrt + ":" + ToDisplay(dischg.prtVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strDischg + " " + Resource.overDChgPrt + ":" + ToDisplay(dischg.prtVoltL, Unit.type.Volt));
             }
             if (dischg.voltWaveBias1 != null)
             {
                 listPrtText.Add(strDischg + " " + Resource.voltRise + "1:" + this.ToDisplay(dischg.voltWaveBias1,
-                        Unit.type.VoltUnit, dischg.VoltRiseErrCount, 0));
+                        Unit.type.Volt, dischg.VoltRiseErrCount, 0));
             }
             if (dischg.voltWaveBias2 != null)
             {
                 listPrtText.Add(strDischg + " " + Resource.voltRise + "2:" + this.ToDisplay(dischg.voltWaveBias2,
-                        Unit.type.VoltUnit, dischg.VoltRiseErrCount, 1));
+                        Unit.type.Volt, dischg.VoltRiseErrCount, 1));
             }
             if (dischg.voltWaveBias3 != null)
             {
                 listPrtText.Add(strDischg + " " + Resource.voltRise + "3:" + this.ToDisplay(dischg.voltWaveBias3,
-                        Unit.type.VoltUnit, dischg.VoltRiseErrCount, 2));
+                        Unit.type.Volt, dischg.VoltRiseErrCount, 2));
             }
             if (dischg.dchgVoltDescend1 != null)
             {
@@ -940,22 +940,22 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strDischg + " " + Resource.tempRise + ":" + this.ToDisplay(dischg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strDischg + " " + Resource.tempRise + ":" + this.ToDisplay(dischg.T4Temp, Unit.type.Temp));
                 }
                 else
                 {
-                    listPrtText.Add(strDischg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(dischg.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strDischg + " " + Resource.tempWorkRise + ":" + this.ToDisplay(dischg.T4Temp, Unit.type.Temp));
                 }
             }
             if (!string.IsNullOrWhiteSpace(dischg.P2Press))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strDischg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(dischg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strDischg + " " + Resource.AirPressureJump + ":" + this.ToDisplay(dischg.P2Press, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strDischg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(dischg.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strDischg + " " + Resource.pressWorkRise + ":" + this.ToDisplay(dischg.P2Press, Unit.type.Pa));
                 }
             }
 
@@ -968,132 +968,132 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(dischg.voltJumpValue))
             {
-                listPrtText.Add(strDischg + " " + Resource.voltDropValue + ":" + ToDisplay(dischg.voltJumpValue, Unit.type.VoltUnit));
+                listPrtText.Add(strDischg + " " + Resource.voltDropValue + ":" + ToDisplay(dischg.voltJumpValue, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(dischg.VoltDip))
             {
-                listPrtText.Add(strDischg + " " + Resource.voltageDrop + "-" + Resource.DipVolt + ":" + ToDisplay(dischg.VoltDip, Unit.type.VoltUnit));
+                listPrtText.Add(strDischg + " " + Resource.voltageDrop + "-" + Resource.DipVolt + ":" + ToDisplay(dischg.VoltDip, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(dischg.StartCap))
             {
-                listPrtText.Add(strDischg + " " + Resource.voltageDrop + "-" + Resource.StartCap + ":" + ToDisplay(dischg.StartCap, Unit.type.CapUnit));
+                listPrtText.Add(strDischg + " " + Resource.voltageDrop + "-" + Resource.StartCap + ":" + ToDisplay(dischg.StartCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(dischg.EndCap))
             {
-                listPrtText.Add(strDischg + " " + Resource.voltageDrop + "-" + Resource.endCap + ":" + ToDisplay(dischg.EndCap, Unit.type.CapUnit));
+                listPrtText.Add(strDischg + " " + Resource.voltageDrop + "-" + Resource.endCap + ":" + ToDisplay(dischg.EndCap, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(dischg.voltInspect))
             {
-                listPrtText.Add(strDischg + " " + Resource.voltInspect + ":" + ToDisplay(dischg.voltInspect, Unit.type.VoltUnit));
+                listPrtText.Add(strDischg + " " + Resource.voltInspect + ":" + ToDisplay(dischg.voltInspect, Unit.type.Volt));
             }
 
             TelletiaPrtRest rest = _telletiaPrt.Rest;
             string strRest = Resource.Rest;
             if (!string.IsNullOrWhiteSpace(rest.voltInspect))
             {
-                listPrtText.Add(strRest + " " + Resource.voltInspect + ":" + ToDisplay(rest.voltInspect, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.voltInspect + ":" + ToDisplay(rest.voltInspect, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.voltInspectCnd))
             {
-                listPrtText.Add(strRest + " " + Resource.voltInspectCnd + ":" + ToDisplay(rest.voltInspectCnd, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.voltInspectCnd + ":" + ToDisplay(rest.voltInspectCnd, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.voltJumpValue))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strRest + " " + Resource.VoltWave + ":" + ToDisplay(rest.voltJumpValue, Unit.type.VoltUnit));
+                    listPrtText.Add(strRest + " " + Resource.VoltWave + ":" + ToDisplay(rest.voltJumpValue, Unit.type.Volt));
                 }
                 else
                 {
-                    listPrtText.Add(strRest + " " + Resource.voltDropValue + ":" + ToDisplay(rest.voltJumpValue, Unit.type.VoltUnit));
+                    listPrtText.Add(strRest + " " + Resource.voltDropValue + ":" + ToDisplay(rest.voltJumpValue, Unit.type.Volt));
                 }
             }
 
             if (!string.IsNullOrWhiteSpace(rest.restCurrH))
             {
-                listPrtText.Add(strRest + " " + Resource.currH + ":" + ToDisplay(rest.restCurrH, Unit.type.CurrUnit));
+                listPrtText.Add(strRest + " " + Resource.currH + ":" + ToDisplay(rest.restCurrH, Unit.type.Curr));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.restCurrL))
             {
-                listPrtText.Add(strRest + " " + Resource.currL + ":" + ToDisplay(rest.restCurrL, Unit.type.CurrUnit));
+                listPrtText.Add(strRest + " " + Resource.currL + ":" + ToDisplay(rest.restCurrL, Unit.type.Curr));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.firstRestVoltH))
             {
-                listPrtText.Add(strRest + " " + Resource.firstRestVoltH + ":" + ToDisplay(rest.firstRestVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.firstRestVoltH + ":" + ToDisplay(rest.firstRestVoltH, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.firstRestVoltL))
             {
-                listPrtText.Add(strRest + " " + Resource.firstRestVoltL + ":" + ToDisplay(rest.firstRestVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.firstRestVoltL + ":" + ToDisplay(rest.firstRestVoltL, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.firstRestVoltHRetest))
             {
-                listPrtText.Add(strRest + " " + Resource.firstRetestRestVoltH + ":" + ToDisplay(rest.firstRestVoltHRetest, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.firstRetestRestVoltH + ":" + ToDisplay(rest.firstRestVoltHRetest, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.firstRestVoltLRetest))
             {
-                listPrtText.Add(strRest + " " + Resource.firstRetestRestVoltL + ":" + ToDisplay(rest.firstRestVoltLRetest, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.firstRetestRestVoltL + ":" + ToDisplay(rest.firstRestVoltLRetest, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.prtVoltDrop))
             {
-                listPrtText.Add(strRest + " " + Resource.voltageDrop + ":" + ToDisplay(rest.prtVoltDrop, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.voltageDrop + ":" + ToDisplay(rest.prtVoltDrop, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.RestVoltRise))
             {
-                listPrtText.Add(strRest + " " + Resource.voltageRise + ":" + ToDisplay(rest.RestVoltRise, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.voltageRise + ":" + ToDisplay(rest.RestVoltRise, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.RestVoltDrop))
             {
-                listPrtText.Add(strRest + " " + Resource.voltageDrop + ":" + ToDisplay(rest.RestVoltDrop, Unit.type.VoltUnit));
+                listPrtText.Add(strRest + " " + Resource.voltageDrop + ":" + ToDisplay(rest.RestVoltDrop, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.RestVoltRiseDropTime))
             {
-                listPrtText.Add(strRest + " " + Resource.volJumpDelayPrt + ":" + ToDisplay(rest.RestVoltRiseDropTime, Unit.type.TimeUnit));
+                listPrtText.Add(strRest + " " + Resource.volJumpDelayPrt + ":" + ToDisplay(rest.RestVoltRiseDropTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(rest.T4Temp))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strRest + " " + Resource.tempRise + ":" + this.ToDisplay(rest.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strRest + " " + Resource.tempRise + ":" + this.ToDisplay(rest.T4Temp, Unit.type.Temp));
                 }
                 else
                 {
-                    listPrtText.Add(strRest + " " + Resource.tempWorkRise + ":" + this.ToDisplay(rest.T4Temp, Unit.type.TempUnit));
+                    listPrtText.Add(strRest + " " + Resource.tempWorkRise + ":" + this.ToDisplay(rest.T4Temp, Unit.type.Temp));
                 }
             }
             if (!string.IsNullOrWhiteSpace(rest.P2Press))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strRest + " " + Resource.AirPressureJump + ":" + this.ToDisplay(rest.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strRest + " " + Resource.AirPressureJump + ":" + this.ToDisplay(rest.P2Press, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strRest + " " + Resource.pressWorkRise + ":" + this.ToDisplay(rest.P2Press, Unit.type.PressUnit));
+                    listPrtText.Add(strRest + " " + Resource.pressWorkRise + ":" + this.ToDisplay(rest.P2Press, Unit.type.Pa));
                 }
             }
             if (!string.IsNullOrWhiteSpace(rest.delayStep))
             {
-                listPrtText.Add(strRest + " " + Resource.delayStep + ":" + ToDisplay(rest.delayStep, Unit.type.TimeUnit));
+                listPrtText.Add(strRest + " " + Resource.delayStep + ":" + ToDisplay(rest.delayStep, Unit.type.Time));
             }
 
             if (!string.IsNullOrWhiteSpace(rest.delayMainAux))
             {
-                listPrtText.Add(strRest + " " + Resource.delayMainAux + ":" + ToDisplay(rest.delayMainAux, Unit.type.TimeUnit));
+                listPrtText.Add(strRest + " " + Resource.delayMainAux + ":" + ToDisplay(rest.delayMainAux, Unit.type.Time));
             }
 
             TelletiaPrtWhole whole = _telletiaPrt.Whole;
@@ -1105,23 +1105,23 @@ namespace Steps
             }
             if (!string.IsNullOrWhiteSpace(whole.delayTime))
             {
-                listPrtText.Add(strWhole + " " + Resource.prtDelayTime + ":" + ToDisplay(whole.delayTime, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.prtDelayTime + ":" + ToDisplay(whole.delayTime, Unit.type.Time));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.delayStep))
             {
-                listPrtText.Add(strWhole + " " + Resource.prtDelayStep + ":" + ToDisplay(whole.delayStep, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.prtDelayStep + ":" + ToDisplay(whole.delayStep, Unit.type.Time));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.prtVoltH))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strWhole + " " + Resource.ChgPrtVolt + ToDisplay(whole.prtVoltH, Unit.type.VoltUnit));
+                    listPrtText.Add(strWhole + " " + Resource.ChgPrtVolt + ToDisplay(whole.prtVoltH, Unit.type.Volt));
                 }
                 else
                 {
-                    listPrtText.Add(strWhole + " " + Resource.VoltH + ":" + ToDisplay(whole.prtVoltH, Unit.type.VoltUnit));
+                    listPrtText.Add(strWhole + " " + Resource.VoltH + ":" + ToDisplay(whole.prtVoltH, Unit.type.Volt));
                 }
             }
 
@@ -1129,28 +1129,28 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strWhole + " " + Resource.DchgPrtVolt + ToDisplay(whole.prtVoltL, Unit.type.VoltUnit));
+                    listPrtText.Add(strWhole + " " + Resource.DchgPrtVolt + ToDisplay(whole.prtVoltL, Unit.type.Volt));
                 }
                 else
                 {
-                    listPrtText.Add(strWhole + " " + Resource.VoltL + ":" + ToDisplay(whole.prtVoltL, Unit.type.VoltUnit));
+                    listPrtText.Add(strWhole + " " + Resource.VoltL + ":" + ToDisplay(whole.prtVoltL, Unit.type.Volt));
                 }
             }
 
             if (!string.IsNullOrWhiteSpace(whole.voltInspect))
             {
-                listPrtText.Add(strWhole + " " + Resource.voltInspectBias + ":" + ToDisplay(whole.voltInspect, Unit.type.VoltUnit));
+                listPrtText.Add(strWhole + " " + Resource.voltInspectBias + ":" + ToDisplay(whole.voltInspect, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.prtCurrH))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strWhole + " " + Resource.ChgUpperCurrent + ToDisplay(whole.prtCurrH, Unit.type.CurrUnit));
+                    listPrtText.Add(strWhole + " " + Resource.ChgUpperCurrent + ToDisplay(whole.prtCurrH, Unit.type.Curr));
                 }
                 else
                 {
-                    listPrtText.Add(strWhole + " " + Resource.currH + ":" + ToDisplay(whole.prtCurrH, Unit.type.CurrUnit));
+                    listPrtText.Add(strWhole + " " + Resource.currH + ":" + ToDisplay(whole.prtCurrH, Unit.type.Curr));
                 }
             }
 
@@ -1158,11 +1158,11 @@ namespace Steps
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strWhole + " " + Resource.DchgPrtCurr + ToDisplay(whole.prtCurrL, Unit.type.CurrUnit));
+                    listPrtText.Add(strWhole + " " + Resource.DchgPrtCurr + ToDisplay(whole.prtCurrL, Unit.type.Curr));
                 }
                 else
                 {
-                    listPrtText.Add(strWhole + " " + Resource.currL + ":" + ToDisplay(whole.prtCurrL, Unit.type.CurrUnit));
+                    listPrtText.Add(strWhole + " " + Resource.currL + ":" + ToDisplay(whole.prtCurrL, Unit.type.Curr));
                 }
             }
 
@@ -1183,16 +1183,16 @@ namespace Steps
             else if (!string.IsNullOrWhiteSpace(whole.capMultUnitmAs)
                 && SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
             {
-                listPrtText.Add(strWhole + " " + Resource.ChgDChgTotalCap + ":" + ToDisplay(whole.capMultUnitmAs, Unit.type.CapUnit));
+                listPrtText.Add(strWhole + " " + Resource.ChgDChgTotalCap + ":" + ToDisplay(whole.capMultUnitmAs, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.poVoltH))
             {
-                listPrtText.Add(strWhole + " " + Resource.powerVoltH + ":" + ToDisplay(whole.poVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strWhole + " " + Resource.powerVoltH + ":" + ToDisplay(whole.poVoltH, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(whole.poVoltL))
             {
-                listPrtText.Add(strWhole + " " + Resource.powerVoltL + ":" + ToDisplay(whole.poVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strWhole + " " + Resource.powerVoltL + ":" + ToDisplay(whole.poVoltL, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.capMultH))
@@ -1209,7 +1209,7 @@ namespace Steps
             else if (!string.IsNullOrWhiteSpace(whole.capMultUnitmAsH)
                 && SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
             {
-                listPrtText.Add(strWhole + " " + Resource.ChgPrtCap + ":" + ToDisplay(whole.capMultUnitmAsH, Unit.type.CapUnit));
+                listPrtText.Add(strWhole + " " + Resource.ChgPrtCap + ":" + ToDisplay(whole.capMultUnitmAsH, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.capMultL))
@@ -1226,28 +1226,28 @@ namespace Steps
             else if (!string.IsNullOrWhiteSpace(whole.capMultUnitmAsL)
                 && SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
             {
-                listPrtText.Add(strWhole + " " + Resource.DChgPrtCap + ":" + ToDisplay(whole.capMultUnitmAsL, Unit.type.CapUnit));
+                listPrtText.Add(strWhole + " " + Resource.DChgPrtCap + ":" + ToDisplay(whole.capMultUnitmAsL, Unit.type.Cap));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.auxPrtVoltH))
             {
-                listPrtText.Add(strWhole + " " + Resource.prtAuxVoltH + ":" + ToDisplay(whole.auxPrtVoltH, Unit.type.VoltUnit));
+                listPrtText.Add(strWhole + " " + Resource.prtAuxVoltH + ":" + ToDisplay(whole.auxPrtVoltH, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(whole.auxPrtVoltL))
             {
-                listPrtText.Add(strWhole + " " + Resource.prtAuxVoltL + ":" + ToDisplay(whole.auxPrtVoltL, Unit.type.VoltUnit));
+                listPrtText.Add(strWhole + " " + Resource.prtAuxVoltL + ":" + ToDisplay(whole.auxPrtVoltL, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(whole.auxPrtTempH))
             {
-                listPrtText.Add(strWhole + " " + Resource.prtAuxTempH + ":" + ToDisplay(whole.auxPrtTempH, Unit.type.TempUnit));
+                listPrtText.Add(strWhole + " " + Resource.prtAuxTempH + ":" + ToDisplay(whole.auxPrtTempH, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(whole.auxPrtTempL))
             {
-                listPrtText.Add(strWhole + " " + Resource.prtAuxTempL + ":" + ToDisplay(whole.auxPrtTempL, Unit.type.TempUnit));
+                listPrtText.Add(strWhole + " " + Resource.prtAuxTempL + ":" + ToDisplay(whole.auxPrtTempL, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(whole.auxTempRise))
             {
-                listPrtText.Add(strWhole + " " + Resource.auxTempRisePrt + ":" + ToDisplay(whole.auxTempRise, Unit.type.TempUnit));
+                listPrtText.Add(strWhole + " " + Resource.auxTempRisePrt + ":" + ToDisplay(whole.auxTempRise, Unit.type.Temp));
             }
             // Count and timeout are shown only as a pair; if either is blank, the line is skipped.
             // The timeout is converted in minute-second units and labelled "min".
@@ -1264,35 +1264,35 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(whole.recordWhenStop))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordWhenStop + ":" + ToDisplay(whole.recordWhenStop, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordWhenStop + ":" + ToDisplay(whole.recordWhenStop, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.RecordIntervalWhenStop))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenStop + ":" + ToDisplay(whole.RecordIntervalWhenStop, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenStop + ":" + ToDisplay(whole.RecordIntervalWhenStop, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.recordWhenPrt))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordWhenPrt + ":" + ToDisplay(whole.recordWhenPrt, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordWhenPrt + ":" + ToDisplay(whole.recordWhenPrt, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.RecordIntervalWhenPrt))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenPrt + ":" + ToDisplay(whole.RecordIntervalWhenPrt, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenPrt + ":" + ToDisplay(whole.RecordIntervalWhenPrt, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.recordWhenPause))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordWhenPause + ":" + ToDisplay(whole.recordWhenPause, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordWhenPause + ":" + ToDisplay(whole.recordWhenPause, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.RecordIntervalWhenPause))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenPause + ":" + ToDisplay(whole.RecordIntervalWhenPause, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenPause + ":" + ToDisplay(whole.RecordIntervalWhenPause, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.recordWhenFinish))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordWhenFinish + ":" + ToDisplay(whole.recordWhenFinish, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordWhenFinish + ":" + ToDisplay(whole.recordWhenFinish, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.RecordIntervalWhenFinish))
             {
-                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenFinish + ":" + ToDisplay(whole.RecordIntervalWhenFinish, Unit.type.TimeUnit));
+                listPrtText.Add(strWhole + " " + Resource.recordIntervalWhenFinish + ":" + ToDisplay(whole.RecordIntervalWhenFinish, Unit.type.Time));
             }
             if (whole.WholeStopAndPrt == "1")
             {
@@ -1317,11 +1317,11 @@ namespace Steps
             string strPressPrt = Resource.PressProtection;
             if (!string.IsNullOrWhiteSpace(whole.delayPressure))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.pressDelay + ":" + ToDisplay(whole.delayPressure, Unit.type.TimeUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.pressDelay + ":" + ToDisplay(whole.delayPressure, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.pressureContimueTime))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.pressContinueDelay + ":" + ToDisplay(whole.pressureContimueTime, Unit.type.TimeUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.pressContinueDelay + ":" + ToDisplay(whole.pressureContimueTime, Unit.type.Time));
             }
 
             // The leakage rate is scaled by 0.0001 and labelled KPa/min. For example, a stored
@@ -1333,45 +1333,45 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(whole.pressureLeakageRateTime))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.pressLeakageRateTime + ":" + ToDisplay(whole.pressureLeakageRateTime, Unit.type.TimeUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.pressLeakageRateTime + ":" + ToDisplay(whole.pressureLeakageRateTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.vacuumValue))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.vacuumValuee + ":" + ToDisplay(whole.vacuumValue, Unit.type.PressUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.vacuumValuee + ":" + ToDisplay(whole.vacuumValue, Unit.type.Pa));
             }
             if (!string.IsNullOrWhiteSpace(whole.vacuumTime))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.vacuumTime + ":" + ToDisplay(whole.vacuumTime, Unit.type.TimeUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.vacuumTime + ":" + ToDisplay(whole.vacuumTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.releaseValue))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.releaseValue + ":" + ToDisplay(whole.releaseValue, Unit.type.PressUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.releaseValue + ":" + ToDisplay(whole.releaseValue, Unit.type.Pa));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.beginHoldAfterATime))
             {
-                listPrtText.Add(strPressPrt + " " + Resource.keepPStartDelayTime + ":" + ToDisplay(whole.beginHoldAfterATime, Unit.type.TimeUnit));
+                listPrtText.Add(strPressPrt + " " + Resource.keepPStartDelayTime + ":" + ToDisplay(whole.beginHoldAfterATime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(whole.prtPressureH))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strPressPrt + " " + Resource.PressureRange + "-" + Resource.upper + ":" + ToDisplay(whole.prtPressureH, Unit.type.PressUnit));
+                    listPrtText.Add(strPressPrt + " " + Resource.PressureRange + "-" + Resource.upper + ":" + ToDisplay(whole.prtPressureH, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strPressPrt + " " + Resource.vacuumH + ":" + ToDisplay(whole.prtPressureH, Unit.type.PressUnit));
+                    listPrtText.Add(strPressPrt + " " + Resource.vacuumH + ":" + ToDisplay(whole.prtPressureH, Unit.type.Pa));
                 }
             }
             if (!string.IsNullOrWhiteSpace(whole.prtPressureL))
             {
                 if (SystemSet.IsALDETOR(this._sysConfig.sysSet.StartModee))
                 {
-                    listPrtText.Add(strPressPrt + " " + Resource.PressureRange + "-" + Resource.lower + ":" + ToDisplay(whole.prtPressureL, Unit.type.PressUnit));
+                    listPrtText.Add(strPressPrt + " " + Resource.PressureRange + "-" + Resource.lower + ":" + ToDisplay(whole.prtPressureL, Unit.type.Pa));
                 }
                 else
                 {
-                    listPrtText.Add(strPressPrt + " " + Resource.vacuumL + ":" + ToDisplay(whole.prtPressureL, Unit.type.PressUnit));
+                    listPrtText.Add(strPressPrt + " " + Resource.vacuumL + ":" + ToDisplay(whole.prtPressureL, Unit.type.Pa));
                 }
             }
 
@@ -1379,92 +1379,92 @@ namespace Steps
             string strRecord = Resource.record;
             if (!string.IsNullOrWhiteSpace(record.recordTime))
             {
-                listPrtText.Add(strRecord + " " + Resource.time + ":" + ToDisplay(record.recordTime, Unit.type.TimeUnit));
+                listPrtText.Add(strRecord + " " + Resource.time + ":" + ToDisplay(record.recordTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(record.recordVolt))
             {
-                listPrtText.Add(strRecord + " " + Resource.volt + ":" + ToDisplay(record.recordVolt, Unit.type.VoltUnit));
+                listPrtText.Add(strRecord + " " + Resource.volt + ":" + ToDisplay(record.recordVolt, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(record.recordCurr))
             {
-                listPrtText.Add(strRecord + " " + Resource.curr + ":" + ToDisplay(record.recordCurr, Unit.type.CurrUnit));
+                listPrtText.Add(strRecord + " " + Resource.curr + ":" + ToDisplay(record.recordCurr, Unit.type.Curr));
             }
 
             if (!string.IsNullOrWhiteSpace(record.auxRecordTime))
             {
-                listPrtText.Add(strRecord + " " + Resource.auxTime + ":" + ToDisplay(record.auxRecordTime, Unit.type.TimeUnit));
+                listPrtText.Add(strRecord + " " + Resource.auxTime + ":" + ToDisplay(record.auxRecordTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(record.auxRecordVolt))
             {
-                listPrtText.Add(strRecord + " " + Resource.auxVolt + ":" + ToDisplay(record.auxRecordVolt, Unit.type.VoltUnit));
+                listPrtText.Add(strRecord + " " + Resource.auxVolt + ":" + ToDisplay(record.auxRecordVolt, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(record.auxRecordTemp))
             {
-                listPrtText.Add(strRecord + " " + Resource.auxTemp + ":" + ToDisplay(record.auxRecordTemp, Unit.type.TempUnit));
+                listPrtText.Add(strRecord + " " + Resource.auxTemp + ":" + ToDisplay(record.auxRecordTemp, Unit.type.Temp));
             }
 
             string strSpecialPrt = Resource.safePrt;
             TelletiaPrtSafe safe = _telletiaPrt.Safe;
             if (!string.IsNullOrWhiteSpace(safe.prtVoltUpperFree))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.primChlVoltH + ":" + ToDisplay(safe.prtVoltUpperFree, Unit.type.VoltUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.primChlVoltH + ":" + ToDisplay(safe.prtVoltUpperFree, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(safe.prtVoltLowerFree))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.primChlVoltL + ":" + ToDisplay(safe.prtVoltLowerFree, Unit.type.VoltUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.primChlVoltL + ":" + ToDisplay(safe.prtVoltLowerFree, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(safe.auxPrtVoltUpperFree))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxVoltH + ":" + ToDisplay(safe.auxPrtVoltUpperFree, Unit.type.VoltUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxVoltH + ":" + ToDisplay(safe.auxPrtVoltUpperFree, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(safe.auxPrtVoltLowerFree))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxVoltL + ":" + ToDisplay(safe.auxPrtVoltLowerFree, Unit.type.VoltUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxVoltL + ":" + ToDisplay(safe.auxPrtVoltLowerFree, Unit.type.Volt));
             }
 
             if (!string.IsNullOrWhiteSpace(safe.auxPrtTempUpperFree))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxTempH + ":" + ToDisplay(safe.auxPrtTempUpperFree, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxTempH + ":" + ToDisplay(safe.auxPrtTempUpperFree, Unit.type.Temp));
             }
 
             if (!string.IsNullOrWhiteSpace(safe.auxPrtTempLowerFree))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxTempL + ":" + ToDisplay(safe.auxPrtTempLowerFree, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.prtAuxTempL + ":" + ToDisplay(safe.auxPrtTempLowerFree, Unit.type.Temp));
             }
             // The voltage-drop value and its judgment time are shown only together.
             if (!string.IsNullOrWhiteSpace(safe.prtVoltDropValue) && !string.IsNullOrWhiteSpace(safe.PrtVoltDropTime))
             {
                 listPrtText.Add(strSpecialPrt + " " + Resource.voltDropValuee + " " + Resource.abs + ":"
-                    + ToDisplay(safe.prtVoltDropValue, Unit.type.VoltUnit) + " " + Resource.judgmentTime + ":" + ToDisplay(safe.PrtVoltDropTime, Unit.type.TimeUnit));
+                    + ToDisplay(safe.prtVoltDropValue, Unit.type.Volt) + " " + Resource.judgmentTime + ":" + ToDisplay(safe.PrtVoltDropTime, Unit.type.Time));
             }
             if (!string.IsNullOrWhiteSpace(safe.FreeVoltRise))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.auxVoltH + ":" + ToDisplay(safe.FreeVoltRise, Unit.type.VoltUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.auxVoltH + ":" + ToDisplay(safe.FreeVoltRise, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(safe.FreeVoltDrop))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.auxVoltL + ":" + ToDisplay(safe.FreeVoltDrop, Unit.type.VoltUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.auxVoltL + ":" + ToDisplay(safe.FreeVoltDrop, Unit.type.Volt));
             }
             if (!string.IsNullOrWhiteSpace(safe.FreeTempRise))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.auxTempH + ":" + ToDisplay(safe.FreeTempRise, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.auxTempH + ":" + ToDisplay(safe.FreeTempRise, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(safe.FreeTempDrop))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.auxTempL + ":" + ToDisplay(safe.FreeTempDrop, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.auxTempL + ":" + ToDisplay(safe.FreeTempDrop, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(safe.TempChangeTime))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.timeInterval + ":" + ToDisplay(safe.TempChangeTime, Unit.type.TimeUnit)
+                listPrtText.Add(strSpecialPrt + " " + Resource.timeInterval + ":" + ToDisplay(safe.TempChangeTime, Unit.type.Time)
                     + " " + Resource.errChlCount + " " + safe.TempChangeChlCount.ToString());
             }
             // The voltage offset is printed whenever the interval is set, even if the offset
             // itself is blank.
             if (!string.IsNullOrWhiteSpace(safe.prtCCDCDVInterval))
             {
-                string strText = strSpecialPrt + " " + Resource.ccdcdvprt + " " + Resource.timeInterval + ":" + ToDisplay(safe.prtCCDCDVInterval, Unit.type.TimeUnit)
-                    + " " + Resource.voltOffset + ":" + ToDisplay(safe.prtCCDCDVValue, Unit.type.VoltUnit);
+                string strText = strSpecialPrt + " " + Resource.ccdcdvprt + " " + Resource.timeInterval + ":" + ToDisplay(safe.prtCCDCDVInterval, Unit.type.Time)
+                    + " " + Resource.voltOffset + ":" + ToDisplay(safe.prtCCDCDVValue, Unit.type.Volt);
                 listPrtText.Add(strText);
             }
             #region PRT标签
@@ -1683,22 +1683,22 @@ namespace Steps
 
             if (!string.IsNullOrWhiteSpace(safe.fireTempH))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.tempH + "(TP1):" + ToDisplay(safe.fireTempH, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.tempH + "(TP1):" + ToDisplay(safe.fireTempH, Unit.type.Temp));
             }
 
             if (!string.IsNullOrWhiteSpace(safe.fireTempL))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.tempL + "(TP1):" + ToDisplay(safe.fireTempL, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.tempL + "(TP1):" + ToDisplay(safe.fireTempL, Unit.type.Temp));
             }
 
             if (!string.IsNullOrWhiteSpace(safe.fireTempH2))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.tempH + "(TP2):" + ToDisplay(safe.fireTempH2, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.tempH + "(TP2):" + ToDisplay(safe.fireTempH2, Unit.type.Temp));
             }
 
             if (!string.IsNullOrWhiteSpace(safe.fireTempL2))
             {
-                listPrtText.Add(strSpecialPrt + " " + Resource.tempL + "(TP2):" + ToDisplay(safe.fireTempL2, Unit.type.TempUnit));
+                listPrtText.Add(strSpecialPrt + " " + Resource.tempL + "(TP2):" + ToDisplay(safe.fireTempL2, Unit.type.Temp));
             }
             // The temperature is converted from DegC directly, bypassing the system unit setting
             // that the other lines use.
@@ -1713,27 +1713,27 @@ namespace Steps
             string strLead = Resource.lugTemp;
             if (!string.IsNullOrWhiteSpace(lead.prtLeadTempH1))
             {
-                listPrtText.Add(strLead + " " + Resource.tempH + "1:" + ToDisplay(lead.prtLeadTempH1, Unit.type.TempUnit));
+                listPrtText.Add(strLead + " " + Resource.tempH + "1:" + ToDisplay(lead.prtLeadTempH1, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(lead.prtLeadTempL1))
             {
-                listPrtText.Add(strLead + " " + Resource.tempL + "1:" + ToDisplay(lead.prtLeadTempL1, Unit.type.TempUnit));
+                listPrtText.Add(strLead + " " + Resource.tempL + "1:" + ToDisplay(lead.prtLeadTempL1, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(lead.prtLeadTempH2))
             {
-                listPrtText.Add(strLead + " " + Resource.tempH + "2:" + ToDisplay(lead.prtLeadTempH2, Unit.type.TempUnit));
+                listPrtText.Add(strLead + " " + Resource.tempH + "2:" + ToDisplay(lead.prtLeadTempH2, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(lead.prtLeadTempL2))
             {
-                listPrtText.Add(strLead + " " + Resource.tempL + "2:" + ToDisplay(lead.prtLeadTempL2, Unit.type.TempUnit));
+                listPrtText.Add(strLead + " " + Resource.tempL + "2:" + ToDisplay(lead.prtLeadTempL2, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(lead.prtLeadTempH3))
             {
-                listPrtText.Add(strLead + " " + Resource.tempH + "3:" + ToDisplay(lead.prtLeadTempH3, Unit.type.TempUnit));
+                listPrtText.Add(strLead + " " + Resource.tempH + "3:" + ToDisplay(lead.prtLeadTempH3, Unit.type.Temp));
             }
             if (!string.IsNullOrWhiteSpace(lead.prtLeadTempL3))
             {
-                listPrtText.Add(strLead + " " + Resource.tempL + "3:" + ToDisplay(lead.prtLeadTempL3, Unit.type.TempUnit));
+                listPrtText.Add(strLead + " " + Resource.tempL + "3:" + ToDisplay(lead.prtLeadTempL3, Unit.type.Temp));
             }
             #endregion
         }
@@ -1793,25 +1793,25 @@ namespace Steps
                 {
                     listParam.Add(string.Format("{0}:\t{1}", SysStepLimit.Text(item.Type), item.Value2.ToString()));
                 }
-                else if (item.Type == SysStepLimit.type.waterCooler)
+                else if (item.Type == SysStepLimit.type.WaterCooler)
                 {
                     var value = item.Value2 as WaterCoolerParam;
                     listParam.Add(string.Format(
                         "{0}:\t{1}", SysStepLimit.Text(item.Type), value.Text()));
                 }
-                else if (item.Type == SysStepLimit.type.environment)
+                else if (item.Type == SysStepLimit.type.Environment)
                 {
                     var value = item.Value2 as EnvironmentParam;
                     listParam.Add(string.Format(
                         "{0}:\t{1}", SysStepLimit.Text(item.Type), value.ToString()));
                 }
-                else if (item.Type == SysStepLimit.type.bmsLimit)
+                else if (item.Type == SysStepLimit.type.BmsLimit)
                 {
                     var value = item.Value2 as BmsLimitParam;
                     listParam.Add(string.Format(
                         "{0}:\t{1}", SysStepLimit.Text(item.Type), value.ToString()));
                 }
-                else if (item.Type == SysStepLimit.type.bmsChgDchgLimit)
+                else if (item.Type == SysStepLimit.type.BmsChgDchgLimit)
                 {
                     var value = item.Value2 as BmsChgDchgLimitParam;
                     listParam.Add(string.Format(
@@ -1874,8 +1874,8 @@ namespace Steps
                 if (item.Type == SysStepLimit.type.tapingBat)
                 {
                     listParam.Add(string.Format("{0}:\t{1}{2}{3} {4}{5}{6}",
-                            SysStepLimit.Text(item.Type), Resource.testTime, item.Value1, sysUnit.GetUnitStr(Unit.type.TimeUnit),
-                            Resource.voltValue, item.Value2, sysUnit.GetUnitStr(Unit.type.VoltUnit)));
+                            SysStepLimit.Text(item.Type), Resource.testTime, item.Value1, sysUnit.GetUnitStr(Unit.type.Time),
+                            Resource.voltValue, item.Value2, sysUnit.GetUnitStr(Unit.type.Volt)));
                 }
                 else if (item.Type == SysStepLimit.type.record1ValueMax
                     || item.Type == SysStepLimit.type.record2ValueMax
@@ -1926,7 +1926,7 @@ namespace Steps
                         if (!string.IsNullOrWhiteSpace(value.DiffVolt))
                         {
                             strText += string.Format("({0}<{1}{2})",
-                                    Resource.auxDiffVolt, value.DiffVolt, sysUnit.GetUnitStr(Unit.type.VoltUnit));
+                                    Resource.auxDiffVolt, value.DiffVolt, sysUnit.GetUnitStr(Unit.type.Volt));
                         }
 
                         if (!string.IsNullOrWhiteSpace(value.MainAuxDiffVolt))
@@ -1936,7 +1936,7 @@ namespace Steps
                                 strText += " & ";
                             }
                             strText += string.Format("({0}>{1}{2})",
-                                    Resource.mainAuxDiffVolt, value.MainAuxDiffVolt, sysUnit.GetUnitStr(Unit.type.VoltUnit));
+                                    Resource.mainAuxDiffVolt, value.MainAuxDiffVolt, sysUnit.GetUnitStr(Unit.type.Volt));
                         }
 
                         if (!string.IsNullOrWhiteSpace(value.DiffCurr))
@@ -1946,7 +1946,7 @@ namespace Steps
                                 strText += " & ";
                             }
                             strText += string.Format("({0}<{1}{2})",
-                                    Resource.diffCurr, value.DiffCurr, sysUnit.GetUnitStr(Unit.type.CurrUnit));
+                                    Resource.diffCurr, value.DiffCurr, sysUnit.GetUnitStr(Unit.type.Curr));
                         }
 
                         if (value.CycleIRValue != null)
@@ -1956,7 +1956,7 @@ namespace Steps
                                 strText += " & ";
                             }
                             strText += string.Format("({0}>{1}{2})",
-                                    Resource.cycleIRValue, value.CycleIRValue, sysUnit.GetUnitStr(Unit.type.ResistUnit));
+                                    Resource.cycleIRValue, value.CycleIRValue, sysUnit.GetUnitStr(Unit.type.IR));
                         }
 
                         if (!string.IsNullOrWhiteSpace(strText))
@@ -1969,9 +1969,9 @@ namespace Steps
                             foreach (var section in value.CurrSection.ListSections)
                             {
                                 listParam.Add(string.Format("{0}={1}{2} {3}={4}{5} {6}={7}{8}",
-                                        Resource.currL, sysUnit.ToDisplayValue(section.CurrL, Unit.type.CurrUnit), sysUnit.GetUnitStr(Unit.type.CurrUnit),
-                                        Resource.currH, sysUnit.ToDisplayValue(section.CurrH, Unit.type.CurrUnit), sysUnit.GetUnitStr(Unit.type.CurrUnit),
-                                        Resource.cycleIRValue, sysUnit.ToDisplayValue(section.IR, Unit.type.ResistUnit), sysUnit.GetUnitStr(Unit.type.ResistUnit)));
+                                        Resource.currL, sysUnit.ToDisplayValue(section.CurrL, Unit.type.Curr), sysUnit.GetUnitStr(Unit.type.Curr),
+                                        Resource.currH, sysUnit.ToDisplayValue(section.CurrH, Unit.type.Curr), sysUnit.GetUnitStr(Unit.type.Curr),
+                                        Resource.cycleIRValue, sysUnit.ToDisplayValue(section.IR, Unit.type.IR), sysUnit.GetUnitStr(Unit.type.IR)));
                             }
                         }
                     }
@@ -1979,8 +1979,8 @@ namespace Steps
                 else if (item.Type == SysStepLimit.type.DtInvalid)
                 {
                     listParam.Add(string.Format("{0}:\t{1}{2}{3} {4}{5}{6}",
-                        SysStepLimit.Text(item.Type), Resource.diffTemp, item.Value1, sysUnit.GetUnitStr(Unit.type.TempUnit),
-                        Resource.timeInterval, item.Value2, sysUnit.GetUnitStr(Unit.type.TimeUnit)));
+                        SysStepLimit.Text(item.Type), Resource.diffTemp, item.Value1, sysUnit.GetUnitStr(Unit.type.Temp),
+                        Resource.timeInterval, item.Value2, sysUnit.GetUnitStr(Unit.type.Time)));
                 }
                 else if (item.Type == SysStepLimit.type.SwitchAuxE)
                 {
@@ -1994,7 +1994,7 @@ namespace Steps
                     // Value1 is shown.
                     if (!string.IsNullOrWhiteSpace(item.Value2))
                     {
-                        strText += " " + item.Value2 + sysUnit.GetUnitStr(Unit.type.VoltUnit);
+                        strText += " " + item.Value2 + sysUnit.GetUnitStr(Unit.type.Volt);
                     }
                     listParam.Add(strText);
                 }
@@ -2118,7 +2118,7 @@ namespace Steps
                         }
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.waterCooler)
+                else if (item.ConditionType == ConditionStep.type.WaterCooler_Condition)
                 {
                     strText += Resource.WaterParam;
                     if (item.WaterParamm != null)
@@ -2126,7 +2126,7 @@ namespace Steps
                         strText += " " + item.WaterParamm.ToString();
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.environment)
+                else if (item.ConditionType == ConditionStep.type.Environment_Condition)
                 {
                     strText += Resource.environmentParam;
                     if (item.Environment != null)
@@ -2134,7 +2134,7 @@ namespace Steps
                         strText += " " + item.Environment.ToString(sysUnit);
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.BMSSendSignal)
+                else if (item.ConditionType == ConditionStep.type.BmsSendSignal)
                 {
                     strText += Resource.BmsSendSignal;
                     if (item.BmsSendSignal != null)
@@ -2142,7 +2142,7 @@ namespace Steps
                         strText += " " + item.BmsSendSignal.ToString();
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.voltRate)
+                else if (item.ConditionType == ConditionStep.type.VoltRate_Condition)
                 {
                     strText += Resource.VoltRate;
                     if (item.VoltRate != null)
@@ -2150,7 +2150,7 @@ namespace Steps
                         strText += " " + item.VoltRate.ToString();
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.tempRate)
+                else if (item.ConditionType == ConditionStep.type.TempRate_Condition)
                 {
                     strText += Resource.TempRate;
                     if (item.TempRate != null)
@@ -2158,7 +2158,7 @@ namespace Steps
                         strText += " " + item.TempRate.ToString();
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.setAdapterParam)
+                else if (item.ConditionType == ConditionStep.type.AdapterParamSet)
                 {
                     // An ifSkip jump shows no "goto" word. A condition that follows an ifSkip line
                     // is indented by six spaces instead of starting with "If", so a chain reads as
@@ -2194,7 +2194,7 @@ namespace Steps
                     strText += string.Format(" {0}{1}{2} {3} {4}", 
                             strConditionName, CompareBase.Text(item.CompareType), value, strGoto, strJumpType);
                 }
-                else if (item.ConditionType == ConditionStep.type.convertFun)
+                else if (item.ConditionType == ConditionStep.type.ConvertFun)
                 {
                     string strGoto = "goto ";
                     if (item.JumpLine == ConditionStep.jumpType.ifSkip)
@@ -2362,7 +2362,7 @@ namespace Steps
             {
                 string strText = string.Empty;
                 DBCcndStep item = _listDBC[i];
-                if (item.ConditionType == ConditionStep.type.BMSSendSignal)
+                if (item.ConditionType == ConditionStep.type.BmsSendSignal)
                 {
                     strText += Resource.BmsSendSignal;
                     if (item.BmsSendSignal != null)
@@ -2370,7 +2370,7 @@ namespace Steps
                         strText += " " + item.BmsSendSignal.ToString();
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.environment)
+                else if (item.ConditionType == ConditionStep.type.Environment_Condition)
                 {
                     strText += Resource.environmentParam;
                     if (item.Environment != null)
@@ -2415,7 +2415,7 @@ namespace Steps
             {
                 string strText = string.Empty;
                 SmbusCnd item = _listSmbusCnd[i];
-                if (item.ConditionType == ConditionStep.type.BMSSendSignal)
+                if (item.ConditionType == ConditionStep.type.BmsSendSignal)
                 {
                     strText += Resource.BmsSendSignal;
                     if (item.BmsSendSignal != null)
@@ -2423,7 +2423,7 @@ namespace Steps
                         strText += " " + item.BmsSendSignal.ToString();
                     }
                 }
-                else if (item.ConditionType == ConditionStep.type.environment)
+                else if (item.ConditionType == ConditionStep.type.Environment_Condition)
                 {
                     strText += Resource.environmentParam;
                     if (item.Environment != null)
@@ -2646,10 +2646,10 @@ namespace Steps
                         case SysStepLimit.type.delayStep:
                             value1 = this.SetValue(Prt.delayStep, dataType, fRange);
                             break;
-                        case SysStepLimit.type.delayContinue:
+                        case SysStepLimit.type.DelayContinue:
                             value1 = this.SetValue(Prt.delayContinue, dataType, fRange);
                             break;
-                        case SysStepLimit.type.delayMainAux:
+                        case SysStepLimit.type.DelayMainAux:
                             value1 = this.SetValue(Prt.delayMainAux, dataType, fRange);
                             break;
                         case SysStepLimit.type.AuxTempContinuous:
@@ -2659,8 +2659,8 @@ namespace Steps
                             value1 = this.SetValue(Prt.auxTempContinueL, dataType, fRange);
                             break;
                         case SysStepLimit.type.tapingBat:
-                            value1 = this.SetValue(Prt.prtBfgsTime, Unit.type.TimeUnit, fRange);
-                            value2 = this.SetValue(Prt.prtBfgsVolt, Unit.type.VoltUnit, fRange);
+                            value1 = this.SetValue(Prt.prtBfgsTime, Unit.type.Time, fRange);
+                            value2 = this.SetValue(Prt.prtBfgsVolt, Unit.type.Volt, fRange);
                             break;
                         case SysStepLimit.type.SwitchAuxE:
                             value1 = Prt.SwitchAuxElectrode;
@@ -2706,10 +2706,10 @@ namespace Steps
                         case SysStepLimit.type.CycleIRPrt:
                             CycleIRParam irPrt = new CycleIRParam();
                             irPrt.SysUnit = this._sysConfig.SysUnit;
-                            irPrt.DiffVolt = this.SetValue(Prt.CycleIRDiffVolt, Unit.type.VoltUnit, fRange);
-                            irPrt.MainAuxDiffVolt = this.SetValue(Prt.CycleIRMainAuxDiffVolt, Unit.type.VoltUnit, fRange);
-                            irPrt.CycleIRValue = this.SetValue(Prt.CycleIR, Unit.type.ResistUnit, fRange);
-                            irPrt.DiffCurr = this.SetValue(Prt.CycleIrDiffCurr, Unit.type.CurrUnit, fRange);
+                            irPrt.DiffVolt = this.SetValue(Prt.CycleIRDiffVolt, Unit.type.Volt, fRange);
+                            irPrt.MainAuxDiffVolt = this.SetValue(Prt.CycleIRMainAuxDiffVolt, Unit.type.Volt, fRange);
+                            irPrt.CycleIRValue = this.SetValue(Prt.CycleIR, Unit.type.IR, fRange);
+                            irPrt.DiffCurr = this.SetValue(Prt.CycleIrDiffCurr, Unit.type.Curr, fRange);
                             irPrt.CurrSection = Prt.CycleIrCurrSectionn;
                             if (!irPrt.IsEmpty())
                             {
@@ -2717,8 +2717,8 @@ namespace Steps
                             }
                             break;
                         case SysStepLimit.type.DtInvalid:
-                            value1 = this.SetValue(Prt.DTemp, Unit.type.TempUnit, fRange);
-                            value2 = this.SetValue(Prt.DTime, Unit.type.TimeUnit, fRange);
+                            value1 = this.SetValue(Prt.DTemp, Unit.type.Temp, fRange);
+                            value2 = this.SetValue(Prt.DTime, Unit.type.Time, fRange);
                             break;
                         case SysStepLimit.type.VoltIntervalDiff:
                             {
@@ -2730,17 +2730,17 @@ namespace Steps
                                 value1 = this.SetValue(Prt.PresetReserveTimePause, dataType, fRange);
                             }
                             break;
-                        case SysStepLimit.type.platVolt1:
+                        case SysStepLimit.type.PlatVolt1:
                             {
                                 value1 = this.SetValue(Prt.platVolt1, dataType, fRange);
                             }
                             break;
-                        case SysStepLimit.type.platVolt2:
+                        case SysStepLimit.type.PlatVolt2:
                             {
                                 value1 = this.SetValue(Prt.platVolt2, dataType, fRange);
                             }
                             break;
-                        case SysStepLimit.type.platVolt3:
+                        case SysStepLimit.type.PlatVolt3:
                             {
                                 value1 = this.SetValue(Prt.platVolt3, dataType, fRange);
                             }
@@ -2768,7 +2768,7 @@ namespace Steps
                         case SysStepLimit.type.ChgDchgStartVoltRate:
                         {
                             value1 = this.SetValue(Prt.ChgDchgStartVoltRate, dataType, fRange);
-                            value2 = this.SetValue(Prt.ChgDchgStartVoltRateVolt, Unit.type.VoltUnit, fRange);
+                            value2 = this.SetValue(Prt.ChgDchgStartVoltRateVolt, Unit.type.Volt, fRange);
                         }
                         break;
                         case SysStepLimit.type.CycleCCapChange:
@@ -2807,7 +2807,7 @@ namespace Steps
                                 double currRange = double.Parse(Prt.CurrRange);
                                 currRange = Unit.GetCurrRange((float)currRange);
                                 value1 = _sysConfig.SysUnit.ToDisplayValueStr(
-                                    currRange, Unit.type.CurrUnit, -1, true);
+                                    currRange, Unit.type.Curr, -1, true);
                             }
                             else
                             {

@@ -318,19 +318,19 @@ namespace Steps
             lblPrtMainVoltH.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
             lblPrtMainCurrL.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
             lblPrtMainCurrH.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
-            lblPrtMainCapH.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Capacity);
+            lblPrtMainCapH.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Cap);
 
 
 
-            lblDelayStep.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
-            lblDelayContinue.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
-            lblDelayMainAux.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
-            lblDelayTime.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
+            lblDelayStep.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
+            lblDelayContinue.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
+            lblDelayMainAux.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
+            lblDelayTime.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
 
-            lblBfgsTimeUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
+            lblBfgsTimeUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
             lblBfgsVoltUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
-            lblRecordMainTime.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
+            lblRecordMainTime.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
             lblRecordMainVolt.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
             lblRecordMainCurr.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
 
@@ -347,7 +347,7 @@ namespace Steps
             lblTempContinueUnitL.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
             lblTempContinueUnitH.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
 
-            lblCycleIRUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.RoomIR);
+            lblCycleIRUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.IR);
             lblCycleIRDiffVoltAuxUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
             lblCycleIRDiffVoltUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
             lblCycleIRDiffCurrUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
@@ -355,11 +355,11 @@ namespace Steps
             lblTempBoxTempHUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
             lblTempBoxTempLUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
             lblTempBoxDTempUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
-            lblTempBoxDTimeUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
-            lblTempBoxPressHUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Pressure);
-            lblTempBoxPressLUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Pressure);
+            lblTempBoxDTimeUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
+            lblTempBoxPressHUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa);
+            lblTempBoxPressLUnit.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa);
 
-            lblRecordAuxTime.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.drTime);
+            lblRecordAuxTime.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Time);
             lblRecordAuxVolt.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
             lblRecordAuxTemp.Text = _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
 

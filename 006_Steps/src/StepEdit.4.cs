@@ -74,7 +74,7 @@ namespace Steps
                     }
                 }
 
-                if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.idle)
+                if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.Rest)
                 {
                     tempCtrl = stepItem.Limit.ctrlValue.TempCtrlF.ToString();
                 }
@@ -149,7 +149,7 @@ namespace Steps
                     }
                 }
 
-                if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.idle)
+                if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.Rest)
                 {
                     tempCtrl = stepItem.Limit.ctrlValue.TempCtrlF.ToString();
                 }
@@ -196,7 +196,7 @@ namespace Steps
                         }
                         break;
                     case PopupParam.type.LowDelay:
-                        if (stepItem.StepTypee == StepType.type.cv_chg)
+                        if (stepItem.StepTypee == StepType.type.CVChg)
                         {
                             if (bChecked && !string.IsNullOrWhiteSpace(stepItem.Telletia.CVChg.prtVoltAbs))
                             {
@@ -206,7 +206,7 @@ namespace Steps
                                 }
                             }
                         }
-                        else if (stepItem.StepTypee == StepType.type.cccv_chg)
+                        else if (stepItem.StepTypee == StepType.type.CCCVChg)
                         {
                             if (bChecked && !string.IsNullOrWhiteSpace(stepItem.Telletia.CCCVChg.prtVoltAbs))
                             {
@@ -216,9 +216,9 @@ namespace Steps
                                 }
                             }
                         }
-                        else if (stepItem.StepTypee == StepType.type.cc_dchg
-                            || stepItem.StepTypee == StepType.type.dc_resist
-                            || stepItem.StepTypee == StepType.type.cc_dcr)
+                        else if (stepItem.StepTypee == StepType.type.CCDChg
+                            || stepItem.StepTypee == StepType.type.DCR
+                            || stepItem.StepTypee == StepType.type.DCR)
                         {
                             if (bChecked && !string.IsNullOrWhiteSpace(stepItem.Prt.prtVoltL) && !string.IsNullOrWhiteSpace(stepItem.Limit.cutoffVolt))
                             {
@@ -234,9 +234,9 @@ namespace Steps
                         }
                         break;
                     case PopupParam.type.HighDelay:
-                        if (stepItem.StepTypee == StepType.type.cc_chg
-                           || stepItem.StepTypee == StepType.type.cc_dchg
-                           || stepItem.StepTypee == StepType.type.cccv_chg)
+                        if (stepItem.StepTypee == StepType.type.CCChg
+                           || stepItem.StepTypee == StepType.type.CCDChg
+                           || stepItem.StepTypee == StepType.type.CCCVChg)
                         {
                             if (bChecked && !string.IsNullOrWhiteSpace(stepItem.Prt.prtCurrH) && !string.IsNullOrWhiteSpace(stepItem.Limit.limitCurr))
                             {
@@ -253,9 +253,9 @@ namespace Steps
                         }
                         break;
                     case PopupParam.type.LowEndTime:
-                        if (stepItem.StepTypee == StepType.type.cc_chg
-                           || stepItem.StepTypee == StepType.type.cc_dchg
-                           || stepItem.StepTypee == StepType.type.cccv_chg
+                        if (stepItem.StepTypee == StepType.type.CCChg
+                           || stepItem.StepTypee == StepType.type.CCDChg
+                           || stepItem.StepTypee == StepType.type.CCCVChg
                            || stepItem.StepTypee == StepType.type.chg_dchg)
                         {
                             if (bChecked && !string.IsNullOrWhiteSpace(stepItem.Prt.ChgDchgTimePrt))
@@ -303,12 +303,12 @@ namespace Steps
                         }
                         break;
                     case PopupParam.type.HighEndStartV:
-                        if (stepItem.StepTypee == StepType.type.cc_chg
-                        || stepItem.StepTypee == StepType.type.cc_dchg
+                        if (stepItem.StepTypee == StepType.type.CCChg
+                        || stepItem.StepTypee == StepType.type.CCDChg
                         || stepItem.StepTypee == StepType.type.dc_dchg
-                        || stepItem.StepTypee == StepType.type.cc_dcr
-                        || stepItem.StepTypee == StepType.type.cv_dchg
-                        || stepItem.StepTypee == StepType.type.dc_resist)
+                        || stepItem.StepTypee == StepType.type.DCR
+                        || stepItem.StepTypee == StepType.type.CVDChg
+                        || stepItem.StepTypee == StepType.type.DCR)
                         {
                             if (bChecked && !string.IsNullOrWhiteSpace(stepItem.Prt.ChgDchgStartVoltRate))
                             {
@@ -320,7 +320,7 @@ namespace Steps
                         }
                         break;
                     case PopupParam.type.ChgDchgVolt:
-                        if (stepItem.StepTypee == StepType.type.cc_chg)
+                        if (stepItem.StepTypee == StepType.type.CCChg)
                         {
                             if (bChecked && stepItem.Telletia.CCChg.chgVoltRiseSpeed1 != null)
                             {
@@ -330,7 +330,7 @@ namespace Steps
                                 }
                             }
                         }
-                        else if (stepItem.StepTypee == StepType.type.cc_dchg)
+                        else if (stepItem.StepTypee == StepType.type.CCDChg)
                         {
                             if (bChecked && stepItem.Telletia.CCDChg.dchgVoltDescend1 != null)
                             {
@@ -372,7 +372,7 @@ namespace Steps
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
                         {
                         }
-                        else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.idle)
+                        else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.Rest)
                         {
                         }
                         else
@@ -412,7 +412,7 @@ namespace Steps
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
                         {
                         }
-                        else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.idle)
+                        else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.Rest)
                         {
                         }
                         else
@@ -478,7 +478,7 @@ namespace Steps
                     }
                 case PopupParam.type.LowDelay: //低压延时
                     {
-                        if (stepItem.StepTypee == StepType.type.cv_chg)
+                        if (stepItem.StepTypee == StepType.type.CVChg)
                         {
                             string strLow = string.Empty;
                             if (bCheck)
@@ -493,7 +493,7 @@ namespace Steps
                                 stepItem.Telletia.CVChg.prtVoltAbs = strLow;
                             }
                         }
-                        else if (stepItem.StepTypee == StepType.type.cccv_chg)
+                        else if (stepItem.StepTypee == StepType.type.CCCVChg)
                         {
                             string strLow = string.Empty;
                             if (bCheck)
@@ -506,9 +506,9 @@ namespace Steps
                                 stepItem.Telletia.CCCVChg.prtVoltAbs = strLow;
                             }
                         }
-                        else if (stepItem.StepTypee == StepType.type.cc_dchg
-                            ||stepItem.StepTypee == StepType.type.dc_resist
-                            || stepItem.StepTypee == StepType.type.cc_dcr)
+                        else if (stepItem.StepTypee == StepType.type.CCDChg
+                            ||stepItem.StepTypee == StepType.type.DCR
+                            || stepItem.StepTypee == StepType.type.DCR)
                         {
                             string strLow = string.Empty;
                             stepItem.Prt.StepStartVoltDelay = _sysConfig.sysSet.VoltLDelayPrtTime.ToString();
@@ -529,9 +529,9 @@ namespace Steps
                     }
                 case PopupParam.type.HighDelay: //高流延时
                     {
-                        if (stepItem.StepTypee == StepType.type.cc_chg
-                           || stepItem.StepTypee == StepType.type.cc_dchg
-                           || stepItem.StepTypee == StepType.type.cccv_chg)
+                        if (stepItem.StepTypee == StepType.type.CCChg
+                           || stepItem.StepTypee == StepType.type.CCDChg
+                           || stepItem.StepTypee == StepType.type.CCCVChg)
                         {
                             string strHigh = string.Empty;
                             if (bCheck)
@@ -554,9 +554,9 @@ namespace Steps
                         break;
                     }
                 case PopupParam.type.LowEndTime: //结束低倍
-                    if (stepItem.StepTypee == StepType.type.cc_chg
-                           || stepItem.StepTypee == StepType.type.cc_dchg
-                           || stepItem.StepTypee == StepType.type.cccv_chg
+                    if (stepItem.StepTypee == StepType.type.CCChg
+                           || stepItem.StepTypee == StepType.type.CCDChg
+                           || stepItem.StepTypee == StepType.type.CCCVChg
                            || stepItem.StepTypee == StepType.type.chg_dchg)
                     {
                         string strVal = string.Empty;
@@ -592,12 +592,12 @@ namespace Steps
                     }
                     break;
                 case PopupParam.type.HighEndStartV: //结束未知电压
-                    if (stepItem.StepTypee == StepType.type.cc_chg
-                        || stepItem.StepTypee == StepType.type.cc_dchg
+                    if (stepItem.StepTypee == StepType.type.CCChg
+                        || stepItem.StepTypee == StepType.type.CCDChg
                         || stepItem.StepTypee == StepType.type.dc_dchg
-                        || stepItem.StepTypee == StepType.type.cc_dcr
-                        || stepItem.StepTypee == StepType.type.cv_dchg
-                        || stepItem.StepTypee == StepType.type.dc_resist)
+                        || stepItem.StepTypee == StepType.type.DCR
+                        || stepItem.StepTypee == StepType.type.CVDChg
+                        || stepItem.StepTypee == StepType.type.DCR)
                     {
                         string strBig = string.Empty;
                         if (bCheck)
@@ -611,8 +611,8 @@ namespace Steps
                     }
                     break;
                 case PopupParam.type.ChgDchgVolt: //充电放电电压百分比
-                    if (stepItem.StepTypee == StepType.type.cc_chg
-                        || stepItem.StepTypee == StepType.type.cc_dchg)
+                    if (stepItem.StepTypee == StepType.type.CCChg
+                        || stepItem.StepTypee == StepType.type.CCDChg)
                     {
                         TelletiaVoltSectionPrt vol = null;
                         if (bCheck)
@@ -631,7 +631,7 @@ namespace Steps
                         }
                         if (vol != null)
                         {
-                            if (stepItem.StepTypee == StepType.type.cc_chg)
+                            if (stepItem.StepTypee == StepType.type.CCChg)
                             {
                                 stepItem.Telletia.CCChg.chgVoltRiseSpeed1 = vol;
                             }
@@ -676,7 +676,7 @@ namespace Steps
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
                     {
                     }
-                    else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.idle)
+                    else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.Rest)
                     {
                     }
                     else
@@ -712,7 +712,7 @@ namespace Steps
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
                     {
                     }
-                    else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.idle)
+                    else if (stepItem.StepTypee == StepType.type.work || stepItem.StepTypee == StepType.type.Rest)
                     {
                     }
                     else

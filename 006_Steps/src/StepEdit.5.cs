@@ -721,9 +721,9 @@ namespace Steps
             // if it is missing. An empty list is left empty.
             if (_enableEdit && step.ListStep.Count > 0)//启用编辑时,最后一道工步如果不是结束
             {
-                if (step.ListStep[step.ListStep.Count - 1].StepTypee != Common.StepType.type.end)
+                if (step.ListStep[step.ListStep.Count - 1].StepTypee != Common.StepType.type.END)
                 {
-                    step.ListStep.Add(new Common.StepItem(StepType.type.end));
+                    step.ListStep.Add(new Common.StepItem(StepType.type.END));
                 }
             }
             if (_enableEdit)
@@ -786,7 +786,7 @@ namespace Steps
                         if (step.RateTypee <= Common.Step.RateType.mWh_kg)
                         {
                             txtMultCap.Text = _sysConfig.SysUnit.ToDisplayValueStr(
-                                SystemUnit.ToBaseValue(step.SpecificCap, Unit.UnitIndex.K), Unit.type.Energy, 1000, true, 0);
+                                SystemUnit.ToBaseValue(step.SpecificCap, Unit.UnitIndex.K), Unit.type.Eng, 1000, true, 0);
                         }
                         else
                         {

@@ -147,9 +147,9 @@ namespace Steps
             step.ListStep = stepListPanelNormal.GetStepLimit();
             if (step.ListStep.Count > 0)
             {
-                if (step.ListStep[step.ListStep.Count - 1].StepTypee != StepType.type.stepEnd)
+                if (step.ListStep[step.ListStep.Count - 1].StepTypee != StepType.type.END)
                 {
-                    step.ListStep.Add(new StepItem(StepType.type.stepEnd));
+                    step.ListStep.Add(new StepItem(StepType.type.END));
                 }
             }
 
@@ -184,7 +184,7 @@ namespace Steps
                     // through the mAh display unit; other rate types store the text as typed.
                     if (step.RateTypee <= Step.RateType.mAh)
                     {
-                        step.SpecificCap = SystemUnit.ToDisplayValue(_sysConfig.SysUnit.ToBaseValue(txtMultCap.Text, Unit.type.mAh), Unit.UnitIndex.mAh).ToString();
+                        step.SpecificCap = SystemUnit.ToDisplayValue(_sysConfig.SysUnit.ToBaseValue(txtMultCap.Text, Unit.type.Cap), Unit.UnitIndex.mAh).ToString();
                     }
                     else
                     {
@@ -193,7 +193,7 @@ namespace Steps
                 }
                 else
                 {
-                    step.MultCap = _sysConfig.SysUnit.ToBaseValueStr(txtMultCap.Text, Unit.type.AH);
+                    step.MultCap = _sysConfig.SysUnit.ToBaseValueStr(txtMultCap.Text, Unit.type.Cap);
                 }
             }
 
@@ -268,7 +268,7 @@ namespace Steps
                 return;
             }
 
-            StepType.type typePre = StepType.type.noType;
+            StepType.type typePre = StepType.type.None;
             string strVoltPre = "";
             foreach (StepItem stepItem in step.ListStep)
             {
@@ -287,7 +287,7 @@ namespace Steps
                         bLimitFind_Cycle = true;
                     }
                 }
-                if (stepItem.StepTypee == StepType.type.CC)
+                if (stepItem.StepTypee == StepType.type.CCChg)
                 {
                     typePre = stepItem.StepTypee;
                     strVoltPre = stepItem.Limit.cutoffVolt;
@@ -297,10 +297,10 @@ namespace Steps
                     // The carried value fills only an empty limit voltage, so a value already set
                     // on the CV step is never overwritten, and a CV step whose limit expressions
                     // include a cycle condition is left alone.
-                    if ((stepItem.StepTypee == StepType.type.CV)
+                    if ((stepItem.StepTypee == StepType.type.CVChg)
                         && (string.IsNullOrWhiteSpace(stepItem.Limit.limitVolt))
                         && (!bLimitFind_Cycle)
-                        && (typePre == StepType.type.CC)
+                        && (typePre == StepType.type.CCChg)
                         && (!string.IsNullOrWhiteSpace(strVoltPre)))
                     {
                         stepItem.Limit.limitVolt = strVoltPre;
@@ -308,7 +308,7 @@ namespace Steps
 
                     // Every non-CC step resets the carry, so a CV step two places after the CC
                     // step gets nothing.
-                    typePre = StepType.type.noType;
+                    typePre = StepType.type.None;
                     strVoltPre = "";
                 }
             }
@@ -324,26 +324,26 @@ namespace Steps
             {
                 return;
             }
-            StepType.type typePre = StepType.type.noType;
+            StepType.type typePre = StepType.type.None;
             string strVoltPre = "";
             foreach (StepItem stepItem in step.ListStep)
             {
-                if (stepItem.StepTypee == StepType.type.CC)
+                if (stepItem.StepTypee == StepType.type.CCChg)
                 {
                     typePre = stepItem.StepTypee;
                     strVoltPre = stepItem.Limit.limitCurr;
                 }
                 else
                 {
-                    if ((stepItem.StepTypee == StepType.type.CV)
+                    if ((stepItem.StepTypee == StepType.type.CVChg)
                         && (string.IsNullOrWhiteSpace(stepItem.Limit.limitCurr))
-                        && (typePre == StepType.type.CC)
+                        && (typePre == StepType.type.CCChg)
                         && (!string.IsNullOrWhiteSpace(strVoltPre)))
                     {
                         stepItem.Limit.limitCurr = strVoltPre;
                     }
 
-                    typePre = StepType.type.noType;
+                    typePre = StepType.type.None;
                     strVoltPre = "";
                 }
             }
@@ -361,7 +361,7 @@ namespace Steps
                 return;
             }
 
-            StepType.type typePre = StepType.type.noType;
+            StepType.type typePre = StepType.type.None;
             string strVoltPre = "";
             foreach (StepItem stepItem in step.ListStep)
             {
@@ -380,23 +380,23 @@ namespace Steps
                         bLimitFind_Cycle = true;
                     }
                 }
-                if (stepItem.StepTypee == StepType.type.DC)
+                if (stepItem.StepTypee == StepType.type.CCDChg)
                 {
                     typePre = stepItem.StepTypee;
                     strVoltPre = stepItem.Limit.cutoffVolt;
                 }
                 else
                 {
-                    if ((stepItem.StepTypee == StepType.type.DV)
+                    if ((stepItem.StepTypee == StepType.type.CVDChg)
                         && (string.IsNullOrWhiteSpace(stepItem.Limit.limitVolt))
                         && (!bLimitFind_Cycle)
-                        && (typePre == StepType.type.DC)
+                        && (typePre == StepType.type.CCDChg)
                         && (!string.IsNullOrWhiteSpace(strVoltPre)))
                     {
                         stepItem.Limit.limitVolt = strVoltPre;
                     }
 
-                    typePre = StepType.type.noType;
+                    typePre = StepType.type.None;
                     strVoltPre = "";
                 }
             }
@@ -413,26 +413,26 @@ namespace Steps
                 return;
             }
 
-            StepType.type typePre = StepType.type.noType;
+            StepType.type typePre = StepType.type.None;
             string strVoltPre = "";
             foreach (StepItem stepItem in step.ListStep)
             {
-                if (stepItem.StepTypee == StepType.type.DC)
+                if (stepItem.StepTypee == StepType.type.CCDChg)
                 {
                     typePre = stepItem.StepTypee;
                     strVoltPre = stepItem.Limit.limitCurr;
                 }
                 else
                 {
-                    if ((stepItem.StepTypee == StepType.type.DV)
+                    if ((stepItem.StepTypee == StepType.type.CVDChg)
                         && (string.IsNullOrWhiteSpace(stepItem.Limit.limitCurr))
-                        && (typePre == StepType.type.DC)
+                        && (typePre == StepType.type.CCDChg)
                         && (!string.IsNullOrWhiteSpace(strVoltPre)))
                     {
                         stepItem.Limit.limitCurr = strVoltPre;
                     }
 
-                    typePre = StepType.type.noType;
+                    typePre = StepType.type.None;
                     strVoltPre = "";
                 }
             }
@@ -450,11 +450,11 @@ namespace Steps
             {
                 fCurrRange = int.Parse(prt.CurrRange);
             }
-            SetValue(prt.prtVoltH, txtPrtMainVoltH, Unit.type.V, fCurrRange);
-            SetValue(prt.prtVoltL, txtPrtMainVoltL, Unit.type.V, fCurrRange);
-            SetValue(prt.prtCurrH, txtPrtMainCurrH, Unit.type.A, fCurrRange);
-            SetValue(prt.prtCurrL, txtPrtMainCurrL, Unit.type.A, fCurrRange);
-            SetValue(prt.prtCapH, txtPrtMainCapH, Unit.type.AH, fCurrRange);
+            SetValue(prt.prtVoltH, txtPrtMainVoltH, Unit.type.Volt, fCurrRange);
+            SetValue(prt.prtVoltL, txtPrtMainVoltL, Unit.type.Volt, fCurrRange);
+            SetValue(prt.prtCurrH, txtPrtMainCurrH, Unit.type.Curr, fCurrRange);
+            SetValue(prt.prtCurrL, txtPrtMainCurrL, Unit.type.Curr, fCurrRange);
+            SetValue(prt.prtCapH, txtPrtMainCapH, Unit.type.Cap, fCurrRange);
 
             SetValue(prt.delayTime, txtDelayTime, Unit.type.noType, fCurrRange);
             SetValue(prt.delayMainAux, txtDelayMainAux, Unit.type.noType, fCurrRange);
@@ -462,45 +462,45 @@ namespace Steps
             SetValue(prt.delayContinue, txtDelayContinue, Unit.type.noType, fCurrRange);
 
             SetValue(prt.prtBfgsTime, txtBfgsTime, Unit.type.noType, fCurrRange);
-            SetValue(prt.prtBfgsVolt, txtBfgsVolt, Unit.type.V, fCurrRange);
+            SetValue(prt.prtBfgsVolt, txtBfgsVolt, Unit.type.Volt, fCurrRange);
 
             SetValue(prt.recordTime, txtRecordMainTime, Unit.type.noType, fCurrRange);
-            SetValue(prt.recordVolt, txtRecordMainVolt, Unit.type.V, fCurrRange);
-            SetValue(prt.recordCurr, txtRecordMainCurr, Unit.type.A, fCurrRange);
+            SetValue(prt.recordVolt, txtRecordMainVolt, Unit.type.Volt, fCurrRange);
+            SetValue(prt.recordCurr, txtRecordMainCurr, Unit.type.Curr, fCurrRange);
 
-            SetValue(prt.platVolt1, txtPlat1, Unit.type.V, fCurrRange);
-            SetValue(prt.platVolt2, txtPlat2, Unit.type.V, fCurrRange);
-            SetValue(prt.platVolt3, txtPlat3, Unit.type.V, fCurrRange);
+            SetValue(prt.platVolt1, txtPlat1, Unit.type.Volt, fCurrRange);
+            SetValue(prt.platVolt2, txtPlat2, Unit.type.Volt, fCurrRange);
+            SetValue(prt.platVolt3, txtPlat3, Unit.type.Volt, fCurrRange);
 
-            SetValue(prt.auxPrtVoltH, txtPrtAuxVoltH, Unit.type.V, fCurrRange);
-            SetValue(prt.auxPrtVoltL, txtPrtAuxVoltL, Unit.type.V, fCurrRange);
-            SetValue(prt.auxPrtTempH, txtPrtAuxTempH, Unit.type.T, fCurrRange);
-            SetValue(prt.auxPrtTempL, txtPrtAuxTempL, Unit.type.T, fCurrRange);
-            SetValue(prt.auxPrtDiffVolt, txtPrtAuxDiffVolt, Unit.type.V, fCurrRange);
+            SetValue(prt.auxPrtVoltH, txtPrtAuxVoltH, Unit.type.Volt, fCurrRange);
+            SetValue(prt.auxPrtVoltL, txtPrtAuxVoltL, Unit.type.Volt, fCurrRange);
+            SetValue(prt.auxPrtTempH, txtPrtAuxTempH, Unit.type.Temp, fCurrRange);
+            SetValue(prt.auxPrtTempL, txtPrtAuxTempL, Unit.type.Temp, fCurrRange);
+            SetValue(prt.auxPrtDiffVolt, txtPrtAuxDiffVolt, Unit.type.Volt, fCurrRange);
 
-            SetValue(prt.auxTempContinueL, txtTempContinueL, Unit.type.T, fCurrRange);
-            SetValue(prt.auxTempContinueH, txtTempContinueH, Unit.type.T, fCurrRange);
+            SetValue(prt.auxTempContinueL, txtTempContinueL, Unit.type.Temp, fCurrRange);
+            SetValue(prt.auxTempContinueH, txtTempContinueH, Unit.type.Temp, fCurrRange);
 
-            SetValue(prt.CycleIR, txtCycleIRValue, Unit.type.R, fCurrRange);
-            SetValue(prt.CycleIRMainAuxDiffVolt, txtCycleIRMainAuxDiffVolt, Unit.type.V, fCurrRange);
-            SetValue(prt.CycleIRDiffVolt, txtCycleIRDiffVoltAux, Unit.type.V, fCurrRange);
-            SetValue(prt.CycleIrDiffCurr, txtCycleIRDiffCurr, Unit.type.A, fCurrRange);
+            SetValue(prt.CycleIR, txtCycleIRValue, Unit.type.IR, fCurrRange);
+            SetValue(prt.CycleIRMainAuxDiffVolt, txtCycleIRMainAuxDiffVolt, Unit.type.Volt, fCurrRange);
+            SetValue(prt.CycleIRDiffVolt, txtCycleIRDiffVoltAux, Unit.type.Volt, fCurrRange);
+            SetValue(prt.CycleIrDiffCurr, txtCycleIRDiffCurr, Unit.type.Curr, fCurrRange);
             // The auxiliary record time box is filled only for 4S normal devices, although GetPrt
             // always reads it back.
             if (DevType.Is4SNormal(_devType))
             {
                 SetValue(prt.auxRecordTime, txtRecordAuxTime, Unit.type.noType, fCurrRange);
             }
-            SetValue(prt.auxRecordVolt, txtRecordAuxVolt, Unit.type.V, fCurrRange);
-            SetValue(prt.auxRecordTemp, txtRecordAuxTemp, Unit.type.T, fCurrRange);
+            SetValue(prt.auxRecordVolt, txtRecordAuxVolt, Unit.type.Volt, fCurrRange);
+            SetValue(prt.auxRecordTemp, txtRecordAuxTemp, Unit.type.Temp, fCurrRange);
 
-            SetValue(prt.TempBoxTempH, txtTempBoxTempH, Unit.type.T, fCurrRange);
-            SetValue(prt.TempBoxTempL, txtTempBoxTempL, Unit.type.T, fCurrRange);
+            SetValue(prt.TempBoxTempH, txtTempBoxTempH, Unit.type.Temp, fCurrRange);
+            SetValue(prt.TempBoxTempL, txtTempBoxTempL, Unit.type.Temp, fCurrRange);
 
             SetValue(prt.TempBoxPressH, txtTempBoxPressH, Unit.type.Pa, fCurrRange);
             SetValue(prt.TempBoxPressL, txtTempBoxPressL, Unit.type.Pa, fCurrRange);
 
-            SetValue(prt.DTemp, txtTempBoxDTemp, Unit.type.T, fCurrRange);
+            SetValue(prt.DTemp, txtTempBoxDTemp, Unit.type.Temp, fCurrRange);
             SetValue(prt.DTime, txtTempBoxDTime, Unit.type.noType, fCurrRange);
         }
 
@@ -521,11 +521,11 @@ namespace Steps
                 return;
             }
 
-            prt.prtVoltH = GetValue(txtPrtMainVoltH, true, Unit.type.V);
-            prt.prtVoltL = GetValue(txtPrtMainVoltL, true, Unit.type.V);
-            prt.prtCurrH = GetValue(txtPrtMainCurrH, true, Unit.type.A);
-            prt.prtCurrL = GetValue(txtPrtMainCurrL, true, Unit.type.A);
-            prt.prtCapH = GetValue(txtPrtMainCapH, true, Unit.type.AH);
+            prt.prtVoltH = GetValue(txtPrtMainVoltH, true, Unit.type.Volt);
+            prt.prtVoltL = GetValue(txtPrtMainVoltL, true, Unit.type.Volt);
+            prt.prtCurrH = GetValue(txtPrtMainCurrH, true, Unit.type.Curr);
+            prt.prtCurrL = GetValue(txtPrtMainCurrL, true, Unit.type.Curr);
+            prt.prtCapH = GetValue(txtPrtMainCapH, true, Unit.type.Cap);
 
             prt.delayTime = GetValue(txtDelayTime, false, Unit.type.noType);
             prt.delayMainAux = GetValue(txtDelayMainAux, false, Unit.type.noType);
@@ -533,41 +533,41 @@ namespace Steps
             prt.delayContinue = GetValue(txtDelayContinue, false, Unit.type.noType);
 
             prt.prtBfgsTime = GetValue(txtBfgsTime, false, Unit.type.noType);
-            prt.prtBfgsVolt = GetValue(txtBfgsVolt, false, Unit.type.V);
+            prt.prtBfgsVolt = GetValue(txtBfgsVolt, false, Unit.type.Volt);
 
             prt.recordTime = GetValue(txtRecordMainTime, false, Unit.type.noType);
-            prt.recordVolt = GetValue(txtRecordMainVolt, false, Unit.type.V);
-            prt.recordCurr = GetValue(txtRecordMainCurr, false, Unit.type.A);
+            prt.recordVolt = GetValue(txtRecordMainVolt, false, Unit.type.Volt);
+            prt.recordCurr = GetValue(txtRecordMainCurr, false, Unit.type.Curr);
 
-            prt.platVolt1 = GetValue(txtPlat1, true, Unit.type.V);
-            prt.platVolt2 = GetValue(txtPlat2, true, Unit.type.V);
-            prt.platVolt3 = GetValue(txtPlat3, true, Unit.type.V);
+            prt.platVolt1 = GetValue(txtPlat1, true, Unit.type.Volt);
+            prt.platVolt2 = GetValue(txtPlat2, true, Unit.type.Volt);
+            prt.platVolt3 = GetValue(txtPlat3, true, Unit.type.Volt);
 
-            prt.auxPrtVoltH = GetValue(txtPrtAuxVoltH, true, Unit.type.V);
-            prt.auxPrtVoltL = GetValue(txtPrtAuxVoltL, true, Unit.type.V);
-            prt.auxPrtTempH = GetValue(txtPrtAuxTempH, true, Unit.type.T);
-            prt.auxPrtTempL = GetValue(txtPrtAuxTempL, true, Unit.type.T);
-            prt.auxPrtDiffVolt = GetValue(txtPrtAuxDiffVolt, false, Unit.type.V);
+            prt.auxPrtVoltH = GetValue(txtPrtAuxVoltH, true, Unit.type.Volt);
+            prt.auxPrtVoltL = GetValue(txtPrtAuxVoltL, true, Unit.type.Volt);
+            prt.auxPrtTempH = GetValue(txtPrtAuxTempH, true, Unit.type.Temp);
+            prt.auxPrtTempL = GetValue(txtPrtAuxTempL, true, Unit.type.Temp);
+            prt.auxPrtDiffVolt = GetValue(txtPrtAuxDiffVolt, false, Unit.type.Volt);
 
-            prt.auxTempContinueL = GetValue(txtTempContinueL, true, Unit.type.T);
-            prt.auxTempContinueH = GetValue(txtTempContinueH, true, Unit.type.T);
+            prt.auxTempContinueL = GetValue(txtTempContinueL, true, Unit.type.Temp);
+            prt.auxTempContinueH = GetValue(txtTempContinueH, true, Unit.type.Temp);
 
-            prt.CycleIR = GetValue(txtCycleIRValue, true, Unit.type.R);
-            prt.CycleIRMainAuxDiffVolt = GetValue(txtCycleIRMainAuxDiffVolt, true, Unit.type.V);
-            prt.CycleIRDiffVolt = GetValue(txtCycleIRDiffVoltAux, true, Unit.type.V);
-            prt.CycleIrDiffCurr = GetValue(txtCycleIRDiffCurr, true, Unit.type.A);
+            prt.CycleIR = GetValue(txtCycleIRValue, true, Unit.type.IR);
+            prt.CycleIRMainAuxDiffVolt = GetValue(txtCycleIRMainAuxDiffVolt, true, Unit.type.Volt);
+            prt.CycleIRDiffVolt = GetValue(txtCycleIRDiffVoltAux, true, Unit.type.Volt);
+            prt.CycleIrDiffCurr = GetValue(txtCycleIRDiffCurr, true, Unit.type.Curr);
 
             prt.auxRecordTime = GetValue(txtRecordAuxTime, false, Unit.type.noType);
-            prt.auxRecordVolt = GetValue(txtRecordAuxVolt, false, Unit.type.V);
-            prt.auxRecordTemp = GetValue(txtRecordAuxTemp, false, Unit.type.T);
+            prt.auxRecordVolt = GetValue(txtRecordAuxVolt, false, Unit.type.Volt);
+            prt.auxRecordTemp = GetValue(txtRecordAuxTemp, false, Unit.type.Temp);
 
-            prt.TempBoxTempH = GetValue(txtTempBoxTempH, false, Unit.type.T);
-            prt.TempBoxTempL = GetValue(txtTempBoxTempL, false, Unit.type.T);
+            prt.TempBoxTempH = GetValue(txtTempBoxTempH, false, Unit.type.Temp);
+            prt.TempBoxTempL = GetValue(txtTempBoxTempL, false, Unit.type.Temp);
 
             prt.TempBoxPressH = GetValue(txtTempBoxPressH, false, Unit.type.Pa);
             prt.TempBoxPressL = GetValue(txtTempBoxPressL, false, Unit.type.Pa);
 
-            prt.DTemp = GetValue(txtTempBoxDTemp, false, Unit.type.T);
+            prt.DTemp = GetValue(txtTempBoxDTemp, false, Unit.type.Temp);
             prt.DTime = GetValue(txtTempBoxDTime, false, Unit.type.noType);
 
             if (global != null)
@@ -823,7 +823,7 @@ namespace Steps
                 bool bExistsAdapterCtrl = bAdapterMap;
                 foreach (var stepItem in step.ListStep)
                 {
-                    if (stepItem.StepTypee == StepType.type.ctrlValue
+                    if (stepItem.StepTypee == StepType.type.Ctrl
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
                         && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.send
@@ -832,7 +832,7 @@ namespace Steps
                         bExistsBmsData = true;
                     }
 
-                    if (stepItem.StepTypee == StepType.type.ctrlValue
+                    if (stepItem.StepTypee == StepType.type.Ctrl
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
                         && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.adapterCtrl
@@ -841,7 +841,7 @@ namespace Steps
                         bExistsAdapterCtrl = true;
                     }
 
-                    if (stepItem.StepTypee == StepType.type.ctrlValue
+                    if (stepItem.StepTypee == StepType.type.Ctrl
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
                         && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.adapterFun

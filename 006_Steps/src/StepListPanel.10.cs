@@ -26,11 +26,11 @@ namespace Steps
                 }
                 switch (stepType)
                 {
-                    case StepType.type.UNKNOWN:
-                    case StepType.type.CYCLE:
+                    case StepType.type.None:
+                    case StepType.type.Cycle:
                     case StepType.type.END:
                     case StepType.type.DCC:
-                    case StepType.type.SUBSTEP:
+                    case StepType.type.SubStep:
                         return true;
                     default:
                         break;
@@ -41,18 +41,18 @@ namespace Steps
                 // checked for them. Note that CYCLE already returned above.
                 switch (stepType)
                 {
-                    case StepType.type.CYCLE:
-                    case StepType.type.PULSE:
-                    case StepType.type.SLOPE:
-                    case StepType.type.SIM_CUCC:
-                    case StepType.type.VAR:
-                        if ((int)colType <= (int)SysStepLimit.type.LIMIT_CURR)
+                    case StepType.type.Cycle:
+                    case StepType.type.Pulse:
+                    case StepType.type.Slope:
+                    case StepType.type.Sim:
+                    case StepType.type.SetVar:
+                        if ((int)colType <= (int)SysStepLimit.type.LimitCurr)
                         {
                             return true;
                         }
                         break;
                     default:
-                        if ((int)stepType > 30 && (int)colType <= (int)SysStepLimit.type.LIMIT_CURR)
+                        if ((int)stepType > 30 && (int)colType <= (int)SysStepLimit.type.LimitCurr)
                         {
                             return true;
                         }
@@ -88,7 +88,7 @@ namespace Steps
                 value = Math.Abs(value);
                 switch (colType)
                 {
-                    case SysStepLimit.type.LIMIT_VOLT:
+                    case SysStepLimit.type.LimitVolt:
                     case SysStepLimit.type.LIMIT_VOLT_H:
                     case SysStepLimit.type.EDIT_POINT_VOLT:
                         // Voltage values are compared after dividing by 10000, and auxiliary
@@ -116,7 +116,7 @@ namespace Steps
                             }
                         }
                         break;
-                    case SysStepLimit.type.LIMIT_CURR:
+                    case SysStepLimit.type.LimitCurr:
                     case SysStepLimit.type.EDIT_POINT_CURR:
                         bool isZero = BTS.IsZero(strValue);
                         // A read-only cell skips the upper-bound check, but the too-small and
@@ -165,7 +165,7 @@ namespace Steps
                             else
                             {
                                 string strRange = string.Format(Common.Resource.Resource2.tooSmallRange, Common.Resource.Resource.curr,
-                                    _sysConfig.SysUnit.ToDisplayCurrStr(Unit.GetCurrRange(fValueRange).ToString(), -1, true) + _sysConfig.SysUnit.GetUnitStr(Unit.type.A));
+                                    _sysConfig.SysUnit.ToDisplayCurrStr(Unit.GetCurrRange(fValueRange).ToString(), -1, true) + _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr));
                                 // The default button is No, so pressing Enter rejects both the
                                 // range change and the value.
                                 if (MessageBox.Show(strRange, Common.Resource.Resource.ask,
@@ -200,7 +200,7 @@ namespace Steps
                                             otherValue.ListStepPrt.Add(stepPrt);
                                         }
                                         double fCurr = Unit.GetCurrRange(fValueRange);
-                                        stepPrt.Value1 = _sysConfig.SysUnit.ToDisplayValueStr(fCurr, Unit.type.A, -1, true, 0);
+                                        stepPrt.Value1 = _sysConfig.SysUnit.ToDisplayValueStr(fCurr, Unit.type.Curr, -1, true, 0);
                                         SetOtherValueDisplay(dataGridView1.Rows[cell.RowIndex].Cells[_colOther.Index], otherValue);
                                     }
                                     else
@@ -235,7 +235,7 @@ namespace Steps
                             }
                         }
                         break;
-                    case SysStepLimit.type.LIMIT_POW:
+                    case SysStepLimit.type.LimitPow:
                         // The power ceiling is the row's current range times the voltage range.
                         // For example, 10 A and 5 V give 50.
                         if (value > dCurrRange * VoltRange)
@@ -442,7 +442,7 @@ namespace Steps
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 StepType.type stepType = GetStepType(i);
-                if (stepType == Common.StepType.type.UNKNOWN)
+                if (stepType == Common.StepType.type.None)
                 {
                     break;
                 }
@@ -450,7 +450,7 @@ namespace Steps
                 item.StepTypee = stepType;
                 item.StepID = id + 1;
                 GetSingleLimit(i, stepType, item);
-                if (stepType == StepType.type.SUBSTEP)
+                if (stepType == StepType.type.SubStep)
                 {
                     ResetSubStepCRate(item.SubStep);
                 }
@@ -471,7 +471,7 @@ namespace Steps
                 int iIndex = 0;
                 foreach (StepItem item in list)
                 {
-                    if (item.StepTypee != StepType.type.VAR &&
+                    if (item.StepTypee != StepType.type.SetVar &&
                         (int)item.StepTypee < 30)
                     {
                         iIndex++;
@@ -505,7 +505,7 @@ namespace Steps
                     {
                         step.JumpLine = GetHideCtrlStepID(step.JumpLine, dictStepID);
                     }
-                    if (stepItem.StepTypee == StepType.type.CYCLE)
+                    if (stepItem.StepTypee == StepType.type.Cycle)
                     {
                         // A cycle's start step is also a visible number, so it is remapped the
                         // same way.
@@ -530,7 +530,7 @@ namespace Steps
                 return;
             foreach (StepItem item in step.ListStep)
             {
-                if (item.StepTypee == Common.StepType.type.SUBSTEP)
+                if (item.StepTypee == Common.StepType.type.SubStep)
                 {
                     ResetSubStepCRate(item.SubStep);
                 }
@@ -595,7 +595,7 @@ namespace Steps
                         // to base amperes before the range lookup. The column value above comes
                         // from GetValue already in base units.
                         double value = double.Parse(param.Value1);
-                        value = _sysConfig.SysUnit.ToBaseValue(value, Unit.type.A);
+                        value = _sysConfig.SysUnit.ToBaseValue(value, Unit.type.Curr);
                         fCurrRange = Unit.GetBaseCurrRange(value, _currRange < 0);
                         return true;
                     }
@@ -611,24 +611,24 @@ namespace Steps
         {
             stepItem.Limit.ListCondition.Clear();
 
-            if (t == StepType.type.CYCLE)
+            if (t == StepType.type.Cycle)
             {
                 GetCycleValue(nRow, stepItem.Limit);
             }
-            else if (t == StepType.type.PULSE)
+            else if (t == StepType.type.Pulse)
             {
                 GetPulseValue(nRow, stepItem.Limit);
             }
-            else if (t == StepType.type.SLOPE)
+            else if (t == StepType.type.Slope)
             {
                 GetSlopeValue(nRow, stepItem.Limit);
             }
 
-            else if (t == StepType.type.SIM_CUCC)
+            else if (t == StepType.type.Sim)
             {
                 stepItem.Limit.simStep = (dataGridView1.Rows[nRow].Cells[(int)SubColumn.TextColumn.LIMIT].Value as SimStepParam);
             }
-            else if (t == StepType.type.VAR ||
+            else if (t == StepType.type.SetVar ||
                 (int)t > 30)
             {
                 ControlStep step = dataGridView1.Rows[nRow].Cells[(int)SubColumn.TextColumn.LIMIT].Value as ControlStep;
@@ -645,7 +645,7 @@ namespace Steps
                     stepItem.Limit.ctrlValue = (dataGridView1.Rows[nRow].Cells[(int)SubColumn.TextColumn.LIMIT].Value as ControlStep);
                 }
             }
-            else if (t == StepType.type.SUBSTEP)
+            else if (t == StepType.type.SubStep)
             {
                 SubStepParam param = dataGridView1.Rows[nRow].Cells[(int)SubColumn.TextColumn.LIMIT].Value as SubStepParam;
                 if (param != null)
@@ -653,7 +653,7 @@ namespace Steps
                     stepItem.SubStep = param.Step;
                 }
             }
-            else if (t == StepType.type.FOLLOW)
+            else if (t == StepType.type.Follow)
             {
                 stepItem.Limit.followValue = (dataGridView1.Rows[nRow].Cells[(int)SubColumn.TextColumn.LIMIT].Value as FollowStep);
             }
@@ -664,10 +664,10 @@ namespace Steps
             switch (t)
             {
                 case StepType.type.END:
-                case StepType.type.UNKNOWN:
-                case StepType.type.CYCLE:
+                case StepType.type.None:
+                case StepType.type.Cycle:
                 case StepType.type.DCC:
-                case StepType.type.SUBSTEP:
+                case StepType.type.SubStep:
                     break;
                 default:
                     OtherValue otherValue = dataGridView1.Rows[nRow].Cells[_colOther.Index].Value as OtherValue;

@@ -184,15 +184,15 @@ namespace Steps
             {
                 SetCycleValue(nRow, stepItem.Limit);
             }
-            else if (t == Common.StepType.type.PulseSequence)
+            else if (t == Common.StepType.type.Pulse)
             {
                 SetPulseStepValue(stepItem.Limit.pulseValue, nRow);
             }
-            else if (t == Common.StepType.type.SlopeSequence)
+            else if (t == Common.StepType.type.Slope)
             {
                 SetSlopeStepValue(stepItem.Limit.SlopeValue, nRow);
             }
-            else if (t == Common.StepType.type.Simulator)
+            else if (t == Common.StepType.type.Sim)
             {
                 SetSimValueDisplay(stepItem.Limit.simStep, nRow);
             }
@@ -208,7 +208,7 @@ namespace Steps
             {
                 SetSubStepDisplay(stepItem.SubStep, nRow);
             }
-            else if (t == Common.StepType.type.FollowStep)
+            else if (t == Common.StepType.type.Follow)
             {
                 SetFollowValueDisplay(stepItem.Limit.followValue, nRow);
             }
@@ -220,7 +220,7 @@ namespace Steps
             {
                 case Common.StepType.type.None:
                 case Common.StepType.type.Cycle:
-                case Common.StepType.type.End:
+                case Common.StepType.type.END:
                 case Common.StepType.type.Pause:
                 case Common.StepType.type.SubStep:
                 break;
@@ -292,19 +292,19 @@ namespace Steps
                         if (stepItem.Telletia.GetValidItemCount() > 0)
                         {
                             ov.TelletiaPrt = stepItem.Telletia.Clone();
-                            if (stepItem.StepTypee != Common.StepType.type.CC)
+                            if (stepItem.StepTypee != Common.StepType.type.CCChg)
                             {
                                 ov.TelletiaPrt.CCChg = new Common.TelletiaPrtCCChg();
                             }
-                            if (stepItem.StepTypee != Common.StepType.type.CV)
+                            if (stepItem.StepTypee != Common.StepType.type.CVChg)
                             {
                                 ov.TelletiaPrt.CVChg = new Common.TelletiaPrtCVChg();
                             }
-                            if (stepItem.StepTypee != Common.StepType.type.CCCV)
+                            if (stepItem.StepTypee != Common.StepType.type.CCCVChg)
                             {
                                 ov.TelletiaPrt.CCCVChg = new Common.TelletiaPrtCCCVChg();
                             }
-                            if (stepItem.StepTypee != Common.StepType.type.CD)
+                            if (stepItem.StepTypee != Common.StepType.type.CCDChg)
                             {
                                 ov.TelletiaPrt.CCDChg = new Common.TelletiaPrtCCDChg();
                             }
@@ -403,16 +403,16 @@ namespace Steps
                 pulseDisplay._listPulse.Add(pulseDisplayItem);
             }
 
-            pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.i);
+            pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
             // The unit is chosen by comparing display text. The type-i unit assigned just above is
             // always overwritten.
             if (pulseDisplay._pulseType == Common.PulseStep.Text(Common.PulseStep.type.Current))
             {
-                pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.ii);
+                pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Curr);
             }
             else
             {
-                pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.pii);
+                pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Pow);
             }
 
             SetPulseValueDisplay(pulseDisplay, nRow);
@@ -446,14 +446,14 @@ namespace Steps
             }
 
             // The type-i unit is the final choice only for non-current slopes.
-            slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.i);
+            slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
             if (slopeDisplay._SlopeType == Common.SlopeStep.Text(Common.SlopeStep.type.slopeCurr))
             {
-                slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.ii);
+                slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Curr);
             }
             else
             {
-                slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.i);
+                slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
             }
 
             SetSlopeValueDisplay(slopeDisplay, nRow);

@@ -29,7 +29,7 @@ namespace Steps
                 // step types and every type from BackOff up, columns 2 to 4 are skipped, so those
                 // cells keep whatever they already hold.
                 if (t == StepType.type.DJ || t == StepType.type.DIR || t == StepType.type.UserStep || t == StepType.type.Mix
-                    || t == StepType.type.EndCtrl || t == StepType.type.ControlStep || t == StepType.type.SOCAdjustStep
+                    || t == StepType.type.EndCtrl || t == StepType.type.Ctrl || t == StepType.type.SOCAdjustStep
                     || t >= StepType.type.BackOff)
                 {
                     if (i <= 4)
@@ -52,10 +52,10 @@ namespace Steps
                     switch (ct)
                     {
                         case SysStepLimit.type.LimitTime:
-                            cell.Value = _sysConfig.SysUnit.ToDisplayValueStr(item.limitTime, Unit.type.Time_h_m_s, 0, true, 0);
+                            cell.Value = _sysConfig.SysUnit.ToDisplayValueStr(item.limitTime, Unit.type.DisplayTime, 0, true, 0);
                             break;
 
-                        case SysStepLimit.type.TimeGoTo:
+                        case SysStepLimit.type.TimeGoto:
                             // Every time condition of the form "be" that jumps to the next step is
                             // marked TimeGoTo. Its duration is written into column 2 and its jump
                             // text into this cell. If several conditions match, the last one wins.
@@ -65,7 +65,7 @@ namespace Steps
                                     && condition.JumpLine == ConditionStep.jumpType.Next)
                                 {
                                     condition.TimeGoTo = true;
-                                    row.Cells[2].Value = _sysConfig.SysUnit.ToDisplayValueStr(condition.Value, Unit.type.Time_h_m_s, 0, true, 0);
+                                    row.Cells[2].Value = _sysConfig.SysUnit.ToDisplayValueStr(condition.Value, Unit.type.DisplayTime, 0, true, 0);
                                     cell.Value = ConditionStep.Text(condition.JumpLine);
                                 }
                             }
@@ -155,19 +155,19 @@ namespace Steps
                             break;
                         case SysStepLimit.type.LimitVolt:
                             {
-                                if (t == StepType.type.IrTest || t == StepType.type.Standing || t == StepType.type.FormationRecord || t == StepType.type.CapTest)
+                                if (t == StepType.type.IrTest || t == StepType.type.Rest || t == StepType.type.FormationRecord || t == StepType.type.CapTest)
                                 {
                                     // In a switch inside a for loop, continue moves on to the next
                                     // column. For these step types the limit voltage cell is not
                                     // written and keeps its old value.
                                     continue;
                                 }
-                                cell.Value = SetValue(item.limitVolt, Unit.type.Volt_V, fRange);
+                                cell.Value = SetValue(item.limitVolt, Unit.type.Volt, fRange);
                             }
                             break;
 
                         case SysStepLimit.type.CutoffVolt:
-                            cell.Value = SetValue(item.cutoffVolt, Unit.type.Volt_V, fRange);
+                            cell.Value = SetValue(item.cutoffVolt, Unit.type.Volt, fRange);
                             break;
 
                         case SysStepLimit.type.FormationPressure:
@@ -811,7 +811,7 @@ namespace Steps
                             break;
                         // Time jump, limit rate and cutoff rate produce no value here, so they
                         // never appear in the returned list.
-                        case SysStepLimit.type.TimeGoTo:
+                        case SysStepLimit.type.TimeGoto:
                             break;
                         case SysStepLimit.type.LimitRate:
                             break;
@@ -933,7 +933,7 @@ namespace Steps
                         {
                             // Control steps are not offered from nesting level 4 and deeper, or on
                             // 4S normal devices other than BCTS.
-                            if (item == StepType.type.ControlStep && (SubStepLevel >= 4 || (_devType != DevType.type.BCTS && Common.DevType.Is4SNormal(_devType))))
+                            if (item == StepType.type.Ctrl && (SubStepLevel >= 4 || (_devType != DevType.type.BCTS && Common.DevType.Is4SNormal(_devType))))
                             {
                                 continue; //非I/O，三次以下的子工步
                             }
@@ -954,7 +954,7 @@ namespace Steps
                             }
                         }
                     }
-                    else if (cbColumn.Name == SysStepLimit.Text(SysStepLimit.type.TimeGoTo))
+                    else if (cbColumn.Name == SysStepLimit.Text(SysStepLimit.type.TimeGoto))
                     {
                         cbColumn.Items.Clear();
                         foreach (SysStepLimit.TimeToToType tmType in SysStepLimit.DefaultTimeGoToType)
@@ -992,7 +992,7 @@ namespace Steps
                 combo.SelectedIndexChanged += new EventHandler(OnStepTypeComboBoxIndexChanged);
                 combo.DrawItem += new DrawItemEventHandler(comboBox_DrawItem);
             }
-            else if (SysStepLimit.Text(SysStepLimit.type.TimeGoTo) == dataGridView1.Columns[cbColIndex].Name)
+            else if (SysStepLimit.Text(SysStepLimit.type.TimeGoto) == dataGridView1.Columns[cbColIndex].Name)
             {
                 combo.DrawMode = DrawMode.OwnerDrawFixed;
                 combo.DrawItem += new DrawItemEventHandler(comboBox_DrawItem);

@@ -74,7 +74,7 @@ namespace Steps
                 }
                 // Choosing a control step fills in a default control of type ADD_BIG_LOG_LINE even
                 // when the type was not changed.
-                if (c.Text.Equals(this.Text(Common.StepType.type.ControlStep)))
+                if (c.Text.Equals(this.Text(Common.StepType.type.Ctrl)))
                 {
                     ControlStep s = new ControlStep();
                     s.ControlType = ControlStep.CtrlType.ADD_BIG_LOG_LINE;
@@ -236,7 +236,7 @@ namespace Steps
             {
                 if (nRow >= Common.Step.MaxStepCount(_devType))
                 {
-                    dataGridView1.Rows[nRow].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.End);
+                    dataGridView1.Rows[nRow].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.END);
                 }
                 else
                 {
@@ -265,9 +265,9 @@ namespace Steps
             if (e.RowIndex >= Common.Step.MaxStepCount(_devType))
             {
                 StepType.type nNextType = GetZwjStepType(e.RowIndex + 1);
-                if (nStepType != StepType.type.End && nNextType == StepType.type.Err)
+                if (nStepType != StepType.type.END && nNextType == StepType.type.Err)
                 {
-                    dataGridView1.Rows[e.RowIndex].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.End);
+                    dataGridView1.Rows[e.RowIndex].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.END);
                 }
             }
 
@@ -301,7 +301,7 @@ namespace Steps
             {
                 case StepType.type.Err:
                     break;
-                case StepType.type.End:
+                case StepType.type.END:
                     break;
                 default:    // "其他"
 
@@ -309,7 +309,7 @@ namespace Steps
                     {
                         // Appending a step on the last used row turns the row below it into an end
                         // step, which keeps an end step at the tail of the list.
-                        dataGridView1.Rows[e.RowIndex + 1].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.End);
+                        dataGridView1.Rows[e.RowIndex + 1].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.END);
 
                         // Extra rows are added only when the edited row is one of the last two
                         // grid rows, and only for ALLDEV or device types from SC4_9MM_V1 on.

@@ -30,7 +30,7 @@ namespace Steps
                 SysStepLimit.type type = ((IStepColumn)Tx).T;
                 // The colour depends only on the step mode, so it is the same on every pass of the
                 // loop. Editable cells get this mode colour and disabled cells get _disableColor.
-                Color Bc = GetBackColor(StepType.type.CCCV_Chg);
+                Color Bc = GetBackColor(StepType.type.CCCVChg);
 
                 // The step number is never editable in any mode.
                 if (type == SysStepLimit.type.StepNo)
@@ -204,7 +204,7 @@ namespace Steps
                 // As with CCCV_Chg, this cast requires every column to implement IStepColumn.
                 SysStepLimit.type type = ((IStepColumn)Tx).T;
                 // The colour is the same on every pass of the loop.
-                Color Bc = GetBackColor(StepType.type.CPD_Chg);
+                Color Bc = GetBackColor(StepType.type.CPDChg);
 
                 if (type == SysStepLimit.type.StepNo)
                 {
@@ -352,7 +352,7 @@ namespace Steps
 
                 // This cast requires every column to implement IStepColumn.
                 SysStepLimit.type type = ((IStepColumn)Tx).T;
-                Color Bc = GetBackColor(StepType.type.CP_Chg);
+                Color Bc = GetBackColor(StepType.type.CPChg);
 
                 if (type == SysStepLimit.type.StepNo)
                 {
@@ -499,7 +499,7 @@ namespace Steps
                 // Unlike the IStepColumn modes, the type here comes from the column Name. A column
                 // whose name TextToType does not map falls through to the range fallback.
                 SysStepLimit.type type = SysStepLimit.TextToType(Tx.Name);
-                Color Bc = GetBackColor(StepType.type.CPCVD_Chg);
+                Color Bc = GetBackColor(StepType.type.CPCVDChg);
 
                 if (type == SysStepLimit.type.StepNo)
                 {
@@ -645,7 +645,7 @@ namespace Steps
 
                 // The type comes from the column Name, as in CPCVD_Chg.
                 SysStepLimit.type type = SysStepLimit.TextToType(Tx.Name);
-                Color Bc = GetBackColor(StepType.type.CPCV_Chg);
+                Color Bc = GetBackColor(StepType.type.CPCVChg);
 
                 if (type == SysStepLimit.type.StepNo)
                 {
@@ -778,7 +778,7 @@ namespace Steps
 
         /// <summary>
         /// Sets the cell states for the constant resistance row. Its colour key is
-        /// StepType.type.CR_Chg. Resis is editable only in this method, and SetPw and the voltage
+        /// StepType.type.CRChg. Resis is editable only in this method, and SetPw and the voltage
         /// range columns are locked.
         /// </summary>
         private void InitStepBackgroundColorCRDChg(DataGridViewRow row)
@@ -791,7 +791,7 @@ namespace Steps
 
                 // This cast requires every column to implement IStepColumn.
                 SysStepLimit.type type = ((IStepColumn)Tx).T;
-                Color Bc = GetBackColor(StepType.type.CR_Chg);
+                Color Bc = GetBackColor(StepType.type.CRChg);
 
                 if (type == SysStepLimit.type.StepNo)
                 {

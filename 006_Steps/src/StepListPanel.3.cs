@@ -147,7 +147,7 @@ namespace Steps
                 // next line.
                 SysStepLimit.type stepLimitType = SysStepLimit.TextToType(column.Name);
 
-                Color backColor = GetBackColor(StepType.type.CCCVD_Chg);
+                Color backColor = GetBackColor(StepType.type.CCCVDChg);
                 if (stepLimitType == SysStepLimit.type.UNDEF) { SetReadOnly(cell, true); cell.Style.BackColor = _disableColor; }
                 else if (stepLimitType == SysStepLimit.type.Rate)
                 {
@@ -256,7 +256,7 @@ namespace Steps
                 // Relies on the column Name mapping to a limit type. A renamed column changes its
                 // behaviour here but not in the methods that read IStepColumn.T.
                 SysStepLimit.type stepLimitType = SysStepLimit.TextToType(column.Name);
-                Color backColor = GetBackColor(StepType.type.CCCV_Chg);
+                Color backColor = GetBackColor(StepType.type.CCCVChg);
                 if (stepLimitType == SysStepLimit.type.UNDEF) { SetReadOnly(cell, true); cell.Style.BackColor = _disableColor; }
                 else if (stepLimitType == SysStepLimit.type.Rate)
                 {
@@ -410,7 +410,7 @@ namespace Steps
 
                 // Every column must implement IStepColumn, or this cast throws.
                 SysStepLimit.type stepLimitType = ((IStepColumn)column).T;
-                Color backColor = GetBackColor(StepType.type.PulseStep);
+                Color backColor = GetBackColor(StepType.type.Pulse);
                 if (stepLimitType == SysStepLimit.type.UNDEF) { SetReadOnly(cell, true); cell.Style.BackColor = _disableColor; continue; }
                 else if (
                     stepLimitType == SysStepLimit.type.delay ||
@@ -620,7 +620,7 @@ namespace Steps
 
                 // Every column must implement IStepColumn, or this cast throws.
                 SysStepLimit.type stepLimitType = ((IStepColumn)column).T;
-                Color backColor = GetBackColor(StepType.type.SimulationStep);
+                Color backColor = GetBackColor(StepType.type.Sim);
                 if (stepLimitType == SysStepLimit.type.UNDEF) { SetReadOnly(cell, true); cell.Style.BackColor = _disableColor; continue; }
                 else if (
                     stepLimitType == SysStepLimit.type.delay ||
@@ -723,7 +723,7 @@ namespace Steps
 
                 // Every column must implement IStepColumn, or this cast throws.
                 SysStepLimit.type stepLimitType = ((IStepColumn)column).T;
-                Color backColor = GetBackColor(StepType.type.PC_CCCV_Chg);
+                Color backColor = GetBackColor(StepType.type.PCCCVChg);
                 if (stepLimitType == SysStepLimit.type.UNDEF) { SetReadOnly(cell, true); cell.Style.BackColor = _disableColor; continue; }
                 else if (stepLimitType == SysStepLimit.type.Cut_CV)
                 {

@@ -25,7 +25,7 @@ namespace Steps
                 // also appears in a later one. The outcomes are: editable with the step colour,
                 // read-only with the step colour (action and button columns), or read-only with
                 // the disable colour.
-                if (t == SysStepLimit.type.NONE)
+                if (t == SysStepLimit.type.None)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -82,7 +82,7 @@ namespace Steps
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Time) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.Capacity) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
+                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.Capacity) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -113,7 +113,7 @@ namespace Steps
                 DataGridViewCell cell = row.Cells[i];
                 SysStepLimit.type t = ((IStepColumn) column).T;
                 Color backColor = this.GetBackColor(StepType.type.CCCVDChg);
-                if (t == SysStepLimit.type.NONE)
+                if (t == SysStepLimit.type.None)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -162,7 +162,7 @@ namespace Steps
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Time) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
+                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
                 {
                     // Capacity is not in this disabled list, unlike in
                     // InitStepBackgroundColorCVDChg. Here it falls into the next branch, so a CCCV
@@ -196,7 +196,7 @@ namespace Steps
                 DataGridViewCell cell = row.Cells[i];
                 SysStepLimit.type t = ((IStepColumn) column).T;
                 Color backColor = this.GetBackColor(StepType.type.Ctrl);
-                if (t == SysStepLimit.type.NONE)
+                if (t == SysStepLimit.type.None)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -211,7 +211,7 @@ namespace Steps
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Time) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
+                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -242,7 +242,7 @@ namespace Steps
                 DataGridViewCell cell = row.Cells[i];
                 SysStepLimit.type type = ((IStepColumn) column).T;
                 Color backColor = this.GetBackColor(t);
-                if (type == SysStepLimit.type.NONE)
+                if (type == SysStepLimit.type.None)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -257,7 +257,7 @@ namespace Steps
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((type == SysStepLimit.type.Catalog) || (type == SysStepLimit.type.Limit_Voltage) || (type == SysStepLimit.type.Limit_Current) || (type == SysStepLimit.type.Limit_Capacity) || (type == SysStepLimit.type.Limit_Energy) || (type == SysStepLimit.type.Limit_Time) || (type == SysStepLimit.type.End_Current) || (type == SysStepLimit.type.End_Current_Rate) || (type == SysStepLimit.type.Limit_Power) || (type == SysStepLimit.type.Compare) || (type == SysStepLimit.type.Compare_Value) || (type == SysStepLimit.type.NormalNextStepID) || (type == SysStepLimit.type.Repeat) || (type == SysStepLimit.type.Delta_Time) || (type == SysStepLimit.type.DV_TIME) || (type == SysStepLimit.type.DI_TIME) || (type == SysStepLimit.type.ACLoadStep_ID) || (type == SysStepLimit.type.CELL_TYPE) || (type == SysStepLimit.type.IR_CURR_SLOPE) || (type == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (type == SysStepLimit.type.CcApprovePolarity) || (type == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (type == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (type == SysStepLimit.type.Ctrl_ModeChange) || (type == SysStepLimit.type.Limit_Deltat) || (type == SysStepLimit.type.Button_Clear))
+                else if ((type == SysStepLimit.type.Catalog) || (type == SysStepLimit.type.Limit_Voltage) || (type == SysStepLimit.type.Limit_Current) || (type == SysStepLimit.type.Limit_Capacity) || (type == SysStepLimit.type.Limit_Energy) || (type == SysStepLimit.type.LimitTime) || (type == SysStepLimit.type.End_Current) || (type == SysStepLimit.type.End_Current_Rate) || (type == SysStepLimit.type.Limit_Power) || (type == SysStepLimit.type.Compare) || (type == SysStepLimit.type.Compare_Value) || (type == SysStepLimit.type.NormalNextStepID) || (type == SysStepLimit.type.Repeat) || (type == SysStepLimit.type.Delta_Time) || (type == SysStepLimit.type.DV_TIME) || (type == SysStepLimit.type.DI_TIME) || (type == SysStepLimit.type.ACLoadStep_ID) || (type == SysStepLimit.type.CELL_TYPE) || (type == SysStepLimit.type.IR_CURR_SLOPE) || (type == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (type == SysStepLimit.type.CcApprovePolarity) || (type == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (type == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (type == SysStepLimit.type.Ctrl_ModeChange) || (type == SysStepLimit.type.Limit_Deltat) || (type == SysStepLimit.type.Button_Clear))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -282,8 +282,8 @@ namespace Steps
                 DataGridViewColumn column = this.dataGridView1.Columns[i];
                 DataGridViewCell cell = row.Cells[i];
                 SysStepLimit.type t = ((IStepColumn) column).T;
-                Color backColor = this.GetBackColor(StepType.type.Ocv);
-                if (t == SysStepLimit.type.NONE)
+                Color backColor = this.GetBackColor(StepType.type.OCV);
+                if (t == SysStepLimit.type.None)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -300,7 +300,7 @@ namespace Steps
                         cell.Style.BackColor = backColor;
                     }
                 }
-                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Current) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Time) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.Ctrl_Start_Step_ID) || (t == SysStepLimit.type.Ctrl_Repeat) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.Button_VChg) || (t == SysStepLimit.type.Capacity) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
+                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Current) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.Ctrl_Start_Step_ID) || (t == SysStepLimit.type.Ctrl_Repeat) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.Button_VChg) || (t == SysStepLimit.type.Capacity) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -341,7 +341,7 @@ namespace Steps
                 // they cannot be reached by the default branch.
                 switch (t)
                 {
-                    case SysStepLimit.type.NONE:
+                    case SysStepLimit.type.None:
                     case SysStepLimit.type.Remark:
                     case SysStepLimit.type.SMU_Cmd_type:
                     case SysStepLimit.type.SMU_Out:
@@ -387,8 +387,8 @@ namespace Steps
                 DataGridViewCell cell = row.Cells[i];
                 SysStepLimit.type t = ((IStepColumn) column).T;
                 // Follow steps are coloured as CP steps.
-                Color backColor = this.GetBackColor(StepType.type.CP);
-                if (t == SysStepLimit.type.NONE)
+                Color backColor = this.GetBackColor(StepType.type.CPChg);
+                if (t == SysStepLimit.type.None)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -398,7 +398,7 @@ namespace Steps
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Time) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
+                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -452,7 +452,7 @@ namespace Steps
             for (int i = 0; i < this.dataGridView1.RowCount; i++)
             {
                 StepType.type stepType = this.GetStepType(i);
-                if (stepType == StepType.type.NONE)
+                if (stepType == StepType.type.None)
                 {
                     this.dataGridView1.Rows[i].Cells[0].Value = null;
                 }
@@ -486,7 +486,7 @@ namespace Steps
             int num = 0;
             for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
             {
-                if (this.GetStepType(i) == StepType.type.NONE)
+                if (this.GetStepType(i) == StepType.type.None)
                 {
                     return num;
                 }
@@ -510,7 +510,7 @@ namespace Steps
                     StepType.type type = this.GetStepType(item.Index);
                     // The first selected empty row ends the scan, so selected rows below it are
                     // never returned.
-                    if (type == StepType.type.NONE)
+                    if (type == StepType.type.None)
                     {
                         break;
                     }
@@ -537,7 +537,7 @@ namespace Steps
         /// </summary>
         private StepType.type GetStepType(int nRow)
         {
-            StepType.type o = StepType.type.NONE;
+            StepType.type o = StepType.type.None;
             if (((nRow >= 0) && (nRow < this.dataGridView1.Rows.Count)) && (this.dataGridView1.Rows[nRow].Cells[1].Value != null))
             {
                 o = this.GetStepType(this.dataGridView1.Rows[nRow].Cells[1].Value.ToString());

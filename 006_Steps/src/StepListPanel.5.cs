@@ -306,11 +306,11 @@ namespace Steps
                         }
                         else if (colType == SysStepLimit.type.StepDensity)
                         {
-                            header1.HeaderText += string.Format("({0}/{1})", sysUnit.GetUnitStr(Unit.type.Density), sysUnit.GetUnitStr(Unit.type.DensityMass));
+                            header1.HeaderText += string.Format("({0}/{1})", sysUnit.GetUnitStr(Unit.type.Density), sysUnit.GetUnitStr(Unit.type.Weight));
                         }
                         else if (colType == SysStepLimit.type.GroupPauseVolt)
                         {
-                            header1.HeaderText += string.Format("({0}/{1})", sysUnit.GetUnitStr(Unit.type.Voltage), sysUnit.GetUnitStr(Unit.type.mVfValue));
+                            header1.HeaderText += string.Format("({0}/{1})", sysUnit.GetUnitStr(Unit.type.Volt), sysUnit.GetUnitStr(Unit.type.Volt));
                         }
                         else if (colType == SysStepLimit.type.ParamStableTime)
                         {

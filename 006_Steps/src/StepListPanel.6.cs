@@ -398,7 +398,7 @@ namespace Steps
                         // The inner break only leaves the switch; the row loop carries on.
                         switch (st)
                         {
-                            case StepType.type.End:
+                            case StepType.type.END:
                             case StepType.type.Goto:
                             case StepType.type.Record:
                             case StepType.type.LimitAdd:
@@ -476,7 +476,7 @@ namespace Steps
                         // they still use up a step number even though nothing is applied to them.
                         switch (st)
                         {
-                            case StepType.type.End:
+                            case StepType.type.END:
                             case StepType.type.Goto:
                             case StepType.type.Record:
                             case StepType.type.LimitAdd:
@@ -685,7 +685,7 @@ namespace Steps
                         // exits the switch, not the row loop.
                         switch (st)
                         {
-                            case StepType.type.End:
+                            case StepType.type.END:
                             case StepType.type.Goto:
                             case StepType.type.Record:
                             case StepType.type.LimitAdd:
@@ -760,7 +760,7 @@ namespace Steps
                         }
                         switch (st)
                         {
-                            case StepType.type.End:
+                            case StepType.type.END:
                             case StepType.type.Goto:
                             case StepType.type.Record:
                             case StepType.type.LimitAdd:
@@ -839,19 +839,19 @@ namespace Steps
                                 orgOther.AtlPrt = new StepAtlPrtItem();
                             }
                             //监视
-                            if (st == StepType.type.CCCV)
+                            if (st == StepType.type.CCCVChg)
                             {
                                 orgOther.AtlPrt.CCCVChg = e.AtlPrt.Atl.CCCVChg.Clone();
                             }
-                            else if (st == StepType.type.CC)
+                            else if (st == StepType.type.CCChg)
                             {
                                 orgOther.AtlPrt.CCChg = e.AtlPrt.Atl.CCChg.Clone();
                             }
-                            else if (st == StepType.type.CV)
+                            else if (st == StepType.type.CVChg)
                             {
                                 orgOther.AtlPrt.CVChg = e.AtlPrt.Atl.CVChg.Clone();
                             }
-                            else if (st == StepType.type.CCD)
+                            else if (st == StepType.type.CCDChg)
                             {
                                 orgOther.AtlPrt.CCDChg = e.AtlPrt.Atl.CCDChg.Clone();
                             }
@@ -923,19 +923,19 @@ namespace Steps
                                 orgOther.AtlPrt = new StepAtlPrtItem();
                             }
                             //监视
-                            if (st == StepType.type.CCCV)
+                            if (st == StepType.type.CCCVChg)
                             {
                                 orgOther.AtlPrt.CCCVChg = e.AtlPrt.Atl.CCCVChg.Clone();
                             }
-                            else if (st == StepType.type.CC)
+                            else if (st == StepType.type.CCChg)
                             {
                                 orgOther.AtlPrt.CCChg = e.AtlPrt.Atl.CCChg.Clone();
                             }
-                            else if (st == StepType.type.CV)
+                            else if (st == StepType.type.CVChg)
                             {
                                 orgOther.AtlPrt.CVChg = e.AtlPrt.Atl.CVChg.Clone();
                             }
-                            else if (st == StepType.type.CCD)
+                            else if (st == StepType.type.CCDChg)
                             {
                                 orgOther.AtlPrt.CCDChg = e.AtlPrt.Atl.CCDChg.Clone();
                             }

@@ -110,7 +110,7 @@ namespace Steps
                         case StepType.type.START:
                         case StepType.type.END:
                         case StepType.type.Cycle:
-                        case StepType.type.JUMP:
+                        case StepType.type.Goto:
                         case StepType.type.StopIf:
                             break;
                         default:
@@ -198,7 +198,7 @@ namespace Steps
                         case StepType.type.START:
                         case StepType.type.END:
                         case StepType.type.Cycle:
-                        case StepType.type.JUMP:
+                        case StepType.type.Goto:
                         case StepType.type.StopIf:
                             break;
                         default:
@@ -382,7 +382,7 @@ namespace Steps
                         case StepType.type.START:
                         case StepType.type.END:
                         case StepType.type.Cycle:
-                        case StepType.type.JUMP:
+                        case StepType.type.Goto:
                         case StepType.type.StopIf:
                             break;
                         default:
@@ -440,7 +440,7 @@ namespace Steps
                         case StepType.type.START:
                         case StepType.type.END:
                         case StepType.type.Cycle:
-                        case StepType.type.JUMP:
+                        case StepType.type.Goto:
                         case StepType.type.StopIf:
                             break;
                         default:
@@ -679,7 +679,7 @@ namespace Steps
                     {
                         OnDoubleClickSubStep(cell);
                     }
-                    else if (stepType == StepType.type.GOTO) //Goto
+                    else if (stepType == StepType.type.Goto) //Goto
                     {
                         OnDoubleClickFollowStep(cell);
                     }

@@ -180,8 +180,8 @@ namespace Steps
                         case StepType.type.If:
                         case StepType.type.If2:
                         case StepType.type.Atl:
-                        case StepType.type.Variable:
-                        case StepType.type.CtrlStep:
+                        case StepType.type.SetVar:
+                        case StepType.type.Ctrl:
                             continue;
                     }
 
@@ -259,7 +259,7 @@ namespace Steps
             PulseWnd form = new PulseWnd();
             form.EnableEdit = _enableEdit;
             form.VoltUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
-            form.CurrUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Amp);
+            form.CurrUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
             form.PowUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Pow);
 
             PulseDisplay pulseDisplay = dataGridView1.Rows[cell.RowIndex].Cells[2].Value as PulseDisplay;
@@ -285,7 +285,7 @@ namespace Steps
 
                 if (pulseDisplay._pulseType == PulseStep.Text(PulseStep.type.CurrChange))
                 {
-                    pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Amp);
+                    pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
                 }
                 else
                 {
@@ -345,7 +345,7 @@ namespace Steps
                 SlopeWnd form = new SlopeWnd();
                 form.EnableEdit = _enableEdit;
                 form.VoltUnit = _sysConfig.SysUnit.GetUnitIndex(Unit.type.Volt);
-                form.CurrUnit = _sysConfig.SysUnit.GetUnitIndex(Unit.type.Amp);
+                form.CurrUnit = _sysConfig.SysUnit.GetUnitIndex(Unit.type.Curr);
                 form.CurrRange = this.CurrRange;
                 form.ListStepRange = _listStepRange;
                 form.VoltRange = this.VoltRange;
@@ -369,7 +369,7 @@ namespace Steps
 
                     if (slopeDisplay._SlopeType == SlopeStep.Text(SlopeStep.type.CurrChange))
                     {
-                        slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Amp);
+                        slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
                     }
                     else
                     {
@@ -638,7 +638,7 @@ namespace Steps
                     int cnt = 0;
                     foreach (StepItem item in step.ListStep)
                     {
-                        if (item.StepTypee != StepType.type.CtrlStep)
+                        if (item.StepTypee != StepType.type.Ctrl)
                         {
                             cnt++;
 

@@ -35,8 +35,8 @@ namespace Steps
             {
                 // Stored values are in base units; they are converted to the current display unit
                 // before the dialog shows them.
-                wnd.dV = _sysConfig.SysUnit.ToDisplayValueStr(param.dV, Unit.type.dV, 0);
-                wnd.dT = _sysConfig.SysUnit.ToDisplayValueStr(param.dT, Unit.type.time, 0);
+                wnd.dV = _sysConfig.SysUnit.ToDisplayValueStr(param.dV, Unit.type.Volt, 0);
+                wnd.dT = _sysConfig.SysUnit.ToDisplayValueStr(param.dT, Unit.type.Time, 0);
             }
             if (wnd.ShowDialog() == DialogResult.OK)
             {
@@ -45,10 +45,10 @@ namespace Steps
                 if (!string.IsNullOrWhiteSpace(wnd.dV) && !string.IsNullOrWhiteSpace(wnd.dT))
                 {
                     param = new dVdtParam();
-                    param.dV = _sysConfig.SysUnit.ToBaseValue(wnd.dV, Unit.type.dV);
+                    param.dV = _sysConfig.SysUnit.ToBaseValue(wnd.dV, Unit.type.Volt);
                     // dT is held as an unsigned integer, so the base time value from the dialog is
                     // converted with BTS.ToUInt32 before storing.
-                    param.dT = BTS.ToUInt32(_sysConfig.SysUnit.ToBaseValue(wnd.dT, Unit.type.time));
+                    param.dT = BTS.ToUInt32(_sysConfig.SysUnit.ToBaseValue(wnd.dT, Unit.type.Time));
                     // The unit set is attached so the parameter can format itself later in the
                     // same units it was entered with.
                     param.SysUnit = _sysConfig.SysUnit;
@@ -78,8 +78,8 @@ namespace Steps
             CapEngStart param = cell.Value as CapEngStart;
             if (param != null)
             {
-                wnd.Cap = _sysConfig.SysUnit.ToDisplayValueStr(param.Cap, Unit.type.Capacity, 0);
-                wnd.Eng = _sysConfig.SysUnit.ToDisplayValueStr(param.Eng, Unit.type.Energy, 0);
+                wnd.Cap = _sysConfig.SysUnit.ToDisplayValueStr(param.Cap, Unit.type.Cap, 0);
+                wnd.Eng = _sysConfig.SysUnit.ToDisplayValueStr(param.Eng, Unit.type.Eng, 0);
                 // The clear flag goes to the dialog as text and comes back as text, so it
                 // round-trips through ToString and Byte.Parse.
                 wnd.Isclear = param.ClearValue.ToString();
@@ -90,8 +90,8 @@ namespace Steps
                 if (!string.IsNullOrWhiteSpace(wnd.Cap) && !string.IsNullOrWhiteSpace(wnd.Eng))
                 {
                     param = new CapEngStart();
-                    param.Cap = _sysConfig.SysUnit.ToBaseValue(wnd.Cap, Unit.type.Capacity);
-                    param.Eng = _sysConfig.SysUnit.ToBaseValue(wnd.Eng, Unit.type.Energy);
+                    param.Cap = _sysConfig.SysUnit.ToBaseValue(wnd.Cap, Unit.type.Cap);
+                    param.Eng = _sysConfig.SysUnit.ToBaseValue(wnd.Eng, Unit.type.Eng);
                     // Byte.Parse throws if the dialog returns text that is not a whole number from
                     // 0 to 255.
                     param.ClearValue = Byte.Parse(wnd.Isclear);
@@ -135,30 +135,30 @@ namespace Steps
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value = 
                     string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayTime(ctrlStep.WaitTime),
-                    _sysConfig.SysUnit.GetUnitStr(Unit.type.time));
+                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Time));
                 return;
             }
             if (ctrlStep.ControlType == ControlStep.CtrlType.vacuum || ctrlStep.ControlType == ControlStep.CtrlType.vacuumN2)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
-                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.VacuumValueF, Unit.type.Vac),
-                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Vac));
+                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.VacuumValueF, Unit.type.Vacuum),
+                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Vacuum));
                 return;
             }
             if (ctrlStep.ControlType == ControlStep.CtrlType.vacuum1BarN2 || ctrlStep.ControlType == ControlStep.CtrlType.vacuumN2Mask)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
-                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.VacuumValueF, Unit.type.Vac),
-                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Vac));
+                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.VacuumValueF, Unit.type.Vacuum),
+                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Vacuum));
                 // The open/close times only apply to a cyclic inflation vacuum, so column 3 stays
                 // empty for any other type or style.
                 if (ctrlStep.VacuumTypee==ControlStep.VacuumType.Cycle&&ctrlStep.VacuumStylee==ControlStep.VacuumStyle.Inflation)
                 {
                     dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue3].Value = string.Format("{0}{1}/{2}{3}"
                         , _sysConfig.SysUnit.ToDisplayTime(ctrlStep.OpenTime)
-                        , _sysConfig.SysUnit.GetUnitStr(Unit.type.time)
+                        , _sysConfig.SysUnit.GetUnitStr(Unit.type.Time)
                         , _sysConfig.SysUnit.ToDisplayTime(ctrlStep.CloseTime)
-                        , _sysConfig.SysUnit.GetUnitStr(Unit.type.time));
+                        , _sysConfig.SysUnit.GetUnitStr(Unit.type.Time));
                 }
                 
                 return;
@@ -166,8 +166,8 @@ namespace Steps
             if (ctrlStep.ControlType == ControlStep.CtrlType.Press || ctrlStep.ControlType == ControlStep.CtrlType.PressSlope)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
-                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.PressChangeF, Unit.type.Pressure),
-                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Pressure));
+                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.PressChangeF, Unit.type.Pa),
+                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa));
                 return;
             }
             if (ctrlStep.ControlType == ControlStep.CtrlType.Temp || ctrlStep.ControlType == ControlStep.CtrlType.TempSlope)
@@ -180,8 +180,8 @@ namespace Steps
             if (ctrlStep.ControlType == ControlStep.CtrlType.PressHold || ctrlStep.ControlType == ControlStep.CtrlType.TempPressHold)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
-                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.PressChangeF, Unit.type.Pressure),
-                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Pressure));
+                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.PressChangeF, Unit.type.Pa),
+                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa));
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue3].Value =
                     string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.TempCtrlF, Unit.type.Temp),
                     _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp));
@@ -246,8 +246,8 @@ namespace Steps
             if (ctrlStep.ControlType == ControlStep.CtrlType.DewptFlow)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
-                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.Voc, Unit.type.DewptFlow),
-                    _sysConfig.SysUnit.GetUnitStr(Unit.type.DewptFlow));
+                    string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.Voc, Unit.type.Voc),
+                    _sysConfig.SysUnit.GetUnitStr(Unit.type.Voc));
                 return;
             }
             // OcvTestMode is a bit mask: bit 0 adds "OCV1", bit 1 adds "OCV2". For example a mode
@@ -473,7 +473,7 @@ namespace Steps
         private void OnDoubleClickPressRate(DataGridViewCell cell)
         {
             RateParamWnd wnd = new RateParamWnd();
-            wnd.UnitType = Unit.type.Pressureps;
+            wnd.UnitType = Unit.type.pressChangeKpa;
             RateParam param = cell.Value as RateParam;
             if (param != null)
             {

@@ -148,7 +148,7 @@ namespace Steps
                 case StepType.type.Cycle:
                     this.InitStepBackgroundColorCycle(row);
                     break;
-                case StepType.type.End:
+                case StepType.type.END:
                     this.InitStepBackgroundColorEnd(row);
                     break;
                 case StepType.type.CCCVChg:
@@ -855,7 +855,7 @@ namespace Steps
                 DataGridViewColumn column = dataGridView1.Columns[i];
                 DataGridViewCell cell = row.Cells[i];
                 SysStepLimit.type type = ((IStepColumn)column).T;
-                Color bkColor = GetBackColor(StepType.type.End);
+                Color bkColor = GetBackColor(StepType.type.END);
                 if (type == SysStepLimit.type.None)
                 {
                     SetReadOnly(cell, true);

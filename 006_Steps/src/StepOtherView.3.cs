@@ -36,16 +36,16 @@ namespace Steps
             }
             SysStepLimit.type colType = SysStepLimit.TextToType(dataGridViewStepValue.Rows[e.RowIndex].Cells[colStepValueType.Name].Value.ToString());
             //不做数值判断
-            if(colType == SysStepLimit.type.EXPRESSION ||
+            if(colType == SysStepLimit.type.Expression ||
                 colType == SysStepLimit.type.CONDITIONS_EXPRESSION ||
                 colType == SysStepLimit.type.PV_CHARGE_VOLT_STEP_DOWN_EXPRESSION ||
                 colType == SysStepLimit.type.WATER_COOLER_PARAM ||
                 colType == SysStepLimit.type.CHIENVIRONMENT ||
-                colType == SysStepLimit.type.BMS_LIMIT ||
+                colType == SysStepLimit.type.BmsLimit ||
                 colType == SysStepLimit.type.BMS_CHG_DCHG_SIG_LIMIT ||
-                colType == SysStepLimit.type.BMS_PRT_SET ||
+                colType == SysStepLimit.type.BmsPrtSet ||
                 colType == SysStepLimit.type.BMS_TIMEOUT ||
-                colType == SysStepLimit.type.CUTOFF_ABSTIME ||
+                colType == SysStepLimit.type.CutoffAbsTime ||
                 colType == SysStepLimit.type.DVDT_PARAM ||
                 colType == SysStepLimit.type.CAPENG_START_PARAM)
             {
@@ -68,7 +68,7 @@ namespace Steps
                     colType == SysStepLimit.type.ETA ||
                     colType == SysStepLimit.type.TVDC ||
                     colType == SysStepLimit.type.POWERDC ||
-                    colType == SysStepLimit.type.POWER ||
+                    colType == SysStepLimit.type.Power ||
                     colType == SysStepLimit.type.CUDC ||
                     colType == SysStepLimit.type.OFFLINE_CAP ||
                     colType == SysStepLimit.type.CCCV_VBATCUTOFF ||
@@ -125,10 +125,10 @@ namespace Steps
                 }
 
                 //不检查的内容
-                if(stepType == Common.StepType.type.STATIC_WAIT ||
+                if(stepType == Common.StepType.type.Rest ||
                     StepType == Common.StepType.type.LOOP_CHARGE_DCHARGE ||
                     stepType == Common.StepType.type.CUR_CHANGE_OR_VOLT_GET ||
-                    stepType == Common.StepType.type.OPEN_CIRCUIT_CHECK ||
+                    stepType == Common.StepType.type.OCV ||
                     (int)stepType >= (int)Common.StepType.type.AUXTEMPGET)
                 {
                     if((int)valueType <= (int)SysStepLimit.type.CCDC)
@@ -205,7 +205,7 @@ namespace Steps
                             }
                         }
                         break;
-                    case SysStepLimit.type.POWER:
+                    case SysStepLimit.type.Power:
                         {
                             //功率
                             double scale = Unit.GetCurrScale((float)range, _devType);
@@ -487,7 +487,7 @@ namespace Steps
                 }
                 //对应一些比较式，条件步，彩色条件步的表达式
                 else if(valueType == SysStepLimit.type.CONDITIONS_EXPRESSION ||
-                    valueType == SysStepLimit.type.EXPRESSION ||
+                    valueType == SysStepLimit.type.Expression ||
                     valueType == SysStepLimit.type.PV_CHARGE_VOLT_STEP_DOWN_EXPRESSION)
                 {
                     colStepValue.HeaderText = Resource.Expression;
@@ -503,7 +503,7 @@ namespace Steps
                     colStepValue.HeaderText = Resource.environment;
                 }
                 //BMS限值
-                else if(valueType == SysStepLimit.type.BMS_LIMIT)
+                else if(valueType == SysStepLimit.type.BmsLimit)
                 {
                     colStepValue.HeaderText = Resource.BmsLimit;
                 }
@@ -513,7 +513,7 @@ namespace Steps
                     colStepValue.HeaderText = Resource.BmsChgDchgSigLimit;
                 }
                 //BMS保护设置
-                else if(valueType == SysStepLimit.type.BMS_PRT_SET)
+                else if(valueType == SysStepLimit.type.BmsPrtSet)
                 {
                     colStepValue.HeaderText = Resource.BmsPrtSet;
                 }
@@ -535,12 +535,12 @@ namespace Steps
                 //dVdt设置
                 else if(valueType == SysStepLimit.type.DVDT_PARAM)
                 {
-                    colStepValue.HeaderText = string.Format("{0}({1}/{2})", Resource.value, _sysConfig.SysUnit.GetUnitStr(Unit.type.VOLT), _sysConfig.SysUnit.GetUnitStr(Unit.type.SECOND));
+                    colStepValue.HeaderText = string.Format("{0}({1}/{2})", Resource.value, _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt), _sysConfig.SysUnit.GetUnitStr(Unit.type.Second));
                 }
                 //容量&能量
                 else if(valueType == SysStepLimit.type.CAPENG_START_PARAM)
                 {
-                    colStepValue.HeaderText = string.Format("{0}({1}/{2})", Resource.value, _sysConfig.SysUnit.GetUnitStr(Unit.type.AH), _sysConfig.SysUnit.GetUnitStr(Unit.type.WH));
+                    colStepValue.HeaderText = string.Format("{0}({1}/{2})", Resource.value, _sysConfig.SysUnit.GetUnitStr(Unit.type.Cap), _sysConfig.SysUnit.GetUnitStr(Unit.type.Eng));
                 }
                 //容差设置
                 else if(valueType == SysStepLimit.type.STEP_TOLERANCE)
@@ -560,16 +560,16 @@ namespace Steps
             }
 
             if(valueType == SysStepLimit.type.NULL ||
-                valueType == SysStepLimit.type.EXPRESSION ||
+                valueType == SysStepLimit.type.Expression ||
                 valueType == SysStepLimit.type.CONDITIONS_EXPRESSION ||
                 valueType == SysStepLimit.type.PV_CHARGE_VOLT_STEP_DOWN_EXPRESSION ||
                 valueType == SysStepLimit.type.WATER_COOLER_PARAM ||
                 valueType == SysStepLimit.type.CHIENVIRONMENT ||
-                valueType == SysStepLimit.type.BMS_LIMIT ||
+                valueType == SysStepLimit.type.BmsLimit ||
                 valueType == SysStepLimit.type.BMS_CHG_DCHG_SIG_LIMIT ||
-                valueType == SysStepLimit.type.BMS_PRT_SET ||
+                valueType == SysStepLimit.type.BmsPrtSet ||
                 valueType == SysStepLimit.type.BMS_TIMEOUT ||
-                valueType == SysStepLimit.type.CUTOFF_ABSTIME ||
+                valueType == SysStepLimit.type.CutoffAbsTime ||
                 valueType == SysStepLimit.type.DVDT_PARAM ||
                 valueType == SysStepLimit.type.CAPENG_START_PARAM)
             {
@@ -599,7 +599,7 @@ namespace Steps
                     strType = dataGridViewStepValue.Rows[e.RowIndex].Cells[colStepValueType.Index].Value.ToString();
                 }
                 SysStepLimit.type colType = SysStepLimit.TextToType(strType);
-                if(colType == SysStepLimit.type.EXPRESSION
+                if(colType == SysStepLimit.type.Expression
                     || colType == SysStepLimit.type.CONDITIONS_EXPRESSION
                     || colType == SysStepLimit.type.PV_CHARGE_VOLT_STEP_DOWN_EXPRESSION)
                 {
@@ -620,7 +620,7 @@ namespace Steps
                         if(wnd.ShowDialog() == DialogResult.OK && _enableEdit)
                         {
                             condStep = new ConditionStep();
-                            condStep.ConditionType = ConditionStep.type.EXPRESSION;
+                            condStep.ConditionType = ConditionStep.type.Expression;
                             condStep.ExpressionName = wnd.ExpressionName;
                             condStep.Expression = wnd.ExpressionValue;
                             cell.Value = condStep;
@@ -639,15 +639,15 @@ namespace Steps
                         WaterCoolerParam waterParam = cell.Value as WaterCoolerParam;
                         if(null != waterParam)
                         {
-                            wnd.Temp = _sysConfig.SysUnit.ToDisplayValueStr(waterParam.Temp, Unit.type.CELSIUS, 0, true);
-                            wnd.Flow = _sysConfig.SysUnit.ToDisplayValueStr(waterParam.Flow, Unit.type.LU, 0, true);
+                            wnd.Temp = _sysConfig.SysUnit.ToDisplayValueStr(waterParam.Temp, Unit.type.Temp, 0, true);
+                            wnd.Flow = _sysConfig.SysUnit.ToDisplayValueStr(waterParam.Flow, Unit.type.Flow, 0, true);
                         }
 
                         if(wnd.ShowDialog() == DialogResult.OK)
                         {
                             waterParam = new WaterCoolerParam();
-                            waterParam.Temp = _sysConfig.SysUnit.ToBaseValue(wnd.Temp, Unit.type.CELSIUS);
-                            waterParam.Flow = _sysConfig.SysUnit.ToBaseValue(wnd.Flow, Unit.type.LU);
+                            waterParam.Temp = _sysConfig.SysUnit.ToBaseValue(wnd.Temp, Unit.type.Temp);
+                            waterParam.Flow = _sysConfig.SysUnit.ToBaseValue(wnd.Flow, Unit.type.Flow);
                             waterParam.SysUnit = _sysConfig.SysUnit;
                             cell.Value = waterParam;
                         }
@@ -669,7 +669,7 @@ namespace Steps
                         }
                     }
                 }
-                else if(colType == SysStepLimit.type.BMS_LIMIT)
+                else if(colType == SysStepLimit.type.BmsLimit)
                 {
                     //BMS限值
                     if(e.ColumnIndex == colStepValue.Index)
@@ -720,7 +720,7 @@ namespace Steps
                         }
                     }
                 }
-                else if(colType == SysStepLimit.type.BMS_PRT_SET)
+                else if(colType == SysStepLimit.type.BmsPrtSet)
                 {
                     //BMS保护设置
                     if(e.ColumnIndex == colStepValue.Index)
@@ -766,7 +766,7 @@ namespace Steps
                         }
                     }
                 }
-                else if(colType == SysStepLimit.type.CUTOFF_ABSTIME)
+                else if(colType == SysStepLimit.type.CutoffAbsTime)
                 {
                     //绝对截止时间
                     if(e.ColumnIndex == colStepValue.Index)
@@ -796,8 +796,8 @@ namespace Steps
                         dVdtParam dVdt = cell.Value as dVdtParam;
                         if(dVdt != null)
                         {
-                            wnd.dV = _sysConfig.SysUnit.ToDisplayValueStr(dVdt.dV, Unit.type.VOLT, 0, true);
-                            wnd.dT = _sysConfig.SysUnit.ToDisplayValueStr(dVdt.dT, Unit.type.SECOND, 0, true);
+                            wnd.dV = _sysConfig.SysUnit.ToDisplayValueStr(dVdt.dV, Unit.type.Volt, 0, true);
+                            wnd.dT = _sysConfig.SysUnit.ToDisplayValueStr(dVdt.dT, Unit.type.Second, 0, true);
                         }
 
                         if(wnd.ShowDialog() == DialogResult.OK)
@@ -805,8 +805,8 @@ namespace Steps
                             if(!string.IsNullOrWhiteSpace(wnd.dV) && !string.IsNullOrWhiteSpace(wnd.dT))
                             {
                                 dVdt = new dVdtParam();
-                                dVdt.dV = _sysConfig.SysUnit.ToBaseValue(wnd.dV, Unit.type.VOLT);
-                                dVdt.dT = BTS.ToUInt32(_sysConfig.SysUnit.ToBaseValue(wnd.dT, Unit.type.SECOND));
+                                dVdt.dV = _sysConfig.SysUnit.ToBaseValue(wnd.dV, Unit.type.Volt);
+                                dVdt.dT = BTS.ToUInt32(_sysConfig.SysUnit.ToBaseValue(wnd.dT, Unit.type.Second));
                                 dVdt.SysUnit = _sysConfig.SysUnit;
                                 cell.Value = dVdt;
                             }
@@ -830,8 +830,8 @@ namespace Steps
                         CapEngStart capEngStart = cell.Value as CapEngStart;
                         if(capEngStart != null)
                         {
-                            wnd.Cap = _sysConfig.SysUnit.ToDisplayValueStr(capEngStart.Cap, Unit.type.AH, 0, true);
-                            wnd.Eng = _sysConfig.SysUnit.ToDisplayValueStr(capEngStart.Eng, Unit.type.WH, 0, true);
+                            wnd.Cap = _sysConfig.SysUnit.ToDisplayValueStr(capEngStart.Cap, Unit.type.Cap, 0, true);
+                            wnd.Eng = _sysConfig.SysUnit.ToDisplayValueStr(capEngStart.Eng, Unit.type.Eng, 0, true);
                             wnd.Isclear = capEngStart.ClearValue.ToString();
                         }
 
@@ -840,8 +840,8 @@ namespace Steps
                             if(!string.IsNullOrWhiteSpace(wnd.Cap) && !string.IsNullOrWhiteSpace(wnd.Eng))
                             {
                                 capEngStart = new CapEngStart();
-                                capEngStart.Cap = _sysConfig.SysUnit.ToBaseValue(wnd.Cap, Unit.type.AH);
-                                capEngStart.Eng = _sysConfig.SysUnit.ToBaseValue(wnd.Eng, Unit.type.WH);
+                                capEngStart.Cap = _sysConfig.SysUnit.ToBaseValue(wnd.Cap, Unit.type.Cap);
+                                capEngStart.Eng = _sysConfig.SysUnit.ToBaseValue(wnd.Eng, Unit.type.Eng);
                                 capEngStart.ClearValue = byte.Parse(wnd.Isclear);
                                 capEngStart.SysUnit = _sysConfig.SysUnit;
                                 cell.Value = capEngStart;

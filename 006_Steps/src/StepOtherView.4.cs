@@ -232,7 +232,7 @@ namespace Steps
                 {
                     row.Cells[this.colPrtValue1.Name].Value = param.Value3;
                 }
-                else if (param.Type == SysStepLimit.type.CVTIME)
+                else if (param.Type == SysStepLimit.type.cvTime)
                 {
                     row.Cells[this.colPrtValue1.Name].Value = param.Value3;
                 }
@@ -414,7 +414,7 @@ namespace Steps
                     eType == SysStepLimit.type.DeptwAhc ||
                     eType == SysStepLimit.type.LogName ||
                     eType == SysStepLimit.type.RateEndChg ||
-                    eType == SysStepLimit.type.CVTIME)
+                    eType == SysStepLimit.type.cvTime)
                 {
                     return;
                 }
@@ -581,7 +581,7 @@ namespace Steps
                 strUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Time);
                 this.colPrtValue1.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.testTime, strUnit);
 
-                strUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Voltage);
+                strUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
                 this.colPrtValue2.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.voltValue, strUnit);
                 if (this._enableEdit)
                 {
@@ -648,7 +648,7 @@ namespace Steps
                 this.colPrtValue2.HeaderText = string.Format("{0}", Common.Resource.Resource.value);
                 this.colPrtValue3.HeaderText = string.Format("{0}", Common.Resource.Resource.value);
             }
-            else if (eType == SysStepLimit.type.CVTIME)
+            else if (eType == SysStepLimit.type.cvTime)
             {
                 this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue1.Index].ReadOnly = true;
                 this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue2.Index].ReadOnly = true;
@@ -665,7 +665,7 @@ namespace Steps
                     this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue2.Index].ReadOnly = false;
                 }
                 this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue3.Index].ReadOnly = true;
-                this.colPrtValue1.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.diffTemp, _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Temperature));
+                this.colPrtValue1.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.diffTemp, _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Temp));
                 this.colPrtValue2.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.timeInterval, _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Time));
                 this.colPrtValue3.HeaderText = "";
             }
@@ -678,7 +678,7 @@ namespace Steps
                 }
                 this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue3.Index].ReadOnly = true;
                 this.colPrtValue1.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.time, _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Time));
-                this.colPrtValue2.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.voltVariation, _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Voltage));
+                this.colPrtValue2.HeaderText = string.Format("{0}({1})", Common.Resource.Resource.voltVariation, _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt));
                 this.colPrtValue3.HeaderText = "";
             }
             else

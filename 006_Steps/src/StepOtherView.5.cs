@@ -42,7 +42,7 @@ namespace Steps
                         dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = range.Range;
                         // Keeps the current range in display units so that later capacity and
                         // energy editors use the value just chosen.
-                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Current), Unit.UnitIndex.Current);
+                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.Current);
                     }
                 }
                 else if (type == SysStepLimit.type.CycleCapEnable)
@@ -218,7 +218,7 @@ namespace Steps
                         double result = 0.0;
                         if (double.TryParse(str2, out result))
                         {
-                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Current), Unit.UnitIndex.Current);
+                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.Current);
                             return true;
                         }
                         return false;
@@ -426,7 +426,7 @@ namespace Steps
                         continue;
                     }
                 }
-                else if (((type == ConditionStep.type.Adapter) || (type == ConditionStep.type.ConvertFunCnd)) || (type == ConditionStep.type.AdapterParamSet))
+                else if (((type == ConditionStep.type.Adapter) || (type == ConditionStep.type.ConvertFun)) || (type == ConditionStep.type.AdapterParamSet))
                 {
                     // Adapter-based conditions need an adapter that has values.
                     if ((_adapter == null) || (this._adapter.HaveValue() == false))
@@ -468,7 +468,7 @@ namespace Steps
 
                 // These types keep their value in a dedicated object, so they get no operator,
                 // compare value or goto here.
-                if (((step.ConditionType != ConditionStep.type.CompareIndex) && (step.ConditionType != ConditionStep.type.Water)) && (step.ConditionType != ConditionStep.type.Environment) && (step.ConditionType != ConditionStep.type.Network) && (step.ConditionType != ConditionStep.type.BmsSendSignal))
+                if (((step.ConditionType != ConditionStep.type.CompareIndex) && (step.ConditionType != ConditionStep.type.WaterCooler_Condition)) && (step.ConditionType != ConditionStep.type.Environment_Condition) && (step.ConditionType != ConditionStep.type.Network) && (step.ConditionType != ConditionStep.type.BmsSendSignal))
                 {
                     row.Cells[this.colIfOperator.Name].Value = CompareBase.Text(step.CompareType);
                     if (step.ConditionType == ConditionStep.type.CurrDiff)
@@ -489,11 +489,11 @@ namespace Steps
                             row.Cells[this.colIfCompareValue.Name].Value = str;
                         }
                     }
-                    else if (step.ConditionType == ConditionStep.type.VoltRate)
+                    else if (step.ConditionType == ConditionStep.type.VoltRate_Condition)
                     {
                         row.Cells[this.colIfCompareValue.Name].Value = step.VoltRate;
                     }
-                    else if (step.ConditionType == ConditionStep.type.TempRate)
+                    else if (step.ConditionType == ConditionStep.type.TempRate_Condition)
                     {
                         row.Cells[this.colIfCompareValue.Name].Value = step.TempRate;
                     }
@@ -513,7 +513,7 @@ namespace Steps
                         // number.
                         step.AdapterCnd.CompareValue = step.Value.ToString();
                     }
-                    else if (step.ConditionType == ConditionStep.type.ConvertFunCnd)
+                    else if (step.ConditionType == ConditionStep.type.ConvertFun)
                     {
                         row.Cells[colIfCompareValue.Name].Value = step.ConvertFunCnd;
                         step.ConvertFunCnd.CompareValue = step.Value.ToString();
@@ -565,7 +565,7 @@ namespace Steps
                         }
                     }
                 }
-                if (step.ConditionType == ConditionStep.type.Water)
+                if (step.ConditionType == ConditionStep.type.WaterCooler_Condition)
                 {
                     if (step.WaterParamm != null)
                     {
@@ -575,7 +575,7 @@ namespace Steps
                     }
                     row.Cells[this.colIfCompareValue.Name].Value = step.WaterParamm;
                 }
-                else if (step.ConditionType == ConditionStep.type.Environment)
+                else if (step.ConditionType == ConditionStep.type.Environment_Condition)
                 {
                     if (step.Environment != null)
                     {
@@ -609,7 +609,7 @@ namespace Steps
                 }
                 // Rate conditions come from a separate editor, so the value and operator stay
                 // locked even when editing is enabled. Only the goto remains editable.
-                if (_enableEdit && (((step.ConditionType == ConditionStep.type.VoltRate) || (step.ConditionType == ConditionStep.type.TempRate)) || (step.ConditionType == ConditionStep.type.PressRate)))
+                if (_enableEdit && (((step.ConditionType == ConditionStep.type.VoltRate_Condition) || (step.ConditionType == ConditionStep.type.TempRate_Condition)) || (step.ConditionType == ConditionStep.type.PressRate)))
                 {
                     row.Cells[this.colIfCompareValue.Name].ReadOnly = true;
                     row.Cells[this.colIfOperator.Name].ReadOnly = true;
@@ -627,7 +627,7 @@ namespace Steps
                     row.Cells[this.colIfOperator.Name].ReadOnly = false;
                     row.Cells[this.colIfGoto.Name].ReadOnly = false;
                 }
-                else if (step.ConditionType == ConditionStep.type.ConvertFunCnd)
+                else if (step.ConditionType == ConditionStep.type.ConvertFun)
                 {
                     row.Cells[this.colIfCompareValue.Name].ReadOnly = true;
                     row.Cells[this.colIfOperator.Name].ReadOnly = false;
@@ -639,7 +639,7 @@ namespace Steps
                     row.Cells[this.colIfOperator.Name].ReadOnly = true;
                     row.Cells[this.colIfGoto.Name].ReadOnly = true;
                 }
-                else if (((((_enableEdit && (step.ConditionType != ConditionStep.type.Network)) && ((step.ConditionType != ConditionStep.type.CompareIndex) && (step.ConditionType != ConditionStep.type.Water))) && ((step.ConditionType != ConditionStep.type.Environment) && (step.ConditionType != ConditionStep.type.BmsSendSignal)))))
+                else if (((((_enableEdit && (step.ConditionType != ConditionStep.type.Network)) && ((step.ConditionType != ConditionStep.type.CompareIndex) && (step.ConditionType != ConditionStep.type.WaterCooler_Condition))) && ((step.ConditionType != ConditionStep.type.Environment_Condition) && (step.ConditionType != ConditionStep.type.BmsSendSignal)))))
                 {
                     row.Cells[this.colIfCompareValue.Name].ReadOnly = false;
                     row.Cells[this.colIfOperator.Name].ReadOnly = false;

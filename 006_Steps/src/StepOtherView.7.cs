@@ -23,7 +23,7 @@ namespace Steps
                     && !string.IsNullOrWhiteSpace(row.Cells[colIfValueType.Name].Value.ToString()))
                 {
                     ConditionStep.type type = ConditionStep.TextToType(row.Cells[colIfValueType.Name].Value.ToString());
-                    if (type == ConditionStep.type.stWaterSignalJudge)
+                    if (type == ConditionStep.type.WaterCooler_Condition)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is WaterParam))
                         {
@@ -34,7 +34,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stEnvironmentJudge)
+                    else if (type == ConditionStep.type.Environment_Condition)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is EnvironmentParam))
                         {
@@ -42,7 +42,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stBmsSend)
+                    else if (type == ConditionStep.type.BmsSendSignal)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is BmsTriggerSendSignal))
                         {
@@ -50,7 +50,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stVoltRate)
+                    else if (type == ConditionStep.type.VoltRate_Condition)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is RateParam))
                         {
@@ -63,7 +63,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stTempRate)
+                    else if (type == ConditionStep.type.TempRate_Condition)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is RateParam))
                         {
@@ -76,7 +76,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stAdapterJudge)
+                    else if (type == ConditionStep.type.Adapter)
                     {
                         if (row.Cells[colIfOperator.Name].Value == null || string.IsNullOrWhiteSpace(row.Cells[colIfOperator.Name].Value.ToString()))
                         {
@@ -94,7 +94,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stConvertFun)
+                    else if (type == ConditionStep.type.ConvertFun)
                     {
                         if (row.Cells[colIfOperator.Name].Value == null || string.IsNullOrWhiteSpace(row.Cells[colIfOperator.Name].Value.ToString()))
                         {
@@ -112,7 +112,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stAdapterParamSet)
+                    else if (type == ConditionStep.type.AdapterParamSet)
                     {
                         AdapterParamSetCondition pCnd = row.Cells[colIfCompareValue.Index].Value as AdapterParamSetCondition;
                         if (pCnd == null)
@@ -128,7 +128,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stPressRate)
+                    else if (type == ConditionStep.type.PressRate)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is RateParam))
                         {
@@ -141,7 +141,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stPlc)
+                    else if (type == ConditionStep.type.PlcData)
                     {
                         if (!(row.Cells[colIfCompareValue.Index].Value is PlcStatusCond))
                         {
@@ -154,7 +154,7 @@ namespace Steps
                             return null;
                         }
                     }
-                    else if (type == ConditionStep.type.stVar)
+                    else if (type == ConditionStep.type.SetVar_Condition)
                     {
                         // Only a non-null value is required here; an empty string passes and is
                         // skipped when the variable is parsed below.
@@ -190,8 +190,8 @@ namespace Steps
                     }
                     //预想步骤的判断条件
                     ConditionStep condition = null;
-                    if (type == ConditionStep.type.stExpressionCacul
-                        || type == ConditionStep.type.stVar 
+                    if (type == ConditionStep.type.Expression
+                        || type == ConditionStep.type.SetVar_Condition 
                         || type == ConditionStep.type.stIf)
                     {
                         // For these three types the condition object comes already built from the
@@ -207,8 +207,8 @@ namespace Steps
                         // stIf and stVar rows that is only required when the scope is Step; Global
                         // rows may leave them empty.
                         if ((string.IsNullOrWhiteSpace(condition.Expression) || string.IsNullOrWhiteSpace(condition.ExpressionName))
-                            && (type == ConditionStep.type.stExpressionCacul
-                            || (type == ConditionStep.type.stIf || type == ConditionStep.type.stVar) && condition.GlobleType == ConditionStep.SetType.Step))
+                            && (type == ConditionStep.type.Expression
+                            || (type == ConditionStep.type.stIf || type == ConditionStep.type.SetVar_Condition) && condition.GlobleType == ConditionStep.SetType.Step))
                         {
                             MessageBox.Show(string.Format(Resource1.ExpressionEmpty, (row.Index + 1)));
                             return null;
@@ -304,27 +304,27 @@ namespace Steps
 
                     if (row.Cells[colIfCompareValue.Name].Value != null)
                     {
-                        if (condition.ConditionType == ConditionStep.type.stWaterSignalJudge)
+                        if (condition.ConditionType == ConditionStep.type.WaterCooler_Condition)
                         {
                             condition.WaterParamm = row.Cells[colIfCompareValue.Index].Value as WaterParam;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stEnvironmentJudge)
+                        else if (condition.ConditionType == ConditionStep.type.Environment_Condition)
                         {
                             condition.Environment = row.Cells[colIfCompareValue.Index].Value as EnvironmentParam;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stBmsSend)
+                        else if (condition.ConditionType == ConditionStep.type.BmsSendSignal)
                         {
                             condition.BmsSendSignal = row.Cells[colIfCompareValue.Index].Value as BmsTriggerSendSignal;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stVoltRate)
+                        else if (condition.ConditionType == ConditionStep.type.VoltRate_Condition)
                         {
                             condition.VoltRate = row.Cells[colIfCompareValue.Index].Value as RateParam;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stTempRate)
+                        else if (condition.ConditionType == ConditionStep.type.TempRate_Condition)
                         {
                             condition.TempRate = row.Cells[colIfCompareValue.Index].Value as RateParam;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stAdapterJudge)
+                        else if (condition.ConditionType == ConditionStep.type.Adapter)
                         {
                             condition.AdapterCnd = row.Cells[colIfCompareValue.Index].Value as AdapterCondition;
                             double dValue;
@@ -333,7 +333,7 @@ namespace Steps
                             double.TryParse(condition.AdapterCnd.CompareValue, out dValue);
                             condition.Value = dValue;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stConvertFun)
+                        else if (condition.ConditionType == ConditionStep.type.ConvertFun)
                         {
                             condition.ConvertFunCnd = row.Cells[colIfCompareValue.Index].Value as ConvertFunCondition;
                             double dValue;
@@ -341,7 +341,7 @@ namespace Steps
                             double.TryParse(condition.ConvertFunCnd.CompareValue, out dValue);
                             condition.Value = dValue;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stAdapterParamSet)
+                        else if (condition.ConditionType == ConditionStep.type.AdapterParamSet)
                         {
                             condition.AdapterParamSetCnd = row.Cells[colIfCompareValue.Index].Value as AdapterParamSetCondition;
                             // Without a goto, the jump is reset to zero and the comparison forced
@@ -350,15 +350,15 @@ namespace Steps
                             if (!condition.AdapterParamSetCnd.HaveGoto) condition.JumpLine = (ConditionStep.jumpType)0;
                             condition.CompareType = CompareBase.compareType.Equal;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stPressRate)
+                        else if (condition.ConditionType == ConditionStep.type.PressRate)
                         {
                             condition.PressRate = row.Cells[colIfCompareValue.Index].Value as RateParam;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stPlc)
+                        else if (condition.ConditionType == ConditionStep.type.PlcData)
                         {
                             condition.PlcCnd = row.Cells[colIfCompareValue.Index].Value as PlcStatusCond;
                         }
-                        else if (condition.ConditionType == ConditionStep.type.stVar)
+                        else if (condition.ConditionType == ConditionStep.type.SetVar_Condition)
                         {
                             // The stored text is read as one type letter followed by a number, so
                             // "V12" gives VarType 'V' and VarNumber 12. Convert.ToUInt16 throws if
@@ -376,7 +376,7 @@ namespace Steps
                         {
                             double dVal = 0;
                             double.TryParse(row.Cells[colIfCompareValue.Name].Value.ToString(), out dVal);
-                            if (condition.ConditionType == ConditionStep.type.stCurrent)
+                            if (condition.ConditionType == ConditionStep.type.Current)
                             {
                                 // Current values are multiplied by 1000 before unit conversion, so
                                 // an entry of 2.5 is passed to ToBaseValue as 2500.
@@ -390,7 +390,7 @@ namespace Steps
                     }
 
                     //function
-                    if ((condition.ConditionType == ConditionStep.type.stIf || condition.ConditionType == ConditionStep.type.stVar || condition.ConditionType == ConditionStep.type.stExpressionCacul)
+                    if ((condition.ConditionType == ConditionStep.type.stIf || condition.ConditionType == ConditionStep.type.SetVar_Condition || condition.ConditionType == ConditionStep.type.Expression)
                         && row.Cells[colIfFunc.Name].Value != null && !string.IsNullOrWhiteSpace(row.Cells[colIfFunc.Name].Value.ToString()))
                     {
                         condition.FuncParam = row.Cells[colIfFunc.Name].Value as IfFuncationParam;
@@ -446,9 +446,9 @@ namespace Steps
                     }
                 }
                 //判断步骤验证
-                if (condition.ConditionType == ConditionStep.type.stExpressionCacul
+                if (condition.ConditionType == ConditionStep.type.Expression
                     || (condition.ConditionType == ConditionStep.type.stIf
-                    || condition.ConditionType == ConditionStep.type.stVar)
+                    || condition.ConditionType == ConditionStep.type.SetVar_Condition)
                     && condition.GlobleType == ConditionStep.SetType.Step)
                 {
                     // Expression names must be unique among Step-scope rows of this step; the
@@ -462,7 +462,7 @@ namespace Steps
                 }
 
                 if (condition.ConditionType == ConditionStep.type.stIf
-                    || condition.ConditionType == ConditionStep.type.stVar)
+                    || condition.ConditionType == ConditionStep.type.SetVar_Condition)
                 {
                     // Global-scope rows must not repeat a user ID; Step-scope rows are not checked
                     // against this list.

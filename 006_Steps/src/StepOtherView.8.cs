@@ -203,7 +203,7 @@ namespace Steps
                             row.Cells[colIfCompareValue.Index].Value = wnd.WaterParamm;
                         }
                     }
-                    else if (type == ConditionStep.type.Environment && e.ColumnIndex > colIfValueType.Index)
+                    else if (type == ConditionStep.type.Environment_Condition && e.ColumnIndex > colIfValueType.Index)
                     {
                         EnvironmentWnd wnd = new EnvironmentWnd();
                         wnd.SysConfig = _sysConfig;
@@ -438,7 +438,7 @@ namespace Steps
                 // SMBus goto signals.
                 if (ListDbcIfStr.Count > 0)
                 {
-                    colDBCSignal.Items.Add(ConditionStep.Text(ConditionStep.type.Environment));
+                    colDBCSignal.Items.Add(ConditionStep.Text(ConditionStep.type.Environment_Condition));
                 }
                 foreach (string str in ListDbcIfStr)
                 {
@@ -489,7 +489,7 @@ namespace Steps
                     row.Cells[colDBCGoto.Name].ReadOnly = true;
                     row.Cells[colDBCComment.Name].ReadOnly = true;
                 }
-                else if (step.ConditionType == ConditionStep.type.Environment)
+                else if (step.ConditionType == ConditionStep.type.Environment_Condition)
                 {
                     row.Cells[colDBCSignal.Name].Value = ConditionStep.Text(step.ConditionType);
                     row.Cells[colDBCCompareValue.Name].Value = step.Environment;
@@ -649,7 +649,7 @@ namespace Steps
                             item.BmsSendSignal = bmsSendSig;
                             list.Add(item);
                         }
-                        else if (type == ConditionStep.type.Environment)
+                        else if (type == ConditionStep.type.Environment_Condition)
                         {
                             EnvironmentParam enviro = row.Cells[colDBCCompareValue.Index].Value as EnvironmentParam;
                             if (enviro == null)
@@ -658,7 +658,7 @@ namespace Steps
                                 return null;
                             }
                             DBCcndStep item = new DBCcndStep();
-                            item.ConditionType = ConditionStep.type.Environment;
+                            item.ConditionType = ConditionStep.type.Environment_Condition;
                             item.Environment = enviro;
                             list.Add(item);
                         }
@@ -761,7 +761,7 @@ namespace Steps
             }
             // BMS-trigger and environment rows hold objects rather than typed text, so they skip
             // the number and jump checks.
-            if (type == ConditionStep.type.BmsTriggerSendSignal || type == ConditionStep.type.Environment)
+            if (type == ConditionStep.type.BmsTriggerSendSignal || type == ConditionStep.type.Environment_Condition)
             {
                 return;
             }
@@ -814,7 +814,7 @@ namespace Steps
                     colDBCCompareValue.HeaderText = Resource.param;
                     colDBCCompareValue.ToolTipText = "";
                 }
-                else if (type == ConditionStep.type.Environment)
+                else if (type == ConditionStep.type.Environment_Condition)
                 {
                     colDBCCompareValue.HeaderText = Resource.param;
                     colDBCCompareValue.ToolTipText = "";

@@ -25,7 +25,7 @@ namespace Steps
                     // Same rule as the SMBus grid: BmsTriggerSendSignal and Environment rows get
                     // their value from the double-click dialog, so operator, value and goto are
                     // cleared and locked.
-                    if (cntype == ConditionStep.type.BmsTriggerSendSignal || cntype == ConditionStep.type.Environment)
+                    if (cntype == ConditionStep.type.BmsTriggerSendSignal || cntype == ConditionStep.type.Environment_Condition)
                     {
                         dgvRow.Cells[colDBCComment.Name].Value = string.Empty;
                         dgvRow.Cells[colDBCOperator.Name].Value = string.Empty;
@@ -140,7 +140,7 @@ namespace Steps
                         row.Cells[colDBCCompareValue.Index].Value = bmsSendSignalWnd.BmsSendSignal;
                     }
                 }
-                else if (type == ConditionStep.type.Environment && (e.ColumnIndex > colDBCSignal.Index))
+                else if (type == ConditionStep.type.Environment_Condition && (e.ColumnIndex > colDBCSignal.Index))
                 {
                     EnvironmentWnd newWnd = new EnvironmentWnd();
                     newWnd.EditType = BmsTriggerSendSignal.SrcType.DBC;
@@ -221,7 +221,7 @@ namespace Steps
                     colSmbusCompareValue.HeaderText = Resource.param;
                     colSmbusCompareValue.ToolTipText = "";
                 }
-                else if (type == ConditionStep.type.Environment)
+                else if (type == ConditionStep.type.Environment_Condition)
                 {
                     colSmbusCompareValue.HeaderText = Resource.param;
                     colSmbusCompareValue.ToolTipText = "";
@@ -270,7 +270,7 @@ namespace Steps
             }
 
             // Object rows have no typed value or goto to check.
-            if (type == ConditionStep.type.BmsTriggerSendSignal || type == ConditionStep.type.Environment)
+            if (type == ConditionStep.type.BmsTriggerSendSignal || type == ConditionStep.type.Environment_Condition)
                 return;
 
             if (e.ColumnIndex == colSmbusCompareValue.Index)
@@ -344,7 +344,7 @@ namespace Steps
                     // BmsTriggerSendSignal and Environment rows keep a settings object in the
                     // compare-value cell, and it is set only through the double-click dialog. The
                     // text cells are cleared and locked so that typed text can't take its place.
-                    if (type == ConditionStep.type.BmsTriggerSendSignal || type == ConditionStep.type.Environment)
+                    if (type == ConditionStep.type.BmsTriggerSendSignal || type == ConditionStep.type.Environment_Condition)
                     {
                         dgvRow.Cells[colComment.Name].Value = string.Empty;
                         dgvRow.Cells[colSmbusOperator.Name].Value = string.Empty;
@@ -447,7 +447,7 @@ namespace Steps
                         row.Cells[colSmbusCompareValue.Index].Value = bmsSendSignalWnd.BmsSendSignal;
                     }
                 }
-                else if (type == ConditionStep.type.Environment && (e.ColumnIndex > colName.Index))
+                else if (type == ConditionStep.type.Environment_Condition && (e.ColumnIndex > colName.Index))
                 {
                     EnvironmentWnd newWnd = new EnvironmentWnd();
                     newWnd.EditType = BmsTriggerSendSignal.SrcType.SMBUS;
@@ -485,7 +485,7 @@ namespace Steps
                 // listed before the signals.
                 if (ListSmbusIfStr.Count > 0)
                 {
-                    colName.Items.Add(ConditionStep.Text(ConditionStep.type.Environment));
+                    colName.Items.Add(ConditionStep.Text(ConditionStep.type.Environment_Condition));
                 }
                 foreach (var str in ListSmbusIfStr)
                 {
@@ -545,7 +545,7 @@ namespace Steps
                         row.Cells[colSmbusGoto.Name].ReadOnly = true;
                         row.Cells[colComment.Name].ReadOnly = true;
                     }
-                    else if (smbus.ConditionType == ConditionStep.type.Environment)
+                    else if (smbus.ConditionType == ConditionStep.type.Environment_Condition)
                     {
                         row.Cells[colName.Name].Value = ConditionStep.Text(smbus.ConditionType);
                         row.Cells[colSmbusCompareValue.Name].Value = smbus.Environment;
@@ -658,7 +658,7 @@ namespace Steps
                             listItem.BmsSendSignal = bmsSendSignal;
                             listSmbusCnd.Add(listItem);
                         }
-                        else if (conditionStep == ConditionStep.type.Environment)
+                        else if (conditionStep == ConditionStep.type.Environment_Condition)
                         {
                             EnvironmentParam env = row.Cells[colSmbusCompareValue.Index].Value as EnvironmentParam;
                             if (env == null)
@@ -667,7 +667,7 @@ namespace Steps
                                 return false;
                             }
                             SmbusCnd listItem = new SmbusCnd();
-                            listItem.ConditionType = ConditionStep.type.Environment;
+                            listItem.ConditionType = ConditionStep.type.Environment_Condition;
                             listItem.Environment = env;
                             listSmbusCnd.Add(listItem);
                         }

@@ -16,7 +16,7 @@ namespace Steps
         /// <summary>
         /// Defaults to Standby, which AllowAtlPrt accepts.
         /// </summary>
-        private StepType.type _stepType = Common.StepType.type.Standby;
+        private StepType.type _stepType = Common.StepType.type.Rest;
         private List<float> _listStepRange = new List<float>();
         private SysConfigParam _sysConfig = new SysConfigParam();
         private bool _isBuildTest;
@@ -433,11 +433,11 @@ namespace Steps
         {
             switch (stepType)
             {
-                case Common.StepType.type.CC_DChg:
-                case Common.StepType.type.CC_Chg:   
-                case Common.StepType.type.CCCV_Chg:
-                case Common.StepType.type.CV_Chg:
-                case Common.StepType.type.Standby:
+                case Common.StepType.type.CCDChg:
+                case Common.StepType.type.CCChg:   
+                case Common.StepType.type.CCCVChg:
+                case Common.StepType.type.CVChg:
+                case Common.StepType.type.Rest:
                 case Common.StepType.type.DCR:
                     return true;
                 default:

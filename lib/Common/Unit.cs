@@ -40,6 +40,13 @@ namespace Common
             CapRate,
             MAXListNumber,
             Refint,
+            /// <summary>
+            /// 密度、百分比、振动幅值与频率
+            /// </summary>
+            Density,
+            Percent,
+            VibAmpl,
+            VibFreq,
         }
 
         public enum UnitIndex
