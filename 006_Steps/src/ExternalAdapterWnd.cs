@@ -247,13 +247,25 @@ namespace Steps
             return null;
         }
 
+        /// <summary>
+        /// 表中一格对应的项及列的字段名; 行不在列表中时为 null
+        /// </summary>
+        private object GetGridItem(object grid, int rowIndex, int colIndex, out string prop)
+        {
+            prop = null;
+            System.Collections.IList list = GetGridList(grid);
+            if (list == null || rowIndex < 0 || rowIndex >= list.Count || colIndex < 0)
+                return null;
+            prop = ((DataGridView)grid).Columns[colIndex].DataPropertyName;
+            return list[rowIndex];
+        }
+
         private void dataGridView_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            System.Collections.IList list = GetGridList(sender);
-            if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count)
+            string prop;
+            object item = GetGridItem(sender, e.RowIndex, e.ColumnIndex, out prop);
+            if (item == null)
                 return;
-            string prop = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
-            object item = list[e.RowIndex];
             if (prop == "Index")
             {
                 e.Value = e.RowIndex + 1;
@@ -275,12 +287,9 @@ namespace Steps
 
         private void dataGridView_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
-            System.Collections.IList list = GetGridList(sender);
-            if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count)
-                return;
-            string prop = ((DataGridView)sender).Columns[e.ColumnIndex].DataPropertyName;
-            object item = list[e.RowIndex];
-            System.Reflection.FieldInfo field = string.IsNullOrEmpty(prop) ? null : item.GetType().GetField(prop);
+            string prop;
+            object item = GetGridItem(sender, e.RowIndex, e.ColumnIndex, out prop);
+            System.Reflection.FieldInfo field = item == null || string.IsNullOrEmpty(prop) ? null : item.GetType().GetField(prop);
             if (field != null && field.FieldType == typeof(string))
             {
                 field.SetValue(item, e.Value == null ? string.Empty : e.Value.ToString());
@@ -293,12 +302,10 @@ namespace Steps
         /// </summary>
         private void dataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            System.Collections.IList list = GetGridList(sender);
-            if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count || e.ColumnIndex < 0)
+            string prop;
+            object item = GetGridItem(sender, e.RowIndex, e.ColumnIndex, out prop);
+            if (item == null)
                 return;
-            DataGridView grid = (DataGridView)sender;
-            string prop = grid.Columns[e.ColumnIndex].DataPropertyName;
-            object item = list[e.RowIndex];
             if (prop == "Format")
             {
                 System.Reflection.FieldInfo field = item.GetType().GetField(prop);
@@ -324,7 +331,7 @@ namespace Steps
                     ValueChanged();
                 }
             }
-            grid.InvalidateRow(e.RowIndex);
+            ((DataGridView)sender).InvalidateRow(e.RowIndex);
         }
 
         private void dataGridViewFunRead_CurrentCellChanged(object sender, EventArgs e)

@@ -73,19 +73,13 @@ namespace FormHost
         /// </summary>
         static Form ExternalAdapterHost(string svrIP)
         {
-            MySqlHelper.DbName = "bts63";
-            MySqlHelper.UserName = "BtsClient";
-            MySqlHelper.Pwd = "<DB_PASSWORD>";
-            Network.Client client = new Network.Client(svrIP, null, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.Chinese);
-            for (int i = 0; i < 50 && client.LookForAllDev().Count == 0; i++)
-                Thread.Sleep(100);
-            return new Steps.ExternalAdapterWnd(client);
+            return new Steps.ExternalAdapterWnd(ConnectClient(svrIP));
         }
 
         /// <summary>
-        /// 总线序号映射窗口: 数据库登录如主程序(App.InitMySql), 连上服务器, 取它的第一台设备
+        /// 数据库登录如主程序(App.InitMySql), 连上服务器并等它报来设备
         /// </summary>
-        static Form BusIndexMapHost(string svrIP)
+        static Network.Client ConnectClient(string svrIP)
         {
             MySqlHelper.DbName = "bts63";
             MySqlHelper.UserName = "BtsClient";
@@ -93,6 +87,15 @@ namespace FormHost
             Network.Client client = new Network.Client(svrIP, null, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.Chinese);
             for (int i = 0; i < 50 && client.LookForAllDev().Count == 0; i++)
                 Thread.Sleep(100);
+            return client;
+        }
+
+        /// <summary>
+        /// 总线序号映射窗口: 数据库登录如主程序(App.InitMySql), 连上服务器, 取它的第一台设备
+        /// </summary>
+        static Form BusIndexMapHost(string svrIP)
+        {
+            Network.Client client = ConnectClient(svrIP);
             Device dev = client.LookForAllDev().FirstOrDefault();
             if (dev == null)
             {
