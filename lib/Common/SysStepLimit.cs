@@ -725,23 +725,23 @@ namespace Common
         };
 
         /// <summary>
-        /// 工步列表默认显示的列, 前三列(状态 电流 电压)固定
+        /// 工步列表默认显示的列, 前三列(工步类型 电流 电压)固定
         /// </summary>
         public static readonly type[] DefaultShowLimitType = {
-            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.Power, type.CapacityCutoffValue, type.RecordTimeValue,
+            type.StepType, type.Curr, type.Volt, type.Tim, type.Power, type.CapacityCutoffValue, type.RecordTimeValue,
             type.VoltH, type.VoltL, type.CurH, type.CurL, type.TempH, type.TempL
         };
 
         public static readonly type[] DefaultShowLimitTypeMiniCell352 = {
-            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.RecordTimeValue, type.VoltH, type.VoltL
+            type.StepType, type.Curr, type.Volt, type.Tim, type.RecordTimeValue, type.VoltH, type.VoltL
         };
 
         public static readonly type[] DefaultShowLimitTypeN2 = {
-            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.CapacityCutoffValue, type.RecordTimeValue, type.VoltH, type.VoltL, type.CurH, type.CurL
+            type.StepType, type.Curr, type.Volt, type.Tim, type.CapacityCutoffValue, type.RecordTimeValue, type.VoltH, type.VoltL, type.CurH, type.CurL
         };
 
         public static readonly type[] DefaultShowLimitTypeWX = {
-            type.Tim, type.Cur, type.Vol, type.CurrValue, type.Volt, type.Power, type.RecordTimeValue, type.VoltH, type.VoltL, type.TempH
+            type.StepType, type.Curr, type.Volt, type.Tim, type.Power, type.RecordTimeValue, type.VoltH, type.VoltL, type.TempH
         };
 
         /// <summary>

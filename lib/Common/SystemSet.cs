@@ -380,6 +380,7 @@ namespace Common
             StartModee81 = StartMode81.Normal;
             StepDisplayMode = StepDisplayType.SortByID;
             ListStepType = new List<StepType.type>(StepType.DefaulStepTypeColleges);
+            ListSysStepLimit = new List<SysStepLimit.type>(SysStepLimit.DefaultShowLimitType);
             ListDisplayRightMenu = new List<SysConfigParam.RightMenuType>(SysConfigParam.DefaultCollegeRigthMenuType);
             DicRightMenuShortKey = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
             ReportType = SystemDA.ExportType.CommonReport;
