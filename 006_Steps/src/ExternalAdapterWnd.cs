@@ -126,12 +126,14 @@ namespace Steps
         }
 
         /// <summary>
-        /// 容器内的控件(含子容器)可用与否
+        /// 容器内的控件(含子容器)可用与否; 分组框标题行上的勾选框是整组的开关, 不变
         /// </summary>
         public static void SetControlEnable(Control parent, bool bEnable)
         {
             foreach (Control c in parent.Controls)
             {
+                if (parent is GroupBox && c is CheckBox && c.Top == 0)
+                    continue;
                 if (c.HasChildren)
                     SetControlEnable(c, bEnable);
                 else
