@@ -195,6 +195,8 @@ namespace Steps
             this.colHide = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.dataGridViewTabHide = new System.Windows.Forms.DataGridView();
             this.tabPageHide = new System.Windows.Forms.TabPage();
+            this.flowLayoutPanelStartMode = new System.Windows.Forms.FlowLayoutPanel();
+            this.tabPageStartMode = new System.Windows.Forms.TabPage();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
@@ -1467,6 +1469,19 @@ namespace Steps
             this.tabPageHide.UseVisualStyleBackColor = true;
             this.tabPageHide.Click += new System.EventHandler(this.panelStay_Click);
             // 
+            // flowLayoutPanelStartMode
+            // 
+            this.flowLayoutPanelStartMode.Name = "flowLayoutPanelStartMode";
+            this.flowLayoutPanelStartMode.AutoScroll = true;
+            this.flowLayoutPanelStartMode.Dock = System.Windows.Forms.DockStyle.Fill;
+            // 
+            // tabPageStartMode
+            // 
+            this.tabPageStartMode.Name = "tabPageStartMode";
+            this.tabPageStartMode.Text = "启动模式";
+            this.tabPageStartMode.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageStartMode.UseVisualStyleBackColor = true;
+            // 
             // tabControl1
             // 
             this.tabControl1.Name = "tabControl1";
@@ -1694,6 +1709,8 @@ namespace Steps
             this.tabControl1.Controls.Add(this.tabPageStepCheck);
             this.tabControl1.Controls.Add(this.tabPageMustSet);
             this.tabControl1.Controls.Add(this.tabPageHide);
+            this.tabPageStartMode.Controls.Add(this.flowLayoutPanelStartMode);
+            this.tabControl1.Controls.Add(this.tabPageStartMode);
             this.flowLayoutPanelBottom.Controls.Add(this.btnCancel);
             this.flowLayoutPanelBottom.Controls.Add(this.btnOK);
             this.flowLayoutPanelBottom.Controls.Add(this.btnExport);
@@ -1901,6 +1918,8 @@ namespace Steps
         private System.Windows.Forms.DataGridViewComboBoxColumn colHide;
         private System.Windows.Forms.DataGridView dataGridViewTabHide;
         private System.Windows.Forms.TabPage tabPageHide;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelStartMode;
+        private System.Windows.Forms.TabPage tabPageStartMode;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOK;

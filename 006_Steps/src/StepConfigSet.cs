@@ -31,8 +31,25 @@ namespace Steps {
 
 		private void StepConfigSet_Load(object sender, EventArgs e) {
 			_isLoading = true;
+			InitStartMode();
 			InitSysSet(_sysConfig);
 			_isLoading = false;
+		}
+
+		/// <summary>
+		/// 每个启动模式一个选项, 选中时按该模式的默认列与工步类型刷新显示; 当前的启动模式为选中
+		/// </summary>
+		private void InitStartMode() {
+			flowLayoutPanelStartMode.Controls.Clear();
+			foreach (SystemSet.StartMode mode in Enum.GetValues(typeof(SystemSet.StartMode))) {
+				CheckBoxStartMode cb = new CheckBoxStartMode();
+				cb.T = mode;
+				cb.Text = mode.ToString();
+				cb.AutoSize = true;
+				cb.Checked = mode == _sysConfig.sysSet.StartModee;
+				cb.CheckedChanged += radioButtonNormal_CheckedChanged;
+				flowLayoutPanelStartMode.Controls.Add(cb);
+			}
 		}
 
 		/// <summary>
