@@ -1,125 +1,167 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
 namespace Common
 {
     /// <summary>
-    /// ini 文件读写：Documents 为当前用户文档下的 BTS 目录，Local 为程序目录
+    /// ini文件读写: 本地(程序目录), 文档目录, 当前用户文档目录
     /// </summary>
     public class IniFile
     {
         private static readonly object _lock = new object();
 
-        private static string DocumentsPath(string file)
+        public static string LocalPath(string fileName)
         {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "BTS", file);
+            return Path.Combine(BTS.ExePath(), fileName);
         }
 
-        private static string LocalPath(string file)
+        public static string CurrUserDocumentsPath(string fileName)
         {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
-        }
-
-        public static string ReadDocuments(string file, string section, string key, string def, int nSize = 1024)
-        {
-            return Read(DocumentsPath(file), section, key, def, nSize);
-        }
-
-        public static void WriteDocuments(string file, string section, string key, string value)
-        {
-            Write(DocumentsPath(file), section, key, value);
-        }
-
-        public static string ReadLocal(string file, string section, string key, string def, int nSize = 1024)
-        {
-            return Read(LocalPath(file), section, key, def, nSize);
-        }
-
-        public static void WriteLocal(string file, string section, string key, string value)
-        {
-            Write(LocalPath(file), section, key, value);
+            string dir = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            if (string.IsNullOrEmpty(dir))
+                dir = BTS.CurrUserConfigDir();
+            return Path.Combine(dir, fileName);
         }
 
         /// <summary>
-        /// 读一个键；没有时为 def。值两端的一对引号去掉，长度不超过 nSize-1
+        /// 当前用户文档下 BTS 目录中的文件
+        /// </summary>
+        public static string DocumentsPath(string fileName)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "BTS", fileName);
+        }
+
+        public static string ReadDocuments(string fileName, string section, string key, string def = "", int nSize = 1024)
+        {
+            return Read(DocumentsPath(fileName), section, key, def, nSize);
+        }
+
+        public static void WriteDocuments(string fileName, string section, string key, string value)
+        {
+            Write(DocumentsPath(fileName), section, key, value);
+        }
+
+        public static string ReadLocal(string fileName, string section, string key, string def, int nSize = 1024)
+        {
+            return Read(LocalPath(fileName), section, key, def, nSize);
+        }
+
+        public static int ReadLocalInt(string fileName, string section, string key, string def)
+        {
+            return ToInt(ReadLocal(fileName, section, key, def), def);
+        }
+
+        public static void WriteLocal(string fileName, string section, string key, string value)
+        {
+            Write(LocalPath(fileName), section, key, value);
+        }
+
+        public static string ReadCurrUserDocuments(string fileName, string section, string key, string def, int nSize = 1024)
+        {
+            return Read(CurrUserDocumentsPath(fileName), section, key, def, nSize);
+        }
+
+        public static int ReadCurrUserDocumentsInt(string fileName, string section, string key, string def)
+        {
+            return ToInt(ReadCurrUserDocuments(fileName, section, key, def), def);
+        }
+
+        public static void WriteCurrUserDocuments(string fileName, string section, string key, string value)
+        {
+            Write(CurrUserDocumentsPath(fileName), section, key, value);
+        }
+
+        private static int ToInt(string value, string def)
+        {
+            int result;
+            if (int.TryParse(value, out result))
+                return result;
+            int.TryParse(def, out result);
+            return result;
+        }
+
+        /// <summary>
+        /// 读取键值, 文件/节/键不存在时返回def; 值最长nSize-1个字符
         /// </summary>
         public static string Read(string path, string section, string key, string def, int nSize = 1024)
         {
-            string value = def;
             lock (_lock)
             {
-                List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
-                int index = FindKey(lines, section, key);
-                if (index >= 0)
+                string value = def;
+                if (File.Exists(path))
                 {
-                    string line = lines[index];
-                    value = line.Substring(line.IndexOf('=') + 1).Trim();
-                    if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
+                    string curr = null;
+                    foreach (string raw in File.ReadAllLines(path, Encoding.UTF8))
                     {
-                        value = value.Substring(1, value.Length - 2);
+                        string line = raw.Trim();
+                        if (line.StartsWith("[") && line.EndsWith("]"))
+                        {
+                            curr = line.Substring(1, line.Length - 2).Trim();
+                            continue;
+                        }
+                        int eq = line.IndexOf('=');
+                        if (eq > 0 && string.Equals(curr, section, StringComparison.OrdinalIgnoreCase)
+                            && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                        {
+                            value = line.Substring(eq + 1).Trim();
+                            // 和系统的ini读取一样, 去掉值两边成对的引号
+                            if (value.Length >= 2 && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
+                                value = value.Substring(1, value.Length - 2);
+                            break;
+                        }
                     }
                 }
+                if (value != null && nSize > 0 && value.Length > nSize - 1)
+                    value = value.Substring(0, nSize - 1);
+                return value;
             }
-            if (value != null && nSize > 0 && value.Length > nSize - 1)
-            {
-                value = value.Substring(0, nSize - 1);
-            }
-            return value;
         }
 
+        /// <summary>
+        /// 写入键值, 没有文件/节时新建
+        /// </summary>
         public static void Write(string path, string section, string key, string value)
         {
             lock (_lock)
             {
-                List<string> lines = File.Exists(path) ? new List<string>(File.ReadAllLines(path, Encoding.UTF8)) : new List<string>();
-                string entry = key + "=" + value;
-                int index = FindKey(lines, section, key);
-                if (index >= 0)
+                var lines = File.Exists(path) ? new System.Collections.Generic.List<string>(File.ReadAllLines(path, Encoding.UTF8))
+                    : new System.Collections.Generic.List<string>();
+                string curr = null;
+                int sectionEnd = -1;
+                for (int i = 0; i < lines.Count; i++)
                 {
-                    lines[index] = entry;
-                }
-                else
-                {
-                    int sec = lines.FindIndex(p => p.Trim() == "[" + section + "]");
-                    if (sec < 0)
+                    string line = lines[i].Trim();
+                    if (line.StartsWith("[") && line.EndsWith("]"))
                     {
-                        lines.Add("[" + section + "]");
-                        lines.Add(entry);
+                        curr = line.Substring(1, line.Length - 2).Trim();
+                        if (string.Equals(curr, section, StringComparison.OrdinalIgnoreCase))
+                            sectionEnd = i + 1;
+                        continue;
                     }
-                    else
+                    if (!string.Equals(curr, section, StringComparison.OrdinalIgnoreCase))
+                        continue;
+                    int eq = line.IndexOf('=');
+                    if (eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
                     {
-                        int end = sec + 1;
-                        while (end < lines.Count && !lines[end].TrimStart().StartsWith("["))
-                        {
-                            end++;
-                        }
-                        lines.Insert(end, entry);
+                        lines[i] = key + "=" + value;
+                        File.WriteAllLines(path, lines, Encoding.UTF8);
+                        return;
                     }
+                    if (line.Length > 0)
+                        sectionEnd = i + 1;
                 }
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
-                File.WriteAllLines(path, lines.ToArray(), Encoding.UTF8);
-            }
-        }
-
-        private static int FindKey(List<string> lines, string section, string key)
-        {
-            bool inSection = false;
-            for (int i = 0; i < lines.Count; i++)
-            {
-                string line = lines[i].Trim();
-                if (line.StartsWith("[") && line.EndsWith("]"))
+                if (sectionEnd < 0)
                 {
-                    inSection = string.Equals(line.Substring(1, line.Length - 2), section, StringComparison.OrdinalIgnoreCase);
+                    lines.Add("[" + section + "]");
+                    sectionEnd = lines.Count;
                 }
-                else if (inSection && line.Contains("=")
-                    && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                {
-                    return i;
-                }
+                lines.Insert(sectionEnd, key + "=" + value);
+                string dir = Path.GetDirectoryName(path);
+                if (!string.IsNullOrEmpty(dir))
+                    Directory.CreateDirectory(dir);
+                File.WriteAllLines(path, lines, Encoding.UTF8);
             }
-            return -1;
         }
     }
 }
