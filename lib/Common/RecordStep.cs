@@ -12,6 +12,9 @@ namespace Common
             CV,
             CP,
             Resistor,
+            Time,
+            Volt,
+            Curr,
         }
 
         public type RecordType = type.CV;
@@ -33,7 +36,7 @@ namespace Common
         }
 
         /// <summary>
-        /// 上下限的物理量：CV 为电压，CP 为功率，Resistor 为电阻
+        /// 上下限的物理量：CV、Volt 为电压，CP 为功率，Resistor 为电阻，Time 为时间，Curr 为电流
         /// </summary>
         public static Unit.type UnitType(type t)
         {
@@ -41,6 +44,8 @@ namespace Common
             {
                 case type.CP: return Unit.type.Pow;
                 case type.Resistor: return Unit.type.IR;
+                case type.Time: return Unit.type.Time;
+                case type.Curr: return Unit.type.Curr;
                 default: return Unit.type.Volt;
             }
         }

@@ -218,6 +218,19 @@ namespace Common
             return v / Unit.GetScale(u);
         }
 
+        public static double ToDisplayValue(double value, Unit.UnitIndex u)
+        {
+            return value / Unit.GetScale(u);
+        }
+
+        /// <summary>
+        /// 基本单位的值换成指定单位的显示文字; decimals 不大于 0 时不限小数位, bTrimZero 去掉末尾的 0
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        {
+            return Format(ToDisplayValue(value, u), bTrimZero, decimals <= 0 ? -1 : decimals);
+        }
+
         /// <summary>
         /// 指定单位的值换成基本单位的值
         /// </summary>

@@ -1,4 +1,3 @@
-using WpfStep.Resources;
 
 namespace WpfStep.EventHandlers
 {

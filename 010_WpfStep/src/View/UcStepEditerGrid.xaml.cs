@@ -1,16 +1,11 @@
 using Common;
-using Common.Data;
 using Common.Resource;
-using Common.Service;
-using Common.Utility;
-using RuntimeConfig.Common.Step.Parse;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using WpfCommon.Converter;
 using WpfCommon.Models.Step;
 using WpfStep.ViewModel;
 

@@ -10,7 +10,6 @@ using WpfCommon;
 using WpfCommon.Models.Step9;
 using WpfStep.ViewModel;
 using WpfControl.Controls;
-using WpfCommon.Common;
 using Common;
 
 namespace WpfStep.View

@@ -1,4 +1,3 @@
-using ChartEx;
 using PropertyChanged;
 using System;
 using System.Collections.Generic;
@@ -11,11 +10,8 @@ using WpfControl.Utils;
 using Steps;
 using System.Windows.Controls;
 using Common;
-using Common.MIPI;
 using Common.Resource;
-using static Steps.ViewGlobalPrt;
 using static Common.VarItem;
-using static Steps.VarWnd;
 
 namespace WpfStep.View
 {

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Common;
 using Infrastructure.Core;
-using Log;
 using Newtonsoft.Json;
 using System.IO;
 using WpfControl.Controls;

@@ -1,13 +1,11 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
-using WpfControl.Language;
 using WpfControl.Utils;
 using WpfControl.Controls;
 using WpfCommon;
 using Common.Resource;
 using Common;
-using static Common.BmsTriggerSendSignal;
 
 namespace WpfStep.View
 {

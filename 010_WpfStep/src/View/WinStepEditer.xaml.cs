@@ -1,6 +1,3 @@
-using JalraVel.Views;
-using BTSService;
-using BTSService.Services;
 using Common;
 using Common.Resource;
 using System;
@@ -18,7 +15,6 @@ using System.Windows.Media;
 using WpfCommon;
 using WpfCommon.Models.Step;
 using WpfCommon.Service;
-using WpfCommon.Utils;
 using WpfControl.Controls;
 using WpfControl.Utils;
 using WpfStep.ViewModel;

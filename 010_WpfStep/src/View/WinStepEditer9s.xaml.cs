@@ -12,10 +12,7 @@ using WpfStep.ViewModel;
 using WpfCommon.Models.Step;
 using Common;
 using System.Text.RegularExpressions;
-using JalraVel.Views;
-using JalraVel.ViewModels;
 using WpfCommon.Service;
-using BTSService.Services;
 
 namespace WpfStep.View
 {

@@ -74,9 +74,9 @@ namespace WpfStep.View
 
         private void WinSubRecord_Loaded(object sender, RoutedEventArgs e)
         {
-            ListTypes.Add(RecordSteps.Text(RecordSteps.recordType.Time));
-            ListTypes.Add(RecordSteps.Text(RecordSteps.recordType.Volt));
-            ListTypes.Add(RecordSteps.Text(RecordSteps.recordType.Curr));
+            ListTypes.Add(RecordSteps.Text(RecordSteps.type.Time));
+            ListTypes.Add(RecordSteps.Text(RecordSteps.type.Volt));
+            ListTypes.Add(RecordSteps.Text(RecordSteps.type.Curr));
             SelectedType = RecordSteps.Text(Record.RecordType);
             Lower = _sysConfig.SysUnit.ToDisplayValueStr(Record.Low, RecordSteps.UnitType(Record.RecordType), CurrRange, true);
             Upper = _sysConfig.SysUnit.ToDisplayValueStr(Record.Upper, RecordSteps.UnitType(Record.RecordType), CurrRange, true);
@@ -91,13 +91,13 @@ namespace WpfStep.View
             }
             if (Record.CurrRecord != null)
             {
-                RecordCurr = _sysConfig.SysUnit.ToDisplayValueStr(Record.CurrRecord.Value, Unit.type.Amp, CurrRange, true);
+                RecordCurr = _sysConfig.SysUnit.ToDisplayValueStr(Record.CurrRecord.Value, Unit.type.Curr, CurrRange, true);
             }
             UnitLower = _sysConfig.SysUnit.GetUnitStr(RecordSteps.UnitType(Record.RecordType));
             UnitUpper = _sysConfig.SysUnit.GetUnitStr(RecordSteps.UnitType(Record.RecordType));
             UnitRecordTime = _sysConfig.SysUnit.GetUnitStr(Unit.type.Second);
             UnitRecordVolt = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
-            UnitRecordCurr = _sysConfig.SysUnit.GetUnitStr(Unit.type.Amp);
+            UnitRecordCurr = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
             // DataContext is assigned only after every value is filled in, so the first binding
             // pass reads them. ListTypes is a plain List, so items added after this would not
             // reach the combo box.
@@ -150,7 +150,7 @@ namespace WpfStep.View
             if (!string.IsNullOrWhiteSpace(RecordCurr))
             {
                 _record.CurrRecord = new RecordStepItem();
-                _record.CurrRecord.Value = _sysConfig.SysUnit.ToBaseValue(RecordCurr, Unit.type.Amp);
+                _record.CurrRecord.Value = _sysConfig.SysUnit.ToBaseValue(RecordCurr, Unit.type.Curr);
             }
             if (!string.IsNullOrWhiteSpace(RecordVolt))
             {

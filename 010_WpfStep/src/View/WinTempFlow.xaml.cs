@@ -165,8 +165,8 @@ namespace WpfStep.View
                     tempFlow.Index = i + 1;
                     // Stored temperatures are in the base unit and are converted here to the unit
                     // currently shown.
-                    tempFlow.TempL = SystemUnit.ToDisplayValue(item.TempL, Unit.UnitIndex.Temperature).ToString();
-                    tempFlow.TempH = SystemUnit.ToDisplayValue(item.TempH, Unit.UnitIndex.Temperature).ToString();
+                    tempFlow.TempL = SystemUnit.ToDisplayValue(item.TempL, Unit.UnitIndex.DegC).ToString();
+                    tempFlow.TempH = SystemUnit.ToDisplayValue(item.TempH, Unit.UnitIndex.DegC).ToString();
                     tempFlow.TempFlowTypeStr = TempFlowItem.Text(item.T);
                     tempFlow.Value = item.Value.ToString();
                     tempFlow.AuxID = item.AuxID.ToString();
@@ -246,8 +246,8 @@ namespace WpfStep.View
                         }
                         // Temperatures are typed in the display unit and stored in the base unit,
                         // the reverse of the conversion done on load.
-                        flowItem.TempL = (float)SystemUnit.ToBaseValue(itemModel.TempL, Unit.UnitIndex.Temperature);
-                        flowItem.TempH = (float)SystemUnit.ToBaseValue(itemModel.TempH, Unit.UnitIndex.Temperature);
+                        flowItem.TempL = (float)SystemUnit.ToBaseValue(itemModel.TempL, Unit.UnitIndex.DegC);
+                        flowItem.TempH = (float)SystemUnit.ToBaseValue(itemModel.TempH, Unit.UnitIndex.DegC);
                         flowItem.T = TempFlowItem.TextToType(itemModel.TempFlowTypeStr);
                         flowItem.Value = float.Parse(itemModel.Value);
                         // Ids are bytes, so text that is not a number or lies outside 0 to 255

@@ -129,8 +129,8 @@ namespace WpfStep.View
         {
             if (_diffParam != null)
             {
-                this.RecordTime = Common.SystemUnit.ToDisplayValueStr(_diffParam.RecordTime, Common.Unit.UnitIndex.second, 1000f, true, 0);
-                this.IntervalTime = Common.SystemUnit.ToDisplayValueStr(_diffParam.IntervalTime, Common.Unit.UnitIndex.minite, 1000f, true, 0);
+                this.RecordTime = Common.SystemUnit.ToDisplayValueStr(_diffParam.RecordTime, Common.Unit.UnitIndex.s, 1000f, true, 0);
+                this.IntervalTime = Common.SystemUnit.ToDisplayValueStr(_diffParam.IntervalTime, Common.Unit.UnitIndex.min, 1000f, true, 0);
                 this.VoltDiff = Common.SystemUnit.ToDisplayValueStr(_diffParam.DiffVolt, Common.Unit.UnitIndex.mV, 1000f, true, 0);
             }
 
@@ -184,8 +184,8 @@ namespace WpfStep.View
             // A new object replaces the previous one and is written to the field, so no DiffParam
             // change notification fires. The converted values are read back through DiffParam.
             this._diffParam = new Common.VoltIntervalDiffParam();
-            this._diffParam.RecordTime = Common.SystemUnit.ToBaseValue(this.RecordTime, Common.Unit.UnitIndex.second);
-            this._diffParam.IntervalTime = Common.SystemUnit.ToBaseValue(this.IntervalTime, Common.Unit.UnitIndex.minite);
+            this._diffParam.RecordTime = Common.SystemUnit.ToBaseValue(this.RecordTime, Common.Unit.UnitIndex.s);
+            this._diffParam.IntervalTime = Common.SystemUnit.ToBaseValue(this.IntervalTime, Common.Unit.UnitIndex.min);
             this._diffParam.DiffVolt = Common.SystemUnit.ToBaseValue(this.VoltDiff, Common.Unit.UnitIndex.mV);
 
             // DialogResult may only be set on a window shown with ShowDialog.

@@ -1,16 +1,13 @@
 using WpfCommon.Models.Step;
-using WpfCommon.ViewModels;
 using System;
 using Common.Resource;
 using Infrastructure.Core;
 using WpfCommon.Service;
 using Common;
 using Microsoft.Win32;
-using Common.Utility;
 using System.Windows;
 using WpfControl.Global;
 using WpfControl.Utils;
-using BTSService.Services;
 using System.Collections.Specialized;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,8 +17,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows.Input;
-using Infrastructure.Core.Utils;
-using JalraVel.ViewModels;
 using WpfCommon;
 using CommonResource = Common.Resource.Resource;
 

@@ -7,12 +7,8 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using JalraVel.ViewModels;
-using BTSService;
-using BTSService.Services;
 using Common;
 using Common.Nda;
-using Common.Resource.com;
 using static Common.Unit;
 using Infrastructure.Core;
 using Infrastructure.Utils;
@@ -20,13 +16,10 @@ using LiveCharts;
 using Microsoft.Win32;
 using WpfCommon;
 using WpfCommon.Models;
-using WpfCommon.Models.Curve;
-using WpfCommon.Models.Curve.Items;
 using WpfCommon.Models.Step;
 using WpfCommon.Models.Step9;
 using WpfCommon.Service;
 using WpfControl.Utils;
-using WpfStep.Utils;
 
 namespace WpfStep.ViewModel {
     public partial class WinStepEditer9sViewModel : IStepDownloadStepGuidFile, IDisposable, ISubStep, INotifyPropertyChanged {

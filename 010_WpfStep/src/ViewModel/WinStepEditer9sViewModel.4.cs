@@ -1,6 +1,5 @@
 using Common;
 using Infrastructure.Utils;
-using Log;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using BTS9.BTS;
 using Common;
 using Infrastructure.Utils;
 using Steps;

@@ -1,4 +1,3 @@
-using JalraVel.ViewModels;
 using Common;
 using Common.Resource;
 using System;

@@ -11,7 +11,6 @@ using WpfStep.View;
 using Common.Resource;
 using WpfControl.Utils;
 using WpfStep.EventHandlers;
-using WpfStep.ExpressionEditor;
 using System.Windows.Controls;
 using Common;
 

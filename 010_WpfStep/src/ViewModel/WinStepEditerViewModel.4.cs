@@ -1,14 +1,8 @@
 using Common;
-using Common.BaseClass;
-using Common.Module;
 using Common.Resource;
 using DBC.Net;
-using DBC.Net.Interface;
-using DBC.Net.Model;
 using Infrastructure.Utils;
 using Microsoft.Win32;
-using Step;
-using Step.Act;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -19,7 +13,6 @@ using WpfCommon;
 using WpfCommon.Models.Step;
 using WpfControl.Global;
 using WpfControl.Utils;
-using WpfControl.ViewModel;
 using WpfStep.View;
 
 namespace WpfStep.ViewModel

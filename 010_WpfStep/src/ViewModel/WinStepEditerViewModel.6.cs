@@ -1,30 +1,14 @@
 using Common;
-using Common.Capacity;
 using static Common.DevType;
-using Common.ServiceAdapter.Step.Limit;
 using static Common.Unit;
-using Network.V1;
 using Newtonsoft.Json;
-using NW;
-using PartenerTesting;
-using STEP;
 using Steps;
-using Stylet;
-using StyletIoC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Wpf;
 using WpfCommon;
-using WpfCommon.Dialog;
-using WpfCommon.Log;
 using WpfCommon.Models.Step;
-using WpfCommon.PublicFunction;
-using WpfCommon.ViewModel.Stylet;
-using WpfControl.LibMessageBox;
-using WpfStep.Windows;
-using static Steps.StepDefine;
 using Step = Common.Step;
 
 namespace WpfStep.ViewModel

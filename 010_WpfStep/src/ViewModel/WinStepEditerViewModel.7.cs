@@ -10,7 +10,6 @@ using WpfCommon.Models.Step;
 using static WpfCommon.RuntimeData;
 using System.Windows.Controls;
 using Network;
-using WpfCommon.ViewTool;
 using System.Windows.Media.Animation;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel;

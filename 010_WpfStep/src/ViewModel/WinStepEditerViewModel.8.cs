@@ -1,12 +1,5 @@
-using JalraVel;
-using BTSService.Services;
 using Common;
 using Common.Resource;
-using Common.Utils;
-using Infrastructure.Domains;
-using Infrastructure.Enums;
-using Infrastructure.Interfaces;
-using Infrastructure.Models;
 using Infrastructure.Utils;
 using LiveCharts.Wpf;
 using System;
@@ -18,14 +11,9 @@ using System.Windows;
 using System.Windows.Controls;
 using WpfCommon;
 using WpfCommon.Models;
-using WpfCommon.Models.Channel;
 using WpfCommon.Models.Step;
 using WpfCommon.Service;
 using WpfStep.View;
-using WpfStep.View.Abilitys;
-using WpfStep.View.CustomControl;
-using WpfStep.View.UserControlTestSetting;
-using BTSService;
 
 namespace WpfStep.ViewModel
 {

@@ -14,7 +14,6 @@ using Common;
 using System.Text.RegularExpressions;
 using WpfStep.View.FlowChart;
 using WpfStep.Helpers;
-using WpfStep.Helpers.EditStepItem;
 using Common.Resource;
 using static WpfCommon.RuntimeData;
 using System.Windows.Forms;

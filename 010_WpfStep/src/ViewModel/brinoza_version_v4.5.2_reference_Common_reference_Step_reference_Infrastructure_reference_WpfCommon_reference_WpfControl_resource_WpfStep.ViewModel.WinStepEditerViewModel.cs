@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Common;
 using System;
-using Step;
 using WpfCommon.Models.Step;
-using WpfCommon.Views.Step;
 using static WpfCommon.RuntimeData;
 using WpfControl.Global;
 using Common.Resource;
@@ -12,10 +10,7 @@ using System.Runtime.CompilerServices;
 using Infrastructure;
 using System.Linq;
 using WpfCommon;
-using WpfControl.Controls.Normal;
-using Infrastructure.AppCore.Global;
 using System.Windows;
-using BTSService;
 using Network;
 using WpfControl;
 

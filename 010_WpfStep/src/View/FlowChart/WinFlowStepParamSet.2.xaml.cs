@@ -10,14 +10,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using WpfCommon.Interfaces;
-using WpfCommon.Models.Edit;
 using WpfCommon.Models.Step;
-using WpfCommon.Models.ToolSet;
-using DBC.Models.BY_SharedModel;
 using WpfControl.Controls;
-using WpfCommon.RuntimeData.Language;
-using WpfCommon.Models.System;
 
 namespace WpfStep.View.FlowChart
 {

@@ -16,7 +16,6 @@ using WpfControl.Controls;
 using WpfStep.View.NetComm;
 using LiveCharts;
 using System.IO;
-using Step;
 using Res = Common.Resource.Resource;
 
 namespace WpfStep.View.FlowChart

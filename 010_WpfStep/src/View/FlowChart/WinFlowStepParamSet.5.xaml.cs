@@ -12,8 +12,6 @@ using WpfControl.Controls;
 using WpfControl.Utils;
 using WpfCommon;
 using System.Runtime.Versioning;
-using Common.BmsCan;
-using WpfCommon.Utils;
 
 namespace WpfStep.View.FlowChart
 {

@@ -3,7 +3,6 @@ using Common.Resource;
 using LiveCharts;
 using LiveCharts.Wpf;
 using LiveCharts.Wpf.Charts.Base;
-using Step;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -12,8 +12,6 @@ using System.IO;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using WpfStep.View.FlowChart;
-using WpfBTSStep.OldCodes;
-using WpfBTSStepNew.UIHelpers;
 using Common;
 using Infrastructure.Core;
 using LiveCharts;
@@ -21,14 +19,11 @@ using Microsoft.Win32;
 using WpfControl.Controls;
 using WpfControl.Utils;
 using WpfStep.Helpers;
-using WpfStep.Models;
 using System.Runtime.CompilerServices;
 using PropertyChanged;
-using WpfBTSStep.Global.ViewModel;
 using WpfCommon;
 using WpfCommon.Models;
 using WpfCommon.Models.Step;
-using Infrastructure.BLL;
 
 namespace WpfStep.View.FlowChart {
     /// <summary>

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using WpfStep.ViewModel.NetComm;
-using WpfCommon.AttachedProperty;
 using MessageBox = WpfControl.Utils.MessageBoxEx;
 using Common;
 namespace WpfStep.View.NetComm

@@ -1,7 +1,6 @@
 using Common;
 using Infrastructure.Core;
 using Network;
-using Steps.NetComm;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,7 +10,6 @@ using System.ComponentModel;
 
 namespace WpfStep.View.NetComm
 {
-    using Common.CommInterface;
     using System.Windows;
     using System.Windows.Controls;
     using ViewModel.NetComm;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
-using Step.SPCControl;
 using Network;
 
 namespace WpfStep.ViewModel.NetComm

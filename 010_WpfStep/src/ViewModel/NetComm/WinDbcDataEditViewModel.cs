@@ -12,7 +12,6 @@ using Common.Resource;
 using WpfCommon.Models.NetComm;
 using static WpfCommon.RuntimeData;
 using WpfCommon.Helpers;
-using WpfStep.Steps;
 namespace WpfStep.ViewModel.NetComm
 {
     /// <summary>
