@@ -291,7 +291,7 @@ namespace WpfStep.ViewModel
 
         #region DBC编辑
 
-        public List<DBC> ListDbc
+        public List<Common.DBC> ListDbc
         {
             get { return _listDbc; }
         }

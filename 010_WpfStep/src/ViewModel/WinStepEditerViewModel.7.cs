@@ -1,7 +1,4 @@
 using Common;
-using LiveCharts;
-using LiveCharts.Defaults;
-using LiveCharts.Wpf;
 using Steps;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Common;
 using Common.Resource;
 using Infrastructure.Utils;
-using LiveCharts.Wpf;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

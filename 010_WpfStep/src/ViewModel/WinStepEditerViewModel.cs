@@ -1,6 +1,4 @@
 using Common;
-using LiveCharts;
-using LiveCharts.Wpf;
 using Microsoft.Win32;
 using Network;
 using System;
@@ -112,8 +110,6 @@ namespace WpfStep.ViewModel
         private string _dbcFilePath;
         private string _smbusFilePath;
 
-        [field: NonSerialized]
-        public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// 创建步骤编辑器的类型
