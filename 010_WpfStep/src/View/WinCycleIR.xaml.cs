@@ -274,9 +274,9 @@ namespace WpfStep.View
                     var irModel = ListCycleIRModel[i];
                     var currItem = _CurrSection.ListSections[i];
 
-                    irModel.CurrL = this._sysConfig.SysUnit.ToDisplayValue(currItem.CurrL, Common.Unit.type.current).ToString();
-                    irModel.CurrH = this._sysConfig.SysUnit.ToDisplayValue(currItem.CurrH, Common.Unit.type.current).ToString();
-                    irModel.IR = this._sysConfig.SysUnit.ToDisplayValue(currItem.IR, Common.Unit.type.ir).ToString();
+                    irModel.CurrL = this._sysConfig.SysUnit.ToDisplayValue(currItem.CurrL, Common.Unit.type.Curr).ToString();
+                    irModel.CurrH = this._sysConfig.SysUnit.ToDisplayValue(currItem.CurrH, Common.Unit.type.Curr).ToString();
+                    irModel.IR = this._sysConfig.SysUnit.ToDisplayValue(currItem.IR, Common.Unit.type.IR).ToString();
                 }
             }
 
@@ -301,14 +301,14 @@ namespace WpfStep.View
         /// </summary>
         private void RefreshUnit()
         {
-            IRUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.ir);
-            AuxDiffVoltUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.voltage);
-            MainAuxDiffVoltUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.voltage);
-            DiffCurrUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.current);
+            IRUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.IR);
+            AuxDiffVoltUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
+            MainAuxDiffVoltUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
+            DiffCurrUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Curr);
 
-            colCurrL.Header = Resource.currL + "(" + this._sysConfig.SysUnit.GetUnitStr(Common.Unit.type.current) + ")";
-            colCurrH.Header = Resource.currH + "(" + this._sysConfig.SysUnit.GetUnitStr(Common.Unit.type.current) + ")";
-            colIR.Header = Resource.cycleIRValue + "(" + this._sysConfig.SysUnit.GetUnitStr(Common.Unit.type.ir) + ")";
+            colCurrL.Header = Resource.currL + "(" + this._sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
+            colCurrH.Header = Resource.currH + "(" + this._sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
+            colIR.Header = Resource.cycleIRValue + "(" + this._sysConfig.SysUnit.GetUnitStr(Common.Unit.type.IR) + ")";
         }
 
         private void OkButton_Click(object sender, RoutedEventArgs e)
@@ -351,9 +351,9 @@ namespace WpfStep.View
                 {
                     Common.CycleIRCurrSectionItem modeldb = new Common.CycleIRCurrSectionItem();
 
-                    modeldb.CurrH = (float)this._sysConfig.SysUnit.ToBaseValue(currModel.CurrH, Common.Unit.type.current);
-                    modeldb.CurrL = (float)this._sysConfig.SysUnit.ToBaseValue(currModel.CurrL, Common.Unit.type.current);
-                    modeldb.IR = (float)this._sysConfig.SysUnit.ToBaseValue(currModel.IR, Common.Unit.type.ir);
+                    modeldb.CurrH = (float)this._sysConfig.SysUnit.ToBaseValue(currModel.CurrH, Common.Unit.type.Curr);
+                    modeldb.CurrL = (float)this._sysConfig.SysUnit.ToBaseValue(currModel.CurrL, Common.Unit.type.Curr);
+                    modeldb.IR = (float)this._sysConfig.SysUnit.ToBaseValue(currModel.IR, Common.Unit.type.IR);
 
                     // Compared after conversion to base units, so both ends use the same scale;
                     // equal bounds are rejected too. The message gives the 1-based grid row and
