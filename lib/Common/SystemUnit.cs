@@ -144,27 +144,27 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值转为显示文字。decimals 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
+        /// 基本单位的值转为显示文字。decimalNum 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
         /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
         /// </summary>
-        public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
             int radio;
-            if (decimals <= 0)
+            if (decimalNum <= 0)
             {
-                decimals = int.TryParse(Radio(t), out radio) ? radio : -1;
+                decimalNum = int.TryParse(Radio(t), out radio) ? radio : -1;
             }
-            return Format(ToDisplayValue(value, t), bTrimZero, decimals);
+            return Format(ToDisplayValue(value, t), bTrimZero, decimalNum);
         }
 
-        public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
             double v;
             if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
             {
                 return "";
             }
-            return ToDisplayValueStr(v, t, currRange, bTrimZero, decimals);
+            return ToDisplayValueStr(v, t, currRange, bTrimZero, decimalNum);
         }
 
         public string ToDisplayTempStr(string value, bool bTrimZero)
@@ -224,11 +224,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的显示文字; decimals 不大于 0 时不限小数位, bTrimZero 去掉末尾的 0
+        /// 基本单位的值换成指定单位的显示文字; decimalNum 不大于 0 时不限小数位, bTrimZero 去掉末尾的 0
         /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
-            return Format(ToDisplayValue(value, u), bTrimZero, decimals <= 0 ? -1 : decimals);
+            return Format(ToDisplayValue(value, u), bTrimZero, decimalNum <= 0 ? -1 : decimalNum);
         }
 
         /// <summary>

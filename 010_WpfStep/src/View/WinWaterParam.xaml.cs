@@ -121,14 +121,14 @@ namespace WpfStep.View
         {
             // Unit labels come from the same SysUnit that OkButton_Click converts with, so the
             // label always matches the unit being parsed.
-            this.TempUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.U_C);
-            this.FlowUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.U_L_H);
+            this.TempUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
+            this.FlowUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Flow);
             if (this._waterParam != null)
             {
                 // Temperature goes through the temperature-specific display conversion from the
                 // string form of WaterTemp. Flow is shown as a number with no decimals.
                 Temp = RuntimeData.SysConfig.SysUnit.ToDisplayTempStr(this._waterParam.WaterTemp.ToString(), true);
-                this.Flow = RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(this._waterParam.WaterFlow, Unit.type.U_L_H, decimalNum: 0);
+                this.Flow = RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(this._waterParam.WaterFlow, Unit.type.Flow, decimalNum: 0);
             }
         }
 
@@ -154,8 +154,8 @@ namespace WpfStep.View
             // unchanged. Values are stored after conversion from the displayed units back to base
             // values.
             this._waterParam = new WaterParam();
-            this._waterParam.WaterTemp = (float)RuntimeData.SysConfig.SysUnit.ToBaseValue(Temp, Unit.type.U_C);
-            this._waterParam.WaterFlow = (float)RuntimeData.SysConfig.SysUnit.ToBaseValue(Flow, Unit.type.U_L_H);
+            this._waterParam.WaterTemp = (float)RuntimeData.SysConfig.SysUnit.ToBaseValue(Temp, Unit.type.Temp);
+            this._waterParam.WaterFlow = (float)RuntimeData.SysConfig.SysUnit.ToBaseValue(Flow, Unit.type.Flow);
             // The current system unit configuration is attached to the result alongside the
             // converted values.
             this._waterParam.SysUnt = RuntimeData.SysConfig.SysUnit;
