@@ -12,7 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using WpfCommon.Helpers;
 using WpfControl.Utils;
-using WpfStep.Step;
 using static Common.PulseStep;
 
 namespace WpfStep.View
