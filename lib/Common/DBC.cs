@@ -92,6 +92,15 @@ namespace Common
             Pack,
         }
 
+        /// <summary>
+        /// 信号的字节序, 与 DBCSignal.Order 相同: 1 为 Intel, 0 为 Motorola
+        /// </summary>
+        public enum Order
+        {
+            MOTOROLA = 0,
+            INTEL = 1,
+        }
+
         public static readonly CtrlSignalType[] DefaultCtrlSignalType = (CtrlSignalType[])Enum.GetValues(typeof(CtrlSignalType));
         public static readonly SignalDataType[] DefaultSignalDataType = (SignalDataType[])Enum.GetValues(typeof(SignalDataType));
         public static readonly InputType[] DefaultInputType = (InputType[])Enum.GetValues(typeof(InputType));

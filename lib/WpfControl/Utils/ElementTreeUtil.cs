@@ -15,7 +15,7 @@ namespace WpfControl.Utils
         /// </summary>
         /// <param name="child">起始元素</param>
         /// <param name="stopName">查到这个名称的元素时停止，为空则查到根</param>
-        public static T FindVisualParent<T>(DependencyObject child, string stopName = "") where T : DependencyObject
+        public static T FindVisualParent<T>(this DependencyObject child, string stopName = "") where T : DependencyObject
         {
             DependencyObject current = child;
             while (current != null)
@@ -47,7 +47,7 @@ namespace WpfControl.Utils
         /// <summary>
         /// 深度优先列出所有T类型的子元素
         /// </summary>
-        public static IEnumerable<T> FindVisualChildren<T>(DependencyObject parent) where T : DependencyObject
+        public static IEnumerable<T> FindVisualChildren<T>(this DependencyObject parent) where T : DependencyObject
         {
             if (parent == null || !(parent is Visual))
             {
