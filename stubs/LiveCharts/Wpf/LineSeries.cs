@@ -49,6 +49,8 @@ namespace LiveCharts.Wpf
         /// </summary>
         public Geometry PointGeometry { get; set; }
 
+        public double PointGeometrySize { get; set; }
+
         public object Configuration { get; set; }
 
         private static void OnValuesChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
