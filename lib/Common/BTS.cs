@@ -64,6 +64,11 @@ namespace Common
             return Math.Abs(value) < 1e-7;
         }
 
+        public static bool EqualValue(double value1, double value2)
+        {
+            return IsZero(value1 - value2);
+        }
+
         /// <summary>
         /// 切换语言: 设置当前线程和资源的区域
         /// </summary>

@@ -88,7 +88,7 @@ namespace Common
         /// <summary>
         /// 电流量程: 量程值以mA保存, 返回A
         /// </summary>
-        public static float GetCurrRange(int range)
+        public static float GetCurrRange(float range)
         {
             return range / 1000f;
         }

@@ -248,7 +248,7 @@ namespace WpfStep.View
 
             if (slopeStep == null)
             {
-                SlopeType = SlopeStep.type.Current;
+                SlopeType = SlopeStep.type.I;
             }
             else
             {
@@ -256,19 +256,19 @@ namespace WpfStep.View
 
                 //设置反复次数及刷新元素
                 SlopeType = slopeStep.SlopeType;
-                slopeCount = slopeStep.Cycle;
+                slopeCount = (uint)slopeStep.Cycle;
 
                 // Stays at this value only if the slope type matches none of the cases below. It
                 // is still passed to ToDisplayValue.
                 Common.Unit.type unitType = (Common.Unit.type)0xFFFF;
                 switch (slopeStep.SlopeType)
                 {
-                    case SlopeStep.type.Current:
+                    case SlopeStep.type.I:
                         unitType = Common.Unit.type.Curr;
                         break;
-                    case SlopeStep.type.Voltage:
+                    case SlopeStep.type.U:
                     case SlopeStep.type.Ramp:
-                        unitType = Common.Unit.type.Voltage;
+                        unitType = Common.Unit.type.Volt;
                         break;
                 }
 
@@ -329,7 +329,7 @@ namespace WpfStep.View
             _minCurr = _minCurr * 5.0 / 1000.0;
 
             // VoltRange is read as volts, with the same 5-per-thousand rule.
-            _minVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Common.Unit.UnitIndex.V), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Common.Unit.type.Voltage));
+            _minVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Common.Unit.UnitIndex.V), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Common.Unit.type.Volt));
             _minVolt = _minVolt * 5.0 / 1000.0;
         }
 
@@ -387,11 +387,11 @@ namespace WpfStep.View
                         // would get the other message.
                         if (item.Slope == null || Math.Abs(item.Slope.Value) <= 0.000000001)
                         {
-                            if (SlopeType == SlopeStep.type.Current)
+                            if (SlopeType == SlopeStep.type.I)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.canNotZero, Resource.slopeCurr), Resource.tip);
                             }
-                            else if (SlopeType == SlopeStep.type.Voltage)
+                            else if (SlopeType == SlopeStep.type.U)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.canNotZero, Resource.slopeVolt), Resource.tip);
                             }
@@ -404,11 +404,11 @@ namespace WpfStep.View
                         }
                         else if (item.Slope != null && item.Slope <= 0.001)
                         {
-                            if (SlopeType == SlopeStep.type.Current)
+                            if (SlopeType == SlopeStep.type.I)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.slopeMustLargeThan, Resource.slopeCurr), Resource.tip);
                             }
-                            else if (SlopeType == SlopeStep.type.Voltage)
+                            else if (SlopeType == SlopeStep.type.U)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.slopeMustLargeThan, Resource.slopeVolt), Resource.tip);
                             }
@@ -421,7 +421,7 @@ namespace WpfStep.View
                         //范围值验证
                         if (!CheckRange(item.BeginValue.Value, false))
                         {
-                            if (SlopeType == SlopeStep.type.Current)
+                            if (SlopeType == SlopeStep.type.I)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.StartCurrCannotLessThanRange5, i + 1), Resource.tip);
                             }
@@ -435,7 +435,7 @@ namespace WpfStep.View
 
                         if (!CheckRange(item.EndValue.Value, false))
                         {
-                            if (SlopeType == SlopeStep.type.Current)
+                            if (SlopeType == SlopeStep.type.I)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.EndCurrCannotLessThanRange5, i + 1), Resource.tip);
                             }
@@ -515,7 +515,7 @@ namespace WpfStep.View
         /// </summary>
         private bool CheckRange(double value, bool tip)
         {
-            if (SlopeType == SlopeStep.type.Current)
+            if (SlopeType == SlopeStep.type.I)
             {
                 if (Math.Abs(value) < _minCurr)
                 {
@@ -526,7 +526,7 @@ namespace WpfStep.View
                     return false;
                 }
             }
-            else if (SlopeType == SlopeStep.type.Voltage)
+            else if (SlopeType == SlopeStep.type.U)
             {
                 if (Math.Abs(value) < _minVolt)
                 {
@@ -544,7 +544,7 @@ namespace WpfStep.View
         private bool CheckStartAndEndValue(double dStart, double dEnd, bool bTip)
         {
             // Start and end values that are equal are rejected in every mode.
-            if ((dStart - dEnd).IsZero())//先判断是否相等
+            if (BTS.IsZero(dStart - dEnd))//先判断是否相等
             {
                 if (bTip)
                     MessageBoxEx.Show(Resource.startValueSameEnd, Resource.tip);
@@ -678,23 +678,23 @@ namespace WpfStep.View
             SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
             switch (SlopeType)
             {
-                case SlopeStep.type.Current:
+                case SlopeStep.type.I:
                     BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
                     EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
                     SlopeCol.Header = Resource.slopeCurr + "(mA/s)";
                     axisY.Title = Resource.curr + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
                     break;
-                case SlopeStep.type.Voltage:
-                    BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")";
-                    EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")";
+                case SlopeStep.type.U:
+                    BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
+                    EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
                     SlopeCol.Header = Resource.slopeVolt + "(mV/s)";
-                    axisY.Title = Resource.volt + "(" + sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")";
+                    axisY.Title = Resource.volt + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
                     break;
                 case SlopeStep.type.Ramp:
-                    BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")";
-                    EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")";
+                    BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
+                    EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
                     SlopeCol.Header = Resource.Ramp + "(mV/s)";
-                    axisY.Title = Resource.volt + "(" + sysUnit.GetUnitStr(Common.Unit.type.Voltage) + ")";
+                    axisY.Title = Resource.volt + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
                     break;
                 default:
                     break;
@@ -765,6 +765,55 @@ namespace WpfStep.View
                     SlopeItems[i].Index = "";
                 }
             }
+        }
+
+        private void DataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
+        {
+            var textBoxes = WpfCommon.Helpers.ControlsSearchHelper.GetChildObjects<TextBox>(e.EditingElement);
+            if (textBoxes?.Count == 0)
+            {
+                return;
+            }
+
+            var box = textBoxes.First();
+            if (string.IsNullOrWhiteSpace(box.Text))
+            {
+                box.Text = null;
+                return;
+            }
+
+            // A trailing empty row is kept for the next item.
+            if (dataGrid.SelectedIndex == dataGrid.Items.Count - 1)
+            {
+                SlopeItems.Add(new SlopeItemModel());
+            }
+
+            RefreshIndex();
+            Points = GetChartPoints(SlopeItems.ToList(), slopeCount);
+        }
+
+        /// <summary>
+        /// The slope curve: each complete row goes from its start value to its end value at its
+        /// slope (per second), the rows one after another, repeated count times.
+        /// </summary>
+        private ChartValues<Tuple<double, double>> GetChartPoints(List<SlopeItemModel> items, uint count)
+        {
+            ChartValues<Tuple<double, double>> points = new ChartValues<Tuple<double, double>>();
+            double time = 0;
+            for (uint i = 0; i < count; i++)
+            {
+                foreach (SlopeItemModel item in items)
+                {
+                    if (!item.BeginValue.HasValue || !item.EndValue.HasValue || !item.Slope.HasValue || BTS.IsZero(item.Slope.Value))
+                    {
+                        continue;
+                    }
+                    points.Add(new Tuple<double, double>(time, item.BeginValue.Value));
+                    time += Math.Abs(item.EndValue.Value - item.BeginValue.Value) / Math.Abs(item.Slope.Value);
+                    points.Add(new Tuple<double, double>(time, item.EndValue.Value));
+                }
+            }
+            return points;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
