@@ -143,6 +143,11 @@ namespace Common
             return value / Unit.GetScale(GetUnitIndex(t));
         }
 
+        public static double ToDisplayValue(double value, Unit.UnitIndex u)
+        {
+            return value / Unit.GetScale(u);
+        }
+
         /// <summary>
         /// 基本单位的值转为显示文字。decimalNum 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
         /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
@@ -229,6 +234,14 @@ namespace Common
         public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
             return Format(ToDisplayValue(value, u), bTrimZero, decimalNum <= 0 ? -1 : decimalNum);
+        }
+
+        /// <summary>
+        /// 基本单位的值换成指定单位的显示文字
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            return Format(ToDisplayValue(value, u), bTrimZero, -1);
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text.RegularExpressions;
 
 namespace Common
@@ -13,6 +15,54 @@ namespace Common
         public static bool IsNumber(string str)
         {
             return !string.IsNullOrEmpty(str) && Regex.IsMatch(str, @"^-?\d+(\.\d+)?$");
+        }
+
+        /// <summary>
+        /// 文件是否被其它程序占用(存在且不能独占打开)
+        /// </summary>
+        public static bool IsFileUsed(string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                using (new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 本机当前时区(小时)
+        /// </summary>
+        public static double GetCurrTimeZone()
+        {
+            return TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalHours;
+        }
+
+        /// <summary>
+        /// 设备唯一号: 高16位设备类型, 低16位设备号; (类型+1, 0) 即为该类型之后的第一个号
+        /// </summary>
+        public static uint MakeDevUid(byte devType, int devID)
+        {
+            return ((uint)devType << 16) | (ushort)devID;
+        }
+
+        public static byte GetDevTypeFromDevUid(uint devUid)
+        {
+            return (byte)(devUid >> 16);
+        }
+
+        public static ushort GetDevIDFromDevUid(uint devUid)
+        {
+            return (ushort)(devUid & 0xFFFF);
         }
     }
 }
