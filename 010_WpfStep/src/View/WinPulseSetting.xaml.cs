@@ -488,17 +488,9 @@ namespace WpfStep.View
 
         private void DataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
-            var textBoxes = ControlsSearchHelper.GetChildObjects<TextBox>(e.EditingElement);
-            if (textBoxes?.Count == 0)
-            {
-                return;
-            }
-
-            var box = textBoxes.First();
             // Blank input ends here, so no row is appended and the chart is not redrawn.
-            if (string.IsNullOrWhiteSpace(box.Text))
+            if (!ParamGridEdit.EndEdit(e))
             {
-                box.Text = null;
                 return;
             }
 

@@ -769,16 +769,8 @@ namespace WpfStep.View
 
         private void DataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
-            var textBoxes = WpfCommon.Helpers.ControlsSearchHelper.GetChildObjects<TextBox>(e.EditingElement);
-            if (textBoxes?.Count == 0)
+            if (!ParamGridEdit.EndEdit(e))
             {
-                return;
-            }
-
-            var box = textBoxes.First();
-            if (string.IsNullOrWhiteSpace(box.Text))
-            {
-                box.Text = null;
                 return;
             }
 

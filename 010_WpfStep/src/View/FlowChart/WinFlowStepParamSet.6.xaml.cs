@@ -727,17 +727,10 @@ namespace WpfStep.View.FlowChart
 
         private void pulseDataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
         {
-            var textBoxes = ControlsSearchHelper.GetChildObjects<TextBox>(e.EditingElement);
-            if (textBoxes?.Count == 0)
+            // A blank cell is stored as null so the nullable value stays unset and the row
+            // keeps an empty Index.
+            if (!ParamGridEdit.EndEdit(e))
             {
-                return;
-            }
-            var txtBox = textBoxes.First();
-            if (string.IsNullOrWhiteSpace(txtBox.Text))
-            {
-                // A blank cell is stored as null so the nullable value stays unset and the row
-                // keeps an empty Index.
-                txtBox.Text = null;
                 return;
             }
             // Finishing an edit on the last row adds an empty row, so there is always a blank row
