@@ -20,7 +20,6 @@ using WpfControl.Global;
 using WinForms = System.Windows.Forms;
 using System.Windows.Media.Animation;
 using static WpfCommon.RuntimeData;
-using DBC.Net;
 using Network;
 using System.Windows.Media.Animation;
 using Common.Log;

@@ -291,7 +291,7 @@ namespace WpfStep.ViewModel
 
         #region DBC编辑
 
-        public List<Common.DBC> ListDbc
+        public List<DBC> ListDbc
         {
             get { return _listDbc; }
         }

@@ -1,6 +1,5 @@
 using Common;
 using Common.Resource;
-using DBC.Net;
 using Infrastructure.Utils;
 using Microsoft.Win32;
 using System;

@@ -371,7 +371,7 @@ namespace WpfStep.View.NetComm
                 UcDbcSigLayoutViewModel vm = this.DataContext as UcDbcSigLayoutViewModel;
                 // Adding a signal is left to whoever subscribed to AddSignalEvent; with no view
                 // model or subscriber, nothing happens.
-                vm?.AddSignalEvent?.Invoke(listSingalIndex, Common.DBC.Order.INTEL);
+                vm?.AddSignalEvent?.Invoke(listSingalIndex, DBC.Order.INTEL);
             }
             catch (Exception ex)
             {
@@ -422,7 +422,7 @@ namespace WpfStep.View.NetComm
                 }
 
                 UcDbcSigLayoutViewModel vm = this.DataContext as UcDbcSigLayoutViewModel;
-                vm?.AddSignalEvent?.Invoke(listSingalIndex, Common.DBC.Order.MOTOROLA);
+                vm?.AddSignalEvent?.Invoke(listSingalIndex, DBC.Order.MOTOROLA);
             }
             catch (Exception ex)
             {

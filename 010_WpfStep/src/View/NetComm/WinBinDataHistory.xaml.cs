@@ -1,6 +1,5 @@
 using Common;
 using Common.Resource;
-using DBC.Net;
 using PropertyChanged;
 using Steps;
 using System;
