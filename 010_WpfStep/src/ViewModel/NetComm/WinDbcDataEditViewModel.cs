@@ -12,6 +12,7 @@ using Common.Resource;
 using WpfCommon.Models.NetComm;
 using static WpfCommon.RuntimeData;
 using WpfCommon.Helpers;
+using Steps;
 namespace WpfStep.ViewModel.NetComm
 {
     /// <summary>
