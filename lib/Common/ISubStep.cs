@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Common
 {
     /// <summary>
-    /// 编辑子工步的对象: 工步表中的子工步交给它编辑, subStep 为编辑结果
+    /// 编辑子工步的窗口: 子工步编辑完后返回 OK
     /// </summary>
     public interface ISubStep
     {

@@ -21,6 +21,8 @@ namespace Common
         public int F;
         public int Pa;
         public int Length;
+        public int DisplayTime;
+        public int CapRate;
 
         /// <summary>
         /// 各物理量显示的小数位数（文字），空为不限
@@ -37,6 +39,7 @@ namespace Common
         public string RadioF = "";
         public string RadioPa = "";
         public string RadioLength = "";
+        public string RadioCapRate = "";
 
         /// <summary>
         /// 预设单位: Cus1 为 V/A/Ah/Wh/W, Cus2 电流容量能量功率用 mA/mAh/mWh/mW, Cus3 再加电压用 mV
@@ -80,6 +83,8 @@ namespace Common
                 case Unit.type.F: return F;
                 case Unit.type.Pa: return Pa;
                 case Unit.type.Length: return Length;
+                case Unit.type.DisplayTime: return DisplayTime;
+                case Unit.type.CapRate: return CapRate;
                 default: return 0;
             }
         }
@@ -100,6 +105,7 @@ namespace Common
                 case Unit.type.F: return RadioF;
                 case Unit.type.Pa: return RadioPa;
                 case Unit.type.Length: return RadioLength;
+                case Unit.type.CapRate: return RadioCapRate;
                 default: return "";
             }
         }
@@ -224,19 +230,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值换成指定单位的显示文字; decimalNum 不大于 0 时不限小数位, bTrimZero 去掉末尾的 0
+        /// 基本单位的值换成指定单位的值(文字)
         /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u)
         {
-            return Format(ToDisplayValue(value, u), bTrimZero, decimalNum <= 0 ? -1 : decimalNum);
-        }
-
-        /// <summary>
-        /// 基本单位的值换成指定单位的显示文字
-        /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
-        {
-            return Format(ToDisplayValue(value, u), bTrimZero, -1);
+            return (value / Unit.GetScale(u)).ToString(CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -248,24 +246,74 @@ namespace Common
         }
 
         /// <summary>
-        /// 显示的时间换成秒: 时:分:秒 格式, 或指定单位的数值
+        /// 显示的时间换成毫秒数: 时:分:秒(.毫秒) 格式, 或指定单位的数值
         /// </summary>
-        public static double GetTimeFromDispaly(string text, Unit.UnitIndex u)
+        public static long GetTimeFromDispaly(string text, Unit.UnitIndex u)
         {
             if (string.IsNullOrWhiteSpace(text))
             {
                 return 0;
             }
+            double seconds;
             if (text.Contains(":"))
             {
-                double seconds = 0;
+                seconds = 0;
                 foreach (string part in text.Split(':'))
                 {
                     seconds = seconds * 60 + double.Parse(part, CultureInfo.CurrentCulture);
                 }
-                return seconds;
             }
-            return double.Parse(text, CultureInfo.CurrentCulture) * Unit.GetScale(u);
+            else
+            {
+                seconds = double.Parse(text, CultureInfo.CurrentCulture) * Unit.GetScale(u);
+            }
+            return (long)Math.Round(seconds * 1000);
+        }
+
+        /// <summary>
+        /// 显示值(文字)换成基本单位的值(文字); 不是数字时原样返回
+        /// </summary>
+        public static string ToBaseValueStr(string value, Unit.UnitIndex u)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return value;
+            }
+            return ToBaseValue(value, u).ToString("R", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 基本单位的值显示为指定单位的文字; 时:分:秒 格式的单位把值当作毫秒数
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            if (u == Unit.UnitIndex.eHourMinSecond)
+            {
+                return SetTimeDispaly(value, true, true);
+            }
+            return Format(value / Unit.GetScale(u), bTrimZero, -1);
+        }
+
+        /// <summary>
+        /// 基本单位的值显示为指定单位的文字, decimals 位小数
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero, int decimals)
+        {
+            return Format(value / Unit.GetScale(u), bTrimZero, decimals);
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)显示为指定单位的文字, decimals 位小数; 不是数字时为空
+        /// </summary>
+        public static string ToDisplayValueStr(string value, Unit.UnitIndex u, double currRange, bool bTrimZero, int decimals)
+        {
+            double v;
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            {
+                return "";
+            }
+            return Format(v / Unit.GetScale(u), bTrimZero, decimals);
         }
 
         private static string Format(double v, bool bTrimZero, int decimals)
@@ -284,11 +332,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 秒数显示为 时:分:秒；bMs 带毫秒，bShowZeroHour 小时为 0 时也显示
+        /// 毫秒数显示为 时:分:秒；bMs 带毫秒，bShowZeroHour 小时为 0 时也显示
         /// </summary>
-        public static string SetTimeDispaly(double seconds, bool bMs, bool bShowZeroHour)
+        public static string SetTimeDispaly(double ms, bool bMs, bool bShowZeroHour)
         {
-            TimeSpan ts = TimeSpan.FromSeconds(seconds);
+            TimeSpan ts = TimeSpan.FromMilliseconds(ms);
             long hours = (long)ts.TotalHours;
             string s = (hours > 0 || bShowZeroHour) ? string.Format("{0:00}:{1:00}:{2:00}", hours, ts.Minutes, ts.Seconds)
                 : string.Format("{0:00}:{1:00}", ts.Minutes, ts.Seconds);

@@ -285,8 +285,8 @@ namespace JalraVel.ViewModels
                 {
                     continue;
                 }
-                var type = Unit.GetUnitType((Unit.UnitIndex)i);
-                var unit = Unit.GetUnit((Unit.UnitIndex)i);
+                var type = Unit.TypeOf((Unit.UnitIndex)i);
+                var unit = Unit.Text((Unit.UnitIndex)i);
                 // Indices with no unit text are left out of every list.
                 if (string.IsNullOrEmpty(unit))
                 {
@@ -295,20 +295,20 @@ namespace JalraVel.ViewModels
 
                 switch (type)
                 {
-                    case Unit.type.First:
+                    case Unit.type.Time:
                         // Ratio shares this type but is never offered as a time format.
                         if (i != (int)Unit.UnitIndex.Ratio)
                         {
                             // Indices below Minute appear in both time lists. Minute and above
                             // appear only in the step-edit time list.
-                            if (i < (int)Unit.UnitIndex.Minute)
+                            if (i < (int)Unit.UnitIndex.min)
                             {
                                 this.TimeFormatSource.Add(i);
                             }
                             this.StepTimeFormatSource.Add(i);
                         }
                         break;
-                    case Unit.type.Voltgae:
+                    case Unit.type.Volt:
                         this.VoltUnitSource.Add(i);
                         break;
                     case Unit.type.Curr:
@@ -354,10 +354,10 @@ namespace JalraVel.ViewModels
         private void InitSysUnit(SystemUnit sysUnit)
         {
             // Enum indices are cast to int so they match the int items in the source lists.
-            this.TimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.First);
+            this.TimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.Time);
             this.StepTimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.StepTime);
             this.DisplayTimeFormat = (int)sysUnit.GetUnitIndex(Unit.type.DisplayTime);
-            this.VoltUnit = (int)sysUnit.GetUnitIndex(Unit.type.Voltgae);
+            this.VoltUnit = (int)sysUnit.GetUnitIndex(Unit.type.Volt);
             this.CurrUnit = (int)sysUnit.GetUnitIndex(Unit.type.Curr);
             this.CapUnit = (int)sysUnit.GetUnitIndex(Unit.type.Cap);
             this.EngUnit = (int)sysUnit.GetUnitIndex(Unit.type.Eng);

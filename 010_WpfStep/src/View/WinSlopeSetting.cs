@@ -248,7 +248,7 @@ namespace WpfStep.View
 
             if (slopeStep == null)
             {
-                SlopeType = SlopeStep.type.I;
+                SlopeType = SlopeStep.type.slopeCurr;
             }
             else
             {
@@ -263,10 +263,10 @@ namespace WpfStep.View
                 Common.Unit.type unitType = (Common.Unit.type)0xFFFF;
                 switch (slopeStep.SlopeType)
                 {
-                    case SlopeStep.type.I:
+                    case SlopeStep.type.slopeCurr:
                         unitType = Common.Unit.type.Curr;
                         break;
-                    case SlopeStep.type.U:
+                    case SlopeStep.type.slopeVolt:
                     case SlopeStep.type.Ramp:
                         unitType = Common.Unit.type.Volt;
                         break;
@@ -387,11 +387,11 @@ namespace WpfStep.View
                         // would get the other message.
                         if (item.Slope == null || Math.Abs(item.Slope.Value) <= 0.000000001)
                         {
-                            if (SlopeType == SlopeStep.type.I)
+                            if (SlopeType == SlopeStep.type.slopeCurr)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.canNotZero, Resource.slopeCurr), Resource.tip);
                             }
-                            else if (SlopeType == SlopeStep.type.U)
+                            else if (SlopeType == SlopeStep.type.slopeVolt)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.canNotZero, Resource.slopeVolt), Resource.tip);
                             }
@@ -404,11 +404,11 @@ namespace WpfStep.View
                         }
                         else if (item.Slope != null && item.Slope <= 0.001)
                         {
-                            if (SlopeType == SlopeStep.type.I)
+                            if (SlopeType == SlopeStep.type.slopeCurr)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.slopeMustLargeThan, Resource.slopeCurr), Resource.tip);
                             }
-                            else if (SlopeType == SlopeStep.type.U)
+                            else if (SlopeType == SlopeStep.type.slopeVolt)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.slopeMustLargeThan, Resource.slopeVolt), Resource.tip);
                             }
@@ -421,7 +421,7 @@ namespace WpfStep.View
                         //范围值验证
                         if (!CheckRange(item.BeginValue.Value, false))
                         {
-                            if (SlopeType == SlopeStep.type.I)
+                            if (SlopeType == SlopeStep.type.slopeCurr)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.StartCurrCannotLessThanRange5, i + 1), Resource.tip);
                             }
@@ -435,7 +435,7 @@ namespace WpfStep.View
 
                         if (!CheckRange(item.EndValue.Value, false))
                         {
-                            if (SlopeType == SlopeStep.type.I)
+                            if (SlopeType == SlopeStep.type.slopeCurr)
                             {
                                 MessageBoxEx.Show(string.Format(Resource1.EndCurrCannotLessThanRange5, i + 1), Resource.tip);
                             }
@@ -515,7 +515,7 @@ namespace WpfStep.View
         /// </summary>
         private bool CheckRange(double value, bool tip)
         {
-            if (SlopeType == SlopeStep.type.I)
+            if (SlopeType == SlopeStep.type.slopeCurr)
             {
                 if (Math.Abs(value) < _minCurr)
                 {
@@ -526,7 +526,7 @@ namespace WpfStep.View
                     return false;
                 }
             }
-            else if (SlopeType == SlopeStep.type.U)
+            else if (SlopeType == SlopeStep.type.slopeVolt)
             {
                 if (Math.Abs(value) < _minVolt)
                 {
@@ -678,13 +678,13 @@ namespace WpfStep.View
             SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
             switch (SlopeType)
             {
-                case SlopeStep.type.I:
+                case SlopeStep.type.slopeCurr:
                     BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
                     EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
                     SlopeCol.Header = Resource.slopeCurr + "(mA/s)";
                     axisY.Title = Resource.curr + "(" + sysUnit.GetUnitStr(Common.Unit.type.Curr) + ")";
                     break;
-                case SlopeStep.type.U:
+                case SlopeStep.type.slopeVolt:
                     BeginCol.Header = Resource.startValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
                     EndCol.Header = Resource.endValue + "(" + sysUnit.GetUnitStr(Common.Unit.type.Volt) + ")";
                     SlopeCol.Header = Resource.slopeVolt + "(mV/s)";
