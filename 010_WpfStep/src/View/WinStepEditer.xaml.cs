@@ -1,3 +1,6 @@
+using JalraVel.Views;
+using BTSService;
+using BTSService.Services;
 using Common;
 using Common.Resource;
 using System;

@@ -12,7 +12,10 @@ using WpfStep.ViewModel;
 using WpfCommon.Models.Step;
 using Common;
 using System.Text.RegularExpressions;
+using JalraVel.Views;
+using JalraVel.ViewModels;
 using WpfCommon.Service;
+using BTSService.Services;
 
 namespace WpfStep.View
 {

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.Windows;
 using WpfControl.Global;
 using WpfControl.Utils;
+using BTSService.Services;
 using System.Collections.Specialized;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows.Input;
+using JalraVel.ViewModels;
 using WpfCommon;
 using CommonResource = Common.Resource.Resource;
 

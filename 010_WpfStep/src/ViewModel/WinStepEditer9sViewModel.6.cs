@@ -1,3 +1,4 @@
+using JalraVel;
 using Common;
 using Common.Resource;
 using Infrastructure;

@@ -1,3 +1,4 @@
+using JalraVel.ViewModels;
 using Common;
 using Common.Resource;
 using System;

@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Media;
 using System.Windows.Input;
+using JalraVel;
 using Common;
 using Common.Log;
 using Common.Resource;

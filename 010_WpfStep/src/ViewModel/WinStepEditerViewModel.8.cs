@@ -1,3 +1,5 @@
+using JalraVel;
+using BTSService.Services;
 using Common;
 using Common.Resource;
 using Infrastructure.Utils;
@@ -13,6 +15,7 @@ using WpfCommon.Models;
 using WpfCommon.Models.Step;
 using WpfCommon.Service;
 using WpfStep.View;
+using BTSService;
 
 namespace WpfStep.ViewModel
 {

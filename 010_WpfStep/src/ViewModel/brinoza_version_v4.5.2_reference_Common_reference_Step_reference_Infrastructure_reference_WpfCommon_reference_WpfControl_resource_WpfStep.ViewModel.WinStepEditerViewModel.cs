@@ -11,6 +11,7 @@ using Infrastructure;
 using System.Linq;
 using WpfCommon;
 using System.Windows;
+using BTSService;
 using Network;
 using WpfControl;
 
