@@ -13,6 +13,7 @@ using Infrastructure.Utils;
 using Microsoft.Win32;
 using WpfCommon;
 using WpfCommon.Models.Step;
+using JalraVel.ViewModels;
 using WpfControl.Utils;
 using WpfStep.Helpers;
 using Step = Common.Step;

@@ -1,7 +1,6 @@
 using JalraVel;
 using JalraVel.ViewModels;
 using BTSService;
-using BTSService.Models;
 using Common;
 using Microsoft.Win32;
 using Network;
