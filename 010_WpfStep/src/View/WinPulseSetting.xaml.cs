@@ -247,25 +247,25 @@ namespace WpfStep.View
             InitializeComponent();
             if (pulseStep == null)
             {
-                PulseType = PulseStep.type.current;
+                PulseType = PulseStep.type.CURR;
             }
             else
             {
                 var sysUnit = WpfCommon.RuntimeData.SysConfig.SysUnit;
 
                 PulseType = pulseStep.PulseType;
-                pulseCount = pulseStep.Cycle;
+                pulseCount = (uint)pulseStep.Cycle;
 
                 // Stored values are converted to display units according to the pulse type. Any
                 // other type keeps no_unit.
-                var unitType = Unit.type.no_unit;
+                var unitType = Unit.type.noType;
                 switch (pulseStep.PulseType)
                 {
-                    case PulseStep.type.current:
-                        unitType = Unit.type.curr;
+                    case PulseStep.type.CURR:
+                        unitType = Unit.type.Curr;
                         break;
-                    case PulseStep.type.power:
-                        unitType = Unit.type.pow;
+                    case PulseStep.type.POW:
+                        unitType = Unit.type.Pow;
                         break;
                 }
                 int intIndex = 1;
@@ -294,7 +294,7 @@ namespace WpfStep.View
                 Points = GetChartPoints(PulseItems.ToList(), pulseCount);
             }
 
-            VoltUnit = WpfCommon.RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.volt);
+            VoltUnit = WpfCommon.RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
             //加一个空的，有利于输入
             PulseItems.Add(new PulseItemModel());
 
@@ -445,13 +445,13 @@ namespace WpfStep.View
             var sysUnit = WpfCommon.RuntimeData.SysConfig.SysUnit;
             switch (PulseType)
             {
-                case PulseStep.type.current:
-                    colValue.Header = $"{Resource.value}({sysUnit.GetUnitStr(Unit.type.curr)})";
-                    axisY.Title = $"{Resource.curr}({sysUnit.GetUnitStr(Unit.type.curr)})";
+                case PulseStep.type.CURR:
+                    colValue.Header = $"{Resource.value}({sysUnit.GetUnitStr(Unit.type.Curr)})";
+                    axisY.Title = $"{Resource.curr}({sysUnit.GetUnitStr(Unit.type.Curr)})";
                     break;
-                case PulseStep.type.power:
-                    colValue.Header = $"{Resource.value}({sysUnit.GetUnitStr(Unit.type.pow)})";
-                    axisY.Title = $"{Resource.pow}({sysUnit.GetUnitStr(Unit.type.pow)})";
+                case PulseStep.type.POW:
+                    colValue.Header = $"{Resource.value}({sysUnit.GetUnitStr(Unit.type.Pow)})";
+                    axisY.Title = $"{Resource.pow}({sysUnit.GetUnitStr(Unit.type.Pow)})";
                     break;
 
             }
@@ -484,6 +484,30 @@ namespace WpfStep.View
 
         private void DataGrid_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// The pulse curve: each complete row holds its value for its width (ms), the rows one
+        /// after another, repeated count times.
+        /// </summary>
+        private ChartValues<Tuple<double, double>> GetChartPoints(List<PulseItemModel> items, uint count)
+        {
+            ChartValues<Tuple<double, double>> points = new ChartValues<Tuple<double, double>>();
+            double time = 0;
+            for (uint i = 0; i < count; i++)
+            {
+                foreach (PulseItemModel item in items)
+                {
+                    if (!item.Value.HasValue || !item.Time.HasValue)
+                    {
+                        continue;
+                    }
+                    points.Add(new Tuple<double, double>(time, item.Value.Value));
+                    time += item.Time.Value;
+                    points.Add(new Tuple<double, double>(time, item.Value.Value));
+                }
+            }
+            return points;
         }
 
         private void DataGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
