@@ -121,7 +121,7 @@ namespace WpfStep.View
 
 			// Keywords with a unit are shown as "text(unit)". Keywords without one show the text
 			// alone.
-			if (unitIndex != Common.Unit.UnitIndex.Non)
+			if (unitIndex != Common.Unit.UnitIndex.None)
 				return $"{ Common.Expression.Text(vType) }({ Common.Unit.GetUnit(unitIndex) })";
 			else
 				return Common.Expression.Text(vType);
