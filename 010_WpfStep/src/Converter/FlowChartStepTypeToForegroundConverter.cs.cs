@@ -30,10 +30,10 @@ namespace WpfStep.Converter
                 if (Common.StepType.IsDisCharge(e))
                     return System.Windows.Application.Current.Resources["DischargeBrush"];
 
-                if (e == Common.StepType.type.REST)
+                if (e == Common.StepType.type.Rest)
                     return System.Windows.Application.Current.Resources["RestBrush"];
 
-                if (e == Common.StepType.type.PAUSE)
+                if (e == Common.StepType.type.Pause)
                     return System.Windows.Application.Current.Resources["PauseBrush"];
 
                 return System.Windows.Application.Current.Resources["MainForeground"];

@@ -39,7 +39,7 @@ namespace WpfStep.Converter
                     // other two map to fixed areal and volumetric capacity labels.
                     if ((int)allCellUnit == 131)
                     {
-                        showStr = SysConfig.SysUnit.GetUnitStr(type.hour);
+                        showStr = SysConfig.SysUnit.GetUnitStr(type.Time);
                     }
                     else if ((int)allCellUnit == 65527)
                     {
@@ -57,7 +57,7 @@ namespace WpfStep.Converter
                 }
                 else
                 {
-                    showStr = SysConfig.SysUnit.GetUnitStr(type.mAh);
+                    showStr = SysConfig.SysUnit.GetUnitStr(type.Cap);
                 }
 
                 return showStr;

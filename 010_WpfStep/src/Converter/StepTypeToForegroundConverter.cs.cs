@@ -21,10 +21,10 @@ namespace WpfStep.Converter
             if (Common.StepType.IsDisCharge(type))
                 return System.Windows.Application.Current.Resources["DischargeBrush"];
 
-            if (type == Common.StepType.type.REST)
+            if (type == Common.StepType.type.Rest)
                 return System.Windows.Application.Current.Resources["RestBrush"];
 
-            if (type == Common.StepType.type.PAUSE)
+            if (type == Common.StepType.type.Pause)
                 return System.Windows.Application.Current.Resources["PauseBrush"];
 
             return System.Windows.Application.Current.Resources["MainForeground"];

@@ -94,7 +94,7 @@ namespace WpfStep.Helpers
                     if (inLeft < 30)
                         inLeft = 30;
                     RectangleF rf = new RectangleF(inLeft, 0, rect.Width - inLeft, rect.Height);
-                    GraphicsPath path = WinFormDrawingHelper.CreatePath(rf, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath path = WinFormDrawingHelper.CreatePath(rf, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, path);
                     g.DrawPath(pen, path);
                     g.DrawString(text, myFont, solidFont, rf, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
@@ -115,7 +115,7 @@ namespace WpfStep.Helpers
                     if (inLeft < 30)
                         inLeft = 30;
                     RectangleF rf = new RectangleF(0, 0, rect.Width - inLeft, rect.Height);
-                    GraphicsPath path = WinFormDrawingHelper.CreatePath(rf, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath path = WinFormDrawingHelper.CreatePath(rf, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, path);
                     g.DrawPath(pen, path);
                     g.DrawString(text, myFont, solidFont, rf, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
@@ -129,7 +129,7 @@ namespace WpfStep.Helpers
                 }
                 else
                 {
-                    GraphicsPath path = WinFormDrawingHelper.CreatePath(rect, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath path = WinFormDrawingHelper.CreatePath(rect, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, path);
                     g.DrawPath(pen, path);
                     g.DrawString(text, myFont, solidFont, rect, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });//文字
@@ -261,7 +261,7 @@ namespace WpfStep.Helpers
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(cmdRect, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(cmdRect, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, pathlr);
                     g.DrawPath(pen, pathlr);
                     g.DrawEllipse(pen, pt);
@@ -297,7 +297,7 @@ namespace WpfStep.Helpers
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(cmdRect, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(cmdRect, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, pathlr);
                     g.DrawPath(pen, pathlr);
                     g.DrawEllipse(pen, pt);
@@ -315,7 +315,7 @@ namespace WpfStep.Helpers
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(bpath, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(bpath, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, pathlr);
                     g.DrawPath(pen, pathlr);
                     g.DrawEllipse(pen, pt);
@@ -352,7 +352,7 @@ namespace WpfStep.Helpers
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(bpath, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(bpath, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, pathlr);
                     g.DrawPath(pen, pathlr);
                     g.SmoothingMode = SmoothingMode.Default;
@@ -384,7 +384,7 @@ namespace WpfStep.Helpers
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(cmdRect, radius: 6, roundStyle: WinFormDrawingHelper.RoundStyle.All);
+                    GraphicsPath pathlr = WinFormDrawingHelper.CreatePath(cmdRect, radius: 6, style: WinFormDrawingHelper.RoundStyle.All);
                     g.FillPath(SolidPink, pathlr);
                     g.DrawPath(pen, pathlr);
                     g.DrawEllipse(pen, pt);
