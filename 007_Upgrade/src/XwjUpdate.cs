@@ -27,7 +27,11 @@ namespace Upgrade
             reserve, //预约升级
             reserveWait, //等待预约升级
             reserveRunning, //正在预约升级
-            reserveFinish //预约升级结束
+            reserveFinish, //预约升级结束
+            EditSelect, //编辑选择
+            UpgradeNext, //升级下一个
+            UpgradeByIpAddr, //按IP地址升级
+            UpgradeByIpAddrReady //按IP地址升级就绪
         }
         private bool _noMessageBox=false;
         public bool NoMessageBox
@@ -275,7 +279,7 @@ namespace Upgrade
         /// <param name="row"></param>
         /// <param name="t"></param>
         /// <param name="strToolTip"></param>
-        public void SetStatus(UpdateXwjStatus row, UpdateXwjStatus.type t, string strToolTip)
+        public void SetStatus(UpdateXwjStatus row, UpdateXwjStatus.type t, string strToolTip = "")
         {
             row.UpdateStatus = t;
             row.ToolTip = strToolTip;
@@ -584,6 +588,7 @@ namespace Upgrade
                 e.FixID = FixID;
                 e.Success = bSuccess;
                 e.ErrCode = strErrCode;
+                OnUpgradeResult(this, e);
             }
 			
         }

@@ -9,7 +9,7 @@ namespace FormHost
     /// <summary>
     /// 示例宿主: FormHost.exe 窗口名, 打开该名字的 WinForms 窗口, 窗口关闭或隐藏时退出
     /// </summary>
-    static class Program
+    static partial class Program
     {
         [STAThread]
         static void Main(string[] args)
@@ -30,8 +30,13 @@ namespace FormHost
                         return;
                     break;
                 default:
-                    Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP]");
-                    return;
+                    form = OpenUpgrade(args);
+                    if (form == null)
+                    {
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        return;
+                    }
+                    break;
             }
             form.VisibleChanged += (s, e) =>
             {

@@ -33,6 +33,10 @@ namespace Common
             ZWJ_C5S,
             ZWJ_CCSP,
             XAV08F,
+            /// <summary>
+            /// 中位机类型的上界(不含)
+            /// </summary>
+            MAX,
             BTS9S = 90,
             SINGLE_PLUS_SERIES = 0x80,
             Unknown = 0xFE,
@@ -52,6 +56,11 @@ namespace Common
         public static bool IsPlus(type t)
         {
             return t == type.SINGLE_PLUS_SERIES;
+        }
+
+        public static bool IsPlus(byte t)
+        {
+            return IsPlus((type)t);
         }
     }
 }

@@ -49,5 +49,12 @@ namespace Common
             }
             return Unit.UnitIndex.kWh;
         }
+
+        /// <summary>
+        /// 工步用到的DBC、SMBus与自定义变量
+        /// </summary>
+        public List<DBC> ListDbc = new List<DBC>();
+        public SMBUS Smbus = new SMBUS();
+        public Grouping CusVarGroup = new Grouping();
     }
 }

@@ -72,6 +72,19 @@ namespace Common
             return (uint)(devType * 10000 + devID);
         }
 
+        public static uint MakeDevUid(byte devType, uint devID)
+        {
+            return MakeDevUid(devType, (int)devID);
+        }
+
+        /// <summary>
+        /// 低字节与高字节组成的16位数
+        /// </summary>
+        public static ushort MakeUint16(byte btLow, byte btHigh)
+        {
+            return (ushort)(btLow | (btHigh << 8));
+        }
+
         public static byte GetDevTypeFromDevUid(uint devUid)
         {
             return (byte)(devUid / 10000);

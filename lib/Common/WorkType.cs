@@ -18,11 +18,23 @@ namespace Common
             OCV,
             WAIT,
             BUZZER,
+            /// <summary>
+            /// 在线空闲, 没有测试
+            /// </summary>
+            Online
         }
 
         public static string Text(type t)
         {
             return EnumText.Get("WorkType_", t);
+        }
+
+        /// <summary>
+        /// 该状态的通道所在设备可以升级
+        /// </summary>
+        public static bool AllowUpdate(type t)
+        {
+            return t == type.Online;
         }
     }
 }
