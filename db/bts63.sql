@@ -246,35 +246,6 @@ CREATE TABLE external_adapter_config (
   config TEXT
 );
 
--- 9 series: the per-channel test table <nuid as 8 hex digits>_<channel> is made LIKE test9;
--- bgn_time and end_time are microseconds since 1970-01-01 local time; a test's own row has data_type 0,
--- with its step file name and the real-time parameters the channel reports (JSON list)
-CREATE TABLE test9 (
-  mid_nuid INT UNSIGNED NOT NULL,
-  mid_dev_id INT,
-  unit_id INT,
-  chl_phyid INT,
-  test_datasn INT,
-  test_id INT UNSIGNED NOT NULL,
-  bgn_time BIGINT,
-  end_time BIGINT,
-  creator VARCHAR(64),
-  batch VARCHAR(64),
-  description VARCHAR(255),
-  data_type INT,
-  step_name VARCHAR(512),
-  rt_param TEXT
-);
-
--- 9 series: the barcode table barcode_<yyyyMMdd> is made LIKE barcode9
-CREATE TABLE barcode9 (
-  mid_nuid INT UNSIGNED NOT NULL,
-  unit_id INT,
-  chl_phyid INT,
-  test_id INT UNSIGNED NOT NULL,
-  barcode VARCHAR(64)
-);
-
 -- current ranges of a channel, alone and as the head of a parallel group
 CREATE TABLE chl_range (
   dev_uid INT UNSIGNED NOT NULL,
@@ -302,4 +273,33 @@ CREATE TABLE chl_dbc (
   chl_id SMALLINT UNSIGNED NOT NULL,
   test_id INT UNSIGNED NOT NULL,
   dbc_xml MEDIUMTEXT
+);
+
+-- 9 series: the per-channel test table <nuid as 8 hex digits>_<channel> is made LIKE test9;
+-- bgn_time and end_time are microseconds since 1970-01-01 local time; a test's own row has data_type 0,
+-- with its step file name and the real-time parameters the channel reports (JSON list)
+CREATE TABLE test9 (
+  mid_nuid INT UNSIGNED NOT NULL,
+  mid_dev_id INT,
+  unit_id INT,
+  chl_phyid INT,
+  test_datasn INT,
+  test_id INT UNSIGNED NOT NULL,
+  bgn_time BIGINT,
+  end_time BIGINT,
+  creator VARCHAR(64),
+  batch VARCHAR(64),
+  description VARCHAR(255),
+  data_type INT,
+  step_name VARCHAR(512),
+  rt_param TEXT
+);
+
+-- 9 series: the barcode table barcode_<yyyyMMdd> is made LIKE barcode9
+CREATE TABLE barcode9 (
+  mid_nuid INT UNSIGNED NOT NULL,
+  unit_id INT,
+  chl_phyid INT,
+  test_id INT UNSIGNED NOT NULL,
+  barcode VARCHAR(64)
 );

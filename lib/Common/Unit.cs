@@ -44,10 +44,6 @@ namespace Common
             /// 绝对时间(日期与时刻)
             /// </summary>
             ABS_TIME,
-            /// <summary>
-            /// 容量比(倍率)
-            /// </summary>
-            KA_PER_AH = CapRate,
         }
 
         public enum UnitIndex
@@ -105,10 +101,6 @@ namespace Common
             Default = Cus1,
             PackData = Cus2,
             UnitPower = Cus3,
-            MA = mA,
-            AH = Ah,
-            WH = Wh,
-            KWH = kWh,
             /// <summary>
             /// 容量比的 k 单位: 1 Ah 的容量对 1 mAh 的标称为 1 kA/Ah
             /// </summary>
@@ -150,14 +142,6 @@ namespace Common
         }
 
         /// <summary>
-        /// 单位的显示文字(同 Text)
-        /// </summary>
-        public static string GetUnit(UnitIndex u)
-        {
-            return Text(u);
-        }
-
-        /// <summary>
         /// 单位对基本单位的倍数
         /// </summary>
         public static double GetScale(UnitIndex u)
@@ -191,6 +175,14 @@ namespace Common
                 return 1e3;
             }
             return 1;
+        }
+
+        /// <summary>
+        /// 单位的显示文字(同 Text)
+        /// </summary>
+        public static string GetUnit(UnitIndex u)
+        {
+            return Text(u);
         }
 
         /// <summary>
