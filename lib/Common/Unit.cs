@@ -44,6 +44,13 @@ namespace Common
             /// 绝对时间(日期与时刻)
             /// </summary>
             ABS_TIME,
+            /// <summary>
+            /// 密度、百分比、振动幅值与频率
+            /// </summary>
+            Density,
+            Percent,
+            VibAmpl,
+            VibFreq,
         }
 
         public enum UnitIndex
