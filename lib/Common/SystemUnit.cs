@@ -223,11 +223,6 @@ namespace Common
             return v / Unit.GetScale(u);
         }
 
-        public static double ToDisplayValue(double value, Unit.UnitIndex u)
-        {
-            return value / Unit.GetScale(u);
-        }
-
         /// <summary>
         /// 基本单位的值换成指定单位的显示文字; decimalNum 不大于 0 时不限小数位, bTrimZero 去掉末尾的 0
         /// </summary>
