@@ -9,6 +9,8 @@ using WpfStep.ViewModel.NetComm;
 
 namespace WpfStep.View.NetComm
 {
+    using DBC = Common.DBC;
+
     /// <summary> 
     /// UcTabNetComm.xaml 的交互逻辑
     /// </summary>

@@ -197,10 +197,10 @@ namespace WpfStep.ViewModel.NetComm
 
                  // Only properties whose value actually changes raise PropertyChanged here;
                  // RefreshDisplayMenuEvent is not raised during loading.
-                 IsColVisibleID = this._listParamDisplay.Contains(Common.DbcView.ColType.ID);
+                 IsColVisibleID = this._listParamDisplay.Contains(Common.DbcView.ColType.MessageId);
                  IsColVisibleFrameType = this._listParamDisplay.Contains(Common.DbcView.ColType.FrameType);
                  IsColVisibleFrameFormat = this._listParamDisplay.Contains(Common.DbcView.ColType.FrameFormat);
-                 IsColVisibleDLC = this._listParamDisplay.Contains(Common.DbcView.ColType.DLC);
+                 IsColVisibleDLC = this._listParamDisplay.Contains(Common.DbcView.ColType.Dlc);
                  IsColVisibleTransmitter = this._listParamDisplay.Contains(Common.DbcView.ColType.Transmitter);
                  IsColVisibleComment = this._listParamDisplay.Contains(Common.DbcView.ColType.Comment);
             }
@@ -234,7 +234,7 @@ namespace WpfStep.ViewModel.NetComm
 
                 if (IsColVisibleID)
                 { 
-                    this._listParamDisplay.Add(Common.DbcView.ColType.ID);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.MessageId);
                 }
                 if (IsColVisibleFrameType)
                 {
@@ -246,7 +246,7 @@ namespace WpfStep.ViewModel.NetComm
                 }
                 if (IsColVisibleDLC)
                 { 
-                    this._listParamDisplay.Add(Common.DbcView.ColType.DLC);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.Dlc);
                 }
                 if (IsColVisibleTransmitter)
                 {

@@ -319,15 +319,15 @@ namespace WpfStep.ViewModel.NetComm
                  // RefreshDisplayMenuEvent is not raised during loading.
                  IsColVisibleStartBit = this._listParamDisplay.Contains(Common.DbcView.ColType.StartBit);
                  IsColVisibleBitWidth = this._listParamDisplay.Contains(Common.DbcView.ColType.BitWidth);
-                 IsColVisibleEndianType = this._listParamDisplay.Contains(Common.DbcView.ColType.EndianType);
-                 IsColVisibleFactor = this._listParamDisplay.Contains(Common.DbcView.ColType.Factor);
-                 IsColVisibleOffset = this._listParamDisplay.Contains(Common.DbcView.ColType.Offset);
+                 IsColVisibleEndianType = this._listParamDisplay.Contains(Common.DbcView.ColType.Order);
+                 IsColVisibleFactor = this._listParamDisplay.Contains(Common.DbcView.ColType.ChangeRatio);
+                 IsColVisibleOffset = this._listParamDisplay.Contains(Common.DbcView.ColType.ChangeOffset);
                  IsColVisibleUnit = this._listParamDisplay.Contains(Common.DbcView.ColType.Unit);
-                 IsColVisibleValueType = this._listParamDisplay.Contains(Common.DbcView.ColType.ValueType);
-                 IsColVisibleCtrlSigType = this._listParamDisplay.Contains(Common.DbcView.ColType.CtrlSigType);
+                 IsColVisibleValueType = this._listParamDisplay.Contains(Common.DbcView.ColType.Signed);
+                 IsColVisibleCtrlSigType = this._listParamDisplay.Contains(Common.DbcView.ColType.CtrolSignalType);
                  IsColVisibleMultiplexorValue = this._listParamDisplay.Contains(Common.DbcView.ColType.MultiplexorValue);
-                 IsColVisibleMin = this._listParamDisplay.Contains(Common.DbcView.ColType.Min);
-                 IsColVisibleMax = this._listParamDisplay.Contains(Common.DbcView.ColType.Max);
+                 IsColVisibleMin = this._listParamDisplay.Contains(Common.DbcView.ColType.MinValue);
+                 IsColVisibleMax = this._listParamDisplay.Contains(Common.DbcView.ColType.MaxValue);
                  IsColVisibleReceiver = this._listParamDisplay.Contains(Common.DbcView.ColType.Receiver);
                  IsColVisibleComment = this._listParamDisplay.Contains(Common.DbcView.ColType.Comment);
             }
@@ -374,15 +374,15 @@ namespace WpfStep.ViewModel.NetComm
                 }
                 if (IsColVisibleEndianType)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.EndianType);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.Order);
                 }
                 if (IsColVisibleFactor)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.Factor);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.ChangeRatio);
                 }
                 if (IsColVisibleOffset)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.Offset);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.ChangeOffset);
                 }
                 if (IsColVisibleUnit)
                 {
@@ -390,11 +390,11 @@ namespace WpfStep.ViewModel.NetComm
                 }
                 if (IsColVisibleValueType)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.ValueType);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.Signed);
                 }
                 if (IsColVisibleCtrlSigType)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.CtrlSigType);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.CtrolSignalType);
                 }
                 if (IsColVisibleMultiplexorValue)
                 {
@@ -402,11 +402,11 @@ namespace WpfStep.ViewModel.NetComm
                 }
                 if (IsColVisibleMin)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.Min);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.MinValue);
                 }
                 if (IsColVisibleMax)
                 {
-                    this._listParamDisplay.Add(Common.DbcView.ColType.Max);
+                    this._listParamDisplay.Add(Common.DbcView.ColType.MaxValue);
                 }
                 if (IsColVisibleReceiver)
                 {

@@ -12,8 +12,11 @@ using Common.Resource;
 using WpfCommon.Models.NetComm;
 using static WpfCommon.RuntimeData;
 using WpfCommon.Helpers;
+using Steps;
 namespace WpfStep.ViewModel.NetComm
 {
+    using DBC = Common.DBC;
+
     /// <summary>
     /// View model for the DBC edit window. All edits go to the object returned by Clone, held in
     /// _dbcEdit. The rows in ListDbcMessage, ListNetworkNode and ListDbcSignal wrap entries of that
@@ -766,16 +769,14 @@ namespace WpfStep.ViewModel.NetComm
 
             #region 字节序
             ListEndianType.Clear();
-            foreach (DbcEnum.EndianTypes it in DbcEnum.DefaultEndianTypesNormal) {
-                ListEndianType.Add(DbcEnum.Text(it));
-            }
+            ListEndianType.Add("Motorola");
+            ListEndianType.Add("Intel");
             #endregion
 
             #region 数据类型
             ListValueType.Clear();
-            foreach (DbcEnum.ValueTypes it in DbcEnum.DefaultDbcValueTypes) {
-                ListValueType.Add(DbcEnum.Text(it));
-            }
+            ListValueType.Add(Resource.Unsigned);
+            ListValueType.Add(Resource.Signed);
             #endregion
 
             #region 控件类型
@@ -1324,8 +1325,7 @@ namespace WpfStep.ViewModel.NetComm
                             }
                         }
                         sig.Order = sigSel.Order;
-                        sig.EndianType = sigSel.EndianType;
-                        sig.ValueType = sigSel.ValueType;
+                        sig.IsSigned = sigSel.IsSigned;
                     }
 
                     // The insert goes after the selected signal only when the message already has
@@ -1753,10 +1753,8 @@ namespace WpfStep.ViewModel.NetComm
                 DBCSignal sig = new DBCSignal();
 
                 sig.Order = (byte)order;
-                sig.EndianType = (order == DBC.Order.INTEL ? DbcEnum.EndianTypes.Little : DbcEnum.EndianTypes.Big);
                 sig.iStartBit = (uint)iStartBit;
-                // The length is the number of bits picked, so 12 bits give an iLength of 12. Intel
-                // maps to Little endian and Motorola to Big.
+                // The length is the number of bits picked, so 12 bits give an iLength of 12.
                 sig.iLength = (uint)listBit.Count;
                 sig.Receiver = new List<string>() { DBC.DefVector };
 
