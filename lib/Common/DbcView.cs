@@ -368,6 +368,8 @@ namespace Common
                     {
                         MsgIndex = i,
                         SigIndex = j,
+                        Select = sig.Selected,
+                        strGroup = sig.GetCustomVarStr(),
                         MessageList = msg.Name,
                         MessageID = msg.nMessage_Id,
                         SignalName = sig.strName,

@@ -259,10 +259,10 @@ namespace WpfStep.View.NetComm
                         _currSort = ListSortDirection.Descending;
                     }
 
-                    // DisplayIndex maps into DBCview.Default, so that table must follow the
+                    // DisplayIndex maps into DbcView.Default, so that table must follow the
                     // on-screen column order; a column the user has reordered sorts by whatever
                     // type now sits at that position.
-                    DBCview.Type type = DBCview.Default[header.DisplayIndex];
+                    DbcView.Type type = DbcView.Default[header.DisplayIndex];
                     vm.CustomSort(bAsc, type);
                 }
                 else
