@@ -40,6 +40,23 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// 定长的数据格式(浮点)在报文数据类型下的长度: ASCII 为字符数, Hex 为位数
+        /// </summary>
+        public static bool GetLength(DBC.SignalDataType dataType, FormatType format, out int len)
+        {
+            len = 0;
+            if (format == FormatType.float_type)
+            {
+                len = dataType == DBC.SignalDataType.ASCII ? 8 : 32;
+            }
+            else if (format == FormatType.double_type)
+            {
+                len = dataType == DBC.SignalDataType.ASCII ? 16 : 64;
+            }
+            return len > 0;
+        }
+
         public static FormatType FormatToStr(string str)
         {
             foreach (FormatType t in Rs485FormatType)

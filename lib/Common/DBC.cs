@@ -168,6 +168,12 @@ namespace Common
             return t.ToString();
         }
 
+        public static SignalDataType StrToSignalDataType(string str)
+        {
+            SignalDataType t;
+            return Enum.TryParse(str, out t) ? t : SignalDataType.Hex;
+        }
+
         public static string InputTypeStr(InputType t)
         {
             return t.ToString();

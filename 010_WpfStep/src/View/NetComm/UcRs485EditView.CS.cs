@@ -104,7 +104,7 @@ namespace WpfStep.View.NetComm
                     int len;
                     // Len and the endian list change only when a length is found for this data
                     // type and value type pair; otherwise Len keeps its old value.
-                    if (DbcEnum.GetLength((DbcEnum.DataTypes)vm.SelectedMessage.Item.DataType, vm.SelectedSignal.Item.ValueType, out len))
+                    if (BitRegister.GetLength((Common.DBC.SignalDataType)vm.SelectedMessage.Item.DataType, (BitRegister.FormatType)vm.SelectedSignal.Item.DataFormat, out len))
                     {
                         vm.SelectedSignal.Len = len.ToString();
                         vm.RefreshSigEndianTypeList();
@@ -134,7 +134,7 @@ namespace WpfStep.View.NetComm
                         strDataType = comboBox.SelectedItem.ToString();
                     }
 
-                    var dataType = DbcEnum.GetDataTypes(strDataType);
+                    var dataType = Common.DBC.StrToSignalDataType(strDataType);
                     vm.OnDataTypeChanging(dataType);
                 }
             }
