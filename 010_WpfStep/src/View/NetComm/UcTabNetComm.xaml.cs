@@ -56,19 +56,19 @@ namespace WpfStep.View.NetComm
             {
 
 
-                if (DicCount.ContainsKey(Steps.NetCommItem.Type.Can))
+                if (DicCount.ContainsKey(Steps.NetCommItem.Type.CAN))
                 {
                     // The list is cut down or padded to exactly the configured count. With a count
                     // of 3 and five stored definitions, entries 3 and 4 are removed; with one
                     // stored, two empty definitions are added below.
-                    if (ListCanDbc.Count > DicCount[Steps.NetCommItem.Type.Can])
+                    if (ListCanDbc.Count > DicCount[Steps.NetCommItem.Type.CAN])
                     {
-                        ListCanDbc.RemoveRange(DicCount[Steps.NetCommItem.Type.Can], ListCanDbc.Count - DicCount[Steps.NetCommItem.Type.Can]);
+                        ListCanDbc.RemoveRange(DicCount[Steps.NetCommItem.Type.CAN], ListCanDbc.Count - DicCount[Steps.NetCommItem.Type.CAN]);
                     }
 
 
                     List<TabItem> lstTabItem = GetTabItemCan();
-                    for (int i = 0; i < DicCount[Steps.NetCommItem.Type.Can]; i++)
+                    for (int i = 0; i < DicCount[Steps.NetCommItem.Type.CAN]; i++)
                     {
                         // At most eight tabs exist, so a count above eight still grows the list
                         // but leaves the extra entries without a tab.
@@ -95,18 +95,18 @@ namespace WpfStep.View.NetComm
                     }
                     // Tabs past the configured count are collapsed. Only visible tabs are reached
                     // later by RefreshDiaplayListCan, DisposeAll and CheckSaving.
-                    VisibleTabItemCan(DicCount[Steps.NetCommItem.Type.Can]);
+                    VisibleTabItemCan(DicCount[Steps.NetCommItem.Type.CAN]);
                 }
 
-                if (DicCount.ContainsKey(Steps.NetCommItem.Type.Rs485))
+                if (DicCount.ContainsKey(Steps.NetCommItem.Type.RS485))
                 {
-                    if (ListRs485.Count > DicCount[Steps.NetCommItem.Type.Rs485])
+                    if (ListRs485.Count > DicCount[Steps.NetCommItem.Type.RS485])
                     {
-                        ListRs485.RemoveRange(DicCount[Steps.NetCommItem.Type.Rs485], ListRs485.Count - DicCount[Steps.NetCommItem.Type.Rs485]);
+                        ListRs485.RemoveRange(DicCount[Steps.NetCommItem.Type.RS485], ListRs485.Count - DicCount[Steps.NetCommItem.Type.RS485]);
                     }
 
                     List<TabItem> lstTabItem = GetTabItemRs485();
-                    for (int i = 0; i < DicCount[Steps.NetCommItem.Type.Rs485]; i++)
+                    for (int i = 0; i < DicCount[Steps.NetCommItem.Type.RS485]; i++)
                     {
                         if (i < lstTabItem.Count)
                         {
@@ -115,7 +115,7 @@ namespace WpfStep.View.NetComm
                             {
                                 // New RS485 entries are marked as RS485 so that they are not taken
                                 // for CAN definitions.
-                                ListRs485.Add(new DBC { sendType = DBC.Type.Rs485 });
+                                ListRs485.Add(new DBC { sendType = DBC.Type.C485 });
                             }
                             UcRs485EditViewModel vm = new UcRs485EditViewModel(ListRs485[i].Clone(), ShowType, CusVarGroup);
                             vm.RefreshTitleEvent += RefreshTitle;
@@ -126,7 +126,7 @@ namespace WpfStep.View.NetComm
                             t.Content = ucRs485;
                         }
                     }
-                    VisibleTabItemRs485(DicCount[Steps.NetCommItem.Type.Rs485]);
+                    VisibleTabItemRs485(DicCount[Steps.NetCommItem.Type.RS485]);
                 }
 
                 // Selecting the first tab fires SelectionChanged, which records lastTabItem.
