@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Common.Version;
 using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
 
 namespace Common
 {
@@ -15,16 +16,11 @@ namespace Common
     /// </summary>
     public class MySql
     {
-        private static uint MakeDevUid(byte devType, int devID)
-        {
-            return (uint)(devType * 10000 + devID);
-        }
-
         private static MySqlParameter[] ChlParams(byte devType, int devID, int unitID, int chlID, uint testID)
         {
             return new MySqlParameter[]
             {
-                new MySqlParameter("@dev_uid", MakeDevUid(devType, devID)),
+                new MySqlParameter("@dev_uid", ValueValidate.MakeDevUid(devType, devID)),
                 new MySqlParameter("@unit_id", unitID),
                 new MySqlParameter("@chl_id", chlID),
                 new MySqlParameter("@test_id", testID),
@@ -126,6 +122,29 @@ namespace Common
             DataView dv = MySqlHelper.Execute(svrIP, "select test_id from test where" + ChlCnd + " order by test_id desc limit 1",
                 true, ChlParams(devType, devID, unitID, chlID, 0));
             return dv.Count > 0 ? Sql.ParseUInt32(dv, 0, "test_id") : 0;
+        }
+
+        public static uint GetCurrTestID(Channel chl)
+        {
+            return GetCurrTestID(chl.SvrIP, (byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID);
+        }
+
+        /// <summary>
+        /// 通道一个测试的备注; testID 为 0 时取通道当前的测试
+        /// </summary>
+        public static string GetRemark(Channel chl, uint testID)
+        {
+            string remark;
+            GetRemark(chl.SvrIP, (byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, testID == 0 ? GetCurrTestID(chl) : testID, out remark);
+            return remark;
+        }
+
+        /// <summary>
+        /// 通道一个测试的电池条码; testID 为 0 时取通道当前的测试
+        /// </summary>
+        public static string GetBarcode(Channel chl, uint testID)
+        {
+            return GetBarcode(chl.SvrIP, (byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, testID == 0 ? GetCurrTestID(chl) : testID);
         }
 
         public static bool GetRemark(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID, out string remark)
@@ -232,21 +251,43 @@ namespace Common
         }
 
         /// <summary>
-        /// 读出一个通道的总线映射; 表里没有时为 null
+        /// 读出一个通道的总线映射; 表里没有时, bAll 为真得到各列表为空的一条, 否则为 null
         /// </summary>
-        private static BusIndexMap GetBusIndexMap(string svrIP, uint devUid, byte unitID, int chlID)
+        private static BusIndexMap GetBusIndexMap(string svrIP, Channel chl, bool bAll)
         {
+            BusIndexMap map = new BusIndexMap();
+            map.DevUid = ValueValidate.MakeDevUid((byte)chl.DevType, chl.DevID);
+            map.DevID = chl.DevID;
+            map.UnitID = chl.UnitID;
+            map.ChlID = chl.ChlID;
+            map.UnitIDDisplay = chl.UnitID;
+            map.ChlIDDisplay = chl.ChlID;
             DataView dv = MySqlHelper.Execute(svrIP, "select * from bus_index_map where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id", true,
-                new MySqlParameter("@dev_uid", devUid), new MySqlParameter("@unit_id", unitID), new MySqlParameter("@chl_id", chlID));
+                new MySqlParameter("@dev_uid", map.DevUid), new MySqlParameter("@unit_id", map.UnitID), new MySqlParameter("@chl_id", map.ChlID));
             if (dv.Count <= 0)
             {
-                return null;
+                return bAll ? map : null;
             }
-            BusIndexMap map = new BusIndexMap();
             map.ListCanBusIndex = ParseBusList(Sql.ParseStr(dv, 0, "can_bus_index"));
             map.ListMsgChl = ParseBusList(Sql.ParseStr(dv, 0, "msg_chl"));
             map.ListRs485BusIndex = ParseBusList(Sql.ParseStr(dv, 0, "rs485_bus_index"));
             return map;
+        }
+
+        /// <summary>
+        /// 有总线映射的通道的映射
+        /// </summary>
+        public static List<BusIndexMap> GetListBusIndexMap(string svrIP, List<Channel> listChl)
+        {
+            return listChl.Select(chl => GetBusIndexMap(svrIP, chl, false)).Where(map => map != null).ToList();
+        }
+
+        /// <summary>
+        /// 每个通道一条总线映射, 没有保存过的各列表为空
+        /// </summary>
+        public static List<BusIndexMap> GetAllListBusIndexMap(string svrIP, List<Channel> listChl)
+        {
+            return listChl.Select(chl => GetBusIndexMap(svrIP, chl, true)).ToList();
         }
 
         /// <summary>
@@ -272,9 +313,57 @@ namespace Common
         public static void ZwjUpgradeMoveBusIndexMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
         {
             CreateBusIndexMapTable(svrIP);
-            MySqlHelper.ExecuteNonQuery(svrIP, "update bus_index_map set dev_uid = @new_uid where dev_uid = @old_uid", true,
-                new MySqlParameter("@new_uid", MakeDevUid(Convert.ToByte(newDevType), devID)),
-                new MySqlParameter("@old_uid", MakeDevUid(Convert.ToByte(oldDevType), devID)));
+            MoveDevUid(svrIP, "bus_index_map", oldDevType, newDevType, devID);
+        }
+
+        /// <summary>
+        /// 各通道的外部适配器映射, 没有映射的通道不在其中
+        /// </summary>
+        public static List<AdapterMapItem> GetListAdapterMapItem(string svrIP, List<Channel> listChl)
+        {
+            List<AdapterMapItem> listItem = new List<AdapterMapItem>();
+            foreach (Channel chl in listChl)
+            {
+                DataView dv = MySqlHelper.Execute(svrIP, "select * from external_adapter_map where" + ChlCnd, true,
+                    ChlParams((byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, 0));
+                for (int i = 0; i < dv.Count; i++)
+                {
+                    AdapterMapItem item = new AdapterMapItem();
+                    item.DevUid = Sql.ParseUInt32(dv, i, "dev_uid");
+                    item.UnitID = Sql.ParseByte(dv, i, "unit_id");
+                    item.ChlID = Sql.ParseInt32(dv, i, "chl_id");
+                    item.GUID = Sql.ParseStr(dv, i, "guid");
+                    item.MapInfo = Sql.ParseStr(dv, i, "map_info");
+                    listItem.Add(item);
+                }
+            }
+            return listItem;
+        }
+
+        /// <summary>
+        /// 发给设备的外部适配器配置存到数据库(JSON), 一台设备一份
+        /// </summary>
+        public static void UpdateZwjExternalAdapterConfig(string svrIP, byte devType, int devID, object allPlc)
+        {
+            uint devUid = ValueValidate.MakeDevUid(devType, devID);
+            MySqlHelper.ExecuteNonQuery(svrIP, "delete from external_adapter_config where dev_uid = @dev_uid", true, new MySqlParameter("@dev_uid", devUid));
+            MySqlHelper.ExecuteNonQuery(svrIP, "insert into external_adapter_config values (@dev_uid, @config)", true,
+                new MySqlParameter("@dev_uid", devUid), new MySqlParameter("@config", JsonConvert.SerializeObject(allPlc)));
+        }
+
+        /// <summary>
+        /// 设备升级换了设备类型: 外部适配器映射移到新的 dev_uid 下
+        /// </summary>
+        public static void ZwjUpgradeMoveExternalAdapterMapMap(string svrIP, Enum oldDevType, Enum newDevType, int devID)
+        {
+            MoveDevUid(svrIP, "external_adapter_map", oldDevType, newDevType, devID);
+        }
+
+        private static void MoveDevUid(string svrIP, string strTable, Enum oldDevType, Enum newDevType, int devID)
+        {
+            MySqlHelper.ExecuteNonQuery(svrIP, "update " + strTable + " set dev_uid = @new_uid where dev_uid = @old_uid", true,
+                new MySqlParameter("@new_uid", ValueValidate.MakeDevUid(Convert.ToByte(newDevType), devID)),
+                new MySqlParameter("@old_uid", ValueValidate.MakeDevUid(Convert.ToByte(oldDevType), devID)));
         }
 
         /// <summary>
