@@ -38,6 +38,18 @@ namespace WpfStep.ViewModel.NetComm
         public abstract void OnSaveAs();
         public abstract bool OnOk();
 
+        /// <summary>
+        /// 文件对话框从 BTS.ini 记下的目录(DefaultDir 下的 key)开始
+        /// </summary>
+        protected static void SetDefaultDir(Microsoft.Win32.FileDialog dlg, string key)
+        {
+            string strDefaultDir = Common.IniFile.ReadDocuments("BTS.ini", "DefaultDir", key, string.Empty, 1024);
+            if (!string.IsNullOrWhiteSpace(strDefaultDir) && System.IO.Directory.Exists(strDefaultDir))
+            {
+                dlg.InitialDirectory = strDefaultDir;
+            }
+        }
+
         protected void OnPropertyChanged(PropertyChangedEventArgs eventArgs)
         {
             PropertyChangedEventHandler handler = PropertyChanged;

@@ -558,11 +558,7 @@ namespace WpfStep.ViewModel.NetComm
                 }
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.Filter = "*.dbc;*.arxml;*.xwdbc|*.dbc;*.arxml;*.xwdbc";
-                string strDefaultDir = IniFile.ReadDocuments("BTS.ini", "DefaultDir", "DBC", "", 1024);
-                if (!string.IsNullOrWhiteSpace(strDefaultDir) && System.IO.Directory.Exists(strDefaultDir))
-                {
-                    dlg.InitialDirectory = strDefaultDir;
-                }
+                SetDefaultDir(dlg, "DBC");
                 if (dlg.ShowDialog() != true)
                 {
                     return;
@@ -637,11 +633,7 @@ namespace WpfStep.ViewModel.NetComm
                 {
                     DBC.FileTypes fileTypeOld = DBCitem.GetFileTypes(DBCFilePath);
                     SaveFileDialog dlg = new SaveFileDialog();
-                    string strDefaultDir = IniFile.ReadDocuments("BTS.ini", "DefaultDir", "DBC", "", 1024);
-                    if (!string.IsNullOrWhiteSpace(strDefaultDir) && System.IO.Directory.Exists(strDefaultDir))
-                    {
-                        dlg.InitialDirectory = strDefaultDir;
-                    }
+                    SetDefaultDir(dlg, "DBC");
                     dlg.Filter = RuntimeData.SysConfig.sysSet.AllowEidtXWdbc ? "*.dbc|*.dbc|*.xwdbc|*.xwdbc" : "*.dbc|*.dbc";
                     dlg.Title = Resource.save;
                     if (dlg.ShowDialog() != true)

@@ -312,11 +312,7 @@ namespace WpfStep.ViewModel.NetComm
                 }
                 OpenFileDialog dlg = new OpenFileDialog();
                 dlg.Filter = "*.xml|*.xml";
-                string strDefaultDir = IniFile.ReadDocuments("BTS.ini", "DefaultDir", "Rs485", string.Empty, 1024);
-                if (!string.IsNullOrWhiteSpace(strDefaultDir) && System.IO.Directory.Exists(strDefaultDir))
-                {
-                    dlg.InitialDirectory = strDefaultDir;
-                }
+                SetDefaultDir(dlg, "Rs485");
                 if (dlg.ShowDialog() != true)
                 {
                     return;
@@ -382,11 +378,7 @@ namespace WpfStep.ViewModel.NetComm
                 if (bSaveAs || string.IsNullOrWhiteSpace(FilePath))
                 {
                     SaveFileDialog dlg = new SaveFileDialog();
-                    string strDefaultDir = IniFile.ReadDocuments("BTS.ini", "DefaultDir", "Rs485", string.Empty, 1024);
-                    if (!string.IsNullOrWhiteSpace(strDefaultDir) && System.IO.Directory.Exists(strDefaultDir))
-                    {
-                        dlg.InitialDirectory = strDefaultDir;
-                    }
+                    SetDefaultDir(dlg, "Rs485");
                     dlg.Filter = "*.xml|*.xml";
                     dlg.Title = Resource.save;
                     if (dlg.ShowDialog() != true)
