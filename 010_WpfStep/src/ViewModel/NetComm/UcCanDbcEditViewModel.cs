@@ -105,11 +105,18 @@ namespace WpfStep.ViewModel.NetComm
                     _dbcView.dbcData = dbc;
                 }
 
+                // 只有传入DBC中的信号是选中的
+                foreach (DbcView.Info info in _dbcView.listDBCViewInfo)
+                {
+                    info.Select = false;
+                    _dbcView.dbcData.SelectFromInfo(info);
+                }
                 if (DBCShowMode != ShowMode.CtrlCanData)
                 {
                     foreach (DBCMessage item in dbc.messages)
                     {
-                        foreach (DBCSignal sig in item.vSignals)
+                        // 传入的DBC就是显示的DBC时, InitSigFromInfo 会替换这个列表中的信号
+                        foreach (DBCSignal sig in item.vSignals.ToList())
                         {
                             int index = _dbcView.listDBCViewInfo.FindIndex(t => t.MessageList.Equals(item.Name) && t.SignalName.Equals(sig.strName) && t.StartBit.Equals(sig.iStartBit.ToString()));
                             if (-1 != index)
