@@ -37,35 +37,6 @@ namespace WpfStep.View.FlowChart
         /// </summary>
         public string SimMult { get; set; }
         /// <summary>
-        /// 是否显示充放电条件
-        /// </summary>
-        public bool IsDisplayChgDChgParam
-        {
-            // Charge and discharge stop conditions apply only to the constant-current,
-            // constant-voltage, constant-power and constant-resistance step types listed here. The
-            // result is false while no step is set.
-            get
-            {
-                return this.CurrentStep != null && (this.CurrentStep.StepType == StepType.CCCV_Chg
-                    || this.CurrentStep.StepType == StepType.CCCV_DChg
-                    || this.CurrentStep.StepType == StepType.CC_Chg
-                    || this.CurrentStep.StepType == StepType.CC_DChg
-                    || this.CurrentStep.StepType == StepType.CP_DChg
-                    || this.CurrentStep.StepType == StepType.CR_DChg
-                    || this.CurrentStep.StepType == StepType.CV_Chg);
-            }
-        }
-
-        /// <summary>
-        /// 是否显示循环控制参数
-        /// </summary>
-        public bool IsDisplayCycleParam
-        {
-            // Loop control settings apply only to Cycle steps. The result is false while no step
-            // is set.
-            get { return this.CurrentStep != null && this.CurrentStep.StepType == StepType.Cycle; }
-        }
-        /// <summary>
         /// vap 工步使用的仿真文件
         /// </summary>
         public string SimPath { get; set; }
