@@ -46,7 +46,25 @@ namespace WpfStep.ViewModel.NetComm
         public string CommBaud { get; set; }
 
         public ObservableCollection<Rs485MessageModel> ListMessage { get; private set; } = new ObservableCollection<Rs485MessageModel>();
-        public Rs485MessageModel SelectedMessage { get; set; }
+        private Rs485MessageModel _selectedMessage;
+
+        /// <summary>
+        /// 当前报文; 换了报文信号表跟着换
+        /// </summary>
+        public Rs485MessageModel SelectedMessage
+        {
+            get { return _selectedMessage; }
+            set
+            {
+                if (_selectedMessage == value)
+                {
+                    return;
+                }
+                _selectedMessage = value;
+                Notify(nameof(SelectedMessage));
+                OnSelectedMessageChanged();
+            }
+        }
         public ObservableCollection<Rs485SignalModel> ListSignal { get; private set; } = new ObservableCollection<Rs485SignalModel>();
         public Rs485SignalModel SelectedSignal { get; set; }
 
@@ -117,8 +135,8 @@ namespace WpfStep.ViewModel.NetComm
         private void RefreshMessageList()
         {
             ListMessage = new ObservableCollection<Rs485MessageModel>(_view.ListMsgView.Select((p, i) => new Rs485MessageModel(p) { Index = i + 1 }));
-            SelectedMessage = ListMessage.FirstOrDefault();
             Notify(nameof(ListMessage));
+            _selectedMessage = ListMessage.FirstOrDefault();
             Notify(nameof(SelectedMessage));
             OnSelectedMessageChanged();
         }
@@ -231,8 +249,6 @@ namespace WpfStep.ViewModel.NetComm
             _view.ListMsgView.Add(new MessaegView());
             RefreshMessageList();
             SelectedMessage = ListMessage.Last();
-            Notify(nameof(SelectedMessage));
-            OnSelectedMessageChanged();
             FileChanged();
         });
 
