@@ -17,7 +17,7 @@ using UPGRADE_ZWJ;
 
 namespace BtsServer
 {
-    public class Server
+    public partial class Server
     {
         /// <summary>
         /// 一次回应的备份文件名个数上限
@@ -74,6 +74,15 @@ namespace BtsServer
                         dev.XwjVer = items[6];
                         dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
+                        // 4X/5X/8X版本的中位机上报设备信息(序列号为其GUID)
+                        if (Regex.IsMatch(dev.Dev.ZwjVer, "^4S_[458]", RegexOptions.IgnoreCase))
+                        {
+                            BTSPLUS.TProtoDeviceInfo.Builder info = BTSPLUS.TProtoDeviceInfo.CreateBuilder();
+                            info.SN = Google.ProtocolBuffers.ByteString.CopyFromUtf8(dev.Dev.ZwjGuid);
+                            BTSPLUS.TRespGetDeviceInfo.Builder resp = BTSPLUS.TRespGetDeviceInfo.CreateBuilder();
+                            resp.DeviceInfo = info.Build();
+                            dev.Dev.DevInfoPlus = resp.Build();
+                        }
                         Devices.Add(dev);
                         break;
                     case "chl":
@@ -96,6 +105,10 @@ namespace BtsServer
                         {
                             chl.TestID = uint.Parse(items[6]);
                             chl.IsRunning = chl.TestID != 0;
+                            if (!chl.IsRunning)
+                            {
+                                chl.WorkTypee = WorkType.type.Online;
+                            }
                         }
                         Channels.Add(chl);
                         break;
@@ -263,7 +276,9 @@ namespace BtsServer
                     BTSCS.TZwjLastDfTime.Builder row = BTSCS.TZwjLastDfTime.CreateBuilder();
                     row.DevType = (uint)d.Dev.DevType;
                     row.DevID = d.Dev.DevID;
-                    row.Time = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                    // 有测试在跑的设备刚上传过数据, 空闲设备没有数据(0)
+                    bool running = Channels.Any(c => c.DevType == d.Dev.DevType && c.DevID == d.Dev.DevID && c.IsRunning);
+                    row.Time = running ? (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds : 0;
                     resp.DevsList.Add(row.Build());
                 }
                 SendEvent(conn, seq, NetEvent.type.RespGetLastRecDfTime, 0, 0, 0, 0, resp.Build());
@@ -460,10 +475,19 @@ namespace BtsServer
                     {
                         dev.XwjImage = dev.Receiving.ToArray();
                         string ver = ImageVersion(dev.XwjImage);
-                        for (int i = 0; i < dev.XwjImageTargets.Length; i++)
+                        // 下位机号为位掩码: 下位机n为第(n-1)/8字节的第(n-1)%8位
+                        List<byte> targets = new List<byte>();
+                        for (int n = 1; n <= dev.XwjImageTargets.Length * 8; n++)
                         {
-                            byte xwjID = dev.XwjImageTargets[i];
-                            Broadcast("Event", NetEvent.type.UpdateXwjProgress, devType, devID, (byte)0, 0u, 0, (uint)dev.XwjImageTargets.Length, (uint)i, 100u);
+                            if ((dev.XwjImageTargets[(n - 1) / 8] & (1 << ((n - 1) % 8))) != 0)
+                            {
+                                targets.Add((byte)n);
+                            }
+                        }
+                        for (int i = 0; i < targets.Count; i++)
+                        {
+                            byte xwjID = targets[i];
+                            Broadcast("Event", NetEvent.type.UpdateXwjProgress, devType, devID, (byte)0, 0u, 0, (uint)targets.Count, (uint)i, 100u);
                             Device.XwjInfo xwj;
                             if (ver != null && dev.Dev.DicXwjInfo.TryGetValue(xwjID, out xwj))
                             {
@@ -475,7 +499,10 @@ namespace BtsServer
                     Restart(dev);
                     break;
                 default:
-                    Console.WriteLine("unknown request " + name);
+                    if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev))
+                    {
+                        Console.WriteLine("unknown request " + name);
+                    }
                     break;
             }
         }
