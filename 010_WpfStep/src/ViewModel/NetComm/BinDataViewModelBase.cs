@@ -39,15 +39,22 @@ namespace WpfStep.ViewModel.NetComm
         public abstract bool OnOk();
 
         /// <summary>
-        /// 文件对话框从 BTS.ini 记下的目录(DefaultDir 下的 key)开始
+        /// 打开/保存对话框从 BTS.ini 记下的目录(DefaultDir 下的 key)开始, 选定后记下新目录; 取消时为 null
         /// </summary>
-        protected static void SetDefaultDir(Microsoft.Win32.FileDialog dlg, string key)
+        protected static string AskFileName(Microsoft.Win32.FileDialog dlg, string filter, string key)
         {
+            dlg.Filter = filter;
             string strDefaultDir = Common.IniFile.ReadDocuments("BTS.ini", "DefaultDir", key, string.Empty, 1024);
             if (!string.IsNullOrWhiteSpace(strDefaultDir) && System.IO.Directory.Exists(strDefaultDir))
             {
                 dlg.InitialDirectory = strDefaultDir;
             }
+            if (dlg.ShowDialog() != true)
+            {
+                return null;
+            }
+            Common.IniFile.WriteDocuments("BTS.ini", "DefaultDir", key, System.IO.Path.GetDirectoryName(dlg.FileName));
+            return dlg.FileName;
         }
 
         protected void OnPropertyChanged(PropertyChangedEventArgs eventArgs)

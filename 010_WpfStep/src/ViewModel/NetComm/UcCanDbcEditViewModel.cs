@@ -563,19 +563,16 @@ namespace WpfStep.ViewModel.NetComm
                 {
                     return;
                 }
-                OpenFileDialog dlg = new OpenFileDialog();
-                dlg.Filter = "*.dbc;*.arxml;*.xwdbc|*.dbc;*.arxml;*.xwdbc";
-                SetDefaultDir(dlg, "DBC");
-                if (dlg.ShowDialog() != true)
+                string fileName = AskFileName(new OpenFileDialog(), "*.dbc;*.arxml;*.xwdbc|*.dbc;*.arxml;*.xwdbc", "DBC");
+                if (fileName == null)
                 {
                     return;
                 }
-                IniFile.WriteDocuments("BTS.ini", "DefaultDir", "DBC", System.IO.Path.GetDirectoryName(dlg.FileName));
-                if (!DBCFilePath.Equals(dlg.FileName))
+                if (!DBCFilePath.Equals(fileName))
                 {
                     IsDbcChanged = true;
                 }
-                DBCFilePath = dlg.FileName;
+                DBCFilePath = fileName;
                 _dbcView.LoadViewInfo(DBCFilePath);
                 foreach (DbcView.Info item in _dbcView.listDBCViewInfo)
                 {
@@ -639,22 +636,19 @@ namespace WpfStep.ViewModel.NetComm
                 if (bSaveAs || string.IsNullOrWhiteSpace(DBCFilePath) || !System.IO.File.Exists(DBCFilePath))
                 {
                     DBC.FileTypes fileTypeOld = DBCitem.GetFileTypes(DBCFilePath);
-                    SaveFileDialog dlg = new SaveFileDialog();
-                    SetDefaultDir(dlg, "DBC");
-                    dlg.Filter = RuntimeData.SysConfig.sysSet.AllowEidtXWdbc ? "*.dbc|*.dbc|*.xwdbc|*.xwdbc" : "*.dbc|*.dbc";
-                    dlg.Title = Resource.save;
-                    if (dlg.ShowDialog() != true)
+                    string fileName = AskFileName(new SaveFileDialog { Title = Resource.save },
+                        RuntimeData.SysConfig.sysSet.AllowEidtXWdbc ? "*.dbc|*.dbc|*.xwdbc|*.xwdbc" : "*.dbc|*.dbc", "DBC");
+                    if (fileName == null)
                     {
                         return false;
                     }
                     // xwdbc 存为 dbc 会丢掉辅助通道等参数
-                    if (fileTypeOld == DBC.FileTypes.XW && DBCitem.GetFileTypes(dlg.FileName) == DBC.FileTypes.DBC
+                    if (fileTypeOld == DBC.FileTypes.XW && DBCitem.GetFileTypes(fileName) == DBC.FileTypes.DBC
                         && MessageBoxEx.ShowQuestion(string.Format(Resource1.DbcFileTypeChangeSaveLostPara, Resource.auxChl), Resource.tip) != MessageBoxResult.Yes)
                     {
                         return false;
                     }
-                    IniFile.WriteDocuments("BTS.ini", "DefaultDir", "DBC", System.IO.Path.GetDirectoryName(dlg.FileName));
-                    DBCFilePath = dlg.FileName;
+                    DBCFilePath = fileName;
                 }
                 SetCommParam(_dbcView.dbcData);
                 uint canID;

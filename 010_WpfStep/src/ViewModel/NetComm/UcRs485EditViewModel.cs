@@ -326,21 +326,18 @@ namespace WpfStep.ViewModel.NetComm
                 {
                     return;
                 }
-                OpenFileDialog dlg = new OpenFileDialog();
-                dlg.Filter = "*.xml|*.xml";
-                SetDefaultDir(dlg, "Rs485");
-                if (dlg.ShowDialog() != true)
+                string fileName = AskFileName(new OpenFileDialog(), "*.xml|*.xml", "Rs485");
+                if (fileName == null)
                 {
                     return;
                 }
-                IniFile.WriteDocuments("BTS.ini", "DefaultDir", "Rs485", System.IO.Path.GetDirectoryName(dlg.FileName));
-                DBC dbcOpen = XmlDBC.LoadFile(dlg.FileName);
+                DBC dbcOpen = XmlDBC.LoadFile(fileName);
                 if (dbcOpen == null || dbcOpen.sendType != DBC.Type.C485)
                 {
                     MessageBoxEx.ShowError(Resource.FailedToLoadRS485File, Resource.error);
                     return;
                 }
-                FilePath = dlg.FileName;
+                FilePath = fileName;
                 SetDbc(dbcOpen);
                 // 当前报文的信号全部选中
                 foreach (Rs485SignalModel sig in ListSignal)
@@ -393,17 +390,13 @@ namespace WpfStep.ViewModel.NetComm
             {
                 if (bSaveAs || string.IsNullOrWhiteSpace(FilePath))
                 {
-                    SaveFileDialog dlg = new SaveFileDialog();
-                    SetDefaultDir(dlg, "Rs485");
-                    dlg.Filter = "*.xml|*.xml";
-                    dlg.Title = Resource.save;
-                    if (dlg.ShowDialog() != true)
+                    string fileName = AskFileName(new SaveFileDialog { Title = Resource.save }, "*.xml|*.xml", "Rs485");
+                    if (fileName == null)
                     {
                         return false;
                     }
-                    FilePath = dlg.FileName;
+                    FilePath = fileName;
                     Notify(nameof(FilePath));
-                    IniFile.WriteDocuments("BTS.ini", "DefaultDir", "Rs485", System.IO.Path.GetDirectoryName(dlg.FileName));
                 }
                 DBC dbc = new DBC();
                 if (!ToDbc(dbc, false))
