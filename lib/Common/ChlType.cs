@@ -39,5 +39,15 @@ namespace Common
         {
             return EnumText.Get("ChlType_", t);
         }
+
+        /// <summary>
+        /// 带电压数据(V_DATA)的辅助通道类型
+        /// </summary>
+        public static readonly type[] VoltAuxType = { type.BeidouPreData, type.PreData485485, type.PhoneBeiduData };
+
+        /// <summary>
+        /// 带温度数据(T_DATA)的辅助通道类型
+        /// </summary>
+        public static readonly type[] TempAuxType = { type.PreData485, type.BeidouPreData, type.PreData485485, type.PhotoPreData485, type.PhoneBeiduData };
     }
 }

@@ -15,6 +15,7 @@ namespace Common
             Exce,
             CommonReport,
             CustomReport,
+            CUSTOM = CustomReport,
             CycleReport,
             LayerReport,
             SimReport,

@@ -41,6 +41,10 @@ namespace Common
             MAXListNumber,
             Refint,
             /// <summary>
+            /// 绝对时间(日期与时刻)
+            /// </summary>
+            ABS_TIME,
+            /// <summary>
             /// 密度、百分比、振动幅值与频率
             /// </summary>
             Density,
@@ -104,6 +108,10 @@ namespace Common
             Default = Cus1,
             PackData = Cus2,
             UnitPower = Cus3,
+            /// <summary>
+            /// 容量比的 k 单位: 1 Ah 的容量对 1 mAh 的标称为 1 kA/Ah
+            /// </summary>
+            KA_PER_AH = (type.CapRate << 4) | 3,
         }
 
         public static type TypeOf(UnitIndex u)
@@ -133,6 +141,19 @@ namespace Common
         }
 
         /// <summary>
+        /// 通道电流、容量、能量、功率的原始值对基本单位的倍数: 9系列为基本单位; 其余按电流量程(mA),
+        /// 1A 以下的量程以 uA 计, 其余以 mA 计
+        /// </summary>
+        public static double GetCurrScale(float currRange, DevType.type devType)
+        {
+            if (DevType.Is9S(devType))
+            {
+                return 1;
+            }
+            return currRange > 0 && currRange < 1000 ? 1e6 : 1e3;
+        }
+
+        /// <summary>
         /// 单位对基本单位的倍数
         /// </summary>
         public static double GetScale(UnitIndex u)
@@ -151,6 +172,7 @@ namespace Common
                 case UnitIndex.um: return 1e-6;
                 case UnitIndex.km: return 1e3;
                 case UnitIndex.MPa: return 1e6;
+                case UnitIndex.KA_PER_AH: return 1e3;
             }
             if (name.Length > 1 && name[0] == 'm')
             {

@@ -11,7 +11,16 @@ namespace Common
             /// <summary>
             /// 在线空闲, 没有测试
             /// </summary>
-            Online
+            Online,
+            /// <summary>
+            /// 保护、暂停、等待按键、开路静置、等待、蜂鸣
+            /// </summary>
+            PRT,
+            PAUSE,
+            WAIT_PTT,
+            OCV,
+            WAIT,
+            BUZZER,
         }
 
         /// <summary>
@@ -23,11 +32,16 @@ namespace Common
         }
 
         /// <summary>
-        /// 该状态的通道有未结束的测试(可接续)
+        /// 该状态(保护、暂停、等待按键、开路静置、等待、蜂鸣)的通道有未结束的测试, 可接续
         /// </summary>
         public static bool AllowContinue(type t)
         {
-            return t != type.Invalid && t != type.Online;
+            return t == type.PRT || t == type.PAUSE || t == type.WAIT_PTT || t == type.OCV || t == type.WAIT || t == type.BUZZER;
+        }
+
+        public static string Text(type t)
+        {
+            return EnumText.Get("WorkType_", t);
         }
     }
 }

@@ -11,6 +11,8 @@ namespace WpfCommon.Models
     /// <summary>
     /// 显示数据类
     /// </summary>
+    // 属性自己比较并通知; 不让 PropertyChanged.Fody 再织入: 它会拿同名的缓存字段(_startTime、_endTime)比较 StartTime、EndTime
+    [PropertyChanged.DoNotNotify]
     public partial class MainChannelModel : System.ComponentModel.INotifyPropertyChanged
     {
         #region 基类
@@ -1003,7 +1005,7 @@ namespace WpfCommon.Models
             // When ShowFreeWhenPrt is set, the pause, wait, OCV and buzzer states are also treated
             // as idle, so the end time and idle time are loaded for them too. The idle parameters
             // are loaded before the main ones on every refresh.
-            if (Channel.WorkTypee == WorkType.type.IDLE || (sysConfig.ShowFreeWhenPrt && (Channel.WorkTypee == WorkType.type.PRT ||
+            if (Channel.WorkTypee == WorkType.type.Online || (sysConfig.ShowFreeWhenPrt && (Channel.WorkTypee == WorkType.type.PRT ||
                 Channel.WorkTypee == WorkType.type.PAUSE ||
                 Channel.WorkTypee == WorkType.type.WAIT_PTT ||
                 Channel.WorkTypee == WorkType.type.OCV ||
@@ -1057,7 +1059,7 @@ namespace WpfCommon.Models
 
                 if (DevType.Is9S(Channel.DevType))
                 {
-                    if (Channel.WorkTypee == WorkType.type.IDLE || Channel.WorkTypee == WorkType.type.PRT)
+                    if (Channel.WorkTypee == WorkType.type.Online || Channel.WorkTypee == WorkType.type.PRT)
                     {
                         var endTime = MySqlHelper9.GetEndTime(Channel.SvrIP, Channel.Zwj.Nuid, Channel.RealChlID, Channel.TestID);
                         if (endTime.Year > 1970)
@@ -1081,7 +1083,7 @@ namespace WpfCommon.Models
                         // A reserve pause time is returned directly and is not written to
                         // _endTime, so it is recomputed on every refresh and takes precedence over
                         // any cached value.
-                        if (Channel.Dev != null && Channel.Dev.EnableFreeTime && Channel.ReservePauseTime != 0)
+                        if (Channel.Zwj != null && Channel.Zwj.EnableFreeTime && Channel.ReservePauseTime != 0)
                         {
                             // The epoch is converted to local time, the reserve pause seconds are
                             // added, and then GetCurrTimeZone hours are subtracted. These three
@@ -1374,7 +1376,7 @@ namespace WpfCommon.Models
             {
                 //新表为test_note_300全兼容，老版本用test_note
                 string strTableName = "test_note";
-                if (RuntimeData.CurrClient.SvrVersion >= Common.Version.STEP_NOTE_2048)
+                if (RuntimeData.CurrClient.SvrVersion >= (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
                 {
                     strTableName = "test";
                 }
@@ -1384,7 +1386,7 @@ namespace WpfCommon.Models
                                     + " and unit_id = " + Channel.UnitID + " and chl_id = " + Channel.ChlID
                                     + " and test_id = " + nTestID;
 
-                if (RuntimeData.CurrClient.SvrVersion < Common.Version.STEP_NOTE_2048)
+                if (RuntimeData.CurrClient.SvrVersion < (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
                 {
                     strSql = strSql + " order by pair_id desc";
                 }
@@ -1423,13 +1425,13 @@ namespace WpfCommon.Models
             {
                 // The current step range takes priority over the parallel charge range. A step
                 // range of 0 means none is set.
-                float chlCurrRange = Channel.ChgParalRange;
+                float chlCurrRange = (float)Channel.ChgParalRange;
                 if (Channel.CurrStepRange != 0)
                 {
                     chlCurrRange = Channel.CurrStepRange; //获取当前工步量程
                 }
                 double dRangeCurr = Unit.GetCurrScale(chlCurrRange, Channel.DevType);
-                double dChannelCap = SystemUnit.ToDisplayValue(Channel.Cap / dRangeCurr, Unit.UnitIndex.AH);
+                double dChannelCap = SystemUnit.ToDisplayValue(Channel.Cap / dRangeCurr, Unit.UnitIndex.Ah);
                 double dBatteryMass = 0;
                 // An unparsable or zero mass returns an empty string. In that case the caller's
                 // int.TryParse fails and CapRateInt keeps its previous value.
@@ -1448,10 +1450,10 @@ namespace WpfCommon.Models
                 // threshold. Reordering the enum changes which unit the mass is converted to.
                 if (RateType <= Common.Step.RateType.C_BASE_OCCUPY)
                 {
-                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.MA);
+                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.mA);
                     double dRate = (dChannelCap / dBatteryMass);
 
-                    strRate = sysUnit.ToDisplayValueStr(SystemUnit.ToBaseValue(dRate, Unit.UnitIndex.KA_PER_AH), Unit.type.KA_PER_AH, 1000, true, 0);
+                    strRate = sysUnit.ToDisplayValueStr(SystemUnit.ToBaseValue(dRate, Unit.UnitIndex.KA_PER_AH), Unit.type.CapRate, 1000, true, 0);
                 }
                 else if (RateType <= Common.Step.RateType.A_BASE_OCCUPY)
                 {
@@ -1463,13 +1465,13 @@ namespace WpfCommon.Models
                 }
                 else if (RateType <= Common.Step.RateType.KW_M)
                 {
-                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.WH);
+                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.Wh);
                     double dRate = (dChannelCap / dBatteryMass);
                     strRate = String.Format("{0:f2}", dRate + 0.001);
                 }
                 else if (RateType <= Common.Step.RateType.W_M)
                 {
-                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.KWH);
+                    dBatteryMass = SystemUnit.ToDisplayValue(dBatteryMass, Unit.UnitIndex.kWh);
                     double dRate = (dChannelCap / dBatteryMass);
                     strRate = String.Format("{0:f2}", dRate + 0.001);
                 }
@@ -1514,7 +1516,7 @@ namespace WpfCommon.Models
 
         private string GetTableName(string strSvrIP, Channel chl, uint nTestID)
         {
-            if (RuntimeData.CurrClient.SvrVersion < Common.Version.STEP_NOTE_2048)
+            if (RuntimeData.CurrClient.SvrVersion < (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
             {
                 return string.Empty;
             }
@@ -1538,7 +1540,7 @@ namespace WpfCommon.Models
                 // table name is used. On newer servers an empty name means no table was found, and
                 // "0" is returned.
                 string tableName = GetTableName(RuntimeData.CurrClient.SvrIP, Channel, nTestID);
-                if (string.IsNullOrWhiteSpace(tableName) && RuntimeData.CurrClient.SvrVersion >= Common.Version.STEP_NOTE_2048)
+                if (string.IsNullOrWhiteSpace(tableName) && RuntimeData.CurrClient.SvrVersion >= (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
                 {
                     return "0";
                 }
@@ -1665,7 +1667,7 @@ namespace WpfCommon.Models
             }
 
             string strTableName = "barcode_current";
-            if (RuntimeData.CurrClient.SvrVersion >= Common.Version.STEP_NOTE_2048)
+            if (RuntimeData.CurrClient.SvrVersion >= (uint)Common.Version.ServerVersion.STEP_NOTE_2048)
             {
                 strTableName = "test";
             }
