@@ -2029,10 +2029,10 @@ namespace Steps
                 if (item.ConditionType == ConditionStep.type.compSetGlobal)
                 {
                     strText += Resource.set;
-                    if (item.GlobleType == ConditionStep.SetType.Globlevar)
+                    if (item.GlobleType == ConditionStep.SetType.Groble)
                     {
                         string strVarName = Expression.Key(item.ISGlobleVarID);
-                        if (item.Function == ConditionStep.Function.None)
+                        if (item.Function == ConditionStep.FuncType.None)
                         {
                             strText += Expression.Key(item.GlobleVarUserID) + ": " + strVarName;
                         }
@@ -2051,7 +2051,7 @@ namespace Steps
                     else
                     {
                         string strExVar = item.ExpressionName + "(" + item.Expression + ")";
-                        if (item.Function == ConditionStep.Function.None)
+                        if (item.Function == ConditionStep.FuncType.None)
                         {
                             strText += Expression.Key(item.GlobleVarUserID) + ": " + strExVar;
                         }
@@ -2079,10 +2079,10 @@ namespace Steps
                         strText += " " + strTrowIndex + "\n";
                     }
 
-                    if (item.GlobleType == ConditionStep.SetType.Globlevar)
+                    if (item.GlobleType == ConditionStep.SetType.Groble)
                     {
                         string strVarName = Expression.Key(item.ISGlobleVarID);
-                        if (item.Function == ConditionStep.Function.None)
+                        if (item.Function == ConditionStep.FuncType.None)
                         {
                             strText += Expression.Key(item.GlobleVarUserID) + ": " + strVarName;
                         }
@@ -2101,7 +2101,7 @@ namespace Steps
                     else
                     {
                         string strExVar = item.ExpressionName + "(" + item.Expression + ")";
-                        if (item.Function == ConditionStep.Function.None)
+                        if (item.Function == ConditionStep.FuncType.None)
                         {
                             strText += Expression.Key(item.GlobleVarUserID) + ": " + strExVar;
                         }
@@ -2311,7 +2311,7 @@ namespace Steps
                     if (item.ConditionType == ConditionStep.type.ExValue)
                     {
                         strConditionName = item.ExpressionName;
-                        if (item.Function != ConditionStep.Function.None)
+                        if (item.Function != ConditionStep.FuncType.None)
                         {
                             if (item.FuncParam != null)
                             {

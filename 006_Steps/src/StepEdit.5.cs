@@ -930,7 +930,7 @@ namespace Steps
                 {
                     if (stepItem != null && stepItem.Atl != null && stepItem.Atl.Whole != null)
                     {
-                        stepItem.Atl.Whole = new Common.AtlPrtWhole();
+                        stepItem.Atl.Whole = new Common.TelletiaPrtWhole();
                     }
                 }
             }

@@ -45,7 +45,7 @@ namespace Steps
                     SysStepLimit.type limitType = SysStepLimit.TextToType(column.Name);
                     if (limitType == SysStepLimit.type.時間)
                     {
-                        itemLimit.limitTime = this._sysConfig.SysUnit.ToBaseValueStr(cell.Value.ToString(), Common.Unit.type.时间字符串);
+                        itemLimit.limitTime = this._sysConfig.SysUnit.ToBaseValueStr(cell.Value.ToString(), Common.Unit.type.DisplayTime);
                     }
                     else if (limitType == SysStepLimit.type.動作)
                     {
@@ -61,8 +61,8 @@ namespace Steps
                             ifCnd.ConditionType = ConditionStep.type.時間到
                                                   | ConditionStep.type.計数
                                                   ;
-                            ifCnd.CompareType = ConditionStep.compareType.以上;
-                            ifCnd.JumpLine = ConditionStep.jumpType.中断;
+                            ifCnd.CompareType = CompareBase.compareType.type_great_equal;
+                            ifCnd.JumpLine = ConditionStep.jumpType.Execute_Abort;
                             if (!string.IsNullOrWhiteSpace(itemLimit.limitTime))
                             {
                                 // limitTime already holds the base-unit string from

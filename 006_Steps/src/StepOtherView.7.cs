@@ -466,7 +466,7 @@ namespace Steps
                 {
                     // Global-scope rows must not repeat a user ID; Step-scope rows are not checked
                     // against this list.
-                    if (condition.GlobleType == ConditionStep.SetType.Global)
+                    if (condition.GlobleType == ConditionStep.SetType.Groble)
                     {
                         if (listValues.Contains(condition.GlobleVarUserID))
                         {

@@ -700,7 +700,7 @@ namespace Steps
                             // step 5 saves JumpNext.
                             if ((int)item.JumpLine == StepID + 1)
                             {
-                                item.JumpLine = ConditionStep.jumpType.JumpNext;
+                                item.JumpLine = ConditionStep.jumpType.Next;
                             }
                             double value = 0;
                             // The TryParse result is ignored, so text that does not parse is saved

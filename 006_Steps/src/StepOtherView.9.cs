@@ -731,7 +731,7 @@ namespace Steps
                 {
                     // The last condition cannot be AndCondition, because no later row follows for
                     // it to join.
-                    if (listSmbusCnd[listSmbusCnd.Count - 1].JumpLine == ConditionStep.jumpType.AndCondition)
+                    if (listSmbusCnd[listSmbusCnd.Count - 1].JumpLine == ConditionStep.jumpType.And)
                     {
                         MessageBox.Show(Resource.canNotAndLastRow);
                         return false;

@@ -18,6 +18,40 @@ namespace Common
             Expression,
             Groble,
             Smbus,
+            /// <summary>
+            /// 设置全局变量(由条件写入)
+            /// </summary>
+            ISGloble,
+            user,
+        }
+
+        /// <summary>
+        /// 条件值的函数: 无、空(不取函数)、随机数
+        /// </summary>
+        public enum FuncType
+        {
+            None,
+            Empty,
+            Random,
+        }
+
+        /// <summary>
+        /// 限制条件的种类
+        /// </summary>
+        public enum LimitConditionType
+        {
+            None,
+            cycle,
+            LimitVoltExpression,
+            LimitCurrExpression,
+            LimitTemp,
+            LimitPress,
+            LimitdVdt,
+            CompareHigh,
+            CompareLow,
+            途中EXIT,
+            限界値1,
+            限界値2,
         }
 
         public enum type
@@ -173,19 +207,124 @@ namespace Common
             /// 转到二级保护的去向(N2 模式 / CPief 10PPM 模式)
             /// </summary>
             GotoN2FaildList,
-            Goto10PPMFaildList
+            Goto10PPMFaildList,
+            /// <summary>
+            /// 不认识、无效与跳过
+            /// </summary>
+            Unknown,
+            Invalid,
+            ifSkip,
+            True,
+            JumpLast,
+            StepUp,
+            /// <summary>
+            /// 以下由调用者以大小比较判断：DBG 之后到 KeySightComm 为仪器通讯，BmsTrigger 之后到 CloseHotTest 为 BMS 触发，
+            /// STOP 之前为跳转，Last 与 Run 之间为工步号
+            /// </summary>
+            DBG,
+            KeySightComm,
+            BmsTrigger,
+            CloseHotTest,
+            STOP,
+            Last,
+            Run
         }
 
         public string Variable = "";
         public string Compare = "";
-        public string Value = "";
+        public double Value;
         public string Action = "";
         public string StepID = "";
+        public string Comment = "";
 
         public static string Text(type t)
         {
             return EnumText.Get("Condition_", t);
         }
+
+        public SetType GlobleType { get; set; } = SetType.Step;
+        /// <summary>
+        /// 写入的全局变量与比较的全局变量
+        /// </summary>
+        public ValueType ISGlobleVarID { get; set; }
+        public ValueType GlobleVarUserID { get; set; }
+        public FuncType Function { get; set; } = FuncType.None;
+        public IfFuncationParam FuncParam { get; set; }
+        /// <summary>
+        /// 自定义变量: 类型字母与编号, 如 V12
+        /// </summary>
+        public char VarType { get; set; }
+        public ushort VarNumber { get; set; }
+        public int AuxID { get; set; }
+        public CompareBase.compareType CompareType { get; set; } = CompareBase.compareType.None;
+        public LimitConditionType LimitExpressionType { get; set; } = LimitConditionType.None;
+        public bool TimeGoTo { get; set; }
+        /// <summary>
+        /// 复合条件的参数
+        /// </summary>
+        public WaterParam WaterParamm { get; set; }
+        public EnvironmentParam Environment { get; set; }
+        public BmsTriggerSendSignal BmsSendSignal { get; set; }
+        public RateParam VoltRate { get; set; }
+        public RateParam TempRate { get; set; }
+        public RateParam PressRate { get; set; }
+        public AdapterCondition AdapterCnd { get; set; }
+        public ConvertFunCondition ConvertFunCnd { get; set; }
+        public AdapterParamSetCondition AdapterParamSetCnd { get; set; }
+        public PlcStatusCond PlcCnd { get; set; }
+
+        /// <summary>
+        /// 条件编辑中可选的条件：一般、LG 与 CLAB 启动方式
+        /// </summary>
+        public static type[] DefaultType = {
+            type.Time, type.Current, type.Volt, type.Power, type.Temp, type.IR, type.SOC, type.VoltRate_Condition, type.TempRate_Condition,
+            type.PressRate, type.Environment_Condition, type.WaterCooler_Condition, type.SetVar_Condition, type.Expression, type.BmsSendSignal,
+            type.Adapter, type.ConvertFun, type.AdapterParamSet, type.PlcData, type.AND
+        };
+
+        public static type[] DefaultLgType = {
+            type.Time, type.Current, type.Volt, type.Power, type.Temp, type.Expression, type.AND
+        };
+
+        public static type[] DefaultClabType = {
+            type.Time, type.Current, type.Volt, type.Power, type.Temp, type.IR, type.SOC, type.VoltRate_Condition, type.TempRate_Condition,
+            type.Environment_Condition, type.SetVar_Condition, type.Expression, type.BmsSendSignal, type.AND
+        };
+
+        public static jumpType[] DefaultJumpType = {
+            jumpType.Next, jumpType.And, jumpType.Execute_Abort, jumpType.Execute_Continue, jumpType.Execute_StepNumber
+        };
+
+        public static FuncType[] DefaultFuncType = { FuncType.None, FuncType.Random };
+
+        public static string Text(FuncType t)
+        {
+            return EnumText.Get("Func_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到条件类型, 不认识的为 None
+        /// </summary>
+        public static type TextToType(string text)
+        {
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (Text(t) == text)
+                    return t;
+            }
+            return type.None;
+        }
+
+        public static FuncType TextToFuncType(string text)
+        {
+            foreach (FuncType t in System.Enum.GetValues(typeof(FuncType)))
+            {
+                if (Text(t) == text)
+                    return t;
+            }
+            return FuncType.None;
+        }
+
 
         public static string Text(jumpType t)
         {

@@ -15,5 +15,10 @@ namespace Common
         public string prtCurrRise;
         public string prtVoltAbs;
         public string prtVoltPercent;
+
+        public TelletiaPrtCCCVChg Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

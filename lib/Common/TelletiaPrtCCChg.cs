@@ -23,5 +23,10 @@ namespace Common
         public string SetVoltVoltL;
         public string VoltChange;
         public ErrorCount VoltDropErrCount;
+
+        public TelletiaPrtCCChg Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

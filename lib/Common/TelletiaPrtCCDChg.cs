@@ -11,5 +11,10 @@ namespace Common
         public string prtVoltL;
         public string prtVoltRise;
         public ErrorCount VoltRiseErrCount;
+
+        public TelletiaPrtCCDChg Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

@@ -19,5 +19,10 @@ namespace Common
         public string prtCurrRisePer;
         public string prtVoltAbs;
         public string prtVoltPercent;
+
+        public TelletiaPrtCVChg Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

@@ -11,5 +11,10 @@ namespace Common
         public string prtLeadTempL1;
         public string prtLeadTempL2;
         public string prtLeadTempL3;
+
+        public TelletiaPrtLead Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

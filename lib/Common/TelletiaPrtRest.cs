@@ -22,5 +22,10 @@ namespace Common
         public string voltInspect;
         public string voltInspectCnd;
         public string voltJumpValue;
+
+        public TelletiaPrtRest Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

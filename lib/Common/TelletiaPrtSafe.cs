@@ -75,5 +75,63 @@ namespace Common
         /// 二级保护的组合表达式
         /// </summary>
         public List<ConditionStep> ListN2Group = new List<ConditionStep>();
+
+        /// <summary>
+        /// 设了值的安全保护项数（文字项）
+        /// </summary>
+        public int GetValidItemCount()
+        {
+            int count = 0;
+            foreach (System.Reflection.FieldInfo f in GetType().GetFields())
+            {
+                string v = f.GetValue(this) as string;
+                if (!string.IsNullOrWhiteSpace(v) && !f.Name.EndsWith("2"))
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 设了值的第二套安全保护项数（名字以 2 结尾的文字项）
+        /// </summary>
+        public int GetValidSafe2Count()
+        {
+            int count = 0;
+            foreach (System.Reflection.FieldInfo f in GetType().GetFields())
+            {
+                string v = f.GetValue(this) as string;
+                if (!string.IsNullOrWhiteSpace(v) && f.Name.EndsWith("2"))
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 是否设了二级保护组（某个组或组合表达式）
+        /// </summary>
+        public bool HasSafeGroup()
+        {
+            if (ListN2Group.Count > 0)
+            {
+                return true;
+            }
+            foreach (System.Reflection.FieldInfo f in GetType().GetFields())
+            {
+                if (typeof(SecondGroupBase).IsAssignableFrom(f.FieldType) && f.GetValue(this) != null)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public TelletiaPrtSafe Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

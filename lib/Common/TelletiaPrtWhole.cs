@@ -64,5 +64,10 @@ namespace Common
         public string vacuumValue;
         public string voltInspect;
         public string WholeStopAndPrt;
+
+        public TelletiaPrtWhole Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

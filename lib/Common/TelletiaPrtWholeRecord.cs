@@ -11,5 +11,10 @@ namespace Common
         public string recordCurr;
         public string recordTime;
         public string recordVolt;
+
+        public TelletiaPrtWholeRecord Clone()
+        {
+            return this.DeepCopy();
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace BTS.Tests.Steps
             StepItem cc = new StepItem { StepID = 1, StepTypee = StepType.type.CCChg };
             cc.Limit.limitCurr = "2";
             cc.Limit.cutoffVolt = "4.2";
-            cc.Limit.ListCondition.Add(new ConditionStep { Variable = "Volt", Compare = ">=", Value = "4.1", StepID = "3" });
+            cc.Limit.ListCondition.Add(new ConditionStep { Variable = "Volt", Compare = ">=", Value = 4.1, StepID = "3" });
             step.ListStep.Add(cc);
             step.ListStep.Add(new StepItem { StepID = 2, StepTypee = StepType.type.Rest });
             step.ListStep.Add(new StepItem { StepID = 3, StepTypee = StepType.type.END });
