@@ -957,7 +957,7 @@ namespace Steps
             set { _batteryMass = value; }
         }
 
-        private Step.RateType _rateType = Step.RateType.mA;
+        private Step.RateType _rateType = Step.RateType.A;
         public Step.RateType RateType
         {
             get { return _rateType; }

@@ -21,11 +21,32 @@ namespace Common
         }
 
         /// <summary>
-        /// 中位机升级文件的解压目录
+        /// Windows 服务程序所在目录(注册表 Services\服务名\ImagePath); 没有该服务时为空串
         /// </summary>
-        public static string ZwjUpgradeTempDir()
+        public static string GetWindowsServiceInstallPath(string serviceName)
         {
-            return Path.Combine(ExePath(), "UpZwjTemp");
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + serviceName))
+                {
+                    string imagePath = key?.GetValue("ImagePath") as string;
+                    if (string.IsNullOrWhiteSpace(imagePath))
+                    {
+                        return string.Empty;
+                    }
+                    imagePath = imagePath.Trim();
+                    if (imagePath.StartsWith("\""))
+                    {
+                        imagePath = imagePath.Substring(1, imagePath.IndexOf('"', 1) - 1);
+                    }
+                    return Path.GetDirectoryName(imagePath);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+                return string.Empty;
+            }
         }
 
         /// <summary>
@@ -34,6 +55,14 @@ namespace Common
         public static string ConfigRootPublic()
         {
             return ExePath();
+        }
+
+        /// <summary>
+        /// 中位机升级文件的解压目录
+        /// </summary>
+        public static string ZwjUpgradeTempDir()
+        {
+            return Path.Combine(ExePath(), "UpZwjTemp");
         }
 
         /// <summary>
@@ -65,6 +94,11 @@ namespace Common
         public static uint ToUInt32(double value)
         {
             return (uint)Math.Round(value, MidpointRounding.AwayFromZero);
+        }
+
+        public static ulong ToUInt64(double value)
+        {
+            return (ulong)Math.Round(value, MidpointRounding.AwayFromZero);
         }
 
         public static int ToInt32(double value)

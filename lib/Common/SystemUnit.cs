@@ -168,6 +168,23 @@ namespace Common
             return Format(ToDisplayValue(value, t), bTrimZero, decimals);
         }
 
+        /// <summary>
+        /// 物理量设定的小数位数, 未设定为 -1; currRange 保留给按量程定精度的调用者
+        /// </summary>
+        public int GetRadio(Unit.type t, double currRange)
+        {
+            int radio;
+            return int.TryParse(Radio(t), out radio) ? radio : -1;
+        }
+
+        /// <summary>
+        /// 绝对时间的显示文字: yyyy.MM.dd HH:mm:ss
+        /// </summary>
+        public string ToAbsTimeStr(DateTime time, Unit.type t)
+        {
+            return time.ToString("yyyy.MM.dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+
         public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
         {
             double v;

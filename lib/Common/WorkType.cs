@@ -11,7 +11,16 @@ namespace Common
             /// <summary>
             /// 在线空闲, 没有测试
             /// </summary>
-            Online
+            Online,
+            /// <summary>
+            /// 保护、暂停、等待按键、开路静置、等待、蜂鸣
+            /// </summary>
+            PRT,
+            PAUSE,
+            WAIT_PTT,
+            OCV,
+            WAIT,
+            BUZZER,
         }
 
         /// <summary>
@@ -20,6 +29,11 @@ namespace Common
         public static bool AllowUpdate(type t)
         {
             return t == type.Online;
+        }
+
+        public static string Text(type t)
+        {
+            return EnumText.Get("WorkType_", t);
         }
     }
 }
