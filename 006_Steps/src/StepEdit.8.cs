@@ -477,7 +477,7 @@ namespace Steps
             this.stepListPanelNormal.Location = new System.Drawing.Point(242, 0);
             this.stepListPanelNormal.MultCap = "";
             this.stepListPanelNormal.Name = "stepListPanelNormal";
-            this.stepListPanelNormal.RateType = Common.Step.RateType.Bat;
+            this.stepListPanelNormal.RateType = Common.Step.RateType.C;
             this.stepListPanelNormal.Size = new System.Drawing.Size(589, 529);
             this.stepListPanelNormal.SpecificCap = "";
             this.stepListPanelNormal.StartDev = null;
