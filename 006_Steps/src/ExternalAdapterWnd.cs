@@ -274,7 +274,7 @@ namespace Steps
             }
             else if (prop == "Format")
             {
-                e.Value = AdapterEnum.Text(((CommonMySql.InsertDataFormat)item.GetType().GetField(prop).GetValue(item)).DataType);
+                e.Value = AdapterEnum.Text(((InsertDataFormat)item.GetType().GetField(prop).GetValue(item)).DataType);
             }
             else if (prop == "Crc")
             {
@@ -311,7 +311,7 @@ namespace Steps
             if (prop == "Format")
             {
                 System.Reflection.FieldInfo field = item.GetType().GetField(prop);
-                CommonMySql.InsertDataFormat format = (CommonMySql.InsertDataFormat)field.GetValue(item);
+                InsertDataFormat format = (InsertDataFormat)field.GetValue(item);
                 InsertDataFormatWnd wnd = new InsertDataFormatWnd();
                 wnd.DataContentType = format.DataContentType;
                 wnd.InsertFormat = format;

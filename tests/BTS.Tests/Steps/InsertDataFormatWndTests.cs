@@ -1,5 +1,4 @@
 using Common;
-using CommonMySql;
 using Steps;
 using Xunit;
 

@@ -1,6 +1,4 @@
-using Common;
-
-namespace CommonMySql
+namespace Common
 {
     /// <summary>
     /// 外部适配器数据的格式: 写入方式, 字节序, 数据类型, 特定字节交换, 整数与小数的长度(文字)
