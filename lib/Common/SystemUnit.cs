@@ -6,6 +6,7 @@ namespace Common
     /// <summary>
     /// 系统显示单位：每个物理量一个前缀号（见 Unit.UnitIndex），数据以基本单位保存
     /// </summary>
+    [System.Serializable]
     public class SystemUnit
     {
         public int Time;
@@ -155,17 +156,17 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值转为显示文字。decimals 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
+        /// 基本单位的值转为显示文字。decimalNum 不大于 0 时按该物理量设定的小数位数（未设定为不限）；
         /// bTrimZero 去掉末尾的 0。currRange 是通道电流量程，保留给按量程定精度的调用者。
         /// </summary>
-        public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        public string ToDisplayValueStr(double value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
             int radio;
-            if (decimals <= 0)
+            if (decimalNum <= 0)
             {
-                decimals = int.TryParse(Radio(t), out radio) ? radio : -1;
+                decimalNum = int.TryParse(Radio(t), out radio) ? radio : -1;
             }
-            return Format(ToDisplayValue(value, t), bTrimZero, decimals);
+            return Format(ToDisplayValue(value, t), bTrimZero, decimalNum);
         }
 
         /// <summary>
@@ -185,14 +186,14 @@ namespace Common
             return time.ToString("yyyy.MM.dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
-        public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimals = -1)
+        public string ToDisplayValueStr(string value, Unit.type t, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
             double v;
             if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v))
             {
                 return "";
             }
-            return ToDisplayValueStr(v, t, currRange, bTrimZero, decimals);
+            return ToDisplayValueStr(v, t, currRange, bTrimZero, decimalNum);
         }
 
         public string ToDisplayTempStr(string value, bool bTrimZero)
@@ -310,6 +311,14 @@ namespace Common
                 return SetTimeDispaly(value, true, true);
             }
             return Format(value / Unit.GetScale(u), bTrimZero, -1);
+        }
+
+        /// <summary>
+        /// 基本单位的值显示为指定单位的文字, decimals 位小数
+        /// </summary>
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero, int decimals)
+        {
+            return Format(value / Unit.GetScale(u), bTrimZero, decimals);
         }
 
         /// <summary>

@@ -45,6 +45,14 @@ namespace Common
             return t == type.Online;
         }
 
+        /// <summary>
+        /// 该状态(保护、暂停、等待按键、开路静置、等待、蜂鸣)的通道有未结束的测试, 可接续
+        /// </summary>
+        public static bool AllowContinue(type t)
+        {
+            return t == type.PRT || t == type.PAUSE || t == type.WAIT_PTT || t == type.OCV || t == type.WAIT || t == type.BUZZER;
+        }
+
         public static string Text(type t)
         {
             return EnumText.Get("WorkType_", t);
