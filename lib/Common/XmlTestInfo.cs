@@ -6,7 +6,7 @@ using System.Xml.Linq;
 namespace Common
 {
     /// <summary>
-    /// 测试信息文件 TestInfo.xml: 根元素 TestInfo 下每项一个元素(Chl, TestID, StartTime, StepName, Formation, Barcode),
+    /// 测试信息文件 TestInfo.xml: 根元素 TestInfo 下每项一个元素(Chl, TestID, StartTime, StepName, Formation, Barcode, Guid),
     /// 循环划分迁移段的最大序号在 ListMoveMaxSeqID 下每个一个 SeqID 元素; 其它元素读入后原样保存
     /// </summary>
     public class XmlTestInfo
@@ -19,6 +19,10 @@ namespace Common
         public string StepName { get; set; } = string.Empty;
         public string Formation { get; set; } = string.Empty;
         public string Barcode { get; set; } = string.Empty;
+        /// <summary>
+        /// 测试所在服务器的 GUID
+        /// </summary>
+        public string Guid { get; set; } = string.Empty;
         public List<uint> ListMoveMaxSeqID { get; } = new List<uint>();
 
         public bool LoadFile(string path)
@@ -37,6 +41,7 @@ namespace Common
                 StepName = (string)root.Element(nameof(StepName)) ?? string.Empty;
                 Formation = (string)root.Element(nameof(Formation)) ?? string.Empty;
                 Barcode = (string)root.Element(nameof(Barcode)) ?? string.Empty;
+                Guid = (string)root.Element(nameof(Guid)) ?? string.Empty;
                 ListMoveMaxSeqID.Clear();
                 var move = root.Element(nameof(ListMoveMaxSeqID));
                 if (move != null)
@@ -66,6 +71,7 @@ namespace Common
             root.SetElementValue(nameof(StepName), StepName);
             root.SetElementValue(nameof(Formation), Formation);
             root.SetElementValue(nameof(Barcode), Barcode);
+            root.SetElementValue(nameof(Guid), Guid);
             root.Element(nameof(ListMoveMaxSeqID))?.Remove();
             root.Add(new XElement(nameof(ListMoveMaxSeqID), ListMoveMaxSeqID.Select(s => new XElement("SeqID", s))));
             _doc.Save(path);

@@ -586,17 +586,15 @@ namespace Network
         /// </summary>
         private void OnEvent(int seq, object[] values)
         {
-            NetEvent e = new NetEvent
-            {
-                MsgType = (NetEvent.type)values[0],
-                DevType = (byte)values[1],
-                DevID = (ushort)values[2],
-                UnitID = (byte)values[3],
-                Result = (uint)values[4],
-                Msg1 = values[6],
-                Msg2 = values[7],
-                Msg3 = values[8],
-            };
+            NetEvent e = NewEvent((NetEvent.type)values[0], values);
+            e.MsgType = (NetEvent.type)values[0];
+            e.DevType = (byte)values[1];
+            e.DevID = (ushort)values[2];
+            e.UnitID = (byte)values[3];
+            e.Result = (uint)values[4];
+            e.Msg1 = values[6];
+            e.Msg2 = values[7];
+            e.Msg3 = values[8];
             int ownerSlot = (int)values[5];
             object owner = null;
             lock (_dicOwner)

@@ -550,7 +550,7 @@ namespace BtsServer
                     Restart(dev);
                     break;
                 default:
-                    if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev))
+                    if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev) && !AnswerHisContinue(conn, name, seq, v, devType, devID))
                     {
                         Console.WriteLine("unknown request " + name);
                     }

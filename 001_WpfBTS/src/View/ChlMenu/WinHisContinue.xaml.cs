@@ -123,7 +123,7 @@ namespace WpfBTS.View.ChlMenu
         {
             var path = (string)objPath;
             string errCode = string.Empty;
-            BTS.RefreshLanguage(RuntimeData.SysConfig.Language);
+            Common.BTS.RefreshLanguage(RuntimeData.SysConfig.Language);
             try
             {
                 IsLoading = true;

@@ -110,7 +110,7 @@ namespace WpfBTS.View.ChlMenu
             var errCode = string.Empty;
             try
             {
-                BTS.RefreshLanguage(_sysConfig.Language);
+                Common.BTS.RefreshLanguage(_sysConfig.Language);
                 Thread.Sleep(0x3e8);
                 _loading.InitAllTask();
             }
@@ -180,7 +180,7 @@ namespace WpfBTS.View.ChlMenu
         {
             try
             {
-                BTS.RefreshLanguage(_sysConfig.Language);
+                Common.BTS.RefreshLanguage(_sysConfig.Language);
                 _loading.RunAllTask();
             }
             catch (System.Threading.ThreadAbortException)
