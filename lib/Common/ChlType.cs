@@ -8,6 +8,8 @@ namespace Common
         public enum type : uint
         {
             Main = 0,
+            mainChl = Main,
+            ChlTypeMainChl = Main,
             Photic,
             Phone,
             GPRS,

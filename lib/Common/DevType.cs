@@ -39,11 +39,16 @@ namespace Common
             /// 中位机类型的上界(不含)
             /// </summary>
             MAX,
+            Max = MAX,
             /// <summary>
             /// 此前的类型循环号不超过 65535, 工步号不超过 254
             /// </summary>
             iTestN = MAX,
             BTS9S = 90,
+            /// <summary>
+            /// 此后(9 系列与 Plus)的设备可把一个辅助通道映射到所有/多个主通道
+            /// </summary>
+            DVR09Plus = BTS9S,
             SINGLE_PLUS_SERIES = 0x80,
             Unknown = 0xFE,
         }
@@ -72,6 +77,11 @@ namespace Common
         public static bool Is9S(type t)
         {
             return t == type.BTS9S;
+        }
+
+        public static bool Is4SNormal(type t)
+        {
+            return t.Is4SNormal();
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Common;
 using Network;
+using WpfBTS.View.ChlMenu;
 
 namespace WpfBTS.Utils
 {
@@ -33,6 +34,28 @@ namespace WpfBTS.Utils
         public static void OnMenuGF(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool bAll)
         {
             DownloadUtil.Instance.OpenInBtsda(chls);
+        }
+
+        /// <summary>
+        /// 选择历史接续: 一个通道选 .ndax 文件接续, 多个通道各接续自己最近一次测试的数据文件
+        /// </summary>
+        public static void OnMenuHisContinue(SysConfigParam sysConfig, IClient client, List<Channel> chls)
+        {
+            if (chls.Count > 1)
+            {
+                new WinHisContinueMult(sysConfig, client, chls).ShowDialog();
+                return;
+            }
+            Client client8001 = client as Client;
+            if (client8001 == null || chls.Count == 0)
+            {
+                return;
+            }
+            WinHisContinue win = new WinHisContinue(chls[0]);
+            if (win.ShowDialog() == true)
+            {
+                client8001.SendHisContinue(chls[0], win.HisChl, win.Step, win.EsBuf, win.MaxSeqID);
+            }
         }
 
         public static void OnMenuChlInfo(SysConfigParam sysConfig, IClient client, Channel chl, List<Channel> chls)

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Common;
 using WpfControl.Controls;
-using JalraVel.Utils;
 using JalraVel.Views;
 using WpfBTS.Utils;
 using WpfCommon.Models;

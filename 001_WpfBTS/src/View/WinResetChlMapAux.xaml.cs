@@ -10,7 +10,6 @@ using WpfBTS.ViewModel;
 using WpfBTS.Models;
 using Common;
 using WpfCommon.Models;
-using WpfCommon.Models.ChlMenu;
 
 namespace WpfBTS.View
 {

@@ -15,7 +15,7 @@ namespace WpfBTS.ViewModel
 {
     /// <summary>
     /// 服务器/设备树: 服务器节点由 MainViewModel 加入, 设备节点随服务器的设备列表更新;
-    /// 右键菜单增加服务器、升级中位机和下位机
+    /// 右键菜单增加服务器、升级中位机和下位机、重设通道映射
     /// </summary>
     public class UcDeviceTreeViewModel : INotifyPropertyChanged
     {
@@ -124,6 +124,23 @@ namespace WpfBTS.ViewModel
             WinXwjUpdate dlg = new WinXwjUpdate();
             dlg.DataContext = new WinXwjUpdateViewModel(client, SelectedNode.DevType, SelectedDevIDs());
             dlg.ShowDialog();
+        });
+
+        /// <summary>
+        /// 重设选中设备的通道映射: 窗口交给通道视图请求, 回应(GetChlView)到达后填好并打开
+        /// </summary>
+        public ICommand ChlMapCmd => new RelayCommand(() =>
+        {
+            Client client = SelectedClient();
+            if (client == null || SelectedNode.NodeType != DeviceTreeNodeType.Device)
+            {
+                return;
+            }
+            WinResetChlMap wnd = new WinResetChlMap();
+            wnd.DataContext = new WinResetChlMapViewModel();
+            wnd.BingEvent();
+            wnd.SetDevType(SelectedNode.DevType);
+            client.SendGetChlView(SelectedNode.DevType, SelectedNode.DevID, wnd);
         });
 
         private Client SelectedClient()
