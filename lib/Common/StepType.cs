@@ -38,6 +38,68 @@ namespace Common
             DCR,
             Sim,
             SetVar,
+            Atl,
+            AuxCtrl,
+            BmsCtrl,
+            CCCR_Chg,
+            CRC_MTR_CODE,
+            CUR_CHANGE_OR_VOLT_GET,
+            CUR_CHANGE_OR_WAIT,
+            CapTest,
+            CycleJump,
+            CycleRestart,
+            CycleStart,
+            DCC,
+            DIR,
+            DJ,
+            DURA_CHANGE,
+            DpuPress,
+            EIS,
+            EndCtrl,
+            Err,
+            FormationRecord,
+            Function,
+            Gen,
+            If,
+            If2,
+            IrTest,
+            JUMP_TARGET,
+            LOOP_CHARGE_DCHARGE,
+            LimitAdd,
+            Listen,
+            Mix,
+            Normal,
+            OCV,
+            PCCCVChg,
+            Record,
+            SEGMENT,
+            SELFDEFINE,
+            SOCAdjustStep,
+            Sleep,
+            StopIf,
+            TML,
+            UserStep,
+            ZW,
+            chg_dchg,
+            dc_dchg,
+            dcirCtrl,
+            step,
+            valueSet,
+            work,
+            /// <summary>
+            /// 以下为扩展工步, 调用者以大小比较判断 (t > EXP, t > DBC, t >= JSON ...)
+            /// </summary>
+            EXP,
+            DBC,
+            JSON,
+            BackOff,
+            AUXTEMPGET,
+            PLC_CAN_CMD,
+            tempDiffOut,
+            /// <summary>
+            /// 控制工步: CtrlIr 之后依次对应 ControlStep.CtrlType
+            /// </summary>
+            CtrlIr,
         }
 
         public static type[] DefaulStepTypeColleges = {
@@ -52,6 +114,32 @@ namespace Common
             type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
             type.CPCVChg, type.CPCVDChg, type.CRChg, type.CRDChg, type.CRCVChg, type.CRCVDChg, type.Cycle, type.Pulse, type.Slope,
             type.Follow, type.Ctrl, type.SubStep, type.Pause, type.Goto, type.DCR, type.Sim, type.SetVar, type.END
+        };
+
+        /// <summary>
+        /// 工步设置中列出的工步类型(可启用/改名/改色); 9s设备, 各启动模式各有一份
+        /// </summary>
+        public static type[] DisplayStepType = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
+            type.CPCVChg, type.CPCVDChg, type.CRChg, type.CRDChg, type.CRCVChg, type.CRCVDChg, type.Cycle, type.Pulse, type.Slope,
+            type.Follow, type.Ctrl, type.SubStep, type.Pause, type.Goto, type.DCR, type.Sim, type.SetVar, type.EIS, type.END
+        };
+
+        public static type[] DisplayStepType9s = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CVDChg, type.CPChg, type.CPDChg,
+            type.Cycle, type.Pause, type.Sleep, type.END
+        };
+
+        public static type[] DisplayStepTypeLg = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CVChg, type.Cycle, type.Pulse, type.EIS, type.END
+        };
+
+        public static type[] DisplayStepTypeMiniCell352 = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CVChg, type.Cycle, type.END
+        };
+
+        public static type[] DisplayStepTypeWX = {
+            type.Rest, type.CCChg, type.CCDChg, type.CCCVChg, type.CCCVDChg, type.CVChg, type.CPChg, type.CPDChg, type.Cycle, type.Pause, type.END
         };
 
         /// <summary>

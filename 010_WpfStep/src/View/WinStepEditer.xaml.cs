@@ -18,7 +18,6 @@ using System.Windows.Media;
 using WpfCommon;
 using WpfCommon.Models.Step;
 using WpfCommon.Service;
-using WpfCommon.Utils;
 using WpfControl.Controls;
 using WpfControl.Utils;
 using WpfStep.ViewModel;
