@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Common;
 
 namespace Network
@@ -16,6 +17,32 @@ namespace Network
         }
 
         public User UserInfo { get; set; } = new User();
+
+        /// <summary>
+        /// 心跳周期(ms): 连接后每周期发一次 ClientHeart, 服务器回应 COM_CLIENT_HEART_BEAT_RESP(Msg1 为 TRespClientHeart);
+        /// 断开后停止, 再连上时重新开始
+        /// </summary>
+        public static int HeartPeriod { get; set; } = 10000;
+        private Timer _heartTimer;
+
+        private void StartHeart()
+        {
+            if (_heartTimer == null)
+            {
+                _heartTimer = new Timer(_ =>
+                {
+                    if (Connected)
+                    {
+                        SendFrame("ClientHeart");
+                    }
+                    else
+                    {
+                        _heartTimer.Dispose();
+                        _heartTimer = null;
+                    }
+                }, null, HeartPeriod, HeartPeriod);
+            }
+        }
 
         /// <summary>
         /// 服务器已授权(未授权时设备树显示 UnLicense)
@@ -47,7 +74,7 @@ namespace Network
         }
 
         /// <summary>
-        /// 服务器状态: 授权, 四个告警状态, ndc目录, 总空间, 剩余空间
+        /// 服务器状态: 授权, 四个告警状态, ndc目录, 总空间, 剩余空间; 在 ServerInfo 之前到, 由其通知 ServerStatus
         /// </summary>
         private void OnSvrStatus(object[] values)
         {
@@ -59,7 +86,6 @@ namespace Network
             NdcRoot = (string)values[5];
             NdcTotalDisk = (int)values[6];
             NdcFreeDisk = (int)values[7];
-            RaiseMsg(new NetEvent { MsgType = NetEvent.type.ServerStatus });
         }
     }
 }

@@ -382,6 +382,7 @@ namespace Network
         protected override void OnConnected()
         {
             SendFrame("Hello", _clientVersion, (int)Language);
+            StartHeart();
             RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_SERVER_ONLINE });
         }
 

@@ -2,6 +2,7 @@
 // was told to open its TFTP service (SetTftp) takes the file it receives, its version string
 // becomes the device's version, and the device restarts.
 using System.Linq;
+using System.Threading;
 using ZwjTftp;
 
 namespace BtsServer
@@ -44,7 +45,12 @@ namespace BtsServer
                 {
                     dev.Dev.ZwjVer = ver;
                 }
-                Restart(dev);
+                // 设备收完映像后过一会儿才重启: 客户端先收到TFTP传输的结束
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    Thread.Sleep(200);
+                    Restart(dev);
+                });
             }
         }
     }

@@ -38,6 +38,11 @@ namespace BtsServer
         /// 各通道(设备类型-设备号-单元号-通道号)预约暂停的循环号、工步号
         /// </summary>
         public Dictionary<string, uint[]> Reserves { get; private set; } = new Dictionary<string, uint[]>();
+        /// <summary>
+        /// 没有写数据文件的设备与通道(nodf 行), 客户端心跳的回应中列出
+        /// </summary>
+        public List<CommonProto.TNoDfDev> NoDfDevs { get; private set; } = new List<CommonProto.TNoDfDev>();
+        public List<CommonProto.TNoDfChl> NoDfChls { get; private set; } = new List<CommonProto.TNoDfChl>();
         public List<SimDevice> Devices { get; private set; } = new List<SimDevice>();
         public List<Channel> Channels { get; private set; } = new List<Channel>();
 
@@ -127,6 +132,31 @@ namespace BtsServer
                             foreach (string item in items.Skip(5))
                             {
                                 SetChlValue(valChl, item.Substring(0, item.IndexOf('=')), item.Substring(item.IndexOf('=') + 1));
+                            }
+                        }
+                        break;
+                    case "fan":
+                        FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).Dev.PlcWholeStatus.PanStatuss = items[3].Split(',').Select(int.Parse).ToList();
+                        break;
+                    case "nodf":
+                        {
+                            CommonProto.TNoDfChl.Builder noDfChl = CommonProto.TNoDfChl.CreateBuilder();
+                            noDfChl.DevType = (uint)ParseDevType(items[1]);
+                            noDfChl.DevID = uint.Parse(items[2]);
+                            noDfChl.LastDfTime = long.Parse(items[items.Length - 1]);
+                            if (items.Length > 4)
+                            {
+                                noDfChl.UnitID = uint.Parse(items[3]);
+                                noDfChl.ChlID = int.Parse(items[4]);
+                                NoDfChls.Add(noDfChl.Build());
+                            }
+                            else
+                            {
+                                CommonProto.TNoDfDev.Builder noDfDev = CommonProto.TNoDfDev.CreateBuilder();
+                                noDfDev.DevType = noDfChl.DevType;
+                                noDfDev.DevID = noDfChl.DevID;
+                                noDfDev.LastDfTime = noDfChl.LastDfTime;
+                                NoDfDevs.Add(noDfDev.Build());
                             }
                         }
                         break;
@@ -327,8 +357,8 @@ namespace BtsServer
         {
             if (name == "Hello")
             {
-                conn.Send("ServerInfo", 0, SvrVersion, SvrVerStr, Allows.ToArray());
                 SendSvrStatus(conn);
+                conn.Send("ServerInfo", 0, SvrVersion, SvrVerStr, Allows.ToArray());
                 conn.Send("DevList", 0, Devices.Select(d => d.Dev).ToList(), Channels);
                 return;
             }
@@ -351,6 +381,20 @@ namespace BtsServer
                     resp.DevsList.Add(row.Build());
                 }
                 SendEvent(conn, seq, NetEvent.type.RespGetLastRecDfTime, 0, 0, 0, 0, resp.Build());
+                return;
+            }
+            if (name == "ClientHeart")
+            {
+                CommonProto.TRespClientHeart.Builder resp = CommonProto.TRespClientHeart.CreateBuilder();
+                foreach (CommonProto.TNoDfDev noDfDev in NoDfDevs)
+                {
+                    resp.NoDfDevsList.Add(noDfDev);
+                }
+                foreach (CommonProto.TNoDfChl noDfChl in NoDfChls)
+                {
+                    resp.NoDfChlsList.Add(noDfChl);
+                }
+                SendEvent(conn, seq, NetEvent.type.COM_CLIENT_HEART_BEAT_RESP, 0, 0, 0, 0, resp.Build());
                 return;
             }
             if (name == "Cmd")

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Common;
 using Network;
@@ -56,6 +57,35 @@ namespace BTS.Tests.Network
                 Thread.Sleep(50);
             }
             Assert.Equal(new uint[] { 2, 5 }, _server.Reserves[key]);
+        }
+
+        [Fact]
+        public void HeartbeatAnswerListsTheDevicesAndChannelsWithoutDataFiles()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "nodf dev24_4sV8X_samba 1 0\nnodf dev24_4sV8X_samba 1 1 2 1700000000\n");
+            _server.Load(file);
+            File.Delete(file);
+            Client.HeartPeriod = 200;
+            try
+            {
+                Client client = new Client("127.0.0.1", this, Common.Version.ClientVersion.BTS_8_1_0_0, true, SysConfigParam.Language_Tpye.FollowSystem);
+                client.OnLineMsg += e => _events.Add(e);
+                NetEvent ev;
+                while (_events.TryTake(out ev, TimeSpan.FromSeconds(10)) && ev.MsgType != NetEvent.type.COM_CLIENT_HEART_BEAT_RESP)
+                {
+                }
+                client.Dispose();
+                CommonProto.TRespClientHeart resp = (CommonProto.TRespClientHeart)ev.Msg1;
+                Assert.Equal((uint)DevType.type.dev24_4sV8X_samba, resp.NoDfDevsList.Single().DevType);
+                Assert.Equal(0, resp.NoDfDevsList.Single().LastDfTime);
+                Assert.Equal(2, resp.NoDfChlsList.Single().ChlID);
+                Assert.Equal(1700000000, resp.NoDfChlsList.Single().LastDfTime);
+            }
+            finally
+            {
+                Client.HeartPeriod = 10000;
+            }
         }
     }
 }
