@@ -1,3 +1,7 @@
+using System;
+using System.Globalization;
+using System.Xml.Serialization;
+
 namespace Common
 {
     /// <summary>
@@ -5,5 +9,27 @@ namespace Common
     /// </summary>
     public class ParamValueBase
     {
+        /// <summary>
+        /// 参数值: 数值、文字或引用的变量参数; 文件中以 ValueStr 保存
+        /// </summary>
+        [XmlIgnore]
+        public object Value;
+
+        /// <summary>
+        /// 值转换时用的单位设置
+        /// </summary>
+        [XmlIgnore]
+        public SystemUnit SysUnit;
+
+        public string ValueStr
+        {
+            get => Convert.ToString(Value, CultureInfo.InvariantCulture) ?? string.Empty;
+            set => Value = value;
+        }
+
+        public override string ToString()
+        {
+            return ValueStr;
+        }
     }
 }

@@ -6,13 +6,14 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 
 namespace Common
 {
     /// <summary>
     /// 工步文件（.xml/.job）的读写。
     /// 每个对象写成一个元素：数值、文字与枚举成员写成属性，类成员写成同名子元素，
-    /// 列表写成同名子元素，其中每项一个以类型名命名的元素。
+    /// 列表写成同名子元素，其中每项一个以类型名命名的元素；标 [XmlIgnore] 的成员不写。
     /// </summary>
     public class XmlStep
     {
@@ -129,14 +130,14 @@ namespace Common
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (!f.IsInitOnly)
+                if (!f.IsInitOnly && !f.IsDefined(typeof(XmlIgnoreAttribute), true))
                 {
                     yield return f;
                 }
             }
             foreach (PropertyInfo p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && !p.IsDefined(typeof(XmlIgnoreAttribute), true))
                 {
                     yield return p;
                 }
