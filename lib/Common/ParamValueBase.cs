@@ -21,6 +21,18 @@ namespace Common
         [XmlIgnore]
         public SystemUnit SysUnit;
 
+        /// <summary>
+        /// 引用变量时的变量名
+        /// </summary>
+        public string VarName = "";
+
+        /// <summary>
+        /// 辅助通道变量的通道号
+        /// </summary>
+        public uint AuxID;
+
+        public bool IsVar => !string.IsNullOrEmpty(VarName);
+
         public string ValueStr
         {
             get => Convert.ToString(Value, CultureInfo.InvariantCulture) ?? string.Empty;

@@ -34,6 +34,11 @@ namespace Common
             T = t;
         }
 
+        public StepValueItem Clone()
+        {
+            return (StepValueItem)MemberwiseClone();
+        }
+
         /// <summary>
         /// 工步可选的设定值类型, 第一项为默认
         /// </summary>

@@ -1,4 +1,5 @@
 using BTS9;
+using BTS = BTS9.BTS;
 using Common;
 using Common.Resource;
 using LiveCharts;
