@@ -46,12 +46,26 @@ namespace Common
         /// </summary>
         public string GetStepStr(Step step, string version)
         {
+            XmlDocument doc = NewDoc(version);
+            doc.DocumentElement.AppendChild(WriteObject(doc, "Step", step));
+            return DocText(doc);
+        }
+
+        /// <summary>
+        /// 工步文件的文档: 根元素带版本
+        /// </summary>
+        internal static XmlDocument NewDoc(string version)
+        {
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
             XmlElement root = doc.CreateElement(RootName);
             root.SetAttribute("Version", version ?? "");
             doc.AppendChild(root);
-            root.AppendChild(WriteObject(doc, "Step", step));
+            return doc;
+        }
+
+        internal static string DocText(XmlDocument doc)
+        {
             using (StringWriter sw = new StringWriter())
             {
                 using (XmlTextWriter xw = new XmlTextWriter(sw))
@@ -105,16 +119,13 @@ namespace Common
             version = "";
             try
             {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(xml);
-                XmlElement root = doc.DocumentElement;
-                if (root == null || root.Name != RootName || !(root["Step"] is XmlElement))
+                XmlElement e = ReadDoc(xml, "Step", out version);
+                if (e == null)
                 {
                     ErrCode = "not a step file";
                     return false;
                 }
-                version = root.GetAttribute("Version");
-                ReadObject(root["Step"], step);
+                ReadObject(e, step);
                 ErrCode = "";
                 return true;
             }
@@ -124,6 +135,23 @@ namespace Common
                 LogFile.LogErr(ex.ToString());
                 return false;
             }
+        }
+
+        /// <summary>
+        /// 工步文件中根元素下的工步元素, 不是工步文件为 null
+        /// </summary>
+        internal static XmlElement ReadDoc(string xml, string name, out string version)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            XmlElement root = doc.DocumentElement;
+            version = "";
+            if (root == null || root.Name != RootName || root[name] == null)
+            {
+                return null;
+            }
+            version = root.GetAttribute("Version");
+            return root[name];
         }
 
         private static IEnumerable<MemberInfo> Members(Type t)

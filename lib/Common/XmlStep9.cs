@@ -17,9 +17,15 @@ namespace Common
         /// </summary>
         public string ErrCode = "";
 
-        private const string RootName = "StepFile";
         private const string StepName = "Step9";
         private const string VarName = "DicVarTypeItem";
+
+        private bool Fail(Exception ex)
+        {
+            ErrCode = ex.Message;
+            LogFile.LogErr(ex.ToString());
+            return false;
+        }
 
         /// <summary>
         /// 保存工步文件, 失败返回 false, 原因在 ErrCode
@@ -34,9 +40,7 @@ namespace Common
             }
             catch (Exception ex)
             {
-                ErrCode = ex.Message;
-                LogFile.LogErr(ex.ToString());
-                return false;
+                return Fail(ex);
             }
         }
 
@@ -45,11 +49,7 @@ namespace Common
         /// </summary>
         public string GetStepStr(Step9 step, string version)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
-            XmlElement root = doc.CreateElement(RootName);
-            root.SetAttribute("Version", version ?? "");
-            doc.AppendChild(root);
+            XmlDocument doc = XmlStep.NewDoc(version);
             XmlElement e = XmlStep.WriteObject(doc, StepName, step);
             XmlElement vars = doc.CreateElement(VarName);
             foreach (KeyValuePair<VarItem.Types, List<VarItem>> pair in step.DicVarTypeItem)
@@ -63,16 +63,8 @@ namespace Common
                 vars.AppendChild(group);
             }
             e.AppendChild(vars);
-            root.AppendChild(e);
-            using (StringWriter sw = new StringWriter())
-            {
-                using (XmlTextWriter xw = new XmlTextWriter(sw))
-                {
-                    xw.Formatting = Formatting.Indented;
-                    doc.Save(xw);
-                }
-                return sw.ToString();
-            }
+            doc.DocumentElement.AppendChild(e);
+            return XmlStep.DocText(doc);
         }
 
         /// <summary>
@@ -82,19 +74,33 @@ namespace Common
         {
             try
             {
-                if (!File.Exists(path))
+                string version;
+                XmlElement e = XmlStep.ReadDoc(File.ReadAllText(path, Encoding.UTF8), StepName, out version);
+                if (e == null)
                 {
-                    ErrCode = "file not found: " + path;
+                    ErrCode = "not a 9 series step file";
                     return null;
                 }
                 Step9 step = new Step9();
-                string version;
-                return LoadStep(File.ReadAllText(path, Encoding.UTF8), step, out version) ? step : null;
+                XmlStep.ReadObject(e, step);
+                step.DicVarTypeItem = new Dictionary<VarItem.Types, List<VarItem>>();
+                foreach (XmlElement group in e.SelectNodes(VarName + "/Group"))
+                {
+                    List<VarItem> list = new List<VarItem>();
+                    foreach (XmlElement v in group.SelectNodes(typeof(VarItem).Name))
+                    {
+                        VarItem item = new VarItem();
+                        XmlStep.ReadObject(v, item);
+                        list.Add(item);
+                    }
+                    step.DicVarTypeItem[(VarItem.Types)Enum.Parse(typeof(VarItem.Types), group.GetAttribute("Key"))] = list;
+                }
+                ErrCode = "";
+                return step;
             }
             catch (Exception ex)
             {
-                ErrCode = ex.Message;
-                LogFile.LogErr(ex.ToString());
+                Fail(ex);
                 return null;
             }
         }
@@ -102,59 +108,6 @@ namespace Common
         public static Step9 LoadStepFile(string path)
         {
             return new XmlStep9().LoadFile(path);
-        }
-
-        /// <summary>
-        /// 由 xml 文字填充工步
-        /// </summary>
-        public bool LoadStep(string xml, Step9 step, out string version)
-        {
-            version = "";
-            try
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(xml);
-                XmlElement root = doc.DocumentElement;
-                if (root == null || root.Name != RootName || !(root[StepName] is XmlElement))
-                {
-                    ErrCode = "not a 9 series step file";
-                    return false;
-                }
-                version = root.GetAttribute("Version");
-                XmlElement e = root[StepName];
-                XmlStep.ReadObject(e, step);
-                step.DicVarTypeItem = new Dictionary<VarItem.Types, List<VarItem>>();
-                if (e[VarName] != null)
-                {
-                    foreach (XmlNode n in e[VarName].ChildNodes)
-                    {
-                        XmlElement group = n as XmlElement;
-                        if (group == null)
-                        {
-                            continue;
-                        }
-                        List<VarItem> list = new List<VarItem>();
-                        foreach (XmlNode v in group.ChildNodes)
-                        {
-                            if (v is XmlElement)
-                            {
-                                VarItem item = new VarItem();
-                                XmlStep.ReadObject((XmlElement)v, item);
-                                list.Add(item);
-                            }
-                        }
-                        step.DicVarTypeItem[(VarItem.Types)Enum.Parse(typeof(VarItem.Types), group.GetAttribute("Key"))] = list;
-                    }
-                }
-                ErrCode = "";
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ErrCode = ex.Message;
-                LogFile.LogErr(ex.ToString());
-                return false;
-            }
         }
     }
 }
