@@ -54,5 +54,22 @@ namespace BTS.Tests.Steps
             pulse.SetTime("00:00:01.000");
             Assert.Equal("250", pulse.CycleCount);
         }
+
+        [Fact]
+        public void CheckStepRefusesACutoffJumpingToAMissingStep()
+        {
+            Step9 step = new Step9();
+            StepItem9 cc = new StepItem9(StepType.type.CCChg) { StepID = 1 };
+            cc.StepValuee.SetValue(new StepValueItem(StepValueItem.Type.Current) { Value = "1" });
+            cc.Cutoff.ListCutoff.Add(new CutoffValueItem { T = CutoffValueItem.Type.Time, Value = "1000" });
+            cc.Cutoff.ListCutoff.Add(new CutoffValueItem { T = CutoffValueItem.Type.Time, Actionn = (CutoffValueItem.Action)5 });
+            step.ListStep.Add(cc);
+
+            step.CheckStep(new StepCheckCnd { CurrRange = 10000, VoltRange = 5000 });
+
+            StepErr err = Assert.Single(step.ListCheckErr);
+            Assert.Equal(SysStepLimit.type.Jump_Step, err.Type);
+            Assert.Equal(1, err.CutoffIndex);
+        }
     }
 }
