@@ -1,5 +1,4 @@
 using BTS9;
-using BTS = BTS9.BTS;
 using Common;
 using Common.Resource;
 using LiveCharts;
