@@ -1,32 +1,19 @@
-using System.Windows;
-using System.Windows.Controls;
 using WpfCommon.Models;
 
 namespace WpfBTS.Controls
 {
     /// <summary>
-    /// 映射窗口里一个主通道的格子(DataContext 为 MapChannelModel), 选中时边框加亮
+    /// 映射窗口里一个主通道的格子(DataContext 为 MapChannelModel)
     /// </summary>
-    public class MapChannelItem : ContentControl
+    public class MapChannelItem : MapSelectItem
     {
-        public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register(
-            "IsSelected", typeof(bool), typeof(MapChannelItem), new PropertyMetadata(false, OnIsSelectedChanged));
-
-        public bool IsSelected
+        protected override void SetModelSelected(bool bSelected)
         {
-            get { return (bool)GetValue(IsSelectedProperty); }
-            set { SetValue(IsSelectedProperty, value); }
-        }
-
-        private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            MapChannelItem item = (MapChannelItem)d;
-            MapChannelModel model = item.DataContext as MapChannelModel;
+            MapChannelModel model = DataContext as MapChannelModel;
             if (model != null)
             {
-                model.IsSelected = (bool)e.NewValue;
+                model.IsSelected = bSelected;
             }
-            item.BorderThickness = new Thickness((bool)e.NewValue ? 2 : 1);
         }
     }
 }

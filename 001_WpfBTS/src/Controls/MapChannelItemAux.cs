@@ -1,32 +1,19 @@
-using System.Windows;
-using System.Windows.Controls;
 using WpfCommon.Models;
 
 namespace WpfBTS.Controls
 {
     /// <summary>
-    /// 映射窗口里一个辅助通道的格子(DataContext 为 MapAuxChlModel), 选中时边框加亮
+    /// 映射窗口里一个辅助通道的格子(DataContext 为 MapAuxChlModel)
     /// </summary>
-    public class MapChannelItemAux : ContentControl
+    public class MapChannelItemAux : MapSelectItem
     {
-        public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register(
-            "IsSelected", typeof(bool), typeof(MapChannelItemAux), new PropertyMetadata(false, OnIsSelectedChanged));
-
-        public bool IsSelected
+        protected override void SetModelSelected(bool bSelected)
         {
-            get { return (bool)GetValue(IsSelectedProperty); }
-            set { SetValue(IsSelectedProperty, value); }
-        }
-
-        private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            MapChannelItemAux item = (MapChannelItemAux)d;
-            MapAuxChlModel model = item.DataContext as MapAuxChlModel;
+            MapAuxChlModel model = DataContext as MapAuxChlModel;
             if (model != null)
             {
-                model.IsSelected = (bool)e.NewValue;
+                model.IsSelected = bSelected;
             }
-            item.BorderThickness = new Thickness((bool)e.NewValue ? 2 : 1);
         }
     }
 }
