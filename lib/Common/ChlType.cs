@@ -7,7 +7,10 @@ namespace Common
     {
         public enum type : uint
         {
-            Main = 0,
+            /// <summary>
+            /// 主通道; 通道视图与映射表里 0 为没有通道
+            /// </summary>
+            Main = 1,
             mainChl = Main,
             ChlTypeMainChl = Main,
             Photic,
