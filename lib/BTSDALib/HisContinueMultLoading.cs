@@ -48,7 +48,6 @@ namespace BTSDALib
             }
         }
 
-        private readonly SysConfigParam _sysConfig;
         private readonly IClient _client;
         private readonly AutoResetEvent _respEvent = new AutoResetEvent(false);
         private TaskItem _current;
@@ -63,7 +62,6 @@ namespace BTSDALib
 
         public HisContinueMultLoading(SysConfigParam sysConfig, IClient iclient, List<Channel> listChl)
         {
-            _sysConfig = sysConfig;
             _client = iclient;
             ListTask = listChl.Select(c => new TaskItem(c)).ToList();
         }
