@@ -33,13 +33,21 @@ namespace BTS.Tests.BTSDALib
 
         string WriteNdax(string name, bool withStep)
         {
-            string src = Path.Combine(_dir, name);
+            return WriteNdax(_dir, name, withStep, string.Empty);
+        }
+
+        /// <summary>
+        /// an .ndax of test 42 on channel 3: four records, TestInfo.xml with the server GUID, Step.xml
+        /// </summary>
+        internal static string WriteNdax(string dir, string name, bool withStep, string guid)
+        {
+            string src = Path.Combine(dir, name);
             Directory.CreateDirectory(src);
             NdcFile.WriteData(Path.Combine(src, "data.ndc"), NdcDefine.NdcVer.NdcVerLastest, 8, false, Enumerable.Range(1, 4).Select(i => new NdcFile.DataRecord
             {
                 SeqID = (uint)i, StepID = (uint)(i + 1) / 2, Cycle = 1, TestTime = i, AbsTime = 1700000000 + i, Volt = 3.5 + i / 10.0, Curr = 2, Cap = i * 10
             }));
-            new XmlTestInfo { Chl = 3, TestID = 42, StartTime = "2023-11-14 22:13:21" }.Save(Path.Combine(src, "TestInfo.xml"));
+            new XmlTestInfo { Chl = 3, TestID = 42, StartTime = "2023-11-14 22:13:21", Guid = guid }.Save(Path.Combine(src, "TestInfo.xml"));
             if (withStep)
             {
                 Step step = new Step();
@@ -47,12 +55,12 @@ namespace BTS.Tests.BTSDALib
                 step.ListStep.Add(new StepItem { StepID = 2, StepTypee = StepType.type.END });
                 Assert.True(new XmlStep().SaveFile(Path.Combine(src, "Step.xml"), step, "1.0"));
             }
-            string path = Path.Combine(_dir, name + ".ndax");
+            string path = Path.Combine(dir, name + ".ndax");
             new FastZip().CreateZip(path, src, false, null);
             return path;
         }
 
-        static Channel Chl(ushort devID, byte unitID, int chlID)
+        internal static Channel Chl(ushort devID, byte unitID, int chlID)
         {
             return new Channel { SvrIP = "127.0.0.1", DevType = DevType.type.dev24_4sV8X_samba, DevID = devID, UnitID = unitID, ChlID = chlID };
         }
