@@ -470,11 +470,11 @@ namespace WpfStep.View
             // rebuild SignalList. DBC signals are taken when readable or writable, SMBus registers
             // only when readable, and DBC entries come first.
             List<DBC.ReadWrite> lstReadWrite = new List<DBC.ReadWrite>();
-            lstReadWrite.Add(DBC.ReadWrite.eRead);
-            lstReadWrite.Add(DBC.ReadWrite.eWrite);
+            lstReadWrite.Add(DBC.ReadWrite.Read);
+            lstReadWrite.Add(DBC.ReadWrite.Write);
             List<string> strLstDbc = Grouping.GetAllSignalIfStr(ListDbc, lstReadWrite);
 
-            List<string> strLstSmb = Grouping.GetAllBitRegisterIfStr(Smbus, new List<SMBUS.RwType> { SMBUS.RwType.eRead });
+            List<string> strLstSmb = Grouping.GetAllBitRegisterIfStr(Smbus, new List<SMBUS.RwType> { SMBUS.RwType.Read });
             strLstDbc.AddRange(strLstSmb);
             foreach (var item in strLstDbc)
             {
@@ -512,7 +512,7 @@ namespace WpfStep.View
             // empty signal name.
             string sigStr = string.Empty;
 
-            if (followStep.FolType == FollowStep.FollowType.Curr)//电流跟随
+            if (followStep.FolType == FollowStep.FollowType.CurrFollow)//电流跟随
             {
                 if (followStep.CurrFollow != null)
                 {
@@ -525,9 +525,9 @@ namespace WpfStep.View
                     CurrOutputMax = followStep.CurrFollow.OutputMax;
                     CurrOutputMin = followStep.CurrFollow.OutputMin;
 
-                    CurrInitValue = SystemUnit.ToDisplayValue(followStep.CurrFollow.InitialValue, Unit.UnitIndex.eAmp).ToString();
+                    CurrInitValue = SystemUnit.ToDisplayValue(followStep.CurrFollow.InitialValue, Unit.UnitIndex.A).ToString();
 
-                    LimitVolt = SystemUnit.ToDisplayValue(followStep.LimitVolt, Unit.UnitIndex.eVolt).ToString();
+                    LimitVolt = SystemUnit.ToDisplayValue(followStep.LimitVolt, Unit.UnitIndex.V).ToString();
 
                     CutOff = followStep.CurrFollow.Cutoff;
                     CutoffDeviation = followStep.CurrFollow.CutoffDeviation;
@@ -535,7 +535,7 @@ namespace WpfStep.View
                     sigStr = Resource.CurrSignal;
                 }
             }
-            else if (followStep.FolType == FollowStep.FollowType.Power)//功率跟随
+            else if (followStep.FolType == FollowStep.FollowType.PowerFollow)//功率跟随
             {
                 if (followStep.PowerFollow != null)
                 {
@@ -545,9 +545,9 @@ namespace WpfStep.View
                     PowOutputMax = followStep.PowerFollow.OutputMax;
                     PowOutputMin = followStep.PowerFollow.OutputMin;
 
-                    PowInitValue = SystemUnit.ToDisplayValue(followStep.PowerFollow.InitialValue, Unit.UnitIndex.eWatt).ToString();
+                    PowInitValue = SystemUnit.ToDisplayValue(followStep.PowerFollow.InitialValue, Unit.UnitIndex.W).ToString();
 
-                    LimitVolt = SystemUnit.ToDisplayValue(followStep.LimitVolt, Unit.UnitIndex.eVolt).ToString();
+                    LimitVolt = SystemUnit.ToDisplayValue(followStep.LimitVolt, Unit.UnitIndex.V).ToString();
 
                     CutOff = followStep.PowerFollow.Cutoff;
                     CutoffDeviation = followStep.PowerFollow.CutoffDeviation;
@@ -555,7 +555,7 @@ namespace WpfStep.View
                     sigStr = Resource.PowerSignal;
                 }
             }
-            else if (followStep.FolType == FollowStep.FollowType.Volt)//电压跟随
+            else if (followStep.FolType == FollowStep.FollowType.VoltFollow)//电压跟随
             {
                 if (followStep.VoltFollow != null)
                 {
@@ -565,9 +565,9 @@ namespace WpfStep.View
                     VoltOutputMax = followStep.VoltFollow.OutputMax;
                     VoltOutputMin = followStep.VoltFollow.OutputMin;
 
-                    VoltInitValue = SystemUnit.ToDisplayValue(followStep.VoltFollow.InitialValue, Unit.UnitIndex.eVolt).ToString();
+                    VoltInitValue = SystemUnit.ToDisplayValue(followStep.VoltFollow.InitialValue, Unit.UnitIndex.V).ToString();
 
-                    LimitCurr = SystemUnit.ToDisplayValue(followStep.LimitCurr, Unit.UnitIndex.eAmp).ToString();
+                    LimitCurr = SystemUnit.ToDisplayValue(followStep.LimitCurr, Unit.UnitIndex.A).ToString();
 
                     CutOff = followStep.VoltFollow.Cutoff;
                     CutoffDeviation = followStep.VoltFollow.CutoffDeviation;
@@ -585,7 +585,7 @@ namespace WpfStep.View
                     CurrOutputMax = followStep.CurrFollow.OutputMax;
                     CurrOutputMin = followStep.CurrFollow.OutputMin;
 
-                    CurrInitValue = SystemUnit.ToDisplayValue(followStep.CurrFollow.InitialValue, Unit.UnitIndex.eAmp).ToString();
+                    CurrInitValue = SystemUnit.ToDisplayValue(followStep.CurrFollow.InitialValue, Unit.UnitIndex.A).ToString();
                 }
 
                 if (followStep.VoltFollow != null)
@@ -596,13 +596,13 @@ namespace WpfStep.View
                     VoltOutputMax = followStep.VoltFollow.OutputMax;
                     VoltOutputMin = followStep.VoltFollow.OutputMin;
 
-                    VoltInitValue = SystemUnit.ToDisplayValue(followStep.VoltFollow.InitialValue, Unit.UnitIndex.eVolt).ToString();
+                    VoltInitValue = SystemUnit.ToDisplayValue(followStep.VoltFollow.InitialValue, Unit.UnitIndex.V).ToString();
 
                     CutOff = followStep.VoltFollow.Cutoff;
                     CutoffDeviation = followStep.VoltFollow.CutoffDeviation;
                 }
 
-                LimitCurr = SystemUnit.ToDisplayValue(followStep.LimitCurr, Unit.UnitIndex.eAmp).ToString();
+                LimitCurr = SystemUnit.ToDisplayValue(followStep.LimitCurr, Unit.UnitIndex.A).ToString();
 
                 sigStr = Resource.VoltSignal;
             }
@@ -653,16 +653,16 @@ namespace WpfStep.View
 
             // Group visibility per follow type: Curr shows current, Power shows power, Volt shows
             // voltage, VoltCurr shows current and voltage.
-            if (SelectFollowType == FollowStep.FollowType.Curr || SelectFollowType == FollowStep.FollowType.VoltCurr)
+            if (SelectFollowType == FollowStep.FollowType.CurrFollow || SelectFollowType == FollowStep.FollowType.VoltCurr)
             { //电流跟随
                 currVisible = true;
             }
-            if (SelectFollowType == FollowStep.FollowType.Power)
+            if (SelectFollowType == FollowStep.FollowType.PowerFollow)
             {//功率跟随
                 powVisible = true;
             }
 
-            if (SelectFollowType == FollowStep.FollowType.Volt || SelectFollowType == FollowStep.FollowType.VoltCurr)
+            if (SelectFollowType == FollowStep.FollowType.VoltFollow || SelectFollowType == FollowStep.FollowType.VoltCurr)
             {//电压跟随
                 voltVisible = true;
             }
@@ -678,11 +678,11 @@ namespace WpfStep.View
 
             // The limit shown is for the quantity not being followed: voltage limit for Curr and
             // Power, current limit for Volt and VoltCurr.
-            if (SelectFollowType == FollowStep.FollowType.Curr || SelectFollowType == FollowStep.FollowType.Power)
+            if (SelectFollowType == FollowStep.FollowType.CurrFollow || SelectFollowType == FollowStep.FollowType.PowerFollow)
             { //电流跟随或功率跟随
                 voltCutoffVisible = true;
             }
-            if (SelectFollowType == FollowStep.FollowType.Volt || SelectFollowType == FollowStep.FollowType.VoltCurr)
+            if (SelectFollowType == FollowStep.FollowType.VoltFollow || SelectFollowType == FollowStep.FollowType.VoltCurr)
             { //电压跟随
                 currCutoffVisible = true;
             }
@@ -692,15 +692,15 @@ namespace WpfStep.View
 
             string cutOffUnit = string.Empty;
 
-            if (SelectFollowType == FollowStep.FollowType.Curr)
+            if (SelectFollowType == FollowStep.FollowType.CurrFollow)
             {
                 cutOffUnit = "A";
             }
-            else if (SelectFollowType == FollowStep.FollowType.Power)
+            else if (SelectFollowType == FollowStep.FollowType.PowerFollow)
             {
                 cutOffUnit = "W";
             }
-            else if (SelectFollowType == FollowStep.FollowType.Volt)
+            else if (SelectFollowType == FollowStep.FollowType.VoltFollow)
             {
                 cutOffUnit = "V";
             }
@@ -725,13 +725,13 @@ namespace WpfStep.View
             string str = string.Empty;
             switch (SelectFollowType)
             {
-                case FollowStep.FollowType.Curr:
+                case FollowStep.FollowType.CurrFollow:
                     str = Resource.CurrSignal;
                     break;
-                case FollowStep.FollowType.Power:
+                case FollowStep.FollowType.PowerFollow:
                     str = Resource.PowerSignal;
                     break;
-                case FollowStep.FollowType.Volt:
+                case FollowStep.FollowType.VoltFollow:
                     str = Resource.VoltSignal;
                     break;
                 case FollowStep.FollowType.VoltCurr:
@@ -760,41 +760,41 @@ namespace WpfStep.View
             //电流和功率只有伏特值调节才需要输入提示
             if (signalType == FollowStep.SignalType.Signal)
             {
-                txtCurrOutputMin.TextInputType = LimitTextBox.InputType.eInt;
-                txtCurrOutputMax.TextInputType = LimitTextBox.InputType.eInt;
-                txtCurrInit.TextInputType = LimitTextBox.InputType.eInt;
-                txtVoltOutputMin.TextInputType = LimitTextBox.InputType.eInt;
-                txtVoltOutputMax.TextInputType = LimitTextBox.InputType.eInt;
+                txtCurrOutputMin.TextInputType = LimitTextBox.InputType.Int;
+                txtCurrOutputMax.TextInputType = LimitTextBox.InputType.Int;
+                txtCurrInit.TextInputType = LimitTextBox.InputType.Int;
+                txtVoltOutputMin.TextInputType = LimitTextBox.InputType.Int;
+                txtVoltOutputMax.TextInputType = LimitTextBox.InputType.Int;
                 //电压电流跟随,电压输出初始值不允许输入负数
                 if (followType == FollowStep.FollowType.VoltCurr)
                 {
-                    txtVoltInit.TextInputType = LimitTextBox.InputType.eUInt;
+                    txtVoltInit.TextInputType = LimitTextBox.InputType.PositiveInt;
                     TipVoltInit = null;
                 }
                 else
                 {
-                    txtVoltInit.TextInputType = LimitTextBox.InputType.eInt;
+                    txtVoltInit.TextInputType = LimitTextBox.InputType.Int;
                     TipVoltInit = Resource.PositiveChgNegativeDChg;
                 }
 
-                txtPowOutputMin.TextInputType = LimitTextBox.InputType.eInt;
-                txtPowOutputMax.TextInputType = LimitTextBox.InputType.eInt;
-                txtPowInit.TextInputType = LimitTextBox.InputType.eInt;
+                txtPowOutputMin.TextInputType = LimitTextBox.InputType.Int;
+                txtPowOutputMax.TextInputType = LimitTextBox.InputType.Int;
+                txtPowInit.TextInputType = LimitTextBox.InputType.Int;
 
                 TipCurrInit = Resource.PositiveChgNegativeDChg;
                 TipPowInit = Resource.PositiveChgNegativeDChg;
             }
             else
             {
-                txtCurrOutputMin.TextInputType = LimitTextBox.InputType.eUInt;
-                txtCurrOutputMax.TextInputType = LimitTextBox.InputType.eUInt;
-                txtCurrInit.TextInputType = LimitTextBox.InputType.eUInt;
-                txtVoltOutputMin.TextInputType = LimitTextBox.InputType.eUInt;
-                txtVoltOutputMax.TextInputType = LimitTextBox.InputType.eUInt;
-                txtVoltInit.TextInputType = LimitTextBox.InputType.eUInt;
-                txtPowOutputMin.TextInputType = LimitTextBox.InputType.eUInt;
-                txtPowOutputMax.TextInputType = LimitTextBox.InputType.eUInt;
-                txtPowInit.TextInputType = LimitTextBox.InputType.eUInt;
+                txtCurrOutputMin.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtCurrOutputMax.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtCurrInit.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtVoltOutputMin.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtVoltOutputMax.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtVoltInit.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtPowOutputMin.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtPowOutputMax.TextInputType = LimitTextBox.InputType.PositiveInt;
+                txtPowInit.TextInputType = LimitTextBox.InputType.PositiveInt;
 
                 TipCurrInit = null;
                 TipPowInit = null;
@@ -832,7 +832,7 @@ namespace WpfStep.View
             followStep.FolType = SelectFollowType;
             followStep.SigType = SelectSignalType;
 
-            if (followStep.FolType == FollowStep.FollowType.Curr)
+            if (followStep.FolType == FollowStep.FollowType.CurrFollow)
             {
                 followStep.CurrFollow = new FollowStep.FollowStepItem();
                 followStep.CurrFollow.SigName = SelectCurrSignal;
@@ -840,46 +840,46 @@ namespace WpfStep.View
                 // converted from display units to base units.
                 followStep.CurrFollow.OutputMax = CurrOutputMax;
                 followStep.CurrFollow.OutputMin = CurrOutputMin;
-                followStep.CurrFollow.InitialValue = SystemUnit.ToBaseValueStr(CurrInitValue, Unit.UnitIndex.eAmp);
+                followStep.CurrFollow.InitialValue = SystemUnit.ToBaseValueStr(CurrInitValue, Unit.UnitIndex.A);
 
-                followStep.LimitVolt = SystemUnit.ToBaseValueStr(LimitVolt, Unit.UnitIndex.eVolt);
+                followStep.LimitVolt = SystemUnit.ToBaseValueStr(LimitVolt, Unit.UnitIndex.V);
 
                 // SetUnitIndex is given the item after its SigUnit is filled in; keep this order.
                 followStep.CurrFollow.SigUnit = CurrSignalUnit;
-                followStep.SetUnitIndex(followStep.CurrFollow, FollowStep.FollowType.Curr);
+                followStep.SetUnitIndex(followStep.CurrFollow, FollowStep.FollowType.CurrFollow);
 
                 followStep.CurrFollow.Cutoff = CutOff;
                 followStep.CurrFollow.CutoffDeviation = CutoffDeviation;
             }
-            else if (followStep.FolType == FollowStep.FollowType.Volt)
+            else if (followStep.FolType == FollowStep.FollowType.VoltFollow)
             {
                 followStep.VoltFollow = new FollowStep.FollowStepItem();
                 followStep.VoltFollow.SigName = SelectVoltSignal;
                 followStep.VoltFollow.OutputMax = VoltOutputMax;
                 followStep.VoltFollow.OutputMin = VoltOutputMin;
-                followStep.VoltFollow.InitialValue = SystemUnit.ToBaseValueStr(VoltInitValue, Unit.UnitIndex.eVolt);
+                followStep.VoltFollow.InitialValue = SystemUnit.ToBaseValueStr(VoltInitValue, Unit.UnitIndex.V);
 
-                followStep.LimitCurr = SystemUnit.ToBaseValueStr(LimitCurr, Unit.UnitIndex.eAmp);
+                followStep.LimitCurr = SystemUnit.ToBaseValueStr(LimitCurr, Unit.UnitIndex.A);
 
                 followStep.VoltFollow.SigUnit = VoltSignalUnit;
-                followStep.SetUnitIndex(followStep.VoltFollow, FollowStep.FollowType.Volt);
+                followStep.SetUnitIndex(followStep.VoltFollow, FollowStep.FollowType.VoltFollow);
 
                 followStep.VoltFollow.Cutoff = CutOff;
                 followStep.VoltFollow.CutoffDeviation = CutoffDeviation;
 
             }
-            else if (followStep.FolType == FollowStep.FollowType.Power)
+            else if (followStep.FolType == FollowStep.FollowType.PowerFollow)
             {
                 followStep.PowerFollow = new FollowStep.FollowStepItem();
                 followStep.PowerFollow.SigName = SelectPowSignal;
                 followStep.PowerFollow.OutputMax = PowOutputMax;
                 followStep.PowerFollow.OutputMin = PowOutputMin;
-                followStep.PowerFollow.InitialValue = SystemUnit.ToBaseValueStr(PowInitValue, Unit.UnitIndex.eWatt);
+                followStep.PowerFollow.InitialValue = SystemUnit.ToBaseValueStr(PowInitValue, Unit.UnitIndex.W);
 
-                followStep.LimitVolt = SystemUnit.ToBaseValueStr(LimitVolt, Unit.UnitIndex.eVolt);
+                followStep.LimitVolt = SystemUnit.ToBaseValueStr(LimitVolt, Unit.UnitIndex.V);
 
                 followStep.PowerFollow.SigUnit = PowSignalUnit;
-                followStep.SetUnitIndex(followStep.PowerFollow, FollowStep.FollowType.Power);
+                followStep.SetUnitIndex(followStep.PowerFollow, FollowStep.FollowType.PowerFollow);
 
                 followStep.PowerFollow.Cutoff = CutOff;
                 followStep.PowerFollow.CutoffDeviation = CutoffDeviation;
@@ -894,20 +894,20 @@ namespace WpfStep.View
                 followStep.CurrFollow.SigName = SelectCurrSignal;
                 followStep.CurrFollow.OutputMax = CurrOutputMax;
                 followStep.CurrFollow.OutputMin = CurrOutputMin;
-                followStep.CurrFollow.InitialValue = SystemUnit.ToBaseValueStr(CurrInitValue, Unit.UnitIndex.eAmp);
+                followStep.CurrFollow.InitialValue = SystemUnit.ToBaseValueStr(CurrInitValue, Unit.UnitIndex.A);
                 followStep.CurrFollow.SigUnit = CurrSignalUnit;
-                followStep.SetUnitIndex(followStep.CurrFollow, FollowStep.FollowType.Curr);
+                followStep.SetUnitIndex(followStep.CurrFollow, FollowStep.FollowType.CurrFollow);
 
                 followStep.VoltFollow = new FollowStep.FollowStepItem();
                 followStep.VoltFollow.SigName = SelectVoltSignal;
                 followStep.VoltFollow.OutputMax = VoltOutputMax;
                 followStep.VoltFollow.OutputMin = VoltOutputMin;
-                followStep.VoltFollow.InitialValue = SystemUnit.ToBaseValueStr(VoltInitValue, Unit.UnitIndex.eVolt);
+                followStep.VoltFollow.InitialValue = SystemUnit.ToBaseValueStr(VoltInitValue, Unit.UnitIndex.V);
                 followStep.VoltFollow.SigUnit = VoltSignalUnit;
-                followStep.SetUnitIndex(followStep.VoltFollow, FollowStep.FollowType.Volt);
+                followStep.SetUnitIndex(followStep.VoltFollow, FollowStep.FollowType.VoltFollow);
 
                 // Volt and VoltCurr limit current; Curr and Power limit voltage.
-                followStep.LimitCurr = SystemUnit.ToBaseValueStr(LimitCurr, Unit.UnitIndex.eAmp);
+                followStep.LimitCurr = SystemUnit.ToBaseValueStr(LimitCurr, Unit.UnitIndex.A);
 
                 followStep.VoltFollow.Cutoff = CutOff;
                 followStep.VoltFollow.CutoffDeviation = CutoffDeviation;
@@ -929,15 +929,15 @@ namespace WpfStep.View
             try
             {
                 var followType = SelectFollowType;
-                var lstCurrUnit = FollowStep.GetUnitStr(FollowStep.FollowType.Curr, false);
-                var lstPowerUnit = FollowStep.GetUnitStr(FollowStep.FollowType.Power, false);
-                var lstVoltUnit = FollowStep.GetUnitStr(FollowStep.FollowType.Volt, false);
+                var lstCurrUnit = FollowStep.GetUnitStr(FollowStep.FollowType.CurrFollow, false);
+                var lstPowerUnit = FollowStep.GetUnitStr(FollowStep.FollowType.PowerFollow, false);
+                var lstVoltUnit = FollowStep.GetUnitStr(FollowStep.FollowType.VoltFollow, false);
 
-                var lstCurrUnitLower = FollowStep.GetUnitStr(FollowStep.FollowType.Curr, true);
-                var lstPowerUnitLower = FollowStep.GetUnitStr(FollowStep.FollowType.Power, true);
-                var lstVoltUnitLower = FollowStep.GetUnitStr(FollowStep.FollowType.Volt, true);
+                var lstCurrUnitLower = FollowStep.GetUnitStr(FollowStep.FollowType.CurrFollow, true);
+                var lstPowerUnitLower = FollowStep.GetUnitStr(FollowStep.FollowType.PowerFollow, true);
+                var lstVoltUnitLower = FollowStep.GetUnitStr(FollowStep.FollowType.VoltFollow, true);
 
-                if (followType == FollowStep.FollowType.Curr || followType == FollowStep.FollowType.VoltCurr)
+                if (followType == FollowStep.FollowType.CurrFollow || followType == FollowStep.FollowType.VoltCurr)
                 {
                     //使用电流跟随
                     if (string.IsNullOrWhiteSpace(SelectCurrSignal))
@@ -955,7 +955,7 @@ namespace WpfStep.View
                     // its normal casing.
                     if (!lstCurrUnitLower.Contains(CurrSignalUnit.ToLower()) && !CurrSignalUnit.ToLower().Equals("ua")) //跟随信号单位为电流单位
                     {
-                        MessageBoxEx.ShowError(string.Format(ResourceN.UnableToResolveUnit, FollowStep.Text(FollowStep.FollowType.Curr), string.Join(",", lstCurrUnit), Resource.CurrSignal, CurrSignalUnit), Resource.error);
+                        MessageBoxEx.ShowError(string.Format(ResourceN.UnableToResolveUnit, FollowStep.Text(FollowStep.FollowType.CurrFollow), string.Join(",", lstCurrUnit), Resource.CurrSignal, CurrSignalUnit), Resource.error);
                         return false;
                     }
 
@@ -986,7 +986,7 @@ namespace WpfStep.View
                     }
                 }
 
-                if (followType == FollowStep.FollowType.Power)
+                if (followType == FollowStep.FollowType.PowerFollow)
                 {//使用功率跟随
                     if (string.IsNullOrWhiteSpace(SelectPowSignal))
                     {
@@ -1000,7 +1000,7 @@ namespace WpfStep.View
                     }
                     if (!lstPowerUnitLower.Contains(PowSignalUnit.ToLower()))  //跟随信号单位为功率单位
                     {
-                        MessageBoxEx.ShowError(string.Format(ResourceN.UnableToResolveUnit, FollowStep.Text(FollowStep.FollowType.Power), string.Join(",", lstPowerUnit), Resource.PowerSignal, PowSignalUnit), Resource.error);
+                        MessageBoxEx.ShowError(string.Format(ResourceN.UnableToResolveUnit, FollowStep.Text(FollowStep.FollowType.PowerFollow), string.Join(",", lstPowerUnit), Resource.PowerSignal, PowSignalUnit), Resource.error);
                         return false;
                     }
                     if (string.IsNullOrWhiteSpace(PowOutputMax))
@@ -1025,7 +1025,7 @@ namespace WpfStep.View
                         return false;
                     }
                 }
-                if (followType == FollowStep.FollowType.Volt || followType == FollowStep.FollowType.VoltCurr)
+                if (followType == FollowStep.FollowType.VoltFollow || followType == FollowStep.FollowType.VoltCurr)
                 { //使用电压跟随
                     if (string.IsNullOrWhiteSpace(SelectVoltSignal))
                     {
@@ -1039,7 +1039,7 @@ namespace WpfStep.View
                     }
                     if (!lstVoltUnitLower.Contains(VoltSignalUnit.ToLower()))  //跟随信号单位为电压单位
                     {
-                        MessageBoxEx.ShowError(string.Format(ResourceN.UnableToResolveUnit, FollowStep.Text(FollowStep.FollowType.Volt), string.Join(",", lstVoltUnit), Resource.VoltSignal, VoltSignalUnit), Resource.error);
+                        MessageBoxEx.ShowError(string.Format(ResourceN.UnableToResolveUnit, FollowStep.Text(FollowStep.FollowType.VoltFollow), string.Join(",", lstVoltUnit), Resource.VoltSignal, VoltSignalUnit), Resource.error);
                         return false;
                     }
                     if (string.IsNullOrWhiteSpace(VoltOutputMax))
@@ -1087,15 +1087,15 @@ namespace WpfStep.View
                 string seleSig = string.Empty;
                 // For VoltCurr the voltage signal decides whether the signal is fractional,
                 // matching the cutoff being stored on VoltFollow.
-                if (followType == FollowStep.FollowType.Curr)
+                if (followType == FollowStep.FollowType.CurrFollow)
                 {
                     seleSig = SelectCurrSignal;
                 }
-                else if (followType == FollowStep.FollowType.Power)
+                else if (followType == FollowStep.FollowType.PowerFollow)
                 {
                     seleSig = SelectPowSignal;
                 }
-                else if (followType == FollowStep.FollowType.Volt)
+                else if (followType == FollowStep.FollowType.VoltFollow)
                 {
                     seleSig = SelectVoltSignal;
                 }
