@@ -313,11 +313,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 基本单位的值显示为指定单位的文字, decimals 位小数
+        /// 基本单位的值显示为指定单位的文字, decimalNum 位小数
         /// </summary>
-        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange, bool bTrimZero, int decimals)
+        public static string ToDisplayValueStr(double value, Unit.UnitIndex u, double currRange = 0, bool bTrimZero = true, int decimalNum = -1)
         {
-            return Format(value / Unit.GetScale(u), bTrimZero, decimals);
+            return Format(value / Unit.GetScale(u), bTrimZero, decimalNum);
         }
 
         /// <summary>

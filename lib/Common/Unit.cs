@@ -51,6 +51,10 @@ namespace Common
             Percent,
             VibAmpl,
             VibFreq,
+            /// <summary>
+            /// 力(挤压力), N
+            /// </summary>
+            Force,
         }
 
         public enum UnitIndex
@@ -91,6 +95,7 @@ namespace Common
             VacuumKPa = (type.Vacuum << 4),
             PressKPa = (type.pressChangeKpa << 4),
             ppm = (type.Voc << 4),
+            N = (type.Force << 4),
             /// <summary>
             /// 容量的倍率(C), 1C 为 1Ah
             /// </summary>

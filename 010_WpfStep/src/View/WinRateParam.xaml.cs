@@ -51,7 +51,7 @@ namespace WpfStep.View
             }
         }
 
-        private Unit.type _unitType = Unit.type.U_V;
+        private Unit.type _unitType = Unit.type.Volt;
         public Unit.type UnitType
         {
             get { return this._unitType; }
@@ -151,15 +151,15 @@ namespace WpfStep.View
         /// <param name="e"></param>
         private void WinRateParam_Loaded(object sender, RoutedEventArgs e)
         {
-            // Any unit type other than U_V or U_N is treated as temperature and gets ΔT, ℃ and the
+            // Any unit type other than Volt or Force is treated as temperature and gets ΔT, ℃ and the
             // temperature-rate title.
-            if (this._unitType == Unit.type.U_V)
+            if (this._unitType == Unit.type.Volt)
             {
                 this.ParamTitle = "ΔV";
                 this.ParamUnit = "V";
                 this.WinTitle = Common.Resource.Resource.VoltRate;
             }
-            else if (this._unitType == Unit.type.U_N)
+            else if (this._unitType == Unit.type.Force)
             {
                 this.ParamTitle = "ΔF";
                 this.ParamUnit = "N";
@@ -178,13 +178,13 @@ namespace WpfStep.View
             {
                 // Stored values are shown with zero decimal places, using the same unit index that
                 // OkButton_Click converts back from.
-                if (this._unitType == Unit.type.U_V)
-                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.UI_V_U, decimalNum: 0);
-                else if (this._unitType == Unit.type.U_N)
-                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.UI_N_U, decimalNum: 0);
+                if (this._unitType == Unit.type.Volt)
+                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.V, decimalNum: 0);
+                else if (this._unitType == Unit.type.Force)
+                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.N, decimalNum: 0);
                 else
-                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.UI_Tmp_U, decimalNum: 0);
-                this.Time = SystemUnit.ToDisplayValueStr(this._rateParam.Time, Unit.UnitIndex.UI_Second_U, decimalNum: 0);
+                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.DegC, decimalNum: 0);
+                this.Time = SystemUnit.ToDisplayValueStr(this._rateParam.Time, Unit.UnitIndex.s, decimalNum: 0);
             }
         }
 
@@ -213,15 +213,15 @@ namespace WpfStep.View
             // unchanged. The field is assigned directly, so no RateParam change notification is
             // raised; read the RateParam property after DialogResult is true.
             this._rateParam = new RateParam(this._unitType);
-            if (this._unitType == Unit.type.U_V)
-                this._rateParam.Value = (float)SystemUnit.ToBaseValue(this.Param, Unit.UnitIndex.UI_V_U);
-            else if (this._unitType == Unit.type.U_N)
-                this._rateParam.Value = (float)SystemUnit.ToBaseValue(this.Param, Unit.UnitIndex.UI_N_U);
+            if (this._unitType == Unit.type.Volt)
+                this._rateParam.Value = (float)SystemUnit.ToBaseValue(this.Param, Unit.UnitIndex.V);
+            else if (this._unitType == Unit.type.Force)
+                this._rateParam.Value = (float)SystemUnit.ToBaseValue(this.Param, Unit.UnitIndex.N);
             else
-                this._rateParam.Value = (float)SystemUnit.ToBaseValue(this.Param, Unit.UnitIndex.UI_Tmp_U);
+                this._rateParam.Value = (float)SystemUnit.ToBaseValue(this.Param, Unit.UnitIndex.DegC);
             // The cast to uint drops any fractional part of the converted seconds, e.g. 2.7
             // becomes 2.
-            this._rateParam.Time = (uint)SystemUnit.ToBaseValue(this.Time, Unit.UnitIndex.UI_Second_U);
+            this._rateParam.Time = (uint)SystemUnit.ToBaseValue(this.Time, Unit.UnitIndex.s);
 
             // Setting DialogResult needs the window to have been opened with ShowDialog. The
             // caller reads true or false from the ShowDialog return value.
