@@ -67,8 +67,8 @@ namespace WpfStep.View
             }
         }
 
-        private SrcType _editSrc;
-        public SrcType EditType
+        private BmsTriggerSendSignal.SrcType _editSrc;
+        public BmsTriggerSendSignal.SrcType EditType
         {
             get { return this._editSrc; }
             set
