@@ -38,6 +38,10 @@ namespace Common
         /// </summary>
         public bool EnableFreeTime { get; set; }
         /// <summary>
+        /// 设备的循环内阻可只设单个参数(压差、主辅压差可空)
+        /// </summary>
+        public bool EnalbeCycleIRSingleParam { get; set; }
+        /// <summary>
         /// Plus设备上报的设备信息
         /// </summary>
         public BTSPLUS.TRespGetDeviceInfo DevInfoPlus { get; set; }

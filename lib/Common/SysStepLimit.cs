@@ -694,7 +694,18 @@ namespace Common
             CycleCapEnable,
             CapCountEnable,
             Remark,
-            PresetReserveTimePause
+            PresetReserveTimePause,
+            /// <summary>
+            /// 其他参数窗口: 一般(分组)行, 子记录, 循环容量启用(时间/电压), 特殊控制, 进液浓度,
+            /// 温差时间截止, 电压容差
+            /// </summary>
+            General,
+            Record,
+            CycleCapacityEnable,
+            SpecialControl,
+            InSubConcentration,
+            TempDiffTimeEnableCut,
+            VoltTolerance
         }
 
         public static string Text(type t)
@@ -723,6 +734,41 @@ namespace Common
         public static readonly type[] AllPrtType = {
             type.VoltH, type.VoltL, type.CurH, type.CurL, type.CapH, type.EngH, type.VolSingleH, type.VolSingleL, type.TempH, type.TempL
         };
+
+        /// <summary>
+        /// 9系列的记录/保护条件
+        /// </summary>
+        public static readonly type[] AllPrtType9 = {
+            type.RecordTime, type.RecordVolt, type.RecordCurr, type.VoltH, type.VoltL, type.CurH, type.CurL, type.CapH, type.EngH, type.TempH, type.TempL
+        };
+
+        /// <summary>
+        /// 其他参数窗口的项: 不含辅助通道的项(CollegeOtherTypes2), 含辅助通道的项(CollegeOtherTypes), 专业模式的项
+        /// </summary>
+        public static readonly type[] CollegeOtherTypes2 = {
+            type.Record, type.Record1, type.Record2, type.TempFlow, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
+        };
+
+        public static readonly type[] CollegeOtherTypes = CollegeOtherTypes2.Concat(new[] {
+            type.AuxRecordTime, type.AuxRecordVolt, type.AuxRecordTemp
+        }).ToArray();
+
+        public static readonly type[] CollegeOtherTypesProfessional = CollegeOtherTypes.Concat(new[] {
+            type.CycleCapacityEnable, type.SpecialControl, type.InSubConcentration, type.TempDiffTimeEnableCut, type.VoltTolerance
+        }).ToArray();
+
+        /// <summary>
+        /// 限值项在该类工步中是否可设: 搁置与暂停工步没有电流, 不设电流、容量、能量与倍率的项
+        /// </summary>
+        public static bool IsVisableInStep(type t, StepType.type stepType, DevType.type devType)
+        {
+            if (stepType == StepType.type.Rest || stepType == StepType.type.Pause)
+            {
+                Unit.type u = UnitType(t);
+                return u != Unit.type.Curr && u != Unit.type.Cap && u != Unit.type.Eng && t != type.Rate;
+            }
+            return true;
+        }
 
         /// <summary>
         /// 工步列表默认显示的列, 前三列(工步类型 电流 电压)固定

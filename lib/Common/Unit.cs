@@ -55,6 +55,10 @@ namespace Common
             /// 力(挤压力), N
             /// </summary>
             Force,
+            /// <summary>
+            /// 固定以小时计的时间
+            /// </summary>
+            Hour,
         }
 
         public enum UnitIndex
@@ -96,6 +100,7 @@ namespace Common
             PressKPa = (type.pressChangeKpa << 4),
             ppm = (type.Voc << 4),
             N = (type.Force << 4),
+            Hour = (type.Hour << 4),
             /// <summary>
             /// 容量的倍率(C), 1C 为 1Ah
             /// </summary>
@@ -167,7 +172,7 @@ namespace Common
             switch (u)
             {
                 case UnitIndex.min: case UnitIndex.StepMin: return 60;
-                case UnitIndex.h: case UnitIndex.StepH: return 3600;
+                case UnitIndex.h: case UnitIndex.StepH: case UnitIndex.Hour: return 3600;
                 case UnitIndex.ms: case UnitIndex.StepMs: return 1e-3;
                 case UnitIndex.mOhm: return 1;
                 case UnitIndex.Ohm: return 1e3;
@@ -223,6 +228,7 @@ namespace Common
                 case UnitIndex.kOhm: return "kΩ";
                 case UnitIndex.LpM: return "L/min";
                 case UnitIndex.Second: return "s";
+                case UnitIndex.Hour: return "h";
                 case UnitIndex.RH: return "%RH";
                 case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
                 case UnitIndex.C_Ah: return "C";

@@ -217,7 +217,7 @@ namespace WpfStep.View
             }
         }
 
-        private WpfControl.Controls.LimitTextBox.InputType _value1InputType = WpfControl.Controls.LimitTextBox.InputType.DoubleType;
+        private WpfControl.Controls.LimitTextBox.InputType _value1InputType = WpfControl.Controls.LimitTextBox.InputType.SignedDecimal;
         /// <summary>
         /// 第1个值的输入类型
         /// </summary>
@@ -590,7 +590,7 @@ namespace WpfStep.View
                 }
                 else
                 {
-                    Value1InputType = WpfControl.Controls.LimitTextBox.InputType.DoubleType;
+                    Value1InputType = WpfControl.Controls.LimitTextBox.InputType.SignedDecimal;
                     Value1MaxCharLength = 7;
                     Value1ChDoubleLen = false;
                     Value1EnableInputMethod = false;
@@ -635,7 +635,7 @@ namespace WpfStep.View
                     this.colValue.IsReadOnly = true;
                     this.colValue2.IsReadOnly = true;
                 }
-                else if (selectedItem.ParamType == SysStepLimit.type.CycleCap || selectedItem.ParamType == SysStepLimit.type.CycleCapCount)
+                else if (selectedItem.ParamType == SysStepLimit.type.CycleCap || selectedItem.ParamType == SysStepLimit.type.CapCountEnable)
                 {
                     //循环容量启用
                     this.colValue.Header = Common.Resource.Resource.value;
@@ -644,7 +644,7 @@ namespace WpfStep.View
                     this.colValue2.IsReadOnly = true;
                 }
                 else if (selectedItem.ParamType == SysStepLimit.type.Record || selectedItem.ParamType == SysStepLimit.type.Record1 ||
-                    selectedItem.ParamType == SysStepLimit.type.Record2 || selectedItem.ParamType == SysStepLimit.type.IrDiff ||
+                    selectedItem.ParamType == SysStepLimit.type.Record2 || selectedItem.ParamType == SysStepLimit.type.VoltIntervalDiff ||
                     selectedItem.ParamType == SysStepLimit.type.TempFlow || selectedItem.ParamType == SysStepLimit.type.Rate)
                 {
                     this.colValue.Header = Common.Resource.Resource.value;
@@ -666,7 +666,7 @@ namespace WpfStep.View
                     this.colValue.IsReadOnly = true;
                     this.colValue2.IsReadOnly = true;
                 }
-                else if (selectedItem.ParamType == SysStepLimit.type.CycleIR)
+                else if (selectedItem.ParamType == SysStepLimit.type.CycleIRPrt)
                 {
                     //循环IR
                     this.colValue.Header = Common.Resource.Resource.cycleIR;
@@ -676,7 +676,7 @@ namespace WpfStep.View
                 }
                 else if (selectedItem.ParamType == SysStepLimit.type.TempDiffTimeEnableCut)
                 {
-                    this.colValue.Header = Common.Resource.Resource.diffTemp + "(" + RuntimeData.SysConfig.SysUnit.GetUnitStr(Common.Unit.type.DegreesCelsiusDiff) + ")";
+                    this.colValue.Header = Common.Resource.Resource.diffTemp + "(" + RuntimeData.SysConfig.SysUnit.GetUnitStr(Common.Unit.type.Temp) + ")";
                     this.colValue2.Header = Common.Resource.Resource.timeInterval + "(" + RuntimeData.SysConfig.SysUnit.GetUnitStr(Common.Unit.type.Hour) + ")";
                     this.colValue.IsReadOnly = false;
                     this.colValue2.IsReadOnly = false;
@@ -798,7 +798,7 @@ namespace WpfStep.View
                             item.ObjectValue = win.T;
                         }
                     }
-                    else if (item.ParamType == SysStepLimit.type.CycleCapCount)
+                    else if (item.ParamType == SysStepLimit.type.CapCountEnable)
                     {
                         //循环容量次数
                         var win = new WinCycleCapEnable();
@@ -852,7 +852,7 @@ namespace WpfStep.View
                             item.ObjectValue = win.TempFloww;
                         }
                     }
-                    else if (item.ParamType == SysStepLimit.type.IrDiff)
+                    else if (item.ParamType == SysStepLimit.type.VoltIntervalDiff)
                     {
                         //循环IR差值
                         var win = new WinVoltIntervalDiff();
@@ -876,7 +876,7 @@ namespace WpfStep.View
                         win.StartType = this.StartType;
                         win.IsReadOnly = this.IsReadOnly;
                         // The rate editor is always opened with milliamp-hours as its unit.
-                        win.UnitType = Common.Unit.type.MilliAmpHour;
+                        win.UnitType = Common.Unit.type.Cap;
                         var rec = item.ObjectValue as Common.RateParam;
                         if (rec != null)
                         {
@@ -888,7 +888,7 @@ namespace WpfStep.View
                             item.ObjectValue = win.RateParam;
                         }
                     }
-                    else if (item.ParamType == SysStepLimit.type.CycleIR)
+                    else if (item.ParamType == SysStepLimit.type.CycleIRPrt)
                     {
                         //循环IR
                         bool ennovo = true;

@@ -33,6 +33,18 @@ namespace WpfCommon.Models.Step
             }
         }
 
+        private string _value2;
+        public string Value2
+        {
+            get => _value2;
+            set
+            {
+                if (string.Equals(_value2, value, StringComparison.Ordinal)) return;
+                _value2 = value;
+                RaisePropertyChanged(new PropertyChangedEventArgs(nameof(Value2)));
+            }
+        }
+
         private object _objValue;
         public object ObjectValue
         {
