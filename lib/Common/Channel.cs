@@ -120,6 +120,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 显示给用户的通道号
+        /// </summary>
+        public int ChlIDDisplay
+        {
+            get { return ChlID; }
+        }
+
+        /// <summary>
         /// 数据库中的设备唯一号(设备类型与设备号)
         /// </summary>
         public uint DevUid
@@ -157,6 +165,11 @@ namespace Common
         {
             return ToString(false, false, false);
         }
+
+        /// <summary>
+        /// 并联的主通道(本通道为从通道时)
+        /// </summary>
+        public Channel ParallMainChl { get; set; }
 
         /// <summary>
         /// 映射到本通道的辅助通道

@@ -21,6 +21,12 @@ namespace Common
             OCV,
             WAIT,
             BUZZER,
+            /// <summary>
+            /// 测试已停止; 用户保护、辅助通道保护
+            /// </summary>
+            STOP,
+            USER_PRT,
+            AUX_PRT,
         }
 
         /// <summary>

@@ -180,19 +180,19 @@ namespace WpfStep.View
                     checkBox.SetValue(StyleProperty, Resources["disableCheckboxStyle"]);
                     tooltipDic[content] = Resource.chlRunning;
                 }
-                else if ((tempChl.WorkTypee == WorkType.type.Prt || tempChl.WorkTypee == WorkType.type.UserPrt || tempChl.WorkTypee == WorkType.type.AuxPrt) && SysConfig.sysSet.ChlCopyDisablePrt)
+                else if ((tempChl.WorkTypee == WorkType.type.PRT || tempChl.WorkTypee == WorkType.type.USER_PRT || tempChl.WorkTypee == WorkType.type.AUX_PRT) && SysConfig.sysSet.ChlCopyDisablePrt)
                 {
                     checkBox.IsReadOnly = true;
                     checkBox.SetValue(StyleProperty, Resources["disableCheckboxStyle"]);
                     tooltipDic[content] = Resource.chlPrt;
                 }
-                else if (tempChl.WorkTypee == WorkType.type.Stop && SysConfig.sysSet.ChlCopyDisableStop)
+                else if (tempChl.WorkTypee == WorkType.type.STOP && SysConfig.sysSet.ChlCopyDisableStop)
                 {
                     checkBox.IsReadOnly = true;
                     checkBox.SetValue(StyleProperty, Resources["disableCheckboxStyle"]);
                     tooltipDic[content] = Resource.chlStop;
                 }
-                else if (tempChl.WorkTypee == WorkType.type.Pause && SysConfig.sysSet.ChlCopyDisablePause)
+                else if (tempChl.WorkTypee == WorkType.type.PAUSE && SysConfig.sysSet.ChlCopyDisablePause)
                 {
                     checkBox.IsReadOnly = true;
                     checkBox.SetValue(StyleProperty, Resources["disableCheckboxStyle"]);
