@@ -14,8 +14,8 @@ using System.Windows.Input;
 using WpfControl.Controls;
 using WpfControl.Global;
 using WpfControl.Utils;
-using WpfControl.Win;
 using WpfCommon;
+using BTS = BTS9.BTS;
 using DataGrid = System.Windows.Controls.DataGrid;
 using MessageBox = System.Windows.MessageBox;
 
@@ -548,18 +548,43 @@ namespace WpfStep.View
         private void RefreshHeader()
         {
             var sysUnit = RuntimeData.SysConfig.SysUnit;
-            var timeUnit = sysUnit.GetUnitStr(Unit.type.time);
+            var timeUnit = sysUnit.GetUnitStr(Unit.type.Time);
             colValue.Header = $"{BTS.Text(PulseMode)}({sysUnit.GetUnitStr(BTS.GetUnitType(PulseMode, false))})";
             colTime.Header = $"{Resource.pulseWidth}(ms.μs)";
-            colVoltH.Header = $"{Resource.VoltH}({sysUnit.GetUnitStr(Unit.type.volt)})";
-            colVoltL.Header = $"{Resource.VoltL}({sysUnit.GetUnitStr(Unit.type.volt)})";
+            colVoltH.Header = $"{Resource.VoltH}({sysUnit.GetUnitStr(Unit.type.Volt)})";
+            colVoltL.Header = $"{Resource.VoltL}({sysUnit.GetUnitStr(Unit.type.Volt)})";
             colUpper.Header = $"{Resource.currH}({timeUnit})";
             colLower.Header = $"{Resource.currL}({timeUnit})";
-            colCutoffVolt.Header = $"{Resource.cutoffVolt}({sysUnit.GetUnitStr(Unit.type.volt)})";
+            colCutoffVolt.Header = $"{Resource.cutoffVolt}({sysUnit.GetUnitStr(Unit.type.Volt)})";
             // The axis titles are copied from the column headers, so they must be set after the
             // headers.
             axisY.Title = colValue.Header.ToString();
             axisX.Title = colTime.Header.ToString();
+        }
+
+        /// <summary>
+        /// The pulse curve: each row with a value and a width (ms) holds its value for its width,
+        /// the rows one after another, repeated count times.
+        /// </summary>
+        private ChartValues<Tuple<double, double>> GetChartPoints(List<PulseItemModel9s> items, uint count)
+        {
+            ChartValues<Tuple<double, double>> points = new ChartValues<Tuple<double, double>>();
+            double time = 0;
+            for (uint i = 0; i < count; i++)
+            {
+                foreach (PulseItemModel9s item in items)
+                {
+                    double value, width;
+                    if (!double.TryParse(item.Value, out value) || !double.TryParse(item.Width, out width))
+                    {
+                        continue;
+                    }
+                    points.Add(new Tuple<double, double>(time, value));
+                    time += width;
+                    points.Add(new Tuple<double, double>(time, value));
+                }
+            }
+            return points;
         }
 
         private void RefreshIndex()
