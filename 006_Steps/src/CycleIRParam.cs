@@ -3,15 +3,29 @@ using Common;
 namespace Steps
 {
     /// <summary>
-    /// 循环内阻测试的限制参数: 内阻、压差、主辅压差、差值电流(显示单位的文字, 单位设定见 SysUnit)与电流分段
+    /// 循环内阻保护：内阻值、主辅通道压差、压差、电流差与电流分段，以基本单位的文字保存，空为不设
     /// </summary>
     public class CycleIRParam
     {
-        public SystemUnit SysUnit { get; set; }
-        public string CycleIRValue { get; set; }
-        public string DiffVolt { get; set; }
-        public string MainAuxDiffVolt { get; set; }
-        public string DiffCurr { get; set; }
-        public CycleIRCurrSection CurrSection { get; set; }
+        public string CycleIRValue = string.Empty;
+        public string MainAuxDiffVolt = string.Empty;
+        public string DiffVolt = string.Empty;
+        public string DiffCurr = string.Empty;
+        public CycleIRCurrSection CurrSection;
+        public SystemUnit SysUnit;
+
+        public bool IsEmpty()
+        {
+            return string.IsNullOrWhiteSpace(CycleIRValue) && string.IsNullOrWhiteSpace(MainAuxDiffVolt) && string.IsNullOrWhiteSpace(DiffVolt)
+                && string.IsNullOrWhiteSpace(DiffCurr) && (CurrSection == null || CurrSection.ListSections.Count == 0);
+        }
+
+        public override string ToString()
+        {
+            SystemUnit unit = SysUnit ?? new SystemUnit();
+            return string.Format("{0}{1} {2}{3} {4}{3} {5}{6}", unit.ToDisplayValueStr(CycleIRValue, Unit.type.IR), unit.GetUnitStr(Unit.type.IR),
+                unit.ToDisplayValueStr(MainAuxDiffVolt, Unit.type.Volt), unit.GetUnitStr(Unit.type.Volt), unit.ToDisplayValueStr(DiffVolt, Unit.type.Volt),
+                unit.ToDisplayValueStr(DiffCurr, Unit.type.Curr), unit.GetUnitStr(Unit.type.Curr)).Trim();
+        }
     }
 }

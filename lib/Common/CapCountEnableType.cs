@@ -1,15 +1,16 @@
-using System;
-using System.Collections.Generic;
-
 namespace Common
 {
     /// <summary>
-    /// 充电容量统计参数: 开始容量统计, 起点清0, 加上充电容量(未清0时在放电容量的基础上累计)
+    /// 容量累计与次数计数的开关
     /// </summary>
     public class CapCountEnableType
     {
-        public bool StartCount { get; set; }
-        public bool ClearAtStart { get; set; }
-        public bool AddChgCap { get; set; }
+        public bool IsCapCount;
+        public bool IsCount;
+
+        public override string ToString()
+        {
+            return string.Format("{0},{1}", IsCapCount ? 1 : 0, IsCount ? 1 : 0);
+        }
     }
 }

@@ -1,14 +1,12 @@
-using System.Collections.Generic;
-
 namespace Common
 {
     /// <summary>
-    /// 环境参数: 温度、流量、压力、气压、压强, 各为基本单位的值(文字), 空为不设
+    /// 环境(温箱)参数: 温度、湿度、流量、压力、气压与气压(bar)，以基本单位的文字保存，空为不设
     /// </summary>
     public class EnvironmentParam
     {
         /// <summary>
-        /// 参数的种类, 值 0 到 4 即编辑表格的行号
+        /// 编辑表格中各行的参数
         /// </summary>
         public enum Type
         {
@@ -19,30 +17,19 @@ namespace Common
             Bar,
         }
 
-        public string Temp { get; set; }
-        public string Flow { get; set; }
-        public string Press { get; set; }
-        public string AirPress { get; set; }
-        public string Bar { get; set; }
-        /// <summary>
-        /// 换算时所用的单位设定
-        /// </summary>
+        public string Temp { get; set; } = string.Empty;
+        public string Humidity { get; set; } = string.Empty;
+        public string Flow { get; set; } = string.Empty;
+        public string Press { get; set; } = string.Empty;
+        public string AirPress { get; set; } = string.Empty;
+        public string Bar { get; set; } = string.Empty;
+        public BmsTriggerSendSignal.SrcType EditSrc { get; set; } = BmsTriggerSendSignal.SrcType.StepOther;
+        [Newtonsoft.Json.JsonIgnore]
         public SystemUnit SysUnit { get; set; }
-        /// <summary>
-        /// 编辑的来源
-        /// </summary>
-        public BmsTriggerSendSignal.SrcType EditSrc { get; set; }
 
-        /// <summary>
-        /// 五个值都没有设
-        /// </summary>
-        public bool IsEmpty
+        public static string Text(Type t)
         {
-            get
-            {
-                return string.IsNullOrWhiteSpace(Temp) && string.IsNullOrWhiteSpace(Flow) && string.IsNullOrWhiteSpace(Press)
-                    && string.IsNullOrWhiteSpace(AirPress) && string.IsNullOrWhiteSpace(Bar);
-            }
+            return EnumText.Get("Environment_", t);
         }
 
         public static Unit.type GetUnit(Type t)
@@ -55,48 +42,40 @@ namespace Common
             }
         }
 
-        public static string Text(Type t)
+        public bool IsEmpty
         {
-            return EnumText.Get("Environment_", t);
-        }
-
-        private string GetValue(Type t)
-        {
-            switch (t)
+            get
             {
-                case Type.Temp: return Temp;
-                case Type.Flow: return Flow;
-                case Type.Press: return Press;
-                case Type.AirPress: return AirPress;
-                default: return Bar;
+                return string.IsNullOrWhiteSpace(Temp) && string.IsNullOrWhiteSpace(Humidity) && string.IsNullOrWhiteSpace(Flow)
+                    && string.IsNullOrWhiteSpace(Press) && string.IsNullOrWhiteSpace(AirPress) && string.IsNullOrWhiteSpace(Bar);
             }
-        }
-
-        public EnvironmentParam Clone()
-        {
-            return (EnvironmentParam)MemberwiseClone();
         }
 
         public override string ToString()
         {
-            return ToString(SysUnit);
+            return ToString(SysUnit ?? new SystemUnit());
         }
 
-        /// <summary>
-        /// 设了的值: "名称:值单位", 以空格分开; unit 为空时为基本单位的值
-        /// </summary>
         public string ToString(SystemUnit unit)
         {
-            List<string> list = new List<string>();
-            for (Type t = Type.Temp; t <= Type.Bar; t++)
+            string s = string.Empty;
+            if (!string.IsNullOrWhiteSpace(Temp))
             {
-                string value = GetValue(t);
-                if (string.IsNullOrWhiteSpace(value))
-                    continue;
-                list.Add(unit == null ? string.Format("{0}:{1}", Text(t), value)
-                    : string.Format("{0}:{1}{2}", Text(t), unit.ToDisplayValueStr(value, GetUnit(t)), unit.GetUnitStr(GetUnit(t))));
+                s += string.Format("{0}{1} ", unit.ToDisplayValueStr(Temp, Unit.type.Temp), unit.GetUnitStr(Unit.type.Temp));
             }
-            return string.Join(" ", list);
+            if (!string.IsNullOrWhiteSpace(Humidity))
+            {
+                s += string.Format("{0}{1} ", Humidity, unit.GetUnitStr(Unit.type.Humidity));
+            }
+            foreach (Type t in new Type[] { Type.Flow, Type.Press, Type.AirPress, Type.Bar })
+            {
+                string v = t == Type.Flow ? Flow : t == Type.Press ? Press : t == Type.AirPress ? AirPress : Bar;
+                if (!string.IsNullOrWhiteSpace(v))
+                {
+                    s += string.Format("{0}:{1}{2} ", Text(t), unit.ToDisplayValueStr(v, GetUnit(t)), unit.GetUnitStr(GetUnit(t)));
+                }
+            }
+            return s.TrimEnd();
         }
     }
 }

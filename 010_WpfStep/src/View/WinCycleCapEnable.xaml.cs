@@ -9,7 +9,7 @@ using WpfControl.Utils;
 namespace WpfStep.View
 {
     /// <summary>
-    /// 循环电容(T)与容量统计(T2, IsCycleCap 为 false 时)的参数窗口
+    /// 循环容量检查(T)与容量累计/次数计数(T2, IsCycleCap 为 false 时)的开关窗口
     /// </summary>
     public partial class WinCycleCapEnable : WindowPopup, INotifyPropertyChanged
     {
@@ -22,7 +22,7 @@ namespace WpfStep.View
         public bool IsEditable => !IsReadOnly;
 
         /// <summary>
-        /// true 编辑循环电容 T, false 编辑容量统计 T2
+        /// true 编辑循环容量检查 T, false 编辑容量累计/次数计数 T2
         /// </summary>
         public bool IsCycleCap { get; set; } = true;
 
@@ -32,17 +32,12 @@ namespace WpfStep.View
 
         public CapCountEnableType T2 { get; set; } = new CapCountEnableType();
 
-        public string Cap { get; set; }
-        public string CapDiff { get; set; }
-        public string CapRatio { get; set; }
-        public string CapRatioDiff { get; set; }
-        public string CapUnit { get; set; }
+        public bool CheckCycleCap { get; set; }
+        public string TempT { get; set; }
+        public string TempT2 { get; set; }
 
-        public bool StartCount { get; set; }
-        public bool ClearAtStart { get; set; }
-        public bool AddChgCap { get; set; }
-
-        private SystemUnit SysUnit => RuntimeData.SysConfig.SysUnit;
+        public bool CheckCapCount { get; set; }
+        public bool CheckCount { get; set; }
 
         public WinCycleCapEnable()
         {
@@ -51,23 +46,20 @@ namespace WpfStep.View
         }
 
         /// <summary>
-        /// T、T2 在窗口加载前设置; 电容以设定的电容单位显示
+        /// T、T2 在窗口加载前设置
         /// </summary>
         private void Win_Loaded(object sender, RoutedEventArgs e)
         {
-            this.CapUnit = SysUnit.GetUnitStr(Unit.type.F);
             if (T != null)
             {
-                this.Cap = SysUnit.ToDisplayValueStr(T.Cap, Unit.type.F);
-                this.CapDiff = T.CapDiff;
-                this.CapRatio = T.CapRatio;
-                this.CapRatioDiff = T.CapRatioDiff;
+                this.CheckCycleCap = T.IsCycleCap;
+                this.TempT = T.T;
+                this.TempT2 = T.T2;
             }
             if (T2 != null)
             {
-                this.StartCount = T2.StartCount;
-                this.ClearAtStart = T2.ClearAtStart;
-                this.AddChgCap = T2.AddChgCap;
+                this.CheckCapCount = T2.IsCapCount;
+                this.CheckCount = T2.IsCount;
             }
             this.DataContext = this;
         }
@@ -76,23 +68,16 @@ namespace WpfStep.View
         {
             if (IsCycleCap)
             {
-                if (string.IsNullOrWhiteSpace(this.Cap) || string.IsNullOrWhiteSpace(this.CapDiff)
-                    || string.IsNullOrWhiteSpace(this.CapRatio) || string.IsNullOrWhiteSpace(this.CapRatioDiff))
+                if (this.CheckCycleCap && (string.IsNullOrWhiteSpace(this.TempT) || string.IsNullOrWhiteSpace(this.TempT2)))
                 {
                     MessageBoxEx.ShowError(Resource.valueEmpty, Resource.error);
                     return;
                 }
-                this.T = new CycleCapEnableType
-                {
-                    Cap = SysUnit.ToBaseValueStr(this.Cap, Unit.type.F),
-                    CapDiff = this.CapDiff,
-                    CapRatio = this.CapRatio,
-                    CapRatioDiff = this.CapRatioDiff
-                };
+                this.T = new CycleCapEnableType { IsCycleCap = this.CheckCycleCap, T = this.TempT ?? string.Empty, T2 = this.TempT2 ?? string.Empty };
             }
             else
             {
-                this.T2 = new CapCountEnableType { StartCount = this.StartCount, ClearAtStart = this.ClearAtStart, AddChgCap = this.AddChgCap };
+                this.T2 = new CapCountEnableType { IsCapCount = this.CheckCapCount, IsCount = this.CheckCount };
             }
 
             // DialogResult may only be set on a window shown with ShowDialog.
