@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Xml.Serialization;
 
 namespace Common
 {
@@ -22,15 +20,11 @@ namespace Common
         public ushort HardwareVer;
 
         /// <summary>
-        /// 9系列工步文件写成xml, 记下客户端版本
+        /// 9系列工步文件的xml(与工步文件相同), 记下客户端版本
         /// </summary>
         public void SetStep9Xml(Step9 step, string clientVersion)
         {
-            using (StringWriter writer = new StringWriter())
-            {
-                new XmlSerializer(typeof(Step9)).Serialize(writer, step);
-                StepXml = writer.ToString();
-            }
+            StepXml = new XmlStep9().GetStepStr(step, clientVersion);
             ClientVersion = clientVersion;
         }
     }

@@ -22,6 +22,12 @@ namespace Common
             WAIT,
             BUZZER,
             /// <summary>
+            /// 测试已停止; 用户保护、辅助通道保护
+            /// </summary>
+            STOP,
+            USER_PRT,
+            AUX_PRT,
+            /// <summary>
             /// 正常测试、模拟测试、控制器测试
             /// </summary>
             Normal,

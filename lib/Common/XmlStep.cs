@@ -6,13 +6,14 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 
 namespace Common
 {
     /// <summary>
     /// 工步文件（.xml/.job）的读写。
     /// 每个对象写成一个元素：数值、文字与枚举成员写成属性，类成员写成同名子元素，
-    /// 列表写成同名子元素，其中每项一个以类型名命名的元素。
+    /// 列表写成同名子元素，其中每项一个以类型名命名的元素；标 [XmlIgnore] 的成员不写。
     /// </summary>
     public class XmlStep
     {
@@ -45,12 +46,26 @@ namespace Common
         /// </summary>
         public string GetStepStr(Step step, string version)
         {
+            XmlDocument doc = NewDoc(version);
+            doc.DocumentElement.AppendChild(WriteObject(doc, "Step", step));
+            return DocText(doc);
+        }
+
+        /// <summary>
+        /// 工步文件的文档: 根元素带版本
+        /// </summary>
+        internal static XmlDocument NewDoc(string version)
+        {
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
             XmlElement root = doc.CreateElement(RootName);
             root.SetAttribute("Version", version ?? "");
             doc.AppendChild(root);
-            root.AppendChild(WriteObject(doc, "Step", step));
+            return doc;
+        }
+
+        internal static string DocText(XmlDocument doc)
+        {
             using (StringWriter sw = new StringWriter())
             {
                 using (XmlTextWriter xw = new XmlTextWriter(sw))
@@ -104,16 +119,13 @@ namespace Common
             version = "";
             try
             {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(xml);
-                XmlElement root = doc.DocumentElement;
-                if (root == null || root.Name != RootName || !(root["Step"] is XmlElement))
+                XmlElement e = ReadDoc(xml, "Step", out version);
+                if (e == null)
                 {
                     ErrCode = "not a step file";
                     return false;
                 }
-                version = root.GetAttribute("Version");
-                ReadObject(root["Step"], step);
+                ReadObject(e, step);
                 ErrCode = "";
                 return true;
             }
@@ -125,18 +137,35 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// 工步文件中根元素下的工步元素, 不是工步文件为 null
+        /// </summary>
+        internal static XmlElement ReadDoc(string xml, string name, out string version)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            XmlElement root = doc.DocumentElement;
+            version = "";
+            if (root == null || root.Name != RootName || root[name] == null)
+            {
+                return null;
+            }
+            version = root.GetAttribute("Version");
+            return root[name];
+        }
+
         private static IEnumerable<MemberInfo> Members(Type t)
         {
             foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (!f.IsInitOnly)
+                if (!f.IsInitOnly && !f.IsDefined(typeof(XmlIgnoreAttribute), true))
                 {
                     yield return f;
                 }
             }
             foreach (PropertyInfo p in t.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0)
+                if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && !p.IsDefined(typeof(XmlIgnoreAttribute), true))
                 {
                     yield return p;
                 }
