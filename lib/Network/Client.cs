@@ -491,11 +491,16 @@ namespace Network
         private void OnChls(List<Channel> listChl)
         {
             List<Channel> listKept = new List<Channel>();
+            List<Channel> listPrt = new List<Channel>();
             lock (_lock)
             {
                 foreach (Channel chl in listChl)
                 {
                     Channel kept = _listChl.FirstOrDefault(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.UnitID == chl.UnitID && c.ChlID == chl.ChlID && c.IsAux == chl.IsAux);
+                    if (chl.PrtCode != 0 && (kept == null || kept.PrtCode != chl.PrtCode))
+                    {
+                        listPrt.Add(kept ?? chl);
+                    }
                     if (kept == null)
                     {
                         kept = chl;
@@ -513,6 +518,11 @@ namespace Network
             foreach (var dev in listKept.GroupBy(c => new { c.DevType, c.DevID }))
             {
                 RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_CHLINFO, DevType = (byte)dev.Key.DevType, DevID = dev.Key.DevID, Msg1 = dev.ToList() });
+            }
+            // 新出现保护码的通道
+            if (listPrt.Count > 0)
+            {
+                RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_PRT_CHANGED, Msg1 = listPrt });
             }
         }
 

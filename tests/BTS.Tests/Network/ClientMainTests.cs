@@ -60,6 +60,29 @@ namespace BTS.Tests.Network
         }
 
         [Fact]
+        public void NewProtectionCodeOfAChannelIsReported()
+        {
+            Channel chl = _server.Channels.First(c => c.DevType == DevType.type.dev24_4sV8X_samba && c.DevID == 1 && c.UnitID == 1 && c.ChlID == 2);
+            chl.PrtCode = 300;
+            _server.PushChls(new List<Channel> { chl });
+            NetEvent ev;
+            while (_events.TryTake(out ev, TimeSpan.FromSeconds(10)) && ev.MsgType != NetEvent.type.DEV_PRT_CHANGED)
+            {
+            }
+            Channel kept = ((List<Channel>)ev.Msg1).Single();
+            Assert.Same(_client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 2), kept);
+            Assert.Equal(300u, kept.PrtCode);
+
+            _server.PushChls(new List<Channel> { chl });
+            bool bPrt = false;
+            while (_events.TryTake(out ev, TimeSpan.FromMilliseconds(500)))
+            {
+                bPrt |= ev.MsgType == NetEvent.type.DEV_PRT_CHANGED;
+            }
+            Assert.False(bPrt);
+        }
+
+        [Fact]
         public void HeartbeatAnswerListsTheDevicesAndChannelsWithoutDataFiles()
         {
             string file = Path.GetTempFileName();
