@@ -64,7 +64,7 @@ namespace Steps
         private List<DBC> _listDbc = new List<DBC>();
         private SMBUS _smbus = new SMBUS();
         private AdapterCtrlCustomParam _adapterCtrlCustomParam = new AdapterCtrlCustomParam();
-        private CtrlJumpType ctrlJump;
+        private ControlStep.CtrlJumpType ctrlJump;
         private bool _isCtrlType;
         private AdapterConfigInfo _adapter = new AdapterConfigInfo();
 

@@ -199,7 +199,7 @@ namespace Steps
                 {
                     iPlatCount++;
                 }
-                else if (item.Type == SysStepLimit.type.stepRange)
+                else if (item.Type == SysStepLimit.type.pCurrRange)
                 {
                     iRangeCount++;
                 }
@@ -1877,9 +1877,9 @@ namespace Steps
                             SysStepLimit.Text(item.Type), Resource.testTime, item.Value1, sysUnit.GetUnitStr(Unit.type.Time),
                             Resource.voltValue, item.Value2, sysUnit.GetUnitStr(Unit.type.Volt)));
                 }
-                else if (item.Type == SysStepLimit.type.record1ValueMax
-                    || item.Type == SysStepLimit.type.record2ValueMax
-                    || item.Type == SysStepLimit.type.record3ValueMax)
+                else if (item.Type == SysStepLimit.type.Record1
+                    || item.Type == SysStepLimit.type.Record2
+                    || item.Type == SysStepLimit.type.Record3)
                 {
                     RecordStep value = item.Value3 as RecordStep;
                     if (value != null)
@@ -1887,7 +1887,7 @@ namespace Steps
                         listParam.Add(string.Format("{0}:\t{1}", SysStepLimit.Text(item.Type), value.ToString()));
                     }
                 }
-                else if (item.Type == SysStepLimit.type.TempFlow)
+                else if (item.Type == SysStepLimit.type.BoxTemp)
                 {
                     TempFlow value = item.Value3 as TempFlow;
                     if (value != null)
@@ -1998,7 +1998,7 @@ namespace Steps
                     }
                     listParam.Add(strText);
                 }
-                else if (item.Type == SysStepLimit.type.CycleCapEnable
+                else if (item.Type == SysStepLimit.type.CycleCapTemp
                     || item.Type == SysStepLimit.type.CapCountEnable)
                 {
                     string strText = string.Format("{0}:\t{1}",
@@ -2562,88 +2562,88 @@ namespace Steps
                     Unit.type dataType = SysStepLimit.UnitType(sysType);
                     switch (sysType)
                     {
-                        case SysStepLimit.type.record1VoltH:
+                        case SysStepLimit.type.RecordTime:
                             value1 = this.SetValue(Prt.recordTime, dataType, fRange);
                             break;
-                        case SysStepLimit.type.record1VoltL:
+                        case SysStepLimit.type.RecordVolt:
                             value1 = this.SetValue(Prt.recordVolt, dataType, fRange);
                             break;
-                        case SysStepLimit.type.record1CurrMax:
+                        case SysStepLimit.type.RecordCurr:
                             value1 = this.SetValue(Prt.recordCurr, dataType, fRange);
                             break;
-                        case SysStepLimit.type.record2VoltH:
+                        case SysStepLimit.type.AuxRecordTime:
                             value1 = this.SetValue(Prt.auxRecordTime, dataType, fRange);
                             break;
-                        case SysStepLimit.type.record2VoltL:
+                        case SysStepLimit.type.AuxRecordVolt:
                             value1 = this.SetValue(Prt.auxRecordVolt, dataType, fRange);
                             break;
-                        case SysStepLimit.type.record2TempMax:
+                        case SysStepLimit.type.AuxRecordTemp:
                             value1 = this.SetValue(Prt.auxRecordTemp, dataType, fRange);
                             break;
-                        case SysStepLimit.type.record1ValueMax:
+                        case SysStepLimit.type.Record1:
                             value3 = Limit.record1;
                             break;
-                        case SysStepLimit.type.record2ValueMax:
+                        case SysStepLimit.type.Record2:
                             value3 = Limit.record2;
                             break;
-                        case SysStepLimit.type.record3ValueMax:
+                        case SysStepLimit.type.Record3:
                             value3 = Limit.record3;
                             break;
-                        case SysStepLimit.type.TempFlow:
+                        case SysStepLimit.type.BoxTemp:
                             value3 = Prt.TempFloww;
                             break;
                         case SysStepLimit.type.PressRate:
                             value3 = Prt.PressRate;
                             break;
-                        case SysStepLimit.type.cvVoltL:
+                        case SysStepLimit.type.PrtVoltL:
                             value1 = this.SetValue(Prt.prtVoltL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvVoltLContinueDelayTime:
+                        case SysStepLimit.type.PrtVoltLContinueTime:
                             value1 = this.SetValue(Prt.prtVoltLContinueDelayTime, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvVoltH:
+                        case SysStepLimit.type.PrtVoltH:
                             value1 = this.SetValue(Prt.prtVoltH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.endVoltL:
+                        case SysStepLimit.type.PrtEndVoltL:
                             value1 = this.SetValue(Prt.prtEndVoltL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.endVoltH:
+                        case SysStepLimit.type.PrtEndVoltH:
                             value1 = this.SetValue(Prt.prtEndVoltH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvDeltaIDelay:
+                        case SysStepLimit.type.PrtCVContinueTime:
                             value1 = this.SetValue(Prt.prtCVDeltaIDelay, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvCurrL:
+                        case SysStepLimit.type.PrtCurrL:
                             value1 = this.SetValue(Prt.prtCurrL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvCurrH:
+                        case SysStepLimit.type.PrtCurrH:
                             value1 = this.SetValue(Prt.prtCurrH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvCapH:
+                        case SysStepLimit.type.PrtCapH:
                             value1 = this.SetValue(Prt.prtCapH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvCapL:
+                        case SysStepLimit.type.PrtCapL:
                             value1 = this.SetValue(Prt.prtCapL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.cvTime:
+                        case SysStepLimit.type.PrtContinueTime:
                             value1 = this.SetValue(Prt.delayTime, dataType, fRange);
                             break;     
-                        case SysStepLimit.type.auxCvVoltL:
+                        case SysStepLimit.type.AuxPrtVoltL:
                             value1 = this.SetValue(Prt.auxPrtVoltL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.auxCvVoltH:
+                        case SysStepLimit.type.AuxPrtVoltH:
                             value1 = this.SetValue(Prt.auxPrtVoltH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.auxCvTempL:
+                        case SysStepLimit.type.AuxPrtTempL:
                             value1 = this.SetValue(Prt.auxPrtTempL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.auxCvTempH:
+                        case SysStepLimit.type.AuxPrtTempH:
                             value1 = this.SetValue(Prt.auxPrtTempH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.auxCvDiffVolt:
+                        case SysStepLimit.type.AuxPrtDiffVolt:
                             value1 = this.SetValue(Prt.auxPrtDiffVolt, dataType, fRange);
                             break;
-                        case SysStepLimit.type.delayStep:
+                        case SysStepLimit.type.DelayTime:
                             value1 = this.SetValue(Prt.delayStep, dataType, fRange);
                             break;
                         case SysStepLimit.type.DelayContinue:
@@ -2652,10 +2652,10 @@ namespace Steps
                         case SysStepLimit.type.DelayMainAux:
                             value1 = this.SetValue(Prt.delayMainAux, dataType, fRange);
                             break;
-                        case SysStepLimit.type.AuxTempContinuous:
+                        case SysStepLimit.type.AuxTempContinueH:
                             value1 = this.SetValue(Prt.auxTempContinueH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.AuxSecondPrtInvalid:
+                        case SysStepLimit.type.AuxTempContinueL:
                             value1 = this.SetValue(Prt.auxTempContinueL, dataType, fRange);
                             break;
                         case SysStepLimit.type.tapingBat:
@@ -2665,19 +2665,19 @@ namespace Steps
                         case SysStepLimit.type.SwitchAuxE:
                             value1 = Prt.SwitchAuxElectrode;
                             break;
-                        case SysStepLimit.type.TempBoxTempH:
+                        case SysStepLimit.type.BoxTempH:
                             value1 = this.SetValue(Prt.TempBoxTempH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.TempBoxTempL:
+                        case SysStepLimit.type.BoxTempL:
                             value1 = this.SetValue(Prt.TempBoxTempL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.TempBoxPresssH:
+                        case SysStepLimit.type.BoxPressH:
                             value1 = this.SetValue(Prt.TempBoxPressH, dataType, fRange);
                             break;
-                        case SysStepLimit.type.TempBoxPresssL:
+                        case SysStepLimit.type.BoxPressL:
                             value1 = this.SetValue(Prt.TempBoxPressL, dataType, fRange);
                             break;
-                        case SysStepLimit.type.VoltJump:
+                        case SysStepLimit.type.JumpValue:
                             value1 = this.SetValue(Prt.voltJumpValue, dataType, fRange);
                             break;
                         case SysStepLimit.type.VoltInspect:
@@ -2698,7 +2698,7 @@ namespace Steps
                         case SysStepLimit.type.DeltaILower:
                             value1 = this.SetValue(Prt.DeltaILower, dataType, fRange);
                             break;
-                        case SysStepLimit.type.VoltJumpDiff:
+                        case SysStepLimit.type.JumpDiff:
                             value1 = this.SetValue(Prt.VoltJumpDiff, dataType, fRange);
                             break;
                         // The IR parameter is kept only when at least one part is set, so an empty
@@ -2725,7 +2725,7 @@ namespace Steps
                                 value3 = Prt.VoltIntervalDiff;
                             }
                             break;
-                        case SysStepLimit.type.PresetReserveTimePause:
+                        case SysStepLimit.type.StartDelay:
                             {
                                 value1 = this.SetValue(Prt.PresetReserveTimePause, dataType, fRange);
                             }
@@ -2786,17 +2786,17 @@ namespace Steps
                             value1 = this.SetValue(Prt.CycleEndCCap, dataType, fRange);
                         }
                         break;
-                        case SysStepLimit.type.prtCvPowerH:
+                        case SysStepLimit.type.PowerBandPrtH:
                         {
                             value1 = this.SetValue(Prt.prtPowerH, dataType, fRange);
                         }
                         break;
-                        case SysStepLimit.type.prtCvPowerL:
+                        case SysStepLimit.type.PowerBandPrtL:
                         {
                             value1 = this.SetValue(Prt.prtPowerL, dataType, fRange);
                         }
                         break;
-                        case SysStepLimit.type.stepRange:
+                        case SysStepLimit.type.pCurrRange:
                         {
                             if (!string.IsNullOrWhiteSpace(Prt.CurrRange))
                             {
@@ -2815,7 +2815,7 @@ namespace Steps
                             }
                         }
                         break;
-                        case SysStepLimit.type.CycleCapEnable:
+                        case SysStepLimit.type.CycleCapTemp:
                         {
                             value3 = Prt.CycleCapEnable;
                         }

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.ComponentModel;
 using DevComponents.DotNetBar;
 
-using CommonMySql;
 using Common;
 using CommonCtrl;
 

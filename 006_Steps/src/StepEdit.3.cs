@@ -7,7 +7,6 @@ using Common;
 using Common.Resource;
 using Network;
 using CommonCtrl;
-using CommonMySql;
 
 namespace Steps
 {
@@ -818,7 +817,7 @@ namespace Steps
             return true;
         }
 
-        private void SetStepLimit(Step step, StepAtlPrtItem wholePrt)
+        private void SetStepLimit(Step step, StepTelletiaPrtItem wholePrt)
         {
             // The limits are only derived from the steps in ACTIVE mode.
             if (_sysConfig.sysSet.StartModee != SystemSet.StartMode.ACTIVE)

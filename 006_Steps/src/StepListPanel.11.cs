@@ -43,11 +43,11 @@ namespace Steps
                 if (Validate(cell))
                 {
                     SysStepLimit.type limitType = SysStepLimit.TextToType(column.Name);
-                    if (limitType == SysStepLimit.type.時間)
+                    if (limitType == SysStepLimit.type.LimitTime)
                     {
                         itemLimit.limitTime = this._sysConfig.SysUnit.ToBaseValueStr(cell.Value.ToString(), Common.Unit.type.DisplayTime);
                     }
-                    else if (limitType == SysStepLimit.type.動作)
+                    else if (limitType == SysStepLimit.type.TimeGoto)
                     {
                         // Any action other than the default stop becomes a jump condition that
                         // fires on elapsed time. The time already read into limitTime becomes the
@@ -58,7 +58,7 @@ namespace Steps
                         if (cell.Value != null && SysStepLimit.TextToTimeToType(cell.Value.ToString()) != (int)eStepAction.正常停止)//不是默认值
                         {
                             ConditionStep ifCnd = new ConditionStep();
-                            ifCnd.ConditionType = ConditionStep.type.時間到
+                            ifCnd.ConditionType = ConditionStep.type.Time
                                                   | ConditionStep.type.計数
                                                   ;
                             ifCnd.CompareType = CompareBase.compareType.type_great_equal;
@@ -112,15 +112,15 @@ namespace Steps
                         }
                     }
                     //水冷
-                    else if (limitType == SysStepLimit.type.水冷)
+                    else if (limitType == SysStepLimit.type.LimitWaterCooler)
                     {
                         itemLimit.WaterCooler = cell.Value as WaterCoolerParam;
                     }
-                    else if (limitType == SysStepLimit.type.环境箱)
+                    else if (limitType == SysStepLimit.type.LimitEnvironment)
                     {
                         itemLimit.Environment = cell.Value as EnvironmentParam;
                     }
-                    else if (limitType == SysStepLimit.type.BMS保护限界)
+                    else if (limitType == SysStepLimit.type.BmsLimit)
                     {
                         // A null or wrong-typed value clears the field. Otherwise the field gets
                         // the result of Clone rather than the cell's own object. The same pattern
@@ -135,7 +135,7 @@ namespace Steps
                             itemLimit.BmsLimit = tmp;
                         }
                     }
-                    else if (limitType == SysStepLimit.type.信号判定)
+                    else if (limitType == SysStepLimit.type.SignalLimit)
                     {
                         BmsChgDchgLimitParam tmp = cell.Value as BmsChgDchgLimitParam;
                         if (tmp != null)
@@ -147,7 +147,7 @@ namespace Steps
                             itemLimit.SignalLimit = tmp;
                         }
                     }
-                    else if (limitType == SysStepLimit.type.BMS保护值设定)
+                    else if (limitType == SysStepLimit.type.BmsPrtValue)
                     {
                         BmsPrtSetValue tmp = cell.Value as BmsPrtSetValue;
                         if (tmp != null)
@@ -159,7 +159,7 @@ namespace Steps
                             itemLimit.BmsPrtValue = tmp;
                         }
                     }
-                    else if (limitType == SysStepLimit.type.BMS通信时间)
+                    else if (limitType == SysStepLimit.type.BmsCommTime)
                     {
                         BmsCommTimeParam tmp = cell.Value as BmsCommTimeParam;
                         if (tmp != null)
@@ -171,7 +171,7 @@ namespace Steps
                             itemLimit.BmsCommTime = tmp;
                         }
                     }
-                    else if (limitType == SysStepLimit.type.截止绝对时间)
+                    else if (limitType == SysStepLimit.type.CutoffAbsTime)
                     {
                         CutoffAbsTimeParam tmp = cell.Value as CutoffAbsTimeParam;
                         if (tmp != null)
@@ -183,21 +183,21 @@ namespace Steps
                             itemLimit.CutoffAbsTime = null;
                         }
                     }
-                    else if (limitType == SysStepLimit.type.步骤最小时间)
+                    else if (limitType == SysStepLimit.type.StepMinDuration)
                     {
                         // Converted to base units, unlike the "Other" path, which stores this
                         // value as entered.
                         itemLimit.StepMinDuration = GetValue(cell, SysStepLimit.UnitType(limitType));
                     }
-                    else if (limitType == SysStepLimit.type.起始dVdt值限界)
+                    else if (limitType == SysStepLimit.type.LimitdVdtEng)
                     {
                         itemLimit.dVdtValue = cell.Value as dVdtParam;
                     }
-                    else if (limitType == SysStepLimit.type.CAP累计开始值)
+                    else if (limitType == SysStepLimit.type.LimitCapEngValue)
                     {
                         itemLimit.CapEngStartValue = cell.Value as CapEngStart;
                     }
-                    else if (limitType == SysStepLimit.type.备考)
+                    else if (limitType == SysStepLimit.type.Remark)
                     {
                         // Safe to call ToString here because Validate has already rejected a null
                         // value.
@@ -210,128 +210,128 @@ namespace Steps
                         string strValue = GetValue(cell, SysStepLimit.UnitType(limitType));
                         switch (limitType)
                         {
-                            case SysStepLimit.type.上限电压:
+                            case SysStepLimit.type.LimitVolt:
                                 itemLimit.limitVolt = strValue;
                                 break;
-                            case SysStepLimit.type.截止电压:
+                            case SysStepLimit.type.CutoffVolt:
                                 itemLimit.cutoffVolt = strValue;
                                 break;
-                            case SysStepLimit.type.化成压力:
+                            case SysStepLimit.type.FormationPressure:
                                 // These three values are stored as the raw cell text, without unit
                                 // conversion.
                                 if (cell.Value == null) break;
                                 itemLimit.FormationPressure = cell.Value.ToString();
                                 break;
-                            case SysStepLimit.type.截止SOC:
+                            case SysStepLimit.type.CutoffSOC:
                                 if (cell.Value == null) break;
                                 itemLimit.cutoffSOC = cell.Value.ToString();
                                 break;
-                            case SysStepLimit.type.切换电压至CV充电:
+                            case SysStepLimit.type.ChangeCVPre:
                                 if (cell.Value == null) break;
                                 itemLimit.ChangeCVPre = cell.Value.ToString();
                                 break;
-                            case SysStepLimit.type.上限电流:
+                            case SysStepLimit.type.LimitCurr:
                                 itemLimit.limitCurr = strValue;
                                 break;
-                            case SysStepLimit.type.上限C率:
+                            case SysStepLimit.type.LimitRate:
                                 itemLimit.limitRate = strValue;
                                 break;
-                            case SysStepLimit.type.上限容量:
+                            case SysStepLimit.type.LimitCap:
                                 itemLimit.limitCap = strValue;
                                 break;
-                            case SysStepLimit.type.上限EG:
+                            case SysStepLimit.type.LimitEng:
                                 itemLimit.limitEng = strValue;
                                 break;
-                            case SysStepLimit.type.截止DV:
+                            case SysStepLimit.type.CutoffDeltaVolt:
                                 itemLimit.cutoffDV = strValue;
                                 break;
-                            case SysStepLimit.type.上限功率:
+                            case SysStepLimit.type.LimitPow:
                                 itemLimit.limitPow = strValue;
                                 break;
-                            case SysStepLimit.type.上限IR:
+                            case SysStepLimit.type.LimitIr:
                                 itemLimit.limitIr = strValue;
                                 break;
-                            case SysStepLimit.type.截止电流:
+                            case SysStepLimit.type.CutoffCurr:
                                 itemLimit.cutoffCurr = strValue;
                                 break;
-                            case SysStepLimit.type.截止C率:
+                            case SysStepLimit.type.CutoffRate:
                                 itemLimit.cutoffRate = strValue;
                                 break;
-                            case SysStepLimit.type.补助上限单体电压:
+                            case SysStepLimit.type.AuxLimitVoltH:
                                 itemLimit.auxLimitVoltH = strValue;
                                 break;
-                            case SysStepLimit.type.补助下线单体电压:
+                            case SysStepLimit.type.AuxLimitVoltL:
                                 itemLimit.auxLimitVoltL = strValue;
                                 break;
-                            case SysStepLimit.type.补助上限温度:
+                            case SysStepLimit.type.AuxLimitTempH:
                                 itemLimit.auxLimitTempH = strValue;
                                 break;
-                            case SysStepLimit.type.补助下限温度:
+                            case SysStepLimit.type.AuxLimitTempL:
                                 itemLimit.auxLimitTempL = strValue;
                                 break;
-                            case SysStepLimit.type.补助充电上限电压:
+                            case SysStepLimit.type.AuxLimitVolt:
                                 itemLimit.auxLimitVolt = strValue;
                                 break;
-                            case SysStepLimit.type.记录时间:
+                            case SysStepLimit.type.RecordTime:
                                 itemPrt.recordTime = strValue;
                                 break;
-                            case SysStepLimit.type.记录电压:
+                            case SysStepLimit.type.RecordVolt:
                                 itemPrt.recordVolt = strValue;
                                 break;
-                            case SysStepLimit.type.记录电流:
+                            case SysStepLimit.type.RecordCurr:
                                 itemPrt.recordCurr = strValue;
                                 break;
-                            case SysStepLimit.type.记录时间补助:
+                            case SysStepLimit.type.AuxRecordTime:
                                 itemPrt.auxRecordTime = strValue;
                                 break;
-                            case SysStepLimit.type.记录电压补助:
+                            case SysStepLimit.type.AuxRecordVolt:
                                 itemPrt.auxRecordVolt = strValue;
                                 break;
-                            case SysStepLimit.type.记录温度补助:
+                            case SysStepLimit.type.AuxRecordTemp:
                                 itemPrt.auxRecordTemp = strValue;
                                 break;
-                            case SysStepLimit.type.记录满足的条件:
+                            case SysStepLimit.type.Record1:
                                 // Object-valued columns are stored by type test. A cell holding
                                 // another type sets the field to null.
                                 itemLimit.record1 = cell.Value as RecordStep;
                                 break;
-                            case SysStepLimit.type.记录满足的条件2:
+                            case SysStepLimit.type.Record2:
                                 itemLimit.record2 = cell.Value as RecordStep;
                                 break;
-                            case SysStepLimit.type.记录满足的条件3:
+                            case SysStepLimit.type.Record3:
                                 itemLimit.record3 = cell.Value as RecordStep;
                                 break;
-                            case SysStepLimit.type.最高上下限温度:
+                            case SysStepLimit.type.BoxTemp:
                                 itemPrt.TempFloww = cell.Value as TempFlow;
                                 break;
-                            case SysStepLimit.type.保护下限电压:
+                            case SysStepLimit.type.PrtVoltL:
                                 itemPrt.prtVoltL = strValue;
                                 break;
-                            case SysStepLimit.type.保护上限电压:
+                            case SysStepLimit.type.PrtVoltH:
                                 itemPrt.prtVoltH = strValue;
                                 break;
-                            case SysStepLimit.type.截止电压下线:
+                            case SysStepLimit.type.PrtEndVoltL:
                                 itemPrt.prtEndVoltL = strValue;
                                 break;
-                            case SysStepLimit.type.截止电压上线:
+                            case SysStepLimit.type.PrtEndVoltH:
                                 itemPrt.prtEndVoltH = strValue;
                                 break;
-                            case SysStepLimit.type.CV充电电压下限截止电流延时:
+                            case SysStepLimit.type.PrtCVContinueTime:
                                 itemPrt.prtCVDeltaIDelay = strValue;
                                 break;
-                            case SysStepLimit.type.保护下限电流:
+                            case SysStepLimit.type.PrtCurrL:
                                 itemPrt.prtCurrL = strValue;
                                 break;
-                            case SysStepLimit.type.保护上限电流:
+                            case SysStepLimit.type.PrtCurrH:
                                 itemPrt.prtCurrH = strValue;
                                 break;
-                            case SysStepLimit.type.保护下限容量:
+                            case SysStepLimit.type.PrtCapL:
                                 itemPrt.prtCapL = strValue;
                                 break;
-                            case SysStepLimit.type.保护上限容量:
+                            case SysStepLimit.type.PrtCapH:
                                 itemPrt.prtCapH = strValue;
                                 break;
-                            case SysStepLimit.type.容量单位:
+                            case SysStepLimit.type.pCurrRange:
                                 // A blank cell clears the current range instead of keeping the
                                 // previous one.
                                 if (cell.Value == null || string.IsNullOrWhiteSpace(cell.Value.ToString()))
@@ -345,133 +345,133 @@ namespace Steps
                                 // form GetBaseCurrRange uses. double.Parse throws on text that is
                                 // not a number in the current culture.
                                 double dValue = double.Parse(strValue);
-                                dValue = this._sysConfig.SysUnit.ToBaseValue(dValue, Common.Unit.type.电流);
+                                dValue = this._sysConfig.SysUnit.ToBaseValue(dValue, Common.Unit.type.Curr);
                                 itemPrt.CurrRange = Common.Unit.GetBaseCurrRange(dValue, this._currRange < 0f).ToString();
                                 break;
-                            case SysStepLimit.type.保护功率上限:
+                            case SysStepLimit.type.PowerBandPrtH:
                                 itemPrt.prtPowerH = strValue;
                                 break;
-                            case SysStepLimit.type.保护功率下限:
+                            case SysStepLimit.type.PowerBandPrtL:
                                 itemPrt.prtPowerL = strValue;
                                 break;
-                            case SysStepLimit.type.输出延时时间:
+                            case SysStepLimit.type.PrtContinueTime:
                                 itemPrt.delayTime = strValue;
                                 break;
-                            case SysStepLimit.type.补助保护下限电压:
+                            case SysStepLimit.type.AuxPrtVoltL:
                                 itemPrt.auxPrtVoltL = strValue;
                                 break;
-                            case SysStepLimit.type.补助保护上限电压:
+                            case SysStepLimit.type.AuxPrtVoltH:
                                 itemPrt.auxPrtVoltH = strValue;
                                 break;
-                            case SysStepLimit.type.补助保护下限温度:
+                            case SysStepLimit.type.AuxPrtTempL:
                                 itemPrt.auxPrtTempL = strValue;
                                 break;
-                            case SysStepLimit.type.补助保护上限温度:
+                            case SysStepLimit.type.AuxPrtTempH:
                                 itemPrt.auxPrtTempH = strValue;
                                 break;
-                            case SysStepLimit.type.补助通道压差:
+                            case SysStepLimit.type.AuxPrtDiffVolt:
                                 itemPrt.auxPrtDiffVolt = strValue;
                                 break;
-                            case SysStepLimit.type.步骤间傍路时间:
+                            case SysStepLimit.type.DelayTime:
                                 itemPrt.delayStep = strValue;
                                 break;
-                            case SysStepLimit.type.连续CELL傍路时间:
+                            case SysStepLimit.type.DelayContinue:
                                 itemPrt.delayContinue = strValue;
                                 break;
-                            case SysStepLimit.type.主补助通道偏移时间:
+                            case SysStepLimit.type.DelayMainAux:
                                 itemPrt.delayMainAux = strValue;
                                 break;
-                            case SysStepLimit.type.补助连续测定温度判断上限温度:
+                            case SysStepLimit.type.AuxTempContinueH:
                                 itemPrt.auxTempContinueH = strValue;
                                 break;
-                            case SysStepLimit.type.补助连续测定温度判断下限温度:
+                            case SysStepLimit.type.AuxTempContinueL:
                                 itemPrt.auxTempContinueL = strValue;
                                 break;
-                            case SysStepLimit.type.恒温箱上限温度:
+                            case SysStepLimit.type.BoxTempH:
                                 itemPrt.TempBoxTempH = strValue;
                                 break;
-                            case SysStepLimit.type.恒温箱下限温度:
+                            case SysStepLimit.type.BoxTempL:
                                 itemPrt.TempBoxTempL = strValue;
                                 break;
-                            case SysStepLimit.type.恒温箱上限压力:
+                            case SysStepLimit.type.BoxPressH:
                                 itemPrt.TempBoxPressH = strValue;
                                 break;
-                            case SysStepLimit.type.恒温箱下限压力:
+                            case SysStepLimit.type.BoxPressL:
                                 itemPrt.TempBoxPressL = strValue;
                                 break;
-                            case SysStepLimit.type.终止电压跳变检查:
+                            case SysStepLimit.type.JumpValue:
                                 itemPrt.voltJumpValue = strValue;
                                 break;
-                            case SysStepLimit.type.终止CELL突变PACK判定的电压跳变检查:
+                            case SysStepLimit.type.JumpDiff:
                                 itemPrt.VoltJumpDiff = strValue;
                                 break;
-                            case SysStepLimit.type.电压检查:
+                            case SysStepLimit.type.VoltInspect:
                                 itemPrt.voltInspect = strValue;
                                 break;
-                            case SysStepLimit.type.电压检查条件:
+                            case SysStepLimit.type.VoltInspectCnd:
                                 itemPrt.voltInspectCnd = strValue;
                                 break;
-                            case SysStepLimit.type.保护下限电压连续延时时间:
+                            case SysStepLimit.type.PrtVoltLContinueTime:
                                 itemPrt.prtVoltLContinueDelayTime = strValue;
                                 break;
-                            case SysStepLimit.type.静置ΔV上限值:
+                            case SysStepLimit.type.DeltaVUpper:
                                 itemPrt.DeltaVUpper = strValue;
                                 break;
-                            case SysStepLimit.type.静置ΔV下限值:
+                            case SysStepLimit.type.DeltaVLower:
                                 itemPrt.DeltaVLower = strValue;
                                 break;
-                            case SysStepLimit.type.静置ΔI上限值:
+                            case SysStepLimit.type.DeltaIUpper:
                                 itemPrt.DeltaIUpper = strValue;
                                 break;
-                            case SysStepLimit.type.静置ΔI下限值:
+                            case SysStepLimit.type.DeltaILower:
                                 itemPrt.DeltaILower = strValue;
                                 break;
-                            case SysStepLimit.type.预约充电放电暂停:
+                            case SysStepLimit.type.StartDelay:
                                 itemPrt.PresetReserveTimePause = strValue;
                                 break;
-                            case SysStepLimit.type.电压区间压差模式:
+                            case SysStepLimit.type.VoltIntervalDiff:
                                 itemPrt.VoltIntervalDiff = cell.Value as VoltIntervalDiffParam;//电压区间压差模式
                                 break;
-                            case SysStepLimit.type.开始步骤后电压功能屏蔽时间:
+                            case SysStepLimit.type.StepStartVoltDelay:
                                 itemPrt.StepStartVoltDelay = strValue;
                                 break;
-                            case SysStepLimit.type.开始步骤后电流功能屏蔽时间:
+                            case SysStepLimit.type.StepStartCurrDelay:
                                 itemPrt.StepStartCurrDelay = strValue;
                                 break;
-                            case SysStepLimit.type.开始步骤后电流下限功能屏蔽时间:
+                            case SysStepLimit.type.StepStartCurrLowerDelay:
                                 itemPrt.StepStartCurrLowerDelay = strValue;
                                 break;
-                            case SysStepLimit.type.充电放电时间校正:
+                            case SysStepLimit.type.ChgDchgTimePrt:
                                 itemPrt.ChgDchgTimePrt = strValue;
                                 break;
-                            case SysStepLimit.type.充电初始电压设约值:
+                            case SysStepLimit.type.ChgDchgStartVoltRate:
                                 itemPrt.ChgDchgStartVoltRate = strValue;
                                 break;
-                            case SysStepLimit.type.循环充电容量变化检查:
+                            case SysStepLimit.type.CycleCCapChange:
                                 itemPrt.CycleCCapChange = strValue;
                                 break;
-                            case SysStepLimit.type.循环放电容量变化检查:
+                            case SysStepLimit.type.CycleDCapChange:
                                 itemPrt.CycleDCapChange = strValue;
                                 break;
-                            case SysStepLimit.type.循环容量检查:
+                            case SysStepLimit.type.CycleEndCCap:
                                 itemPrt.CycleEndCCap = strValue;
                                 break;
-                            case SysStepLimit.type.平台电压1:
+                            case SysStepLimit.type.PlatVolt1:
                                 itemPrt.platVolt1 = strValue;
                                 break;
-                            case SysStepLimit.type.平台电压2:
+                            case SysStepLimit.type.PlatVolt2:
                                 itemPrt.platVolt2 = strValue;
                                 break;
-                            case SysStepLimit.type.平台电压3:
+                            case SysStepLimit.type.PlatVolt3:
                                 itemPrt.platVolt3 = strValue;
                                 break;
-                            case SysStepLimit.type.容量累计使能:
+                            case SysStepLimit.type.CycleCapTemp:
                                 itemPrt.CycleCapEnable = cell.Value as CycleCapEnableType;
                                 break;
-                            case SysStepLimit.type.次数计数使能:
+                            case SysStepLimit.type.CapCountEnable:
                                 itemPrt.CapCountEnable = cell.Value as CapCountEnableType;
                                 break;
-                            case SysStepLimit.type.压力变化率:
+                            case SysStepLimit.type.PressRate:
                                 itemPrt.PressRate = cell.Value as RateParam;
                                 break;
                             default:
@@ -501,55 +501,55 @@ namespace Steps
                     {
                         // These kinds are read elsewhere or not at all on this path, so they are
                         // ignored here.
-                        case SysStepLimit.type.動作:
-                        case SysStepLimit.type.上限C率:
-                        case SysStepLimit.type.截止C率:
+                        case SysStepLimit.type.TimeGoto:
+                        case SysStepLimit.type.LimitRate:
+                        case SysStepLimit.type.CutoffRate:
                             break;
-                        case SysStepLimit.type.上限容量:
+                        case SysStepLimit.type.LimitCap:
                             limitItem.limitCap = strValue;
                             break;
-                        case SysStepLimit.type.上限EG:
+                        case SysStepLimit.type.LimitEng:
                             limitItem.limitEng = strValue;
                             break;
-                        case SysStepLimit.type.截止DV:
+                        case SysStepLimit.type.CutoffDeltaVolt:
                             limitItem.cutoffDV = strValue;
                             break;
-                        case SysStepLimit.type.上限功率:
+                        case SysStepLimit.type.LimitPow:
                             limitItem.limitPow = strValue;
                             break;
-                        case SysStepLimit.type.上限IR:
+                        case SysStepLimit.type.LimitIr:
                             limitItem.limitIr = strValue;
                             break;
-                        case SysStepLimit.type.截止电流:
+                        case SysStepLimit.type.CutoffCurr:
                             limitItem.cutoffCurr = strValue;
                             break;
-                        case SysStepLimit.type.截止电压:
+                        case SysStepLimit.type.CutoffVolt:
                             limitItem.cutoffVolt = strValue;
                             break;
-                        case SysStepLimit.type.补助上限单体电压:
+                        case SysStepLimit.type.AuxLimitVoltH:
                             limitItem.auxLimitVoltH = strValue;
                             break;
-                        case SysStepLimit.type.补助下线单体电压:
+                        case SysStepLimit.type.AuxLimitVoltL:
                             limitItem.auxLimitVoltL = strValue;
                             break;
-                        case SysStepLimit.type.补助上限温度:
+                        case SysStepLimit.type.AuxLimitTempH:
                             limitItem.auxLimitTempH = strValue;
                             break;
-                        case SysStepLimit.type.补助下限温度:
+                        case SysStepLimit.type.AuxLimitTempL:
                             limitItem.auxLimitTempL = strValue;
                             break;
-                        case SysStepLimit.type.补助充电上限电压:
+                        case SysStepLimit.type.AuxLimitVolt:
                             limitItem.auxLimitVolt = strValue;
                             break;
-                        case SysStepLimit.type.化成压力:
+                        case SysStepLimit.type.FormationPressure:
                             // These three values, and the minimum step time below, are stored as
                             // entered, without unit conversion.
                             limitItem.FormationPressure = item.Value;
                             break;
-                        case SysStepLimit.type.截止SOC:
+                        case SysStepLimit.type.CutoffSOC:
                             limitItem.cutoffSOC = item.Value;
                             break;
-                        case SysStepLimit.type.切换电压至CV充电:
+                        case SysStepLimit.type.ChangeCVPre:
                             limitItem.ChangeCVPre = item.Value;
                             break;
                         case SysStepLimit.type.限界値2:
@@ -563,13 +563,13 @@ namespace Steps
                                 limitItem.LimitExpression1.LimitExpressionType = ConditionStep.LimitConditionType.限界値2;
                             }
                             break;
-                        case SysStepLimit.type.水冷:
+                        case SysStepLimit.type.LimitWaterCooler:
                             limitItem.WaterCooler = item.Value2 as WaterCoolerParam;
                             break;
-                        case SysStepLimit.type.环境箱:
+                        case SysStepLimit.type.LimitEnvironment:
                             limitItem.Environment = item.Value2 as EnvironmentParam;
                             break;
-                        case SysStepLimit.type.BMS保护限界:
+                        case SysStepLimit.type.BmsLimit:
                             BmsLimitParam tmp = item.Value2 as BmsLimitParam;
                             if (tmp != null)
                             {
@@ -580,7 +580,7 @@ namespace Steps
                                 limitItem.BmsLimit = tmp;
                             }
                             break;
-                        case SysStepLimit.type.信号判定:
+                        case SysStepLimit.type.SignalLimit:
                             BmsChgDchgLimitParam tmp2 = item.Value2 as BmsChgDchgLimitParam;
                             if (tmp2 != null)
                             {
@@ -591,7 +591,7 @@ namespace Steps
                                 limitItem.SignalLimit = tmp2;
                             }
                             break;
-                        case SysStepLimit.type.BMS保护值设定:
+                        case SysStepLimit.type.BmsPrtValue:
                             BmsPrtSetValue tmp3 = item.Value2 as BmsPrtSetValue;
                             if (tmp3 != null)
                             {
@@ -602,7 +602,7 @@ namespace Steps
                                 limitItem.BmsPrtValue = tmp3;
                             }
                             break;
-                        case SysStepLimit.type.BMS通信时间:
+                        case SysStepLimit.type.BmsCommTime:
                             BmsCommTimeParam tmp4 = item.Value2 as BmsCommTimeParam;
                             if (tmp4 != null)
                             {
@@ -613,10 +613,10 @@ namespace Steps
                                 limitItem.BmsCommTime = tmp4;
                             }
                             break;
-                        case SysStepLimit.type.步骤最小时间:
+                        case SysStepLimit.type.StepMinDuration:
                             limitItem.StepMinDuration = item.Value;
                             break;
-                        case SysStepLimit.type.截止绝对时间:
+                        case SysStepLimit.type.CutoffAbsTime:
                             CutoffAbsTimeParam tmp5 = item.Value2 as CutoffAbsTimeParam;
                             if (tmp5 != null)
                             {
@@ -642,10 +642,10 @@ namespace Steps
                                 limitItem.LimitExpression1.LimitExpressionType = ConditionStep.LimitConditionType.途中EXIT;
                             }
                             break;
-                        case SysStepLimit.type.起始dVdt值限界:
+                        case SysStepLimit.type.LimitdVdtEng:
                             limitItem.dVdtValue = item.Value2 as dVdtParam;
                             break;
-                        case SysStepLimit.type.CAP累计开始值:
+                        case SysStepLimit.type.LimitCapEngValue:
                             limitItem.CapEngStartValue = item.Value2 as CapEngStart;
                             break;
                         default:
@@ -666,38 +666,38 @@ namespace Steps
             foreach (StepPrtParam item in otherValue.ListStepPrt)
             {
                 Common.Unit.type t = SysStepLimit.UnitType(item.Type);
-                if (item.Type == SysStepLimit.type.预定复归时间)
+                if (item.Type == SysStepLimit.type.tapingBat)
                 {
                     // Each half is set only when present, so a blank time or voltage keeps the
                     // value already in itemPrt.
                     if (!String.IsNullOrWhiteSpace(item.Value1))
                     {
-                        string strTime = this._sysConfig.SysUnit.ToBaseValueStr(item.Value1, Common.Unit.type.时间);
+                        string strTime = this._sysConfig.SysUnit.ToBaseValueStr(item.Value1, Common.Unit.type.Time);
                         itemPrt.prtBfgsTime = strTime;
                     }
                     if (!String.IsNullOrWhiteSpace(item.Value2))
                     {
-                        string strVal = this._sysConfig.SysUnit.ToBaseValueStr(item.Value2, Common.Unit.type.电压);
+                        string strVal = this._sysConfig.SysUnit.ToBaseValueStr(item.Value2, Common.Unit.type.Volt);
                         itemPrt.prtBfgsVolt = strVal;
                     }
                 }
-                else if (item.Type == SysStepLimit.type.记录满足的条件)
+                else if (item.Type == SysStepLimit.type.Record1)
                 {
                     stepItem.Limit.record1 = item.Value3 as RecordStep;
                 }
-                else if (item.Type == SysStepLimit.type.记录满足的条件2)
+                else if (item.Type == SysStepLimit.type.Record2)
                 {
                     stepItem.Limit.record2 = item.Value3 as RecordStep;
                 }
-                else if (item.Type == SysStepLimit.type.记录满足的条件3)
+                else if (item.Type == SysStepLimit.type.Record3)
                 {
                     stepItem.Limit.record3 = item.Value3 as RecordStep;
                 }
-                else if (item.Type == SysStepLimit.type.最高上下限温度)
+                else if (item.Type == SysStepLimit.type.BoxTemp)
                 {
                     itemPrt.TempFloww = item.Value3 as TempFlow;
                 }
-                else if (item.Type == SysStepLimit.type.循环内部阻抗特殊校正)
+                else if (item.Type == SysStepLimit.type.CycleIRPrt)
                 {
                     // The IR fields change only when a CycleIRParam is present. Its four numbers
                     // are converted separately as voltage, voltage, resistance and current, and
@@ -705,45 +705,45 @@ namespace Steps
                     CycleIRParam tmp = item.Value3 as CycleIRParam;
                     if (tmp != null)
                     {
-                        itemPrt.CycleIRDiffVolt = _sysConfig.SysUnit.ToBaseValueStr(tmp.DiffVolt, Common.Unit.type.电压);
-                        itemPrt.CycleIRMainAuxDiffVolt = _sysConfig.SysUnit.ToBaseValueStr(tmp.MainAuxDiffVolt, Common.Unit.type.电压);
-                        itemPrt.CycleIR = _sysConfig.SysUnit.ToBaseValueStr(tmp.CycleIRValue, Common.Unit.type.电阻);
-                        itemPrt.CycleIrDiffCurr = _sysConfig.SysUnit.ToBaseValueStr(tmp.DiffCurr, Common.Unit.type.电流);
+                        itemPrt.CycleIRDiffVolt = _sysConfig.SysUnit.ToBaseValueStr(tmp.DiffVolt, Common.Unit.type.Volt);
+                        itemPrt.CycleIRMainAuxDiffVolt = _sysConfig.SysUnit.ToBaseValueStr(tmp.MainAuxDiffVolt, Common.Unit.type.Volt);
+                        itemPrt.CycleIR = _sysConfig.SysUnit.ToBaseValueStr(tmp.CycleIRValue, Common.Unit.type.IR);
+                        itemPrt.CycleIrDiffCurr = _sysConfig.SysUnit.ToBaseValueStr(tmp.DiffCurr, Common.Unit.type.Curr);
                         itemPrt.CycleIrCurrSectionn = tmp.CurrSection;
                     }
                 }
-                else if (item.Type == SysStepLimit.type.电压变化量判断)
+                else if (item.Type == SysStepLimit.type.DtInvalid)
                 {
                     // Both values are converted without a blank check, so blank text goes straight
                     // to ToBaseValueStr. Value1 is converted with the temperature unit and Value2
                     // with the time unit.
-                    itemPrt.DTemp = _sysConfig.SysUnit.ToBaseValueStr(item.Value1, Common.Unit.type.温度);
-                    itemPrt.DTime = _sysConfig.SysUnit.ToBaseValueStr(item.Value2, Common.Unit.type.时间);
+                    itemPrt.DTemp = _sysConfig.SysUnit.ToBaseValueStr(item.Value1, Common.Unit.type.Temp);
+                    itemPrt.DTime = _sysConfig.SysUnit.ToBaseValueStr(item.Value2, Common.Unit.type.Time);
                 }
-                else if (item.Type == SysStepLimit.type.充电初始电压设约值)
+                else if (item.Type == SysStepLimit.type.ChgDchgStartVoltRate)
                 {
                     // Value1 is converted with the time unit and Value2 with the voltage unit.
-                    itemPrt.ChgDchgStartVoltRate = _sysConfig.SysUnit.ToBaseValueStr(item.Value1, Common.Unit.type.时间);
-                    itemPrt.ChgDchgStartVoltRateVolt = _sysConfig.SysUnit.ToBaseValueStr(item.Value2, Common.Unit.type.电压);
+                    itemPrt.ChgDchgStartVoltRate = _sysConfig.SysUnit.ToBaseValueStr(item.Value1, Common.Unit.type.Time);
+                    itemPrt.ChgDchgStartVoltRateVolt = _sysConfig.SysUnit.ToBaseValueStr(item.Value2, Common.Unit.type.Volt);
                 }
-                else if (item.Type == SysStepLimit.type.电压区间压差模式)
+                else if (item.Type == SysStepLimit.type.VoltIntervalDiff)
                 {
                     itemPrt.VoltIntervalDiff = item.Value3 as VoltIntervalDiffParam;
                 }
-                else if (item.Type == SysStepLimit.type.容量累计使能)
+                else if (item.Type == SysStepLimit.type.CycleCapTemp)
                 {
                     itemPrt.CycleCapEnable = item.Value3 as CycleCapEnableType;
                 }
-                else if (item.Type == SysStepLimit.type.次数计数使能)
+                else if (item.Type == SysStepLimit.type.CapCountEnable)
                 {
                     itemPrt.CapCountEnable = item.Value3 as CapCountEnableType;
                 }
-                else if (item.Type == SysStepLimit.type.备考)
+                else if (item.Type == SysStepLimit.type.Remark)
                 {
                     // Stored as entered, and it may be null or blank.
                     itemPrt.Remark = item.Value1;
                 }
-                else if (item.Type == SysStepLimit.type.压力变化率)
+                else if (item.Type == SysStepLimit.type.PressRate)
                 {
                     itemPrt.PressRate = item.Value3 as RateParam;
                 }
@@ -755,166 +755,166 @@ namespace Steps
                     SysStepLimit.type limitType = item.Type;
                     switch (limitType)
                     {
-                        case SysStepLimit.type.记录时间:
+                        case SysStepLimit.type.RecordTime:
                             itemPrt.recordTime = strValue;
                             break;
-                        case SysStepLimit.type.记录电压:
+                        case SysStepLimit.type.RecordVolt:
                             itemPrt.recordVolt = strValue;
                             break;
-                        case SysStepLimit.type.记录电流:
+                        case SysStepLimit.type.RecordCurr:
                             itemPrt.recordCurr = strValue;
                             break;
-                        case SysStepLimit.type.记录时间补助:
+                        case SysStepLimit.type.AuxRecordTime:
                             itemPrt.auxRecordTime = strValue;
                             break;
-                        case SysStepLimit.type.记录电压补助:
+                        case SysStepLimit.type.AuxRecordVolt:
                             itemPrt.auxRecordVolt = strValue;
                             break;
-                        case SysStepLimit.type.记录温度补助:
+                        case SysStepLimit.type.AuxRecordTemp:
                             itemPrt.auxRecordTemp = strValue;
                             break;
-                        case SysStepLimit.type.保护下限电压:
+                        case SysStepLimit.type.PrtVoltL:
                             itemPrt.prtVoltL = strValue;
                             break;
-                        case SysStepLimit.type.保护上限电压:
+                        case SysStepLimit.type.PrtVoltH:
                             itemPrt.prtVoltH = strValue;
                             break;
-                        case SysStepLimit.type.截止电压下线:
+                        case SysStepLimit.type.PrtEndVoltL:
                             itemPrt.prtEndVoltL = strValue;
                             break;
-                        case SysStepLimit.type.截止电压上线:
+                        case SysStepLimit.type.PrtEndVoltH:
                             itemPrt.prtEndVoltH = strValue;
                             break;
-                        case SysStepLimit.type.CV充电电压下限截止电流延时:
+                        case SysStepLimit.type.PrtCVContinueTime:
                             itemPrt.prtCVDeltaIDelay = strValue;
                             break;
-                        case SysStepLimit.type.保护下限电流:
+                        case SysStepLimit.type.PrtCurrL:
                             itemPrt.prtCurrL = strValue;
                             break;
-                        case SysStepLimit.type.保护上限电流:
+                        case SysStepLimit.type.PrtCurrH:
                             itemPrt.prtCurrH = strValue;
                             break;
-                        case SysStepLimit.type.保护下限容量:
+                        case SysStepLimit.type.PrtCapL:
                             itemPrt.prtCapL = strValue;
                             break;
-                        case SysStepLimit.type.保护上限容量:
+                        case SysStepLimit.type.PrtCapH:
                             itemPrt.prtCapH = strValue;
                             break;
-                        case SysStepLimit.type.输出延时时间:
+                        case SysStepLimit.type.PrtContinueTime:
                             itemPrt.delayTime = strValue;
                             break;
-                        case SysStepLimit.type.补助保护下限电压:
+                        case SysStepLimit.type.AuxPrtVoltL:
                             itemPrt.auxPrtVoltL = strValue;
                             break;
-                        case SysStepLimit.type.补助保护上限电压:
+                        case SysStepLimit.type.AuxPrtVoltH:
                             itemPrt.auxPrtVoltH = strValue;
                             break;
-                        case SysStepLimit.type.补助保护下限温度:
+                        case SysStepLimit.type.AuxPrtTempL:
                             itemPrt.auxPrtTempL = strValue;
                             break;
-                        case SysStepLimit.type.补助保护上限温度:
+                        case SysStepLimit.type.AuxPrtTempH:
                             itemPrt.auxPrtTempH = strValue;
                             break;
-                        case SysStepLimit.type.补助通道压差:
+                        case SysStepLimit.type.AuxPrtDiffVolt:
                             itemPrt.auxPrtDiffVolt = strValue;
                             break;
-                        case SysStepLimit.type.步骤间傍路时间:
+                        case SysStepLimit.type.DelayTime:
                             itemPrt.delayStep = strValue;
                             break;
-                        case SysStepLimit.type.连续CELL傍路时间:
+                        case SysStepLimit.type.DelayContinue:
                             itemPrt.delayContinue = strValue;
                             break;
-                        case SysStepLimit.type.主补助通道偏移时间:
+                        case SysStepLimit.type.DelayMainAux:
                             itemPrt.delayMainAux = strValue;
                             break;
-                        case SysStepLimit.type.补助连续测定温度判断上限温度:
+                        case SysStepLimit.type.AuxTempContinueH:
                             itemPrt.auxTempContinueH = strValue;
                             break;
-                        case SysStepLimit.type.补助连续测定温度判断下限温度:
+                        case SysStepLimit.type.AuxTempContinueL:
                             itemPrt.auxTempContinueL = strValue;
                             break;
-                        case SysStepLimit.type.恒温箱上限温度:
+                        case SysStepLimit.type.BoxTempH:
                             itemPrt.TempBoxTempH = strValue;
                             break;
-                        case SysStepLimit.type.恒温箱下限温度:
+                        case SysStepLimit.type.BoxTempL:
                             itemPrt.TempBoxTempL = strValue;
                             break;
-                        case SysStepLimit.type.恒温箱上限压力:
+                        case SysStepLimit.type.BoxPressH:
                             itemPrt.TempBoxPressH = strValue;
                             break;
-                        case SysStepLimit.type.恒温箱下限压力:
+                        case SysStepLimit.type.BoxPressL:
                             itemPrt.TempBoxPressL = strValue;
                             break;
-                        case SysStepLimit.type.终止电压跳变检查:
+                        case SysStepLimit.type.JumpValue:
                             itemPrt.voltJumpValue = strValue;
                             break;
-                        case SysStepLimit.type.终止CELL突变PACK判定的电压跳变检查:
+                        case SysStepLimit.type.JumpDiff:
                             itemPrt.VoltJumpDiff = strValue;
                             break;
-                        case SysStepLimit.type.电压检查:
+                        case SysStepLimit.type.VoltInspect:
                             itemPrt.voltInspect = strValue;
                             break;
-                        case SysStepLimit.type.电压检查条件:
+                        case SysStepLimit.type.VoltInspectCnd:
                             itemPrt.voltInspectCnd = strValue;
                             break;
-                        case SysStepLimit.type.保护下限电压连续延时时间:
+                        case SysStepLimit.type.PrtVoltLContinueTime:
                             itemPrt.prtVoltLContinueDelayTime = strValue;
                             break;
-                        case SysStepLimit.type.静置ΔV上限值:
+                        case SysStepLimit.type.DeltaVUpper:
                             itemPrt.DeltaVUpper = strValue;
                             break;
-                        case SysStepLimit.type.静置ΔV下限值:
+                        case SysStepLimit.type.DeltaVLower:
                             itemPrt.DeltaVLower = strValue;
                             break;
-                        case SysStepLimit.type.静置ΔI上限值:
+                        case SysStepLimit.type.DeltaIUpper:
                             itemPrt.DeltaIUpper = strValue;
                             break;
-                        case SysStepLimit.type.静置ΔI下限值:
+                        case SysStepLimit.type.DeltaILower:
                             itemPrt.DeltaILower = strValue;
                             break;
-                        case SysStepLimit.type.预约充电放电暂停:
+                        case SysStepLimit.type.StartDelay:
                             itemPrt.PresetReserveTimePause = strValue;
                             break;
-                        case SysStepLimit.type.辅助电极切换:
+                        case SysStepLimit.type.SwitchAuxE:
                             itemPrt.SwitchAuxElectrode = strValue;
                             break;
-                        case SysStepLimit.type.开始步骤后电压功能屏蔽时间:
+                        case SysStepLimit.type.StepStartVoltDelay:
                             itemPrt.StepStartVoltDelay = strValue;
                             break;
-                        case SysStepLimit.type.开始步骤后电流功能屏蔽时间:
+                        case SysStepLimit.type.StepStartCurrDelay:
                             itemPrt.StepStartCurrDelay = strValue;
                             break;
-                        case SysStepLimit.type.开始步骤后电流下限功能屏蔽时间:
+                        case SysStepLimit.type.StepStartCurrLowerDelay:
                             itemPrt.StepStartCurrLowerDelay = strValue;
                             break;
-                        case SysStepLimit.type.充电放电时间校正:
+                        case SysStepLimit.type.ChgDchgTimePrt:
                             itemPrt.ChgDchgTimePrt = strValue;
                             break;
-                        case SysStepLimit.type.循环充电容量变化检查:
+                        case SysStepLimit.type.CycleCCapChange:
                             itemPrt.CycleCCapChange = strValue;
                             break;
-                        case SysStepLimit.type.循环放电容量变化检查:
+                        case SysStepLimit.type.CycleDCapChange:
                             itemPrt.CycleDCapChange = strValue;
                             break;
-                        case SysStepLimit.type.循环容量检查:
+                        case SysStepLimit.type.CycleEndCCap:
                             itemPrt.CycleEndCCap = strValue;
                             break;
-                        case SysStepLimit.type.平台电压1:
+                        case SysStepLimit.type.PlatVolt1:
                             itemPrt.platVolt1 = strValue;
                             break;
-                        case SysStepLimit.type.平台电压2:
+                        case SysStepLimit.type.PlatVolt2:
                             itemPrt.platVolt2 = strValue;
                             break;
-                        case SysStepLimit.type.平台电压3:
+                        case SysStepLimit.type.PlatVolt3:
                             itemPrt.platVolt3 = strValue;
                             break;
-                        case SysStepLimit.type.保护功率上限:
+                        case SysStepLimit.type.PowerBandPrtH:
                             itemPrt.prtPowerH = strValue;
                             break;
-                        case SysStepLimit.type.保护功率下限:
+                        case SysStepLimit.type.PowerBandPrtL:
                             itemPrt.prtPowerL = strValue;
                             break;
-                        case SysStepLimit.type.容量单位:
+                        case SysStepLimit.type.pCurrRange:
                             {
                                 // Parses the already converted base-unit string. GetCurrRange
                                 // takes no sign flag, unlike the grid path. float.Parse uses the

@@ -593,7 +593,7 @@ namespace Steps
                 {
                     OnDoubleClickSubRecord(cell);
                 }
-                else if (stepLimit == SysStepLimit.type.TempFlow) //温度流量
+                else if (stepLimit == SysStepLimit.type.BoxTemp) //温度流量
                 {
                     OnDoubleClickTempFlow(cell);
                 }

@@ -232,7 +232,7 @@ namespace Steps
                 {
                     row.Cells[this.colPrtValue1.Name].Value = param.Value3;
                 }
-                else if (param.Type == SysStepLimit.type.cvTime)
+                else if (param.Type == SysStepLimit.type.PrtContinueTime)
                 {
                     row.Cells[this.colPrtValue1.Name].Value = param.Value3;
                 }
@@ -414,7 +414,7 @@ namespace Steps
                     eType == SysStepLimit.type.DeptwAhc ||
                     eType == SysStepLimit.type.LogName ||
                     eType == SysStepLimit.type.RateEndChg ||
-                    eType == SysStepLimit.type.cvTime)
+                    eType == SysStepLimit.type.PrtContinueTime)
                 {
                     return;
                 }
@@ -648,7 +648,7 @@ namespace Steps
                 this.colPrtValue2.HeaderText = string.Format("{0}", Common.Resource.Resource.value);
                 this.colPrtValue3.HeaderText = string.Format("{0}", Common.Resource.Resource.value);
             }
-            else if (eType == SysStepLimit.type.cvTime)
+            else if (eType == SysStepLimit.type.PrtContinueTime)
             {
                 this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue1.Index].ReadOnly = true;
                 this.dataGridViewProtect.Rows[nRow].Cells[this.colPrtValue2.Index].ReadOnly = true;

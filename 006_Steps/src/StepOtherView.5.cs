@@ -45,7 +45,7 @@ namespace Steps
                         _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.Current);
                     }
                 }
-                else if (type == SysStepLimit.type.CycleCapEnable)
+                else if (type == SysStepLimit.type.CycleCapTemp)
                 {
                     CycleCapEnable enable = new CycleCapEnable();
                     enable.EnableEdit = _enableEdit;
@@ -103,7 +103,7 @@ namespace Steps
                         dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd.Record;
                     }
                 }
-                else if (type == SysStepLimit.type.TempFlow)
+                else if (type == SysStepLimit.type.BoxTemp)
                 {
                     TempFlowWnd wnd2 = new TempFlowWnd();
                     wnd2.EnableEdit = this._enableEdit;
@@ -261,7 +261,7 @@ namespace Steps
                                 }
                                 item.Value3 = step;
                             }
-                            else if (item.Type == SysStepLimit.type.TempFlow)
+                            else if (item.Type == SysStepLimit.type.BoxTemp)
                             {
                                 TempFlow flow = row.Cells[this.colPrtValue1.Index].Value as TempFlow;
                                 if (flow == null)
@@ -288,7 +288,7 @@ namespace Steps
                                 }
                                 item.Value3 = param2;
                             }
-                            else if (item.Type == SysStepLimit.type.CycleCapEnable)
+                            else if (item.Type == SysStepLimit.type.CycleCapTemp)
                             {
                                 CycleCapEnableType oldValue = row.Cells[this.colPrtValue1.Index].Value as CycleCapEnableType;
                                 if (oldValue == null)

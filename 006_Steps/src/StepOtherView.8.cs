@@ -240,7 +240,7 @@ namespace Steps
                             RateParamWnd wnd = new RateParamWnd();
                             // The three rate types use one editor and differ only in unit. RateBar
                             // uses the 单位百分之之一 unit, RateVoltage uses 伏, and RateCurrent uses 安.
-                            wnd.UnitType = Unit.type.单位百分之之一;
+                            wnd.UnitType = Unit.type.Percent;
                             wnd.Param = row.Cells[colIfCompareValue.Index].Value as RateParam;
                             if (wnd.ShowDialog() != DialogResult.OK)
                             {
@@ -257,7 +257,7 @@ namespace Steps
                             || e.ColumnIndex == colIfFill.Index)
                         {
                             RateParamWnd wnd = new RateParamWnd();
-                            wnd.UnitType = Unit.type.伏;
+                            wnd.UnitType = Unit.type.Volt;
                             wnd.Param = row.Cells[colIfCompareValue.Index].Value as RateParam;
                             if (wnd.ShowDialog() != DialogResult.OK)
                             {
@@ -334,7 +334,7 @@ namespace Steps
                             || e.ColumnIndex == colIfFill.Index)
                         {
                             RateParamWnd wnd = new RateParamWnd();
-                            wnd.UnitType = Unit.type.安;
+                            wnd.UnitType = Unit.type.Curr;
                             wnd.Param = row.Cells[colIfCompareValue.Index].Value as RateParam;
                             if (wnd.ShowDialog() != DialogResult.OK)
                             {

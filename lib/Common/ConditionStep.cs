@@ -182,6 +182,7 @@ namespace Common
             syncParam,
             upperCapacityG,
             upperTempG,
+            計数,
         }
 
         /// <summary>

@@ -32,6 +32,15 @@ namespace Common
             SLACDateCall
         }
 
+        /// <summary>
+        /// 控制工步发送数据后的去向
+        /// </summary>
+        public enum CtrlJumpType
+        {
+            Stop,
+            Next,
+        }
+
         public enum VacuumStyle
         {
             TempToPressure,

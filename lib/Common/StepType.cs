@@ -86,6 +86,19 @@ namespace Common
             step,
             valueSet,
             work,
+            排程,
+            批次分割,
+            片間ENRAINS,
+            片間DISRAINS,
+            容能測定,
+            自動設定煩送,
+            絶縁抵抗測定,
+            ＨＶチェック,
+            前処理CC充電,
+            前処理CC放電,
+            充電,
+            放電,
+            前処理CCCV充電,
             /// <summary>
             /// 以下为扩展工步, 调用者以大小比较判断 (t > EXP, t > DBC, t >= JSON ...)
             /// </summary>

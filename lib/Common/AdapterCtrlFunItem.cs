@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Common
+{
+    /// <summary>
+    /// 转接板的一个写功能与要写入的值
+    /// </summary>
+    public class AdapterCtrlFunItem
+    {
+        public List<string> ListSetValue = new List<string>();
+        public WriteFunItems WriteFun;
+    }
+}
