@@ -439,7 +439,7 @@ namespace Steps
                 // detail data for are offered.
                 if (_file == null || _file.DetailExistsType(e))
                 {
-                    NodeAxis c = new NodeAxis(e, Common.AuxDataType.type.无, 0, 0);
+                    NodeAxis c = new NodeAxis(e, Common.AuxDataType.type.Normal, 0, 0);
                     c.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
                     c.CheckBoxVisible = true;
                     advTree.Nodes.Add(c); 
@@ -568,7 +568,7 @@ namespace Steps
 
                 if (c == null)
                 {
-                    c = new NodeAxis(AddType, Common.AuxDataType.type.无, 0, 0, strName, strUnit);
+                    c = new NodeAxis(AddType, Common.AuxDataType.type.Normal, 0, 0, strName, strUnit);
                     c.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
                     c.CheckBoxVisible = true;
                     advTree.Nodes.Add(c);
@@ -576,7 +576,7 @@ namespace Steps
                 // Passing the base type itself only creates the empty family root.
                 if (axisType != AddType)
                 {
-                    NodeAxis ca = new NodeAxis(axisType, Common.AuxDataType.type.无, 0, 0, strName, strUnit);
+                    NodeAxis ca = new NodeAxis(axisType, Common.AuxDataType.type.Normal, 0, 0, strName, strUnit);
                     ca.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
                     ca.CheckBoxVisible = true;
                     c.Nodes.Add(ca);
@@ -830,22 +830,22 @@ namespace Steps
 
         private void advTreeY1_AfterCheck(object sender, AdvTreeCellEventArgs e)
         {
-            advTreeY_AfterCheck(advTreeY1, Common.Nda.Curve.YAxisType.Y1,Color.Red,true);
+            advTreeY_AfterCheck(advTreeY1, Common.Nda.Curve.YAxisType.YLeft,Color.Red,true);
         }
 
         private void advTreeY2_AfterCheck(object sender, AdvTreeCellEventArgs e)
         {
-            advTreeY_AfterCheck(advTreeY2, Common.Nda.Curve.YAxisType.Y2, Color.Blue,true);
+            advTreeY_AfterCheck(advTreeY2, Common.Nda.Curve.YAxisType.YRight, Color.Blue,true);
         }
 
         private void advTreeY3_AfterCheck(object sender, AdvTreeCellEventArgs e)
         {
-            advTreeY_AfterCheck(advTreeY3, Common.Nda.Curve.YAxisType.Y3, Color.SkyBlue,true);
+            advTreeY_AfterCheck(advTreeY3, Common.Nda.Curve.YAxisType.YRight1of1, Color.SkyBlue,true);
         }
 
         private void advTreeY4_AfterCheck(object sender, AdvTreeCellEventArgs e)
         {
-            advTreeY_AfterCheck(advTreeY4, Common.Nda.Curve.YAxisType.Y4, Color.Green,true);
+            advTreeY_AfterCheck(advTreeY4, Common.Nda.Curve.YAxisType.YRight2of1, Color.Green,true);
         }
 
         /// <summary>
@@ -1609,7 +1609,7 @@ namespace Steps
                 // the same curve. That round trip should leave Q0 and the dQ/dV interval
                 // unchanged.
                 this.txtQ0.Text = node.Curve.Q0.ToString();
-                this.txtDV.Text = Common.SystemUnit.ToDisplayValueStr(node.Curve.DqdvVoltInterval, Common.Unit.UnitIndex.电压毫伏, 1000, true);
+                this.txtDV.Text = Common.SystemUnit.ToDisplayValueStr(node.Curve.DqdvVoltInterval, Common.Unit.UnitIndex.mV, 1000, true);
                 foreach (Common.CurveLineParam line in node.Curve.ListYLine)
                 {
                     if (line.AxisType == Common.Nda.Curve.AxisType.Q0)
@@ -1621,19 +1621,19 @@ namespace Steps
                         bDqdv = true;
                     }
                     AdvTree tree = null;
-                    if (line.YAxisType == Common.Nda.Curve.YAxisType.Y1)
+                    if (line.YAxisType == Common.Nda.Curve.YAxisType.YLeft)
                     {
                         tree = advTreeY1;
                     }
-                    else if (line.YAxisType == Common.Nda.Curve.YAxisType.Y2)
+                    else if (line.YAxisType == Common.Nda.Curve.YAxisType.YRight)
                     {
                         tree = advTreeY2;
                     }
-                    else if (line.YAxisType == Common.Nda.Curve.YAxisType.Y3)
+                    else if (line.YAxisType == Common.Nda.Curve.YAxisType.YRight1of1)
                     {
                         tree = advTreeY3;
                     }
-                    else if (line.YAxisType == Common.Nda.Curve.YAxisType.Y4)
+                    else if (line.YAxisType == Common.Nda.Curve.YAxisType.YRight2of1)
                     {
                         tree = advTreeY4;
                     }
@@ -2065,7 +2065,7 @@ namespace Steps
                         // ToBaseValue converts back to the stored unit.
                         if (!string.IsNullOrWhiteSpace(this.txtDV.Text))
                         {
-                            node.Curve.DqdvVoltInterval = Common.SystemUnit.ToBaseValue(this.txtDV.Text, Common.Unit.UnitIndex.电压毫伏);
+                            node.Curve.DqdvVoltInterval = Common.SystemUnit.ToBaseValue(this.txtDV.Text, Common.Unit.UnitIndex.mV);
                         }
                     }
                 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using CommonCtrl;
 using Common;
+using Common.Nda;
 using Common.Resource;
 using static Common.SystemSet;
 
@@ -18,6 +19,323 @@ namespace Steps
     /// </summary>
     public partial class ExportCustom : FormEx
     {
+        private CustomReportParam _customReport;    // 编辑中的自定义报表。
+        private Common.Nda.IBTSFile _file;          // 打开的数据文件，没有时为 null。
+        private Point _parentRightPoint;            // 父窗口的右上角。
+        private StartMode _startMode;
+        private bool _is9s;
+        private bool _enableEidt = true;
+        private bool _enableDispose = false;        // 为 false 时关闭窗口只是隐藏。
+        private bool _isSetting = false;            // 加载中，不刷新控件可用状态。
+        private bool _isCheckAll = false;           // 正在按全选行勾选各行。
+
+        /// <summary>
+        /// 构造。customReport 由窗口直接编辑；file 为 null 时列出全部数据项。
+        /// </summary>
+        public ExportCustom(Point parentRightPoint, CustomReportParam customReport, Common.Nda.IBTSFile file)
+        {
+            InitializeComponent();
+            this.Icon = ProgramImage.Icon;
+            _parentRightPoint = parentRightPoint;
+            _customReport = customReport;
+            _file = file;
+        }
+
+        /// <summary>
+        /// 自定义报表，SaveConfig 后为界面上的设置。
+        /// </summary>
+        public CustomReportParam CustomReport
+        {
+            get { return _customReport; }
+        }
+
+        public bool EnableEdit
+        {
+            get { return _enableEidt; }
+            set { _enableEidt = value; }
+        }
+
+        public StartMode StartMode
+        {
+            get { return _startMode; }
+            set { _startMode = value; }
+        }
+
+        public bool Is9s
+        {
+            get { return _is9s; }
+            set { _is9s = value; }
+        }
+
+        /// <summary>
+        /// 为 true 时关闭窗口释放它，否则只隐藏。
+        /// </summary>
+        public bool EnableDispose
+        {
+            get { return _enableDispose; }
+            set { _enableDispose = value; }
+        }
+
+        private void ExportCustom_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!_enableDispose && e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
+        }
+
+        /// <summary>
+        /// 把界面上的设置写回自定义报表。
+        /// </summary>
+        public void SaveConfig()
+        {
+            _customReport.HasUnit = checkBoxUnit.Checked;
+            _customReport.HasChlInfo = checkBoxChlInfo.Checked;
+            _customReport.HasCycle = checkBoxCycle.Checked;
+            _customReport.HasStep = checkBoxStep.Checked;
+            _customReport.HasRecord = checkBoxRecord.Checked;
+            _customReport.HasCurve = checkBoxCurve.Checked;
+            _customReport.HasAux = checkBoxAux.Checked;
+            _customReport.HasLog = checkBoxLog.Checked;
+            _customReport.HasFree = checkBoxFree.Checked;
+
+            _customReport.UnitTableName = txtSheetNameUnit.Text;
+            _customReport.ChlInfoTableName = txtSheetNameChlInfo.Text;
+            _customReport.CycleTableName = txtSheetNameCycle.Text;
+            _customReport.StepTableName = txtSheetNameStep.Text;
+            _customReport.RecordTableName = txtSheetNameRecord.Text;
+            _customReport.CurveTableName = txtSheetNameCurve.Text;
+            _customReport.AuxTableName = txtSheetNameAux.Text;
+            _customReport.LogTableName = txtSheetNameLog.Text;
+            _customReport.FreeTableName = txtSheetNameFree.Text;
+
+            if (radioButtonCycle.Checked)
+            {
+                _customReport.CustomTxtType = Curve.DataType.Cycle;
+            }
+            else if (radioButtonStep.Checked)
+            {
+                _customReport.CustomTxtType = Curve.DataType.Step;
+            }
+            else if (radioButtonDetail.Checked)
+            {
+                _customReport.CustomTxtType = Curve.DataType.Detail;
+            }
+
+            _customReport.DisplayUnitList = checkBoxUnitFunction.Checked;
+            _customReport.UnitInTable = checkBoxWithUnit.Checked;
+            _customReport.UnitAppendTitle = rbUnitAppendTitle.Checked;
+
+            _customReport.ListChlInfo.Clear();
+            foreach (DataGridViewRow r in dataGridViewStepInfo.Rows)
+            {
+                if (Convert.ToBoolean(r.Cells[colChlInfoCheck.Name].Value))
+                {
+                    _customReport.ListChlInfo.Add(((ChlInfoCell)r.Cells[colChlInfoValue.Name].Value).T);
+                }
+            }
+
+            SaveTitleGrid(dataGridViewCycle, colCycleTitleCheck, colCycleTitleParam, colCycleTitleCustom,
+                _customReport.ListAllCycleDisplay, _customReport.ListCycleDisplay, _customReport.DicCycleDisplayTitle);
+            SaveTitleGrid(dataGridViewStep, colStepTitleCheck, colStepTitleParam, colStepTitleCustom,
+                _customReport.ListAllStepDisplay, _customReport.ListStepDisplay, _customReport.DicStepDisplayTitle);
+            SaveTitleGrid(dataGridViewRecord, colRecordTitleCheck, colRecordTitleParam, colRecordTitleCustom,
+                _customReport.ListAllDetailDisplay, _customReport.ListDetailDisplay, _customReport.DicDetailDisplayTitle);
+
+            _customReport.AllCycle = rbCycleRangeAll.Checked;
+            _customReport.CycleFrom = uint.Parse(txtCycleRangeFrom.Text);
+            _customReport.CycleTo = uint.Parse(txtCycleRangeTo.Text);
+            _customReport.CycleDataStartRow = int.Parse(txtCycleDataStartRow.Text);
+
+            _customReport.AllStep = rbAllStep.Checked;
+            _customReport.StepFrom = uint.Parse(txtStepFrom.Text);
+            _customReport.StepTo = uint.Parse(txtStepTo.Text);
+            _customReport.AllStepType = rbAllStepType.Checked;
+            _customReport.ChgStepType = cbChgStep.Checked;
+            _customReport.DChgStepType = cbDChgStep.Checked;
+            _customReport.StepDataStartRow = int.Parse(txtStepDataStartRow.Text);
+
+            _customReport.AllCycleInRecord = rbAllCycleDetail.Checked;
+            _customReport.CycleFromInRecord = uint.Parse(txtCycleFromDetail.Text);
+            _customReport.CycleToInRecord = uint.Parse(txtCycleToDetail.Text);
+            _customReport.AllStepInRecord = rbAllStepDetail.Checked;
+            _customReport.StepFromInRecord = uint.Parse(txtStepFromDetail.Text);
+            _customReport.StepToInRecord = uint.Parse(txtStepToDetail.Text);
+            _customReport.AllStepTypeInRecord = rbAllStepTypeDetail.Checked;
+            _customReport.ChgStepTypeInRecord = cbChgStepDetail.Checked;
+            _customReport.DChgStepTypeInRecord = cbDChgStepDetail.Checked;
+            _customReport.DetailDataStartRow = int.Parse(txtDetailDataStartRow.Text);
+
+            // 曲线: 树中的曲线, 勾选的显示
+            _customReport.ListCurve.Clear();
+            foreach (CurverConfigWnd.NodeCurve node in advTreeCurve.Nodes)
+            {
+                CurveParam curve = node.Curve.Clone();
+                curve.IsShow = node.Checked;
+                _customReport.ListCurve.Add(curve);
+            }
+
+            // 辅助通道: 列出的类型按勾选加入或去掉, 没有列出的保持原样
+            foreach (DataGridViewRow r in dataGridViewAux.Rows)
+            {
+                AuxDataType.DataType t = ((AuxDataType.DataTypeItem)r.Cells[colAuxParam.Name].Value).T;
+                bool bChecked = Convert.ToBoolean(r.Cells[colSelectAux.Name].Value);
+                if (bChecked && !_customReport.ListAuxDataType.Contains(t))
+                {
+                    _customReport.ListAuxDataType.Add(t);
+                }
+                else if (!bChecked)
+                {
+                    _customReport.ListAuxDataType.Remove(t);
+                }
+            }
+            _customReport.AuxDataStartRow = int.Parse(txtAuxDataStartRow.Text);
+        }
+
+        /// <summary>
+        /// 数据项表(第 0 行为全选行)写回: 全部项的顺序, 勾选的项, 非空的自定义标题。
+        /// </summary>
+        private void SaveTitleGrid(DataGridView grid, DataGridViewColumn colCheck, DataGridViewColumn colParam, DataGridViewColumn colCustom,
+            List<Curve.AxisType> listAll, List<Curve.AxisType> listDisplay, Dictionary<Curve.AxisType, string> dicTitle)
+        {
+            listAll.Clear();
+            listDisplay.Clear();
+            dicTitle.Clear();
+            for (int i = 1; i < grid.RowCount; i++)
+            {
+                DataGridViewRow r = grid.Rows[i];
+                Curve.AxisType axis = ((Curve.AxisTypeItem)r.Cells[colParam.Name].Value).T;
+                listAll.Add(axis);
+                if (Convert.ToBoolean(r.Cells[colCheck.Name].Value))
+                {
+                    listDisplay.Add(axis);
+                }
+                string title = Convert.ToString(r.Cells[colCustom.Name].Value);
+                if (!string.IsNullOrWhiteSpace(title))
+                {
+                    dicTitle[axis] = title.Trim();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 数据项表的勾选改变: 勾选第 0 行(全选行)时各行跟着勾选或取消, 勾选其他行时全选行表示是否全部勾选。
+        /// </summary>
+        private void OnCellValueChanged(DataGridView grid, DataGridViewColumn colCheck, int rowIndex, int columnIndex)
+        {
+            if (_isSetting || _isCheckAll || columnIndex != colCheck.Index || rowIndex < 0 || rowIndex >= grid.RowCount)
+            {
+                return;
+            }
+
+            _isCheckAll = true;
+            try
+            {
+                if (rowIndex == 0)
+                {
+                    bool bChecked = Convert.ToBoolean(grid.Rows[0].Cells[colCheck.Index].Value);
+                    for (int i = 1; i < grid.RowCount; i++)
+                    {
+                        grid.Rows[i].Cells[colCheck.Index].Value = bChecked;
+                    }
+                }
+                else
+                {
+                    bool bAll = grid.RowCount > 1;
+                    for (int i = 1; i < grid.RowCount; i++)
+                    {
+                        bAll = bAll && Convert.ToBoolean(grid.Rows[i].Cells[colCheck.Index].Value);
+                    }
+                    grid.Rows[0].Cells[colCheck.Index].Value = bAll;
+                }
+            }
+            finally
+            {
+                _isCheckAll = false;
+            }
+        }
+
+        private void dataGridView_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
+            {
+                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
+        }
+
+        private void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (sender == dataGridViewCycle)
+            {
+                OnCellValueChanged(dataGridViewCycle, colCycleTitleCheck, e.RowIndex, e.ColumnIndex);
+            }
+            else if (sender == dataGridViewStep)
+            {
+                OnCellValueChanged(dataGridViewStep, colStepTitleCheck, e.RowIndex, e.ColumnIndex);
+            }
+            else if (sender == dataGridViewRecord)
+            {
+                OnCellValueChanged(dataGridViewRecord, colRecordTitleCheck, e.RowIndex, e.ColumnIndex);
+            }
+        }
+
+        private void dataGridView_SelectionChanged(object sender, EventArgs e)
+        {
+            if (sender == dataGridViewCycle)
+            {
+                EnableUpDownBtn(dataGridViewCycle, btnUpCycle, btnDownCycle);
+            }
+            else if (sender == dataGridViewStep)
+            {
+                EnableUpDownBtn(dataGridViewStep, btnUpStep, btnDownStep);
+            }
+            else if (sender == dataGridViewRecord)
+            {
+                EnableUpDownBtn(dataGridViewRecord, btnUpDetail, btnDownDetail);
+            }
+        }
+
+        /// <summary>
+        /// 上移、下移按钮: 第 0 行(全选行)不动, 第 1 行不能上移, 最后一行不能下移。
+        /// </summary>
+        private void EnableUpDownBtn(DataGridView grid, Button btnUp, Button btnDown)
+        {
+            int index = grid.CurrentRow == null ? -1 : grid.CurrentRow.Index;
+            btnUp.Enabled = _enableEidt && index > 1;
+            btnDown.Enabled = _enableEidt && index >= 1 && index < grid.RowCount - 1;
+        }
+
+        private void btnUp_Click(object sender, EventArgs e)
+        {
+            MoveRow(sender == btnUpCycle ? dataGridViewCycle : (sender == btnUpStep ? dataGridViewStep : dataGridViewRecord), -1);
+        }
+
+        private void btnDown_Click(object sender, EventArgs e)
+        {
+            MoveRow(sender == btnDownCycle ? dataGridViewCycle : (sender == btnDownStep ? dataGridViewStep : dataGridViewRecord), 1);
+        }
+
+        private void MoveRow(DataGridView grid, int step)
+        {
+            if (grid.CurrentRow == null)
+            {
+                return;
+            }
+            int index = grid.CurrentRow.Index;
+            int column = grid.CurrentCell == null ? 0 : grid.CurrentCell.ColumnIndex;
+            int to = index + step;
+            if (index < 1 || to < 1 || to >= grid.RowCount)
+            {
+                return;
+            }
+            DataGridViewRow row = grid.Rows[index];
+            grid.Rows.RemoveAt(index);
+            grid.Rows.Insert(to, row);
+            grid.CurrentCell = grid.Rows[to].Cells[column];
+        }
+
         private void ExportCustom_Load(object sender, EventArgs e)
         {
             // While this flag is set, RefreshEnable returns at once, so the radio buttons set

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Common;
 using CommonCtrl;
 using static Common.BackupParam;
+using static Common.SystemDA;
 using static Common.SystemSet;
 
 namespace Steps
@@ -420,11 +421,11 @@ namespace Steps
                 // source gets TXT mode and any other source gets EXCEL mode.
                 if (FileType == FileType.ExcelFile)
                 {
-                    _customWnd.SetTxtMode(ExportFileType.TXT);
+                    _customWnd.SetTxtMode(ExportFileType.Txt);
                 }
                 else
                 {
-                    _customWnd.SetTxtMode(ExportFileType.EXCEL);
+                    _customWnd.SetTxtMode(ExportFileType.Excel);
                 }
             }
 

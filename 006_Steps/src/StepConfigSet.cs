@@ -63,7 +63,7 @@ namespace Steps {
 			for (int i = 0; i < combos.Length; i++) {
 				foreach (Unit.UnitIndex u in Enum.GetValues(typeof(Unit.UnitIndex))) {
 					string text = Unit.Text(u);
-					if (Unit.TypeOf(u) == types[i] && !string.IsNullOrEmpty(text) && !combos[i].Items.Contains(text))
+					if (Unit.GetUnitType(u) == types[i] && !string.IsNullOrEmpty(text) && !combos[i].Items.Contains(text))
 						combos[i].Items.Add(text);
 				}
 			}

@@ -12,7 +12,17 @@ namespace Common
         {
             Normal,
             VAux,
-            TAux
+            TAux,
+            /// <summary>
+            /// ndf 文件的辅助通道(以名称和单位区分, 不用通道键)
+            /// </summary>
+            ndf辅助通道,
+            ad量化值,
+            mos温度,
+            芯片温度,
+            外壳温度,
+            三合一电流,
+            磁环电流
         }
 
         /// <summary>
@@ -24,6 +34,19 @@ namespace Common
             SpTemp1,
             Scan,
             ChlTCTemp
+        }
+
+        /// <summary>
+        /// 列表中的一个辅助数据类型, 显示其文字
+        /// </summary>
+        public class DataTypeItem
+        {
+            public DataType T { get; set; }
+
+            public override string ToString()
+            {
+                return AuxDataType.ToString(T);
+            }
         }
 
         public static DataType[] AllDataType = { DataType.RefTemp, DataType.SpTemp1 };
@@ -50,6 +73,11 @@ namespace Common
             {
                 case type.VAux: return Unit.type.Volt;
                 case type.TAux: return Unit.type.Temp;
+                case type.mos温度: return Unit.type.Temp;
+                case type.芯片温度: return Unit.type.Temp;
+                case type.外壳温度: return Unit.type.Temp;
+                case type.三合一电流: return Unit.type.Curr;
+                case type.磁环电流: return Unit.type.Curr;
                 default: return Unit.type.noType;
             }
         }

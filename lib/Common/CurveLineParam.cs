@@ -19,5 +19,15 @@ namespace Common
         public bool IsShow { get; set; } = true;
         public string SignalName { get; set; }
         public string SignalUnit { get; set; }
+        /// <summary>
+        /// ndf 辅助通道的名称与单位
+        /// </summary>
+        public string NdfAuxKey { get; set; }
+        public Unit.UnitIndex NdfAuxUnitIndex { get; set; }
+        /// <summary>
+        /// 辅助通道键中的类型号与自定义数据类型
+        /// </summary>
+        public int TypeID { get { return Ndc.AuxKey.GetAuxTypeID(AuxKey); } }
+        public Ndc.NdcDefine.NDC_DATA_TYPE CustomType { get { return Ndc.AuxKey.GetNdcDataType(AuxKey); } }
     }
 }

@@ -17,6 +17,10 @@ namespace Common
         public double Q0 { get; set; }
         public double DqdvVoltInterval { get; set; }
         public string BatModelName { get; set; }
+        /// <summary>
+        /// 曲线的线型(只用于部分X轴)
+        /// </summary>
+        public LineType.type LineTypee { get; set; } = LineType.type.无;
 
         public CurveParam Clone()
         {

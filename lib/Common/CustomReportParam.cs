@@ -48,6 +48,44 @@ namespace Common
         public string LogTableName { get; set; } = Resource.Resource.log;
         public string FreeTableName { get; set; } = Resource.Resource.freeData;
         public List<ChlInfo> ListChlInfo { get; set; } = new List<ChlInfo>();
+        /// <summary>
+        /// 单位表名; 显示单位列表, 数据带单位, 单位接在标题后(否则在下一行)
+        /// </summary>
+        public string UnitTableName { get; set; } = Resource.Resource.unit;
+        public bool DisplayUnitList { get; set; }
+        public bool UnitInTable { get; set; }
+        public bool UnitAppendTitle { get; set; } = true;
+        /// <summary>
+        /// 循环表: 全部循环或 CycleFrom..CycleTo; 数据从第几行起
+        /// </summary>
+        public bool AllCycle { get; set; } = true;
+        public uint CycleFrom { get; set; } = 1;
+        public uint CycleTo { get; set; } = 1;
+        public int CycleDataStartRow { get; set; } = 1;
+        /// <summary>
+        /// 工步表: 全部工步或 StepFrom..StepTo, 全部工步类型或只要充电/放电工步
+        /// </summary>
+        public bool AllStep { get; set; } = true;
+        public uint StepFrom { get; set; } = 1;
+        public uint StepTo { get; set; } = 1;
+        public bool AllStepType { get; set; } = true;
+        public bool ChgStepType { get; set; }
+        public bool DChgStepType { get; set; }
+        public int StepDataStartRow { get; set; } = 1;
+        /// <summary>
+        /// 记录表: 同上, 按循环、工步、工步类型筛选
+        /// </summary>
+        public bool AllCycleInRecord { get; set; } = true;
+        public uint CycleFromInRecord { get; set; } = 1;
+        public uint CycleToInRecord { get; set; } = 1;
+        public bool AllStepInRecord { get; set; } = true;
+        public uint StepFromInRecord { get; set; } = 1;
+        public uint StepToInRecord { get; set; } = 1;
+        public bool AllStepTypeInRecord { get; set; } = true;
+        public bool ChgStepTypeInRecord { get; set; }
+        public bool DChgStepTypeInRecord { get; set; }
+        public int DetailDataStartRow { get; set; } = 1;
+        public int AuxDataStartRow { get; set; } = 1;
         public Curve.DataType CustomTxtType { get; set; }
         public List<Curve.AxisType> ListAllCycleDisplay { get; set; } = new List<Curve.AxisType>();
         public List<Curve.AxisType> ListAllStepDisplay { get; set; } = new List<Curve.AxisType>();

@@ -7,6 +7,10 @@ namespace Common
     {
         public string Name = "";
         public byte CusType;
+        /// <summary>
+        /// 单位(显示用)
+        /// </summary>
+        public string Unit = "";
 
         public CustomVar Clone()
         {

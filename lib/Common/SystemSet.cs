@@ -117,7 +117,21 @@ namespace Common
             R1000,
             G802_WX,
             G802_4V_WX,
-            G802_WX_CWJTM
+            G802_WX_CWJTM,
+            Process9,
+            ProcessTech,
+            SBD,
+            HC,
+            HZDS
+        }
+
+        /// <summary>
+        /// 备份的默认文件名: 服务器IP_测试号 或 设备号_测试号
+        /// </summary>
+        public enum DefaultFileNameType
+        {
+            SvrIPTestID,
+            DeviceIDTestID
         }
 
         /// <summary>
@@ -219,7 +233,13 @@ namespace Common
         public Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey> DicRightMenuShortKey { get; set; } = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
         public SystemDA.ExportType ReportType { get; set; }
         public SaveAsNdaType SaveAsNdaTypee { get; set; }
-        public List<CustomFileNameType> BackupDefaultFileNameType { get; set; } = new List<CustomFileNameType>();
+        public DefaultFileNameType BackupDefaultFileNameType { get; set; }
+        /// <summary>
+        /// 备份设置: 启动测试时清空网络路径、清空自定义文件名; 必须设置网络路径
+        /// </summary>
+        public bool BackupClearNetPath { get; set; }
+        public bool BackupClearCustomName { get; set; }
+        public bool BackupMustSetNetPath { get; set; }
         public bool IsNominalSpecificCap { get; set; }
         public int CurveTime { get; set; }
         public string StepManagerDir { get; set; }
@@ -385,7 +405,7 @@ namespace Common
             DicRightMenuShortKey = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
             ReportType = SystemDA.ExportType.CommonReport;
             SaveAsNdaTypee = SaveAsNdaType.TestID;
-            BackupDefaultFileNameType = new List<CustomFileNameType>() { CustomFileNameType.Barcode };
+            BackupDefaultFileNameType = DefaultFileNameType.SvrIPTestID;
             IsNominalSpecificCap = false;
             CurveTime = 30;
             StepManagerDir = string.Empty;

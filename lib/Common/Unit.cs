@@ -114,7 +114,7 @@ namespace Common
             KA_PER_AH = (type.CapRate << 4) | 3,
         }
 
-        public static type TypeOf(UnitIndex u)
+        public static type GetUnitType(UnitIndex u)
         {
             return (type)((int)u >> 4);
         }
@@ -187,6 +187,14 @@ namespace Common
                 return 1e3;
             }
             return 1;
+        }
+
+        /// <summary>
+        /// 物理量的显示文字
+        /// </summary>
+        public static string Text(type t)
+        {
+            return EnumText.Get("UnitType_", t);
         }
 
         /// <summary>

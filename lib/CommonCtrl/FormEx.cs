@@ -5,14 +5,28 @@ using System.Windows.Forms;
 namespace CommonCtrl
 {
     /// <summary>
-    /// 窗体基类：右上角一个设置按钮(图片框)，单击时调用 OnSetClick
+    /// 窗体基类：顶部标题栏(图标、标题)，右上角一个设置按钮(图片框)，单击时调用 OnSetClick
     /// </summary>
     public class FormEx : Form
     {
         protected PictureBox PictureBox_Set = new PictureBox();
+        protected Panel panelTitle = new Panel();
+        protected PictureBox pictureBoxTitle = new PictureBox();
+        protected Label lblTitle = new Label();
 
         public FormEx()
         {
+            pictureBoxTitle.Size = new Size(16, 16);
+            pictureBoxTitle.Location = new Point(5, 5);
+            pictureBoxTitle.SizeMode = PictureBoxSizeMode.StretchImage;
+            lblTitle.AutoSize = true;
+            lblTitle.Location = new Point(26, 7);
+            panelTitle.Dock = DockStyle.Top;
+            panelTitle.Height = 0;
+            panelTitle.Visible = false;
+            panelTitle.Controls.Add(pictureBoxTitle);
+            panelTitle.Controls.Add(lblTitle);
+            Controls.Add(panelTitle);
             PictureBox_Set.Size = new Size(16, 16);
             PictureBox_Set.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             PictureBox_Set.Location = new Point(ClientSize.Width - PictureBox_Set.Width - 4, 4);
@@ -27,6 +41,49 @@ namespace CommonCtrl
         /// 设置菜单是否正在显示
         /// </summary>
         public bool SetMenuOpened { get; set; }
+
+        /// <summary>
+        /// 标题栏的图标
+        /// </summary>
+        public Image Image
+        {
+            get { return pictureBoxTitle.Image; }
+            set { pictureBoxTitle.Image = value; }
+        }
+
+        /// <summary>
+        /// 标题栏高度; 0 时没有标题栏
+        /// </summary>
+        public int HeadHeight
+        {
+            get { return panelTitle.Height; }
+            set
+            {
+                panelTitle.Height = value;
+                panelTitle.Visible = value > 0;
+            }
+        }
+
+        /// <summary>
+        /// 可否拖动边框改变大小
+        /// </summary>
+        public bool EnableResize
+        {
+            get { return FormBorderStyle == FormBorderStyle.Sizable; }
+            set { FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle; }
+        }
+
+        public bool MaxBox
+        {
+            get { return MaximizeBox; }
+            set { MaximizeBox = value; }
+        }
+
+        public bool MinBox
+        {
+            get { return MinimizeBox; }
+            set { MinimizeBox = value; }
+        }
 
         /// <summary>
         /// 单击设置按钮

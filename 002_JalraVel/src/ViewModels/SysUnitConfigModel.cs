@@ -285,7 +285,7 @@ namespace JalraVel.ViewModels
                 {
                     continue;
                 }
-                var type = Unit.TypeOf((Unit.UnitIndex)i);
+                var type = Unit.GetUnitType((Unit.UnitIndex)i);
                 var unit = Unit.Text((Unit.UnitIndex)i);
                 // Indices with no unit text are left out of every list.
                 if (string.IsNullOrEmpty(unit))

@@ -277,7 +277,7 @@ namespace WpfCommon.Models
                 // copied here.
                 Common.BackupParam param = Common.BackupManager.GetParam(chl.SvrIP, chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, chl.TestID);
                 if (param == null) return;//未设置自动备份
-                if (param.FileTypee != Common.BackupParam.FileType.Single) return;//单文件备份
+                if (param.FileTypee != Common.BackupParam.FileType.Ndax) return;//单文件备份
 
                 string barcode = string.Empty;
                 string sn = string.Empty;
@@ -293,7 +293,7 @@ namespace WpfCommon.Models
                 }
                 string customFileName = string.Empty;
                 string customName = string.Empty;
-                if (param.FileNameTypee == Common.BackupParam.FileNameType.Customize)
+                if (param.FileNameTypee == Common.BackupParam.FileNameType.Custom)
                 {
                     customName = new BTSDALib.Download.SaveAsPath().GetCustomFileName(chl, param);
                 }

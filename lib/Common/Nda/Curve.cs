@@ -163,6 +163,31 @@ namespace Common.Nda
 
         public static AxisType[] AllCustomStepAxis = AllStepAxis;
 
+        public static AxisType[] AllCustomDetailAxis = AllDetailAxis;
+
+        /// <summary>
+        /// 启动模式 SBD、HC、HZDS 的自定义报表数据项: 与通用的相同
+        /// </summary>
+        public static AxisType[] AllCustomCycleAxisSBD = AllCustomCycleAxis;
+        public static AxisType[] AllCustomCycleAxisHC = AllCustomCycleAxis;
+        public static AxisType[] AllCustomStepAxisSBD = AllCustomStepAxis;
+        public static AxisType[] AllCustomStepAxis_HZ_DS = AllCustomStepAxis;
+        public static AxisType[] AllCustomDetailAxisSBD = AllCustomDetailAxis;
+        public static AxisType[] AllCustomDetailAxisHC = AllCustomDetailAxis;
+
+        /// <summary>
+        /// 列表中的一个数据项, 显示其文字
+        /// </summary>
+        public class AxisTypeItem
+        {
+            public AxisType T { get; set; }
+
+            public override string ToString()
+            {
+                return Text(T);
+            }
+        }
+
         /// <summary>
         /// 曲线的X轴, 每个X轴可选的Y轴
         /// </summary>

@@ -33,6 +33,16 @@ namespace Common.Nda
         uint DataCount(int nAuxID = 0, int nType = 0);
 
         /// <summary>
+        /// 文件的记录(明细)数据是否有该数据项
+        /// </summary>
+        bool DetailExistsType(Curve.AxisType type);
+
+        /// <summary>
+        /// 9系列的数据参数: 数据项, 路径, 参数
+        /// </summary>
+        List<System.Tuple<Curve.AxisType, string[], DfParam>> GetDfParam9s();
+
+        /// <summary>
         /// 读出全部日志, 按各曲线的数据项(日志编号, 序号, 时间...)填入各自的 ListData
         /// </summary>
         void GetAllLogDataEx(List<CurveDatas> listCurveData);

@@ -24,5 +24,10 @@ namespace Common.Ndc
         {
             return (int)((key >> 24) & 0xFFFF);
         }
+
+        public static NdcDefine.NDC_DATA_TYPE GetNdcDataType(long key)
+        {
+            return (NdcDefine.NDC_DATA_TYPE)((key >> 40) & 0xFF);
+        }
     }
 }

@@ -256,6 +256,62 @@ namespace Common.Ndc
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(_listData[_seekPos].AbsTime).ToLocalTime();
         }
 
+        /// <summary>
+        /// 记录数据是否有该数据项: 温度、湿度、振动看辅助通道, 其余(电压、电流、容量、能量、时间...)看有没有主通道记录
+        /// </summary>
+        public bool DetailExistsType(AxisType type)
+        {
+            switch (type)
+            {
+                case AxisType.AuxTemp:
+                case AxisType.Temperature:
+                    return ListAuxItem.Any(a => AuxDataType.UnitType(a.AuxDataTypee) == Unit.type.Temp);
+                case AxisType.Humidity:
+                    return HasCustomAuxType(Unit.type.Humidity);
+                case AxisType.VibAmpl:
+                    return HasCustomAuxType(Unit.type.VibAmpl);
+                default:
+                    return _listData.Count > 0;
+            }
+        }
+
+        /// <summary>
+        /// DBC 辅助数据文件(前缀_DBCn.ndc)的个数
+        /// </summary>
+        public int GetAuxDBCCount()
+        {
+            return DicPathAuxDBC.Count;
+        }
+
+        /// <summary>
+        /// 文件中的 DBC 信号、SMBus 寄存器、自定义变量、转接器数据与 9 系列参数的曲线数据项;
+        /// 这里的 NDC 文件不带信号定义, 都为空
+        /// </summary>
+        public List<Tuple<AxisType, string[], DBCSignal>> GetAllDbc()
+        {
+            return new List<Tuple<AxisType, string[], DBCSignal>>();
+        }
+
+        public List<Tuple<AxisType, string[], BitRegister>> GetAllSmbus()
+        {
+            return new List<Tuple<AxisType, string[], BitRegister>>();
+        }
+
+        public List<Tuple<AxisType, string[], CustomVar>> GetAllCustomVar()
+        {
+            return new List<Tuple<AxisType, string[], CustomVar>>();
+        }
+
+        public List<Tuple<AxisType, string[], AdapterRtDfItem>> GetAllAdapter()
+        {
+            return new List<Tuple<AxisType, string[], AdapterRtDfItem>>();
+        }
+
+        public List<Tuple<AxisType, string[], DfParam>> GetDfParam9s()
+        {
+            return new List<Tuple<AxisType, string[], DfParam>>();
+        }
+
         public List<DataRecord> ListData
         {
             get { return _listData; }

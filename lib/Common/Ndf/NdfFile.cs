@@ -38,6 +38,19 @@ namespace Common.Ndf
             return 0;
         }
 
+        /// <summary>
+        /// NDF 文件只有日志, 没有记录数据
+        /// </summary>
+        public bool DetailExistsType(AxisType type)
+        {
+            return false;
+        }
+
+        public List<Tuple<AxisType, string[], DfParam>> GetDfParam9s()
+        {
+            return new List<Tuple<AxisType, string[], DfParam>>();
+        }
+
         public void GetAllLogDataEx(List<CurveDatas> listCurveData)
         {
             foreach (var log in NdcFile.ReadLogFile(FilePath))

@@ -35,12 +35,39 @@ namespace DevComponents.AdvTree
         public event AdvTreeNodeEventHandler AfterNodeSelect;
 
         /// <summary>
+        /// 第一级节点
+        /// </summary>
+        public new NodeCollection Nodes
+        {
+            get { return new NodeCollection(base.Nodes); }
+        }
+
+        /// <summary>
+        /// 选中的节点
+        /// </summary>
+        public new Node SelectedNode
+        {
+            get { return base.SelectedNode as Node; }
+            set { base.SelectedNode = value; }
+        }
+
+        /// <summary>
         /// 选中的第一级节点的序号，没有为 -1
         /// </summary>
         public int SelectedIndex
         {
             get { return SelectedNode == null ? -1 : Nodes.IndexOf(SelectedNode); }
-            set { SelectedNode = value >= 0 && value < Nodes.Count ? Nodes[value] : null; }
+            set { SelectedNode = value >= 0 && value < Nodes.Count ? Nodes[value] as Node : null; }
+        }
+
+        protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
+        {
+            Node node = e.Node as Node;
+            if (node != null && !node.Enabled)
+            {
+                e.Cancel = true;
+            }
+            base.OnBeforeCheck(e);
         }
 
         protected override void OnAfterCheck(TreeViewEventArgs e)
@@ -49,7 +76,7 @@ namespace DevComponents.AdvTree
             Node node = e.Node as Node;
             if (node != null && node.Checked && node.CheckBoxStyle == eCheckBoxStyle.RadioButton)
             {
-                TreeNodeCollection siblings = node.Parent == null ? Nodes : node.Parent.Nodes;
+                TreeNodeCollection siblings = node.Parent == null ? base.Nodes : node.Parent.Nodes;
                 foreach (TreeNode other in siblings)
                 {
                     Node n = other as Node;

@@ -21,6 +21,28 @@ namespace DevComponents.AdvTree
         {
         }
 
+        private bool _enabled = true;
+        /// <summary>
+        /// 不可用的节点灰显, 其勾选框不能改变
+        /// </summary>
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                _enabled = value;
+                ForeColor = value ? System.Drawing.SystemColors.WindowText : System.Drawing.SystemColors.GrayText;
+            }
+        }
+
+        /// <summary>
+        /// 子节点
+        /// </summary>
+        public new NodeCollection Nodes
+        {
+            get { return new NodeCollection(base.Nodes); }
+        }
+
         /// <summary>
         /// 展开或收起子节点
         /// </summary>
