@@ -78,7 +78,7 @@ namespace Common.Nda
             Y_CURRENT = LineCurrent,
             Y_CURRENT_LOG = LineCurrent,
             Y_LOG_VALUE5 = Status,
-            ChargeCapCalc,
+            ChargeCapCalc = 日志_放电容量 + 1,
             CustomVar,
             DiffCap,
             DiffVol,

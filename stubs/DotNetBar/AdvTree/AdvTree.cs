@@ -9,7 +9,7 @@ namespace DevComponents.AdvTree
     /// <summary>
     /// 带勾选框的树：勾选单选节点时取消同级其他单选节点，勾选与选中改变时引发 AfterCheck、AfterNodeSelect
     /// </summary>
-    public class AdvTree : TreeView
+    public class AdvTree : TreeView, System.ComponentModel.ISupportInitialize
     {
         public AdvTree()
         {
@@ -58,6 +58,16 @@ namespace DevComponents.AdvTree
         {
             get { return SelectedNode == null ? -1 : Nodes.IndexOf(SelectedNode); }
             set { SelectedNode = value >= 0 && value < Nodes.Count ? Nodes[value] as Node : null; }
+        }
+
+        public void BeginInit()
+        {
+            BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            EndUpdate();
         }
 
         protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
