@@ -34,6 +34,19 @@ namespace FormHost
                     config.Init();
                     form = new Steps.StepConfigSet { SysConfig = config };
                     break;
+                case "BackupSet":
+                    SysConfigParam backupConfig = new SysConfigParam();
+                    backupConfig.Init();
+                    Steps.BackupSet backup = new Steps.BackupSet(backupConfig) { EnableModify = true };
+                    backup.Set(new BackupParam());
+                    form = backup;
+                    break;
+                case "ExportSet":
+                    form = new Steps.ExportSet();
+                    break;
+                case "CurverConfigWnd":
+                    form = new Steps.CurverConfigWnd(null);
+                    break;
                 case "ExternalAdapterWnd":
                     form = ExternalAdapterHost(args.Length > 1 ? args[1] : "127.0.0.1");
                     break;
@@ -41,7 +54,7 @@ namespace FormHost
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;

@@ -224,8 +224,18 @@ namespace Common.Nda
             AxisType.LineVoltage, AxisType.LineCurrent, AxisType.AccuCapcity, AxisType.Power, AxisType.AuxTemp
         };
 
+        /// <summary>
+        /// 数据项的显示文字; 同值的别名(Y_LOG_SEQ = Index...)按最先声明的名称取
+        /// </summary>
         public static string Text(AxisType t)
         {
+            foreach (System.Reflection.FieldInfo f in typeof(AxisType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if ((AxisType)f.GetValue(null) == t)
+                {
+                    return EnumText.Get("Axis_", f.Name);
+                }
+            }
             return EnumText.Get("Axis_", t);
         }
     }
