@@ -6,6 +6,7 @@ namespace Common
     /// <summary>
     /// 一条曲线: 数据项, 所在Y轴, 颜色
     /// </summary>
+    [System.Serializable]
     public class CurveLineParam
     {
         public Curve.AxisType AxisType { get; set; }
