@@ -22,6 +22,19 @@ namespace Common
         /// </summary>
         public LineType.type LineTypee { get; set; } = LineType.type.无;
 
+        /// <summary>
+        /// 曲线图的名称: 有 LabelName 时为它, 否则为 "Y数据项,...-X数据项"
+        /// </summary>
+        public override string ToString()
+        {
+            if (!string.IsNullOrWhiteSpace(LabelName))
+            {
+                return LabelName;
+            }
+            List<string> listY = ListYLine.ConvertAll(line => string.IsNullOrWhiteSpace(line.SignalName) ? Curve.Text(line.AxisType) : line.SignalName);
+            return listY.Count == 0 ? Curve.Text(XType) : string.Join(",", listY) + "-" + Curve.Text(XType);
+        }
+
         public CurveParam Clone()
         {
             return Newtonsoft.Json.JsonConvert.DeserializeObject<CurveParam>(Newtonsoft.Json.JsonConvert.SerializeObject(this),

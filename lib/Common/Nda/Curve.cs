@@ -47,10 +47,6 @@ namespace Common.Nda
             Aux,
             AuxType,
             Custom,
-            CustomVarIn,
-            VarParamIn,
-            DbcType,
-            SmbusType,
             ManualContrast,
             WorkContrast,
             BaseContrast,
@@ -96,15 +92,22 @@ namespace Common.Nda
             _Bit_8_,
             _Bit_9_,
 
-            DataArray_Aux = 100000,
-            DataArray_DBC = 200000,
-            DataArray_DBC_End = 299999,
-            DataArray_SMBus = 300000,
-            DataArray_SMBus_End = 399999,
-            DataArray_Var = 400000,
-            DataArray_Var_End = 499999,
-            DataArray_Param = 500000,
-            DataArray_Param_End = 599999,
+            DataArray_Aux,
+            /// <summary>
+            /// 各段数据项: 段首为该组, 其后为组中的各个信号(DBC 信号, SMBus 寄存器, 自定义变量, 9 系列参数, 转接器数据)
+            /// </summary>
+            DbcType = 100000,
+            DataArray_DBC = DbcType,
+            DataArray_DBC_End = 199999,
+            SmbusType = 200000,
+            DataArray_SMBus = SmbusType,
+            DataArray_SMBus_End = 299999,
+            CustomVarIn = 300000,
+            DataArray_Var = CustomVarIn,
+            DataArray_Var_End = 399999,
+            VarParamIn = 400000,
+            DataArray_Param = VarParamIn,
+            DataArray_Param_End = 499999,
             AdapterRead = 1100000
         }
 
