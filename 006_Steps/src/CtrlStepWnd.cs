@@ -244,7 +244,7 @@ namespace Steps
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayTime(_ctrlStep.WaitTime).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.zkz || _ctrlStep.ControlType == CtrlType.AdapterZKZ)
+            else if (_ctrlStep.ControlType == CtrlType.VacuumCtrl || _ctrlStep.ControlType == CtrlType.AdapterZKZ)
             {
                 // Type is set before style because a change here also runs RefreshEnable. That
                 // refresh shows the style row only when the type is not none.
@@ -261,7 +261,7 @@ namespace Steps
 
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.Pa).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.KG || _ctrlStep.ControlType == CtrlType.AdapterKG)
+            else if (_ctrlStep.ControlType == CtrlType.ModeOpenClose || _ctrlStep.ControlType == CtrlType.AdapterKG)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.Pa).ToString();
             }
@@ -269,7 +269,7 @@ namespace Steps
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.pressChangeKpa).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.WDKZ || _ctrlStep.ControlType == CtrlType.AdapterWDKZ)
+            else if (_ctrlStep.ControlType == CtrlType.Temp || _ctrlStep.ControlType == CtrlType.AdapterWDKZ)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.Temp).ToString();
             }
@@ -281,7 +281,7 @@ namespace Steps
                 // the temperature back from the same box.
                 txtOpenTime.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.Temp).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.SD || _ctrlStep.ControlType == CtrlType.AdapterSD)
+            else if (_ctrlStep.ControlType == CtrlType.Humidity || _ctrlStep.ControlType == CtrlType.AdapterSD)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.HumidityValueF, Unit.type.Percent).ToString();
             }
@@ -297,15 +297,15 @@ namespace Steps
             {
                 comboBoxChlStatus.Text = ControlStep.Text(_ctrlStep.ModeOpenClose);
             }
-            else if (_ctrlStep.ControlType == CtrlType.Flow)
+            else if (_ctrlStep.ControlType == CtrlType.GasFlow)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.Flow, Unit.type.Flow).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.VOC)
+            else if (_ctrlStep.ControlType == CtrlType.GasVoc)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.Voc, Unit.type.Voc).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.OCV_TEST)
+            else if (_ctrlStep.ControlType == CtrlType.OCV)
             {
                 txtValue.Text = _ctrlStep.OcvMaxTestCount.ToString();
 
@@ -318,7 +318,7 @@ namespace Steps
             {
                 txtValue.Text = _ctrlStep.VacuumN2TriggerValue.ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.huanjing)
+            else if (_ctrlStep.ControlType == CtrlType.Environment)
             {
                 dataGridViewEnvironment.Rows[0].Cells[colValue.Index].Value = _sysConfig.SysUnit.ToDisplayValueStr(_ctrlStep.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.Temp));
                 dataGridViewEnvironment.Rows[1].Cells[colValue.Index].Value = _sysConfig.SysUnit.ToDisplayValueStr(_ctrlStep.Environment.Flow, EnvironmentParam.GetUnit(EnvironmentParam.Type.Flow));
@@ -438,7 +438,7 @@ namespace Steps
 
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.KG || type == CtrlType.AdapterKG)
+            else if (type == CtrlType.ModeOpenClose || type == CtrlType.AdapterKG)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.vacuumValue, _sysConfig.SysUnit.GetUnitStr(Unit.type.Pa));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
@@ -452,7 +452,7 @@ namespace Steps
 
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.OCV_TEST)
+            else if (type == CtrlType.OCV)
             {
                 lblValue.Text = Common.Resource.Resource.maxTestCount;
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.UInt;
@@ -461,14 +461,14 @@ namespace Steps
                 listVisible.Add(lblValue);
                 listVisible.Add(lblOcvTestMode);
             }
-            else if (type == CtrlType.SD || type == CtrlType.AdapterSD)
+            else if (type == CtrlType.Humidity || type == CtrlType.AdapterSD)
             {
                 lblValue.Text = string.Format("{0}(%)：", Common.Resource.Resource.HumidityChange);
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
 
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.WDKZ || type == CtrlType.AdapterWDKZ)
+            else if (type == CtrlType.Temp || type == CtrlType.AdapterWDKZ)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.tempCtrl, _sysConfig.SysUnit.GetUnitStr(Unit.type.Temp));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
@@ -526,14 +526,14 @@ namespace Steps
             {
                 listVisible.Add(dataGridViewAdapterWriteFun);
             }
-            else if (type == CtrlType.Flow)
+            else if (type == CtrlType.GasFlow)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.flow, _sysConfig.SysUnit.GetUnitStr(Unit.type.Flow));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
 
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.VOC)
+            else if (type == CtrlType.GasVoc)
             {
                 lblValue.Text = string.Format("{0}({1})：", "VOC", _sysConfig.SysUnit.GetUnitStr(Unit.type.Voc));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
@@ -549,7 +549,7 @@ namespace Steps
                 lblValue.Text = string.Format("{0}", Common.Resource.Resource.VacuumN2TriggerValue);
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.huanjing)
+            else if (type == CtrlType.Environment)
             {
                 listVisible.Add(dataGridViewEnvironment);
             }
@@ -695,7 +695,7 @@ namespace Steps
                 // parsed.
                 step.WaitTime = BTS.ToUInt32(double.Parse(_sysConfig.SysUnit.ToBaseTimeStr(this.txtValue.Text)));
             }
-            else if (step.ControlType == CtrlType.KG || step.ControlType == CtrlType.AdapterKG)
+            else if (step.ControlType == CtrlType.ModeOpenClose || step.ControlType == CtrlType.AdapterKG)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -713,7 +713,7 @@ namespace Steps
                 }
                 step.PressChangeF = (float)_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.pressChangeKpa);
             }
-            else if (step.ControlType == CtrlType.OCV_TEST)
+            else if (step.ControlType == CtrlType.OCV)
             {
                 if (cbOcv1.Checked == false && cbOcv2.Checked == false)
                 {
@@ -750,11 +750,11 @@ namespace Steps
                     step.OcvTestMode &= 0xFD;
                 }
             }
-            else if (step.ControlType == CtrlType.SD || step.ControlType == CtrlType.AdapterSD)
+            else if (step.ControlType == CtrlType.Humidity || step.ControlType == CtrlType.AdapterSD)
             {
                 step.HumidityValueF = _sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Percent);
             }
-            else if (step.ControlType == CtrlType.WDKZ || step.ControlType == CtrlType.AdapterWDKZ)
+            else if (step.ControlType == CtrlType.Temp || step.ControlType == CtrlType.AdapterWDKZ)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -833,7 +833,7 @@ namespace Steps
                     return false;
                 }
             }
-            else if (step.ControlType == CtrlType.Flow)
+            else if (step.ControlType == CtrlType.GasFlow)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -842,7 +842,7 @@ namespace Steps
                 }
                 step.Flow = (float)BTS.ToInt32(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Flow));
             }
-            else if (step.ControlType == CtrlType.VOC)
+            else if (step.ControlType == CtrlType.GasVoc)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -851,7 +851,7 @@ namespace Steps
                 }
                 step.Voc = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Voc));
             }
-            else if (step.ControlType == CtrlType.huanjing)
+            else if (step.ControlType == CtrlType.Environment)
             {
                 // Blank cells are skipped and leave that field at its default. The check below
                 // still requires at least one value.

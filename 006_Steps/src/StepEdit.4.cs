@@ -65,7 +65,7 @@ namespace Steps
 
                 if (stepItem.StepTypee == StepType.type.step)
                 {
-                    if (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp
+                    if (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.Temp
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_humit
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit)
@@ -140,7 +140,7 @@ namespace Steps
 
                 if (stepItem.StepTypee == StepType.type.step)
                 {
-                    if (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp
+                    if (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.Temp
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_humit
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit)
@@ -366,7 +366,7 @@ namespace Steps
                         // rather than being protected against it, so they are neither checked nor
                         // merged.
                         if (stepItem.StepTypee == StepType.type.step
-                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp
+                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.Temp
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_humit
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
@@ -406,7 +406,7 @@ namespace Steps
                         break;
                     case PopupParam.type.ThermoH:
                         if (stepItem.StepTypee == StepType.type.step
-                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp
+                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.Temp
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_humit
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
@@ -670,7 +670,7 @@ namespace Steps
                     }
                 case PopupParam.type.TempBoxH:
                     if (stepItem.StepTypee == StepType.type.step
-                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp
+                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.Temp
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_humit
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))
@@ -706,7 +706,7 @@ namespace Steps
                     break;
                 case PopupParam.type.ThermoH:
                     if (stepItem.StepTypee == StepType.type.step
-                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp
+                        && (stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.Temp
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_humit
                         || stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.temp_vibration_humit))

@@ -826,7 +826,7 @@ namespace Steps
                     if (stepItem.StepTypee == StepType.type.Ctrl
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
-                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.send
+                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.BmsCtrlStep
                         && stepItem.Limit.ctrlValue.GetBmsDataFrameCount() > 0)
                     {
                         bExistsBmsData = true;
@@ -835,7 +835,7 @@ namespace Steps
                     if (stepItem.StepTypee == StepType.type.Ctrl
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
-                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.adapterCtrl
+                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.AdapterCtrlStep
                         && stepItem.Limit.ctrlValue.GetAdapterCtrlMsgCount() > 0)
                     {
                         bExistsAdapterCtrl = true;
@@ -844,7 +844,7 @@ namespace Steps
                     if (stepItem.StepTypee == StepType.type.Ctrl
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
-                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.adapterFun
+                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.AdapterCtrlFunStep
                         && stepItem.Limit.ctrlValue.AdapterCtrlFun != null
                         && stepItem.Limit.ctrlValue.AdapterCtrlFun.ListCtrlFunItem.Count > 0)
                     {
@@ -854,7 +854,7 @@ namespace Steps
                     if (stepItem.StepTypee == StepType.type.valueSet
                         && stepItem.Limit != null
                         && stepItem.Limit.ctrlValue != null
-                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.send
+                        && stepItem.Limit.ctrlValue.ControlType == ControlStep.CtrlType.BmsCtrlStep
                         && stepItem.Limit.ctrlValue.GetBmsDataFrameCount() > 0)
                     {
                         bExistsBmsData = true;

@@ -55,7 +55,7 @@ namespace Steps
                         // time column comes before the action column in the loop. Otherwise
                         // limitTime is still empty here, the condition gets no value, and the time
                         // read later is kept as a plain limit.
-                        if (cell.Value != null && SysStepLimit.TextToTimeToType(cell.Value.ToString()) != (int)eStepAction.正常停止)//不是默认值
+                        if (cell.Value != null && SysStepLimit.TextToTimeToType(cell.Value.ToString()) != (int)SysStepLimit.TimeToToType.Stop)//不是默认值
                         {
                             ConditionStep ifCnd = new ConditionStep();
                             ifCnd.ConditionType = ConditionStep.type.Time

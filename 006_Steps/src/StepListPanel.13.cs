@@ -61,7 +61,7 @@ namespace Steps
                             // text into this cell. If several conditions match, the last one wins.
                             foreach (ConditionStep condition in item.ListCondition)
                             {
-                                if (condition.ConditionType == ConditionStep.type.Time && condition.CompareType == CompareBase.compareType.be
+                                if (condition.ConditionType == ConditionStep.type.Time && condition.CompareType == CompareBase.compareType.type_great_equal
                                     && condition.JumpLine == ConditionStep.jumpType.Next)
                                 {
                                     condition.TimeGoTo = true;

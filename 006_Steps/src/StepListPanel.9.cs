@@ -131,14 +131,14 @@ namespace Steps
             dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].ToolTipText = null;
             dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue3].Value = string.Empty;
             dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue3].ToolTipText = null;
-            if (ctrlStep.ControlType == ControlStep.CtrlType.wait)
+            if (ctrlStep.ControlType == ControlStep.CtrlType.Delay)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value = 
                     string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayTime(ctrlStep.WaitTime),
                     _sysConfig.SysUnit.GetUnitStr(Unit.type.Time));
                 return;
             }
-            if (ctrlStep.ControlType == ControlStep.CtrlType.vacuum || ctrlStep.ControlType == ControlStep.CtrlType.vacuumN2)
+            if (ctrlStep.ControlType == ControlStep.CtrlType.VacuumCtrl || ctrlStep.ControlType == ControlStep.CtrlType.vacuumN2)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
                     string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.VacuumValueF, Unit.type.Vacuum),
@@ -236,14 +236,14 @@ namespace Steps
                 cell.ToolTipText = ctrlStep.GetBmsCtrlStepTip();
                 return;
             }
-            if (ctrlStep.ControlType == ControlStep.CtrlType.Flow || ctrlStep.ControlType == ControlStep.CtrlType.FlowN2)
+            if (ctrlStep.ControlType == ControlStep.CtrlType.GasFlow || ctrlStep.ControlType == ControlStep.CtrlType.FlowN2)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
                     string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.Flow, Unit.type.Flow),
                     _sysConfig.SysUnit.GetUnitStr(Unit.type.Flow));
                 return;
             }
-            if (ctrlStep.ControlType == ControlStep.CtrlType.DewptFlow)
+            if (ctrlStep.ControlType == ControlStep.CtrlType.GasVoc)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
                     string.Format("{0}{1}", _sysConfig.SysUnit.ToDisplayValue(ctrlStep.Voc, Unit.type.Voc),

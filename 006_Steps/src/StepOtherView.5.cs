@@ -522,7 +522,7 @@ namespace Steps
                     {
                         // Adapter parameter sets always compare for equality. The operator is
                         // forced here and its cells are locked further down.
-                        row.Cells[colIfOperator.Name].Value = CompareBase.Text(CompareBase.compareType.e);
+                        row.Cells[colIfOperator.Name].Value = CompareBase.Text(CompareBase.compareType.type_equal);
                         row.Cells[colIfCompareValue.Name].Value = step.AdapterParamSetCnd;
                     }
                     else

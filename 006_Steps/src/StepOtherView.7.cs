@@ -348,7 +348,7 @@ namespace Steps
                             // to Equal, overriding whatever the goto and operator cells held
                             // earlier.
                             if (!condition.AdapterParamSetCnd.HaveGoto) condition.JumpLine = (ConditionStep.jumpType)0;
-                            condition.CompareType = CompareBase.compareType.Equal;
+                            condition.CompareType = CompareBase.compareType.type_equal;
                         }
                         else if (condition.ConditionType == ConditionStep.type.PressRate)
                         {

@@ -663,6 +663,132 @@ namespace Common
         }
 
         /// <summary>
+        /// 可隐藏的倍率列: 倍率电流、倍率电阻
+        /// </summary>
+        public enum STEP_HideableItem
+        {
+            r_cset_cu = type.r_rate,
+            r_cset_vo = type.r_resis,
+        }
+
+        /// <summary>
+        /// 时间到后的动作: 停止(转下一工步之外的正常结束)、转下一工步
+        /// </summary>
+        public enum TimeToToType
+        {
+            Stop,
+            Next,
+        }
+
+        public static TimeToToType[] DefaultTimeGoToType = { TimeToToType.Stop, TimeToToType.Next };
+
+        public static string Text(TimeToToType t)
+        {
+            return EnumText.Get("TimeTo_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到时间到的动作(数值), 不认识为 Stop
+        /// </summary>
+        public static int TextToTimeToType(string text)
+        {
+            foreach (TimeToToType t in System.Enum.GetValues(typeof(TimeToToType)))
+            {
+                if (Text(t) == text)
+                {
+                    return (int)t;
+                }
+            }
+            return (int)TimeToToType.Stop;
+        }
+
+        /// <summary>
+        /// 由显示文字得到限值项, 不认识为 None
+        /// </summary>
+        public static type TextToType(string text)
+        {
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (Text(t) == text)
+                {
+                    return t;
+                }
+            }
+            return type.None;
+        }
+
+        private static bool IsMark(type t)
+        {
+            return t == type.None || t == type.stepValueMax || t == type.recordValueMax || t == type.prtValueMax || t == type.platValueMax;
+        }
+
+        private static type[] Range(type from, type to)
+        {
+            System.Collections.Generic.List<type> list = new System.Collections.Generic.List<type>();
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (t > from && t < to && !IsMark(t))
+                {
+                    list.Add(t);
+                }
+            }
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// 全部限值项
+        /// </summary>
+        public static type[] AllType = Range(type.None, (type)int.MaxValue);
+
+        /// <summary>
+        /// 记录、保护与平台电压项(工步的保护页)
+        /// </summary>
+        public static type[] AllPrtType = Range(type.stepValueMax, type.platValueMax);
+
+        /// <summary>
+        /// LG 启动方式只用主通道的记录与保护
+        /// </summary>
+        public static type[] LgPrtType = {
+            type.RecordTime, type.RecordVolt, type.RecordCurr, type.PrtVoltH, type.PrtVoltL, type.PrtCurrH, type.PrtCurrL, type.PrtCapH, type.PrtCapL
+        };
+
+        /// <summary>
+        /// 其他参数页的限制项
+        /// </summary>
+        public static type[] AllLimitType = Range(type.pCurrRange, (type)int.MaxValue);
+
+        public static type[] LgLimitType = { type.CutoffAbsTime, type.Environment, type.WaterCooler };
+
+        /// <summary>
+        /// 开发者模式下在列名后显示限值项的枚举值
+        /// </summary>
+        public static string GetMap(type t)
+        {
+            return TestSimuIni.IsDeveloperMode() ? string.Format("[{0}:{1}]", t, (int)t) : string.Empty;
+        }
+
+        /// <summary>
+        /// 限值项在某类工步中是否可用: 不走电流的工步(静置、暂停、循环、跳转、结束)不用电流、容量、能量与功率的项
+        /// </summary>
+        public static bool IsVisableInStep(type t, StepType.type stepType, DevType.type devType)
+        {
+            switch (stepType)
+            {
+                case StepType.type.Rest:
+                case StepType.type.Pause:
+                case StepType.type.Cycle:
+                case StepType.type.Goto:
+                case StepType.type.END:
+                case StepType.type.START:
+                    Unit.type u = UnitType(t);
+                    return u != Unit.type.Curr && u != Unit.type.Cap && u != Unit.type.Eng && u != Unit.type.Pow;
+                default:
+                    return true;
+            }
+        }
+
+
+        /// <summary>
         /// 限值项的物理量
         /// </summary>
         public static Unit.type UnitType(type t)

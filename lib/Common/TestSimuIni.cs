@@ -18,6 +18,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 开发者模式(显示参数的枚举值等): [BTS] DeveloperMode=1
+        /// </summary>
+        public static bool IsDeveloperMode()
+        {
+            return IniFile.ReadLocal(FILE, "BTS", "DeveloperMode", "0") == "1";
+        }
+
+        /// <summary>
         /// 中位机升级文件版本号对应的设备类型: [ZwjBinVer] 版本号=设备类型名, 没有则undefined
         /// </summary>
         public static DevType.type ZwjBinVerDevType(uint zwjBinVer)
