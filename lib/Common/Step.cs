@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Common
 {
@@ -20,6 +21,306 @@ namespace Common
         public List<DBC> ListDbc = new List<DBC>();
         public SMBUS Smbus = new SMBUS();
         public Grouping CusVarGroup = new Grouping();
+
+        public string SN = "";
+        public string Operator = "";
+        public string ClientVersion = "";
+        public Guid GUID = Guid.Empty;
+        /// <summary>
+        /// 起始工步号，0 为从第一步开始
+        /// </summary>
+        public int StartStepID;
+        /// <summary>
+        /// 文件中隐藏了控制工步的工步号(旧版文件)
+        /// </summary>
+        public bool HideCtrlStep;
+        public bool IsRetest;
+        /// <summary>
+        /// 电流量程下的分辨率倒数，见 Unit.GetCurrScale
+        /// </summary>
+        public double Scale;
+        /// <summary>
+        /// 预加压力与温度及其容差
+        /// </summary>
+        public string PrePressure = "";
+        public string PreTemperature = "";
+        public string PressTolerance = "";
+        public string TempTolerance = "";
+        /// <summary>
+        /// 全局的保护与记录、全局设置、ATL 保护、转接板配置与自动备份，没有时为空
+        /// </summary>
+        public StepPrtItem WholePrt;
+        public StepGlobalPrt StepGlobalPrt;
+        public StepAtlPrt AtlPrt;
+        public AdapterConfigInfo Adapter;
+        public BackupParam BackupParam;
+
+        /// <summary>
+        /// 最近一次检查的错误与提示
+        /// </summary>
+        public List<StepErr> ListCheckErr { get; } = new List<StepErr>();
+        public List<StepErr> ListCheckWarning { get; } = new List<StepErr>();
+
+        public bool IsRateMode
+        {
+            get { return IsRateModee(RateTypee); }
+        }
+
+        public void SetRateType(Unit.UnitIndex massUnit, bool bRateMode, bool bSpecificCap)
+        {
+            RateTypee = GetRateType(massUnit, bRateMode, bSpecificCap);
+        }
+
+        public Step Clone()
+        {
+            return this.DeepCopy();
+        }
+
+        /// <summary>
+        /// 一个文件最多的工步数
+        /// </summary>
+        public static int MaxStepCount(DevType.type devType)
+        {
+            return devType == DevType.type.BCTS ? 254 : 1000;
+        }
+
+        /// <summary>
+        /// 工步文件用到的总线：每种总线的通道号
+        /// </summary>
+        public Dictionary<DBC.Type, List<uint>> GetStepBusIndex()
+        {
+            Dictionary<DBC.Type, List<uint>> dic = new Dictionary<DBC.Type, List<uint>>();
+            foreach (DBC dbc in ListDbc)
+            {
+                List<uint> list;
+                if (!dic.TryGetValue(dbc.sendType, out list))
+                {
+                    list = new List<uint>();
+                    dic[dbc.sendType] = list;
+                }
+                uint index = (uint)Math.Max(0, (int)dbc.MsgChl);
+                if (!list.Contains(index))
+                {
+                    list.Add(index);
+                }
+            }
+            return dic;
+        }
+
+        /// <summary>
+        /// 启动前搜到的 BMS ID 写入各 CAN 总线
+        /// </summary>
+        public void SetStartBmsID(uint bmsID)
+        {
+            foreach (DBC dbc in ListDbc)
+            {
+                if (dbc.sendType == DBC.Type.CAN)
+                {
+                    dbc.CanID = bmsID;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 是否有条件读取转接板
+        /// </summary>
+        public bool IsUseAdapterReadFun()
+        {
+            foreach (StepItem item in ListStep)
+            {
+                if (item.Limit.ListCondition.Exists(c => c.AdapterCnd != null))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 全局的保护与记录填入各工步没有设置的项
+        /// </summary>
+        public void MergeWholePrt(SystemSet sysSet, bool bLargeCapTest)
+        {
+            if (WholePrt == null)
+            {
+                return;
+            }
+            foreach (StepItem item in ListStep)
+            {
+                MergeEmpty(WholePrt, item.Prt);
+            }
+        }
+
+        /// <summary>
+        /// ATL 保护填入没有单独设置的工步
+        /// </summary>
+        public void MergeAtlPrt(StepAtlPrt atlPrt, SystemSet sysSet, float currRange, bool bAldetor)
+        {
+            if (atlPrt == null || atlPrt.Atl == null)
+            {
+                return;
+            }
+            foreach (StepItem item in ListStep)
+            {
+                if (item.Atl == null)
+                {
+                    item.Atl = atlPrt.Atl.Clone();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 全局设置补齐: 没有时用默认值
+        /// </summary>
+        public void MergeStepGlobalPrt()
+        {
+            if (StepGlobalPrt == null)
+            {
+                StepGlobalPrt = new StepGlobalPrt();
+            }
+        }
+
+        /// <summary>
+        /// 恒流恒压工步的电流量程: 取并联量程中能容纳设定电流的最小量程(mA)
+        /// </summary>
+        public void SetCCCVRange(SystemSet sysSet, List<float> listParalRange)
+        {
+            if (listParalRange == null || listParalRange.Count == 0)
+            {
+                return;
+            }
+            List<float> ranges = new List<float>(listParalRange);
+            ranges.Sort((a, b) => Math.Abs(a).CompareTo(Math.Abs(b)));
+            foreach (StepItem item in ListStep)
+            {
+                if (item.StepTypee != StepType.type.CCCVChg && item.StepTypee != StepType.type.CCCVDChg)
+                {
+                    continue;
+                }
+                double curr;
+                if (!double.TryParse(item.Limit.limitCurr, NumberStyles.Float, CultureInfo.InvariantCulture, out curr))
+                {
+                    continue;
+                }
+                float range = ranges[ranges.Count - 1];
+                foreach (float r in ranges)
+                {
+                    if (Math.Abs(Unit.GetCurrRange(r)) >= Math.Abs(curr))
+                    {
+                        range = r;
+                        break;
+                    }
+                }
+                item.Prt.CurrRange = range.ToString(CultureInfo.InvariantCulture);
+            }
+        }
+
+        private static void MergeEmpty(StepPrtItem from, StepPrtItem to)
+        {
+            foreach (System.Reflection.FieldInfo f in typeof(StepPrtItem).GetFields())
+            {
+                if (f.FieldType == typeof(string))
+                {
+                    if (string.IsNullOrWhiteSpace((string)f.GetValue(to)))
+                    {
+                        f.SetValue(to, f.GetValue(from));
+                    }
+                }
+                else if (f.GetValue(to) == null)
+                {
+                    f.SetValue(to, f.GetValue(from));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 检查设备能否运行工步: 不支持负电压的设备不能设负的电压
+        /// </summary>
+        public void CheckZwjVer(Device dev)
+        {
+            if (dev == null || dev.EnableNegativeRange)
+            {
+                return;
+            }
+            foreach (StepItem item in ListStep)
+            {
+                if (IsNegative(item.Limit.limitVolt) || IsNegative(item.Limit.cutoffVolt))
+                {
+                    ListCheckErr.Add(new StepErr(true, SysStepLimit.type.CannotUseNegativeVolt, item.StepID.ToString(), item.StepTypee));
+                }
+            }
+        }
+
+        private static bool IsNegative(string value)
+        {
+            double v;
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) && v < 0;
+        }
+
+        private static bool TryValue(string value, out double v)
+        {
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out v);
+        }
+
+        /// <summary>
+        /// 检查工步表，结果在 ListCheckErr 与 ListCheckWarning:
+        /// 充放电工步要有电流(恒流类)或电压(恒压类)，电流与电压不超过通道量程(电流 mA、电压 mV)，
+        /// 循环工步的起始工步要在它之前，条件跳转的工步号要存在；工步表为空、最后一步不是结束为提示
+        /// </summary>
+        public void CheckStep(StepCheckCnd cnd)
+        {
+            ListCheckErr.Clear();
+            ListCheckWarning.Clear();
+            if (ListStep.Count == 0 || ListStep[ListStep.Count - 1].StepTypee != StepType.type.END)
+            {
+                ListCheckWarning.Add(new StepErr(false, SysStepLimit.type.StepNo, ""));
+            }
+            double currMax = Math.Abs(Unit.GetCurrRange(cnd.CurrRange));
+            double voltMax = Math.Abs(cnd.VoltRange) / 1000.0;
+            HashSet<int> ids = new HashSet<int>();
+            foreach (StepItem item in ListStep)
+            {
+                ids.Add(item.StepID);
+            }
+            foreach (StepItem item in ListStep)
+            {
+                string id = item.StepID.ToString();
+                StepLimitItem limit = item.Limit;
+                bool bCV = item.StepTypee == StepType.type.CVChg || item.StepTypee == StepType.type.CVDChg;
+                double v;
+                if (StepType.IsChargeOrDisCharge(item.StepTypee))
+                {
+                    if (bCV ? string.IsNullOrWhiteSpace(limit.limitVolt) : string.IsNullOrWhiteSpace(limit.limitCurr) && string.IsNullOrWhiteSpace(limit.limitRate))
+                    {
+                        ListCheckErr.Add(new StepErr(true, bCV ? SysStepLimit.type.LimitVolt : SysStepLimit.type.LimitCurr, id, item.StepTypee));
+                    }
+                }
+                if (currMax > 0 && TryValue(limit.limitCurr, out v) && Math.Abs(v) > currMax)
+                {
+                    ListCheckErr.Add(new StepErr(true, SysStepLimit.type.LimitCurr, id, item.StepTypee));
+                }
+                if (voltMax > 0 && TryValue(limit.limitVolt, out v) && Math.Abs(v) > voltMax)
+                {
+                    ListCheckErr.Add(new StepErr(true, SysStepLimit.type.LimitVolt, id, item.StepTypee));
+                }
+                if (voltMax > 0 && TryValue(limit.cutoffVolt, out v) && Math.Abs(v) > voltMax)
+                {
+                    ListCheckErr.Add(new StepErr(true, SysStepLimit.type.CutoffVolt, id, item.StepTypee));
+                }
+                if (item.StepTypee == StepType.type.Cycle && (limit.StartStepIDInt <= 0 || limit.StartStepIDInt >= item.StepID))
+                {
+                    ListCheckErr.Add(new StepErr(true, SysStepLimit.type.LoopCount, id, item.StepTypee));
+                }
+                foreach (ConditionStep c in limit.ListCondition)
+                {
+                    int target;
+                    if (int.TryParse(c.StepID, out target) && target > 0 && !ids.Contains(target))
+                    {
+                        ListCheckErr.Add(new StepErr(true, SysStepLimit.type.Jump_Step, id, item.StepTypee));
+                    }
+                }
+            }
+        }
 
         /// <summary>
         /// 倍率的基准: 按标称容量(C)、电流(A)、能量(kW、W)各一段, *_OCCUPY 为段尾;

@@ -149,6 +149,15 @@ namespace Common
         }
 
         /// <summary>
+        /// 电流(A)对应的量程值(mA); 负量程的通道以负数表示
+        /// </summary>
+        public static float GetBaseCurrRange(double curr, bool bNegative)
+        {
+            float range = (float)(Math.Abs(curr) * 1000);
+            return bNegative ? -range : range;
+        }
+
+        /// <summary>
         /// 单位对基本单位的倍数
         /// </summary>
         public static double GetScale(UnitIndex u)
