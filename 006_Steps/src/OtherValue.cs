@@ -1254,12 +1254,12 @@ namespace Steps
             if (!string.IsNullOrWhiteSpace(whole.TailBatteryCount) && !string.IsNullOrWhiteSpace(whole.TailBatteryTimeOut))
             {
                 listPrtText.Add(strWhole + " " + Resource.TailBattery + ":" + Resource.finishChlCount + ">=" + whole.TailBatteryCount + " " +
-                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOut, Unit.UnitIndex.MinSec, 1000, true) + "min"));
+                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOut, Unit.UnitIndex.min, 1000, true) + "min"));
             }
             if (!string.IsNullOrWhiteSpace(whole.TailBatteryCountRetest) && !string.IsNullOrWhiteSpace(whole.TailBatteryTimeOutRetest))
             {
                 listPrtText.Add(strWhole + " " + Resource.TailBatteryRetest + ":" + Resource.finishChlCount + ">=" + whole.TailBatteryCountRetest + " " +
-                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOutRetest, Unit.UnitIndex.MinSec, 1000, true) + "min"));
+                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOutRetest, Unit.UnitIndex.min, 1000, true) + "min"));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.recordWhenStop))

@@ -278,12 +278,12 @@ namespace Steps
                                     // percent display units, truncated to a whole number (12.7
                                     // becomes 12), and converted back. The result is added to the
                                     // approved value.
-                                    double d1Rate = SystemUnit.ToBaseValue(1 / dRate, Unit.UnitIndex.Time);
-                                    d1Rate = SystemUnit.ToDisplayValue(d1Rate, Unit.UnitIndex.Perscent);
+                                    double d1Rate = SystemUnit.ToBaseValue(1 / dRate, Unit.UnitIndex.s);
+                                    d1Rate = SystemUnit.ToDisplayValue(d1Rate, Unit.UnitIndex.Percent);
                                     // Casting to int cuts off the fraction instead of rounding, so
                                     // both the check and the merge must repeat this exact chain to
                                     // get the same result.
-                                    d1Rate = SystemUnit.ToBaseValue((float)((int)d1Rate), Unit.UnitIndex.Perscent);
+                                    d1Rate = SystemUnit.ToBaseValue((float)((int)d1Rate), Unit.UnitIndex.Percent);
 
                                     dLowVolt += d1Rate;
                                 }
@@ -571,11 +571,11 @@ namespace Steps
                             if (!string.IsNullOrWhiteSpace(sRate))
                             {
                                 double dRate = double.Parse(sRate);
-                                double d1Rate = SystemUnit.ToBaseValue(1 / dRate, Unit.UnitIndex.Time);
-                                d1Rate = SystemUnit.ToDisplayValue(d1Rate, Unit.UnitIndex.Perscent);
+                                double d1Rate = SystemUnit.ToBaseValue(1 / dRate, Unit.UnitIndex.s);
+                                d1Rate = SystemUnit.ToDisplayValue(d1Rate, Unit.UnitIndex.Percent);
                                 // This must match the truncation in CheckPopupConflict, or every
                                 // merged step would show up as a conflict on the next check.
-                                d1Rate = SystemUnit.ToBaseValue((float)((int)d1Rate), Unit.UnitIndex.Perscent);
+                                d1Rate = SystemUnit.ToBaseValue((float)((int)d1Rate), Unit.UnitIndex.Percent);
 
                                 dLow += d1Rate;
                             }
@@ -623,7 +623,7 @@ namespace Steps
                             vol.LowF = 0;
                             // The section covers 0 up to the full voltage range, so the approved
                             // rate applies at any voltage.
-                            vol.UpperF = BTS.ToFloat(SystemUnit.ToBaseValue(_voltRange, Unit.UnitIndex.Voltage));
+                            vol.UpperF = BTS.ToFloat(SystemUnit.ToBaseValue(_voltRange, Unit.UnitIndex.V));
                             vol.Interval = 0;
                             vol.Compare = TelletiaVoltSectionPrt.CompareType.GreatEqual;
 

@@ -786,7 +786,7 @@ namespace Steps
                         if (step.RateTypee <= Common.Step.RateType.mWh_kg)
                         {
                             txtMultCap.Text = _sysConfig.SysUnit.ToDisplayValueStr(
-                                SystemUnit.ToBaseValue(step.SpecificCap, Unit.UnitIndex.K), Unit.type.Eng, 1000, true, 0);
+                                SystemUnit.ToBaseValue(step.SpecificCap, Unit.UnitIndex.kWh), Unit.type.Eng, 1000, true, 0);
                         }
                         else
                         {

@@ -541,12 +541,12 @@ namespace Steps
                         // The rate times MultCapDouble gives the current. Blank rates leave the
                         // current as it is.
                         double value = double.Parse(item.Limit.limitRate) * MultCapDouble;
-                        item.Limit.limitCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.a_s_Curr);
+                        item.Limit.limitCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.A);
                     }
                     if (!string.IsNullOrWhiteSpace(item.Limit.cutoffRate))
                     {
                         double value = double.Parse(item.Limit.cutoffRate) * MultCapDouble;
-                        item.Limit.cutoffCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.a_s_Curr);
+                        item.Limit.cutoffCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.A);
                     }
                 }
                 else

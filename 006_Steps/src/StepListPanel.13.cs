@@ -616,7 +616,7 @@ namespace Steps
             // decimals. For example, 5 A over 10 gives "0.5", and 10 A over 3 gives "3.3333".
             // Blank current or a zero divisor returns an empty string, which also avoids dividing
             // by zero.
-            return (SystemUnit.ToDisplayValue(strCurr, Unit.UnitIndex.Curr_A) / MultCapDouble).ToString("f4").TrimEnd('0').TrimEnd('.');
+            return (SystemUnit.ToDisplayValue(strCurr, Unit.UnitIndex.A) / MultCapDouble).ToString("f4").TrimEnd('0').TrimEnd('.');
         }
 
         /// <summary>
@@ -649,7 +649,7 @@ namespace Steps
 
             double currDouble = rateDouble * MultCapDouble;
 
-            return _sysConfig.SysUnit.ToDisplayCurrStr(SystemUnit.ToBaseValue(currDouble, Unit.UnitIndex.Curr_A).ToString(), fRange, true);
+            return _sysConfig.SysUnit.ToDisplayCurrStr(SystemUnit.ToBaseValue(currDouble, Unit.UnitIndex.A).ToString(), fRange, true);
         }
 
 

@@ -926,11 +926,11 @@ namespace Steps
                 // specific capacity is in Ah.
                 if (_rateType <= Step.RateType.C)
                 {
-                    batteryMass = SystemUnit.ToDisplayValue(batteryMass, Unit.UnitIndex.Kilogram);
+                    batteryMass = SystemUnit.ToDisplayValue(batteryMass, Unit.UnitIndex.kg);
                 }
                 else if (_rateType <= Step.RateType.kC)
                 {
-                    batteryMass = SystemUnit.ToDisplayValue(batteryMass, Unit.UnitIndex.Gram);
+                    batteryMass = SystemUnit.ToDisplayValue(batteryMass, Unit.UnitIndex.g);
                 }
                 else if (_rateType <= Step.RateType.kCmA)
                 {

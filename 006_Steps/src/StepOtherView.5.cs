@@ -42,7 +42,7 @@ namespace Steps
                         dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = range.Range;
                         // Keeps the current range in display units so that later capacity and
                         // energy editors use the value just chosen.
-                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.Current);
+                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.A);
                     }
                 }
                 else if (type == SysStepLimit.type.CycleCapTemp)
@@ -218,7 +218,7 @@ namespace Steps
                         double result = 0.0;
                         if (double.TryParse(str2, out result))
                         {
-                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.Current);
+                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.A);
                             return true;
                         }
                         return false;

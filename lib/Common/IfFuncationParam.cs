@@ -9,6 +9,14 @@ namespace Common
         public string MinValue { get; set; } = string.Empty;
         public string MaxValue { get; set; } = string.Empty;
 
+        /// <summary>
+        /// 随机函数设了上下限
+        /// </summary>
+        public bool IsSetRange
+        {
+            get { return Function == ConditionStep.FuncType.Random && !string.IsNullOrWhiteSpace(MinValue) && !string.IsNullOrWhiteSpace(MaxValue); }
+        }
+
         public IfFuncationParam()
         {
         }

@@ -195,6 +195,69 @@ namespace Common
             return ToDisplayValueStr(v, t, currRange, bTrimZero, decimals);
         }
 
+        /// <summary>
+        /// 电压、电流、功率的显示值与基本单位值互换
+        /// </summary>
+        public double ToBaseVolt(double value)
+        {
+            return value * Unit.GetScale(GetUnitIndex(Unit.type.Volt));
+        }
+
+        public double ToBaseCurr(double value)
+        {
+            return value * Unit.GetScale(GetUnitIndex(Unit.type.Curr));
+        }
+
+        public double ToBasePow(double value)
+        {
+            return value * Unit.GetScale(GetUnitIndex(Unit.type.Pow));
+        }
+
+        public double ToDisplayVolt(double value)
+        {
+            return ToDisplayValue(value, Unit.type.Volt);
+        }
+
+        public double ToDisplayCurr(double value)
+        {
+            return ToDisplayValue(value, Unit.type.Curr);
+        }
+
+        public double ToDisplayPow(double value)
+        {
+            return ToDisplayValue(value, Unit.type.Pow);
+        }
+
+        public string ToBaseVoltStr(string value)
+        {
+            return ToBaseValueStr(value, Unit.type.Volt);
+        }
+
+        /// <summary>
+        /// 工步时间的显示文字(时:分:秒 或数值)换成秒数文字
+        /// </summary>
+        public string ToBaseTimeStr(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return string.Empty;
+            }
+            return (GetTimeFromDispaly(value, GetUnitIndex(Unit.type.StepTime)) / 1000.0).ToString(CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// 秒数文字显示为工步时间单位的文字; 不是数字时为空
+        /// </summary>
+        public string ToDisplayTimeStr(string value, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.StepTime, 0, bTrimZero);
+        }
+
+        public string ToDisplayCapStr(string value, double currRange, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, Unit.type.Cap, currRange, bTrimZero);
+        }
+
         public string ToDisplayTempStr(string value, bool bTrimZero)
         {
             return ToDisplayValueStr(value, Unit.type.Temp, 0, bTrimZero);

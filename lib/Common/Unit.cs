@@ -92,6 +92,10 @@ namespace Common
             PressKPa = (type.pressChangeKpa << 4),
             ppm = (type.Voc << 4),
             /// <summary>
+            /// 百分比
+            /// </summary>
+            Percent = (type.Percent << 4),
+            /// <summary>
             /// 容量的倍率(C), 1C 为 1Ah
             /// </summary>
             C_Ah = (type.Cap << 4) | 4,
@@ -176,6 +180,7 @@ namespace Common
                 case UnitIndex.um: return 1e-6;
                 case UnitIndex.km: return 1e3;
                 case UnitIndex.MPa: return 1e6;
+                case UnitIndex.Percent: return 0.01;
                 case UnitIndex.KA_PER_AH: return 1e3;
             }
             if (name.Length > 1 && name[0] == 'm')
@@ -223,6 +228,7 @@ namespace Common
                 case UnitIndex.LpM: return "L/min";
                 case UnitIndex.Second: return "s";
                 case UnitIndex.RH: return "%RH";
+                case UnitIndex.Percent: return "%";
                 case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
                 case UnitIndex.C_Ah: return "C";
                 case UnitIndex.C_VM_Step: return "V";

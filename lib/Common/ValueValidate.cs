@@ -119,5 +119,42 @@ namespace Common
         {
             return (ushort)(devUid % 10000);
         }
+    
+
+        /// <summary>
+        /// 两个 32 位数(高、低)组成的 64 位数
+        /// </summary>
+        public static ulong MakeUint64(int high, int low)
+        {
+            return ((ulong)(uint)high << 32) | (uint)low;
+        }
+
+        private static string CyclePrefix(int index)
+        {
+            return index == 1 ? Resource.Resource.startStep : Resource.Resource.cycleCount;
+        }
+
+        /// <summary>
+        /// 循环工步单元格的文字("起始工步:3"、"循环次数:5" 或只有数字)中取出数字文字; index 1 为起始工步, 2 为循环次数
+        /// </summary>
+        public static string GetCycleValue(string text, int index)
+        {
+            string value = (text ?? string.Empty).Trim();
+            string prefix = CyclePrefix(index) + ":";
+            if (value.StartsWith(prefix))
+            {
+                value = value.Substring(prefix.Length).Trim();
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// 循环工步单元格的文字是否为正整数(可带前缀)
+        /// </summary>
+        public static bool IsCycle(string text, int index)
+        {
+            uint n;
+            return uint.TryParse(GetCycleValue(text, index), out n) && n > 0;
+        }
     }
 }
