@@ -9,7 +9,7 @@ namespace Steps
     /// <summary>
     /// 其他参数
     /// </summary>
-    public class OtherValue
+    public partial class OtherValue
     {
         private StepTelletiaPrtItem _telletiaPrt;
 

@@ -399,12 +399,12 @@ namespace Steps
             {
                 List<Tuple<byte, bool>> listTuple = new List<Tuple<byte, bool>>();
                 Dictionary<DBC.Type, List<uint>> dicBusIndex = this._startStep.GetStepBusIndex();
-                if (!dicBusIndex.ContainsKey(DBC.Type.BMS))
+                if (!dicBusIndex.ContainsKey(DBC.Type.CAN))
                 {
                     return listTuple;
                 }
 
-                foreach (uint nCanBusIndex in dicBusIndex[DBC.Type.BMS])
+                foreach (uint nCanBusIndex in dicBusIndex[DBC.Type.CAN])
                 {
                     bool bOk = false;
                     if (_startStep.ListDbc != null && _startStep.ListDbc.Count > 0)

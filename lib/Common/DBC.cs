@@ -29,6 +29,14 @@ namespace Common
             C485,
             Bin,
             Rs485Bin,
+            /// <summary>
+            /// 控制工步发送的总线数据: 启动时发送与循环发送(CAN 与 RS485), CAN FD
+            /// </summary>
+            StartSend,
+            LoopSend,
+            Rs485StartSend,
+            Rs485LoopSend,
+            CAN_FD,
         }
 
         public enum ReadWrite

@@ -106,5 +106,97 @@ namespace Common
             }
             return smbus.ListRegister.Where(p => listRw.Contains(p.Rw)).Select(p => p.Name).ToList();
         }
+    
+
+        private static readonly List<DBC.ReadWrite> DbcRead = new List<DBC.ReadWrite> { DBC.ReadWrite.Read, DBC.ReadWrite.ReadWrite };
+        private static readonly List<DBC.ReadWrite> DbcWrite = new List<DBC.ReadWrite> { DBC.ReadWrite.Write, DBC.ReadWrite.ReadWrite };
+        private static readonly List<SMBUS.RwType> SmbusRead = new List<SMBUS.RwType> { SMBUS.RwType.Read, SMBUS.RwType.ReadWrite };
+        private static readonly List<SMBUS.RwType> SmbusWrite = new List<SMBUS.RwType> { SMBUS.RwType.Write, SMBUS.RwType.ReadWrite };
+
+        /// <summary>
+        /// DBC 中的信号总数
+        /// </summary>
+        public static int GetAllDbcSignalCount(List<DBC> listDbc)
+        {
+            return listDbc == null ? 0 : listDbc.Sum(d => d.messages.Sum(m => m.vSignals.Count));
+        }
+
+        /// <summary>
+        /// 信号、寄存器与自定义变量的总数
+        /// </summary>
+        public static int GetAllSignalAndVarCount(List<DBC> listDbc, SMBUS smbus, Grouping group)
+        {
+            return GetAllDbcSignalCount(listDbc) + (smbus == null ? 0 : smbus.ListRegister.Count) + (group == null ? 0 : group.ListCusGroup.Count);
+        }
+
+        /// <summary>
+        /// 自定义变量不能与信号、寄存器同名：bRemoveSame 时去掉同名的变量
+        /// </summary>
+        public void SetSignalListCustomVar(List<DBC> listDbc, SMBUS smbus, bool bRemoveSame)
+        {
+            if (!bRemoveSame)
+            {
+                return;
+            }
+            ListCusGroup.RemoveAll(v => GetSignalOrVar(v.Name, listDbc, smbus, null) != null);
+        }
+
+        /// <summary>
+        /// 条件可用的 DBC 信号(可读)与自定义变量
+        /// </summary>
+        public static List<string> GetDbcIfStr(List<DBC> listDbc, Grouping group)
+        {
+            List<string> list = GetAllSignalIfStr(listDbc, DbcRead);
+            if (group != null)
+            {
+                list.AddRange(group.ListCusGroup.Select(p => p.Name));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 条件可用的 SMBUS 寄存器(可读)与自定义变量
+        /// </summary>
+        public static List<string> GetSmbusIfStr(SMBUS smbus, Grouping group)
+        {
+            List<string> list = GetAllBitRegisterIfStr(smbus, SmbusRead);
+            if (group != null)
+            {
+                list.AddRange(group.ListCusGroup.Select(p => p.Name));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 跳转时可写的 DBC 信号
+        /// </summary>
+        public static List<string> GetDbcGotoStr(List<DBC> listDbc)
+        {
+            return GetAllSignalIfStr(listDbc, DbcWrite);
+        }
+
+        /// <summary>
+        /// 跳转时可写的 SMBUS 寄存器
+        /// </summary>
+        public static List<string> GetSmbusGotoStr(SMBUS smbus)
+        {
+            return GetAllBitRegisterIfStr(smbus, SmbusWrite);
+        }
+
+        public static List<string> GetAllGotoStr(List<DBC> listDbc, SMBUS smbus)
+        {
+            List<string> list = GetDbcGotoStr(listDbc);
+            list.AddRange(GetSmbusGotoStr(smbus));
+            return list;
+        }
+
+        /// <summary>
+        /// 信号的注释；寄存器与自定义变量没有注释，为空
+        /// </summary>
+        public static string GetComment(string name, List<DBC> listDbc, SMBUS smbus, Grouping group)
+        {
+            DBCSignal sig = GetSignalOrVar(name, listDbc, smbus, group) as DBCSignal;
+            return sig == null ? string.Empty : sig.strComment;
+        }
     }
 }
