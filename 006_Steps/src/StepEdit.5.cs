@@ -129,7 +129,7 @@ namespace Steps
                 tipBarcode = Common.SystemSet.TipType.forbit;
             }
             // With "ignore", channels without a barcode start without any message.
-            if (tipBarcode != SystemSet.TipType.ignore)
+            if (tipBarcode != SystemSet.TipType.Ignore)
             {
                 // 取得没有条码的启动通道
                 List<Channel> listErrorChl = new List<Channel>();
@@ -284,7 +284,7 @@ namespace Steps
                     return true;
                 }
                 SystemSet.TipType tipType = _sysConfig.sysSet.StartNoMesInfo;
-                if (tipType == SystemSet.TipType.ignore)
+                if (tipType == SystemSet.TipType.Ignore)
                 {
                     return true;
                 }

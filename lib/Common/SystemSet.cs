@@ -39,7 +39,35 @@ namespace Common
             TELLETIA_NEXT_1005,
             TELLETIA_PAVE_OPTIMIZE,
             TELLETIA_POWER_OPTIMIZE,
-            CPief
+            CPief,
+            Process9,
+            ProcessTech,
+            E7,
+            HNREGU,
+            ALDETOR80,
+            XHKV020,
+            XHKN020,
+            Sorter,
+            E1HK,
+            E150E1,
+            E150J2,
+            ALDETOR,
+            HNJWD,
+            E2,
+            Auto_BEIT_IV,
+            E1,
+            ACTIVE,
+            Telnemex,
+            zenravo,
+            cqltlc,
+            PopUp,
+            CYTERIO,
+            FORMATION_DCIR,
+            LG,
+            LgStart,
+            ClabStart,
+            PLC,
+            RunningMachine,
         }
 
         /// <summary>
@@ -54,7 +82,13 @@ namespace Common
             Ignore,
             Swith,
             Cancel,
-            Force
+            Force,
+            TipAndWarning,
+            JustTip,
+            Alarm,
+            Prompt,
+            forbit,
+            query,
         }
 
         /// <summary>
@@ -66,7 +100,11 @@ namespace Common
             Prompt,
             Control,
             SOLTELIX,
-            PRIRALOR
+            PRIRALOR,
+            None,
+            Normal,
+            ALDETOR,
+            CameFromStep,
         }
 
         public enum BarcodeFileType
@@ -74,6 +112,16 @@ namespace Common
             Excel,
             CSV,
             Text
+        }
+
+        /// <summary>
+        /// 关闭工步编辑时修改过的文件: 询问、保存、不保存
+        /// </summary>
+        public enum AutoSaveFile
+        {
+            Ask,
+            Save,
+            DontSave
         }
 
         public enum StartMode81
@@ -237,6 +285,58 @@ namespace Common
                 ChlColorInfo.DicChlColor[t] = new ChlColor.ChlColorItem(t, ChlColor.ChlColorItem.DefalutForeColor, ChlColor.DefaultBackColor(t), true);
             }
         }
+
+        // 工步编辑
+        /// <summary>
+        /// 系统统一设置(不在工步中设置)的限值项
+        /// </summary>
+        public List<SysStepLimit.type> ListSysStepLimit { get; set; } = new List<SysStepLimit.type>();
+        /// <summary>
+        /// 工步值小于量程千分之一时的提示方式; Precision 为量程的最小比例
+        /// </summary>
+        public TipType TipWhenStepValueLessThenThousand { get; set; } = TipType.JustTip;
+        public double Precision { get; set; } = 0.001;
+        public AutoSaveFile AutoSaveFileType { get; set; } = AutoSaveFile.Ask;
+        public bool NotCheckStepWhenSave { get; set; }
+        public bool AllowAtlPrtInSingleStep { get; set; }
+        public bool AllowTelletiaPrtInSingleStep { get; set; }
+        public bool DisableChgPTNInStepManager { get; set; }
+        /// <summary>
+        /// 恒流后接恒压(充电 CC→CV、放电 DC→DV)时的电压与电流衔接检查
+        /// </summary>
+        public bool IsCCToCV { get; set; } = true;
+        public bool IsCCToCVCurr { get; set; } = true;
+        public bool IsDCToDV { get; set; } = true;
+        public bool IsDCToDVCurr { get; set; } = true;
+        /// <summary>
+        /// 新工步的默认保护(文字, V 与 A)与默认屏蔽时间(s)
+        /// </summary>
+        public string DefaultVoltL { get; set; } = "";
+        public string DefaultVoltH { get; set; } = "";
+        public string DefaultCurrL { get; set; } = "";
+        public string DefaultCurrH { get; set; } = "";
+        public uint VoltLDelayPrtTime { get; set; }
+        public uint CurrHDelayPrtTime { get; set; }
+        public double ChgDchgStartVoltRateVolt { get; set; }
+        /// <summary>
+        /// 总线条数上限
+        /// </summary>
+        public uint CanDbcCount { get; set; } = 8;
+        public uint Rs485Count { get; set; } = 4;
+        /// <summary>
+        /// 审批项的默认值
+        /// </summary>
+        public PopupParam PopUp { get; set; } = new PopupParam();
+        public string ExistLgTestNameRoot { get; set; } = "";
+        public TipType StartNoMesInfo { get; set; } = TipType.Ignore;
+        public bool BackupClearNetPath { get; set; }
+        public bool BackupClearCustomName { get; set; }
+        public bool BackupMustSetNetPath { get; set; }
+
+        /// <summary>
+        /// 不可编辑单元格的底色
+        /// </summary>
+        public static System.Drawing.Color StepDisableBackColor = System.Drawing.Color.FromArgb(230, 230, 230);
 
         public static bool IsAutoLineStartMode(StartMode mode)
         {
