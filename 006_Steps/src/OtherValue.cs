@@ -332,7 +332,7 @@ namespace Steps
             strText += Resource.lower + ToDisplay(prt.LowF.ToString(), Unit.type.Volt);
             strText += " " + Resource.upper + ToDisplay(prt.UpperF.ToString(), Unit.type.Volt);
             strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.Time);
-            if (prt.Compare == TelletiaVoltSectionPrt.CompareType.MoreThan)
+            if (prt.Compare == TelletiaVoltSectionPrt.CompareType.GreaterEqual)
             {
                 strText += " >= ";
             }
@@ -380,7 +380,7 @@ namespace Steps
             strText += Resource.lower + ToDisplay(prt.Low.ToString(), Unit.type.Curr);
             strText += " " + Resource.upper + ToDisplay(prt.Upper.ToString(), Unit.type.Curr);
             strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.Time);
-            if (prt.Compare == TelletiaCurrSectionPrt.CompareType.MoreThan)
+            if (prt.Compare == TelletiaCurrSectionPrt.CompareType.GreaterEqual)
             {
                 strText += " >= ";
             }

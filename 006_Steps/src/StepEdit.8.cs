@@ -466,7 +466,7 @@ namespace Steps
             this.stepListPanelNormal.CurrChl = null;
             this.stepListPanelNormal.CurrRange = 1000F;
             this.stepListPanelNormal.CurrStepID = 0;
-            this.stepListPanelNormal.DeviceType = Common.DevType.type.unKnown;
+            this.stepListPanelNormal.DeviceType = Common.DevType.type.Unknown;
             this.stepListPanelNormal.Dock = System.Windows.Forms.DockStyle.Fill;
             this.stepListPanelNormal.EnableEdit = true;
             this.stepListPanelNormal.HaveAux = true;

@@ -678,7 +678,7 @@ namespace Steps
                         GetIfStepValue(otherValue, stepItem.Limit);
                         GetDBCStepValue(otherValue, stepItem.Limit);
                         GetSmbusCndValue(otherValue, stepItem.Limit);
-                        // When ATL protection per step is disabled, an empty StepAtlPrtItem
+                        // When ATL protection per step is disabled, an empty StepTelletiaPrtItem
                         // replaces any stored one.
                         if (_sysConfig.sysSet.AllowAtlPrtInSingleStep)
                         {
@@ -687,7 +687,7 @@ namespace Steps
                         }
                         else
                         {
-                            stepItem.Atl = new StepAtlPrtItem();
+                            stepItem.Atl = new StepTelletiaPrtItem();
                         }
                     }
                     break;
@@ -717,7 +717,7 @@ namespace Steps
                 limitItem.pulseValue.Cycle = count;
                 foreach (PulseDisplayItem item in pd._listPulse)
                 {
-                    PulseStepItem pulseItem = new PulseStepItem();
+                    PulseStep.PulseItem pulseItem = new PulseStep.PulseItem();
                     if (limitItem.pulseValue.PulseType == PulseStep.type.CURR)
                     {
                         pulseItem.Value = _sysConfig.SysUnit.ToBaseCurr(item._value);
@@ -744,8 +744,8 @@ namespace Steps
                 limitItem.SlopeValue.Cycle = count;
                 foreach (SlopeDisplayItem item in pd._listSlope)
                 {
-                    SlopeStepItem slopeItem = new SlopeStepItem();
-                    if (limitItem.SlopeValue.SlopeType == SlopeStep.type.CURR)
+                    SlopeStep.SlopeItem slopeItem = new SlopeStep.SlopeItem();
+                    if (limitItem.SlopeValue.SlopeType == SlopeStep.type.slopeCurr)
                     {
                         slopeItem.StartValue = _sysConfig.SysUnit.ToBaseCurr(item._start);
                         slopeItem.EndValue = _sysConfig.SysUnit.ToBaseCurr(item._end);

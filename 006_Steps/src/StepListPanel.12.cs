@@ -391,7 +391,7 @@ namespace Steps
             {
                 PulseDisplayItem pulseDisplayItem = new PulseDisplayItem();
                 // Current pulses use the current unit. Every other pulse type is shown as power.
-                if (pulseStep.PulseType == Common.PulseStep.type.Current)
+                if (pulseStep.PulseType == Common.PulseStep.type.CURR)
                 {
                     pulseDisplayItem._value = _sysConfig.SysUnit.ToDisplayCurr(p.Value);
                 }
@@ -406,7 +406,7 @@ namespace Steps
             pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);
             // The unit is chosen by comparing display text. The type-i unit assigned just above is
             // always overwritten.
-            if (pulseDisplay._pulseType == Common.PulseStep.Text(Common.PulseStep.type.Current))
+            if (pulseDisplay._pulseType == Common.PulseStep.Text(Common.PulseStep.type.CURR))
             {
                 pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Common.Unit.type.Curr);
             }

@@ -315,7 +315,7 @@ namespace Steps
                         // grid rows, and only for ALLDEV or device types from SC4_9MM_V1 on.
                         if (e.RowIndex >= dataGridView1.RowCount - 2)  // "总"显示的行数，少于基板上使用的步骤时
                         {
-                            if (_devType == Common.DevType.type.ALLDEV || _devType >= Common.DevType.type.SC4_9MM_V1)
+                            if (_devType == Common.DevType.type.undefined || _devType >= Common.DevType.type.SC4_9MM_V1)
                             {
                                 dataGridView1.BeginInvoke(new Action(() =>
                                 {

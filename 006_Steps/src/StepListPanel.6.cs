@@ -836,7 +836,7 @@ namespace Steps
                             // below always have a target.
                             if (orgOther.AtlPrt == null)
                             {
-                                orgOther.AtlPrt = new StepAtlPrtItem();
+                                orgOther.AtlPrt = new StepTelletiaPrtItem();
                             }
                             //监视
                             if (st == StepType.type.CCCVChg)
@@ -916,11 +916,11 @@ namespace Steps
                             {
                                 orgOther = new OtherValue(_sysConfig, _currRange);
                             }
-                            // A fresh StepAtlPrtItem is created when the row has none yet, so the
+                            // A fresh StepTelletiaPrtItem is created when the row has none yet, so the
                             // copies below never write into a null holder.
                             if (orgOther.AtlPrt == null)
                             {
-                                orgOther.AtlPrt = new StepAtlPrtItem();
+                                orgOther.AtlPrt = new StepTelletiaPrtItem();
                             }
                             //监视
                             if (st == StepType.type.CCCVChg)

@@ -38,7 +38,7 @@ namespace Steps
                         }
                         // The protection container is created on demand so the per-type fields
                         // below always have an object to write into.
-                        if (other.AtlPrt == null) other.AtlPrt = new StepAtlPrtItem();
+                        if (other.AtlPrt == null) other.AtlPrt = new StepTelletiaPrtItem();
 
                         // Only the section that matches this step's type is replaced. Sections for
                         // other step types on the same row are left as they were.
@@ -122,7 +122,7 @@ namespace Steps
                                     {
                                         other = new OtherValue(_sysConfig, _currRange);
                                     }
-                                    if (other.AtlPrt == null) other.AtlPrt = new StepAtlPrtItem();
+                                    if (other.AtlPrt == null) other.AtlPrt = new StepTelletiaPrtItem();
 
                                     if (stepType == StepType.type.CCCVChg)
                                     {
@@ -212,7 +212,7 @@ namespace Steps
                                     {
                                         other = new OtherValue(_sysConfig, _currRange);
                                     }
-                                    if (other.AtlPrt == null) other.AtlPrt = new StepAtlPrtItem();
+                                    if (other.AtlPrt == null) other.AtlPrt = new StepTelletiaPrtItem();
 
                                     if (stepType == StepType.type.CCCVChg)
                                     {

@@ -247,8 +247,8 @@ namespace Common
         /// <summary>
         /// 写入的全局变量与比较的全局变量
         /// </summary>
-        public ValueType ISGlobleVarID { get; set; }
-        public ValueType GlobleVarUserID { get; set; }
+        public Expression.ValueType ISGlobleVarID { get; set; }
+        public Expression.ValueType GlobleVarUserID { get; set; }
         public FuncType Function { get; set; } = FuncType.None;
         public IfFuncationParam FuncParam { get; set; }
         /// <summary>

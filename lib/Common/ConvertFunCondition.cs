@@ -10,7 +10,15 @@ namespace Common
 
         public override string ToString()
         {
-            return string.Format("{0}:{1}", FunName, CompareValue);
+            return ToString(true);
+        }
+
+        /// <summary>
+        /// bWithValue 为假时只有功能名(比较值另外显示)
+        /// </summary>
+        public string ToString(bool bWithValue)
+        {
+            return bWithValue ? string.Format("{0}:{1}", FunName, CompareValue) : FunName;
         }
     }
 }

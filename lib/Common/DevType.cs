@@ -69,6 +69,14 @@ namespace Common
         /// <summary>
         /// 9系列设备
         /// </summary>
+        /// <summary>
+        /// 4S 中位机系列, 见 DevTypeExtension.Is4SNormal
+        /// </summary>
+        public static bool Is4SNormal(type t)
+        {
+            return t.Is4SNormal();
+        }
+
         public static bool Is9S(type t)
         {
             return t == type.BTS9S;

@@ -150,6 +150,14 @@ namespace Common
             return type.None;
         }
 
+        /// <summary>
+        /// 中位机执行并编号的工步(除了空行与开始)
+        /// </summary>
+        public static bool IsZwjStep(type t)
+        {
+            return t != type.None && t != type.START;
+        }
+
         public static bool IsCharge(type t)
         {
             switch (t)

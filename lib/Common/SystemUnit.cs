@@ -375,6 +375,11 @@ namespace Common
             return Format(value / Unit.GetScale(u), bTrimZero, -1);
         }
 
+        public static string ToDisplayValueStr(string value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, u, currRange, bTrimZero, -1);
+        }
+
         /// <summary>
         /// 基本单位的值(文字)显示为指定单位的文字, decimals 位小数; 不是数字时为空
         /// </summary>

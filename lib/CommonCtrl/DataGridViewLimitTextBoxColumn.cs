@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CommonCtrl
@@ -12,6 +13,10 @@ namespace CommonCtrl
         public double Min { get; set; } = double.MinValue;
         public double Max { get; set; } = double.MaxValue;
         public string RegexValue { get; set; } = "";
+        /// <summary>
+        /// 计算长度(MaxInputLength)时汉字等全角字符算两个
+        /// </summary>
+        public bool ChDoubleLen { get; set; }
 
         public DataGridViewLimitTextBoxColumn()
         {
@@ -25,6 +30,7 @@ namespace CommonCtrl
             col.Min = Min;
             col.Max = Max;
             col.RegexValue = RegexValue;
+            col.ChDoubleLen = ChDoubleLen;
             return col;
         }
 
@@ -47,6 +53,15 @@ namespace CommonCtrl
                 if (col != null && !LimitTextBox.IsKeyAllowed(e.KeyChar, col.TextInputType))
                 {
                     e.Handled = true;
+                }
+                else if (col != null && col.ChDoubleLen && !char.IsControl(e.KeyChar))
+                {
+                    TextBox box = (TextBox)sender;
+                    string text = box.Text.Remove(box.SelectionStart, box.SelectionLength) + e.KeyChar;
+                    if (text.Sum(c => c > 0xFF ? 2 : 1) > col.MaxInputLength)
+                    {
+                        e.Handled = true;
+                    }
                 }
             }
 
