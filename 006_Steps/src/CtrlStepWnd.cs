@@ -209,7 +209,7 @@ namespace Steps
             }
             comboBoxPolar.SelectedIndex = 0;
 
-            foreach (ControlStep.ThicknessAction action in ControlStep.DefaultThicknessAction)
+            foreach (ControlStep.ThickActionType action in ControlStep.DefaultThicknessAction)
             {
                 comboBoxWhetherUsing.Items.Add(ControlStep.Text(action));
             }

@@ -87,7 +87,21 @@ namespace Common
         public enum VacuumStyle
         {
             TempToPressure,
-            Normal
+            Normal,
+            /// <summary>
+            /// 充气式抽真空(开、关时间循环); none 为未选
+            /// </summary>
+            Inflation,
+            none
+        }
+
+        /// <summary>
+        /// 极性检测的状态
+        /// </summary>
+        public enum PolarStatusType
+        {
+            Positive,
+            Negative
         }
 
         public enum ModeOpenCloseType
@@ -106,7 +120,69 @@ namespace Common
         {
             InAndOut,
             In,
-            Out
+            Out,
+            /// <summary>
+            /// 循环抽放; none 为未选
+            /// </summary>
+            Cycle,
+            none
+        }
+
+        public static CtrlType[] DefaultCtlType = (CtrlType[])System.Enum.GetValues(typeof(CtrlType));
+        public static VacuumType[] DefaultVacuumType = { VacuumType.InAndOut, VacuumType.In, VacuumType.Out, VacuumType.Cycle };
+        public static VacuumStyle[] DefaultVacuumStype = { VacuumStyle.TempToPressure, VacuumStyle.Normal, VacuumStyle.Inflation };
+        public static PolarStatusType[] DefaultPolarStatusType = { PolarStatusType.Positive, PolarStatusType.Negative };
+        public static ThickActionType[] DefaultThicknessAction = { ThickActionType.Start, ThickActionType.Stop };
+        public static ModeOpenCloseType[] DefaultChlStatusType = { ModeOpenCloseType.Open, ModeOpenCloseType.Close };
+
+        public static string Text(PolarStatusType t)
+        {
+            return EnumText.Get("Polar_", t);
+        }
+
+        private static T FromText<T>(string text, System.Func<T, string> toText, T defaultValue)
+        {
+            foreach (T t in System.Enum.GetValues(typeof(T)))
+            {
+                if (toText(t) == text)
+                {
+                    return t;
+                }
+            }
+            return defaultValue;
+        }
+
+        /// <summary>
+        /// 由显示文字得到各选项, 不认识时为默认(或 none)
+        /// </summary>
+        public static CtrlType TextToCtrlType(string text)
+        {
+            return FromText<CtrlType>(text, Text, CtrlType.Delay);
+        }
+
+        public static VacuumType TextToVacuumType(string text)
+        {
+            return FromText<VacuumType>(text, Text, VacuumType.none);
+        }
+
+        public static VacuumStyle TextToVacuumStyle(string text)
+        {
+            return FromText<VacuumStyle>(text, Text, VacuumStyle.none);
+        }
+
+        public static ModeOpenCloseType TextToModeOpenCloseType(string text)
+        {
+            return FromText<ModeOpenCloseType>(text, Text, ModeOpenCloseType.Open);
+        }
+
+        public static PolarStatusType TextToPolarStatusType(string text)
+        {
+            return FromText<PolarStatusType>(text, Text, PolarStatusType.Positive);
+        }
+
+        public static ThickActionType TextToThick(string text)
+        {
+            return FromText<ThickActionType>(text, Text, ThickActionType.Start);
         }
 
         public static string Text(CtrlType t)
@@ -159,6 +235,119 @@ namespace Common
         /// BMS控制的状态值
         /// </summary>
         public int BmsStatus { get; set; }
+        public PolarStatusType PolarStatusTypee { get; set; }
+        /// <summary>
+        /// 发送后的去向
+        /// </summary>
+        public CtrlJumpType CtrlJump { get; set; } = CtrlJumpType.Next;
+        /// <summary>
+        /// 发送的总线数据(DBC 与 SMBUS)与转接板写功能、自定义参数
+        /// </summary>
+        public System.Collections.Generic.List<DBC> ListBinDbc { get; set; } = new System.Collections.Generic.List<DBC>();
+        public SMBUS BinSmbus { get; set; } = new SMBUS();
+        public AdapterCtrlWriteFunParam AdapterCtrlFun { get; set; }
+        public AdapterCtrlCustomParam AdapterCtrlParam { get; set; } = new AdapterCtrlCustomParam();
+
+        public ControlStep Clone()
+        {
+            return this.DeepCopy();
+        }
+
+        /// <summary>
+        /// 要发送的 BMS 数据帧数: 各 DBC 的报文数
+        /// </summary>
+        public int GetBmsDataFrameCount()
+        {
+            int count = 0;
+            foreach (DBC dbc in ListBinDbc)
+            {
+                count += dbc.messages.Count;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 要写入转接板的功能数
+        /// </summary>
+        public int GetAdapterCtrlMsgCount()
+        {
+            return AdapterCtrlParam == null ? 0 : AdapterCtrlParam.ListFunItem.Count;
+        }
+
+        public static string GetBmsCtrlStepText(System.Collections.Generic.List<DBC> listDbc, SMBUS smbus)
+        {
+            int count = 0;
+            foreach (DBC dbc in listDbc)
+            {
+                count += dbc.messages.Count;
+            }
+            return (count + (smbus == null ? 0 : smbus.ListRegister.Count)).ToString();
+        }
+
+        public static string GetBmsCtrlStepTip(System.Collections.Generic.List<DBC> listDbc, SMBUS smbus)
+        {
+            System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+            foreach (DBC dbc in listDbc)
+            {
+                foreach (DBCMessage msg in dbc.messages)
+                {
+                    list.Add(msg.ToString());
+                }
+            }
+            if (smbus != null)
+            {
+                foreach (BitRegister reg in smbus.ListRegister)
+                {
+                    list.Add(reg.Name);
+                }
+            }
+            return string.Join("\n", list);
+        }
+
+        public string GetBmsCtrlStepTip()
+        {
+            return GetBmsCtrlStepTip(ListBinDbc, BinSmbus);
+        }
+
+        public static string GetAdapterCtrlStepText(AdapterCtrlCustomParam param)
+        {
+            return (param == null ? 0 : param.ListFunItem.Count).ToString();
+        }
+
+        public static string GetAdapterCtrlStepTip(AdapterCtrlCustomParam param)
+        {
+            return param == null ? string.Empty : string.Join("\n", param.ListFunItem.ConvertAll(f => string.Format("{0}={1}",
+                f.WriteFun == null ? string.Empty : f.WriteFun.FunName, string.Join("/", f.ListSetValue))).ToArray());
+        }
+
+        public string GetAdapterCtrlStepText()
+        {
+            return GetAdapterCtrlStepText(AdapterCtrlParam);
+        }
+
+        public string GetAdapterCtrlStepTip()
+        {
+            return GetAdapterCtrlStepTip(AdapterCtrlParam);
+        }
+
+        public string GetAdapterCtrlFunStepText()
+        {
+            return (AdapterCtrlFun == null ? 0 : AdapterCtrlFun.ListCtrlFunItem.Count).ToString();
+        }
+
+        public string GetAdapterCtrlFunStepTip()
+        {
+            return AdapterCtrlFun == null ? string.Empty : string.Join("\n", AdapterCtrlFun.ListCtrlFunItem.ConvertAll(f => string.Format("{0}={1}",
+                f.WriteFun == null ? string.Empty : f.WriteFun.FunName, string.Join("/", f.ListSetValue))).ToArray());
+        }
+
+        /// <summary>
+        /// 控制工步的参数文字(表格的提示)
+        /// </summary>
+        public string CtrlData(SystemUnit unit)
+        {
+            return string.Format("{0} {1}{2}", Text(ControlType), unit.ToDisplayValueStr(WaitTime, Unit.type.Time), unit.GetUnitStr(Unit.type.Time));
+        }
 
         public string GetBmsCtrlStepText()
         {

@@ -11,7 +11,14 @@ namespace Common
             TempBox,
             Other,
             Profile,
-            singleStepRange
+            singleStepRange,
+            /// <summary>
+            /// 其他参数窗口中的各页: 工步值、条件、DBC 条件、SMBUS 条件
+            /// </summary>
+            StepvalueFunc,
+            IfFunc,
+            DBCFunc,
+            SMBUSFunc
         }
 
         public static string Text(HideType t)
