@@ -283,7 +283,7 @@ namespace Steps
                 pulseDisplay._listPulse = form.GetPulseItems();
                 pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
-                if (pulseDisplay._pulseType == PulseStep.Text(PulseStep.type.CurrChange))
+                if (pulseDisplay._pulseType == PulseStep.Text(PulseStep.type.CURR))
                 {
                     pulseDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
                 }
@@ -367,7 +367,7 @@ namespace Steps
                     slopeDisplay._listSlope = form.GetSlopeItems();
                     slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
-                    if (slopeDisplay._SlopeType == SlopeStep.Text(SlopeStep.type.CurrChange))
+                    if (slopeDisplay._SlopeType == SlopeStep.Text(SlopeStep.type.slopeCurr))
                     {
                         slopeDisplay._valueUnit = _sysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
                     }
@@ -524,7 +524,7 @@ namespace Steps
             if (ctrlItem != null)
             {
                 canList = ctrlItem.ListBinDbc.FindAll(delegate(DBC p) { return p.sendType == DBC.Type.CAN || p.sendType == DBC.Type.CAN_FD; });
-                rsList = ctrlItem.ListBinDbc.FindAll(delegate(DBC p) { return p.sendType == DBC.Type.RS485 || p.sendType == DBC.Type.RS485_1; });
+                rsList = ctrlItem.ListBinDbc.FindAll(delegate(DBC p) { return p.sendType == DBC.Type.C485 || p.sendType == DBC.Type.Rs485Bin; });
                 jumpType = ctrlItem.CtrlJump;
                 smbus = ctrlItem.BinSmbus;
             }

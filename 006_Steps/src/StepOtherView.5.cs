@@ -542,7 +542,7 @@ namespace Steps
                     // in the range above 60672 up to 65280 is shown blank rather than as raw text.
                     // A value in that range that has no matching list item would otherwise be a
                     // cell value the combo column cannot display.
-                    if (((this.colIfGoto.Items.IndexOf(jumpType) == -1) && (step.JumpLine > (ushort)60672) && (step.JumpLine <= (ushort)65280)))
+                    if (((this.colIfGoto.Items.IndexOf(jumpType) == -1) && (step.JumpLine > (ConditionStep.jumpType)60672) && (step.JumpLine <= (ConditionStep.jumpType)65280)))
                     {
                         row.Cells[this.colIfGoto.Name].Value = string.Empty;
                     }

@@ -121,6 +121,15 @@ namespace Common
             return Math.Abs(value) < 1e-7;
         }
 
+        /// <summary>
+        /// 文字的数值为 0(或不是数字)
+        /// </summary>
+        public static bool IsZero(string value)
+        {
+            double v;
+            return !double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out v) || IsZero(v);
+        }
+
         public static bool EqualValue(double value1, double value2)
         {
             return IsZero(value1 - value2);

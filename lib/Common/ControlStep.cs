@@ -135,6 +135,11 @@ namespace Common
         public static ThickActionType[] DefaultThicknessAction = { ThickActionType.Start, ThickActionType.Stop };
         public static ModeOpenCloseType[] DefaultChlStatusType = { ModeOpenCloseType.Open, ModeOpenCloseType.Close };
 
+        public static string Text(CtrlJumpType t)
+        {
+            return EnumText.Get("CtrlJump_", t);
+        }
+
         public static string Text(PolarStatusType t)
         {
             return EnumText.Get("Polar_", t);

@@ -38,6 +38,10 @@ namespace Common
         /// </summary>
         public bool EnableFreeTime { get; set; }
         /// <summary>
+        /// 设备支持循环内阻的单项参数(只设内阻值)
+        /// </summary>
+        public bool EnalbeCycleIRSingleParam { get; set; }
+        /// <summary>
         /// Plus设备上报的设备信息
         /// </summary>
         public BTSPLUS.TRespGetDeviceInfo DevInfoPlus { get; set; }

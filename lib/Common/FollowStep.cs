@@ -142,5 +142,16 @@ namespace Common
             }
             return string.Empty;
         }
+    
+
+        /// <summary>
+        /// 跟随工步的参数文字(表格的提示): 跟随方式、信号与各截止值
+        /// </summary>
+        public string FollowData()
+        {
+            FollowStepItem item = FolType == FollowType.VoltFollow ? VoltFollow : FolType == FollowType.PowerFollow ? PowerFollow : CurrFollow;
+            return string.Format("{0} {1} {2}\n{3}:{4} {5}:{6} {7}:{8}", Text(FolType), Text(SigType), item.SigName,
+                Unit.type.Time, LimitTime, Unit.type.Curr, LimitCurr, Unit.type.Volt, LimitVolt);
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace Common
         }
 
         public type PulseType { get; set; }
-        public int Cycle { get; set; }
+        public uint Cycle { get; set; }
         public string VoltH { get; set; } = string.Empty;
         public string VoltL { get; set; } = string.Empty;
         public System.Collections.Generic.List<PulseItem> ListPulse { get; set; } = new System.Collections.Generic.List<PulseItem>();

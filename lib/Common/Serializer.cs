@@ -10,6 +10,14 @@ namespace Common
     /// </summary>
     public class Serializer
     {
+        /// <summary>
+        /// 对象的深拷贝
+        /// </summary>
+        public static T CloneObject<T>(T obj)
+        {
+            return obj.DeepCopy();
+        }
+
         public static void SerializeBinary<T>(T obj, string file, Encoding encoding)
         {
             using (FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write))

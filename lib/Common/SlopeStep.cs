@@ -38,7 +38,7 @@ namespace Common
         }
 
         public type SlopeType { get; set; }
-        public int Cycle { get; set; }
+        public uint Cycle { get; set; }
         public System.Collections.Generic.List<SlopeItem> ListSlopeItem { get; set; } = new System.Collections.Generic.List<SlopeItem>();
     }
 }

@@ -142,6 +142,24 @@ namespace Common
         }
 
         /// <summary>
+        /// 显示值转为基本单位
+        /// </summary>
+        public double ToBaseValue(double value, Unit.type t)
+        {
+            return value * Unit.GetScale(GetUnitIndex(t));
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)转为显示单位，不是数字为 0
+        /// </summary>
+        public double ToDisplayValue(string value, Unit.type t)
+        {
+            double v;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v);
+            return ToDisplayValue(v, t);
+        }
+
+        /// <summary>
         /// 基本单位的值转为显示单位
         /// </summary>
         public double ToDisplayValue(double value, Unit.type t)
@@ -273,7 +291,7 @@ namespace Common
             return ToDisplayValueStr(value, Unit.type.Curr, currRange, bTrimZero);
         }
 
-        public string ToDisplayVoltStr(string value, bool bTrimZero)
+        public string ToDisplayVoltStr(string value, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.Volt, 0, bTrimZero);
         }
