@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Common;
 
@@ -60,21 +59,21 @@ namespace Steps
         {
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                dlg.Filter = "Step|*.xml;*.job";
+                dlg.Filter = "Step|*.xmlx;*.xml";
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
                 }
-                Step9 step = new Step9();
-                string version;
-                if (new XmlStep().LoadStep(File.ReadAllText(dlg.FileName), step, out version, string.Empty))
+                XmlStep9 xml = new XmlStep9();
+                Step9 step = xml.LoadFile(dlg.FileName);
+                if (step != null)
                 {
                     _filePath = dlg.FileName;
                     SetStep(step);
                 }
                 else
                 {
-                    MessageBox.Show(XmlStep.ErrCode, Common.Resource.Resource.error);
+                    MessageBox.Show(xml.ErrCode, Common.Resource.Resource.error);
                 }
             }
         }
@@ -88,7 +87,7 @@ namespace Steps
             {
                 using (SaveFileDialog dlg = new SaveFileDialog())
                 {
-                    dlg.Filter = "Step|*.xml";
+                    dlg.Filter = "Step|*.xmlx";
                     if (dlg.ShowDialog(this) != DialogResult.OK)
                     {
                         return false;
@@ -96,7 +95,7 @@ namespace Steps
                     _filePath = dlg.FileName;
                 }
             }
-            return new XmlStep().SaveFile(_filePath, _step, ClientVersion);
+            return new XmlStep9().SaveStep(_filePath, _step, ClientVersion);
         }
 
         public bool SaveAsStep()
@@ -118,7 +117,7 @@ namespace Steps
         private void RefreshGrid()
         {
             dataGridViewStep.Rows.Clear();
-            foreach (StepItem item in _step.ListStep)
+            foreach (StepItem9 item in _step.ListStep)
             {
                 dataGridViewStep.Rows.Add(item.StepID, StepType.Text(item.StepTypee));
             }

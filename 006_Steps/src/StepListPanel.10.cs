@@ -105,12 +105,12 @@ namespace Steps
                             // TipAndWarning rejects a too-small value, JustTip only informs and
                             // still accepts it, and any other setting says nothing. The same rule
                             // repeats for current, power and auxiliary values.
-                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.volt));
                                 return false;
                             }
-                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.volt));
                             }
@@ -224,12 +224,12 @@ namespace Steps
 
                         if (value < _sysConfig.sysSet.Precision * minCurrRange && !isZero)
                         {
-                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.curr));
                                 return false;
                             }
-                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.curr));
                             }
@@ -245,12 +245,12 @@ namespace Steps
                         }
                         else if (value < _sysConfig.sysSet.Precision * minCurrRange * VoltRange)
                         {
-                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.pow));
                                 return false;
                             }
-                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.pow));
                             }
@@ -272,12 +272,12 @@ namespace Steps
                             }
                             else if (value < _sysConfig.sysSet.Precision * AuxVoltRange)
                             {
-                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxVolt));
                                     return false;
                                 }
-                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxVolt));
                                 }
@@ -296,12 +296,12 @@ namespace Steps
                             }
                             else if (value < _sysConfig.sysSet.Precision * AuxTempRange)
                             {
-                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxTemp));
                                     return false;
                                 }
-                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxTemp));
                                 }

@@ -38,7 +38,7 @@ namespace Common
         /// </summary>
         public bool EnableFreeTime { get; set; }
         /// <summary>
-        /// 设备支持循环内阻的单项参数(只设内阻值)
+        /// 设备的循环内阻可只设单个参数(压差、主辅压差可空)
         /// </summary>
         public bool EnalbeCycleIRSingleParam { get; set; }
         /// <summary>

@@ -1,26 +1,26 @@
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
-    /// 温控流量：辅助温度通道(设备、单元、通道、辅助号)在上下限之外时的流量
+    /// 温度流量保护: 按温度区间设定水冷流量, 最多三段
     /// </summary>
     public class TempFlow
     {
-        public ushort DevID;
-        public byte UnitID;
-        public int ChlID;
-        public int AuxID;
-        public string TempH = string.Empty;
-        public string TempL = string.Empty;
-        public string Value = string.Empty;
+        public List<TempFlowItem> ListItem = new List<TempFlowItem>();
 
-        public string Text()
-        {
-            return string.Format("{0}-{1}-{2}-{3} [{4},{5}] {6}", DevID, UnitID, ChlID, AuxID, TempL, TempH, Value);
-        }
-
+        /// <summary>
+        /// 每段一行: 辅助通道 [下限,上限] 方式 流量
+        /// </summary>
         public override string ToString()
         {
-            return Text();
+            List<string> list = new List<string>();
+            foreach (TempFlowItem item in ListItem)
+            {
+                list.Add(string.Format("{0}-{1}-{2}-{3} [{4},{5}] {6} {7}", item.DevID, item.UnitID, item.ChlID, item.AuxID,
+                    item.TempL, item.TempH, TempFlowItem.Text(item.T), item.Value));
+            }
+            return string.Join("\n", list);
         }
     }
 }

@@ -51,6 +51,14 @@ namespace Common
             Percent,
             VibAmpl,
             VibFreq,
+            /// <summary>
+            /// 力(挤压力), N
+            /// </summary>
+            Force,
+            /// <summary>
+            /// 固定以小时计的时间
+            /// </summary>
+            Hour,
         }
 
         public enum UnitIndex
@@ -91,6 +99,8 @@ namespace Common
             VacuumKPa = (type.Vacuum << 4),
             PressKPa = (type.pressChangeKpa << 4),
             ppm = (type.Voc << 4),
+            N = (type.Force << 4),
+            Hour = (type.Hour << 4),
             /// <summary>
             /// 百分比
             /// </summary>
@@ -132,10 +142,15 @@ namespace Common
         }
 
         /// <summary>
-        /// 电流量程: 量程值以mA保存, 返回A
+        /// 电流量程, 返回A: 正值以mA保存; 工步设置(StepConfigSet.GetCurrRange)写入的负值,
+        /// 1A及以上为 -A, 小于1A为 -(A*1e9)
         /// </summary>
         public static float GetCurrRange(float range)
         {
+            if (range <= -1000000f)
+                return -range / 1000000000f;
+            if (range < 0)
+                return -range;
             return range / 1000f;
         }
 
@@ -170,7 +185,7 @@ namespace Common
             switch (u)
             {
                 case UnitIndex.min: case UnitIndex.StepMin: return 60;
-                case UnitIndex.h: case UnitIndex.StepH: return 3600;
+                case UnitIndex.h: case UnitIndex.StepH: case UnitIndex.Hour: return 3600;
                 case UnitIndex.ms: case UnitIndex.StepMs: return 1e-3;
                 case UnitIndex.mOhm: return 1;
                 case UnitIndex.Ohm: return 1e3;
@@ -227,6 +242,7 @@ namespace Common
                 case UnitIndex.kOhm: return "kΩ";
                 case UnitIndex.LpM: return "L/min";
                 case UnitIndex.Second: return "s";
+                case UnitIndex.Hour: return "h";
                 case UnitIndex.RH: return "%RH";
                 case UnitIndex.Percent: return "%";
                 case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";

@@ -1,22 +1,17 @@
 namespace Common
 {
     /// <summary>
-    /// 电压区间压差：电压在上下限之间时主辅通道压差不超过 DiffVolt
+    /// 间隔压差: 每隔 IntervalTime 秒比较一次电压, 变化超过 DiffVolt(V) 时按 RecordTime 秒记录
     /// </summary>
     public class VoltIntervalDiffParam
     {
-        public string VoltL = string.Empty;
-        public string VoltH = string.Empty;
-        public string DiffVolt = string.Empty;
+        public double RecordTime;
+        public double IntervalTime;
+        public double DiffVolt;
 
         public string Text()
         {
-            return string.Format("[{0},{1}] {2}", VoltL, VoltH, DiffVolt);
-        }
-
-        public override string ToString()
-        {
-            return Text();
+            return string.Format("{0}s {1}V {2}s", IntervalTime, DiffVolt, RecordTime);
         }
     }
 }

@@ -21,6 +21,12 @@ namespace Common
             OCV,
             WAIT,
             BUZZER,
+            /// <summary>
+            /// 测试已停止; 用户保护、辅助通道保护
+            /// </summary>
+            STOP,
+            USER_PRT,
+            AUX_PRT,
         }
 
         /// <summary>
@@ -29,6 +35,14 @@ namespace Common
         public static bool AllowUpdate(type t)
         {
             return t == type.Online;
+        }
+
+        /// <summary>
+        /// 该状态(保护、暂停、等待按键、开路静置、等待、蜂鸣)的通道有未结束的测试, 可接续
+        /// </summary>
+        public static bool AllowContinue(type t)
+        {
+            return t == type.PRT || t == type.PAUSE || t == type.WAIT_PTT || t == type.OCV || t == type.WAIT || t == type.BUZZER;
         }
 
         public static string Text(type t)

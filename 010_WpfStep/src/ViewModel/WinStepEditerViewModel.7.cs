@@ -1,7 +1,4 @@
 using Common;
-using LiveCharts;
-using LiveCharts.Defaults;
-using LiveCharts.Wpf;
 using Steps;
 using System;
 using System.Collections.Generic;
@@ -10,7 +7,6 @@ using WpfCommon.Models.Step;
 using static WpfCommon.RuntimeData;
 using System.Windows.Controls;
 using Network;
-using WpfCommon.ViewTool;
 using System.Windows.Media.Animation;
 using Newtonsoft.Json.Linq;
 using System.ComponentModel;

@@ -1,14 +1,8 @@
 using JalraVel;
 using JalraVel.ViewModels;
 using BTSService;
-using BTSService.Models;
 using Common;
-using DAL.MySql;
-using LiveCharts;
-using LiveCharts.Wpf;
-using Log;
 using Microsoft.Win32;
-using NetControl.Dao;
 using Network;
 using System;
 using System.Collections.Concurrent;
@@ -24,36 +18,13 @@ using System.Timers;
 using System.Web;
 using System.Windows;
 using WpfCommon;
-using WpfCommon.FormatProtocol;
-using WpfCommon.General;
-using WpfCommon.General.EditExtend;
 using WpfCommon.Models;
-using WpfCommon.Models.DbcVarModel;
 using WpfCommon.Models.NetComm;
 using WpfCommon.Models.Step;
-using WpfCommon.Models.User;
-using WpfCommon.ViewModels;
-using WpfControl.Common.Datagrid;
-using WpfControlLibrary.Common;
-using WpfCommon.Models.Device;
 using Common.Resource;
-using Common.Logic;
 using Common.Log;
 using System.Windows.Controls;
-using WpfControl.Common;
-using WpfCommon.Models.Channel;
-using WpfCommon.Models.Pressure;
-using WpfCommon.Models.User.Authority;
-using WpfCommon.Models.VarParse;
-using WpfControl.CategorizedDictionary;
 using WpfStep.Helpers;
-using WpfStep.UC;
-using WpfStep.UC.FlowChartLine;
-using WpfStep.UC.FlowChartLine.Models;
-using WpfStep.UC.ParamUC.Aux;
-using WpfCommon.Helper;
-using Common.Element;
-using WpfCommon.Models.Namelist;
 
 namespace WpfStep.ViewModel
 {
@@ -142,8 +113,6 @@ namespace WpfStep.ViewModel
         private string _dbcFilePath;
         private string _smbusFilePath;
 
-        [field: NonSerialized]
-        public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// 创建步骤编辑器的类型
