@@ -9,7 +9,7 @@ namespace Steps
     /// <summary>
     /// 其他参数
     /// </summary>
-    public class OtherValue
+    public partial class OtherValue
     {
         private StepTelletiaPrtItem _telletiaPrt;
 
@@ -332,7 +332,7 @@ namespace Steps
             strText += Resource.lower + ToDisplay(prt.LowF.ToString(), Unit.type.Volt);
             strText += " " + Resource.upper + ToDisplay(prt.UpperF.ToString(), Unit.type.Volt);
             strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.Time);
-            if (prt.Compare == TelletiaVoltSectionPrt.CompareType.MoreThan)
+            if (prt.Compare == TelletiaVoltSectionPrt.CompareType.GreaterEqual)
             {
                 strText += " >= ";
             }
@@ -380,7 +380,7 @@ namespace Steps
             strText += Resource.lower + ToDisplay(prt.Low.ToString(), Unit.type.Curr);
             strText += " " + Resource.upper + ToDisplay(prt.Upper.ToString(), Unit.type.Curr);
             strText += " " + Resource.timeInterval + ToDisplay(prt.Interval.ToString(), Unit.type.Time);
-            if (prt.Compare == TelletiaCurrSectionPrt.CompareType.MoreThan)
+            if (prt.Compare == TelletiaCurrSectionPrt.CompareType.GreaterEqual)
             {
                 strText += " >= ";
             }
@@ -1254,12 +1254,12 @@ namespace Steps
             if (!string.IsNullOrWhiteSpace(whole.TailBatteryCount) && !string.IsNullOrWhiteSpace(whole.TailBatteryTimeOut))
             {
                 listPrtText.Add(strWhole + " " + Resource.TailBattery + ":" + Resource.finishChlCount + ">=" + whole.TailBatteryCount + " " +
-                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOut, Unit.UnitIndex.MinSec, 1000, true) + "min"));
+                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOut, Unit.UnitIndex.min, 1000, true) + "min"));
             }
             if (!string.IsNullOrWhiteSpace(whole.TailBatteryCountRetest) && !string.IsNullOrWhiteSpace(whole.TailBatteryTimeOutRetest))
             {
                 listPrtText.Add(strWhole + " " + Resource.TailBatteryRetest + ":" + Resource.finishChlCount + ">=" + whole.TailBatteryCountRetest + " " +
-                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOutRetest, Unit.UnitIndex.MinSec, 1000, true) + "min"));
+                    Resource.waitTimeOutt + ">=" + (Common.SystemUnit.ToDisplayValueStr(whole.TailBatteryTimeOutRetest, Unit.UnitIndex.min, 1000, true) + "min"));
             }
 
             if (!string.IsNullOrWhiteSpace(whole.recordWhenStop))

@@ -124,12 +124,12 @@ namespace Steps
             /*-------------条码检查--------------------*/
             SystemSet.TipType tipBarcode = _sysConfig.sysSet.NoBarcodeWhenStart;
             //上传模式下强制条码必须扫描
-            if (tipBarcode !=Common.SystemSet.TipType.forbit &&  SystemSet.IsQuavilor(_sysConfig.sysSet.StartModee) && IsUpload)
+            if (tipBarcode !=Common.SystemSet.TipType.Forbidden &&  SystemSet.IsQuavilor(_sysConfig.sysSet.StartModee) && IsUpload)
             {
-                tipBarcode = Common.SystemSet.TipType.forbit;
+                tipBarcode = Common.SystemSet.TipType.Forbidden;
             }
             // With "ignore", channels without a barcode start without any message.
-            if (tipBarcode != SystemSet.TipType.ignore)
+            if (tipBarcode != SystemSet.TipType.Ignore)
             {
                 // 取得没有条码的启动通道
                 List<Channel> listErrorChl = new List<Channel>();
@@ -183,7 +183,7 @@ namespace Steps
                     }
                     // "forbit" refuses outright. "query" lets the operator go on with OK, and
                     // Cancel returns to the barcode panel.
-                    if (tipBarcode == Common.SystemSet.TipType.forbit)
+                    if (tipBarcode == Common.SystemSet.TipType.Forbidden)
                     {
                         strChl = Common.Resource.Resource.chl + ":" + strChl + "," + Common.Resource.Resource.barcodeEmptyForbitStart;
                         MessageBox.Show(strChl, Common.Resource.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -193,7 +193,7 @@ namespace Steps
                         }
                         return false;
                     }
-                    else if (tipBarcode == Common.SystemSet.TipType.query)
+                    else if (tipBarcode == Common.SystemSet.TipType.UserTip)
                     {
                         strChl = Common.Resource.Resource.chl + ":" + strChl + "," + Common.Resource.Resource.barcodeEmptyQueryStart;
                         if (MessageBox.Show(strChl, Common.Resource.Resource.ask, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -246,7 +246,7 @@ namespace Steps
                     strChl = strChl + "," + Common.Resource.Resource.HisBarcodeRepeated + ",";
                     // A forbidding history rule only shows the message and returns. Unlike the
                     // other refusals, it does not switch to the barcode panel.
-                    if (_sysConfig.sysSet.RepeatWhenHisBarcode == SystemSet.TipType.forbit)
+                    if (_sysConfig.sysSet.RepeatWhenHisBarcode == SystemSet.TipType.Forbidden)
                     {
                         strChl += Common.Resource.Resource.forbitStartt;
                         MessageBox.Show(strChl);
@@ -284,7 +284,7 @@ namespace Steps
                     return true;
                 }
                 SystemSet.TipType tipType = _sysConfig.sysSet.StartNoMesInfo;
-                if (tipType == SystemSet.TipType.ignore)
+                if (tipType == SystemSet.TipType.Ignore)
                 {
                     return true;
                 }
@@ -335,13 +335,13 @@ namespace Steps
                 {
                     return true;
                 }
-                if (tipType == SystemSet.TipType.forbit)
+                if (tipType == SystemSet.TipType.Forbidden)
                 {
                     errChl = Common.Resource.Resource.chl + ":" + errChl + ";未绑定MES信息,禁止启动";
                     MessageBox.Show(errChl, Common.Resource.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                if (tipType == SystemSet.TipType.query)
+                if (tipType == SystemSet.TipType.UserTip)
                 {
                     errChl = Common.Resource.Resource.chl + ":" + errChl + ";未绑定MES信息,确定启动?";
                     if (MessageBox.Show(errChl, Common.Resource.Resource.ask, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -370,12 +370,12 @@ namespace Steps
             if (listChl.Where(table => table.WorkTypee == WorkType.type.logging || table.WorkTypee == WorkType.type.ocv
                 || table.WorkTypee == WorkType.type.cup).Count() > 0)
             {
-                if (_sysConfig.sysSet.StartIfProtected == SystemSet.TipType.forbit)
+                if (_sysConfig.sysSet.StartIfProtected == SystemSet.TipType.Forbidden)
                 {
                     MessageBox.Show(Common.Resource.Resource.prtForbitStart, Common.Resource.Resource.error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                else if (_sysConfig.sysSet.StartIfProtected == SystemSet.TipType.query)
+                else if (_sysConfig.sysSet.StartIfProtected == SystemSet.TipType.UserTip)
                 {
                     if (MessageBox.Show(Common.Resource.Resource.prtQueryStart, Common.Resource.Resource.ask, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
@@ -786,7 +786,7 @@ namespace Steps
                         if (step.RateTypee <= Common.Step.RateType.mWh_kg)
                         {
                             txtMultCap.Text = _sysConfig.SysUnit.ToDisplayValueStr(
-                                SystemUnit.ToBaseValue(step.SpecificCap, Unit.UnitIndex.K), Unit.type.Eng, 1000, true, 0);
+                                SystemUnit.ToBaseValue(step.SpecificCap, Unit.UnitIndex.kWh), Unit.type.Eng, 1000, true, 0);
                         }
                         else
                         {

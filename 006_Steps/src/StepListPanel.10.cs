@@ -105,12 +105,12 @@ namespace Steps
                             // TipAndWarning rejects a too-small value, JustTip only informs and
                             // still accepts it, and any other setting says nothing. The same rule
                             // repeats for current, power and auxiliary values.
-                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.volt));
                                 return false;
                             }
-                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.volt));
                             }
@@ -224,12 +224,12 @@ namespace Steps
 
                         if (value < _sysConfig.sysSet.Precision * minCurrRange && !isZero)
                         {
-                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.curr));
                                 return false;
                             }
-                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.curr));
                             }
@@ -245,12 +245,12 @@ namespace Steps
                         }
                         else if (value < _sysConfig.sysSet.Precision * minCurrRange * VoltRange)
                         {
-                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                            if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.pow));
                                 return false;
                             }
-                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                            else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                             {
                                 MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.pow));
                             }
@@ -272,12 +272,12 @@ namespace Steps
                             }
                             else if (value < _sysConfig.sysSet.Precision * AuxVoltRange)
                             {
-                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxVolt));
                                     return false;
                                 }
-                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxVolt));
                                 }
@@ -296,12 +296,12 @@ namespace Steps
                             }
                             else if (value < _sysConfig.sysSet.Precision * AuxTempRange)
                             {
-                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.TipAndWarning)
+                                if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxTemp));
                                     return false;
                                 }
-                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.JustTip)
+                                else if (_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     MessageBox.Show(string.Format(Common.Resource.Resource1.tooSmall, Common.Resource.Resource.auxTemp));
                                 }
@@ -541,12 +541,12 @@ namespace Steps
                         // The rate times MultCapDouble gives the current. Blank rates leave the
                         // current as it is.
                         double value = double.Parse(item.Limit.limitRate) * MultCapDouble;
-                        item.Limit.limitCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.a_s_Curr);
+                        item.Limit.limitCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.A);
                     }
                     if (!string.IsNullOrWhiteSpace(item.Limit.cutoffRate))
                     {
                         double value = double.Parse(item.Limit.cutoffRate) * MultCapDouble;
-                        item.Limit.cutoffCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.a_s_Curr);
+                        item.Limit.cutoffCurr = SystemUnit.ToBaseValueStr(value.ToString(), Unit.UnitIndex.A);
                     }
                 }
                 else
@@ -678,7 +678,7 @@ namespace Steps
                         GetIfStepValue(otherValue, stepItem.Limit);
                         GetDBCStepValue(otherValue, stepItem.Limit);
                         GetSmbusCndValue(otherValue, stepItem.Limit);
-                        // When ATL protection per step is disabled, an empty StepAtlPrtItem
+                        // When ATL protection per step is disabled, an empty StepTelletiaPrtItem
                         // replaces any stored one.
                         if (_sysConfig.sysSet.AllowAtlPrtInSingleStep)
                         {
@@ -687,7 +687,7 @@ namespace Steps
                         }
                         else
                         {
-                            stepItem.Atl = new StepAtlPrtItem();
+                            stepItem.Atl = new StepTelletiaPrtItem();
                         }
                     }
                     break;
@@ -717,7 +717,7 @@ namespace Steps
                 limitItem.pulseValue.Cycle = count;
                 foreach (PulseDisplayItem item in pd._listPulse)
                 {
-                    PulseStepItem pulseItem = new PulseStepItem();
+                    PulseStep.PulseItem pulseItem = new PulseStep.PulseItem();
                     if (limitItem.pulseValue.PulseType == PulseStep.type.CURR)
                     {
                         pulseItem.Value = _sysConfig.SysUnit.ToBaseCurr(item._value);
@@ -744,8 +744,8 @@ namespace Steps
                 limitItem.SlopeValue.Cycle = count;
                 foreach (SlopeDisplayItem item in pd._listSlope)
                 {
-                    SlopeStepItem slopeItem = new SlopeStepItem();
-                    if (limitItem.SlopeValue.SlopeType == SlopeStep.type.CURR)
+                    SlopeStep.SlopeItem slopeItem = new SlopeStep.SlopeItem();
+                    if (limitItem.SlopeValue.SlopeType == SlopeStep.type.slopeCurr)
                     {
                         slopeItem.StartValue = _sysConfig.SysUnit.ToBaseCurr(item._start);
                         slopeItem.EndValue = _sysConfig.SysUnit.ToBaseCurr(item._end);

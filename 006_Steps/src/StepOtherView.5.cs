@@ -42,7 +42,7 @@ namespace Steps
                         dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = range.Range;
                         // Keeps the current range in display units so that later capacity and
                         // energy editors use the value just chosen.
-                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.Current);
+                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.A);
                     }
                 }
                 else if (type == SysStepLimit.type.CycleCapTemp)
@@ -218,7 +218,7 @@ namespace Steps
                         double result = 0.0;
                         if (double.TryParse(str2, out result))
                         {
-                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.Current);
+                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.A);
                             return true;
                         }
                         return false;
@@ -522,7 +522,7 @@ namespace Steps
                     {
                         // Adapter parameter sets always compare for equality. The operator is
                         // forced here and its cells are locked further down.
-                        row.Cells[colIfOperator.Name].Value = CompareBase.Text(CompareBase.compareType.e);
+                        row.Cells[colIfOperator.Name].Value = CompareBase.Text(CompareBase.compareType.type_equal);
                         row.Cells[colIfCompareValue.Name].Value = step.AdapterParamSetCnd;
                     }
                     else
@@ -542,7 +542,7 @@ namespace Steps
                     // in the range above 60672 up to 65280 is shown blank rather than as raw text.
                     // A value in that range that has no matching list item would otherwise be a
                     // cell value the combo column cannot display.
-                    if (((this.colIfGoto.Items.IndexOf(jumpType) == -1) && (step.JumpLine > (ushort)60672) && (step.JumpLine <= (ushort)65280)))
+                    if (((this.colIfGoto.Items.IndexOf(jumpType) == -1) && (step.JumpLine > (ConditionStep.jumpType)60672) && (step.JumpLine <= (ConditionStep.jumpType)65280)))
                     {
                         row.Cells[this.colIfGoto.Name].Value = string.Empty;
                     }

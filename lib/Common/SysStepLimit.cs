@@ -656,13 +656,9 @@ namespace Common
             dVdtInvalid,
             CapEngData,
             CapEngDot,
-            TempFlow,
-            CycleCapEnable,
             Remark,
-            PresetReserveTimePause,
             /// <summary>
-            /// 其他参数窗口: 一般(分组)行, 子记录, 循环容量启用(时间/电压), 特殊控制, 进液浓度,
-            /// 温差时间截止, 电压容差
+            /// 其他参数窗口(010): 一般(分组)行, 子记录, 循环容量启用, 特殊控制, 进液浓度, 温差时间截止, 电压容差
             /// </summary>
             General,
             Record,
@@ -676,6 +672,86 @@ namespace Common
         public static string Text(type t)
         {
             return EnumText.Get("StepLimit_", t);
+        }
+
+        /// <summary>
+        /// 可隐藏的倍率列: 倍率电流、倍率电阻
+        /// </summary>
+        public enum STEP_HideableItem
+        {
+            r_cset_cu = type.r_rate,
+            r_cset_vo = type.r_resis,
+        }
+
+        /// <summary>
+        /// 时间到后的动作: 停止(转下一工步之外的正常结束)、转下一工步
+        /// </summary>
+        public enum TimeToToType
+        {
+            Stop,
+            Next,
+        }
+
+        public static TimeToToType[] DefaultTimeGoToType = { TimeToToType.Stop, TimeToToType.Next };
+
+        public static string Text(TimeToToType t)
+        {
+            return EnumText.Get("TimeTo_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到时间到的动作(数值), 不认识为 Stop
+        /// </summary>
+        public static int TextToTimeToType(string text)
+        {
+            foreach (TimeToToType t in System.Enum.GetValues(typeof(TimeToToType)))
+            {
+                if (Text(t) == text)
+                {
+                    return (int)t;
+                }
+            }
+            return (int)TimeToToType.Stop;
+        }
+
+        private static bool IsMark(type t)
+        {
+            return t == type.None || t == type.stepValueMax || t == type.recordValueMax || t == type.prtValueMax || t == type.platValueMax;
+        }
+
+        private static type[] Range(type from, type to)
+        {
+            System.Collections.Generic.List<type> list = new System.Collections.Generic.List<type>();
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (t > from && t < to && !IsMark(t))
+                {
+                    list.Add(t);
+                }
+            }
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// LG 启动方式只用主通道的记录与保护
+        /// </summary>
+        public static type[] LgPrtType = {
+            type.RecordTime, type.RecordVolt, type.RecordCurr, type.PrtVoltH, type.PrtVoltL, type.PrtCurrH, type.PrtCurrL, type.PrtCapH, type.PrtCapL
+        };
+
+        /// <summary>
+        /// 其他参数页的限制项
+        /// </summary>
+        public static type[] AllLimitType = Range(type.pCurrRange, (type)int.MaxValue);
+
+        public static type[] LgLimitType = { type.CutoffAbsTime, type.Environment, type.WaterCooler };
+
+        /// <summary>
+        /// 开发者模式下在列名后显示限值项的枚举值
+        /// </summary>
+        public static string GetMap(type t)
+        {
+            return TestSimuIni.IsDeveloperMode() ? string.Format("[{0}:{1}]", t, (int)t) : string.Empty;
         }
 
         /// <summary>
@@ -711,7 +787,7 @@ namespace Common
         /// 其他参数窗口的项: 不含辅助通道的项(CollegeOtherTypes2), 含辅助通道的项(CollegeOtherTypes), 专业模式的项
         /// </summary>
         public static readonly type[] CollegeOtherTypes2 = {
-            type.Record, type.Record1, type.Record2, type.TempFlow, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
+            type.Record, type.Record1, type.Record2, type.BoxTemp, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
         };
 
         public static readonly type[] CollegeOtherTypes = CollegeOtherTypes2.Concat(new[] {

@@ -120,6 +120,32 @@ namespace Common
             G802_WX_CWJTM,
             Process9,
             ProcessTech,
+            E7,
+            HNREGU,
+            ALDETOR80,
+            XHKV020,
+            XHKN020,
+            Sorter,
+            E1HK,
+            E150E1,
+            E150J2,
+            ALDETOR,
+            HNJWD,
+            E2,
+            Auto_BEIT_IV,
+            E1,
+            ACTIVE,
+            Telnemex,
+            zenravo,
+            cqltlc,
+            PopUp,
+            CYTERIO,
+            FORMATION_DCIR,
+            LG,
+            LgStart,
+            ClabStart,
+            PLC,
+            RunningMachine,
             SBD,
             HC,
             HZDS
@@ -164,7 +190,11 @@ namespace Common
             Prompt,
             Control,
             SOLTELIX,
-            PRIRALOR
+            PRIRALOR,
+            None,
+            Normal,
+            ALDETOR,
+            CameFromStep,
         }
 
         public enum BarcodeFileType
@@ -172,6 +202,16 @@ namespace Common
             Excel,
             CSV,
             Text
+        }
+
+        /// <summary>
+        /// 关闭工步编辑时修改过的文件: 询问、保存、不保存
+        /// </summary>
+        public enum AutoSaveFile
+        {
+            Ask,
+            Save,
+            DontSave
         }
 
         public enum StartMode81
@@ -234,12 +274,6 @@ namespace Common
         public SystemDA.ExportType ReportType { get; set; }
         public SaveAsNdaType SaveAsNdaTypee { get; set; }
         public DefaultFileNameType BackupDefaultFileNameType { get; set; }
-        /// <summary>
-        /// 备份设置: 启动测试时清空网络路径、清空自定义文件名; 必须设置网络路径
-        /// </summary>
-        public bool BackupClearNetPath { get; set; }
-        public bool BackupClearCustomName { get; set; }
-        public bool BackupMustSetNetPath { get; set; }
         public bool IsNominalSpecificCap { get; set; }
         public int CurveTime { get; set; }
         public string StepManagerDir { get; set; }
@@ -378,6 +412,22 @@ namespace Common
                 ChlColorInfo.DicChlColor[t] = new ChlColor.ChlColorItem(t, ChlColor.ChlColorItem.DefalutForeColor, ChlColor.DefaultBackColor(t), true);
             }
         }
+
+        public double Precision { get; set; } = 0.001;
+        public AutoSaveFile AutoSaveFileType { get; set; } = AutoSaveFile.Ask;
+        public bool AllowTelletiaPrtInSingleStep { get; set; }
+        public uint VoltLDelayPrtTime { get; set; }
+        public uint CurrHDelayPrtTime { get; set; }
+        public double ChgDchgStartVoltRateVolt { get; set; }
+        /// <summary>
+        /// 审批项的默认值
+        /// </summary>
+        public PopupParam PopUp { get; set; } = new PopupParam();
+        public string ExistLgTestNameRoot { get; set; } = "";
+        public TipType StartNoMesInfo { get; set; } = TipType.Ignore;
+        public bool BackupClearNetPath { get; set; }
+        public bool BackupClearCustomName { get; set; }
+        public bool BackupMustSetNetPath { get; set; }
 
         public static bool IsAutoLineStartMode(StartMode mode)
         {

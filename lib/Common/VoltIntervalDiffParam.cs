@@ -8,5 +8,10 @@ namespace Common
         public double RecordTime;
         public double IntervalTime;
         public double DiffVolt;
+
+        public string Text()
+        {
+            return string.Format("{0}s {1}V {2}s", IntervalTime, DiffVolt, RecordTime);
+        }
     }
 }

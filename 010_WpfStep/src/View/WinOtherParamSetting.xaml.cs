@@ -645,7 +645,7 @@ namespace WpfStep.View
                 }
                 else if (selectedItem.ParamType == SysStepLimit.type.Record || selectedItem.ParamType == SysStepLimit.type.Record1 ||
                     selectedItem.ParamType == SysStepLimit.type.Record2 || selectedItem.ParamType == SysStepLimit.type.VoltIntervalDiff ||
-                    selectedItem.ParamType == SysStepLimit.type.TempFlow || selectedItem.ParamType == SysStepLimit.type.Rate)
+                    selectedItem.ParamType == SysStepLimit.type.BoxTemp || selectedItem.ParamType == SysStepLimit.type.Rate)
                 {
                     this.colValue.Header = Common.Resource.Resource.value;
                     this.colValue2.Header = string.Empty;
@@ -836,7 +836,7 @@ namespace WpfStep.View
                             item.ObjectValue = win.Record;
                         }
                     }
-                    else if (item.ParamType == SysStepLimit.type.TempFlow)
+                    else if (item.ParamType == SysStepLimit.type.BoxTemp)
                     {
                         //温度流程
                         var win = new WinTempFlow();
