@@ -7,7 +7,6 @@ using Common;
 using Common.Resource;
 using Network;
 using CommonCtrl;
-using CommonMySql;
 
 namespace Steps
 {
@@ -400,12 +399,12 @@ namespace Steps
             {
                 List<Tuple<byte, bool>> listTuple = new List<Tuple<byte, bool>>();
                 Dictionary<DBC.Type, List<uint>> dicBusIndex = this._startStep.GetStepBusIndex();
-                if (!dicBusIndex.ContainsKey(DBC.Type.BMS))
+                if (!dicBusIndex.ContainsKey(DBC.Type.CAN))
                 {
                     return listTuple;
                 }
 
-                foreach (uint nCanBusIndex in dicBusIndex[DBC.Type.BMS])
+                foreach (uint nCanBusIndex in dicBusIndex[DBC.Type.CAN])
                 {
                     bool bOk = false;
                     if (_startStep.ListDbc != null && _startStep.ListDbc.Count > 0)
@@ -818,7 +817,7 @@ namespace Steps
             return true;
         }
 
-        private void SetStepLimit(Step step, StepAtlPrtItem wholePrt)
+        private void SetStepLimit(Step step, StepTelletiaPrtItem wholePrt)
         {
             // The limits are only derived from the steps in ACTIVE mode.
             if (_sysConfig.sysSet.StartModee != SystemSet.StartMode.ACTIVE)

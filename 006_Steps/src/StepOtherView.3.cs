@@ -168,12 +168,12 @@ namespace Steps
                             }
                             else if(currValue < _sysConfig.sysSet.Precision * VoltRange)
                             {
-                                if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Alarm)
+                                if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.volt));
                                     return false;
                                 }
-                                else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Prompt)
+                                else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.volt));
                                 }
@@ -193,12 +193,12 @@ namespace Steps
                             }
                             else if(currValue < _sysConfig.sysSet.Precision * Math.Abs(CurrRange) && zeroCurr == false)
                             {
-                                if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Alarm)
+                                if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.curr));
                                     return false;
                                 }
-                                else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Prompt)
+                                else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.curr));
                                 }
@@ -227,12 +227,12 @@ namespace Steps
                             }
                             else if(currValue < _sysConfig.sysSet.Precision * pow)
                             {
-                                if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Alarm)
+                                if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                 {
                                     System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.pow));
                                     return false;
                                 }
-                                else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Prompt)
+                                else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                 {
                                     System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.pow));
                                 }
@@ -255,12 +255,12 @@ namespace Steps
                                 }
                                 else if(currValue < _sysConfig.sysSet.Precision * AuxVoltRange)
                                 {
-                                    if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Alarm)
+                                    if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                     {
                                         System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.auxVolt));
                                         return false;
                                     }
-                                    else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Prompt)
+                                    else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                     {
                                         System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.auxVolt));
                                     }
@@ -282,12 +282,12 @@ namespace Steps
                                 }
                                 else if(currValue < _sysConfig.sysSet.Precision * AuxTempRange)
                                 {
-                                    if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Alarm)
+                                    if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Forbidden)
                                     {
                                         System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.auxTemp));
                                         return false;
                                     }
-                                    else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Prompt)
+                                    else if(_sysConfig.sysSet.TipWhenStepValueLessThenThousand == SystemSet.TipType.Tip)
                                     {
                                         System.Windows.Forms.MessageBox.Show(string.Format(Resource1.tooSmall, Resource.auxTemp));
                                     }

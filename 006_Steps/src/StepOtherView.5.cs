@@ -42,10 +42,10 @@ namespace Steps
                         dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = range.Range;
                         // Keeps the current range in display units so that later capacity and
                         // energy editors use the value just chosen.
-                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.Current);
+                        _currRange = (float)SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(range.Range, Unit.type.Curr), Unit.UnitIndex.A);
                     }
                 }
-                else if (type == SysStepLimit.type.CycleCapEnable)
+                else if (type == SysStepLimit.type.CycleCapTemp)
                 {
                     CycleCapEnable enable = new CycleCapEnable();
                     enable.EnableEdit = _enableEdit;
@@ -103,7 +103,7 @@ namespace Steps
                         dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd.Record;
                     }
                 }
-                else if (type == SysStepLimit.type.TempFlow)
+                else if (type == SysStepLimit.type.BoxTemp)
                 {
                     TempFlowWnd wnd2 = new TempFlowWnd();
                     wnd2.EnableEdit = this._enableEdit;
@@ -218,7 +218,7 @@ namespace Steps
                         double result = 0.0;
                         if (double.TryParse(str2, out result))
                         {
-                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.Current);
+                            dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.A);
                             return true;
                         }
                         return false;
@@ -261,7 +261,7 @@ namespace Steps
                                 }
                                 item.Value3 = step;
                             }
-                            else if (item.Type == SysStepLimit.type.TempFlow)
+                            else if (item.Type == SysStepLimit.type.BoxTemp)
                             {
                                 TempFlow flow = row.Cells[this.colPrtValue1.Index].Value as TempFlow;
                                 if (flow == null)
@@ -288,7 +288,7 @@ namespace Steps
                                 }
                                 item.Value3 = param2;
                             }
-                            else if (item.Type == SysStepLimit.type.CycleCapEnable)
+                            else if (item.Type == SysStepLimit.type.CycleCapTemp)
                             {
                                 CycleCapEnableType oldValue = row.Cells[this.colPrtValue1.Index].Value as CycleCapEnableType;
                                 if (oldValue == null)
@@ -522,7 +522,7 @@ namespace Steps
                     {
                         // Adapter parameter sets always compare for equality. The operator is
                         // forced here and its cells are locked further down.
-                        row.Cells[colIfOperator.Name].Value = CompareBase.Text(CompareBase.compareType.e);
+                        row.Cells[colIfOperator.Name].Value = CompareBase.Text(CompareBase.compareType.type_equal);
                         row.Cells[colIfCompareValue.Name].Value = step.AdapterParamSetCnd;
                     }
                     else
@@ -542,7 +542,7 @@ namespace Steps
                     // in the range above 60672 up to 65280 is shown blank rather than as raw text.
                     // A value in that range that has no matching list item would otherwise be a
                     // cell value the combo column cannot display.
-                    if (((this.colIfGoto.Items.IndexOf(jumpType) == -1) && (step.JumpLine > (ushort)60672) && (step.JumpLine <= (ushort)65280)))
+                    if (((this.colIfGoto.Items.IndexOf(jumpType) == -1) && (step.JumpLine > (ConditionStep.jumpType)60672) && (step.JumpLine <= (ConditionStep.jumpType)65280)))
                     {
                         row.Cells[this.colIfGoto.Name].Value = string.Empty;
                     }

@@ -380,23 +380,21 @@ namespace Common
             VAR_AUXV2,
             DCC_PRT_AUXV_L,
             DCC_PRT_AUXV_H,
-            BMS,
-            CAP,
-            CV,
-            step,
-            CutoffVolt,
+            限界値1,
+            限界値2,
+            途中EXIT,
             LimitWaterCooler,
             LimitEnvironment,
             SignalLimit,
             BmsPrtValue,
             StepMinDuration,
-            LimitTemp,
-            LimitPress,
-            LimitdVdt,
             LimitdVdtEng,
             LimitCapEngValue,
+            CutoffVolt,
             FormationPressure,
+            CutoffSOC,
             ChangeCVPre,
+            LimitRate,
             LimitCap,
             LimitEng,
             CutoffDeltaVolt,
@@ -406,48 +404,10 @@ namespace Common
             AuxLimitTempH,
             AuxLimitTempL,
             AuxLimitVolt,
-            LimitRate,
-            CutoffSOC,
-            RecordTime,
-            RecordVolt,
-            RecordCurr,
-            AuxRecordTime,
-            AuxRecordVolt,
-            AuxRecordTemp,
-            Record1,
-            Record2,
-            Record3,
-            BoxTemp,
-            PrtVoltL,
-            PrtVoltH,
-            PrtEndVoltL,
-            PrtCVContinueTime,
-            PrtEndVoltH,
-            PrtCurrL,
-            PrtCurrH,
-            PrtCapH,
-            PrtCapL,
-            PrtContinueTime,
-            AuxPrtVoltL,
-            AuxPrtVoltH,
-            AuxPrtTempL,
-            AuxPrtTempH,
-            AuxPrtDiffVolt,
-            DelayTime,
-            AuxTempContinueH,
-            AuxTempContinueL,
-            BoxTempH,
-            BoxTempL,
-            BoxPressH,
-            BoxPressL,
-            JumpValue,
-            JumpDiff,
-            PrtVoltLContinueTime,
-            StartDelay,
-            PowerBandPrtH,
-            PowerBandPrtL,
-            pCurrRange,
-            CycleCapTemp,
+            step,
+            LimitTemp,
+            LimitPress,
+            LimitdVdt,
             StepType,
             STEP_NAME,
             OtherValue,
@@ -577,6 +537,8 @@ namespace Common
             BFGSFall,
             DTDT,
             JoinResultCondition,
+            构建校准曲线工步,
+            构建脉冲电阻曲线,
             StepTimeExisted,
             ParamCount,
             Step_CapHigh,
@@ -600,53 +562,53 @@ namespace Common
             /// <summary>
             /// 记录条件 (小于 recordValueMax)
             /// </summary>
-            record1VoltH,
-            record1VoltL,
-            record1CurrMax,
-            record1ValueMax,
-            record2VoltH,
-            record2VoltL,
-            record2TempMax,
-            record2ValueMax,
-            record3ValueMax,
+            RecordTime,
+            RecordVolt,
+            RecordCurr,
+            AuxRecordTime,
+            AuxRecordVolt,
+            AuxRecordTemp,
+            Record1,
+            Record2,
+            Record3,
             recordValueMax,
             /// <summary>
             /// 保护条件 (小于 prtValueMax)
             /// </summary>
-            prtInvalid,
-            cvVoltL,
-            cvVoltLContinueDelayTime,
-            cvVoltH,
-            endVoltL,
-            endVoltH,
-            cvDeltaIDelay,
-            cvCurrL,
-            cvCurrH,
-            cvCapH,
-            cvCapL,
-            cvTime,
-            auxCvVoltL,
-            auxCvVoltH,
-            auxCvTempL,
-            auxCvTempH,
-            auxCvDiffVolt,
-            delayStep,
+            PrtVoltL,
+            PrtVoltLContinueTime,
+            PrtVoltH,
+            PrtEndVoltL,
+            PrtEndVoltH,
+            PrtCVContinueTime,
+            PrtCurrL,
+            PrtCurrH,
+            PrtCapH,
+            PrtCapL,
+            PrtContinueTime,
+            AuxPrtVoltL,
+            AuxPrtVoltH,
+            AuxPrtTempL,
+            AuxPrtTempH,
+            AuxPrtDiffVolt,
+            DelayTime,
             DelayContinue,
             DelayMainAux,
-            AuxTempContinuous,
-            AuxSecondPrtInvalid,
-            TempBoxTempH,
-            TempBoxTempL,
-            TempBoxPresssH,
-            TempBoxPresssL,
-            VoltJump,
+            AuxTempContinueH,
+            AuxTempContinueL,
+            BoxTempH,
+            BoxTempL,
+            BoxPressH,
+            BoxPressL,
+            JumpValue,
             VoltInspect,
             VoltInspectCnd,
             DeltaVUpper,
             DeltaVLower,
             DeltaIUpper,
             DeltaILower,
-            VoltJumpDiff,
+            JumpDiff,
+            StartDelay,
             StepStartVoltDelay,
             StepStartCurrDelay,
             StepStartCurrLowerDelay,
@@ -654,8 +616,19 @@ namespace Common
             CycleCCapChange,
             CycleDCapChange,
             CycleEndCCap,
-            prtCvPowerH,
-            prtCvPowerL,
+            PowerBandPrtH,
+            PowerBandPrtL,
+            tapingBat,
+            SwitchAuxE,
+            CycleIRPrt,
+            DtInvalid,
+            BoxTemp,
+            PressRate,
+            VoltIntervalDiff,
+            ChgDchgStartVoltRate,
+            CycleCapTemp,
+            CapCountEnable,
+            prtInvalid,
             prtValueMax,
             /// <summary>
             /// 平台电压 (小于 platValueMax)
@@ -664,7 +637,7 @@ namespace Common
             PlatVolt2,
             PlatVolt3,
             platValueMax,
-            stepRange,
+            pCurrRange,
             /// <summary>
             /// 其他设置
             /// </summary>
@@ -683,21 +656,9 @@ namespace Common
             dVdtInvalid,
             CapEngData,
             CapEngDot,
-            tapingBat,
-            TempFlow,
-            PressRate,
-            VoltIntervalDiff,
-            CycleIRPrt,
-            DtInvalid,
-            SwitchAuxE,
-            ChgDchgStartVoltRate,
-            CycleCapEnable,
-            CapCountEnable,
             Remark,
-            PresetReserveTimePause,
             /// <summary>
-            /// 其他参数窗口: 一般(分组)行, 子记录, 循环容量启用(时间/电压), 特殊控制, 进液浓度,
-            /// 温差时间截止, 电压容差
+            /// 其他参数窗口(010): 一般(分组)行, 子记录, 循环容量启用, 特殊控制, 进液浓度, 温差时间截止, 电压容差
             /// </summary>
             General,
             Record,
@@ -711,6 +672,86 @@ namespace Common
         public static string Text(type t)
         {
             return EnumText.Get("StepLimit_", t);
+        }
+
+        /// <summary>
+        /// 可隐藏的倍率列: 倍率电流、倍率电阻
+        /// </summary>
+        public enum STEP_HideableItem
+        {
+            r_cset_cu = type.r_rate,
+            r_cset_vo = type.r_resis,
+        }
+
+        /// <summary>
+        /// 时间到后的动作: 停止(转下一工步之外的正常结束)、转下一工步
+        /// </summary>
+        public enum TimeToToType
+        {
+            Stop,
+            Next,
+        }
+
+        public static TimeToToType[] DefaultTimeGoToType = { TimeToToType.Stop, TimeToToType.Next };
+
+        public static string Text(TimeToToType t)
+        {
+            return EnumText.Get("TimeTo_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到时间到的动作(数值), 不认识为 Stop
+        /// </summary>
+        public static int TextToTimeToType(string text)
+        {
+            foreach (TimeToToType t in System.Enum.GetValues(typeof(TimeToToType)))
+            {
+                if (Text(t) == text)
+                {
+                    return (int)t;
+                }
+            }
+            return (int)TimeToToType.Stop;
+        }
+
+        private static bool IsMark(type t)
+        {
+            return t == type.None || t == type.stepValueMax || t == type.recordValueMax || t == type.prtValueMax || t == type.platValueMax;
+        }
+
+        private static type[] Range(type from, type to)
+        {
+            System.Collections.Generic.List<type> list = new System.Collections.Generic.List<type>();
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (t > from && t < to && !IsMark(t))
+                {
+                    list.Add(t);
+                }
+            }
+            return list.ToArray();
+        }
+
+        /// <summary>
+        /// LG 启动方式只用主通道的记录与保护
+        /// </summary>
+        public static type[] LgPrtType = {
+            type.RecordTime, type.RecordVolt, type.RecordCurr, type.PrtVoltH, type.PrtVoltL, type.PrtCurrH, type.PrtCurrL, type.PrtCapH, type.PrtCapL
+        };
+
+        /// <summary>
+        /// 其他参数页的限制项
+        /// </summary>
+        public static type[] AllLimitType = Range(type.pCurrRange, (type)int.MaxValue);
+
+        public static type[] LgLimitType = { type.CutoffAbsTime, type.Environment, type.WaterCooler };
+
+        /// <summary>
+        /// 开发者模式下在列名后显示限值项的枚举值
+        /// </summary>
+        public static string GetMap(type t)
+        {
+            return TestSimuIni.IsDeveloperMode() ? string.Format("[{0}:{1}]", t, (int)t) : string.Empty;
         }
 
         /// <summary>
@@ -746,7 +787,7 @@ namespace Common
         /// 其他参数窗口的项: 不含辅助通道的项(CollegeOtherTypes2), 含辅助通道的项(CollegeOtherTypes), 专业模式的项
         /// </summary>
         public static readonly type[] CollegeOtherTypes2 = {
-            type.Record, type.Record1, type.Record2, type.TempFlow, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
+            type.Record, type.Record1, type.Record2, type.BoxTemp, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
         };
 
         public static readonly type[] CollegeOtherTypes = CollegeOtherTypes2.Concat(new[] {

@@ -118,8 +118,48 @@ namespace Common
             G802_WX,
             G802_4V_WX,
             G802_WX_CWJTM,
+            Process9,
+            ProcessTech,
+            E7,
+            HNREGU,
+            ALDETOR80,
+            XHKV020,
+            XHKN020,
+            Sorter,
+            E1HK,
+            E150E1,
+            E150J2,
+            ALDETOR,
+            HNJWD,
+            E2,
+            Auto_BEIT_IV,
+            E1,
+            ACTIVE,
+            Telnemex,
+            zenravo,
+            cqltlc,
+            PopUp,
+            CYTERIO,
+            FORMATION_DCIR,
+            LG,
+            LgStart,
+            ClabStart,
+            PLC,
+            RunningMachine,
+            SBD,
+            HC,
+            HZDS,
             WorkStation,
             MSGNZL
+        }
+
+        /// <summary>
+        /// 备份的默认文件名: 服务器IP_测试号 或 设备号_测试号
+        /// </summary>
+        public enum DefaultFileNameType
+        {
+            SvrIPTestID,
+            DeviceIDTestID
         }
 
         /// <summary>
@@ -152,7 +192,11 @@ namespace Common
             Prompt,
             Control,
             SOLTELIX,
-            PRIRALOR
+            PRIRALOR,
+            None,
+            Normal,
+            ALDETOR,
+            CameFromStep,
         }
 
         public enum BarcodeFileType
@@ -160,6 +204,16 @@ namespace Common
             Excel,
             CSV,
             Text
+        }
+
+        /// <summary>
+        /// 关闭工步编辑时修改过的文件: 询问、保存、不保存
+        /// </summary>
+        public enum AutoSaveFile
+        {
+            Ask,
+            Save,
+            DontSave
         }
 
         public enum StartMode81
@@ -225,7 +279,7 @@ namespace Common
         public Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey> DicRightMenuShortKey { get; set; } = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
         public SystemDA.ExportType ReportType { get; set; }
         public SaveAsNdaType SaveAsNdaTypee { get; set; }
-        public List<CustomFileNameType> BackupDefaultFileNameType { get; set; } = new List<CustomFileNameType>();
+        public DefaultFileNameType BackupDefaultFileNameType { get; set; }
         public bool IsNominalSpecificCap { get; set; }
         public int CurveTime { get; set; }
         public string StepManagerDir { get; set; }
@@ -365,6 +419,22 @@ namespace Common
             }
         }
 
+        public double Precision { get; set; } = 0.001;
+        public AutoSaveFile AutoSaveFileType { get; set; } = AutoSaveFile.Ask;
+        public bool AllowTelletiaPrtInSingleStep { get; set; }
+        public uint VoltLDelayPrtTime { get; set; }
+        public uint CurrHDelayPrtTime { get; set; }
+        public double ChgDchgStartVoltRateVolt { get; set; }
+        /// <summary>
+        /// 审批项的默认值
+        /// </summary>
+        public PopupParam PopUp { get; set; } = new PopupParam();
+        public string ExistLgTestNameRoot { get; set; } = "";
+        public TipType StartNoMesInfo { get; set; } = TipType.Ignore;
+        public bool BackupClearNetPath { get; set; }
+        public bool BackupClearCustomName { get; set; }
+        public bool BackupMustSetNetPath { get; set; }
+
         public static bool IsAutoLineStartMode(StartMode mode)
         {
             return mode == StartMode.Auto;
@@ -391,7 +461,7 @@ namespace Common
             DicRightMenuShortKey = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
             ReportType = SystemDA.ExportType.CommonReport;
             SaveAsNdaTypee = SaveAsNdaType.TestID;
-            BackupDefaultFileNameType = new List<CustomFileNameType>() { CustomFileNameType.Barcode };
+            BackupDefaultFileNameType = DefaultFileNameType.SvrIPTestID;
             IsNominalSpecificCap = false;
             CurveTime = 30;
             StepManagerDir = string.Empty;
