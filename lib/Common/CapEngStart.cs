@@ -7,7 +7,7 @@ namespace Common
     {
         public double Cap;
         public double Eng;
-        public bool ClearValue;
+        public byte ClearValue;
         [Newtonsoft.Json.JsonIgnore]
         public SystemUnit SysUnit { get; set; }
 
@@ -15,7 +15,7 @@ namespace Common
         {
             SystemUnit unit = SysUnit ?? new SystemUnit();
             return string.Format("{0}{1} {2}{3}{4}", unit.ToDisplayValueStr(Cap, Unit.type.Cap), unit.GetUnitStr(Unit.type.Cap),
-                unit.ToDisplayValueStr(Eng, Unit.type.Eng), unit.GetUnitStr(Unit.type.Eng), ClearValue ? " (0)" : "");
+                unit.ToDisplayValueStr(Eng, Unit.type.Eng), unit.GetUnitStr(Unit.type.Eng), ClearValue != 0 ? " (0)" : "");
         }
 
         public override string ToString()
