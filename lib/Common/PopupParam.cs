@@ -5,6 +5,7 @@ namespace Common
     /// <summary>
     /// 审批窗口的结果：每个审批项是否选中与它的值，按 type 的顺序
     /// </summary>
+    [System.Serializable]
     public class PopupParam
     {
         public enum type

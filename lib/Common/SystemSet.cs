@@ -145,7 +145,21 @@ namespace Common
             LgStart,
             ClabStart,
             PLC,
-            RunningMachine
+            RunningMachine,
+            SBD,
+            HC,
+            HZDS,
+            WorkStation,
+            MSGNZL
+        }
+
+        /// <summary>
+        /// 备份的默认文件名: 服务器IP_测试号 或 设备号_测试号
+        /// </summary>
+        public enum DefaultFileNameType
+        {
+            SvrIPTestID,
+            DeviceIDTestID
         }
 
         /// <summary>
@@ -243,6 +257,10 @@ namespace Common
 
         public StartMode StartModee { get; set; }
         /// <summary>
+        /// MSGNZL 模式下另加一个按 AutoBackupParam.config 的独立备份任务
+        /// </summary>
+        public bool IndependentBackup { get; set; }
+        /// <summary>
         /// 启动时搜索 BMS ID（发送 DBC 时不限信号个数）
         /// </summary>
         public bool IsStartSearchBmsID { get; set; }
@@ -261,7 +279,7 @@ namespace Common
         public Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey> DicRightMenuShortKey { get; set; } = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
         public SystemDA.ExportType ReportType { get; set; }
         public SaveAsNdaType SaveAsNdaTypee { get; set; }
-        public List<CustomFileNameType> BackupDefaultFileNameType { get; set; } = new List<CustomFileNameType>();
+        public DefaultFileNameType BackupDefaultFileNameType { get; set; }
         public bool IsNominalSpecificCap { get; set; }
         public int CurveTime { get; set; }
         public string StepManagerDir { get; set; }
@@ -443,7 +461,7 @@ namespace Common
             DicRightMenuShortKey = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
             ReportType = SystemDA.ExportType.CommonReport;
             SaveAsNdaTypee = SaveAsNdaType.TestID;
-            BackupDefaultFileNameType = new List<CustomFileNameType>() { CustomFileNameType.Barcode };
+            BackupDefaultFileNameType = DefaultFileNameType.SvrIPTestID;
             IsNominalSpecificCap = false;
             CurveTime = 30;
             StepManagerDir = string.Empty;

@@ -34,6 +34,15 @@ namespace BtsServer
         public uint SvrVersion { get; set; }
         public string SvrVerStr { get; set; }
         public List<string> Allows { get; private set; } = new List<string>();
+        /// <summary>
+        /// 各通道(设备类型-设备号-单元号-通道号)预约暂停的循环号、工步号
+        /// </summary>
+        public Dictionary<string, uint[]> Reserves { get; private set; } = new Dictionary<string, uint[]>();
+        /// <summary>
+        /// 没有写数据文件的设备与通道(nodf 行), 客户端心跳的回应中列出
+        /// </summary>
+        public List<CommonProto.TNoDfDev> NoDfDevs { get; private set; } = new List<CommonProto.TNoDfDev>();
+        public List<CommonProto.TNoDfChl> NoDfChls { get; private set; } = new List<CommonProto.TNoDfChl>();
         public List<SimDevice> Devices { get; private set; } = new List<SimDevice>();
         public List<Channel> Channels { get; private set; } = new List<Channel>();
 
@@ -71,6 +80,7 @@ namespace BtsServer
                         dev.Dev.ZwjVer = items[3];
                         dev.Dev.ZwjGuid = items[4];
                         dev.IP = BitConverter.ToUInt32(IPAddress.Parse(items[5]).GetAddressBytes(), 0);
+                        dev.Dev.IP = items[5];
                         dev.XwjVer = items[6];
                         dev.Dev.Nuid = ((uint)dev.Dev.DevType << 16) | dev.Dev.DevID;
                         dev.Dev.IsOnline = true;
@@ -122,6 +132,31 @@ namespace BtsServer
                             foreach (string item in items.Skip(5))
                             {
                                 SetChlValue(valChl, item.Substring(0, item.IndexOf('=')), item.Substring(item.IndexOf('=') + 1));
+                            }
+                        }
+                        break;
+                    case "fan":
+                        FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).Dev.PlcWholeStatus.PanStatuss = items[3].Split(',').Select(int.Parse).ToList();
+                        break;
+                    case "nodf":
+                        {
+                            CommonProto.TNoDfChl.Builder noDfChl = CommonProto.TNoDfChl.CreateBuilder();
+                            noDfChl.DevType = (uint)ParseDevType(items[1]);
+                            noDfChl.DevID = uint.Parse(items[2]);
+                            noDfChl.LastDfTime = long.Parse(items[items.Length - 1]);
+                            if (items.Length > 4)
+                            {
+                                noDfChl.UnitID = uint.Parse(items[3]);
+                                noDfChl.ChlID = int.Parse(items[4]);
+                                NoDfChls.Add(noDfChl.Build());
+                            }
+                            else
+                            {
+                                CommonProto.TNoDfDev.Builder noDfDev = CommonProto.TNoDfDev.CreateBuilder();
+                                noDfDev.DevType = noDfChl.DevType;
+                                noDfDev.DevID = noDfChl.DevID;
+                                noDfDev.LastDfTime = noDfChl.LastDfTime;
+                                NoDfDevs.Add(noDfDev.Build());
                             }
                         }
                         break;
@@ -307,10 +342,22 @@ namespace BtsServer
             }
         }
 
+        /// <summary>
+        /// 服务器状态: 授权(svr 行列出 UnLicense 时未授权), 告警状态都为0, 数据目录为程序目录, 其磁盘空间(GB)
+        /// </summary>
+        private void SendSvrStatus(Connection conn)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            DriveInfo drive = new DriveInfo(Path.GetPathRoot(root));
+            conn.Send("SvrStatus", 0, !Allows.Contains("UnLicense"), 0, 0, 0, 0, root,
+                (int)(drive.TotalSize >> 30), (int)(drive.AvailableFreeSpace >> 30));
+        }
+
         private void Answer(Connection conn, string name, int seq, object[] v)
         {
             if (name == "Hello")
             {
+                SendSvrStatus(conn);
                 conn.Send("ServerInfo", 0, SvrVersion, SvrVerStr, Allows.ToArray());
                 conn.Send("DevList", 0, Devices.Select(d => d.Dev).ToList(), Channels);
                 return;
@@ -334,6 +381,20 @@ namespace BtsServer
                     resp.DevsList.Add(row.Build());
                 }
                 SendEvent(conn, seq, NetEvent.type.RespGetLastRecDfTime, 0, 0, 0, 0, resp.Build());
+                return;
+            }
+            if (name == "ClientHeart")
+            {
+                CommonProto.TRespClientHeart.Builder resp = CommonProto.TRespClientHeart.CreateBuilder();
+                foreach (CommonProto.TNoDfDev noDfDev in NoDfDevs)
+                {
+                    resp.NoDfDevsList.Add(noDfDev);
+                }
+                foreach (CommonProto.TNoDfChl noDfChl in NoDfChls)
+                {
+                    resp.NoDfChlsList.Add(noDfChl);
+                }
+                SendEvent(conn, seq, NetEvent.type.COM_CLIENT_HEART_BEAT_RESP, 0, 0, 0, 0, resp.Build());
                 return;
             }
             if (name == "Cmd")
@@ -427,6 +488,24 @@ namespace BtsServer
                             }
                         }
                         Broadcast("Chls", changed);
+                    }
+                    break;
+                case "ReservePause":
+                    {
+                        byte[] units = (byte[])v[2];
+                        int[] chls = (int[])v[3];
+                        for (int i = 0; i < units.Length; i++)
+                        {
+                            string key = string.Format("{0}-{1}-{2}-{3}", devType, devID, units[i], chls[i]);
+                            if ((int)v[6] == (int)ReservePause.Action.Cancel)
+                            {
+                                Reserves.Remove(key);
+                            }
+                            else
+                            {
+                                Reserves[key] = new uint[] { (uint)v[4], (uint)v[5] };
+                            }
+                        }
                     }
                     break;
                 case "SetParalDB":
