@@ -29,7 +29,59 @@ namespace Common
             OCV,
             LVDVacuumN2,
             Environment,
-            SLACDateCall
+            SLACDateCall,
+            AdapterCanData,
+            AdapterWriteFun,
+            ldxs,
+            AdapterZKZ,
+            AdapterKG,
+            YLFB,
+            AdapterYLFB,
+            AdapterWDKZ,
+            YLFB_WD,
+            AdapterYLFB_WD,
+            AdapterSD,
+            yqnr,
+            Polar,
+            ChangeMode,
+            VacuumN2TriggerTest,
+            AdapterChange,
+            Data,
+            VOCBMS,
+            temp_vibration,
+            temp_humit,
+            temp_vibration_humit,
+            BmsCtrlStep,
+            AdapterCtrlStep,
+            AdapterCtrlFunStep,
+            CtrlIfAbnormal,
+            CtrlVarSetAbnormal,
+            ADD_BIG_LOG_LINE,
+            BinUpdata,
+            vacuumN2,
+            vacuum1BarN2,
+            vacuumN2Mask,
+            Press,
+            PressSlope,
+            TempSlope,
+            PressHold,
+            TempPressHold,
+            Diaphragm,
+            Valve,
+            HumidityWait,
+            Thickness,
+            FlowN2,
+            VacuumN2Trigger,
+            RecordInterval,
+        }
+
+        /// <summary>
+        /// 控制工步发送数据后的去向
+        /// </summary>
+        public enum CtrlJumpType
+        {
+            Stop,
+            Next,
         }
 
         public enum VacuumStyle

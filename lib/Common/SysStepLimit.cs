@@ -380,23 +380,21 @@ namespace Common
             VAR_AUXV2,
             DCC_PRT_AUXV_L,
             DCC_PRT_AUXV_H,
-            BMS,
-            CAP,
-            CV,
-            step,
-            CutoffVolt,
+            限界値1,
+            限界値2,
+            途中EXIT,
             LimitWaterCooler,
             LimitEnvironment,
             SignalLimit,
             BmsPrtValue,
             StepMinDuration,
-            LimitTemp,
-            LimitPress,
-            LimitdVdt,
             LimitdVdtEng,
             LimitCapEngValue,
+            CutoffVolt,
             FormationPressure,
+            CutoffSOC,
             ChangeCVPre,
+            LimitRate,
             LimitCap,
             LimitEng,
             CutoffDeltaVolt,
@@ -406,48 +404,10 @@ namespace Common
             AuxLimitTempH,
             AuxLimitTempL,
             AuxLimitVolt,
-            LimitRate,
-            CutoffSOC,
-            RecordTime,
-            RecordVolt,
-            RecordCurr,
-            AuxRecordTime,
-            AuxRecordVolt,
-            AuxRecordTemp,
-            Record1,
-            Record2,
-            Record3,
-            BoxTemp,
-            PrtVoltL,
-            PrtVoltH,
-            PrtEndVoltL,
-            PrtCVContinueTime,
-            PrtEndVoltH,
-            PrtCurrL,
-            PrtCurrH,
-            PrtCapH,
-            PrtCapL,
-            PrtContinueTime,
-            AuxPrtVoltL,
-            AuxPrtVoltH,
-            AuxPrtTempL,
-            AuxPrtTempH,
-            AuxPrtDiffVolt,
-            DelayTime,
-            AuxTempContinueH,
-            AuxTempContinueL,
-            BoxTempH,
-            BoxTempL,
-            BoxPressH,
-            BoxPressL,
-            JumpValue,
-            JumpDiff,
-            PrtVoltLContinueTime,
-            StartDelay,
-            PowerBandPrtH,
-            PowerBandPrtL,
-            pCurrRange,
-            CycleCapTemp,
+            step,
+            LimitTemp,
+            LimitPress,
+            LimitdVdt,
             StepType,
             STEP_NAME,
             OtherValue,
@@ -577,6 +537,8 @@ namespace Common
             BFGSFall,
             DTDT,
             JoinResultCondition,
+            构建校准曲线工步,
+            构建脉冲电阻曲线,
             StepTimeExisted,
             ParamCount,
             Step_CapHigh,
@@ -600,53 +562,53 @@ namespace Common
             /// <summary>
             /// 记录条件 (小于 recordValueMax)
             /// </summary>
-            record1VoltH,
-            record1VoltL,
-            record1CurrMax,
-            record1ValueMax,
-            record2VoltH,
-            record2VoltL,
-            record2TempMax,
-            record2ValueMax,
-            record3ValueMax,
+            RecordTime,
+            RecordVolt,
+            RecordCurr,
+            AuxRecordTime,
+            AuxRecordVolt,
+            AuxRecordTemp,
+            Record1,
+            Record2,
+            Record3,
             recordValueMax,
             /// <summary>
             /// 保护条件 (小于 prtValueMax)
             /// </summary>
-            prtInvalid,
-            cvVoltL,
-            cvVoltLContinueDelayTime,
-            cvVoltH,
-            endVoltL,
-            endVoltH,
-            cvDeltaIDelay,
-            cvCurrL,
-            cvCurrH,
-            cvCapH,
-            cvCapL,
-            cvTime,
-            auxCvVoltL,
-            auxCvVoltH,
-            auxCvTempL,
-            auxCvTempH,
-            auxCvDiffVolt,
-            delayStep,
+            PrtVoltL,
+            PrtVoltLContinueTime,
+            PrtVoltH,
+            PrtEndVoltL,
+            PrtEndVoltH,
+            PrtCVContinueTime,
+            PrtCurrL,
+            PrtCurrH,
+            PrtCapH,
+            PrtCapL,
+            PrtContinueTime,
+            AuxPrtVoltL,
+            AuxPrtVoltH,
+            AuxPrtTempL,
+            AuxPrtTempH,
+            AuxPrtDiffVolt,
+            DelayTime,
             DelayContinue,
             DelayMainAux,
-            AuxTempContinuous,
-            AuxSecondPrtInvalid,
-            TempBoxTempH,
-            TempBoxTempL,
-            TempBoxPresssH,
-            TempBoxPresssL,
-            VoltJump,
+            AuxTempContinueH,
+            AuxTempContinueL,
+            BoxTempH,
+            BoxTempL,
+            BoxPressH,
+            BoxPressL,
+            JumpValue,
             VoltInspect,
             VoltInspectCnd,
             DeltaVUpper,
             DeltaVLower,
             DeltaIUpper,
             DeltaILower,
-            VoltJumpDiff,
+            JumpDiff,
+            StartDelay,
             StepStartVoltDelay,
             StepStartCurrDelay,
             StepStartCurrLowerDelay,
@@ -654,8 +616,19 @@ namespace Common
             CycleCCapChange,
             CycleDCapChange,
             CycleEndCCap,
-            prtCvPowerH,
-            prtCvPowerL,
+            PowerBandPrtH,
+            PowerBandPrtL,
+            tapingBat,
+            SwitchAuxE,
+            CycleIRPrt,
+            DtInvalid,
+            BoxTemp,
+            PressRate,
+            VoltIntervalDiff,
+            ChgDchgStartVoltRate,
+            CycleCapTemp,
+            CapCountEnable,
+            prtInvalid,
             prtValueMax,
             /// <summary>
             /// 平台电压 (小于 platValueMax)
@@ -664,7 +637,7 @@ namespace Common
             PlatVolt2,
             PlatVolt3,
             platValueMax,
-            stepRange,
+            pCurrRange,
             /// <summary>
             /// 其他设置
             /// </summary>
@@ -683,17 +656,9 @@ namespace Common
             dVdtInvalid,
             CapEngData,
             CapEngDot,
-            tapingBat,
-            TempFlow,
-            PressRate,
-            VoltIntervalDiff,
-            CycleIRPrt,
-            DtInvalid,
-            SwitchAuxE,
-            ChgDchgStartVoltRate,
-            CycleCapEnable,
-            CapCountEnable,
             Remark,
+            TempFlow,
+            CycleCapEnable,
             PresetReserveTimePause,
             /// <summary>
             /// 其他参数窗口: 一般(分组)行, 子记录, 循环容量启用(时间/电压), 特殊控制, 进液浓度,
@@ -714,26 +679,130 @@ namespace Common
         }
 
         /// <summary>
-        /// 由显示文字得到限值项, 不认识的文字为 None
+        /// 可隐藏的倍率列: 倍率电流、倍率电阻
+        /// </summary>
+        public enum STEP_HideableItem
+        {
+            r_cset_cu = type.r_rate,
+            r_cset_vo = type.r_resis,
+        }
+
+        /// <summary>
+        /// 时间到后的动作: 停止(转下一工步之外的正常结束)、转下一工步
+        /// </summary>
+        public enum TimeToToType
+        {
+            Stop,
+            Next,
+        }
+
+        public static TimeToToType[] DefaultTimeGoToType = { TimeToToType.Stop, TimeToToType.Next };
+
+        public static string Text(TimeToToType t)
+        {
+            return EnumText.Get("TimeTo_", t);
+        }
+
+        /// <summary>
+        /// 由显示文字得到时间到的动作(数值), 不认识为 Stop
+        /// </summary>
+        public static int TextToTimeToType(string text)
+        {
+            foreach (TimeToToType t in System.Enum.GetValues(typeof(TimeToToType)))
+            {
+                if (Text(t) == text)
+                {
+                    return (int)t;
+                }
+            }
+            return (int)TimeToToType.Stop;
+        }
+
+        /// <summary>
+        /// 由显示文字得到限值项, 不认识为 None
         /// </summary>
         public static type TextToType(string text)
         {
-            foreach (type t in AllType)
+            foreach (type t in System.Enum.GetValues(typeof(type)))
             {
                 if (Text(t) == text)
+                {
                     return t;
+                }
             }
             return type.None;
         }
 
-        public static readonly type[] AllType = ((type[])System.Enum.GetValues(typeof(type))).Where(t => t != type.None).ToArray();
+        private static bool IsMark(type t)
+        {
+            return t == type.None || t == type.stepValueMax || t == type.recordValueMax || t == type.prtValueMax || t == type.platValueMax;
+        }
+
+        private static type[] Range(type from, type to)
+        {
+            System.Collections.Generic.List<type> list = new System.Collections.Generic.List<type>();
+            foreach (type t in System.Enum.GetValues(typeof(type)))
+            {
+                if (t > from && t < to && !IsMark(t))
+                {
+                    list.Add(t);
+                }
+            }
+            return list.ToArray();
+        }
 
         /// <summary>
-        /// 保护项(可设为必须设置)
+        /// 全部限值项
         /// </summary>
-        public static readonly type[] AllPrtType = {
-            type.VoltH, type.VoltL, type.CurH, type.CurL, type.CapH, type.EngH, type.VolSingleH, type.VolSingleL, type.TempH, type.TempL
+        public static type[] AllType = Range(type.None, (type)int.MaxValue);
+
+        /// <summary>
+        /// 记录、保护与平台电压项(工步的保护页)
+        /// </summary>
+        public static type[] AllPrtType = Range(type.stepValueMax, type.platValueMax);
+
+        /// <summary>
+        /// LG 启动方式只用主通道的记录与保护
+        /// </summary>
+        public static type[] LgPrtType = {
+            type.RecordTime, type.RecordVolt, type.RecordCurr, type.PrtVoltH, type.PrtVoltL, type.PrtCurrH, type.PrtCurrL, type.PrtCapH, type.PrtCapL
         };
+
+        /// <summary>
+        /// 其他参数页的限制项
+        /// </summary>
+        public static type[] AllLimitType = Range(type.pCurrRange, (type)int.MaxValue);
+
+        public static type[] LgLimitType = { type.CutoffAbsTime, type.Environment, type.WaterCooler };
+
+        /// <summary>
+        /// 开发者模式下在列名后显示限值项的枚举值
+        /// </summary>
+        public static string GetMap(type t)
+        {
+            return TestSimuIni.IsDeveloperMode() ? string.Format("[{0}:{1}]", t, (int)t) : string.Empty;
+        }
+
+        /// <summary>
+        /// 限值项在某类工步中是否可用: 不走电流的工步(静置、暂停、循环、跳转、结束)不用电流、容量、能量与功率的项
+        /// </summary>
+        public static bool IsVisableInStep(type t, StepType.type stepType, DevType.type devType)
+        {
+            switch (stepType)
+            {
+                case StepType.type.Rest:
+                case StepType.type.Pause:
+                case StepType.type.Cycle:
+                case StepType.type.Goto:
+                case StepType.type.END:
+                case StepType.type.START:
+                    Unit.type u = UnitType(t);
+                    return u != Unit.type.Curr && u != Unit.type.Cap && u != Unit.type.Eng && u != Unit.type.Pow;
+                default:
+                    return true;
+            }
+        }
+
 
         /// <summary>
         /// 9系列的记录/保护条件
@@ -756,19 +825,6 @@ namespace Common
         public static readonly type[] CollegeOtherTypesProfessional = CollegeOtherTypes.Concat(new[] {
             type.CycleCapacityEnable, type.SpecialControl, type.InSubConcentration, type.TempDiffTimeEnableCut, type.VoltTolerance
         }).ToArray();
-
-        /// <summary>
-        /// 限值项在该类工步中是否可设: 搁置与暂停工步没有电流, 不设电流、容量、能量与倍率的项
-        /// </summary>
-        public static bool IsVisableInStep(type t, StepType.type stepType, DevType.type devType)
-        {
-            if (stepType == StepType.type.Rest || stepType == StepType.type.Pause)
-            {
-                Unit.type u = UnitType(t);
-                return u != Unit.type.Curr && u != Unit.type.Cap && u != Unit.type.Eng && t != type.Rate;
-            }
-            return true;
-        }
 
         /// <summary>
         /// 工步列表默认显示的列, 前三列(工步类型 电流 电压)固定

@@ -102,6 +102,10 @@ namespace Common
             N = (type.Force << 4),
             Hour = (type.Hour << 4),
             /// <summary>
+            /// 百分比
+            /// </summary>
+            Percent = (type.Percent << 4),
+            /// <summary>
             /// 容量的倍率(C), 1C 为 1Ah
             /// </summary>
             C_Ah = (type.Cap << 4) | 4,
@@ -164,6 +168,15 @@ namespace Common
         }
 
         /// <summary>
+        /// 电流(A)对应的量程值(mA); 负量程的通道以负数表示
+        /// </summary>
+        public static float GetBaseCurrRange(double curr, bool bNegative)
+        {
+            float range = (float)(Math.Abs(curr) * 1000);
+            return bNegative ? -range : range;
+        }
+
+        /// <summary>
         /// 单位对基本单位的倍数
         /// </summary>
         public static double GetScale(UnitIndex u)
@@ -182,6 +195,7 @@ namespace Common
                 case UnitIndex.um: return 1e-6;
                 case UnitIndex.km: return 1e3;
                 case UnitIndex.MPa: return 1e6;
+                case UnitIndex.Percent: return 0.01;
                 case UnitIndex.KA_PER_AH: return 1e3;
             }
             if (name.Length > 1 && name[0] == 'm')
@@ -230,6 +244,7 @@ namespace Common
                 case UnitIndex.Second: return "s";
                 case UnitIndex.Hour: return "h";
                 case UnitIndex.RH: return "%RH";
+                case UnitIndex.Percent: return "%";
                 case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
                 case UnitIndex.C_Ah: return "C";
                 case UnitIndex.C_VM_Step: return "V";

@@ -8,5 +8,15 @@ namespace Common
         public double RecordTime;
         public double IntervalTime;
         public double DiffVolt;
+
+        public string Text()
+        {
+            return string.Format("{0} {1} {2}", RecordTime, IntervalTime, DiffVolt);
+        }
+
+        public override string ToString()
+        {
+            return Text();
+        }
     }
 }
