@@ -65,16 +65,16 @@ namespace Steps
                 {
                     return;
                 }
-                Step9 step = new Step9();
-                string version;
-                if (new XmlStep().LoadStep(File.ReadAllText(dlg.FileName), step, out version, string.Empty))
+                XmlStep9 xml = new XmlStep9();
+                Step9 step = xml.LoadFile(dlg.FileName);
+                if (step != null)
                 {
                     _filePath = dlg.FileName;
                     SetStep(step);
                 }
                 else
                 {
-                    MessageBox.Show(XmlStep.ErrCode, Common.Resource.Resource.error);
+                    MessageBox.Show(xml.ErrCode, Common.Resource.Resource.error);
                 }
             }
         }
@@ -96,7 +96,7 @@ namespace Steps
                     _filePath = dlg.FileName;
                 }
             }
-            return new XmlStep().SaveFile(_filePath, _step, ClientVersion);
+            return new XmlStep9().SaveStep(_filePath, _step, ClientVersion);
         }
 
         public bool SaveAsStep()
@@ -118,7 +118,7 @@ namespace Steps
         private void RefreshGrid()
         {
             dataGridViewStep.Rows.Clear();
-            foreach (StepItem item in _step.ListStep)
+            foreach (StepItem9 item in _step.ListStep)
             {
                 dataGridViewStep.Rows.Add(item.StepID, StepType.Text(item.StepTypee));
             }

@@ -408,42 +408,12 @@ namespace Common
         }
 
         // 工步编辑
-        /// <summary>
-        /// 系统统一设置(不在工步中设置)的限值项
-        /// </summary>
-        public List<SysStepLimit.type> ListSysStepLimit { get; set; } = new List<SysStepLimit.type>();
-        /// <summary>
-        /// 工步值小于量程千分之一时的提示方式; Precision 为量程的最小比例
-        /// </summary>
-        public TipType TipWhenStepValueLessThenThousand { get; set; } = TipType.JustTip;
         public double Precision { get; set; } = 0.001;
         public AutoSaveFile AutoSaveFileType { get; set; } = AutoSaveFile.Ask;
-        public bool NotCheckStepWhenSave { get; set; }
-        public bool AllowAtlPrtInSingleStep { get; set; }
         public bool AllowTelletiaPrtInSingleStep { get; set; }
-        public bool DisableChgPTNInStepManager { get; set; }
-        /// <summary>
-        /// 恒流后接恒压(充电 CC→CV、放电 DC→DV)时的电压与电流衔接检查
-        /// </summary>
-        public bool IsCCToCV { get; set; } = true;
-        public bool IsCCToCVCurr { get; set; } = true;
-        public bool IsDCToDV { get; set; } = true;
-        public bool IsDCToDVCurr { get; set; } = true;
-        /// <summary>
-        /// 新工步的默认保护(文字, V 与 A)与默认屏蔽时间(s)
-        /// </summary>
-        public string DefaultVoltL { get; set; } = "";
-        public string DefaultVoltH { get; set; } = "";
-        public string DefaultCurrL { get; set; } = "";
-        public string DefaultCurrH { get; set; } = "";
         public uint VoltLDelayPrtTime { get; set; }
         public uint CurrHDelayPrtTime { get; set; }
         public double ChgDchgStartVoltRateVolt { get; set; }
-        /// <summary>
-        /// 总线条数上限
-        /// </summary>
-        public uint CanDbcCount { get; set; } = 8;
-        public uint Rs485Count { get; set; } = 4;
         /// <summary>
         /// 审批项的默认值
         /// </summary>
@@ -454,10 +424,6 @@ namespace Common
         public bool BackupClearCustomName { get; set; }
         public bool BackupMustSetNetPath { get; set; }
 
-        /// <summary>
-        /// 不可编辑单元格的底色
-        /// </summary>
-        public static System.Drawing.Color StepDisableBackColor = System.Drawing.Color.FromArgb(230, 230, 230);
 
         public static bool IsAutoLineStartMode(StartMode mode)
         {
