@@ -194,6 +194,17 @@ namespace WpfCommon
     }
 
     /// <summary>
+    /// 工步条件行的类别; 同一工步下的条件按此顺序排列: 一般条件, DBC 条件, SMBUS 条件
+    /// </summary>
+    public enum StepIfItemType
+    {
+        None,
+        If,
+        DbcIf,
+        SmbusIf
+    }
+
+    /// <summary>
     /// 工步展示界面类型
     /// </summary>
     public enum StepViewType

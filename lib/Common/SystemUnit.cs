@@ -249,19 +249,44 @@ namespace Common
         /// <summary>
         /// 秒数文字显示为工步时间单位的文字; 不是数字时为空
         /// </summary>
-        public string ToDisplayTimeStr(string value, bool bTrimZero)
+        public string ToDisplayTimeStr(string value, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.StepTime, 0, bTrimZero);
         }
 
-        public string ToDisplayCapStr(string value, double currRange, bool bTrimZero)
+        public string ToDisplayCapStr(string value, double currRange, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.Cap, currRange, bTrimZero);
         }
 
-        public string ToDisplayTempStr(string value, bool bTrimZero)
+        public string ToDisplayTempStr(string value, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.Temp, 0, bTrimZero);
+        }
+
+        public string ToDisplayPowStr(string value, double currRange, bool bTrimZero = true)
+        {
+            return ToDisplayValueStr(value, Unit.type.Pow, currRange, bTrimZero);
+        }
+
+        public string ToBaseCurrStr(string value)
+        {
+            return ToBaseValueStr(value, Unit.type.Curr);
+        }
+
+        public string ToBaseCapStr(string value)
+        {
+            return ToBaseValueStr(value, Unit.type.Cap);
+        }
+
+        public string ToBasePowStr(string value)
+        {
+            return ToBaseValueStr(value, Unit.type.Pow);
+        }
+
+        public string ToBaseTempStr(string value)
+        {
+            return ToBaseValueStr(value, Unit.type.Temp);
         }
 
         public string ToDisplayTemp(double value)
@@ -269,12 +294,12 @@ namespace Common
             return ToDisplayValueStr(value, Unit.type.Temp);
         }
 
-        public string ToDisplayCurrStr(string value, double currRange, bool bTrimZero)
+        public string ToDisplayCurrStr(string value, double currRange, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.Curr, currRange, bTrimZero);
         }
 
-        public string ToDisplayVoltStr(string value, bool bTrimZero)
+        public string ToDisplayVoltStr(string value, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.Volt, 0, bTrimZero);
         }

@@ -230,38 +230,38 @@ namespace WpfStep.Controls
 
                             // A First part may follow only another First part when the step before
                             // it is conditional.
-                            if (firstItem.IfItemType == WpfCommon.StepIfItemType.First)
+                            if (firstItem.IfItemType == WpfCommon.StepIfItemType.If)
                             {
-                                if (stepItemBefore.IsIfItem && stepItemBefore.IfItemType != WpfCommon.StepIfItemType.First)
+                                if (stepItemBefore.IsIfItem && stepItemBefore.IfItemType != WpfCommon.StepIfItemType.If)
                                 {
                                     canInsert = false;                                    
                                 }
                             }
-                            else if (firstItem.IfItemType == WpfCommon.StepIfItemType.After)
+                            else if (firstItem.IfItemType == WpfCommon.StepIfItemType.DbcIf)
                             {                             
                                 // An After part coming after a plain step may not sit above a
                                 // conditional step of a lower order.
-                                if (!stepItemBefore.IsIfItem && stepItemAfter.IsIfItem && stepItemAfter.IfItemType < WpfCommon.StepIfItemType.After)
+                                if (!stepItemBefore.IsIfItem && stepItemAfter.IsIfItem && stepItemAfter.IfItemType < WpfCommon.StepIfItemType.DbcIf)
                                 {
                                     canInsert = false;
                                 }
-                                if (stepItemBefore.IsIfItem && stepItemBefore.IfItemType < WpfCommon.StepIfItemType.After
-                                    && stepItemAfter.IsIfItem && stepItemAfter.IfItemType < WpfCommon.StepIfItemType.First)
+                                if (stepItemBefore.IsIfItem && stepItemBefore.IfItemType < WpfCommon.StepIfItemType.DbcIf
+                                    && stepItemAfter.IsIfItem && stepItemAfter.IfItemType < WpfCommon.StepIfItemType.If)
                                 {
                                     canInsert = false;
                                 }
                                 // An After part may not follow the part that ranks after it in the
                                 // conditional.
-                                if (stepItemBefore.IsIfItem && stepItemBefore.IfItemType > WpfCommon.StepIfItemType.After)
+                                if (stepItemBefore.IsIfItem && stepItemBefore.IfItemType > WpfCommon.StepIfItemType.DbcIf)
                                 { 
                                     canInsert = false; 
                                 }
                             }
-                            else if (firstItem.IfItemType == WpfCommon.StepIfItemType.Last)
+                            else if (firstItem.IfItemType == WpfCommon.StepIfItemType.SmbusIf)
                             {
                                 // A Last part placed above a conditional step needs that step to
                                 // be a Last part too.
-                                if (stepItemAfter.IsIfItem && stepItemAfter.IfItemType != WpfCommon.StepIfItemType.Last)
+                                if (stepItemAfter.IsIfItem && stepItemAfter.IfItemType != WpfCommon.StepIfItemType.SmbusIf)
                                 {
                                     canInsert = false;
                                 }

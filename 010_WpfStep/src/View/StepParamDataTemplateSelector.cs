@@ -18,9 +18,9 @@ namespace WpfStep.View
                 // StepType they have.
                 if (data.IsIfItem)
                 {
-                    if (data.IfItemType == WpfCommon.StepIfItemType.Dbc)
+                    if (data.IfItemType == WpfCommon.StepIfItemType.DbcIf)
                         return element.FindResource("IfDbcStepSettingDataTemplate") as DataTemplate;
-                    else if (data.IfItemType == WpfCommon.StepIfItemType.Smbus)
+                    else if (data.IfItemType == WpfCommon.StepIfItemType.SmbusIf)
                         return element.FindResource("IfSmbusStepSettingDataTemplate") as DataTemplate;
                     else
                         return element.FindResource("IfStepSettingDataTemplate1") as DataTemplate;

@@ -420,7 +420,7 @@ namespace WpfStep.ViewModel
                                     // parameter type.
                                     item.DbcComparedParamList = item.DicDbcComapreParam.Keys.ToList();
                                     //根据参数类型初始化判断值集合
-                                    if (item.IsIfItem && item.IfItemType == StepIfItemType.DbcIfItem)
+                                    if (item.IsIfItem && item.IfItemType == StepIfItemType.DbcIf)
                                     {
                                         item.DbcComparedParamTypeChanged();
                                     }
@@ -910,7 +910,7 @@ namespace WpfStep.ViewModel
                                     item.DicSmbusCompareParam = ListSmbusIfStr;
                                     item.SmbusComparedParamList = item.DicSmbusCompareParam.Keys.ToList();
                                     //根据参数类型初始化判断值集合
-                                    if (item.IsIfItem && item.IfItemType == StepIfItemType.SmbusIfItem)
+                                    if (item.IsIfItem && item.IfItemType == StepIfItemType.SmbusIf)
                                     {
                                         item.SmbusComparedParamTypeChanged();
                                     }

@@ -25,7 +25,7 @@ namespace WpfStep.ViewModel
             {
                 // The condition row takes its parent's Index, so it stays tied to the step that
                 // owns it.
-                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.DbcIfItem)
+                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.DbcIf)
                 {
                     Index = parentItem.Index
                 };
@@ -118,7 +118,7 @@ namespace WpfStep.ViewModel
         {
             try
             {
-                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.SmbusIfItem)
+                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.SmbusIf)
                 {
                     Index = parentItem.Index
                 };

@@ -88,7 +88,7 @@ namespace WpfStep.ViewModel
                 if (item.IsIfItem && outIfIt != null)
                 {
                     #region if item
-                    if (item.IfItemType == StepIfItemType.DEF)
+                    if (item.IfItemType == StepIfItemType.If)
                     {
                         bool isRepeat = false;
                         if (item.ListChlidIfCnd != null && item.ListChlidIfCnd.Count > 0)
@@ -131,7 +131,7 @@ namespace WpfStep.ViewModel
                         }
                     }
 
-                    else if (item.IfItemType == StepIfItemType.DBC)
+                    else if (item.IfItemType == StepIfItemType.DbcIf)
                     {
                         bool isRepeat = false;
                         if (item.ListChlidIfCnd != null && item.ListChlidIfCnd.Count > 0)
@@ -163,7 +163,7 @@ namespace WpfStep.ViewModel
                         }
                     }
 
-                    else if (item.IfItemType == StepIfItemType.SMBUS)
+                    else if (item.IfItemType == StepIfItemType.SmbusIf)
                     {
                         bool isRepeat = false;
                         if (item.ListChlidIfCnd != null && item.ListChlidIfCnd.Count > 0)

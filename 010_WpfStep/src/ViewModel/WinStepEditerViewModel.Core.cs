@@ -12,6 +12,8 @@ using Infrastructure.Core;
 using Infrastructure.Utils;
 using Microsoft.Win32;
 using WpfCommon;
+using WpfCommon.Models;
+using WpfCommon.Models.NetComm;
 using WpfCommon.Models.Step;
 using JalraVel.ViewModels;
 using WpfControl.Utils;

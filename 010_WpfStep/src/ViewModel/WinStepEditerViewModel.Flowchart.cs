@@ -834,22 +834,22 @@ namespace WpfStep.ViewModel
                     {
                         // IfDbc rows must keep their place between plain If rows and IfSmbus rows.
                         // These checks reject slots that would break that order.
-                        if (!itemModelPre.IsIfItem && itemModel.IsIfItem && itemModel.IfItemType < WpfCommon.StepIfItemType.IfDbc)
+                        if (!itemModelPre.IsIfItem && itemModel.IsIfItem && itemModel.IfItemType < WpfCommon.StepIfItemType.DbcIf)
                         {
                             bbb = false;
                         }
-                        if (itemModelPre.IsIfItem && itemModelPre.IfItemType < WpfCommon.StepIfItemType.IfDbc && itemModel.IsIfItem && itemModel.IfItemType < WpfCommon.StepIfItemType.If)
+                        if (itemModelPre.IsIfItem && itemModelPre.IfItemType < WpfCommon.StepIfItemType.DbcIf && itemModel.IsIfItem && itemModel.IfItemType < WpfCommon.StepIfItemType.If)
                         {
                             bbb = false;
                         }
-                        if (itemModelPre.IsIfItem && itemModelPre.IfItemType > WpfCommon.StepIfItemType.IfDbc)
+                        if (itemModelPre.IsIfItem && itemModelPre.IfItemType > WpfCommon.StepIfItemType.DbcIf)
                         {
                             bbb = false;
                         }
                     }
                     else if (InsertType == FlowChartStepType.IfSmbus)
                     {
-                        if (itemModel.IsIfItem && itemModel.IfItemType != WpfCommon.StepIfItemType.IfSmbus)
+                        if (itemModel.IsIfItem && itemModel.IfItemType != WpfCommon.StepIfItemType.SmbusIf)
                         {
                             bbb = false;
                         }
@@ -857,7 +857,7 @@ namespace WpfStep.ViewModel
                     if (itemModel != null && itemModel.IsIfItem)
                     {
                         if ((InsertType == FlowChartStepType.IfDbc && itemModel.IfItemType == WpfCommon.StepIfItemType.If)
-                            || (InsertType == FlowChartStepType.IfSmbus && (itemModel.IfItemType == WpfCommon.StepIfItemType.If || itemModel.IfItemType == WpfCommon.StepIfItemType.IfDbc))
+                            || (InsertType == FlowChartStepType.IfSmbus && (itemModel.IfItemType == WpfCommon.StepIfItemType.If || itemModel.IfItemType == WpfCommon.StepIfItemType.DbcIf))
                             )
                         {
                             bbb = false;

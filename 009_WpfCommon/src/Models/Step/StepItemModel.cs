@@ -15,11 +15,17 @@ namespace WpfCommon.Models.Step
     [Serializable]
     public class StepItemModel : ICloneable, System.ComponentModel.INotifyPropertyChanged
     {
-        public StepItemModel(StepType.type stepType, bool isIf = false)
+        public StepItemModel(StepType.type stepType, bool isUse = false, StepIfItemType type = StepIfItemType.None)
         {
             this.StepType = stepType;
-            this.IsIfItem = isIf;
+            this.IsIfItem = isUse;
+            this.IfItemType = type;
         }
+
+        /// <summary>
+        /// 条件行的类别(一般/DBC/SMBUS)
+        /// </summary>
+        public StepIfItemType IfItemType { get; set; }
 
         public int TextMaxLength { get; } = 9;
         public string MultiCap = string.Empty;
