@@ -9,6 +9,12 @@ namespace Common
     {
         public List<AdapterCtrlFunItem> ListFunItem = new List<AdapterCtrlFunItem>();
         public bool HaveGoto;
+        public BmsTriggerSendSignal.SrcType EditSrc = BmsTriggerSendSignal.SrcType.StepOther;
+
+        public AdapterParamSetCondition Clone()
+        {
+            return this.DeepCopy();
+        }
 
         public override string ToString()
         {

@@ -27,6 +27,11 @@ namespace Common
         [Newtonsoft.Json.JsonIgnore]
         public SystemUnit SysUnit { get; set; }
 
+        public EnvironmentParam Clone()
+        {
+            return this.DeepCopy();
+        }
+
         public static string Text(Type t)
         {
             return EnumText.Get("Environment_", t);

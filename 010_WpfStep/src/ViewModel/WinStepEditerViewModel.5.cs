@@ -54,7 +54,7 @@ namespace WpfStep.ViewModel
                     else if (conditionItem.ConditionType == ConditionStep.type.adapter)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
-                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSet.Clone();
+                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
                     }
                     else
                     {
@@ -140,7 +140,7 @@ namespace WpfStep.ViewModel
                     else if (conditionItem.ConditionType == ConditionStep.type.adapter)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
-                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSet.Clone();
+                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
                     }
                     else
                     {

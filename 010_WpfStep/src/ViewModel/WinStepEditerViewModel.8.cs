@@ -319,10 +319,10 @@ namespace WpfStep.ViewModel
             {
                 var adapterParamSet = item.AdapterParamSet;
                 outIfCnd.ConditionType = ConditionStep.type.adapterParamSetCondition;
-                outIfCnd.AdapterParamSet = adapterParamSet;
-                if (outIfCnd.AdapterParamSet != null)
+                outIfCnd.AdapterParamSetCnd = adapterParamSet;
+                if (outIfCnd.AdapterParamSetCnd != null)
                 {
-                    outIfCnd.AdapterParamSet.EditSrc = BmsTriggerSendSignal.SrcType.DBC;
+                    outIfCnd.AdapterParamSetCnd.EditSrc = BmsTriggerSendSignal.SrcType.DBC;
                 }
                 outIfCnd.JumpLine = ifJumpLine;
                 return outIfCnd;
@@ -377,10 +377,10 @@ namespace WpfStep.ViewModel
             {
                 var adapterParamSet = item.AdapterParamSet;
                 outIfCnd.ConditionType = ConditionStep.type.adapterParamSetCondition;
-                outIfCnd.AdapterParamSet = adapterParamSet;
-                if (outIfCnd.AdapterParamSet != null)
+                outIfCnd.AdapterParamSetCnd = adapterParamSet;
+                if (outIfCnd.AdapterParamSetCnd != null)
                 {
-                    outIfCnd.AdapterParamSet.EditSrc = BmsTriggerSendSignal.SrcType.SMBUS;
+                    outIfCnd.AdapterParamSetCnd.EditSrc = BmsTriggerSendSignal.SrcType.SMBUS;
                 }
                 outIfCnd.JumpLine = ifJumpLine;
                 return outIfCnd;

@@ -1250,6 +1250,153 @@ namespace WpfCommon.Models.Step
                 }
             }
         }
+        private List<string> _DbcComparedParamList = new List<string>();
+        /// <summary>
+        /// DBC 条件可选的信号(及 跳转/环境/转接板 等条件名)
+        /// </summary>
+        public List<string> DbcComparedParamList
+        {
+            get => _DbcComparedParamList;
+            set
+            {
+                if (Equals(_DbcComparedParamList, value)) return;
+                _DbcComparedParamList = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// 信号名 -> (单位, 注释)
+        /// </summary>
+        public Dictionary<string, Tuple<string, string>> DicDbcComapreParam { get; set; } = new Dictionary<string, Tuple<string, string>>();
+
+        private string _DbcComparedParamType = string.Empty;
+        /// <summary>
+        /// DBC 条件选中的信号
+        /// </summary>
+        public string DbcComparedParamType
+        {
+            get => _DbcComparedParamType;
+            set
+            {
+                if (_DbcComparedParamType == value) return;
+                _DbcComparedParamType = value;
+                DbcComparedParamTypeChanged();
+                OnPropertyChanged("IfExpressionStr");
+                OnPropertyChanged();
+            }
+        }
+
+        private List<string> _SmbusComparedParamList = new List<string>();
+        /// <summary>
+        /// SMBUS 条件可选的信号
+        /// </summary>
+        public List<string> SmbusComparedParamList
+        {
+            get => _SmbusComparedParamList;
+            set
+            {
+                if (Equals(_SmbusComparedParamList, value)) return;
+                _SmbusComparedParamList = value;
+                OnPropertyChanged();
+            }
+        }
+
+        public Dictionary<string, Tuple<string, string>> DicSmbusCompareParam { get; set; } = new Dictionary<string, Tuple<string, string>>();
+
+        private string _SmbusComparedParamType = string.Empty;
+        public string SmbusComparedParamType
+        {
+            get => _SmbusComparedParamType;
+            set
+            {
+                if (_SmbusComparedParamType == value) return;
+                _SmbusComparedParamType = value;
+                SmbusComparedParamTypeChanged();
+                OnPropertyChanged("IfExpressionStr");
+                OnPropertyChanged();
+            }
+        }
+
+        private string _Comment = string.Empty;
+        /// <summary>
+        /// DBC/SMBUS 条件信号的注释
+        /// </summary>
+        public string Comment
+        {
+            get => _Comment;
+            set
+            {
+                if (_Comment == value) return;
+                _Comment = value;
+                OnPropertyChanged();
+            }
+        }
+
+        private BmsTriggerSendSignal _BmsSendSignal;
+        /// <summary>
+        /// 条件满足时发送的 BMS 信号
+        /// </summary>
+        public BmsTriggerSendSignal BmsSendSignal
+        {
+            get => _BmsSendSignal;
+            set
+            {
+                if (Equals(_BmsSendSignal, value)) return;
+                _BmsSendSignal = value;
+                OnPropertyChanged("IfExpressionStr");
+                OnPropertyChanged();
+            }
+        }
+
+        private AdapterParamSetCondition _AdapterParamSet;
+        /// <summary>
+        /// 条件满足时设置的转接板参数
+        /// </summary>
+        public AdapterParamSetCondition AdapterParamSet
+        {
+            get => _AdapterParamSet;
+            set
+            {
+                if (Equals(_AdapterParamSet, value)) return;
+                _AdapterParamSet = value;
+                OnPropertyChanged("IfExpressionStr");
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// 换了 DBC 信号: 比较方式与比较值重置, 单位与注释取该信号的
+        /// </summary>
+        public void DbcComparedParamTypeChanged()
+        {
+            SignalChanged(DbcComparedParamType, DicDbcComapreParam);
+        }
+
+        public void SmbusComparedParamTypeChanged()
+        {
+            SignalChanged(SmbusComparedParamType, DicSmbusCompareParam);
+        }
+
+        private void SignalChanged(string signal, Dictionary<string, Tuple<string, string>> dic)
+        {
+            this.ComparedTypeList = StepParamTypes.CompareTypes;
+            ComparedType = ComparedTypeList.FirstOrDefault();
+            ComparedValue = string.Empty;
+            Tuple<string, string> info;
+            if (signal != null && dic != null && dic.TryGetValue(signal, out info) && info != null)
+            {
+                ComparedValueWaterMark = string.IsNullOrWhiteSpace(info.Item1) ? Resource.ComparisonValue : info.Item1;
+                Comment = info.Item2;
+            }
+            else
+            {
+                ComparedValueWaterMark = Resource.ComparisonValue;
+                Comment = string.Empty;
+            }
+            ComparedValueTip = null;
+        }
+
         /// <summary>
         /// 判断参数类型是不是设置变量类型
         /// </summary>
@@ -2223,6 +2370,22 @@ namespace WpfCommon.Models.Step
         /// 参数对象使用JSON序列化进行深拷贝
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// 复制工步(条件行连同子条件与其参数), 用于在对话框中编辑, 取消时原行不变
+        /// </summary>
+        public StepItemModel DeepClone()
+        {
+            var step = (StepItemModel)Clone();
+            step.BmsSendSignal = BmsSendSignal?.Clone();
+            step.EnvironmentParam = EnvironmentParam?.Clone();
+            step.AdapterParamSet = AdapterParamSet?.Clone();
+            if (ListChlidIfCnd != null)
+            {
+                step.ListChlidIfCnd = ListChlidIfCnd.Select(item => item.DeepClone()).ToList();
+            }
+            return step;
+        }
+
         public object Clone()
         {
             try
