@@ -58,6 +58,23 @@ namespace WpfStep.ViewModel
         private string bkq;
         private ObservableCollection<CommonItemModel> bkr;
 
+        private SMBUS _smbus = new SMBUS();
+        private List<float> currRangeList;
+        private bool isShowDetail;
+        private WpfCommon.StepViewType _stepShowType = WpfCommon.StepViewType.Standard;
+        private readonly DbcView dbcView = new DbcView();
+        private readonly ViewSMBUS smbusView = new ViewSMBUS();
+
+        /// <summary>
+        /// 粘贴时目标已有同名文件: 是=覆盖, 否=另存副本, 取消=跳过
+        /// </summary>
+        private readonly Dictionary<MessageBoxResult, string> MsgConfig = new Dictionary<MessageBoxResult, string>
+        {
+            { MessageBoxResult.Yes, Resource.Cover },
+            { MessageBoxResult.No, Resource.copy },
+            { MessageBoxResult.Cancel, Resource.skip },
+        };
+
         private readonly object loadstepSyncLock = new object();
         private List<Common.DBC> _listDbc = new List<Common.DBC>();
         private Common.Step _startStep;
@@ -134,6 +151,240 @@ namespace WpfStep.ViewModel
                 _selectedNode = value;
                 OnPropertyChanged(nameof(SelectedNode));
             }
+        }
+
+        /// <summary>
+        /// 自定义变量分组(DBC/SMBUS 信号组成)
+        /// </summary>
+        public Grouping CusVarGroup { get; set; } = new Grouping();
+
+        /// <summary>
+        /// DBC/SMBUS 条件可选的信号: 信号名 -> (单位, 注释)
+        /// </summary>
+        public Dictionary<string, Tuple<string, string>> ListDbcIfStr { get; set; } = new Dictionary<string, Tuple<string, string>>();
+        public Dictionary<string, Tuple<string, string>> ListSmbusIfStr { get; set; } = new Dictionary<string, Tuple<string, string>>();
+
+        /// <summary>
+        /// 界面上多选的 DBC、DBC 信号与 SMBUS 行
+        /// </summary>
+        public List<DBCModel> SelectedDBCItems { get; } = new List<DBCModel>();
+        public List<CommonItemModel> SelectedCurrentDBC { get; } = new List<CommonItemModel>();
+        public List<CommonItemModel> SelectedSmbusInfos { get; } = new List<CommonItemModel>();
+
+        public bool IsViewTypeStepReset { get { return ViewType == StepEditerViewType.StepReset; } }
+        public bool IsViewTypeSubStep { get { return ViewType == StepEditerViewType.SubStep; } }
+
+        /// <summary>
+        /// 左右两栏是否折叠, 左栏各块是否展开(窗口关闭时记下, 下次打开时恢复)
+        /// </summary>
+        public bool IsFlodLeft
+        {
+            get { return _isFlodLeft; }
+            set { _isFlodLeft = value; OnPropertyChanged(nameof(IsFlodLeft)); }
+        }
+
+        public bool IsFlodRight
+        {
+            get { return _isflodRight; }
+            set { _isflodRight = value; OnPropertyChanged(nameof(IsFlodRight)); }
+        }
+
+        public bool IsExpandStepFile { get; set; } = true;
+        public bool IsExpandedAutoBackup { get; set; }
+        public bool IsExpandedChl { get; set; } = true;
+        public bool IsExpandedDBC { get; set; }
+        public bool IsExpandedSMBUS { get; set; }
+        public bool IsExpandedMainChl { get; set; } = true;
+        public bool IsExpandedAuxChl { get; set; }
+        public bool IsExpandedTempBox { get; set; }
+        public bool IsExpandedOther { get; set; }
+
+        /// <summary>
+        /// 工步表的显示方式: 标准(每个条件一行)或多条件(连续的条件合为一行)
+        /// </summary>
+        public WpfCommon.StepViewType StepShowType
+        {
+            get { return _stepShowType; }
+            set
+            {
+                if (_stepShowType == value)
+                    return;
+                _stepShowType = value;
+                OnStepShowTypeChanged();
+                OnPropertyChanged(nameof(StepShowType));
+            }
+        }
+
+        /// <summary>
+        /// 在标准与多条件显示之间切换
+        /// </summary>
+        public void ChangedStepShowType()
+        {
+            StepShowType = StepShowType == WpfCommon.StepViewType.MultiStep ? WpfCommon.StepViewType.Standard : WpfCommon.StepViewType.MultiStep;
+        }
+
+        /// <summary>
+        /// 显示方式变了: 按新方式重新排出正在编辑的工步
+        /// </summary>
+        private void OnStepShowTypeChanged()
+        {
+            if (_lastShowType == StepShowType)
+                return;
+            _lastShowType = StepShowType;
+            if (StepItemList == null || StepItemList.Count == 0)
+                return;
+            bool modified = EditingStep != null && EditingStep.IsModified;
+            LoadStep(GetStep(EditingStep ?? new StepModel(), StepItemList.ToList(), GlobalParam));
+            if (EditingStep != null)
+                EditingStep.IsModified = modified;
+        }
+
+        /// <summary>
+        /// 流程图: 可拖入的工步类型, 方框间距, 拖动中不参与排列的工步
+        /// </summary>
+        public ThreadSafeObservableCollection<StepTypeBoxData> FlowChartStepItems { get; set; }
+        public double FlowChartMargin { get; set; } = 40;
+        public List<StepItemModel> FlowDragExceptStepItemList { get; } = new List<StepItemModel>();
+
+        /// <summary>
+        /// 流程图各方框排好后; 工步表需重算列宽时
+        /// </summary>
+        public event EventHandler ChildAreaRefreshFinishedEvent;
+        public event EventHandler ResetStepItemControlsWidth;
+
+        private void SelectStepChanged()
+        {
+            SelectStepItemChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// 只选中 item 一行
+        /// </summary>
+        public void SelectStep(StepItemModel item)
+        {
+            foreach (StepItemModel stepItem in StepItemList)
+            {
+                stepItem.IsSelected = stepItem == item;
+            }
+            SelectedStepItem = item;
+        }
+
+        public void SelectStep(int index)
+        {
+            if (index >= 0 && index < StepItemList.Count)
+            {
+                SelectStep(StepItemList[index]);
+            }
+        }
+
+        /// <summary>
+        /// 工步按表中次序编号, 条件行用所属工步的编号
+        /// </summary>
+        public void RefreshStepIndex()
+        {
+            int index = 0;
+            StepItemModel parent = null;
+            foreach (StepItemModel item in StepItemList)
+            {
+                if (item.IsIfItem)
+                {
+                    if (parent != null)
+                        item.Index = parent.Index;
+                    continue;
+                }
+                item.Index = ++index;
+                parent = item;
+            }
+        }
+
+        /// <summary>
+        /// 工步下同一类条件的第一行为首条件
+        /// </summary>
+        public void RefreshFirstIf()
+        {
+            StepItemModel pre = null;
+            foreach (StepItemModel item in StepItemList)
+            {
+                if (item.IsIfItem)
+                {
+                    item.IsFirstIf = pre == null || !pre.IsIfItem || pre.IfItemType != item.IfItemType;
+                }
+                pre = item;
+            }
+        }
+
+        /// <summary>
+        /// 条件行所属的工步: 它前面最近的非条件行
+        /// </summary>
+        public StepItemModel GetIfParentByIndex(int index)
+        {
+            for (int i = Math.Min(index, StepItemList.Count) - 1; i >= 0; i--)
+            {
+                if (!StepItemList[i].IsIfItem)
+                    return StepItemList[i];
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 条件行连同它的子条件依次放入 list (首条件在前)
+        /// </summary>
+        private void ResetFormStepItemList(StepItemModel item, int level, List<StepItemModel> list)
+        {
+            list.Add(item);
+            if (item.ListChlidIfCnd == null)
+                return;
+            foreach (StepItemModel child in item.ListChlidIfCnd)
+            {
+                ResetFormStepItemList(child, level + 1, list);
+            }
+            item.ListChlidIfCnd = new List<StepItemModel>();
+        }
+
+        /// <summary>
+        /// 工步文件中本版本不认识的工步类型、条件与控制类型在读入时略去
+        /// </summary>
+        private bool CheckSupportStepType(StepType.type t)
+        {
+            return Enum.IsDefined(typeof(StepType.type), t);
+        }
+
+        private bool CheckSupportIfType(ConditionStep.type t)
+        {
+            return Enum.IsDefined(typeof(ConditionStep.type), t);
+        }
+
+        private bool CheckSupportCtrlType(ControlStep.CtrlType t)
+        {
+            return Enum.IsDefined(typeof(ControlStep.CtrlType), t);
+        }
+
+        /// <summary>
+        /// 检查正在编辑的工步, 结果放入 ErrorList
+        /// </summary>
+        public void CheckStepErrorList()
+        {
+            Step step = GetStep(EditingStep ?? new StepModel(), StepItemList.ToList(), GlobalParam);
+            StepCheckCnd cnd = new StepCheckCnd
+            {
+                VoltRange = (int)VoltRange,
+                CurrRange = CurrRange,
+                SysSet = RuntimeData.SysConfig.sysSet,
+                IsStepReset = IsViewTypeStepReset
+            };
+            step.CheckStep(cnd);
+            ErrorList = step.ListCheckErr.Select(item => new StepErrorItemModel(true)
+            {
+                StepType = item.StepType,
+                StepIndex = item.StepID,
+                ErrorMsg = item.Error,
+            }).ToList();
+        }
+
+        private void OnErrorListChanged()
+        {
+            ErrorCountStr = HasError ? string.Format("{0}: {1}", Resource.error, ErrorList.Count) : string.Empty;
+            RefreshErrorTip();
         }
 
         protected void OnPropertyChanged(string propertyName)

@@ -7,6 +7,15 @@ namespace WpfCommon.Models.Step
 {
     public class StepErrorItemModel
     {
+        /// <summary>
+        /// isError 为假时只是提示(如读入时略去的不兼容项), 不妨碍保存与启动
+        /// </summary>
+        public StepErrorItemModel(bool isError)
+        {
+            IsError = isError;
+        }
+
+        public bool IsError { get; set; }
         public string StepIndex { get; set; }
         public StepType.type? StepType { get; set; }
         public bool IsCompatibility { get; set; }
