@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Common;
 
@@ -60,7 +59,7 @@ namespace Steps
         {
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                dlg.Filter = "Step|*.xml;*.job";
+                dlg.Filter = "Step|*.xmlx;*.xml";
                 if (dlg.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
@@ -88,7 +87,7 @@ namespace Steps
             {
                 using (SaveFileDialog dlg = new SaveFileDialog())
                 {
-                    dlg.Filter = "Step|*.xml";
+                    dlg.Filter = "Step|*.xmlx";
                     if (dlg.ShowDialog(this) != DialogResult.OK)
                     {
                         return false;

@@ -657,12 +657,8 @@ namespace Common
             CapEngData,
             CapEngDot,
             Remark,
-            TempFlow,
-            CycleCapEnable,
-            PresetReserveTimePause,
             /// <summary>
-            /// 其他参数窗口: 一般(分组)行, 子记录, 循环容量启用(时间/电压), 特殊控制, 进液浓度,
-            /// 温差时间截止, 电压容差
+            /// 其他参数窗口(010): 一般(分组)行, 子记录, 循环容量启用, 特殊控制, 进液浓度, 温差时间截止, 电压容差
             /// </summary>
             General,
             Record,
@@ -718,21 +714,6 @@ namespace Common
             return (int)TimeToToType.Stop;
         }
 
-        /// <summary>
-        /// 由显示文字得到限值项, 不认识为 None
-        /// </summary>
-        public static type TextToType(string text)
-        {
-            foreach (type t in System.Enum.GetValues(typeof(type)))
-            {
-                if (Text(t) == text)
-                {
-                    return t;
-                }
-            }
-            return type.None;
-        }
-
         private static bool IsMark(type t)
         {
             return t == type.None || t == type.stepValueMax || t == type.recordValueMax || t == type.prtValueMax || t == type.platValueMax;
@@ -750,16 +731,6 @@ namespace Common
             }
             return list.ToArray();
         }
-
-        /// <summary>
-        /// 全部限值项
-        /// </summary>
-        public static type[] AllType = Range(type.None, (type)int.MaxValue);
-
-        /// <summary>
-        /// 记录、保护与平台电压项(工步的保护页)
-        /// </summary>
-        public static type[] AllPrtType = Range(type.stepValueMax, type.platValueMax);
 
         /// <summary>
         /// LG 启动方式只用主通道的记录与保护
@@ -784,25 +755,26 @@ namespace Common
         }
 
         /// <summary>
-        /// 限值项在某类工步中是否可用: 不走电流的工步(静置、暂停、循环、跳转、结束)不用电流、容量、能量与功率的项
+        /// 由显示文字得到限值项, 不认识的文字为 None
         /// </summary>
-        public static bool IsVisableInStep(type t, StepType.type stepType, DevType.type devType)
+        public static type TextToType(string text)
         {
-            switch (stepType)
+            foreach (type t in AllType)
             {
-                case StepType.type.Rest:
-                case StepType.type.Pause:
-                case StepType.type.Cycle:
-                case StepType.type.Goto:
-                case StepType.type.END:
-                case StepType.type.START:
-                    Unit.type u = UnitType(t);
-                    return u != Unit.type.Curr && u != Unit.type.Cap && u != Unit.type.Eng && u != Unit.type.Pow;
-                default:
-                    return true;
+                if (Text(t) == text)
+                    return t;
             }
+            return type.None;
         }
 
+        public static readonly type[] AllType = ((type[])System.Enum.GetValues(typeof(type))).Where(t => t != type.None).ToArray();
+
+        /// <summary>
+        /// 保护项(可设为必须设置)
+        /// </summary>
+        public static readonly type[] AllPrtType = {
+            type.VoltH, type.VoltL, type.CurH, type.CurL, type.CapH, type.EngH, type.VolSingleH, type.VolSingleL, type.TempH, type.TempL
+        };
 
         /// <summary>
         /// 9系列的记录/保护条件
@@ -815,7 +787,7 @@ namespace Common
         /// 其他参数窗口的项: 不含辅助通道的项(CollegeOtherTypes2), 含辅助通道的项(CollegeOtherTypes), 专业模式的项
         /// </summary>
         public static readonly type[] CollegeOtherTypes2 = {
-            type.Record, type.Record1, type.Record2, type.TempFlow, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
+            type.Record, type.Record1, type.Record2, type.BoxTemp, type.VoltIntervalDiff, type.Rate, type.CycleCap, type.CapCountEnable, type.CycleIRPrt, type.Capacity
         };
 
         public static readonly type[] CollegeOtherTypes = CollegeOtherTypes2.Concat(new[] {
@@ -825,6 +797,19 @@ namespace Common
         public static readonly type[] CollegeOtherTypesProfessional = CollegeOtherTypes.Concat(new[] {
             type.CycleCapacityEnable, type.SpecialControl, type.InSubConcentration, type.TempDiffTimeEnableCut, type.VoltTolerance
         }).ToArray();
+
+        /// <summary>
+        /// 限值项在该类工步中是否可设: 搁置与暂停工步没有电流, 不设电流、容量、能量与倍率的项
+        /// </summary>
+        public static bool IsVisableInStep(type t, StepType.type stepType, DevType.type devType)
+        {
+            if (stepType == StepType.type.Rest || stepType == StepType.type.Pause)
+            {
+                Unit.type u = UnitType(t);
+                return u != Unit.type.Curr && u != Unit.type.Cap && u != Unit.type.Eng && t != type.Rate;
+            }
+            return true;
+        }
 
         /// <summary>
         /// 工步列表默认显示的列, 前三列(工步类型 电流 电压)固定

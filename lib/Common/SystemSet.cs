@@ -145,7 +145,7 @@ namespace Common
             LgStart,
             ClabStart,
             PLC,
-            RunningMachine,
+            RunningMachine
         }
 
         /// <summary>
@@ -166,13 +166,7 @@ namespace Common
             /// </summary>
             Nothing,
             Tip,
-            Forbidden,
-            TipAndWarning,
-            JustTip,
-            Alarm,
-            Prompt,
-            forbit,
-            query,
+            Forbidden
         }
 
         /// <summary>
@@ -407,7 +401,6 @@ namespace Common
             }
         }
 
-        // 工步编辑
         public double Precision { get; set; } = 0.001;
         public AutoSaveFile AutoSaveFileType { get; set; } = AutoSaveFile.Ask;
         public bool AllowTelletiaPrtInSingleStep { get; set; }
@@ -423,7 +416,6 @@ namespace Common
         public bool BackupClearNetPath { get; set; }
         public bool BackupClearCustomName { get; set; }
         public bool BackupMustSetNetPath { get; set; }
-
 
         public static bool IsAutoLineStartMode(StartMode mode)
         {

@@ -143,6 +143,24 @@ namespace Common
         }
 
         /// <summary>
+        /// 显示值转为基本单位
+        /// </summary>
+        public double ToBaseValue(double value, Unit.type t)
+        {
+            return value * Unit.GetScale(GetUnitIndex(t));
+        }
+
+        /// <summary>
+        /// 基本单位的值(文字)转为显示单位，不是数字为 0
+        /// </summary>
+        public double ToDisplayValue(string value, Unit.type t)
+        {
+            double v;
+            double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out v);
+            return ToDisplayValue(v, t);
+        }
+
+        /// <summary>
         /// 基本单位的值转为显示单位
         /// </summary>
         public double ToDisplayValue(double value, Unit.type t)
@@ -399,6 +417,11 @@ namespace Common
                 return SetTimeDispaly(value, true, true);
             }
             return Format(value / Unit.GetScale(u), bTrimZero, -1);
+        }
+
+        public static string ToDisplayValueStr(string value, Unit.UnitIndex u, double currRange, bool bTrimZero)
+        {
+            return ToDisplayValueStr(value, u, currRange, bTrimZero, -1);
         }
 
         /// <summary>

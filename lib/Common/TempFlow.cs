@@ -9,19 +9,18 @@ namespace Common
     {
         public List<TempFlowItem> ListItem = new List<TempFlowItem>();
 
-        public string Text()
+        /// <summary>
+        /// 每段一行: 辅助通道 [下限,上限] 方式 流量
+        /// </summary>
+        public override string ToString()
         {
             List<string> list = new List<string>();
             foreach (TempFlowItem item in ListItem)
             {
-                list.Add(string.Format("{0}-{1}-{2}-{3} [{4},{5}] {6}", item.DevID, item.UnitID, item.ChlID, item.AuxID, item.TempL, item.TempH, item.Value));
+                list.Add(string.Format("{0}-{1}-{2}-{3} [{4},{5}] {6} {7}", item.DevID, item.UnitID, item.ChlID, item.AuxID,
+                    item.TempL, item.TempH, TempFlowItem.Text(item.T), item.Value));
             }
-            return string.Join("; ", list);
-        }
-
-        public override string ToString()
-        {
-            return Text();
+            return string.Join("\n", list);
         }
     }
 }

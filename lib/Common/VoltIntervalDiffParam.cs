@@ -11,12 +11,7 @@ namespace Common
 
         public string Text()
         {
-            return string.Format("{0} {1} {2}", RecordTime, IntervalTime, DiffVolt);
-        }
-
-        public override string ToString()
-        {
-            return Text();
+            return string.Format("{0}s {1}V {2}s", IntervalTime, DiffVolt, RecordTime);
         }
     }
 }
