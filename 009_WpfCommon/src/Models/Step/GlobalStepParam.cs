@@ -40,5 +40,27 @@ namespace WpfCommon.Models.Step
         public string PlatformVolt1 { get; set; }
         public string PlatformVolt2 { get; set; }
         public string PlatformVolt3 { get; set; }
+
+        /// <summary>
+        /// 专业模式: 辅助温度持续上下限, 循环内阻及其压差/主辅压差/电流差, 温度变化(温差与时间)
+        /// </summary>
+        public string AuxTempContinueH { get; set; }
+        public string AuxTempContinueL { get; set; }
+        public string CycleIR { get; set; }
+        public string CycleIRDiffVolt { get; set; }
+        public string CycleIRMainAuxDiffVolt { get; set; }
+        public string CycleIRDiffCurr { get; set; }
+        public string DTemp { get; set; }
+        public string DTime { get; set; }
+        public string IncubatorMaxPress { get; set; }
+        public string IncubatorMinPress { get; set; }
+        /// <summary>
+        /// 均衡(负压)保护的时间与电压, 异常延时(工步、主辅、持续)
+        /// </summary>
+        public string BfgsTime { get; set; }
+        public string BfgsVolt { get; set; }
+        public string DelayStep { get; set; }
+        public string DelayMainAux { get; set; }
+        public string DelayContinue { get; set; }
     }
 }
