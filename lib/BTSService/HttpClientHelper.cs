@@ -50,6 +50,49 @@ namespace BTSService
             return Send<T>(new HttpRequestMessage(HttpMethod.Post, Url(path)) { Content = content }, out statusCode);
         }
 
+        /// <summary>
+        /// 下载到 fileName, 每收到一块报告进度; 失败时返回false并记录日志
+        /// </summary>
+        public static async System.Threading.Tasks.Task<bool> Download(string path, string fileName, ProgressDelegate progress)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Get, Url(path));
+            try
+            {
+                if (!string.IsNullOrEmpty(Token))
+                {
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", Token);
+                }
+                using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        LogFile.LogErr("下载失败 " + request.RequestUri + " " + response.StatusCode);
+                        return false;
+                    }
+                    long total = response.Content.Headers.ContentLength ?? -1;
+                    using (var stream = await response.Content.ReadAsStreamAsync())
+                    using (var file = File.Create(fileName))
+                    {
+                        var buf = new byte[81920];
+                        long cur = 0;
+                        int n;
+                        while ((n = await stream.ReadAsync(buf, 0, buf.Length)) > 0)
+                        {
+                            await file.WriteAsync(buf, 0, n);
+                            cur += n;
+                            progress?.Invoke(cur, total, Path.GetFileName(fileName));
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr("下载失败 " + request.RequestUri + " " + ex.Message);
+                return false;
+            }
+        }
+
         private static string Url(string path)
         {
             return BaseUrl.TrimEnd('/') + "/" + path.TrimStart('/');

@@ -4,6 +4,8 @@
 // Every answer is JSON {Code, Success, Message, Data}. Verification codes are not sent by SMS or
 // mail: the stand-in writes them to its log. A QR code is confirmed by the phone side through
 // POST api/passport/confirmQRCode {codeId, account, password}; until then its check answers Code 666.
+// It also keeps the cloud step files of BTSService.Services.StepFileService (api/stepFile/*): folders
+// and files in memory, ids are numbers as text, the root folder is the empty id.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,6 +41,18 @@ namespace SignIn
         readonly Dictionary<string, Account> _qrCodes = new Dictionary<string, Account>();
         readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         readonly Random _random = new Random();
+
+        class StepEntry
+        {
+            public string Id;
+            public string Name;
+            public string ParentId;
+            public bool IsFolder;
+            public byte[] Content;
+        }
+
+        readonly Dictionary<string, StepEntry> _stepEntries = new Dictionary<string, StepEntry>();
+        long _nextStepId = 1;
 
         public string Prefix { get; }
 
@@ -109,9 +123,11 @@ namespace SignIn
                 body = ms.ToArray();
             }
             JObject json = null;
+            JToken jsonBody = null;
             if (ctx.Request.ContentType != null && ctx.Request.ContentType.StartsWith("application/json"))
             {
-                json = JObject.Parse(Encoding.UTF8.GetString(body));
+                jsonBody = JToken.Parse(Encoding.UTF8.GetString(body));
+                json = jsonBody as JObject;
             }
             lock (_lock)
             {
@@ -183,8 +199,123 @@ namespace SignIn
                         Reply(ctx, 200, true, null, Prefix + "files/" + id);
                         return;
                 }
+                if (path.StartsWith("api/stepFile/"))
+                {
+                    StepFile(ctx, path.Substring(13), json, jsonBody);
+                    return;
+                }
                 Reply(ctx, 404, false, "not found: " + path, null);
             }
+        }
+
+        /// <summary>
+        /// 云工步文件: file_or_folder 0 为文件 1 为目录, copy_or_move 0 为复制 1 为移动
+        /// </summary>
+        void StepFile(HttpListenerContext ctx, string op, JObject json, JToken jsonBody)
+        {
+            StepEntry entry;
+            switch (op)
+            {
+                case "folderList":
+                    string folderId = ctx.Request.QueryString["folderId"] ?? string.Empty;
+                    var path = new List<object>();
+                    for (string id = folderId; id != string.Empty && _stepEntries.TryGetValue(id, out entry); id = entry.ParentId)
+                        path.Insert(0, new { Key = entry.Id, Value = entry.Name, Sign = true });
+                    var list = _stepEntries.Values.Where(e => e.ParentId == folderId).Select(e => new
+                    {
+                        resources_id = e.Id, name = e.Name, file_or_folder = e.IsFolder ? 1 : 0, p_folder_id = e.ParentId,
+                        size = e.Content == null ? 0 : e.Content.Length
+                    }).ToList();
+                    Reply(ctx, 200, true, null, new { Path = path, list });
+                    return;
+                case "saveFolder":
+                case "saveFile":
+                    bool isFolder = op == "saveFolder";
+                    string name = (string)json[isFolder ? "name" : "fileName"];
+                    string parent = (string)json[isFolder ? "parentId" : "folderId"] ?? string.Empty;
+                    if (!_stepEntries.TryGetValue((string)json["id"] ?? string.Empty, out entry))
+                    {
+                        if (_stepEntries.Values.Any(e => e.ParentId == parent && e.Name == name))
+                        {
+                            Reply(ctx, 409, false, "name exists: " + name, null);
+                            return;
+                        }
+                        entry = new StepEntry() { Id = (_nextStepId++).ToString(), IsFolder = isFolder };
+                        _stepEntries[entry.Id] = entry;
+                    }
+                    entry.Name = name;
+                    entry.ParentId = parent;
+                    if (!isFolder)
+                        entry.Content = Encoding.UTF8.GetBytes((string)json["configText"] ?? string.Empty);
+                    Reply(ctx, 200, true, null, isFolder ? (object)true : long.Parse(entry.Id));
+                    return;
+                case "content":
+                case "download":
+                    if (!_stepEntries.TryGetValue(ctx.Request.QueryString["id"] ?? string.Empty, out entry) || entry.IsFolder)
+                    {
+                        Reply(ctx, 404, false, "no such file", null);
+                        return;
+                    }
+                    if (op == "content")
+                    {
+                        Reply(ctx, 200, true, null, new { id = entry.Id, file_name = entry.Name, folder_id = entry.ParentId, config_text = Convert.ToBase64String(entry.Content) });
+                        return;
+                    }
+                    ctx.Response.ContentType = "application/octet-stream";
+                    ctx.Response.ContentLength64 = entry.Content.Length;
+                    ctx.Response.OutputStream.Write(entry.Content, 0, entry.Content.Length);
+                    ctx.Response.Close();
+                    return;
+                case "rename":
+                    bool renamed = _stepEntries.TryGetValue((string)json["id"] ?? string.Empty, out entry);
+                    if (renamed)
+                        entry.Name = (string)json["newName"];
+                    Reply(ctx, 200, true, null, renamed);
+                    return;
+                case "copyOrMove":
+                    int moved = 0;
+                    foreach (JToken item in (JArray)jsonBody)
+                    {
+                        if (!_stepEntries.TryGetValue((string)item["resources_id"] ?? string.Empty, out entry))
+                            continue;
+                        string to = (string)item["to_folder"] ?? string.Empty;
+                        if ((int)item["copy_or_move"] == 1)
+                            entry.ParentId = to;
+                        else
+                            CopyStepEntry(entry, to);
+                        moved++;
+                    }
+                    Reply(ctx, 200, true, null, moved);
+                    return;
+                case "delete":
+                    int deleted = 0;
+                    foreach (JToken item in (JArray)jsonBody)
+                    {
+                        if (_stepEntries.TryGetValue((string)item["id"] ?? string.Empty, out entry))
+                        {
+                            DeleteStepEntry(entry);
+                            deleted++;
+                        }
+                    }
+                    Reply(ctx, 200, true, null, deleted);
+                    return;
+            }
+            Reply(ctx, 404, false, "not found: " + op, null);
+        }
+
+        void CopyStepEntry(StepEntry entry, string to)
+        {
+            var copy = new StepEntry() { Id = (_nextStepId++).ToString(), Name = entry.Name, ParentId = to, IsFolder = entry.IsFolder, Content = entry.Content };
+            _stepEntries[copy.Id] = copy;
+            foreach (var child in _stepEntries.Values.Where(e => e.ParentId == entry.Id).ToList())
+                CopyStepEntry(child, copy.Id);
+        }
+
+        void DeleteStepEntry(StepEntry entry)
+        {
+            _stepEntries.Remove(entry.Id);
+            foreach (var child in _stepEntries.Values.Where(e => e.ParentId == entry.Id).ToList())
+                DeleteStepEntry(child);
         }
 
         static bool IsMail(string name)

@@ -621,7 +621,7 @@ namespace WpfStep.View
                 {
                     // For cloud items the file extension is added back to the new name. Note that
                     // the FileType argument passed is the opposite of what IsGroup indicates.
-                    var r = StepFileService.Rename(stepModel.CloudID, newName + stepModel.CloudFileExtension, stepModel.IsGroup ? WpfCommon.Service.FileType.file : WpfCommon.Service.FileType.directory);
+                    var r = StepFileService.Rename(stepModel.CloudID, newName + stepModel.CloudFileExtension, stepModel.IsGroup ? WpfCommon.Service.FileType.File : WpfCommon.Service.FileType.Folder);
                     // A null result, a code other than 200, or a false Data value all count as
                     // failure. The text box then goes back to the old name.
                     if (r == null || r.Code != 200 || !r.Data)

@@ -480,7 +480,7 @@ namespace WpfStep.View
                     // tells the service whether a folder or a step is being renamed.
                     string ext = stepModel.CloudFileExtension;
 
-                    ResultModelStepFile<bool> resp = StepFileService.Rename(stepModel.CloudID, $"{name}{ext}", stepModel.IsGroup ? FileType.Folder : FileType.Step);
+                    ResultModelStepFile<bool> resp = StepFileService.Rename(stepModel.CloudID, $"{name}{ext}", stepModel.IsGroup ? FileType.Folder : FileType.File);
                     // A rename counts as successful only when the response exists, its code is 200
                     // and Data is true. Any other result puts the old name back in the box.
                     if (resp != null && resp.Code == 200 && resp.Data)
