@@ -12,10 +12,13 @@ using Infrastructure.Core;
 using Infrastructure.Utils;
 using Microsoft.Win32;
 using WpfCommon;
+using WpfCommon.Service;
+using BTSService.Services;
 using WpfCommon.Models;
 using WpfCommon.Models.NetComm;
 using WpfCommon.Models.Step;
 using JalraVel.ViewModels;
+using WpfControl.Global;
 using WpfControl.Utils;
 using WpfStep.Helpers;
 using Step = Common.Step;
@@ -428,7 +431,7 @@ namespace WpfStep.ViewModel
             EditingStep = new StepModel { Name = Resource.newStep };
             GlobalParam = new GlobalStepParam();
             StepItemList.Clear();
-            StepItemList.Add(CreateStepItem(Common.StepType.type.end, 1, out _));
+            StepItemList.Add(CreateStepItem(Common.StepType.type.END, 1, out _));
             EditingStep.IsModified = false;
         }
 
@@ -609,6 +612,499 @@ namespace WpfStep.ViewModel
         {
             Application.Current?.Dispatcher.Invoke(new Action(() => LoadStep(step as Step)));
         }
+
+        #region 工步文件树
+
+        /// <summary>
+        /// 选中的工步组(选中文件时为它所在的组, 未选时为根目录)
+        /// </summary>
+        private StepModel SelectedGroup
+        {
+            get
+            {
+                if (SelectedNode == null)
+                    return _rootNode;
+                return SelectedNode.IsGroup ? SelectedNode : (SelectedNode.OwnerGroup ?? _rootNode);
+            }
+        }
+
+        /// <summary>
+        /// 在根目录下新建工步组, 名称可随即修改
+        /// </summary>
+        public ICommand CreateStepGroupCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        DirectoryInfo dir = Directory.CreateDirectory(GetValidDirPath(Path.Combine(RootPath, Resource.New)));
+                        StepModel group = new StepModel { IsGroup = true, Name = dir.Name, FullPath = dir.FullName, OwnerGroup = _rootNode, IsEditName = true };
+                        StepFiles.Add(group);
+                        SelectedNode = group;
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 在选中的组中新建工步文件(只有结束工步)并打开它
+        /// </summary>
+        public ICommand CreateStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        CheckEditingStepSave();
+                        StepModel group = SelectedGroup;
+                        string path = GetValidFilePath(Path.Combine(group.FullPath, Resource.newStep + StepModel.FileExtension));
+                        StepModel node = new StepModel { Name = Path.GetFileNameWithoutExtension(path), FullPath = path, OwnerGroup = group, IsEditName = true };
+                        NewStep();
+                        if (!SaveStep(node, StepItemList.ToList(), GlobalParam))
+                        {
+                            MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
+                            return;
+                        }
+                        if (group == _rootNode)
+                            StepFiles.Add(node);
+                        else
+                            group.Children.Add(node);
+                        EditingStep = node;
+                        SelectedNode = node;
+                        undoManager.RecordStatus();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 把已有的工步文件复制到选中的组
+        /// </summary>
+        public ICommand AddExistedStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        OpenFileDialog dlg = new OpenFileDialog();
+                        dlg.Filter = "*" + StepModel.FileExtension + "|*" + StepModel.FileExtension;
+                        dlg.Multiselect = true;
+                        if (dlg.ShowDialog() != true)
+                            return;
+                        PasteToStepManager(dlg.FileNames.ToList());
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 选中的工步文件与组放入剪贴板
+        /// </summary>
+        public ICommand CopyStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() => CopyStepFiles(false), () => GetSelectedStepNodes().Any(p => !p.IsCloud));
+            }
+        }
+
+        public ICommand CutStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() => CopyStepFiles(true), () => !isReadOnly && GetSelectedStepNodes().Any(p => !p.IsCloud));
+            }
+        }
+
+        private void CopyStepFiles(bool isCut)
+        {
+            try
+            {
+                System.Collections.Specialized.StringCollection paths = new System.Collections.Specialized.StringCollection();
+                foreach (StepModel node in GetSelectedStepNodes().Where(p => !p.IsCloud))
+                {
+                    paths.Add(node.FullPath);
+                }
+                if (paths.Count == 0)
+                    return;
+                Clipboard.SetFileDropList(paths);
+                IsCut = isCut;
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 剪贴板中的工步文件与组粘贴到选中的组; 剪切来的在粘贴后删去原文件
+        /// </summary>
+        public ICommand PasteStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        if (!Clipboard.ContainsFileDropList())
+                            return;
+                        List<string> paths = Clipboard.GetFileDropList().Cast<string>().ToList();
+                        PasteToStepManager(paths);
+                        if (IsCut)
+                        {
+                            foreach (string path in paths)
+                            {
+                                if (File.Exists(path))
+                                    File.Delete(path);
+                                else if (Directory.Exists(path))
+                                    Directory.Delete(path, true);
+                            }
+                            Clipboard.Clear();
+                            IsCut = false;
+                            LoadStepFiles();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly && ViewType != StepEditerViewType.SubStep);
+            }
+        }
+
+        /// <summary>
+        /// 删除选中的工步文件与组(云端的经 StepFileService 删除)
+        /// </summary>
+        public ICommand DeleteStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        List<StepModel> nodes = GetSelectedStepNodes();
+                        if (nodes.Count == 0)
+                            return;
+                        if (MessageBoxEx.Show(Resource.delete + "?", Resource.ask, null, MessageBoxButton.YesNo, MessageBoxType.Question) != MessageBoxResult.Yes)
+                            return;
+                        List<StepFileIdAndType> cloudList = nodes.Where(p => p.IsCloud)
+                            .Select(p => new StepFileIdAndType { id = p.CloudID, file_or_folder = p.IsGroup ? FileType.Folder : FileType.File }).ToList();
+                        if (cloudList.Count > 0)
+                        {
+                            ResultModelStepFile<int> result = StepFileService.DeleteFileAndFolder(cloudList);
+                            if (result == null || result.Code != 200)
+                                MessageBoxEx.ShowError(Resource.delCloudFileFail + result?.Message, Resource.error);
+                        }
+                        foreach (StepModel node in nodes.Where(p => !p.IsCloud))
+                        {
+                            if (node.IsGroup && Directory.Exists(node.FullPath))
+                                Directory.Delete(node.FullPath, true);
+                            else if (!node.IsGroup && File.Exists(node.FullPath))
+                                File.Delete(node.FullPath);
+                            if (EditingStep != null && string.Equals(EditingStep.FullPath, node.FullPath, StringComparison.OrdinalIgnoreCase))
+                                NewStep();
+                        }
+                        LoadStepFiles();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 选中的工步文件移到组 obj (StepModel)
+        /// </summary>
+        public ICommand MoveToCmd
+        {
+            get
+            {
+                return new RelayCommand<object>(obj =>
+                {
+                    try
+                    {
+                        StepModel group = obj as StepModel;
+                        if (group == null || !group.IsGroup || group.IsCloud)
+                            return;
+                        foreach (StepModel node in GetSelectedStepNodes().Where(p => !p.IsGroup && !p.IsCloud && p.OwnerGroup != group))
+                        {
+                            string target = GetValidFilePath(Path.Combine(group.FullPath, Path.GetFileName(node.FullPath)));
+                            File.Move(node.FullPath, target);
+                            if (EditingStep == node)
+                                EditingStep.FullPath = target;
+                        }
+                        LoadStepFiles();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// 导入: 选一个目录, 作为工步组加入(其中的工步文件)
+        /// </summary>
+        public ICommand InputStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        using (System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog())
+                        {
+                            if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                                return;
+                            PasteToStepManager(new List<string> { dlg.SelectedPath });
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 导出: 选中的工步文件与组复制到选的目录
+        /// </summary>
+        public ICommand OutputStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    try
+                    {
+                        List<StepModel> nodes = GetSelectedStepNodes().Where(p => !p.IsCloud).ToList();
+                        if (nodes.Count == 0)
+                            return;
+                        using (System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog())
+                        {
+                            if (dlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                                return;
+                            foreach (StepModel node in nodes)
+                            {
+                                if (node.IsGroup)
+                                {
+                                    DirectoryInfo dir = Directory.CreateDirectory(GetValidDirPath(Path.Combine(dlg.SelectedPath, node.Name)));
+                                    foreach (string file in Directory.GetFiles(node.FullPath, "*" + StepModel.FileExtension))
+                                        File.Copy(file, Path.Combine(dir.FullName, Path.GetFileName(file)));
+                                }
+                                else
+                                {
+                                    File.Copy(node.FullPath, GetValidFilePath(Path.Combine(dlg.SelectedPath, Path.GetFileName(node.FullPath))));
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// 工步文件树的右键菜单打开时, 按选中项决定各项是否可用
+        /// </summary>
+        public ICommand ContextMenuOpeningCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    List<StepModel> nodes = GetSelectedStepNodes();
+                    bool local = nodes.Count > 0 && nodes.All(p => !p.IsCloud);
+                    _canCreateGroup = !isReadOnly;
+                    _canCreateFile = !isReadOnly;
+                    _canAddExisted = !isReadOnly;
+                    _canCopy = local;
+                    _canPaste = !isReadOnly && Clipboard.ContainsFileDropList();
+                    _canDelete = !isReadOnly && nodes.Count > 0;
+                    _canMove = !isReadOnly && local && nodes.All(p => !p.IsGroup);
+                    _canInput = !isReadOnly;
+                    _canOutput = local;
+                    _canRename = !isReadOnly && nodes.Count == 1;
+                    OnPropertyChanged(string.Empty);
+                });
+            }
+        }
+
+        #endregion
+
+        #region 工步表右键菜单
+
+        /// <summary>
+        /// 工步表右键菜单: obj 为菜单项的名称(Copy, Paste, Delete, If, DbcIf, SmbusIf, SelectAllSame, DeleteAllRecord, Attribute)
+        /// </summary>
+        public ICommand MenuItemCmd
+        {
+            get
+            {
+                return new RelayCommand<object>(obj =>
+                {
+                    try
+                    {
+                        List<StepItemModel> selected = GetSelectedStepItems();
+                        switch (obj as string)
+                        {
+                            case "Copy":
+                                CopyStepItems = selected.Where(p => !p.IsIfItem && p.StepType != StepType.type.END).Select(p => p.DeepClone()).ToList();
+                                return;
+                            case "Attribute":
+                                if (SelectedStepItem != null)
+                                    ShowStepItemAttribute(SelectedStepItem);
+                                return;
+                            case "SelectAllSame":
+                                if (SelectedStepItem != null)
+                                {
+                                    StepType.type t = SelectedStepItem.StepType;
+                                    foreach (StepItemModel item in StepItemList)
+                                        item.IsSelected = !item.IsIfItem && item.StepType == t;
+                                }
+                                return;
+                        }
+                        if (isReadOnly)
+                            return;
+                        switch (obj as string)
+                        {
+                            case "Paste":
+                                PasteStepItems();
+                                break;
+                            case "Delete":
+                                foreach (StepItemModel item in selected.Where(p => p.StepType != StepType.type.END))
+                                {
+                                    StepItemList.Remove(item);
+                                    if (!item.IsIfItem && item.IfItems != null)
+                                    {
+                                        foreach (StepItemModel ifItem in item.IfItems)
+                                            StepItemList.Remove(ifItem);
+                                    }
+                                }
+                                RefreshStepIndex();
+                                ReCalculateIfToParent();
+                                RefreshFirstIf();
+                                break;
+                            case "If":
+                                InsertIfCnd();
+                                return;
+                            case "DbcIf":
+                                InsertDbcIfCnd();
+                                return;
+                            case "SmbusIf":
+                                InsertSmbusIfCnd();
+                                return;
+                            case "DeleteAllRecord":
+                                foreach (StepItemModel item in StepItemList)
+                                {
+                                    item.OtherLimits.Clear();
+                                    item.SetDisplayString();
+                                }
+                                break;
+                            default:
+                                return;
+                        }
+                        EditingStep.IsModified = true;
+                        CheckStepErrorList();
+                        undoManager.RecordStatus();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// 复制的工步(连同其条件)插到选中的工步前, 未选时插到结束工步前
+        /// </summary>
+        private void PasteStepItems()
+        {
+            if (CopyStepItems == null || CopyStepItems.Count == 0)
+                return;
+            StepItemModel target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+            int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target);
+            if (index < 0)
+                index = StepItemList.Count - 1;
+            foreach (StepItemModel copy in CopyStepItems)
+            {
+                StepItemModel item = copy.DeepClone();
+                StepItemList.Insert(index++, item);
+                if (copy.IfItems == null)
+                    continue;
+                foreach (StepItemModel ifItem in copy.IfItems)
+                {
+                    StepItemList.Insert(index++, ifItem.DeepClone());
+                }
+            }
+            RefreshStepIndex();
+            ReCalculateIfToParent();
+            RefreshFirstIf();
+        }
+
+        /// <summary>
+        /// 在选中的工步前插入 obj 类型(StepType.type)的工步
+        /// </summary>
+        public ICommand InsertMenuItemCmd
+        {
+            get
+            {
+                return new RelayCommand<object>(obj =>
+                {
+                    try
+                    {
+                        if (isReadOnly || !(obj is StepType.type))
+                            return;
+                        StepItemModel target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+                        int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target);
+                        if (index < 0)
+                            index = StepItemList.Count - 1;
+                        string msg;
+                        StepItemList.Insert(index, CreateStepItem((StepType.type)obj, index + 1, out msg));
+                        RefreshStepIndex();
+                        SelectStep(index);
+                        EditingStep.IsModified = true;
+                        CheckStepErrorList();
+                        undoManager.RecordStatus();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                });
+            }
+        }
+
+        #endregion
 
         private UndoModel GetUndoStatus()
         {
