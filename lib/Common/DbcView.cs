@@ -213,6 +213,20 @@ namespace Common
             }
         }
 
+        /// <summary>
+        /// 信号一行的报文 ID(十六进制)、报文名与信号名
+        /// </summary>
+        public static string GetValue(ColType col, Info info)
+        {
+            switch (col)
+            {
+                case ColType.MessageId: return info.MessageID.ToString("X");
+                case ColType.Name: return info.MessageList;
+                case ColType.SignalName: return info.SignalName;
+                default: return null;
+            }
+        }
+
         public static object GetValue(ColType col, DataAddView view)
         {
             switch (col)

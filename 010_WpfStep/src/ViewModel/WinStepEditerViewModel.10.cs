@@ -499,13 +499,13 @@ namespace WpfStep.ViewModel
                 }
                 // The detail rows come from the bus entry at the same position as the selected
                 // item, so ListDBCItem and _listDbc must stay aligned index for index.
-                dbcView.ListInfo = dbcView.GetDbcShow(_listDbc[ListDBCItem.IndexOf(SelectedDBCItem)]);
-                foreach (var item in dbcView.ListInfo)
+                dbcView.listDBCViewInfo = dbcView.GetAllDBCViewInfo(_listDbc[ListDBCItem.IndexOf(SelectedDBCItem)]);
+                foreach (var item in dbcView.listDBCViewInfo)
                 {
                     var model = new CommonItemModel
                     {
                         Item1 = DbcView.GetValue(DbcView.ColType.MessageId, item),
-                        Item2 = DbcView.GetValue(DbcView.ColType.MsgName, item),
+                        Item2 = DbcView.GetValue(DbcView.ColType.Name, item),
                         Item3 = DbcView.GetValue(DbcView.ColType.SignalName, item)
                     };
                     ListCurrentDBC.Add(model);
@@ -702,17 +702,17 @@ namespace WpfStep.ViewModel
                             foreach (var item in listTmp)
                             {
                                 // A row's position in ListCurrentDBC must match its position in
-                                // dbcView.ListInfo. Both are removed at the same index so they
+                                // dbcView.listDBCViewInfo. Both are removed at the same index so they
                                 // stay paired.
                                 var index = ListCurrentDBC.IndexOf(item);
-                                if (index >= 0 && index <= dbcView.ListInfo.Count - 1)
+                                if (index >= 0 && index <= dbcView.listDBCViewInfo.Count - 1)
                                 {
                                     var indexMsg = 0;
                                     var indexSig = 0;
-                                    var dbcInfo = dbcView.ListInfo[index];
-                                    if (dbc.GetIndex(dbcInfo, out indexMsg, out indexSig))
+                                    var dbcInfo = dbcView.listDBCViewInfo[index];
+                                    if (dbc.GetIndex(dbcInfo, ref indexMsg, ref indexSig))
                                     {
-                                        dbcView.ListInfo.RemoveAt(index);
+                                        dbcView.listDBCViewInfo.RemoveAt(index);
                                         dbc.messages[indexMsg].vSignals.RemoveAt(indexSig);
                                         // A message that has lost its last signal is removed too,
                                         // so no empty messages are left behind.

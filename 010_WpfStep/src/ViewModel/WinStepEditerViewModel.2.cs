@@ -212,7 +212,7 @@ namespace WpfStep.ViewModel
 								// The pulse list is rebuilt from the dialog rather than merged.
 								// Times are cast to int, so fractional parts are truncated.
 								pulseStep.ListPulse = (from item in winSetpPulse.GetPulseItems()
-									select new PulseStepItem
+									select new PulseStep.PulseItem
 									{
 										Value = sysUnit.ToBaseValue(item.Value.Value, unitType),
 										PulseTime = (int)item.Time.Value
@@ -260,7 +260,7 @@ namespace WpfStep.ViewModel
 								// Only rows with a non-empty Index are kept. Blank grid rows are
 								// dropped.
 								slopeStep.ListSlopeItem = (from item in winSetpSlopeType.SlopeItems.Where((SlopeItemModel item) => !string.IsNullOrEmpty(item.Index))
-									select new SlopeStepItem
+									select new SlopeStep.SlopeItem
 									{
 										StartValue = sysUnit.ToBaseValue(item.BeginValue.Value, unitType),
 										EndValue = sysUnit.ToBaseValue(item.EndValue.Value, unitType),

@@ -1072,7 +1072,7 @@ namespace WpfStep.ViewModel
         }
 
         /// <summary>
-        /// 在选中的工步前插入 obj 类型(StepType.type)的工步
+        /// 工步表右键菜单插入 obj 类型(StepType.type)的工步
         /// </summary>
         public ICommand InsertMenuItemCmd
         {
@@ -1080,27 +1080,36 @@ namespace WpfStep.ViewModel
             {
                 return new RelayCommand<object>(obj =>
                 {
-                    try
-                    {
-                        if (isReadOnly || !(obj is StepType.type))
-                            return;
-                        StepItemModel target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
-                        int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target);
-                        if (index < 0)
-                            index = StepItemList.Count - 1;
-                        string msg;
-                        StepItemList.Insert(index, CreateStepItem((StepType.type)obj, index + 1, out msg));
-                        RefreshStepIndex();
-                        SelectStep(index);
-                        EditingStep.IsModified = true;
-                        CheckStepErrorList();
-                        undoManager.RecordStatus();
-                    }
-                    catch (Exception ex)
-                    {
-                        LogFile.LogErr(ex.ToString());
-                    }
+                    if (!isReadOnly && obj is StepType.type)
+                        InsertStepItem((StepType.type)obj);
                 });
+            }
+        }
+
+        /// <summary>
+        /// 在选中的工步(连同它的条件)之后插入 t 类型的工步, 结束工步总在最后
+        /// </summary>
+        public void InsertStepItem(StepType.type t)
+        {
+            try
+            {
+                StepItemModel target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+                int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target) + 1;
+                while (index > 0 && index < StepItemList.Count && StepItemList[index].IsIfItem)
+                    index++;
+                if (index <= 0 || index > StepItemList.Count || StepItemList[index - 1].StepType == StepType.type.END)
+                    index = Math.Max(StepItemList.Count - 1, 0);
+                string msg;
+                StepItemList.Insert(index, CreateStepItem(t, index + 1, out msg));
+                RefreshStepIndex();
+                SelectStep(index);
+                EditingStep.IsModified = true;
+                CheckStepErrorList();
+                undoManager.RecordStatus();
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
             }
         }
 

@@ -595,7 +595,7 @@ namespace WpfStep.ViewModel
                     item.ExecuteType = ConditionStep.jumpType.GotoStep;
                     if (item.SetType == ConditionStep.SetType.UnityExpression)
                     {
-                        item.ExpressionName = Expression.Key(item.ISGlobleVarID);
+                        item.ExpressionName = Common.Expression.Key(item.ISGlobleVarID);
                     }
                     else
                     {

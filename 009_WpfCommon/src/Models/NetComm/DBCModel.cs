@@ -23,6 +23,11 @@ namespace WpfCommon.Models.NetComm
         public void SetItem(DBC dbc)
         {
             DBC = dbc;
+            Refresh();
+        }
+
+        public void Refresh()
+        {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
         }
     }
