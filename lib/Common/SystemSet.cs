@@ -145,7 +145,19 @@ namespace Common
             LgStart,
             ClabStart,
             PLC,
-            RunningMachine
+            RunningMachine,
+            SBD,
+            HC,
+            HZDS
+        }
+
+        /// <summary>
+        /// 备份的默认文件名: 服务器IP_测试号 或 设备号_测试号
+        /// </summary>
+        public enum DefaultFileNameType
+        {
+            SvrIPTestID,
+            DeviceIDTestID
         }
 
         /// <summary>
@@ -261,7 +273,7 @@ namespace Common
         public Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey> DicRightMenuShortKey { get; set; } = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
         public SystemDA.ExportType ReportType { get; set; }
         public SaveAsNdaType SaveAsNdaTypee { get; set; }
-        public List<CustomFileNameType> BackupDefaultFileNameType { get; set; } = new List<CustomFileNameType>();
+        public DefaultFileNameType BackupDefaultFileNameType { get; set; }
         public bool IsNominalSpecificCap { get; set; }
         public int CurveTime { get; set; }
         public string StepManagerDir { get; set; }
@@ -443,7 +455,7 @@ namespace Common
             DicRightMenuShortKey = new Dictionary<SysConfigParam.RightMenuType, SysConfigParam.ShortCutKey>();
             ReportType = SystemDA.ExportType.CommonReport;
             SaveAsNdaTypee = SaveAsNdaType.TestID;
-            BackupDefaultFileNameType = new List<CustomFileNameType>() { CustomFileNameType.Barcode };
+            BackupDefaultFileNameType = DefaultFileNameType.SvrIPTestID;
             IsNominalSpecificCap = false;
             CurveTime = 30;
             StepManagerDir = string.Empty;

@@ -47,10 +47,6 @@ namespace Common.Nda
             Aux,
             AuxType,
             Custom,
-            CustomVarIn,
-            VarParamIn,
-            DbcType,
-            SmbusType,
             ManualContrast,
             WorkContrast,
             BaseContrast,
@@ -78,7 +74,7 @@ namespace Common.Nda
             Y_CURRENT = LineCurrent,
             Y_CURRENT_LOG = LineCurrent,
             Y_LOG_VALUE5 = Status,
-            ChargeCapCalc,
+            ChargeCapCalc = 日志_放电容量 + 1,
             CustomVar,
             DiffCap,
             DiffVol,
@@ -96,15 +92,22 @@ namespace Common.Nda
             _Bit_8_,
             _Bit_9_,
 
-            DataArray_Aux = 100000,
-            DataArray_DBC = 200000,
-            DataArray_DBC_End = 299999,
-            DataArray_SMBus = 300000,
-            DataArray_SMBus_End = 399999,
-            DataArray_Var = 400000,
-            DataArray_Var_End = 499999,
-            DataArray_Param = 500000,
-            DataArray_Param_End = 599999,
+            DataArray_Aux,
+            /// <summary>
+            /// 各段数据项: 段首为该组, 其后为组中的各个信号(DBC 信号, SMBus 寄存器, 自定义变量, 9 系列参数, 转接器数据)
+            /// </summary>
+            DbcType = 100000,
+            DataArray_DBC = DbcType,
+            DataArray_DBC_End = 199999,
+            SmbusType = 200000,
+            DataArray_SMBus = SmbusType,
+            DataArray_SMBus_End = 299999,
+            CustomVarIn = 300000,
+            DataArray_Var = CustomVarIn,
+            DataArray_Var_End = 399999,
+            VarParamIn = 400000,
+            DataArray_Param = VarParamIn,
+            DataArray_Param_End = 499999,
             AdapterRead = 1100000
         }
 
@@ -163,6 +166,31 @@ namespace Common.Nda
 
         public static AxisType[] AllCustomStepAxis = AllStepAxis;
 
+        public static AxisType[] AllCustomDetailAxis = AllDetailAxis;
+
+        /// <summary>
+        /// 启动模式 SBD、HC、HZDS 的自定义报表数据项: 与通用的相同
+        /// </summary>
+        public static AxisType[] AllCustomCycleAxisSBD = AllCustomCycleAxis;
+        public static AxisType[] AllCustomCycleAxisHC = AllCustomCycleAxis;
+        public static AxisType[] AllCustomStepAxisSBD = AllCustomStepAxis;
+        public static AxisType[] AllCustomStepAxis_HZ_DS = AllCustomStepAxis;
+        public static AxisType[] AllCustomDetailAxisSBD = AllCustomDetailAxis;
+        public static AxisType[] AllCustomDetailAxisHC = AllCustomDetailAxis;
+
+        /// <summary>
+        /// 列表中的一个数据项, 显示其文字
+        /// </summary>
+        public class AxisTypeItem
+        {
+            public AxisType T { get; set; }
+
+            public override string ToString()
+            {
+                return Text(T);
+            }
+        }
+
         /// <summary>
         /// 曲线的X轴, 每个X轴可选的Y轴
         /// </summary>
@@ -199,8 +227,18 @@ namespace Common.Nda
             AxisType.LineVoltage, AxisType.LineCurrent, AxisType.AccuCapcity, AxisType.Power, AxisType.AuxTemp
         };
 
+        /// <summary>
+        /// 数据项的显示文字; 同值的别名(Y_LOG_SEQ = Index...)按最先声明的名称取
+        /// </summary>
         public static string Text(AxisType t)
         {
+            foreach (System.Reflection.FieldInfo f in typeof(AxisType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if ((AxisType)f.GetValue(null) == t)
+                {
+                    return EnumText.Get("Axis_", f.Name);
+                }
+            }
             return EnumText.Get("Axis_", t);
         }
     }
