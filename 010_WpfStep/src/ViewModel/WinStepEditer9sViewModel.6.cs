@@ -26,7 +26,6 @@ using System.Windows.Media.Animation;
 using Common.Log;
 using System.Security.RightsManagement;
 using System.Windows;
-using DataRecordFilterSetting = Common.DataRecordFilterSetting;
 
 
 namespace WpfStep.ViewModel
