@@ -238,7 +238,7 @@ namespace WpfStep.ViewModel
                             // A new step program starts with a single PAUSE step so that it is
                             // never empty.
                             Step9 step = new Step9();
-                            step.ListStep.Add(new StepItem9(StepType.type.PAUSE));
+                            step.ListStep.Add(new StepItem9(StepType.type.Pause));
                             StepModel stepModel = null;
                             if (SelectedNode.IsCloud)
                             {

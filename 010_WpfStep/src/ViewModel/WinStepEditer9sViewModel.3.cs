@@ -433,7 +433,7 @@ namespace WpfStep.ViewModel {
             var displayStepType = StepType.DisplayStepType9s;
             var stepTypes = new List<StepType.type>();
             foreach (var type in displayStepType) {
-                if (type != StepType.type.endTest) {
+                if (type != StepType.type.END) {
                     stepTypes.Add(type);
                 }
             }
@@ -455,7 +455,7 @@ namespace WpfStep.ViewModel {
             if (stepModel == null) {
                 StepItemList.Clear();
                 string errMsg;
-                StepItemList.Add(CreateStepItem(StepType.type.endTest, 1, out errMsg));
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out errMsg));
 
                 EditingStep = new StepModel {
                     Name = Common.Resource.Resource.New,
@@ -478,7 +478,7 @@ namespace WpfStep.ViewModel {
             string errMsg;
             if (step == null) {
                 StepItemList.Clear();
-                StepItemList.Add(CreateStepItem(StepType.type.endTest, 1, out errMsg));
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out errMsg));
 
                 EditingStep = new StepModel {
                     Name = Common.Resource.Resource.New,

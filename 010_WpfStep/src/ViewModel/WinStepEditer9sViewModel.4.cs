@@ -479,8 +479,8 @@ namespace WpfStep.ViewModel
 
             switch (stepType)
             {
-                case StepType.type.CC_Chg://恒流充电
-                case StepType.type.CC_DChg://恒流放电
+                case StepType.type.CCChg://恒流充电
+                case StepType.type.CCDChg://恒流放电
                     // The first allowed setpoint type is the default. When an originItem is given,
                     // its stored value decides the type, checked in the order current, current
                     // density, C-rate.
@@ -506,8 +506,8 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.CV_Chg://恒压充电
-                case StepType.type.CV_DChg://恒压放电
+                case StepType.type.CVChg://恒压充电
+                case StepType.type.CVDChg://恒压放电
                     item.StepParamList1 = StepValueItem.GetAllType(stepType);
                     if (item.StepParamList1.Count > 0)
                         item.StepParamType1 = item.StepParamList1.First();
@@ -517,13 +517,13 @@ namespace WpfStep.ViewModel
                         item.StepParamValueBase1 = originItem.StepValuee.GetValue(StepValueItem.Type.Voltage);
                     }
                     break;
-                case StepType.type.CCCV_Chg://恒流恒压充电
-                case StepType.type.CCCV_DChg://恒流恒压放电
+                case StepType.type.CCCVChg://恒流恒压充电
+                case StepType.type.CCCVDChg://恒流恒压放电
                     //电流/倍率    电压
-                    item.StepParamList1 = StepValueItem.GetAllType(StepType.type.CC_Chg);
+                    item.StepParamList1 = StepValueItem.GetAllType(StepType.type.CCChg);
                     if (item.StepParamList1.Count > 0)
                         item.StepParamType1 = item.StepParamList1.First();
-                    item.StepParamList2 = StepValueItem.GetAllType(StepType.type.CV_Chg);
+                    item.StepParamList2 = StepValueItem.GetAllType(StepType.type.CVChg);
                     if (item.StepParamList2.Count > 0)
                         item.StepParamType2 = item.StepParamList2.First();
                     if (originItem != null)
@@ -550,8 +550,8 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.CP_Chg://恒功率充电
-                case StepType.type.CP_DChg://恒功率放电
+                case StepType.type.CPChg://恒功率充电
+                case StepType.type.CPDChg://恒功率放电
                     item.StepParamList1 = StepValueItem.GetAllType(stepType);
                     if (item.StepParamList1.Count > 0)
                         item.StepParamType1 = item.StepParamList1.First();
@@ -561,13 +561,13 @@ namespace WpfStep.ViewModel
                         item.StepParamValueBase1 = originItem.StepValuee.GetValue(StepValueItem.Type.Power);
                     }
                     break;
-                case StepType.type.CPCV_Chg:
-                case StepType.type.CPCV_DChg:
+                case StepType.type.CPCVChg:
+                case StepType.type.CPCVDChg:
                     //功率    电压
-                    item.StepParamList1 = StepValueItem.GetAllType(StepType.type.CP_DChg);
+                    item.StepParamList1 = StepValueItem.GetAllType(StepType.type.CPDChg);
                     if (item.StepParamList1.Count > 0)
                         item.StepParamType1 = item.StepParamList1.First();
-                    item.StepParamList2 = StepValueItem.GetAllType(StepType.type.CV_Chg);
+                    item.StepParamList2 = StepValueItem.GetAllType(StepType.type.CVChg);
                     if (item.StepParamList2.Count > 0)
                         item.StepParamType2 = item.StepParamList2.First();
                     if (originItem != null)
@@ -628,22 +628,22 @@ namespace WpfStep.ViewModel
 
             switch (stepType)
             {
-                case StepType.type.CC_Chg:
-                case StepType.type.CC_DChg:
-                case StepType.type.CV_Chg:
-                case StepType.type.CV_DChg:
-                case StepType.type.CCCV_Chg:
-                case StepType.type.CCCV_DChg:
+                case StepType.type.CCChg:
+                case StepType.type.CCDChg:
+                case StepType.type.CVChg:
+                case StepType.type.CVDChg:
+                case StepType.type.CCCVChg:
+                case StepType.type.CCCVDChg:
                 case StepType.type.Rest:
                 case StepType.type.Loop:
                 case StepType.type.LoopEnd:
                 case StepType.type.ITest:
                 case StepType.type.GroundTest:
                 case StepType.type.ImpedanceTest:
-                case StepType.type.CP_Chg:
-                case StepType.type.CP_DChg:
-                case StepType.type.CPCV_Chg:
-                case StepType.type.CPCV_DChg:
+                case StepType.type.CPChg:
+                case StepType.type.CPDChg:
+                case StepType.type.CPCVChg:
+                case StepType.type.CPCVDChg:
                     List<CutoffValueItem.Type> cutoffs = CutoffValueItem.GetAllType(stepType);
                     // CCCapacity is never offered as the main cutoff for these step types.
                     cutoffs.Remove(CutoffValueItem.Type.CCCapacity);
