@@ -567,7 +567,7 @@ namespace WpfStep.ViewModel {
                         }
 
                         if (!NdaDefine.IsXwjSlope(dev.DicXwjInfo[xwjIndex].XwjFunction)) {
-                            var err = new StepErr(false, SysStepLimit.type.UnSupportedXwjType, stepItem.StepID.ToString(), stepItem.StepTypee);
+                            var err = new StepErr(false, SysStepLimit.type.XWJ_CANNOT_USED_IN_SLOPE, stepItem.StepID.ToString(), stepItem.StepTypee);
                             var model = new StepErrorItemModel(true);
                             model.StepType = err.StepType;
                             model.StepIndex = err.StepID;
@@ -595,7 +595,7 @@ namespace WpfStep.ViewModel {
                         }
 
                         if (!NdaDefine.IsNegativeVolt(dev.DicXwjInfo[xwjIndex].XwjFunction)) {
-                            var err = new StepErr(false, SysStepLimit.type.UnSupportedNegativeVoltXwjType, stepItem.StepID.ToString(), stepItem.StepTypee);
+                            var err = new StepErr(false, SysStepLimit.type.CannotUseNegativeVolt, stepItem.StepID.ToString(), stepItem.StepTypee);
                             var model = new StepErrorItemModel(true);
                             model.StepType = err.StepType;
                             model.StepIndex = err.StepID;

@@ -216,69 +216,69 @@ namespace WpfStep.ViewModel
             List<OtherParamItem> items = new List<OtherParamItem>();
             if (stepItem == null)
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Time, Value = unit.ToDisplayTimeStr("1000", true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Tim, Value = unit.ToDisplayTimeStr("1000", true) });
                 return items;
             }
 
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.RecordTime))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Time, Value = unit.ToDisplayTimeStr(stepItem.Prt.RecordTime, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Tim, Value = unit.ToDisplayTimeStr(stepItem.Prt.RecordTime, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.RecordCurr))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Curr, Value = unit.ToDisplayCurrStr(stepItem.Prt.RecordCurr, currRange, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Cur, Value = unit.ToDisplayCurrStr(stepItem.Prt.RecordCurr, currRange, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.RecordVolt))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Volt, Value = unit.ToDisplayVoltStr(stepItem.Prt.RecordVolt, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Vol, Value = unit.ToDisplayVoltStr(stepItem.Prt.RecordVolt, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtVoltH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Volt_H, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtVoltH, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltH, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtVoltH, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtVoltL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Volt_L, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtVoltL, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltL, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtVoltL, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtCurrH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Curr_H, Value = unit.ToDisplayCurrStr(stepItem.Prt.PrtCurrH, currRange, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CurH, Value = unit.ToDisplayCurrStr(stepItem.Prt.PrtCurrH, currRange, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtCurrL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Curr_L, Value = unit.ToDisplayCurrStr(stepItem.Prt.PrtCurrL, currRange, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CurL, Value = unit.ToDisplayCurrStr(stepItem.Prt.PrtCurrL, currRange, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtCapH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Cap, Value = unit.ToDisplayCapStr(stepItem.Prt.PrtCapH, currRange, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapH, Value = unit.ToDisplayCapStr(stepItem.Prt.PrtCapH, currRange, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtEngH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Eng, Value = unit.ToDisplayEngStr(stepItem.Prt.PrtEngH, currRange, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.EngH, Value = unit.ToDisplayEngStr(stepItem.Prt.PrtEngH, currRange, true) });
             }
 
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtTempH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Temp_H, Value = unit.ToDisplayTempStr(stepItem.Prt.PrtTempH, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempH, Value = unit.ToDisplayTempStr(stepItem.Prt.PrtTempH, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtTempL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Temp_L, Value = unit.ToDisplayTempStr(stepItem.Prt.PrtTempL, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempL, Value = unit.ToDisplayTempStr(stepItem.Prt.PrtTempL, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtSingleVoltH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Volt_H, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtSingleVoltH, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VolSingleH, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtSingleVoltH, true) });
             }
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.PrtSingleVoltL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Volt_L, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtSingleVoltL, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VolSingleL, Value = unit.ToDisplayVoltStr(stepItem.Prt.PrtSingleVoltL, true) });
             }
 
 
             // If a step has no record time of its own, the 1000 default is added.
-            if (items.Where(item => item.ParamType == SysStepLimit.type.Record_Time).Count() == 0)
+            if (items.Where(item => item.ParamType == SysStepLimit.type.Tim).Count() == 0)
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Time, Value = unit.ToDisplayTimeStr("1000", true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Tim, Value = unit.ToDisplayTimeStr("1000", true) });
             }
 
             return items;
@@ -320,55 +320,55 @@ namespace WpfStep.ViewModel
 
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.RecordTime))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Time, Value = unit.ToDisplayTimeStr(step.GlobalPrt.RecordTime, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Tim, Value = unit.ToDisplayTimeStr(step.GlobalPrt.RecordTime, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.RecordCurr))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Curr, Value = unit.ToDisplayCurrStr(step.GlobalPrt.RecordCurr, 0.0001f, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Cur, Value = unit.ToDisplayCurrStr(step.GlobalPrt.RecordCurr, 0.0001f, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.RecordVolt))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record_Volt, Value = unit.ToDisplayVoltStr(step.GlobalPrt.RecordVolt, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Vol, Value = unit.ToDisplayVoltStr(step.GlobalPrt.RecordVolt, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtVoltH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Volt_H, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtVoltH, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltH, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtVoltH, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtVoltL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Volt_L, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtVoltL, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltL, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtVoltL, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtCurrH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Curr_H, Value = unit.ToDisplayCurrStr(step.GlobalPrt.PrtCurrH, 0.0001f, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CurH, Value = unit.ToDisplayCurrStr(step.GlobalPrt.PrtCurrH, 0.0001f, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtCurrL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Curr_L, Value = unit.ToDisplayCurrStr(step.GlobalPrt.PrtCurrL, 0.0001f, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CurL, Value = unit.ToDisplayCurrStr(step.GlobalPrt.PrtCurrL, 0.0001f, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtCapH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Cap, Value = unit.ToDisplayCapStr(step.GlobalPrt.PrtCapH, 0.0001f, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapH, Value = unit.ToDisplayCapStr(step.GlobalPrt.PrtCapH, 0.0001f, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtEngH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Eng, Value = unit.ToDisplayEngStr(step.GlobalPrt.PrtEngH, 0.0001f, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.EngH, Value = unit.ToDisplayEngStr(step.GlobalPrt.PrtEngH, 0.0001f, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtTempH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Temp_H, Value = unit.ToDisplayTempStr(step.GlobalPrt.PrtTempH, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempH, Value = unit.ToDisplayTempStr(step.GlobalPrt.PrtTempH, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtTempL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Temp_L, Value = unit.ToDisplayTempStr(step.GlobalPrt.PrtTempL, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempL, Value = unit.ToDisplayTempStr(step.GlobalPrt.PrtTempL, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtSingleVoltH))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Volt_H, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtSingleVoltH, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VolSingleH, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtSingleVoltH, true) });
             }
             if (!string.IsNullOrWhiteSpace(step.GlobalPrt.PrtSingleVoltL))
             {
-                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Stop_Record_Aux_Volt_L, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtSingleVoltL, true) });
+                items.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VolSingleL, Value = unit.ToDisplayVoltStr(step.GlobalPrt.PrtSingleVoltL, true) });
             }
 
             return items;
@@ -383,55 +383,55 @@ namespace WpfStep.ViewModel
             SystemUnit unit = SysConfig.SysUnit;
             foreach (OtherParamItem item in otherParams)
             {
-                if (item.ParamType == SysStepLimit.type.Record_Time)
+                if (item.ParamType == SysStepLimit.type.Tim)
                 {
                     stepItem.Prt.RecordTime = unit.ToBaseTimeStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Record_Curr)
+                else if (item.ParamType == SysStepLimit.type.Cur)
                 {
                     stepItem.Prt.RecordCurr = unit.ToBaseCurrStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Record_Volt)
+                else if (item.ParamType == SysStepLimit.type.Vol)
                 {
                     stepItem.Prt.RecordVolt = unit.ToBaseVoltStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Volt_H)
+                else if (item.ParamType == SysStepLimit.type.VoltH)
                 {
                     stepItem.Prt.PrtVoltH = unit.ToBaseVoltStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Volt_L)
+                else if (item.ParamType == SysStepLimit.type.VoltL)
                 {
                     stepItem.Prt.PrtVoltL = unit.ToBaseVoltStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Curr_H)
+                else if (item.ParamType == SysStepLimit.type.CurH)
                 {
                     stepItem.Prt.PrtCurrH = unit.ToBaseCurrStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Curr_L)
+                else if (item.ParamType == SysStepLimit.type.CurL)
                 {
                     stepItem.Prt.PrtCurrL = unit.ToBaseCurrStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Cap)
+                else if (item.ParamType == SysStepLimit.type.CapH)
                 {
                     stepItem.Prt.PrtCapH = unit.ToBaseCapStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Eng)
+                else if (item.ParamType == SysStepLimit.type.EngH)
                 {
                     stepItem.Prt.PrtEngH = unit.ToBaseEngStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Aux_Temp_H)
+                else if (item.ParamType == SysStepLimit.type.TempH)
                 {
                     stepItem.Prt.PrtTempH = unit.ToBaseTempStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Aux_Temp_L)
+                else if (item.ParamType == SysStepLimit.type.TempL)
                 {
                     stepItem.Prt.PrtTempL = unit.ToBaseTempStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Aux_Volt_H)
+                else if (item.ParamType == SysStepLimit.type.VolSingleH)
                 {
                     stepItem.Prt.PrtSingleVoltH = unit.ToBaseVoltStr(item.Value);
                 }
-                else if (item.ParamType == SysStepLimit.type.Stop_Record_Aux_Volt_L)
+                else if (item.ParamType == SysStepLimit.type.VolSingleL)
                 {
                     stepItem.Prt.PrtSingleVoltL = unit.ToBaseVoltStr(item.Value);
                 }
@@ -462,9 +462,9 @@ namespace WpfStep.ViewModel
             me.PrtMaxCurr = sysUnit.ToDisplayValueStr(globalPrt.PrtCurrH, Unit.type.Curr, currRange, true);
             me.PrtMinCurr = sysUnit.ToDisplayValueStr(globalPrt.PrtCurrL, Unit.type.Curr, currRange, true);
 
-            me.PrtMaxCap = sysUnit.ToDisplayValueStr(globalPrt.PrtCapH, Unit.type.AH, currRange, true);
+            me.PrtMaxCap = sysUnit.ToDisplayValueStr(globalPrt.PrtCapH, Unit.type.Cap, currRange, true);
 
-            me.PrtMaxEng = sysUnit.ToDisplayValueStr(globalPrt.PrtEngH, Unit.type.Wh, currRange, true);
+            me.PrtMaxEng = sysUnit.ToDisplayValueStr(globalPrt.PrtEngH, Unit.type.Eng, currRange, true);
 
             me.AuxPrtMaxTemp = sysUnit.ToDisplayValueStr(globalPrt.PrtTempH, Unit.type.Temp, currRange, true);
             me.AuxPrtMinTemp = sysUnit.ToDisplayValueStr(globalPrt.PrtTempL, Unit.type.Temp, currRange, true);
@@ -496,9 +496,9 @@ namespace WpfStep.ViewModel
             item.PrtCurrH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCurr, Unit.type.Curr);
             item.PrtCurrL = sysUnit.ToBaseValueStr(globalPrt.PrtMinCurr, Unit.type.Curr);
 
-            item.PrtCapH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCap, Unit.type.AH);
+            item.PrtCapH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCap, Unit.type.Cap);
 
-            item.PrtEngH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxEng, Unit.type.Wh);
+            item.PrtEngH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxEng, Unit.type.Eng);
 
             item.PrtTempH = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMaxTemp, Unit.type.Temp);
             item.PrtTempL = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMinTemp, Unit.type.Temp);
@@ -531,7 +531,7 @@ namespace WpfStep.ViewModel
 
             if (!string.IsNullOrWhiteSpace(StandardCap))
             {
-                step.NominalCapacity = sysUnit.ToBaseValueStr(StandardCap, Unit.type.AH);
+                step.NominalCapacity = sysUnit.ToBaseValueStr(StandardCap, Unit.type.Cap);
             }
             if (!string.IsNullOrWhiteSpace(LimitVolt))
             {
@@ -666,7 +666,7 @@ namespace WpfStep.ViewModel
             }
             if (!string.IsNullOrWhiteSpace(StandardCap))
             {
-                step.NominalCapacity = sysUnit.ToBaseValueStr(StandardCap, Unit.type.AH);
+                step.NominalCapacity = sysUnit.ToBaseValueStr(StandardCap, Unit.type.Cap);
                 return step.NominalCapacity;
             }
             return string.Empty;

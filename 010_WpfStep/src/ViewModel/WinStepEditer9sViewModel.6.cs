@@ -302,19 +302,19 @@ namespace WpfStep.ViewModel
                 }
                 var currRange = Unit.GetCurrRange(CurrRange);
 
-                string currStr = SysConfig.SysUnit.GetUnitStr(Unit.type.A);
+                string currStr = SysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
                 string currRangeStr = "(" + SysConfig.SysUnit.ToDisplayCurrStr(currRange.ToString(), CurrRange, true) + currStr + ")"; //支路的电流量程
                 // The HL strings scale a range by PrtRange percent. Example: a 100 A range with
                 // PrtRange 110 shows 110 A.
                 string currRangeStrHL = "(" + SysConfig.SysUnit.ToDisplayCurrStr((currRange * SysConfig.sysSet.PrtRange / 100d).ToString(), CurrRange, true) + currStr + ")";
-                string voltStr = SysConfig.SysUnit.GetUnitStr(Unit.type.V); //支路的电压量程
+                string voltStr = SysConfig.SysUnit.GetUnitStr(Unit.type.Volt); //支路的电压量程
                 string voltRangeStr = "(" + SysConfig.SysUnit.ToDisplayVoltStr(voltRange.ToString(), true) + voltStr + ")";
                 string voltRangeStrHL = "(" + SysConfig.SysUnit.ToDisplayVoltStr((voltRange * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + voltStr + ")";
 
                 string auxVoltRangeStr = "(" + SysConfig.SysUnit.ToDisplayVoltStr(auxVoltRange.ToString(), true) + voltStr + ")";
                 string auxVoltRangeStrHL = "(" + SysConfig.SysUnit.ToDisplayVoltStr((auxVoltRange * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + voltStr + ")";
 
-                string tempStr = SysConfig.SysUnit.GetUnitStr(Unit.type.temp);
+                string tempStr = SysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
                 string auxTempRangeHL = "(" + SysConfig.SysUnit.ToDisplayTempStr(auxTempRange.ToString(), true) + tempStr + ")";
                 string auxTempRangeStrHL = "(" + SysConfig.SysUnit.ToDisplayTempStr((auxTempRange * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + tempStr + ")";
                 foreach (var err in ErrorList)

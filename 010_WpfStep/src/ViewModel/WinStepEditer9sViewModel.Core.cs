@@ -1,10 +1,20 @@
 using Common;
+using Common.Resource;
+using JalraVel.ViewModels;
 using Infrastructure.Utils;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
 using System.Windows;
+using System.Windows.Input;
+using Infrastructure.Core;
+using Microsoft.Win32;
+using WpfControl.Global;
+using WpfControl.Utils;
+using WpfCommon;
 using WpfCommon.Models.Step;
 using WpfCommon.Models.Step9;
 using WpfCommon.Service;
@@ -19,6 +29,75 @@ namespace WpfStep.ViewModel
         private ObservableCollection<StepModel> _stepFiles = new ObservableCollection<StepModel>();
 
         private StepItemModel9s _selectedStepItem;
+
+        private UcUserLoginViewModel avx;
+        private string avz;
+        private float awe;
+        private List<StepErrorItemModel> awj;
+        private GlobalStepParam awk;
+        private Unit.UnitIndex awp;
+        private bool aww;
+        private List<Channel> awx;
+        private bool axa;
+        private bool axb;
+        private bool axc;
+        private bool _isflodLeft;
+        private List<float> currRangeList;
+        private bool isShowDetail;
+        private WpfCommon.StepViewType _lastShowType;
+
+        /// <summary>
+        /// 粘贴时目标已有同名文件: 是=覆盖, 否=另存副本, 取消=跳过
+        /// </summary>
+        private readonly Dictionary<MessageBoxResult, string> MsgConfig = new Dictionary<MessageBoxResult, string>
+        {
+            { MessageBoxResult.Yes, Resource.Cover },
+            { MessageBoxResult.No, Resource.copy },
+            { MessageBoxResult.Cancel, Resource.skip },
+        };
+
+        /// <summary>
+        /// 条件可比较的变量
+        /// </summary>
+        public List<ParamValueBase> ListCutOffVarType { get; } = new List<ParamValueBase>();
+
+        /// <summary>
+        /// 工步管理的组是否全部折叠
+        /// </summary>
+        public bool IsAllCollapsed { get; set; }
+
+        /// <summary>
+        /// 工步表的显示方式
+        /// </summary>
+        public WpfCommon.StepViewType StepShowType
+        {
+            get { return _stepViewType; }
+            set
+            {
+                if (_stepViewType == value)
+                    return;
+                _stepViewType = value;
+                OnStepShowTypeChanged();
+                OnPropertyChanged(nameof(StepShowType));
+            }
+        }
+
+        /// <summary>
+        /// 显示方式变了: 按新方式重新排出正在编辑的工步
+        /// </summary>
+        private void OnStepShowTypeChanged()
+        {
+            if (_lastShowType == StepShowType)
+                return;
+            _lastShowType = StepShowType;
+            if (StepItemList.Count == 0)
+                return;
+            bool modified = EditingStep != null && EditingStep.IsModified;
+            LoadStep(GetStep(EditingStep ?? new StepModel(), StepItemList.ToList(), GlobalParam));
+            if (EditingStep != null)
+                EditingStep.IsModified = modified;
+        }
+
 
         /// <summary>
         /// 工步变量(按类型), 数据参数与实时参数: 载入时取自 Step9, 保存时写回
@@ -112,6 +191,220 @@ namespace WpfStep.ViewModel
         public void RefreshDisplayStep(object step)
         {
             Application.Current?.Dispatcher.Invoke(new Action(() => LoadStep(step as Step9)));
+        }
+
+        /// <summary>
+        /// 读入工步文件(经 XmlStep9), 读不出时返回 false
+        /// </summary>
+        private bool LoadStep(StepModel node)
+        {
+            if (node == null || string.IsNullOrEmpty(node.FullPath) || !File.Exists(node.FullPath))
+                return false;
+            Step9 step = XmlStep9.LoadStepFile(node.FullPath);
+            if (step == null)
+                return false;
+            node.StartStepID = step.StartStepID;
+            return LoadStep(step);
+        }
+
+        /// <summary>
+        /// 把 9系工步显示到工步表: 每个工步之后是由它剩下的截止条件生成的分支
+        /// </summary>
+        private bool LoadStep(Step9 step)
+        {
+            if (step == null)
+                return false;
+            SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
+            _dicVarTypeItem = step.DicVarTypeItem ?? new Dictionary<VarItem.Types, List<VarItem>>();
+            _df = step.Df ?? new List<DfParam>();
+            _rt = step.Rt ?? new List<RtParam>();
+            BatteryMass = step.BatteryMass;
+            StandardCap = string.IsNullOrWhiteSpace(step.NominalCapacity) ? string.Empty : sysUnit.ToDisplayValueStr(step.NominalCapacity, Unit.type.Cap, CurrRange, true);
+            LimitVolt = string.IsNullOrWhiteSpace(step.VoltLimit) ? string.Empty : sysUnit.ToDisplayValueStr(step.VoltLimit, Unit.type.Volt, CurrRange, true);
+            GlobalParam = LoadGlobalParam(step.GlobalPrt, CurrRange);
+
+            StepItemList.Clear();
+            string errMsg;
+            foreach (StepItem9 stepItem in step.ListStep)
+            {
+                StepItemModel9s item = CreateStepItem(stepItem.StepTypee, stepItem.StepID, out errMsg, stepItem);
+                StepItemList.Add(item);
+                item.IfItems = new List<StepItemModel9s>();
+                foreach (CutoffValueItem cutoff in stepItem.Cutoff.ListCutoff)
+                {
+                    StepItemModel9s ifItem = CreateIfStepItem(item, cutoff);
+                    item.IfItems.Add(ifItem);
+                    StepItemList.Add(ifItem);
+                }
+            }
+            if (!StepItemList.Any())
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out errMsg));
+            CheckStepErrorList();
+            return true;
+        }
+
+        /// <summary>
+        /// 工步表写入节点的文件(经 XmlStep9)
+        /// </summary>
+        private bool SaveStep(StepModel node, List<StepItemModel9s> stepItems, GlobalStepParam globalParam)
+        {
+            if (node == null || string.IsNullOrEmpty(node.FullPath))
+                return false;
+            return new XmlStep9().SaveStep(node.FullPath, GetStep(node, stepItems, globalParam), RuntimeData.ClientVersion);
+        }
+
+        /// <summary>
+        /// 只选中一个工步
+        /// </summary>
+        public void SelectStep(StepItemModel9s step)
+        {
+            foreach (StepItemModel9s item in StepItemList)
+                item.IsSelected = item == step;
+            SelectedStepItem = step;
+        }
+
+        public void SelectStep(int index)
+        {
+            SelectStep(StepItemList[index]);
+        }
+
+        /// <summary>
+        /// 打开: 选一个 9系工步文件, 先询问保存正在编辑的工步
+        /// </summary>
+        public ICommand OpenStepCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    try
+                    {
+                        CheckEditingStepSave();
+                        OpenFileDialog dlg = new OpenFileDialog();
+                        dlg.Filter = "*" + StepModel.FileExtension9s + "|*" + StepModel.FileExtension9s;
+                        dlg.InitialDirectory = RootPath;
+                        if (dlg.ShowDialog() != true)
+                            return;
+                        StepModel node = new StepModel
+                        {
+                            Name = Path.GetFileNameWithoutExtension(dlg.FileName),
+                            FullPath = dlg.FileName,
+                            Is9s = true
+                        };
+                        if (!LoadStep(node))
+                        {
+                            MessageBoxEx.ShowError(Resource.loadStepFileFailed, Resource.error);
+                            return;
+                        }
+                        EditingStep = node;
+                        undoManager.RecordStatus();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 新建工步, 先询问保存正在编辑的工步
+        /// </summary>
+        public ICommand CreateStepCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    try
+                    {
+                        CheckEditingStepSave();
+                        InitEditingStepData9s();
+                        undoManager.RecordStatus();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly);
+            }
+        }
+
+        /// <summary>
+        /// 保存: 未保存过的工步先加入工步管理
+        /// </summary>
+        public ICommand SaveStepCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    try
+                    {
+                        if (EditingStep == null)
+                            return;
+                        if (string.IsNullOrEmpty(EditingStep.FullPath))
+                        {
+                            StepModel existNode;
+                            bool? ret = AddToStepManager(EditingStep, out existNode);
+                            if (ret != true)
+                                return;
+                            if (existNode != null)
+                                EditingStep = existNode;
+                        }
+                        if (SaveStep(EditingStep, StepItemList.ToList(), GlobalParam))
+                            EditingStep.IsModified = false;
+                        else
+                            MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly && EditingStep != null);
+            }
+        }
+
+        /// <summary>
+        /// 另存为: 选一个文件名保存, 之后编辑的是新文件
+        /// </summary>
+        public ICommand SaveAsStepCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    try
+                    {
+                        if (EditingStep == null)
+                            return;
+                        SaveFileDialog dlg = new SaveFileDialog();
+                        dlg.Filter = "*" + StepModel.FileExtension9s + "|*" + StepModel.FileExtension9s;
+                        dlg.InitialDirectory = RootPath;
+                        dlg.FileName = EditingStep.Name;
+                        if (dlg.ShowDialog() != true)
+                            return;
+                        StepModel node = new StepModel
+                        {
+                            Name = Path.GetFileNameWithoutExtension(dlg.FileName),
+                            FullPath = dlg.FileName,
+                            Is9s = true,
+                            StartStepID = EditingStep.StartStepID
+                        };
+                        if (!SaveStep(node, StepItemList.ToList(), GlobalParam))
+                        {
+                            MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
+                            return;
+                        }
+                        EditingStep = node;
+                        StepFiles = LoadStepRootMngList(true);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                }, () => !isReadOnly && EditingStep != null);
+            }
         }
     }
 }

@@ -582,7 +582,7 @@ namespace WpfStep.ViewModel
         /// The unit string is read live from the unit config. Bindings only refresh when some other
         /// notification makes them re-read it.
         /// </summary>
-        public string LimitVoltUnitStr => RuntimeData.SysConfig.SysUnit.GetUnitStr(Common.Unit.type.V);  // 充电截止电压限制的单位
+        public string LimitVoltUnitStr => RuntimeData.SysConfig.SysUnit.GetUnitStr(Common.Unit.type.Volt);  // 充电截止电压限制的单位
 
         private string _batteryMass;
         /// <summary>
