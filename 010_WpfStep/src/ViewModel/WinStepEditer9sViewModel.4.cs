@@ -431,7 +431,7 @@ namespace WpfStep.ViewModel
                 {
                     // The loop walks backwards so that RemoveAt does not shift the items still to
                     // be visited.
-                    if (StepItemList[i].StepType == StepType.type.EndStep)
+                    if (StepItemList[i].StepType == StepType.type.END)
                     {
                         StepItemList.RemoveAt(i);
                     }
@@ -439,7 +439,7 @@ namespace WpfStep.ViewModel
 
                 // The index passed here is a placeholder. RefreshStepIndex renumbers every item,
                 // the new end step included.
-                StepItemList.Add(CreateStepItem(StepType.type.EndStep, 1, out string msg));
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out string msg));
                 //重新刷新下所有的索引
                 RefreshStepIndex();
             }

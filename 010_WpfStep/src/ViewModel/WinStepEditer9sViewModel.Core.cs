@@ -45,6 +45,7 @@ namespace WpfStep.ViewModel
         private List<float> currRangeList;
         private bool isShowDetail;
         private WpfCommon.StepViewType _lastShowType;
+        private List<StepItemModel9s> _copyStepItems = new List<StepItemModel9s>();
 
         /// <summary>
         /// 粘贴时目标已有同名文件: 是=覆盖, 否=另存副本, 取消=跳过
@@ -405,6 +406,272 @@ namespace WpfStep.ViewModel
                     }
                 }, () => !isReadOnly && EditingStep != null);
             }
+        }
+
+        /// <summary>
+        /// 检查正在编辑的工步, 结果放入 ErrorList
+        /// </summary>
+        public void CheckStepErrorList()
+        {
+            ErrorList = GetErrorList(GetStep(EditingStep ?? new StepModel(), StepItemList.ToList(), GlobalParam));
+        }
+
+        /// <summary>
+        /// 工步按表中次序编号, 分支行用所属工步的编号
+        /// </summary>
+        public void RefreshStepIndex()
+        {
+            int index = 0;
+            StepItemModel9s parent = null;
+            foreach (StepItemModel9s item in StepItemList)
+            {
+                if (item.IsIfItem)
+                {
+                    if (parent != null)
+                        item.Index = parent.Index;
+                    continue;
+                }
+                item.Index = ++index;
+                parent = item;
+            }
+        }
+
+        /// <summary>
+        /// 在选中工步(或选中分支所属工步)的分支末尾插入一个分支
+        /// </summary>
+        private void InsertIfCnd()
+        {
+            if (isReadOnly || SelectedStepItem == null)
+                return;
+            StepItemModel9s parent = SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+            int index = StepItemList.IndexOf(parent) + 1;
+            while (index < StepItemList.Count && StepItemList[index].IsIfItem)
+                index++;
+            StepItemModel9s newIf = CreateIfStepItem(parent);
+            if (parent.IfItems == null)
+                parent.IfItems = new List<StepItemModel9s>();
+            parent.IfItems.Add(newIf);
+            StepItemList.Insert(index, newIf);
+            SelectStep(index);
+            if (EditingStep != null)
+                EditingStep.IsModified = true;
+            CheckStepErrorList();
+        }
+
+        /// <summary>
+        /// 在选中的工步(连同它的分支)之后插入 t 类型的工步, 结束工步总在最后
+        /// </summary>
+        public void InsertStepItem(StepType.type t)
+        {
+            if (isReadOnly)
+                return;
+            StepItemModel9s target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+            int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target) + 1;
+            while (index > 0 && index < StepItemList.Count && StepItemList[index].IsIfItem)
+                index++;
+            if (index <= 0 || index > StepItemList.Count || StepItemList[index - 1].StepType == StepType.type.END)
+                index = Math.Max(StepItemList.Count - 1, 0);
+            string msg;
+            StepItemModel9s item = CreateStepItem(t, index + 1, out msg);
+            if (!string.IsNullOrEmpty(msg))
+            {
+                MessageBoxEx.ShowWarning(msg, Resource.warning);
+                return;
+            }
+            StepItemList.Insert(index, item);
+            RefreshStepIndex();
+            SelectStep(item);
+            if (EditingStep != null)
+                EditingStep.IsModified = true;
+            CheckStepErrorList();
+            undoManager.RecordStatus();
+        }
+
+        /// <summary>
+        /// 工步表编辑完一个单元格: 重新显示该行并检查错误
+        /// </summary>
+        public ICommand CellEditEndingCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    SelectedStepItem?.SetDisplayString();
+                    if (EditingStep != null)
+                        EditingStep.IsModified = true;
+                    CheckStepErrorList();
+                    undoManager.RecordStatus();
+                });
+            }
+        }
+
+        /// <summary>
+        /// 选中工步改为 obj 类型(StepType.type): 以新类型重建该工步, 分支保留
+        /// </summary>
+        public ICommand StepTypeChangedCmd
+        {
+            get
+            {
+                return new RelayCommand<object>(obj =>
+                {
+                    StepItemModel9s old = SelectedStepItem;
+                    if (isReadOnly || old == null || old.IsIfItem || !(obj is StepType.type) || (StepType.type)obj == old.StepType)
+                        return;
+                    string msg;
+                    StepItemModel9s item = CreateStepItem((StepType.type)obj, old.Index, out msg);
+                    item.IfItems = old.IfItems;
+                    if (item.IfItems != null)
+                        item.IfItems.ForEach(p => p.ParentItem = item);
+                    StepItemList[StepItemList.IndexOf(old)] = item;
+                    SelectStep(item);
+                    if (EditingStep != null)
+                        EditingStep.IsModified = true;
+                    CheckStepErrorList();
+                    undoManager.RecordStatus();
+                });
+            }
+        }
+
+        /// <summary>
+        /// 工具栏的新增工步(obj 为 StepType.type) 与新增分支
+        /// </summary>
+        public ICommand AddNewStepItemCmd
+        {
+            get { return new RelayCommand<object>(obj => InsertStepItem(obj is StepType.type ? (StepType.type)obj : StepType.type.Rest)); }
+        }
+
+        public ICommand AddIfStepItemCmd
+        {
+            get { return new RelayCommand(delegate { InsertIfCnd(); }); }
+        }
+
+        public ICommand InsertMenuItemCmd
+        {
+            get
+            {
+                return new RelayCommand<object>(obj =>
+                {
+                    if (obj is StepType.type)
+                        InsertStepItem((StepType.type)obj);
+                });
+            }
+        }
+
+        /// <summary>
+        /// 工步表右键菜单: obj 为菜单项的名称(Copy, Cut, Paste, Delete, If, SelectAllSame, Attribute)
+        /// </summary>
+        public ICommand MenuItemCmd
+        {
+            get
+            {
+                return new RelayCommand<object>(obj =>
+                {
+                    try
+                    {
+                        List<StepItemModel9s> selected = GetSelectedStepItems().Where(p => !p.IsIfItem && p.StepType != StepType.type.END).ToList();
+                        switch (obj as string)
+                        {
+                            case "Copy":
+                                _copyStepItems = selected.Select(CloneWithIfs).ToList();
+                                IsCut = false;
+                                return;
+                            case "Attribute":
+                                if (SelectedStepItem != null)
+                                    ShowStepItemAttribute(SelectedStepItem);
+                                return;
+                            case "SelectAllSame":
+                                if (SelectedStepItem != null)
+                                {
+                                    StepType.type t = SelectedStepItem.StepType;
+                                    foreach (StepItemModel9s item in StepItemList)
+                                        item.IsSelected = !item.IsIfItem && item.StepType == t;
+                                }
+                                return;
+                        }
+                        if (isReadOnly)
+                            return;
+                        switch (obj as string)
+                        {
+                            case "Cut":
+                                _copyStepItems = selected.Select(CloneWithIfs).ToList();
+                                IsCut = true;
+                                RemoveStepItems(selected);
+                                break;
+                            case "Paste":
+                                PasteStepItems();
+                                break;
+                            case "Delete":
+                                RemoveStepItems(selected);
+                                break;
+                            case "If":
+                                InsertIfCnd();
+                                return;
+                            default:
+                                return;
+                        }
+                        if (EditingStep != null)
+                            EditingStep.IsModified = true;
+                        CheckStepErrorList();
+                        undoManager.RecordStatus();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogFile.LogErr(ex.ToString());
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// 复制工步连同它的分支(DeepClone 不带分支)
+        /// </summary>
+        private static StepItemModel9s CloneWithIfs(StepItemModel9s src)
+        {
+            StepItemModel9s item = src.DeepClone();
+            item.IfItems = src.IfItems?.Select(p => p.DeepClone()).ToList();
+            item.IfItems?.ForEach(p => p.ParentItem = item);
+            return item;
+        }
+
+        /// <summary>
+        /// 删除工步及其分支
+        /// </summary>
+        private void RemoveStepItems(List<StepItemModel9s> items)
+        {
+            foreach (StepItemModel9s item in items)
+            {
+                StepItemList.Remove(item);
+                if (item.IfItems != null)
+                    item.IfItems.ForEach(p => StepItemList.Remove(p));
+            }
+            RefreshStepIndex();
+        }
+
+        /// <summary>
+        /// 复制(剪切)的工步连同分支插到选中的工步之后, 未选时插到结束工步前; 剪切的只粘贴一次
+        /// </summary>
+        private void PasteStepItems()
+        {
+            if (_copyStepItems.Count == 0)
+                return;
+            StepItemModel9s target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+            int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target) + 1;
+            while (index > 0 && index < StepItemList.Count && StepItemList[index].IsIfItem)
+                index++;
+            if (index <= 0 || index > StepItemList.Count || StepItemList[index - 1].StepType == StepType.type.END)
+                index = Math.Max(StepItemList.Count - 1, 0);
+            foreach (StepItemModel9s copy in _copyStepItems)
+            {
+                StepItemModel9s item = CloneWithIfs(copy);
+                StepItemList.Insert(index++, item);
+                if (item.IfItems == null)
+                    continue;
+                foreach (StepItemModel9s ifItem in item.IfItems)
+                    StepItemList.Insert(index++, ifItem);
+            }
+            if (IsCut)
+                _copyStepItems.Clear();
+            RefreshStepIndex();
         }
     }
 }
