@@ -277,6 +277,11 @@ namespace Common
             return ToDisplayValueStr(value, Unit.type.Cap, currRange, bTrimZero);
         }
 
+        public string ToDisplayEngStr(string value, double currRange, bool bTrimZero = true)
+        {
+            return ToDisplayValueStr(value, Unit.type.Eng, currRange, bTrimZero);
+        }
+
         public string ToDisplayTempStr(string value, bool bTrimZero = true)
         {
             return ToDisplayValueStr(value, Unit.type.Temp, 0, bTrimZero);
@@ -295,6 +300,11 @@ namespace Common
         public string ToBaseCapStr(string value)
         {
             return ToBaseValueStr(value, Unit.type.Cap);
+        }
+
+        public string ToBaseEngStr(string value)
+        {
+            return ToBaseValueStr(value, Unit.type.Eng);
         }
 
         public string ToBasePowStr(string value)

@@ -226,7 +226,7 @@ namespace WpfStep.ViewModel
                         // A null result leaves the command with no action and no message. False
                         // means the step being edited could not be saved, and true lets the
                         // command continue.
-                        bool? flag = CheckEditingStepStatus(saveOld: false);
+                        bool? flag = CheckEditingStepStatus(isStart: false);
                         if (flag.HasValue)
                         {
                             if (!flag.Value)
@@ -323,7 +323,7 @@ namespace WpfStep.ViewModel
                 {
                     if (SelectedNode != null && SelectedNode.IsGroup && SelectedNode.IsSelected)
                     {
-                        bool? flag = CheckEditingStepStatus(saveOld: false);
+                        bool? flag = CheckEditingStepStatus(isStart: false);
                         if (flag.HasValue)
                         {
                             if (!flag.Value)

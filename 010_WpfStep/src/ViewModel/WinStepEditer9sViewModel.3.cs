@@ -447,7 +447,7 @@ namespace WpfStep.ViewModel {
         /// </summary>
         private void InitEditingStepData(StepModel stepModel = null) {
             BatteryMass = string.Empty;
-            SelectedMassUnit = UnitIndex.mass_g;
+            SelectedMassUnit = UnitIndex.g;
 
             StandardCap = string.Empty;
             LimitVolt = string.Empty;
@@ -470,7 +470,7 @@ namespace WpfStep.ViewModel {
 
         private void InitEditingStepData9s(Step9 step = null) {
             BatteryMass = string.Empty;
-            SelectedMassUnit = UnitIndex.mass_g;
+            SelectedMassUnit = UnitIndex.g;
 
             StandardCap = string.Empty;
             LimitVolt = string.Empty;
@@ -545,7 +545,7 @@ namespace WpfStep.ViewModel {
         /// </summary>
         private List<StepErrorItemModel> CheckXwjVer(Step step, List<Channel> listChl) {
             var re = new List<StepErrorItemModel>();
-            if (DevType >= DevType.type.SINGLE_PLUS_SERIES) {
+            if (DevType >= Common.DevType.type.SINGLE_PLUS_SERIES) {
                 return re;
             }
             if (RuntimeData.CurrClient == null) {

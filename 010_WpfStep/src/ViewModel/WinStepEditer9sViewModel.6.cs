@@ -149,12 +149,12 @@ namespace WpfStep.ViewModel
             // 紧接着if语句
             if (item.Index == ifItemModel.ParentItem.Index + 1)
             {
-                gotoStr = ConditionStep.jumpType.nextStep.ToString();
+                gotoStr = ConditionStep.jumpType.Next.ToString();
             }
             // 最后一个
             else if (item.Index == StepItemList.Last().Index)
             {
-                gotoStr = ConditionStep.jumpType.stop.ToString();
+                gotoStr = ConditionStep.jumpType.STOP.ToString();
             }
             // 正常情况
             else

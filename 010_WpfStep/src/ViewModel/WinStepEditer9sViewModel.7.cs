@@ -104,11 +104,11 @@ namespace WpfStep.ViewModel
                     //排除IF组合图内箭头设置
                     if (stepItemTarget.Index == IfStep.ParentItem.Index + 1)
                     {
-                        gotoStr = ConditionStep.jumpType.NEXT.ToString();
+                        gotoStr = ConditionStep.jumpType.Next.ToString();
                     }
                     else if (stepItemTarget.Index == this.StepItemList.Last().Index)
                     {
-                        gotoStr = ConditionStep.jumpType.END.ToString();
+                        gotoStr = ConditionStep.jumpType.STOP.ToString();
                     }
                     else
                     {

@@ -17,6 +17,10 @@ namespace WpfCommon.Models.Step
 
         public bool IsError { get; set; }
         public string StepIndex { get; set; }
+        /// <summary>
+        /// 出错的截止条件在工步中的序号, -1 为工步本身
+        /// </summary>
+        public int CutoffIndex { get; set; } = -1;
         public StepType.type? StepType { get; set; }
         public bool IsCompatibility { get; set; }
         public bool IsVar { get; set; }
