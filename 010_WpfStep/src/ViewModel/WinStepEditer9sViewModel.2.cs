@@ -661,7 +661,7 @@ namespace WpfStep.ViewModel
                                     // When the delete request fails, the whole cloud tree is
                                     // reloaded from the server, so the view shows what actually
                                     // remained.
-                                    StepFiles = LoadStepRootMngList(IsCloud: true);
+                                    StepFiles = LoadStepRootMngList(true);
                                 }
                                 else
                                 {

@@ -18,6 +18,7 @@ using WpfCommon;
 using WpfCommon.Models.Step;
 using WpfCommon.Models.Step9;
 using WpfCommon.Service;
+using WpfStep.View;
 
 namespace WpfStep.ViewModel
 {
@@ -672,6 +673,52 @@ namespace WpfStep.ViewModel
             if (IsCut)
                 _copyStepItems.Clear();
             RefreshStepIndex();
+        }
+
+        /// <summary>
+        /// 其它参数(记录与保护): 对话框确定后, 非空的行成为选中工步的其它参数
+        /// </summary>
+        public ICommand OtherParamClickCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    StepItemModel9s item = SelectedStepItem;
+                    if (item == null || item.IsIfItem)
+                        return;
+                    WinOtherParamSetting win = new WinOtherParamSetting(item.OtherLimits, IsShowAux, DevType, item.StepType);
+                    win.CurrRangeList = CurrRangeList?.Select(p => RuntimeData.SysConfig.SysUnit.ToDisplayCurrStr(Unit.GetCurrRange(p).ToString(), -1f, true)).ToList();
+                    win.CurrRange = CurrRange;
+                    win.IsReadOnly = isReadOnly;
+                    win.StartType = StartType;
+                    if (win.ShowDialog() != true || isReadOnly)
+                        return;
+                    item.OtherLimits = win.LimitRowList.Where(p => !string.IsNullOrWhiteSpace(p.Value)).ToList();
+                    item.SetDisplayString();
+                    if (EditingStep != null)
+                        EditingStep.IsModified = true;
+                    CheckStepErrorList();
+                    undoManager.RecordStatus();
+                });
+            }
+        }
+
+        /// <summary>
+        /// 流程图可拖入的工步类型: 与 StepTypes 同名的流程图类型, 另加分支
+        /// </summary>
+        public ThreadSafeObservableCollection<StepTypeBoxData> FlowChartStepItems { get; } = new ThreadSafeObservableCollection<StepTypeBoxData>();
+
+        public void RefreshFlowChartStepItems()
+        {
+            FlowChartStepItems.Clear();
+            foreach (StepType.type type in StepTypes ?? new List<StepType.type>())
+            {
+                FlowChartStepType flowType;
+                if (Enum.TryParse(type.ToString(), out flowType))
+                    FlowChartStepItems.Add(new StepTypeBoxData(flowType));
+            }
+            FlowChartStepItems.Add(new StepTypeBoxData(FlowChartStepType.If));
         }
     }
 }
