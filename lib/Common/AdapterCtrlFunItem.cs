@@ -9,5 +9,13 @@ namespace Common
     {
         public List<string> ListSetValue = new List<string>();
         public WriteFunItems WriteFun;
+
+        /// <summary>
+        /// 写入的值, 以逗号连接
+        /// </summary>
+        public string GetSetValueStr()
+        {
+            return string.Join(",", ListSetValue);
+        }
     }
 }

@@ -221,7 +221,7 @@ namespace Common
         /// </summary>
         public double WaitTime { get; set; }
         public float TempCtrlF { get; set; }
-        public float HumidityValueF { get; set; }
+        public double HumidityValueF { get; set; }
         public float VacuumValueF { get; set; }
         public float PressChangeF { get; set; }
         public float Flow { get; set; }
