@@ -6,7 +6,8 @@ using Common;
 namespace Steps
 {
     /// <summary>
-    /// bin 数据窗口
+    /// bin 数据窗口：控制工步发送的总线数据，每个 CAN、RS485 数据一页(BinDataEdit)，
+    /// 上方选发送后的去向；页数不超过 DicCount 中各总线的条数
     /// </summary>
     public partial class BinDataWnd : Form
     {
@@ -20,11 +21,13 @@ namespace Steps
         }
 
         /// <summary>
-        /// 编辑的总线
+        /// 可编辑的总线: 全部、只 CAN、只 RS485
         /// </summary>
         public enum EditType
         {
             All,
+            Can,
+            Rs485,
         }
 
         /// <summary>
@@ -32,113 +35,110 @@ namespace Steps
         /// </summary>
         public EventHandler<CommItemEvent> RefreshText;
 
-        public EditType BinEditType { get; set; }
-        public ShowMode ShowType { get; set; }
+        private readonly TabControl tabData = new TabControl();
+        private readonly ComboBox cbJump = new ComboBox();
+        private readonly Button btnOK = new Button();
+        private readonly Button btnCancel = new Button();
+        private readonly List<Tuple<BinDataEdit, NetCommItem.Type, DBC>> _listEdit = new List<Tuple<BinDataEdit, NetCommItem.Type, DBC>>();
+
+        public EditType BinEditType { get; set; } = EditType.All;
+        public ShowMode ShowType { get; set; } = ShowMode.CtrlBinData;
         public bool EnableEdit { get; set; } = true;
         public ControlStep.CtrlJumpType CtrlJump { get; set; } = ControlStep.CtrlJumpType.Next;
         public List<DBC> ListCanDbc { get; set; } = new List<DBC>();
         public List<DBC> ListRs485 { get; set; } = new List<DBC>();
         public SMBUS BinSmbus { get; set; } = new SMBUS();
-        /// <summary>
-        /// 各总线的页数(CAN、RS485)
-        /// </summary>
         public Dictionary<NetCommItem.Type, int> DicCount { get; set; } = new Dictionary<NetCommItem.Type, int>();
-
-        private List<BinDataEdit> _listCanEdit = new List<BinDataEdit>();
-        private List<Rs485BinDataEdit> _listRs485Edit = new List<Rs485BinDataEdit>();
 
         public BinDataWnd()
         {
-            InitializeComponent();
-            this.Icon = ProgramImage.Icon;
-            this.Text = Common.Resource.Resource.SendDbcGeneral;
+            Width = 900;
+            Height = 600;
+            StartPosition = FormStartPosition.CenterParent;
+            cbJump.DropDownStyle = ComboBoxStyle.DropDownList;
+            foreach (ControlStep.CtrlJumpType t in Enum.GetValues(typeof(ControlStep.CtrlJumpType)))
+            {
+                cbJump.Items.Add(ControlStep.Text(t));
+            }
+            Panel top = new Panel { Dock = DockStyle.Top, Height = 30 };
+            cbJump.SetBounds(6, 4, 200, 22);
+            top.Controls.Add(cbJump);
+            FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             btnOK.Text = Common.Resource.Resource.ok;
             btnCancel.Text = Common.Resource.Resource.cancel;
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnOK.Click += btnOK_Click;
+            bottom.Controls.Add(btnCancel);
+            bottom.Controls.Add(btnOK);
+            tabData.Dock = DockStyle.Fill;
+            Controls.Add(tabData);
+            Controls.Add(top);
+            Controls.Add(bottom);
+            Load += BinDataWnd_Load;
         }
 
         private void BinDataWnd_Load(object sender, EventArgs e)
         {
-            comboBoxJump.Items.Clear();
-            foreach (ControlStep.CtrlJumpType t in Enum.GetValues(typeof(ControlStep.CtrlJumpType)))
+            cbJump.SelectedIndex = (int)CtrlJump;
+            cbJump.Enabled = EnableEdit;
+            if (BinEditType != EditType.Rs485)
             {
-                comboBoxJump.Items.Add(ControlStep.Text(t));
+                AddPages(ListCanDbc, NetCommItem.Type.CAN);
             }
-            comboBoxJump.SelectedIndex = (int)CtrlJump;
-            comboBoxJump.Enabled = EnableEdit;
-            btnOK.Enabled = EnableEdit;
-
-            int nCan = DicCount.ContainsKey(NetCommItem.Type.CAN) ? DicCount[NetCommItem.Type.CAN] : ListCanDbc.Count;
-            for (int i = 0; i < Math.Max(nCan, ListCanDbc.Count); ++i)
+            if (BinEditType != EditType.Can)
             {
-                BinDataEdit edit = new BinDataEdit(i < ListCanDbc.Count ? ListCanDbc[i] : new DBC(), ShowType);
-                edit.EnableEdit = EnableEdit;
-                _listCanEdit.Add(edit);
-                AddPage("CAN" + (i + 1), edit);
-            }
-            int nRs485 = DicCount.ContainsKey(NetCommItem.Type.RS485) ? DicCount[NetCommItem.Type.RS485] : ListRs485.Count;
-            for (int i = 0; i < Math.Max(nRs485, ListRs485.Count); ++i)
-            {
-                Rs485BinDataEdit edit = new Rs485BinDataEdit(i < ListRs485.Count ? ListRs485[i] : new DBC(), ShowType);
-                edit.EnableEdit = EnableEdit;
-                _listRs485Edit.Add(edit);
-                AddPage("RS485-" + (i + 1), edit);
+                AddPages(ListRs485, NetCommItem.Type.RS485);
             }
         }
 
-        private void AddPage(string text, Form editor)
+        private void AddPages(List<DBC> list, NetCommItem.Type type)
         {
-            TabPage page = new TabPage(text);
-            tabControl.TabPages.Add(page);
-            editor.TopLevel = false;
-            editor.FormBorderStyle = FormBorderStyle.None;
-            editor.Dock = DockStyle.Fill;
-            page.Controls.Add(editor);
-            editor.Show();
+            int max;
+            if (!DicCount.TryGetValue(type, out max))
+            {
+                max = int.MaxValue;
+            }
+            for (int i = 0; i < list.Count && i < max; i++)
+            {
+                BinDataEdit edit = new BinDataEdit(list[i], ShowType);
+                edit.EnableEdit = EnableEdit;
+                edit.TopLevel = false;
+                edit.FormBorderStyle = FormBorderStyle.None;
+                edit.Dock = DockStyle.Fill;
+                TabPage page = new TabPage(string.Format("{0}{1}", type, i + 1));
+                page.Controls.Add(edit);
+                tabData.TabPages.Add(page);
+                edit.Show();
+                _listEdit.Add(new Tuple<BinDataEdit, NetCommItem.Type, DBC>(edit, type, list[i]));
+            }
         }
 
         /// <summary>
-        /// 校验各页, 取有报文的总线数据; 单次发送的为启动时发送, 其余为循环发送
+        /// 确定：各页的编辑写回它的数据，有错的页不关闭
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            List<DBC> listCan = new List<DBC>();
-            foreach (BinDataEdit edit in _listCanEdit)
+            if (EnableEdit)
             {
-                if (!edit.btnOk_Click())
+                List<DBC> listCan = new List<DBC>();
+                List<DBC> listRs485 = new List<DBC>();
+                foreach (Tuple<BinDataEdit, NetCommItem.Type, DBC> item in _listEdit)
                 {
-                    tabControl.SelectedIndex = _listCanEdit.IndexOf(edit);
-                    return;
+                    string err = item.Item1.CheckMsg();
+                    if (!string.IsNullOrEmpty(err))
+                    {
+                        MessageBox.Show(err);
+                        return;
+                    }
+                    DBC dbc = item.Item3;
+                    item.Item1.CtrolToDbc(dbc);
+                    (item.Item2 == NetCommItem.Type.CAN ? listCan : listRs485).Add(dbc);
                 }
-                if (edit.BinDbc.messages.Count > 0)
-                {
-                    edit.BinDbc.sendType = edit.BinDbc.CycleMode == DBC.CycleType.Once ? DBC.Type.StartSend : DBC.Type.LoopSend;
-                    listCan.Add(edit.BinDbc);
-                }
+                ListCanDbc = listCan;
+                ListRs485 = listRs485;
+                CtrlJump = (ControlStep.CtrlJumpType)cbJump.SelectedIndex;
             }
-            List<DBC> listRs485 = new List<DBC>();
-            foreach (Rs485BinDataEdit edit in _listRs485Edit)
-            {
-                if (!edit.btnOk_Click())
-                {
-                    tabControl.SelectedIndex = _listCanEdit.Count + _listRs485Edit.IndexOf(edit);
-                    return;
-                }
-                if (edit.BinDbc.messages.Count > 0)
-                {
-                    edit.BinDbc.sendType = edit.BinDbc.CycleMode == DBC.CycleType.Once ? DBC.Type.Rs485StartSend : DBC.Type.Rs485LoopSend;
-                    listRs485.Add(edit.BinDbc);
-                }
-            }
-            ListCanDbc = listCan;
-            ListRs485 = listRs485;
-            CtrlJump = (ControlStep.CtrlJumpType)comboBoxJump.SelectedIndex;
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.Close();
+            DialogResult = DialogResult.OK;
         }
     }
 }

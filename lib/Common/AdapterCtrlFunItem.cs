@@ -11,7 +11,7 @@ namespace Common
         public WriteFunItems WriteFun;
 
         /// <summary>
-        /// 写入的值, 以逗号连接
+        /// 写入的值, 以逗号分隔
         /// </summary>
         public string GetSetValueStr()
         {
