@@ -223,6 +223,9 @@ namespace Steps
                 dataGridViewEnvironment.Rows[i].Cells[colType.Index].Value = EnvironmentParam.Text((EnvironmentParam.Type)i) + "(" + Unit.GetUnit(_sysConfig.SysUnit.GetUnitIndex(EnvironmentParam.GetUnit((EnvironmentParam.Type)i))) + ")";
             }
 
+            // Mono: the grid edits its first cell on enter, and refilling the column under an
+            // open editor with no selection throws; the current cell is left before refilling.
+            dataGridViewAdapterWriteFun.CurrentCell = null;
             colFunName.Items.Clear();
             // The blank first item lets a row's function be cleared;
             // cellComboBox_SelectedIndexChanged then empties and locks its value cell.

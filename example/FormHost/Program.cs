@@ -47,6 +47,11 @@ namespace FormHost
                 case "CurverConfigWnd":
                     form = new Steps.CurverConfigWnd(null);
                     break;
+                case "CtrlStepWnd":
+                    SysConfigParam ctrlConfig = new SysConfigParam();
+                    ctrlConfig.Init();
+                    form = new Steps.CtrlStepWnd { SysConfig = ctrlConfig };
+                    break;
                 case "ExternalAdapterWnd":
                     form = ExternalAdapterHost(args.Length > 1 ? args[1] : "127.0.0.1");
                     break;
@@ -54,7 +59,7 @@ namespace FormHost
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;
