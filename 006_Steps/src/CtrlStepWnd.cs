@@ -182,8 +182,8 @@ namespace Steps
                 {
                     // The adapter CAN-data and write-function types are offered only when an
                     // adapter with values is given.
-                    if ((type == CtrlType.AdapterCanData && (_adapter == null || !_adapter.HaveValue()))
-                        || (type == CtrlType.AdapterWriteFun && (_adapter == null || !_adapter.HaveValue())))
+                    if ((type == CtrlType.AdapterCtrlStep && (_adapter == null || !_adapter.HaveValue()))
+                        || (type == CtrlType.AdapterCtrlFunStep && (_adapter == null || !_adapter.HaveValue())))
                     {
                         continue;
                     }
@@ -243,7 +243,7 @@ namespace Steps
             // RefreshEnable refills comboBoxChlStatus and resets it to index 0, so the status text
             // has to be set after this.
             comboBoxCtrlType.Text = ControlStep.Text(_ctrlStep.ControlType);
-            if (_ctrlStep.ControlType == CtrlType.ldxs)
+            if (_ctrlStep.ControlType == CtrlType.Delay)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayTime(_ctrlStep.WaitTime).ToString();
             }
@@ -268,7 +268,7 @@ namespace Steps
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.VacuumValueF, Unit.type.Pa).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.YLFB || _ctrlStep.ControlType == CtrlType.AdapterYLFB)
+            else if (_ctrlStep.ControlType == CtrlType.PressCharge || _ctrlStep.ControlType == CtrlType.AdapterYLFB)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.pressChangeKpa).ToString();
             }
@@ -276,7 +276,7 @@ namespace Steps
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue((double)_ctrlStep.TempCtrlF, Unit.type.Temp).ToString();
             }
-            else if (_ctrlStep.ControlType == CtrlType.YLFB_WD || _ctrlStep.ControlType == CtrlType.AdapterYLFB_WD)
+            else if (_ctrlStep.ControlType == CtrlType.PressTempCycle || _ctrlStep.ControlType == CtrlType.AdapterYLFB_WD)
             {
                 txtValue.Text = _sysConfig.SysUnit.ToDisplayValue(_ctrlStep.PressChangeF, Unit.type.pressChangeKpa).ToString();
                 // For the combined press-change and temperature types, the temperature reuses
@@ -329,7 +329,7 @@ namespace Steps
                 dataGridViewEnvironment.Rows[3].Cells[colValue.Index].Value = _sysConfig.SysUnit.ToDisplayValueStr(_ctrlStep.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AirPress));
                 dataGridViewEnvironment.Rows[4].Cells[colValue.Index].Value = _sysConfig.SysUnit.ToDisplayValueStr(_ctrlStep.Environment.Bar, EnvironmentParam.GetUnit(EnvironmentParam.Type.Bar));
             }
-            else if (_ctrlStep.ControlType == CtrlType.AdapterWriteFun)
+            else if (_ctrlStep.ControlType == CtrlType.AdapterCtrlFunStep)
             {
                 if (_ctrlStep != null && _ctrlStep.AdapterCtrlFun != null)
                 {
@@ -434,7 +434,7 @@ namespace Steps
             // The type is read back from the combo text, so this relies on ControlStep.Text and
             // TextToCtrlType round-tripping.
             CtrlType type = ControlStep.TextToCtrlType(this.comboBoxCtrlType.Text);
-            if (type == CtrlType.ldxs)
+            if (type == CtrlType.Delay)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.waitDelayTime, _sysConfig.SysUnit.GetUnitStr(Unit.type.Second));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.NumberAndLetter;
@@ -448,7 +448,7 @@ namespace Steps
 
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.YLFB || type == CtrlType.AdapterYLFB)
+            else if (type == CtrlType.PressCharge || type == CtrlType.AdapterYLFB)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.pressChangeKpa));
                 txtValue.TextInputType = CommonCtrl.LimitTextBox.InputType.PositiveDouble;
@@ -478,7 +478,7 @@ namespace Steps
 
                 listVisible.Add(lblValue);
             }
-            else if (type == CtrlType.YLFB_WD || type == CtrlType.AdapterYLFB_WD)
+            else if (type == CtrlType.PressTempCycle || type == CtrlType.AdapterYLFB_WD)
             {
                 lblValue.Text = string.Format("{0}({1})：", Common.Resource.Resource.pressChange, _sysConfig.SysUnit.GetUnitStr(Unit.type.pressChangeKpa));
                 // The open-time row is relabelled for temperature here. The vacuum branch sets it
@@ -517,15 +517,15 @@ namespace Steps
             {
                 listVisible.Add(lblWhetherUsing);
             }
-            else if (type == CtrlType.Data)
+            else if (type == CtrlType.BmsCtrlStep)
             {
                 listVisible.Add(labCanData);
             }
-            else if (type == CtrlType.AdapterCanData)
+            else if (type == CtrlType.AdapterCtrlStep)
             {
                 listVisible.Add(labCanData);
             }
-            else if (type == CtrlType.AdapterWriteFun)
+            else if (type == CtrlType.AdapterCtrlFunStep)
             {
                 listVisible.Add(dataGridViewAdapterWriteFun);
             }
@@ -687,7 +687,7 @@ namespace Steps
             ControlStep step = new ControlStep();
 
             step.ControlType = ControlStep.TextToCtrlType(this.comboBoxCtrlType.Text);
-            if (step.ControlType == CtrlType.ldxs)
+            if (step.ControlType == CtrlType.Delay)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -707,7 +707,7 @@ namespace Steps
                 }
                 step.VacuumValueF = BTS.ToFloat(double.Parse(_sysConfig.SysUnit.ToBaseValueStr(this.txtValue.Text, Unit.type.Pa)));
             }
-            else if (step.ControlType == CtrlType.YLFB || step.ControlType == CtrlType.AdapterYLFB)
+            else if (step.ControlType == CtrlType.PressCharge || step.ControlType == CtrlType.AdapterYLFB)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -766,7 +766,7 @@ namespace Steps
                 }
                 step.TempCtrlF = BTS.ToFloat(_sysConfig.SysUnit.ToBaseValue(this.txtValue.Text, Unit.type.Temp));
             }
-            else if (step.ControlType == CtrlType.YLFB_WD || step.ControlType == CtrlType.AdapterYLFB_WD)
+            else if (step.ControlType == CtrlType.PressTempCycle || step.ControlType == CtrlType.AdapterYLFB_WD)
             {
                 if (string.IsNullOrWhiteSpace(this.txtValue.Text))
                 {
@@ -810,7 +810,7 @@ namespace Steps
                 }
                 step.VacuumN2TriggerValue = UInt16.Parse(this.txtValue.Text);
             }
-            else if (step.ControlType == CtrlType.Data)
+            else if (step.ControlType == CtrlType.BmsCtrlStep)
             {
                 // ctrlJump changes only when BinDataWnd returns OK; until then it holds its
                 // default value.
@@ -825,7 +825,7 @@ namespace Steps
                     return false;
                 }
             }
-            else if (step.ControlType == CtrlType.AdapterCanData)
+            else if (step.ControlType == CtrlType.AdapterCtrlStep)
             {
                 step.CtrlJump = ctrlJump;
                 step.AdapterCtrlParam = _adapterCtrlCustomParam;
@@ -890,7 +890,7 @@ namespace Steps
                     return false;
                 }
             }
-            else if (step.ControlType == CtrlType.AdapterWriteFun)
+            else if (step.ControlType == CtrlType.AdapterCtrlFunStep)
             {
                 // Null means the reason was already shown or logged, so the dialog just stays
                 // open.
@@ -947,7 +947,7 @@ namespace Steps
         private void dataGridViewDataEdit_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             CtrlType type = ControlStep.TextToCtrlType(this.comboBoxCtrlType.Text);
-            if (type == CtrlType.AdapterCanData)
+            if (type == CtrlType.AdapterCtrlStep)
             {
                 EditCtrlStepWriteMsgWnd();
             }
@@ -974,7 +974,7 @@ namespace Steps
             {
                 string strText = string.Empty;
                 string strTip = string.Empty;
-                if (type == CtrlType.AdapterCanData)
+                if (type == CtrlType.AdapterCtrlStep)
                 {
                     strText = GetAdapterCtrlStepText();
                     strTip = GetAdapterCtrlStepTip();

@@ -542,7 +542,7 @@ namespace Steps
             {
                 ControlStep step = new ControlStep();
                 step.CtrlJump = wnd.CtrlJump;
-                step.ControlType = ControlStep.CtrlType.BinUpdata;
+                step.ControlType = ControlStep.CtrlType.BmsCtrlStep;
                 step.ListBinDbc = wnd.ListCanDbc;
                 step.ListBinDbc.AddRange(wnd.ListRs485);
                 step.BinSmbus = wnd.BinSmbus;

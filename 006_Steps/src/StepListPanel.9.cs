@@ -268,7 +268,7 @@ namespace Steps
                     string.Format("{0}:{1}", Resource.maxTestCount, ctrlStep.OcvMaxTestCount);
                 return;
             }
-            if (ctrlStep.ControlType == ControlStep.CtrlType.VacuumN2Trigger)
+            if (ctrlStep.ControlType == ControlStep.CtrlType.VacuumN2TriggerTest)
             {
                 dataGridView1.Rows[nRow].Cells[(int)StepGridSetting.Column.CtrlValue2].Value =
                     string.Format("{0}", ctrlStep.VacuumN2TriggerValue);
