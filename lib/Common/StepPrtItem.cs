@@ -50,6 +50,10 @@ namespace Common
         public string DeltaILower = "";
         public string VoltJumpDiff = "";
         public string CycleIRDiffVolt = "";
+        /// <summary>
+        /// 电压接线保护(基本单位)
+        /// </summary>
+        public string VoltWiringPrt = "";
         public string CycleIRMainAuxDiffVolt = "";
         public string CycleIR = "";
         public string CycleIrDiffCurr = "";

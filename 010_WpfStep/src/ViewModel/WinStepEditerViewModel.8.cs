@@ -892,7 +892,7 @@ namespace WpfStep.ViewModel
             // These flags are true when the item appears in the hide list, and the Other item also
             // requires professional mode.
             IsShowSingleStepCurrRange = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
-            IsShowAux = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AuxBox);
+            IsShowAux = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
             IsShowTempBox = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TempBox);
             IsShowOther = IsProfessionalMode && WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Other);
         }

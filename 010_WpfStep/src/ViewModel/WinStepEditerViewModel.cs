@@ -328,7 +328,7 @@ namespace WpfStep.ViewModel
                 // This is read from the global config on every access. Nothing raises a change
                 // notification for it, so bindings keep the value they first read until something
                 // re-queries it.
-                return RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.ExpertMode;
+                return RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.Professional;
             }
         }
 
