@@ -383,8 +383,8 @@ namespace WpfStep.ViewModel
                             win.ListCanDbc = listCanDbc;
                             win.ListRs485 = listRs485;
                             var dicCount = new Dictionary<NetCommItem.Type, int>();
-                            dicCount.Add(NetCommItem.Type.Can, (int) RuntimeData.SysConfig.sysSet.CanDbcCount);
-                            dicCount.Add(NetCommItem.Type.Rs485, (int) RuntimeData.SysConfig.sysSet.Rs485Count);
+                            dicCount.Add(NetCommItem.Type.CAN, (int) RuntimeData.SysConfig.sysSet.CanDbcCount);
+                            dicCount.Add(NetCommItem.Type.RS485, (int) RuntimeData.SysConfig.sysSet.Rs485Count);
                             win.DicCount = dicCount;
                             win.ShowType = UcCanDbcEditViewModel.ShowMode.EditMode;
                             win.CusVarGroup = CusVarGroup;
