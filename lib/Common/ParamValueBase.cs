@@ -39,6 +39,16 @@ namespace Common
             set => Value = value;
         }
 
+        /// <summary>
+        /// 参数改为引用变量
+        /// </summary>
+        public void SetValue(VarParam varParam)
+        {
+            VarName = varParam.Var.Name;
+            AuxID = (uint)varParam.AuxID;
+            Value = varParam.ToString();
+        }
+
         public override string ToString()
         {
             return ValueStr;
