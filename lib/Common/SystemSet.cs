@@ -148,7 +148,9 @@ namespace Common
             RunningMachine,
             SBD,
             HC,
-            HZDS
+            HZDS,
+            WorkStation,
+            MSGNZL
         }
 
         /// <summary>
@@ -254,6 +256,10 @@ namespace Common
         }
 
         public StartMode StartModee { get; set; }
+        /// <summary>
+        /// MSGNZL 模式下另加一个按 AutoBackupParam.config 的独立备份任务
+        /// </summary>
+        public bool IndependentBackup { get; set; }
         /// <summary>
         /// 启动时搜索 BMS ID（发送 DBC 时不限信号个数）
         /// </summary>

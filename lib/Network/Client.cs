@@ -382,6 +382,7 @@ namespace Network
         protected override void OnConnected()
         {
             SendFrame("Hello", _clientVersion, (int)Language);
+            StartHeart();
             RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_SERVER_ONLINE });
         }
 
@@ -420,10 +421,14 @@ namespace Network
                 case "ServerInfo":
                     OnServerInfo(values);
                     break;
+                case "SvrStatus":
+                    OnSvrStatus(values);
+                    break;
                 case "DevList":
                     lock (_lock)
                     {
                         _listDev = (List<Device>)values[0];
+                        _listDev.ForEach(d => d.SvrIP = SvrIP);
                         _listChl = (List<Channel>)values[1];
                         foreach (Channel chl in _listChl)
                         {
@@ -473,6 +478,7 @@ namespace Network
             lock (_lock)
             {
                 _listDev.RemoveAll(d => d.DevType == dev.DevType && d.DevID == dev.DevID);
+                dev.SvrIP = SvrIP;
                 _listDev.Add(dev);
                 foreach (Channel chl in _listChl.Where(c => c.DevType == dev.DevType && c.DevID == dev.DevID))
                 {
@@ -485,11 +491,16 @@ namespace Network
         private void OnChls(List<Channel> listChl)
         {
             List<Channel> listKept = new List<Channel>();
+            List<Channel> listPrt = new List<Channel>();
             lock (_lock)
             {
                 foreach (Channel chl in listChl)
                 {
                     Channel kept = _listChl.FirstOrDefault(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.UnitID == chl.UnitID && c.ChlID == chl.ChlID && c.IsAux == chl.IsAux);
+                    if (chl.PrtCode != 0 && (kept == null || kept.PrtCode != chl.PrtCode))
+                    {
+                        listPrt.Add(kept ?? chl);
+                    }
                     if (kept == null)
                     {
                         kept = chl;
@@ -507,6 +518,11 @@ namespace Network
             foreach (var dev in listKept.GroupBy(c => new { c.DevType, c.DevID }))
             {
                 RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_CHLINFO, DevType = (byte)dev.Key.DevType, DevID = dev.Key.DevID, Msg1 = dev.ToList() });
+            }
+            // 新出现保护码的通道
+            if (listPrt.Count > 0)
+            {
+                RaiseMsg(new NetEvent { MsgType = NetEvent.type.DEV_PRT_CHANGED, Msg1 = listPrt });
             }
         }
 
