@@ -38,20 +38,20 @@ namespace WpfStep.View.NetComm
         {
             try
             {
-                // The I2C count from DicCount decides how many CAN tabs are filled and shown.
+                // The CAN count from DicCount decides how many CAN tabs are filled and shown.
                 // Without that key, the CAN tabs keep their content and visibility from before.
-                if (DicCount.ContainsKey(NetCommItem.Type.I2C))
+                if (DicCount.ContainsKey(NetCommItem.Type.CAN))
                 {
                     // Entries beyond the configured CAN count are dropped, and the loop below pads
                     // with empty DBC objects. The list then has exactly that many entries, up to
                     // eight, so OnOk can write back by tab index. For example, a count of 3 with 5
                     // entries keeps entries 0 to 2.
-                    if (ListCanDbc.Count > DicCount[NetCommItem.Type.I2C])
+                    if (ListCanDbc.Count > DicCount[NetCommItem.Type.CAN])
                     {
-                        ListCanDbc.RemoveRange(DicCount[NetCommItem.Type.I2C], ListCanDbc.Count - DicCount[NetCommItem.Type.I2C]);
+                        ListCanDbc.RemoveRange(DicCount[NetCommItem.Type.CAN], ListCanDbc.Count - DicCount[NetCommItem.Type.CAN]);
                     }
                     var listTabItemCan = GetTabItemCan();
-                    for (int i = 0; i < DicCount[NetCommItem.Type.I2C]; i++)
+                    for (int i = 0; i < DicCount[NetCommItem.Type.CAN]; i++)
                     {
                         // A count above eight fills only the eight existing tabs, but the list is
                         // still padded up to that count.
@@ -74,18 +74,18 @@ namespace WpfStep.View.NetComm
                             tbItem.Content = tc;
                         }
                     }
-                    VisibleTabItemCan(DicCount[NetCommItem.Type.I2C]);
+                    VisibleTabItemCan(DicCount[NetCommItem.Type.CAN]);
                 }
-                // The Uart count drives the RS485 tabs in the same way the I2C count drives the
+                // The RS485 count drives the RS485 tabs in the same way the CAN count drives the
                 // CAN tabs.
-                if (DicCount.ContainsKey(NetCommItem.Type.Uart))
+                if (DicCount.ContainsKey(NetCommItem.Type.RS485))
                 {
-                    if (ListRs485.Count > DicCount[NetCommItem.Type.Uart])
+                    if (ListRs485.Count > DicCount[NetCommItem.Type.RS485])
                     {
-                        ListRs485.RemoveRange(DicCount[NetCommItem.Type.Uart], ListRs485.Count - DicCount[NetCommItem.Type.Uart]);
+                        ListRs485.RemoveRange(DicCount[NetCommItem.Type.RS485], ListRs485.Count - DicCount[NetCommItem.Type.RS485]);
                     }
                     var listTabItemRs485 = GetTabItemRs485();
-                    for (int i = 0; i < DicCount[NetCommItem.Type.Uart]; i++)
+                    for (int i = 0; i < DicCount[NetCommItem.Type.RS485]; i++)
                     {
                         if (i < listTabItemRs485.Count)
                         {
@@ -103,7 +103,7 @@ namespace WpfStep.View.NetComm
                             tbItem.Content = tc;
                         }
                     }
-                    VisibleTabItemRs485(DicCount[NetCommItem.Type.Uart]);
+                    VisibleTabItemRs485(DicCount[NetCommItem.Type.RS485]);
                 }
                 // The SMBUS tab is always built from a clone of Smbus, whatever the counts are.
                 var viewSmbusModel = new UcSmbusBinDataEditViewModel(Smbus.Clone(), ShowType);
@@ -274,7 +274,7 @@ namespace WpfStep.View.NetComm
             }
         }
         /// <summary>
-        /// Fills the CAN tabs from the I2C definitions and the RS485 tabs from the COM definitions,
+        /// Fills the CAN tabs from the CAN definitions and the RS485 tabs from the RS485 definitions,
         /// up to eight each. The lists ListCanDbc and ListRs485 are not written here. The local
         /// ListRs485 hides the property of the same name.
         /// </summary>
@@ -282,14 +282,14 @@ namespace WpfStep.View.NetComm
         {
             try
             {
-                List<Common.DBC> ListCan = listDbc.FindAll(p => p.sendType == Common.DBC.Type.I2C);
-                List<Common.DBC> ListRs485 = listDbc.FindAll(p => p.sendType == Common.DBC.Type.COM);
+                List<Common.DBC> ListCan = listDbc.FindAll(p => p.sendType == Common.DBC.Type.Bin);
+                List<Common.DBC> ListRs485 = listDbc.FindAll(p => p.sendType == Common.DBC.Type.Rs485Bin);
                 int nValidTabCount = 0;
                 int nValidTabCount485 = 0;
                 if (ListCan.Count > 0)
                 {
                     var listTabItemCan = GetTabItemCan();
-                    // For example, ten I2C definitions fill eight tabs, and the last two are not
+                    // For example, ten CAN definitions fill eight tabs, and the last two are not
                     // shown.
                     nValidTabCount = Math.Min(listTabItemCan.Count, ListCan.Count);
                     for (int i = 0; i < nValidTabCount; i++)
@@ -488,7 +488,7 @@ namespace WpfStep.View.NetComm
                                 else if (ucEdit.DataContext is UcSmbusBinDataEditViewModel)
                                 {
                                     var smbusModel = ucEdit.DataContext as UcSmbusBinDataEditViewModel;
-                                    if(Smbus.Equals(smbusModel.Smbus))
+                                    if(!Smbus.Equals(smbusModel.Smbus))
                                     {
                                         IsChanged = true;
                                         smbusModel.OnSmbusSave(false);
