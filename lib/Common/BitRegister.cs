@@ -13,10 +13,16 @@ namespace Common
         public SMBUS.RwType Rw = SMBUS.RwType.Read;
         public double dFactor = 1;
         public double dOffset;
+        /// <summary>
+        /// 归入的自定义变量
+        /// </summary>
+        public List<string> ListCustomVar = new List<string>();
 
         public BitRegister Clone()
         {
-            return (BitRegister)MemberwiseClone();
+            BitRegister reg = (BitRegister)MemberwiseClone();
+            reg.ListCustomVar = new List<string>(ListCustomVar);
+            return reg;
         }
 
         public enum FormatType
