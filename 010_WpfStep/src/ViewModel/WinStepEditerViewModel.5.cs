@@ -25,7 +25,7 @@ namespace WpfStep.ViewModel
             {
                 // The condition row takes its parent's Index, so it stays tied to the step that
                 // owns it.
-                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.DbcIfItem)
+                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.DbcIf)
                 {
                     Index = parentItem.Index
                 };
@@ -54,7 +54,7 @@ namespace WpfStep.ViewModel
                     else if (conditionItem.ConditionType == ConditionStep.type.adapter)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
-                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSet.Clone();
+                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace WpfStep.ViewModel
         {
             try
             {
-                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.SmbusIfItem)
+                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.SmbusIf)
                 {
                     Index = parentItem.Index
                 };
@@ -140,7 +140,7 @@ namespace WpfStep.ViewModel
                     else if (conditionItem.ConditionType == ConditionStep.type.adapter)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
-                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSet.Clone();
+                        dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
                     }
                     else
                     {

@@ -88,7 +88,7 @@ namespace WpfStep.ViewModel
                 if (item.IsIfItem && outIfIt != null)
                 {
                     #region if item
-                    if (item.IfItemType == StepIfItemType.DEF)
+                    if (item.IfItemType == StepIfItemType.If)
                     {
                         bool isRepeat = false;
                         if (item.ListChlidIfCnd != null && item.ListChlidIfCnd.Count > 0)
@@ -131,7 +131,7 @@ namespace WpfStep.ViewModel
                         }
                     }
 
-                    else if (item.IfItemType == StepIfItemType.DBC)
+                    else if (item.IfItemType == StepIfItemType.DbcIf)
                     {
                         bool isRepeat = false;
                         if (item.ListChlidIfCnd != null && item.ListChlidIfCnd.Count > 0)
@@ -163,7 +163,7 @@ namespace WpfStep.ViewModel
                         }
                     }
 
-                    else if (item.IfItemType == StepIfItemType.SMBUS)
+                    else if (item.IfItemType == StepIfItemType.SmbusIf)
                     {
                         bool isRepeat = false;
                         if (item.ListChlidIfCnd != null && item.ListChlidIfCnd.Count > 0)
@@ -319,10 +319,10 @@ namespace WpfStep.ViewModel
             {
                 var adapterParamSet = item.AdapterParamSet;
                 outIfCnd.ConditionType = ConditionStep.type.adapterParamSetCondition;
-                outIfCnd.AdapterParamSet = adapterParamSet;
-                if (outIfCnd.AdapterParamSet != null)
+                outIfCnd.AdapterParamSetCnd = adapterParamSet;
+                if (outIfCnd.AdapterParamSetCnd != null)
                 {
-                    outIfCnd.AdapterParamSet.EditSrc = BmsTriggerSendSignal.SrcType.DBC;
+                    outIfCnd.AdapterParamSetCnd.EditSrc = BmsTriggerSendSignal.SrcType.DBC;
                 }
                 outIfCnd.JumpLine = ifJumpLine;
                 return outIfCnd;
@@ -377,10 +377,10 @@ namespace WpfStep.ViewModel
             {
                 var adapterParamSet = item.AdapterParamSet;
                 outIfCnd.ConditionType = ConditionStep.type.adapterParamSetCondition;
-                outIfCnd.AdapterParamSet = adapterParamSet;
-                if (outIfCnd.AdapterParamSet != null)
+                outIfCnd.AdapterParamSetCnd = adapterParamSet;
+                if (outIfCnd.AdapterParamSetCnd != null)
                 {
-                    outIfCnd.AdapterParamSet.EditSrc = BmsTriggerSendSignal.SrcType.SMBUS;
+                    outIfCnd.AdapterParamSetCnd.EditSrc = BmsTriggerSendSignal.SrcType.SMBUS;
                 }
                 outIfCnd.JumpLine = ifJumpLine;
                 return outIfCnd;
@@ -892,7 +892,7 @@ namespace WpfStep.ViewModel
             // These flags are true when the item appears in the hide list, and the Other item also
             // requires professional mode.
             IsShowSingleStepCurrRange = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
-            IsShowAux = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AuxBox);
+            IsShowAux = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
             IsShowTempBox = WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TempBox);
             IsShowOther = IsProfessionalMode && WpfCommon.RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Other);
         }
