@@ -41,7 +41,7 @@ namespace WpfStep.ViewModel.NetComm
         /// <summary>
         /// 打开/保存对话框从 BTS.ini 记下的目录(DefaultDir 下的 key)开始, 选定后记下新目录; 取消时为 null
         /// </summary>
-        internal static string AskFileName(Microsoft.Win32.FileDialog dlg, string filter, string key)
+        protected static string AskFileName(Microsoft.Win32.FileDialog dlg, string filter, string key)
         {
             dlg.Filter = filter;
             string strDefaultDir = Common.IniFile.ReadDocuments("BTS.ini", "DefaultDir", key, string.Empty, 1024);

@@ -1,13 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
 using System.Windows.Input;
 using Common;
 using Common.Resource;
 using Infrastructure.Core;
-using Microsoft.Win32;
 using WpfCommon.Models.NetComm;
 using WpfControl.Utils;
 using WpfStep.View.NetComm;
@@ -15,19 +12,17 @@ using WpfStep.View.NetComm;
 namespace WpfStep.ViewModel.NetComm
 {
     /// <summary>
-    /// CAN 与 RS485 的 bin 数据页共有的部分: 一个 bin 数据文件(DBC, xml)的新建、打开、保存, 选中报文的数据自增表
+    /// CAN 与 RS485 的 bin 数据页共有的部分: 一个 bin 数据文件(DBC, xml)与选中报文的数据自增表
     /// </summary>
-    public abstract class DbcBinDataViewModel : BinDataViewModelBase
+    public abstract class DbcBinDataViewModel : BinFileViewModel
     {
         private readonly DBC.Type _binType;
-        private readonly string _changedAsk;
         private readonly string _loadFailed;
-        private bool _isFileChanged;
 
-        protected DbcBinDataViewModel(DBC dbc, WinBinData.ShowMode showMode, DBC.Type binType, string changedAsk, string loadFailed)
+        protected DbcBinDataViewModel(DBC dbc, WinBinData.ShowMode showMode, DBC.Type binType, string titlePrefix, string changedAsk, string loadFailed)
+            : base(titlePrefix, "BinData", changedAsk)
         {
             _binType = binType;
-            _changedAsk = changedAsk;
             _loadFailed = loadFailed;
             ShowType = showMode;
             BinDbc = dbc ?? new DBC();
@@ -55,23 +50,19 @@ namespace WpfStep.ViewModel.NetComm
         /// </summary>
         public bool IsSelectMode => ShowType == WinBinData.ShowMode.MiscConfig || ShowType == WinBinData.ShowMode.CtrlBinData;
         public DBC BinDbc { get; protected set; }
-        public string FilePath { get; set; }
-        public bool EnableEdit { get; set; } = true;
-        /// <summary>
-        /// 页里的数据被改过
-        /// </summary>
-        public bool IsChanged { get; set; }
-        public Action<string> RefreshTitleEvent;
+        public string DbcFilePath { get; set; }
 
         public ObservableCollection<DataAddModel> ListDataAdd { get; set; } = new ObservableCollection<DataAddModel>();
         public List<DataAddModel> SelectDataAddModels { get; set; } = new List<DataAddModel>();
         public List<string> AddLenList { get; set; } = new List<string>();
 
+        protected override string FilePath { get => DbcFilePath; set => DbcFilePath = value; }
+
         /// <summary>
         /// 数据自增表所属的报文
         /// </summary>
-        protected abstract string TitlePrefix { get; }
         protected abstract BinSendView CurrentSendView { get; }
+        protected abstract IEnumerable<BinSendView> AllSendViews { get; }
         protected abstract void SetDbc(DBC dbc);
         protected abstract void NewMsg();
         protected abstract void DeleteSelectedMsg();
@@ -126,64 +117,35 @@ namespace WpfStep.ViewModel.NetComm
             }
         }
 
-        protected void OnEdit()
+        protected override void NewFile()
         {
-            _isFileChanged = true;
-            IsChanged = true;
-            RefreshTitle();
-        }
-
-        protected void RefreshTitle()
-        {
-            Title = $"{TitlePrefix}  {FilePath}" + (_isFileChanged ? "*" : "");
-            RefreshTitleEvent?.Invoke(Title);
-        }
-
-        public override void OnNew()
-        {
-            if (!CheckDbcSave())
-            {
-                return;
-            }
-            FilePath = string.Empty;
             SetDbc(new DBC { sendType = _binType });
-            _isFileChanged = false;
-            IsChanged = true;
-            RefreshTitle();
         }
 
-        public override void OnOpen()
+        protected override bool LoadFile(string fileName)
         {
-            if (!CheckDbcSave())
-            {
-                return;
-            }
-            string fileName = AskFileName(new OpenFileDialog(), "*.xml|*.xml", "BinData");
-            if (fileName == null)
-            {
-                return;
-            }
             DBC dbc = XmlDBC.LoadFile(fileName);
             if (dbc == null || dbc.sendType != _binType)
             {
                 MessageBoxEx.ShowError(_loadFailed, Resource.error);
-                return;
+                return false;
             }
-            FilePath = fileName;
             SetDbc(dbc);
-            _isFileChanged = false;
-            IsChanged = true;
-            RefreshTitle();
+            return true;
         }
 
-        public override void OnSave()
+        protected override bool SaveToFile()
         {
-            OnDbcSave(false);
+            DBC dbc = new DBC();
+            return ToDbc(dbc, false) && XmlDBC.SaveFile(dbc, "", (int)_binType);
         }
 
-        public override void OnSaveAs()
+        /// <summary>
+        /// 保存到文件; bSaveAs、没有路径或文件已不在时先选文件
+        /// </summary>
+        public bool OnDbcSave(bool bSaveAs)
         {
-            OnDbcSave(true);
+            return SaveFile(bSaveAs);
         }
 
         /// <summary>
@@ -198,48 +160,6 @@ namespace WpfStep.ViewModel.NetComm
             }
             BinDbc = dbc;
             return true;
-        }
-
-        /// <summary>
-        /// 保存到文件; bSaveAs、没有路径或文件已不在时先选文件
-        /// </summary>
-        public bool OnDbcSave(bool bSaveAs)
-        {
-            try
-            {
-                if (bSaveAs || string.IsNullOrWhiteSpace(FilePath) || !System.IO.File.Exists(FilePath))
-                {
-                    string fileName = AskFileName(new SaveFileDialog { Title = Resource.save }, "*.xml|*.xml", "BinData");
-                    if (fileName == null)
-                    {
-                        return false;
-                    }
-                    FilePath = fileName;
-                }
-                DBC dbc = new DBC();
-                if (!ToDbc(dbc, false))
-                {
-                    return false;
-                }
-                XmlDBC.SaveFile(dbc, "", (int)_binType);
-                _isFileChanged = false;
-                RefreshTitle();
-                return true;
-            }
-            catch (Exception ex)
-            {
-                LogFile.LogErr(ex.ToString());
-                return false;
-            }
-        }
-
-        private bool CheckDbcSave()
-        {
-            if (!_isFileChanged || MessageBoxEx.ShowQuestion(_changedAsk, Resource.ask) != MessageBoxResult.Yes)
-            {
-                return true;
-            }
-            return OnDbcSave(false);
         }
 
         private bool ToDbc(DBC dbc, bool bOnlySelect)
@@ -271,8 +191,6 @@ namespace WpfStep.ViewModel.NetComm
             ViewsToDbc(dbc, bOnlySelect);
             return true;
         }
-
-        protected abstract IEnumerable<BinSendView> AllSendViews { get; }
 
         private string CheckDataAdd()
         {

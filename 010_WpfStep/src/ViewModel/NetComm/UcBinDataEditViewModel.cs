@@ -16,7 +16,7 @@ namespace WpfStep.ViewModel.NetComm
         private List<BinMsgModel> _selectBinMsgModels = new List<BinMsgModel>();
 
         public UcBinDataEditViewModel(DBC dbc, WinBinData.ShowMode showMode)
-            : base(dbc, showMode, DBC.Type.Bin, Resource.CANBinaryFileHasChangedWhetherToSave, Resource.FailedToLoadCANBinaryFile)
+            : base(dbc, showMode, DBC.Type.Bin, "CAN", Resource.CANBinaryFileHasChangedWhetherToSave, Resource.FailedToLoadCANBinaryFile)
         {
         }
 
@@ -34,8 +34,6 @@ namespace WpfStep.ViewModel.NetComm
                 RefreshDataAdd();
             }
         }
-
-        protected override string TitlePrefix => "CAN";
 
         protected override BinSendView CurrentSendView => SelectBinMsgModels.FirstOrDefault(p => p != null)?.BinMsgView;
 

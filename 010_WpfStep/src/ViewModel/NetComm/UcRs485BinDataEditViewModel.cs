@@ -17,7 +17,7 @@ namespace WpfStep.ViewModel.NetComm
         private DataAddModel _selectedDataAdd;
 
         public UcRs485BinDataEditViewModel(DBC dbc, WinBinData.ShowMode showMode)
-            : base(dbc, showMode, DBC.Type.Rs485Bin, Resource.RS485BinaryFileHasChangedWhetherToSave, Resource.FailedToLoadRS485BinaryFile)
+            : base(dbc, showMode, DBC.Type.Rs485Bin, "RS485", Resource.RS485BinaryFileHasChangedWhetherToSave, Resource.FailedToLoadRS485BinaryFile)
         {
         }
 
@@ -51,8 +51,6 @@ namespace WpfStep.ViewModel.NetComm
                 SelectDataAddModels = value == null ? new List<DataAddModel>() : new List<DataAddModel> { value };
             }
         }
-
-        protected override string TitlePrefix => "RS485";
 
         protected override BinSendView CurrentSendView => SelectedBinMsg?.View;
 
