@@ -277,34 +277,19 @@ namespace WpfStep.ViewModel
         {
             get
             {
-                return new RelayCommand(delegate
+                return LogCmd(delegate
                 {
-                    try
+                    CheckEditingStepSave();
+                    StepModel node = PickStepFile(new OpenFileDialog());
+                    if (node == null)
+                        return;
+                    if (!LoadStep(node))
                     {
-                        CheckEditingStepSave();
-                        OpenFileDialog dlg = new OpenFileDialog();
-                        dlg.Filter = "*" + StepModel.FileExtension9s + "|*" + StepModel.FileExtension9s;
-                        dlg.InitialDirectory = RootPath;
-                        if (dlg.ShowDialog() != true)
-                            return;
-                        StepModel node = new StepModel
-                        {
-                            Name = Path.GetFileNameWithoutExtension(dlg.FileName),
-                            FullPath = dlg.FileName,
-                            Is9s = true
-                        };
-                        if (!LoadStep(node))
-                        {
-                            MessageBoxEx.ShowError(Resource.loadStepFileFailed, Resource.error);
-                            return;
-                        }
-                        EditingStep = node;
-                        undoManager.RecordStatus();
+                        MessageBoxEx.ShowError(Resource.loadStepFileFailed, Resource.error);
+                        return;
                     }
-                    catch (Exception ex)
-                    {
-                        LogFile.LogErr(ex.ToString());
-                    }
+                    EditingStep = node;
+                    undoManager.RecordStatus();
                 }, () => !isReadOnly);
             }
         }
@@ -316,18 +301,11 @@ namespace WpfStep.ViewModel
         {
             get
             {
-                return new RelayCommand(delegate
+                return LogCmd(delegate
                 {
-                    try
-                    {
-                        CheckEditingStepSave();
-                        InitEditingStepData9s();
-                        undoManager.RecordStatus();
-                    }
-                    catch (Exception ex)
-                    {
-                        LogFile.LogErr(ex.ToString());
-                    }
+                    CheckEditingStepSave();
+                    InitEditingStepData9s();
+                    undoManager.RecordStatus();
                 }, () => !isReadOnly);
             }
         }
@@ -339,30 +317,23 @@ namespace WpfStep.ViewModel
         {
             get
             {
-                return new RelayCommand(delegate
+                return LogCmd(delegate
                 {
-                    try
+                    if (EditingStep == null)
+                        return;
+                    if (string.IsNullOrEmpty(EditingStep.FullPath))
                     {
-                        if (EditingStep == null)
+                        StepModel existNode;
+                        bool? ret = AddToStepManager(EditingStep, out existNode);
+                        if (ret != true)
                             return;
-                        if (string.IsNullOrEmpty(EditingStep.FullPath))
-                        {
-                            StepModel existNode;
-                            bool? ret = AddToStepManager(EditingStep, out existNode);
-                            if (ret != true)
-                                return;
-                            if (existNode != null)
-                                EditingStep = existNode;
-                        }
-                        if (SaveStep(EditingStep, StepItemList.ToList(), GlobalParam))
-                            EditingStep.IsModified = false;
-                        else
-                            MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
+                        if (existNode != null)
+                            EditingStep = existNode;
                     }
-                    catch (Exception ex)
-                    {
-                        LogFile.LogErr(ex.ToString());
-                    }
+                    if (SaveStep(EditingStep, StepItemList.ToList(), GlobalParam))
+                        EditingStep.IsModified = false;
+                    else
+                        MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
                 }, () => !isReadOnly && EditingStep != null);
             }
         }
@@ -374,37 +345,21 @@ namespace WpfStep.ViewModel
         {
             get
             {
-                return new RelayCommand(delegate
+                return LogCmd(delegate
                 {
-                    try
+                    if (EditingStep == null)
+                        return;
+                    StepModel node = PickStepFile(new SaveFileDialog { FileName = EditingStep.Name });
+                    if (node == null)
+                        return;
+                    node.StartStepID = EditingStep.StartStepID;
+                    if (!SaveStep(node, StepItemList.ToList(), GlobalParam))
                     {
-                        if (EditingStep == null)
-                            return;
-                        SaveFileDialog dlg = new SaveFileDialog();
-                        dlg.Filter = "*" + StepModel.FileExtension9s + "|*" + StepModel.FileExtension9s;
-                        dlg.InitialDirectory = RootPath;
-                        dlg.FileName = EditingStep.Name;
-                        if (dlg.ShowDialog() != true)
-                            return;
-                        StepModel node = new StepModel
-                        {
-                            Name = Path.GetFileNameWithoutExtension(dlg.FileName),
-                            FullPath = dlg.FileName,
-                            Is9s = true,
-                            StartStepID = EditingStep.StartStepID
-                        };
-                        if (!SaveStep(node, StepItemList.ToList(), GlobalParam))
-                        {
-                            MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
-                            return;
-                        }
-                        EditingStep = node;
-                        StepFiles = LoadStepRootMngList(true);
+                        MessageBoxEx.ShowError(Resource.saveStepFileFailed, Resource.error);
+                        return;
                     }
-                    catch (Exception ex)
-                    {
-                        LogFile.LogErr(ex.ToString());
-                    }
+                    EditingStep = node;
+                    StepFiles = LoadStepRootMngList(true);
                 }, () => !isReadOnly && EditingStep != null);
             }
         }
@@ -466,12 +421,7 @@ namespace WpfStep.ViewModel
         {
             if (isReadOnly)
                 return;
-            StepItemModel9s target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
-            int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target) + 1;
-            while (index > 0 && index < StepItemList.Count && StepItemList[index].IsIfItem)
-                index++;
-            if (index <= 0 || index > StepItemList.Count || StepItemList[index - 1].StepType == StepType.type.END)
-                index = Math.Max(StepItemList.Count - 1, 0);
+            int index = StepInsertIndex();
             string msg;
             StepItemModel9s item = CreateStepItem(t, index + 1, out msg);
             if (!string.IsNullOrEmpty(msg))
@@ -482,10 +432,7 @@ namespace WpfStep.ViewModel
             StepItemList.Insert(index, item);
             RefreshStepIndex();
             SelectStep(item);
-            if (EditingStep != null)
-                EditingStep.IsModified = true;
-            CheckStepErrorList();
-            undoManager.RecordStatus();
+            OnStepListEdited();
         }
 
         /// <summary>
@@ -498,10 +445,7 @@ namespace WpfStep.ViewModel
                 return new RelayCommand(delegate
                 {
                     SelectedStepItem?.SetDisplayString();
-                    if (EditingStep != null)
-                        EditingStep.IsModified = true;
-                    CheckStepErrorList();
-                    undoManager.RecordStatus();
+                    OnStepListEdited();
                 });
             }
         }
@@ -525,10 +469,7 @@ namespace WpfStep.ViewModel
                         item.IfItems.ForEach(p => p.ParentItem = item);
                     StepItemList[StepItemList.IndexOf(old)] = item;
                     SelectStep(item);
-                    if (EditingStep != null)
-                        EditingStep.IsModified = true;
-                    CheckStepErrorList();
-                    undoManager.RecordStatus();
+                    OnStepListEdited();
                 });
             }
         }
@@ -610,10 +551,7 @@ namespace WpfStep.ViewModel
                             default:
                                 return;
                         }
-                        if (EditingStep != null)
-                            EditingStep.IsModified = true;
-                        CheckStepErrorList();
-                        undoManager.RecordStatus();
+                        OnStepListEdited();
                     }
                     catch (Exception ex)
                     {
@@ -655,12 +593,7 @@ namespace WpfStep.ViewModel
         {
             if (_copyStepItems.Count == 0)
                 return;
-            StepItemModel9s target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
-            int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target) + 1;
-            while (index > 0 && index < StepItemList.Count && StepItemList[index].IsIfItem)
-                index++;
-            if (index <= 0 || index > StepItemList.Count || StepItemList[index - 1].StepType == StepType.type.END)
-                index = Math.Max(StepItemList.Count - 1, 0);
+            int index = StepInsertIndex();
             foreach (StepItemModel9s copy in _copyStepItems)
             {
                 StepItemModel9s item = CloneWithIfs(copy);
@@ -696,10 +629,7 @@ namespace WpfStep.ViewModel
                         return;
                     item.OtherLimits = win.LimitRowList.Where(p => !string.IsNullOrWhiteSpace(p.Value)).ToList();
                     item.SetDisplayString();
-                    if (EditingStep != null)
-                        EditingStep.IsModified = true;
-                    CheckStepErrorList();
-                    undoManager.RecordStatus();
+                    OnStepListEdited();
                 });
             }
         }
@@ -719,6 +649,66 @@ namespace WpfStep.ViewModel
                     FlowChartStepItems.Add(new StepTypeBoxData(flowType));
             }
             FlowChartStepItems.Add(new StepTypeBoxData(FlowChartStepType.If));
+        }
+
+        /// <summary>
+        /// 在工步目录下选一个 9系工步文件, 取消时为 null
+        /// </summary>
+        private StepModel PickStepFile(FileDialog dlg)
+        {
+            dlg.Filter = "*" + StepModel.FileExtension9s + "|*" + StepModel.FileExtension9s;
+            dlg.InitialDirectory = RootPath;
+            if (dlg.ShowDialog() != true)
+                return null;
+            return new StepModel
+            {
+                Name = Path.GetFileNameWithoutExtension(dlg.FileName),
+                FullPath = dlg.FileName,
+                Is9s = true
+            };
+        }
+
+        /// <summary>
+        /// 命令: 执行中的异常记入日志
+        /// </summary>
+        private static ICommand LogCmd(Action execute, Func<bool> canExecute)
+        {
+            return new RelayCommand(delegate
+            {
+                try
+                {
+                    execute();
+                }
+                catch (Exception ex)
+                {
+                    LogFile.LogErr(ex.ToString());
+                }
+            }, canExecute);
+        }
+
+        /// <summary>
+        /// 工步表改动后: 标为已修改, 检查错误, 记录撤销
+        /// </summary>
+        private void OnStepListEdited()
+        {
+            if (EditingStep != null)
+                EditingStep.IsModified = true;
+            CheckStepErrorList();
+            undoManager.RecordStatus();
+        }
+
+        /// <summary>
+        /// 新工步插入处: 选中的工步(连同它的分支)之后, 未选或在结束工步之后时为结束工步前
+        /// </summary>
+        private int StepInsertIndex()
+        {
+            StepItemModel9s target = SelectedStepItem != null && SelectedStepItem.IsIfItem ? SelectedStepItem.ParentItem : SelectedStepItem;
+            int index = target == null ? StepItemList.Count - 1 : StepItemList.IndexOf(target) + 1;
+            while (index > 0 && index < StepItemList.Count && StepItemList[index].IsIfItem)
+                index++;
+            if (index <= 0 || index > StepItemList.Count || StepItemList[index - 1].StepType == StepType.type.END)
+                index = Math.Max(StepItemList.Count - 1, 0);
+            return index;
         }
     }
 }
