@@ -20,7 +20,7 @@ namespace Common
         /// <summary>
         /// 读整数；不是整数时为 def 的值（def 也不是整数时为 0）
         /// </summary>
-        public static int ReadInt(string key, string def)
+        public static int ReadInt(string key, string def = "")
         {
             int value;
             if (int.TryParse(Read(key, def), out value) || int.TryParse(def, out value))
