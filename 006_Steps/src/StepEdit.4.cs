@@ -625,7 +625,7 @@ namespace Steps
                             // rate applies at any voltage.
                             vol.UpperF = BTS.ToFloat(SystemUnit.ToBaseValue(_voltRange, Unit.UnitIndex.V));
                             vol.Interval = 0;
-                            vol.Compare = TelletiaVoltSectionPrt.CompareType.GreatEqual;
+                            vol.Compare = TelletiaVoltSectionPrt.CompareType.GreaterEqual;
 
                             vol.ValueF = float.Parse(strPopUpValue);
                         }

@@ -2,6 +2,7 @@
 
 using Common;
 using Common.Resource;
+using Steps.PopUp;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections.Generic;

@@ -28,6 +28,15 @@ namespace Common
         {
         }
 
+        /// <summary>
+        /// 全局的错误, 说明文字已给出
+        /// </summary>
+        public StepErr(string error)
+        {
+            IsErr = true;
+            Error = error ?? string.Empty;
+        }
+
         public StepErr(bool bErr, SysStepLimit.type t, string stepID)
         {
             IsErr = bErr;

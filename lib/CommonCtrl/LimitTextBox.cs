@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -27,6 +28,10 @@ namespace CommonCtrl
         public double Min { get; set; } = double.MinValue;
         public double Max { get; set; } = double.MaxValue;
         public string RegexValue { get; set; } = "";
+        /// <summary>
+        /// 计算 MaxLength 时汉字等全角字符算两个
+        /// </summary>
+        public bool ChDoubleLen { get; set; }
 
         /// <summary>
         /// 按此编码计算 MaxLength（字节数）；为 null 时按字符数
@@ -138,6 +143,11 @@ namespace CommonCtrl
             }
             else if (TextEncode != null && MaxLength > 0 && !char.IsControl(e.KeyChar)
                 && TextEncode.GetByteCount(Text.Remove(SelectionStart, SelectionLength) + e.KeyChar) > MaxLength)
+            {
+                e.Handled = true;
+            }
+            else if (ChDoubleLen && MaxLength > 0 && !char.IsControl(e.KeyChar)
+                && (Text.Remove(SelectionStart, SelectionLength) + e.KeyChar).Sum(c => c > 0xFF ? 2 : 1) > MaxLength)
             {
                 e.Handled = true;
             }
