@@ -15,9 +15,11 @@ using Microsoft.Win32;
 using WpfControl.Global;
 using WpfControl.Utils;
 using WpfCommon;
+using WpfCommon.Models;
 using WpfCommon.Models.Step;
 using WpfCommon.Models.Step9;
 using WpfCommon.Service;
+using WpfStep.Helpers;
 using WpfStep.View;
 
 namespace WpfStep.ViewModel
@@ -114,6 +116,93 @@ namespace WpfStep.ViewModel
         /// 复制的云端文件(只记 id 与类型, 粘贴时由服务端取出)
         /// </summary>
         private List<StepFileIdAndType> CopyedCloudFile = new List<StepFileIdAndType>();
+
+        public WinStepEditer9sViewModel()
+            : this(null, null, null)
+        {
+        }
+
+        /// <summary>
+        /// step 为要显示的工步(为空时新建), currRangeList 为通道的电流量程, channel 为工步所属的通道(可为空)
+        /// </summary>
+        public WinStepEditer9sViewModel(Step9 step, List<float> currRangeList, Channel channel)
+        {
+            RootPath = RuntimeData.SysConfig == null || string.IsNullOrWhiteSpace(RuntimeData.SysConfig.sysSet.StepManagerDir)
+                ? Path.Combine(BTS.ExePath(), "Step") : RuntimeData.SysConfig.sysSet.StepManagerDir;
+            _rootNode = new StepModel { IsGroup = true, Name = Path.GetFileName(RootPath), FullPath = RootPath };
+            CurrentChannel = channel;
+            if (channel != null)
+                ChannelList = new List<MainChannelModel> { new MainChannelModel(channel) };
+            CurrRangeList = currRangeList ?? new List<float>();
+            awj = new List<StepErrorItemModel>();
+            awk = new GlobalStepParam();
+            _undoManager = new UndoManager(GetUndoStatus, SetUndoStatus);
+            StepTypes = GetStepTypes();
+            StepFiles = LoadStepRootMngList(true);
+            InitEditingStepData9s(step);
+            _undoManager.RecordStatus();
+        }
+
+        /// <summary>
+        /// 子工步交给它编辑(通道信息界面)
+        /// </summary>
+        public ISubStep SubStepParent
+        {
+            get { return _ifStepDesContent9s; }
+            set { _ifStepDesContent9s = value; }
+        }
+
+        /// <summary>
+        /// 正在运行的工步号(0 为无)
+        /// </summary>
+        public int CurrStepID { get; set; }
+
+        /// <summary>
+        /// 工步表是否显示参数详情
+        /// </summary>
+        public bool IsShowDetail
+        {
+            get { return isShowDetail; }
+            set
+            {
+                if (isShowDetail == value)
+                    return;
+                isShowDetail = value;
+                foreach (StepItemModel9s item in StepItemList)
+                {
+                    item.IsShowDetail = value;
+                    item.SetDisplayString();
+                }
+                OnPropertyChanged(nameof(IsShowDetail));
+            }
+        }
+
+        private UndoModel GetUndoStatus()
+        {
+            return new UndoModel
+            {
+                StepItem9sList = StepItemList.Select(CloneWithIfs).ToList(),
+                EditingStep = EditingStep,
+                IsShowDetail = IsShowDetail,
+            };
+        }
+
+        private void SetUndoStatus(UndoModel status)
+        {
+            StepItemList.Clear();
+            foreach (StepItemModel9s item in status.StepItem9sList)
+            {
+                if (item.IsIfItem)
+                    continue;
+                StepItemModel9s copy = CloneWithIfs(item);
+                StepItemList.Add(copy);
+                copy.IfItems?.ForEach(p => StepItemList.Add(p));
+            }
+            EditingStep = status.EditingStep;
+            IsShowDetail = status.IsShowDetail;
+            if (EditingStep != null)
+                EditingStep.IsModified = true;
+        }
 
         public event EventHandler ResetStepItemControlsWidth;
 
@@ -369,6 +458,12 @@ namespace WpfStep.ViewModel
         /// </summary>
         public void CheckStepErrorList()
         {
+            // 检查要用通道的电压量程, 没有通道时不检查
+            if (ChannelList == null || !ChannelList.Any())
+            {
+                ErrorList = new List<StepErrorItemModel>();
+                return;
+            }
             ErrorList = GetErrorList(GetStep(EditingStep ?? new StepModel(), StepItemList.ToList(), GlobalParam));
         }
 
