@@ -805,5 +805,26 @@ namespace WpfStep.ViewModel
                 index = Math.Max(StepItemList.Count - 1, 0);
             return index;
         }
+
+        /// <summary>
+        /// 选择一同启动的通道: 在可选通道中勾选, 确定后工步在当前通道与勾选的通道上检查与启动
+        /// </summary>
+        public ICommand SelectChlCmd
+        {
+            get
+            {
+                return LogCmd(delegate
+                {
+                    if (CopyChannelList == null)
+                        CopyChannelList = new List<Channel>();
+                    WinChlCopyPopup win = new WinChlCopyPopup(OrignalChannelList, CurrentChannel, CopyChannelList);
+                    if (win.ShowDialog() != true)
+                        return;
+                    ChannelList = new[] { CurrentChannel }.Concat(CopyChannelList).Where(p => p != null).Distinct()
+                        .Select(p => new MainChannelModel(p)).ToList();
+                    CheckStepErrorList();
+                }, () => OrignalChannelList != null && CurrentChannel != null);
+            }
+        }
     }
 }
