@@ -100,6 +100,23 @@ namespace Common
             放電,
             前処理CCCV充電,
             /// <summary>
+            /// 010 工步编辑器的工步: 流程图节点、IF 表达式、循环结束/设置循环时间、消息与控制类工步
+            /// </summary>
+            Automation,
+            Moudle,
+            Flow,
+            Time,
+            For,
+            IfExpress,
+            CycleEnd,
+            SetCycleTime,
+            CommonMessage,
+            CustomMessage,
+            DelayByCycle,
+            ActivePowerDown,
+            TextMessage,
+            LedControl,
+            /// <summary>
             /// 以下为扩展工步, 调用者以大小比较判断 (t > EXP, t > DBC, t >= JSON ...)
             /// </summary>
             EXP,

@@ -628,6 +628,7 @@ namespace Common
             ChgDchgStartVoltRate,
             CycleCapTemp,
             CapCountEnable,
+            VoltWiringPrt,
             prtInvalid,
             prtValueMax,
             /// <summary>
@@ -666,7 +667,9 @@ namespace Common
             SpecialControl,
             InSubConcentration,
             TempDiffTimeEnableCut,
-            VoltTolerance
+            VoltTolerance,
+            StepWaterValveSel,
+            DmmRangeVal
         }
 
         public static string Text(type t)

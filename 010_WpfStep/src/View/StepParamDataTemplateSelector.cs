@@ -29,22 +29,22 @@ namespace WpfStep.View
                 // throws.
                 switch (data.StepType)
                 {
-                    case Common.StepType.type.SetPowerLevel:
-                    case Common.StepType.type.WifiVolt:
-                    case Common.StepType.type.PwrOnOff:
-                    case Common.StepType.type.WfiCal:
-                    case Common.StepType.type.Tx:
-                    case Common.StepType.type.Rx:
-                    case Common.StepType.type.Dut:
-                    case Common.StepType.type.Comand:
-                    case Common.StepType.type.Disconnect:
-                    case Common.StepType.type.DbcCommand:
-                    case Common.StepType.type.EndMessage:
-                    case Common.StepType.type.PSet:
-                    case Common.StepType.type.RepeatDbcCommand:
-                    case Common.StepType.type.BatteryPara:
+                    case Common.StepType.type.CCChg:
+                    case Common.StepType.type.CCDChg:
+                    case Common.StepType.type.CVDChg:
+                    case Common.StepType.type.CVChg:
+                    case Common.StepType.type.CCCVChg:
+                    case Common.StepType.type.CCCVDChg:
+                    case Common.StepType.type.PCCCVChg:
+                    case Common.StepType.type.CPChg:
+                    case Common.StepType.type.CPDChg:
+                    case Common.StepType.type.CPCVChg:
+                    case Common.StepType.type.CPCVDChg:
+                    case Common.StepType.type.DCR:
+                    case Common.StepType.type.DIR:
+                    case Common.StepType.type.EIS:
                         return element.FindResource("NormalStepSettingDataTemplate") as DataTemplate;
-                    case Common.StepType.type.CycleStart:
+                    case Common.StepType.type.Cycle:
                         return element.FindResource("CycleStepSettingDataTemplate") as DataTemplate;
                     case Common.StepType.type.CommonMessage:
                     case Common.StepType.type.CustomMessage:

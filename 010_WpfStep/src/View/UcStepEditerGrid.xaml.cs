@@ -94,7 +94,7 @@ namespace WpfStep.View
             var columnName = e.Column.Header.ToString();
             if (columnName == Resource.stepType)
             {
-                if (item.StepType == StepType.type.Jump || item.IsIfItem)
+                if (item.StepType == StepType.type.Goto || item.IsIfItem)
                 {
                     e.Cancel = true;
 
@@ -103,7 +103,7 @@ namespace WpfStep.View
             }
             else if (columnName == Resource.stepValue)
             {
-                if (item.StepType == StepType.type.Jump || item.StepType == StepType.type.SetCycleTime
+                if (item.StepType == StepType.type.Goto || item.StepType == StepType.type.SetCycleTime
                     || item.StepType == StepType.type.CycleEnd)
                 {
                     e.Cancel = true;
@@ -119,8 +119,8 @@ namespace WpfStep.View
                     e.Cancel = true;
                 // These step types have no abort limit to edit. If-items are excluded in every
                 // column except the value column.
-                if (item.StepType == StepType.type.Jump
-                    || item.StepType == StepType.type.CycleStart || item.StepType == StepType.type.CommonMessage
+                if (item.StepType == StepType.type.Goto
+                    || item.StepType == StepType.type.Cycle || item.StepType == StepType.type.CommonMessage
                     || item.StepType == StepType.type.SetCycleTime
                     || item.StepType == StepType.type.ActivePowerDown
                     || item.StepType == StepType.type.LedControl
@@ -135,8 +135,8 @@ namespace WpfStep.View
             }
             else if (columnName == Resource.record)
             {
-                if (item.StepType == StepType.type.Jump || item.StepType == StepType.type.SetCycleTime
-                    || item.StepType == StepType.type.CycleStart || item.StepType == StepType.type.ActivePowerDown
+                if (item.StepType == StepType.type.Goto || item.StepType == StepType.type.SetCycleTime
+                    || item.StepType == StepType.type.Cycle || item.StepType == StepType.type.ActivePowerDown
                     || item.StepType == StepType.type.TextMessage
                     || item.StepType == StepType.type.CustomMessage
                     || item.IsIfItem)
@@ -206,7 +206,7 @@ namespace WpfStep.View
             var item = stepEditerGrid.SelectedItem as StepItemModel;
             if (item == null)
                 return;
-            if (item.AbortParamType == SysStepLimit.type.HHMMSS)
+            if (item.AbortParamType == SysStepLimit.type.LimitTime)
             {
                 // Time input allows only digits, ':' and '.'. The format of the whole value is not
                 // checked here.
@@ -219,7 +219,7 @@ namespace WpfStep.View
                     return;
                 }
             }
-            else if (item.AbortParamType == SysStepLimit.type.TeperatureLimit)
+            else if (item.AbortParamType == SysStepLimit.type.LimitTemp)
             {
                 // A minus sign is allowed once, anywhere in the text, because temperature limits
                 // can be negative.

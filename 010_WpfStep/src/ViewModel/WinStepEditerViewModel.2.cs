@@ -375,12 +375,12 @@ namespace WpfStep.ViewModel
 							winSetExpression.IsSetByGlobal = false;
 							// SelectedStepItem is dereferenced without a null check, so a step
 							// must already be selected.
-							if (param == SysStepLimit.type.LimitCurrRangeExpression && SelectedStepItem.LimitCurrExpression != null)
+							if (param == SysStepLimit.type.CurrExpression && SelectedStepItem.LimitCurrExpression != null)
 							{
 								winSetExpression.ExpressionName = SelectedStepItem.LimitCurrExpression.ExpressionName;
 								winSetExpression.Expression = SelectedStepItem.LimitCurrExpression.Expression;
 							}
-							else if (param == SysStepLimit.type.LimitVoltRangeExpression && SelectedStepItem.LimitVoltExpression != null)
+							else if (param == SysStepLimit.type.VoltExpression && SelectedStepItem.LimitVoltExpression != null)
 							{
 								winSetExpression.ExpressionName = SelectedStepItem.LimitVoltExpression.ExpressionName;
 								winSetExpression.Expression = SelectedStepItem.LimitVoltExpression.Expression;
@@ -389,7 +389,7 @@ namespace WpfStep.ViewModel
 							{
 								// A parameter that is neither current nor voltage still marks the
 								// program changed and records an undo state.
-								if (param == SysStepLimit.type.LimitCurrRangeExpression)
+								if (param == SysStepLimit.type.CurrExpression)
 								{
 									SelectedStepItem.LimitCurrExpression = new ConditionStep
 									{
@@ -398,7 +398,7 @@ namespace WpfStep.ViewModel
 										Expression = winSetExpression.Expression
 									};
 								}
-								else if (param == SysStepLimit.type.LimitVoltRangeExpression)
+								else if (param == SysStepLimit.type.VoltExpression)
 								{
 									SelectedStepItem.LimitVoltExpression = new ConditionStep
 									{

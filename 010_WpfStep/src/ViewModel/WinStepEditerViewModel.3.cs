@@ -177,7 +177,7 @@ namespace WpfStep.ViewModel
                     {
                         // Conditional sub-steps and IF, SET, IfExpress and Automation steps have
                         // no other-limit dialog, and with no selection there is nothing to edit.
-                        if (SelectedStepItem == null || SelectedStepItem.IsIfItem||SelectedStepItem.StepType==Common.StepType.type.IF||SelectedStepItem.StepType==Common.StepType.type.SET
+                        if (SelectedStepItem == null || SelectedStepItem.IsIfItem||SelectedStepItem.StepType==Common.StepType.type.If||SelectedStepItem.StepType==Common.StepType.type.SetVar
                             || SelectedStepItem.StepType == Common.StepType.type.IfExpress|| SelectedStepItem.StepType == Common.StepType.type.Automation)
                         {
                             return;
@@ -383,8 +383,8 @@ namespace WpfStep.ViewModel
                         // IF, SET and IfExpress steps cannot own conditional sub-steps, so any
                         // sub-steps of the old step are removed from the list and from its
                         // IfItems.
-                        if (newItem.StepType == Common.StepType.type.SET
-                            || newItem.StepType == Common.StepType.type.IF
+                        if (newItem.StepType == Common.StepType.type.SetVar
+                            || newItem.StepType == Common.StepType.type.If
                             || newItem.StepType == Common.StepType.type.IfExpress)//修改为if或者set，会删除if item
                         {
                             if (SelectedStepItem.IfItems?.Count > 0)
@@ -433,7 +433,7 @@ namespace WpfStep.ViewModel
                     // last. The new step takes over the former last step's Index, and the last
                     // step's Index is then raised by one.
                     var formerItem = StepItemList.Last();
-                    StepItemList.Insert(StepItemList.Count - 1, CreateStepItem(Common.StepType.type.NewDelay, formerItem.Index, out _));
+                    StepItemList.Insert(StepItemList.Count - 1, CreateStepItem(Common.StepType.type.Rest, formerItem.Index, out _));
                     formerItem.Index++;
                     EditingStep.IsModified = true;
                     undoManager.RecordStatus();

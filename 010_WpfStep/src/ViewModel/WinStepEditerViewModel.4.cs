@@ -515,13 +515,13 @@ namespace WpfStep.ViewModel
                 // Runs backward so RemoveAt does not shift the items still to be checked.
                 for (int i = StepItemList.Count - 1; i >= 0; i--)
                 {
-                    if (StepItemList[i].StepType == StepType.type.End)
+                    if (StepItemList[i].StepType == StepType.type.END)
                     {
                         StepItemList.RemoveAt(i);
                     }
                 }
                 // Any message from CreateStepItem is discarded here.
-                StepItemList.Add(CreateStepItem(StepType.type.End, 1, out string _));
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out string _));
                 // Indexes are renumbered after the removals and the append.
                 RefreshStepIndex();
             }

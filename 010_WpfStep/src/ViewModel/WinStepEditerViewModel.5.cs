@@ -25,7 +25,7 @@ namespace WpfStep.ViewModel
             {
                 // The condition row takes its parent's Index, so it stays tied to the step that
                 // owns it.
-                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.DbcIf)
+                StepItemModel dbcIfItem = new StepItemModel(StepType.type.If, isUse: true, type: StepIfItemType.DbcIf)
                 {
                     Index = parentItem.Index
                 };
@@ -118,7 +118,7 @@ namespace WpfStep.ViewModel
         {
             try
             {
-                StepItemModel dbcIfItem = new StepItemModel(StepType.type.CndIfStart, isUse: true, type: StepIfItemType.SmbusIf)
+                StepItemModel dbcIfItem = new StepItemModel(StepType.type.If, isUse: true, type: StepIfItemType.SmbusIf)
                 {
                     Index = parentItem.Index
                 };
@@ -281,26 +281,26 @@ namespace WpfStep.ViewModel
             rawStepItem.StepID = itemModel.Index;
             switch (itemModel.StepType)
             {
-                case StepType.type.CC:
-                case StepType.type.CV:
-                case StepType.type.Floating:
-                case StepType.type.Write:
-                case StepType.type.Read:
-                case StepType.type.Next:
-                case StepType.type.End:
-                case StepType.type.ProbeResetting:
-                case StepType.type.UDDS:
-                case StepType.type.NEDC:
-                case StepType.type.WLTC:
-                case StepType.type.NonlinearResistance:
-                case StepType.type.NonlinearCurrent:
-                case StepType.type.NonlinearPower:
+                case StepType.type.CCChg:
+                case StepType.type.CCDChg:
+                case StepType.type.CVDChg:
+                case StepType.type.CVChg:
+                case StepType.type.CCCVChg:
+                case StepType.type.CCCVDChg:
+                case StepType.type.PCCCVChg:
+                case StepType.type.CPChg:
+                case StepType.type.CPDChg:
+                case StepType.type.CPCVChg:
+                case StepType.type.CPCVDChg:
+                case StepType.type.DCR:
+                case StepType.type.DIR:
+                case StepType.type.EIS:
                     {
                         // A rate limit is also turned into a current limit. Example: rate 0.5 with
                         // MultCap shown as 20 A gives 10 A, stored in base units via the mA
                         // conversion. Text that does not parse counts as rate 0, which gives a
                         // current of 0.
-                        if (itemModel.StepParamType1 == SysStepLimit.type.ratecurr)
+                        if (itemModel.StepParamType1 == SysStepLimit.type.LimitRate)
                         {
                             rawStepItem.Limit.limitRate = itemModel.StepParamValueBase1;
                             if (rawStepItem.Limit.limitRate != null)
@@ -312,11 +312,11 @@ namespace WpfStep.ViewModel
                                 rawStepItem.Limit.limitCurr = SystemUnit.ToBaseValue(doubleLimitCurr, Unit.UnitIndex.mA).ToString();
                             }
                         }
-                        else if (itemModel.StepParamType1 == SysStepLimit.type.curr)
+                        else if (itemModel.StepParamType1 == SysStepLimit.type.Current)
                         {
                             rawStepItem.Limit.limitCurr = itemModel.StepParamValueBase1;
                         }
-                        else if (itemModel.StepParamType1 == SysStepLimit.type.ExpressionCurrUp)
+                        else if (itemModel.StepParamType1 == SysStepLimit.type.CurrExpression)
                         {
                             rawStepItem.Limit.LimitExpression1 = itemModel.LimitCurrExpression;
                             // The current-expression limit is marked CompareHigh, while the
@@ -324,41 +324,41 @@ namespace WpfStep.ViewModel
                             if (rawStepItem.Limit.LimitExpression1 != null)
                                 rawStepItem.Limit.LimitExpression1.LimitExpressionType = ConditionStep.LimitConditionType.CompareHigh;
                         }
-                        else if (itemModel.StepParamType1 == SysStepLimit.type.volt)
+                        else if (itemModel.StepParamType1 == SysStepLimit.type.Volt)
                         {
                             rawStepItem.Limit.limitVolt = itemModel.StepParamValueBase1;
                         }
-                        else if (itemModel.StepParamType1 == SysStepLimit.type.ExpressionVolt)
+                        else if (itemModel.StepParamType1 == SysStepLimit.type.VoltExpression)
                         {
                             rawStepItem.Limit.LimitExpression1 = itemModel.LimitVoltExpression;
                             rawStepItem.Limit.LimitExpression1.LimitExpressionType = ConditionStep.LimitConditionType.CompareLow;
                         }
-                        else if (itemModel.StepParamType1 == SysStepLimit.type.vr)
+                        else if (itemModel.StepParamType1 == SysStepLimit.type.IR)
                         {
                             rawStepItem.Limit.limitIr = itemModel.StepParamValueBase1;
                         }
-                        else if (itemModel.StepParamType1 == SysStepLimit.type.pow)
+                        else if (itemModel.StepParamType1 == SysStepLimit.type.Power)
                         {
                             rawStepItem.Limit.limitPow = itemModel.StepParamValueBase1;
                         }
                         // If slot 1 and slot 2 both set voltage or vr, slot 2 runs later and its
                         // value wins.
-                        if (itemModel.StepParamType2 == SysStepLimit.type.volt)
+                        if (itemModel.StepParamType2 == SysStepLimit.type.Volt)
                         {
                             rawStepItem.Limit.limitVolt = itemModel.StepParamValueBase2;
                         }
-                        else if (itemModel.StepParamType2 == SysStepLimit.type.ExpressionVolt)
+                        else if (itemModel.StepParamType2 == SysStepLimit.type.VoltExpression)
                         {
                             // An expression in slot 2 goes to LimitExpression2 but uses the same
                             // LimitVoltExpression as slot 1.
                             rawStepItem.Limit.LimitExpression2 = itemModel.LimitVoltExpression;
                             rawStepItem.Limit.LimitExpression2.LimitExpressionType = ConditionStep.LimitConditionType.CompareLow;
                         }
-                        else if (itemModel.StepParamType2 == SysStepLimit.type.vr)
+                        else if (itemModel.StepParamType2 == SysStepLimit.type.IR)
                         {
                             rawStepItem.Limit.limitIr = itemModel.StepParamValueBase2;
                         }
-                        if (itemModel.StepParamType3 == SysStepLimit.type.auxvolt)
+                        if (itemModel.StepParamType3 == SysStepLimit.type.AuxLimitVolt)
                         {
                             rawStepItem.Limit.auxLimitVolt = itemModel.StepParamValueBase3;
                         }
@@ -381,7 +381,7 @@ namespace WpfStep.ViewModel
                         rawStepItem.Limit.pulseValue = itemModel.PulseParam;
                     }
                     break;
-                case StepType.type.Control:
+                case StepType.type.Ctrl:
                     {
                         rawStepItem.Limit.ctrlValue = itemModel.ControlParam;
                     }
@@ -405,14 +405,14 @@ namespace WpfStep.ViewModel
                     break;
             }
             //**************Abort************************
-            if (itemModel.AbortParamType == SysStepLimit.type.dura)
+            if (itemModel.AbortParamType == SysStepLimit.type.LimitTime)
             {
                 // A duration of "0" is stored as empty, meaning no time limit.
                 rawStepItem.Limit.limitTime = itemModel.AbortParamValueBase == "0"
                     ? Empty
                     : itemModel.AbortParamValueBase;
             }
-            else if (itemModel.AbortParamType == SysStepLimit.type.ratecutoff)
+            else if (itemModel.AbortParamType == SysStepLimit.type.CutoffRate)
             {
                 // The rate cutoff is turned into a current cutoff the same way as the rate limit:
                 // the rate times MultCap in A, stored via mA. The rate text is also kept.
@@ -423,23 +423,23 @@ namespace WpfStep.ViewModel
                 var doubleLimitCurr = doubleCutoffRate * multCap;
                 rawStepItem.Limit.cutoffCurr = SystemUnit.ToBaseValue(doubleLimitCurr, Unit.UnitIndex.mA).ToString();
             }
-            else if (itemModel.AbortParamType == SysStepLimit.type.currcutoff)
+            else if (itemModel.AbortParamType == SysStepLimit.type.CutoffCurr)
             {
                 rawStepItem.Limit.cutoffCurr = itemModel.AbortParamValueBase;
             }
-            else if (itemModel.AbortParamType == SysStepLimit.type.voltcutoff)
+            else if (itemModel.AbortParamType == SysStepLimit.type.CutoffVolt)
             {
                 rawStepItem.Limit.cutoffVolt = itemModel.AbortParamValueBase;
             }
-            else if (itemModel.AbortParamType == SysStepLimit.type.cap)
+            else if (itemModel.AbortParamType == SysStepLimit.type.LimitCap)
             {
                 rawStepItem.Limit.limitCap = itemModel.AbortParamValueBase;
             }
-            else if (itemModel.AbortParamType == SysStepLimit.type.eng)
+            else if (itemModel.AbortParamType == SysStepLimit.type.LimitEng)
             {
                 rawStepItem.Limit.limitEng = itemModel.AbortParamValueBase;
             }
-            else if (itemModel.AbortParamType == SysStepLimit.type.dvcutoff)
+            else if (itemModel.AbortParamType == SysStepLimit.type.CutoffDeltaVolt)
             {
                 rawStepItem.Limit.cutoffDV = itemModel.AbortParamValueBase;
             }

@@ -32,7 +32,7 @@ namespace WpfStep.ViewModel
             if (stepItem == null)
             {
                 //新建 - 指定一些默认值
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepTime, Value = (int)DevType <= (int)Common.DevType.type.BTS300 ? oldUnits.ToDisplayTimeStr("10000") : oldUnits.ToDisplayTimeStr("1000") });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = (int)DevType <= (int)Common.DevType.type.BTS300 ? oldUnits.ToDisplayTimeStr("10000") : oldUnits.ToDisplayTimeStr("1000") });
 
                 return listTemp;
             }
@@ -43,51 +43,51 @@ namespace WpfStep.ViewModel
             // field means the parameter is not set and is left out of the list entirely.
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.recordTime))
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.recordTime) });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.recordTime) });
             }
 
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.recordCurr))
             {
                 // Current, capacity and power conversions take currRange, so the same stored value
                 // can display differently depending on the channel's current range.
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepCurr, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.recordCurr, currRange) });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordCurr, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.recordCurr, currRange) });
             }
 
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.recordVolt))
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepVolt, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.recordVolt) });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordVolt, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.recordVolt) });
             }
 
             //< 辅助电极
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxRecordTime))
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.auxRecordTime) });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxRecordTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.auxRecordTime) });
             }
 
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxRecordVolt))
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxVolt, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxRecordVolt) });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxRecordVolt, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxRecordVolt) });
             }
 
             if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxRecordTemp))
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxTemp, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxRecordTemp) });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxRecordTemp, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxRecordTemp) });
             }
             // The record1 to record3 objects are attached as they are, without unit conversion.
             // UpdateOtherParam likewise leaves these three types untouched.
             if (stepItem.Limit.record1 != null)
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.GenericFloat, ObjectValue = stepItem.Limit.record1 });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record1, ObjectValue = stepItem.Limit.record1 });
             }
 
             if (stepItem.Limit.record2 != null)
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.GenericFloat2, ObjectValue = stepItem.Limit.record2 });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record2, ObjectValue = stepItem.Limit.record2 });
             }
 
             if (stepItem.Limit.record3 != null)
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.GenericFloat3, ObjectValue = stepItem.Limit.record3 });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Record3, ObjectValue = stepItem.Limit.record3 });
             }
 
             #endregion 通用部分
@@ -100,98 +100,98 @@ namespace WpfStep.ViewModel
             {
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtVoltH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepVoltMax, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtVoltH) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtVoltH, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtVoltH) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtVoltL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepVoltMin, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtVoltL) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtVoltL, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtVoltL) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtVoltLContinueDelayTime))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepVoltMinContinueTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.prtVoltLContinueDelayTime) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtVoltLContinueTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.prtVoltLContinueDelayTime) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtEndVoltH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.EndVoltMax, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtEndVoltH) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtEndVoltH, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtEndVoltH) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtEndVoltL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.EndVoltMin, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtEndVoltL) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtEndVoltL, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtEndVoltL) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtCurrH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepCurrMax, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.prtCurrH, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtCurrH, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.prtCurrH, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtCurrL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepCurrMin, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.prtCurrL, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtCurrL, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.prtCurrL, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtCapH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepCapMax, Value = oldUnits.ToDisplayCapStr(stepItem.Prt.prtCapH, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtCapH, Value = oldUnits.ToDisplayCapStr(stepItem.Prt.prtCapH, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtCapL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepCapMin, Value = oldUnits.ToDisplayCapStr(stepItem.Prt.prtCapL, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtCapL, Value = oldUnits.ToDisplayCapStr(stepItem.Prt.prtCapL, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtPowerH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepPowMax, Value = oldUnits.ToDisplayPowStr(stepItem.Prt.prtPowerH, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PowerBandPrtH, Value = oldUnits.ToDisplayPowStr(stepItem.Prt.prtPowerH, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtPowerL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepPowMin, Value = oldUnits.ToDisplayPowStr(stepItem.Prt.prtPowerL, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PowerBandPrtL, Value = oldUnits.ToDisplayPowStr(stepItem.Prt.prtPowerL, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.delayTime))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.ExceptionDelayTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayTime) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtContinueTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayTime) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxPrtVoltH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxVoltMax, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxPrtVoltH) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxPrtVoltH, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxPrtVoltH) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxPrtVoltL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxVoltMin, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxPrtVoltL) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxPrtVoltL, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxPrtVoltL) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxPrtDiffVolt))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxElectDiffVolt, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxPrtDiffVolt) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxPrtDiffVolt, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.auxPrtDiffVolt) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxPrtTempH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxTempMax, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxPrtTempH) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxPrtTempH, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxPrtTempH) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxPrtTempL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepAuxTempMin, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxPrtTempL) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxPrtTempL, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxPrtTempL) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.delayStep))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.ExceptionDelayStep, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayStep) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DelayTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayStep) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.delayContinue))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.ExceptionDelayContinue, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayContinue) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DelayContinue, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayContinue) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.delayMainAux))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.ExceptionDelayMainAux, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayMainAux) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DelayMainAux, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.delayMainAux) });
                 }
                 // One item holds both fields, time in Value and voltage in Value2. It is added
                 // when either one is set, so the other may be blank when it is passed to its
                 // converter.
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtBfgsTime) || !string.IsNullOrWhiteSpace(stepItem.Prt.prtBfgsVolt))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepNegPressTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.prtBfgsTime), Value2 = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtBfgsVolt) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.tapingBat, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.prtBfgsTime), Value2 = oldUnits.ToDisplayVoltStr(stepItem.Prt.prtBfgsVolt) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxTempContinueH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxTempContinueMax, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxTempContinueH) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxTempContinueH, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxTempContinueH) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.auxTempContinueL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxTempContinueMin, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxTempContinueL) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.AuxTempContinueL, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.auxTempContinueL) });
                 }
                 // Any one of these five fields is enough to show the cyclic-resistance item. The
                 // stored CycleIrCurrSectionn object counts as set whenever it is non-null.
@@ -214,34 +214,34 @@ namespace WpfStep.ViewModel
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxTempH))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempBoxMaxTemp, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.TempBoxTempH) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxTempH, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.TempBoxTempH) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxTempL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempBoxMinTemp, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.TempBoxTempL) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxTempL, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.TempBoxTempL) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxPressH))
                 {
                     // Pressure also goes through the generic converter with an explicit unit type.
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempBoxMaxPress, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressH, Unit.type.Pressure, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxPressH, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressH, Unit.type.Pressure, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxPressL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempBoxMinPress, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressL, Unit.type.Pressure, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxPressL, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressL, Unit.type.Pressure, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.DTemp) || !string.IsNullOrWhiteSpace(stepItem.Prt.DTime))
                 {
                     // Same two-field layout as the negative-pressure item: temperature in Value
                     // and time in Value2. It is added when either is set.
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempBoxDTemp, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.DTemp), Value2 = oldUnits.ToDisplayTimeStr(stepItem.Prt.DTime) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DtInvalid, Value = oldUnits.ToDisplayTempStr(stepItem.Prt.DTemp), Value2 = oldUnits.ToDisplayTimeStr(stepItem.Prt.DTime) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.voltJumpValue))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltJumpValue, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.voltJumpValue) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.JumpValue, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.voltJumpValue) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.VoltJumpDiff))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltJumpDiff, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.VoltJumpDiff) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.JumpDiff, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.VoltJumpDiff) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.voltInspect))
                 {
@@ -249,7 +249,7 @@ namespace WpfStep.ViewModel
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.voltInspectCnd))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepVoltInspect, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.voltInspectCnd) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltInspectCnd, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.voltInspectCnd) });
                 }
                 // Object-valued limits like this one are attached by reference, and their presence
                 // is decided by null rather than by blank text.
@@ -261,39 +261,39 @@ namespace WpfStep.ViewModel
                 //"恒流压差监测参数”：压差=？（在设定的充电电流条件下，当主辅电压差≤设定值， 即视为通过）
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.DeltaVUpper))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepDeltaVUpper, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.DeltaVUpper) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DeltaVUpper, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.DeltaVUpper) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.DeltaVLower))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepDeltaVLower, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.DeltaVLower) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DeltaVLower, Value = oldUnits.ToDisplayVoltStr(stepItem.Prt.DeltaVLower) });
                 }
                 //"恒压压差监测参数”：压差=？（当恒压阶段压差≥设定值，即视为通过）
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.DeltaIUpper))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepDeltaIUpper, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.DeltaIUpper, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DeltaIUpper, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.DeltaIUpper, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.DeltaILower))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepDeltaILower, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.DeltaILower, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.DeltaILower, Value = oldUnits.ToDisplayCurrStr(stepItem.Prt.DeltaILower, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.prtCVDeltaIDelay))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepCVDeltaIDelay, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.prtCVDeltaIDelay) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PrtCVContinueTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.prtCVDeltaIDelay) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.PresetReserveTimePause))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapCountReserveTime, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.PresetReserveTimePause) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StartDelay, Value = oldUnits.ToDisplayTimeStr(stepItem.Prt.PresetReserveTimePause) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.SwitchAuxElectrode))
                 {
                     // Only the presence of the switch setting matters for display. Its stored
                     // content is not carried into the item, so Value is empty.
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.SwitchAuxElectrodeParam, Value = string.Empty });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.SwitchAuxE, Value = string.Empty });
                 }
                 if (stepItem.Prt.CapCountEnable != null)
                 {
                     //"充电容量统计参数":加上充电容量,当未勾选[起点清0],放电"开始容量统计"结束自动清0后,再执行充电"开始容量统计"设置,容量就要在放电容量的基础上进行累计
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapCountPrt, ObjectValue = stepItem.Prt.CapCountEnable });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapCountEnable, ObjectValue = stepItem.Prt.CapCountEnable });
                 }
 
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.Remark))
@@ -342,27 +342,27 @@ namespace WpfStep.ViewModel
                 if (stepItem.Prt.CycleCapEnable != null)
                 {
                     //"循环充电电容测试限制参数”：充电电容(规准值±误差)= 500±10%mF (单位按上位机设置) 电容比(规准值±误差)= 85±5%
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CycleCapPrt, ObjectValue = stepItem.Prt.CycleCapEnable });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CycleCapTemp, ObjectValue = stepItem.Prt.CycleCapEnable });
                 }
                 if (stepItem.Prt.TempFloww != null)
                 {
                     //"温度流量限制参数":温度=?；流量=？；设备连续性温度波动≤？;连续性流量波动≥？
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.TempFloww, ObjectValue = stepItem.Prt.TempFloww });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxTemp, ObjectValue = stepItem.Prt.TempFloww });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.platVolt1))
                 {
                     //Note: 数值给中文,字段: associatedCapacityNotReach1= "关联容量未达标电压脉冲值一" 
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapNotReach1, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.platVolt1, SysStepLimit.UnitType(SysStepLimit.type.CapNotReach1), currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PlatVolt1, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.platVolt1, SysStepLimit.UnitType(SysStepLimit.type.PlatVolt1), currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.platVolt2))
                 {
                     //Note: 数值给中文,字段: associatedCapacityNotReach2= "关联容量未达标电压脉冲值二" 
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapNotReach2, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.platVolt2, SysStepLimit.UnitType(SysStepLimit.type.CapNotReach2), currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PlatVolt2, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.platVolt2, SysStepLimit.UnitType(SysStepLimit.type.PlatVolt2), currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.platVolt3))
                 {
                     //Note: 数值给中文,字段: associatedCapacityNotReach3 
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CapNotReach3, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.platVolt3, SysStepLimit.UnitType(SysStepLimit.type.CapNotReach3), currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PlatVolt3, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.platVolt3, SysStepLimit.UnitType(SysStepLimit.type.PlatVolt3), currRange) });
                 }
 
                 //"压降限制参数”：压降=？                
@@ -386,9 +386,9 @@ namespace WpfStep.ViewModel
             // stored recordTime is blank. The BTS300-and-earlier default here ("30000") differs
             // from the new-step default ("10000"), so the two paths give different intervals for
             // the same device.
-            if (listTemp.Where(item => item.ParamType == SysStepLimit.type.StepTime).Count() == 0)
+            if (listTemp.Where(item => item.ParamType == SysStepLimit.type.RecordTime).Count() == 0)
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.StepTime, Value = (int)DevType <= (int)Common.DevType.type.BTS300 ? oldUnits.ToDisplayTimeStr("30000") : oldUnits.ToDisplayTimeStr("1000") });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = (int)DevType <= (int)Common.DevType.type.BTS300 ? oldUnits.ToDisplayTimeStr("30000") : oldUnits.ToDisplayTimeStr("1000") });
             }
 
             return listTemp;
@@ -411,7 +411,7 @@ namespace WpfStep.ViewModel
             foreach (OtherParamItem item in otherParams)
             {
                 //保持不变的参数
-                if (item.ParamType == SysStepLimit.type.GenericFloat || item.ParamType == SysStepLimit.type.GenericFloat2 || item.ParamType == SysStepLimit.type.GenericFloat3)
+                if (item.ParamType == SysStepLimit.type.Record1 || item.ParamType == SysStepLimit.type.Record2 || item.ParamType == SysStepLimit.type.Record3)
                 {
                     listTemp.Add(item);
                     continue;

@@ -33,15 +33,15 @@ namespace WpfStep.ViewModel
                 // listed twice is applied twice, so the last entry wins. The direct casts in this
                 // first chain throw InvalidCastException when ObjectValue holds another type. A
                 // null ObjectValue goes through and clears the record step.
-                if (i.ParamType == SysStepLimit.type.主时间录入) { stepItem.Prt.recordTime = systemUnit.ToBaseTimeStr(i.Value); }
-                else if (i.ParamType == SysStepLimit.type.主电流录入) { stepItem.Prt.recordCurr = systemUnit.ToBaseCurrStr(i.Value); }
-                else if (i.ParamType == SysStepLimit.type.主电压录入) { stepItem.Prt.recordVolt = systemUnit.ToBaseVoltStr(i.Value); }
-                else if (i.ParamType == SysStepLimit.type.副时间录入) { stepItem.Prt.auxRecordTime = systemUnit.ToBaseTimeStr(i.Value); }
-                else if (i.ParamType == SysStepLimit.type.副电压录入) { stepItem.Prt.auxRecordVolt = systemUnit.ToBaseVoltStr(i.Value); }
-                else if (i.ParamType == SysStepLimit.type.副温度录入) { stepItem.Prt.auxRecordTemp = systemUnit.ToBaseTempStr(i.Value); }
-                else if (i.ParamType == SysStepLimit.type.记录步说明1) { stepItem.Limit.record1 = (RecordStep)i.ObjectValue; }
-                else if (i.ParamType == SysStepLimit.type.记录步说明2) { stepItem.Limit.record2 = (RecordStep)i.ObjectValue; }
-                else if (i.ParamType == SysStepLimit.type.记录步说明3) { stepItem.Limit.record3 = (RecordStep)i.ObjectValue; }
+                if (i.ParamType == SysStepLimit.type.RecordTime) { stepItem.Prt.recordTime = systemUnit.ToBaseTimeStr(i.Value); }
+                else if (i.ParamType == SysStepLimit.type.RecordCurr) { stepItem.Prt.recordCurr = systemUnit.ToBaseCurrStr(i.Value); }
+                else if (i.ParamType == SysStepLimit.type.RecordVolt) { stepItem.Prt.recordVolt = systemUnit.ToBaseVoltStr(i.Value); }
+                else if (i.ParamType == SysStepLimit.type.AuxRecordTime) { stepItem.Prt.auxRecordTime = systemUnit.ToBaseTimeStr(i.Value); }
+                else if (i.ParamType == SysStepLimit.type.AuxRecordVolt) { stepItem.Prt.auxRecordVolt = systemUnit.ToBaseVoltStr(i.Value); }
+                else if (i.ParamType == SysStepLimit.type.AuxRecordTemp) { stepItem.Prt.auxRecordTemp = systemUnit.ToBaseTempStr(i.Value); }
+                else if (i.ParamType == SysStepLimit.type.Record1) { stepItem.Limit.record1 = (RecordStep)i.ObjectValue; }
+                else if (i.ParamType == SysStepLimit.type.Record2) { stepItem.Limit.record2 = (RecordStep)i.ObjectValue; }
+                else if (i.ParamType == SysStepLimit.type.Record3) { stepItem.Limit.record3 = (RecordStep)i.ObjectValue; }
 
                 // This second chain runs after the first for the same item and holds none of the
                 // same types, so one item sets at most one target. Outside professional mode every
@@ -49,45 +49,45 @@ namespace WpfStep.ViewModel
                 // had.
                 if (IsProfessionalMode)
                 {
-                    if (i.ParamType == SysStepLimit.type.截止上限电压) { stepItem.Prt.prtVoltH = systemUnit.ToBaseVoltStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.截止下限电压) { stepItem.Prt.prtVoltL = systemUnit.ToBaseVoltStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.截止下限持续时长) { stepItem.Prt.prtVoltLContinueDelayTime = systemUnit.ToBaseTimeStr(i.Value); }
+                    if (i.ParamType == SysStepLimit.type.PrtVoltH) { stepItem.Prt.prtVoltH = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtVoltL) { stepItem.Prt.prtVoltL = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtVoltLContinueTime) { stepItem.Prt.prtVoltLContinueDelayTime = systemUnit.ToBaseTimeStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.截止上限终止电压) { stepItem.Prt.prtEndVoltH = systemUnit.ToBaseVoltStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.截止下限终止电压) { stepItem.Prt.prtEndVoltL = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtEndVoltH) { stepItem.Prt.prtEndVoltH = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtEndVoltL) { stepItem.Prt.prtEndVoltL = systemUnit.ToBaseVoltStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.截止上限电流) { stepItem.Prt.prtCurrH = systemUnit.ToBaseCurrStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.截止下限电流) { stepItem.Prt.prtCurrL = systemUnit.ToBaseCurrStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtCurrH) { stepItem.Prt.prtCurrH = systemUnit.ToBaseCurrStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtCurrL) { stepItem.Prt.prtCurrL = systemUnit.ToBaseCurrStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.截止上限容量) { stepItem.Prt.prtCapH = systemUnit.ToBaseCapStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.截止下限容量) { stepItem.Prt.prtCapL = systemUnit.ToBaseCapStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtCapH) { stepItem.Prt.prtCapH = systemUnit.ToBaseCapStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtCapL) { stepItem.Prt.prtCapL = systemUnit.ToBaseCapStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.截止上限功率) { stepItem.Prt.prtPowerH = systemUnit.ToBasePowStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.截止下限功率) { stepItem.Prt.prtPowerL = systemUnit.ToBasePowStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PowerBandPrtH) { stepItem.Prt.prtPowerH = systemUnit.ToBasePowStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PowerBandPrtL) { stepItem.Prt.prtPowerL = systemUnit.ToBasePowStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.延时截至) { stepItem.Prt.delayTime = systemUnit.ToBaseTimeStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.PrtContinueTime) { stepItem.Prt.delayTime = systemUnit.ToBaseTimeStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.副截止上限电压) { stepItem.Prt.auxPrtVoltH = systemUnit.ToBaseVoltStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.副截止下限电压) { stepItem.Prt.auxPrtVoltL = systemUnit.ToBaseVoltStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.副截止压差) { stepItem.Prt.auxPrtDiffVolt = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.AuxPrtVoltH) { stepItem.Prt.auxPrtVoltH = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.AuxPrtVoltL) { stepItem.Prt.auxPrtVoltL = systemUnit.ToBaseVoltStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.AuxPrtDiffVolt) { stepItem.Prt.auxPrtDiffVolt = systemUnit.ToBaseVoltStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.副截止上限温度) { stepItem.Prt.auxPrtTempH = systemUnit.ToBaseTempStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.副截止下限温度) { stepItem.Prt.auxPrtTempL = systemUnit.ToBaseTempStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.AuxPrtTempH) { stepItem.Prt.auxPrtTempH = systemUnit.ToBaseTempStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.AuxPrtTempL) { stepItem.Prt.auxPrtTempL = systemUnit.ToBaseTempStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.延时步间) { stepItem.Prt.delayStep = systemUnit.ToBaseTimeStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.DelayTime) { stepItem.Prt.delayStep = systemUnit.ToBaseTimeStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.延时持续截至) { stepItem.Prt.delayContinue = systemUnit.ToBaseTimeStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.DelayContinue) { stepItem.Prt.delayContinue = systemUnit.ToBaseTimeStr(i.Value); }
 
-                    else if (i.ParamType == SysStepLimit.type.延时主副已截至) { stepItem.Prt.delayMainAux = systemUnit.ToBaseTimeStr(i.Value); }
-
-
-                    else if (i.ParamType == SysStepLimit.type.均衡截至) { stepItem.Prt.prtBfgsTime = systemUnit.ToBaseTimeStr(i.Value); stepItem.Prt.prtBfgsVolt = systemUnit.ToBaseVoltStr(i.Value2); }
+                    else if (i.ParamType == SysStepLimit.type.DelayMainAux) { stepItem.Prt.delayMainAux = systemUnit.ToBaseTimeStr(i.Value); }
 
 
-                    else if (i.ParamType == SysStepLimit.type.副截止上限温度持续) { stepItem.Prt.auxTempContinueH = systemUnit.ToBaseTempStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.副截止下限温度持续) { stepItem.Prt.auxTempContinueL = systemUnit.ToBaseTempStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.tapingBat) { stepItem.Prt.prtBfgsTime = systemUnit.ToBaseTimeStr(i.Value); stepItem.Prt.prtBfgsVolt = systemUnit.ToBaseVoltStr(i.Value2); }
 
-                    else if (i.ParamType == SysStepLimit.type.循环内阻) 
+
+                    else if (i.ParamType == SysStepLimit.type.AuxTempContinueH) { stepItem.Prt.auxTempContinueH = systemUnit.ToBaseTempStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.AuxTempContinueL) { stepItem.Prt.auxTempContinueL = systemUnit.ToBaseTempStr(i.Value); }
+
+                    else if (i.ParamType == SysStepLimit.type.CycleIRPrt) 
                     {
                         // An ObjectValue that is not a CycleIRParam gives null here, and then
                         // every cycle internal-resistance field on the step keeps its earlier
@@ -105,63 +105,63 @@ namespace WpfStep.ViewModel
                         }
                     }
 
-                    else if (i.ParamType == SysStepLimit.type.温控箱截至上限温度) { stepItem.Prt.TempBoxTempH = systemUnit.ToBaseTempStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.温控箱截至下限温度) { stepItem.Prt.TempBoxTempL = systemUnit.ToBaseTempStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.温控箱截至上限压力) { stepItem.Prt.TempBoxPressH = systemUnit.ToBaseValueStr(i.Value, Unit.type.Kpa); }
-                    else if (i.ParamType == SysStepLimit.type.温控箱截至下限压力) { stepItem.Prt.TempBoxPressL = systemUnit.ToBaseValueStr(i.Value, Unit.type.Kpa); }
+                    else if (i.ParamType == SysStepLimit.type.BoxTempH) { stepItem.Prt.TempBoxTempH = systemUnit.ToBaseTempStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.BoxTempL) { stepItem.Prt.TempBoxTempL = systemUnit.ToBaseTempStr(i.Value); }
+                    else if (i.ParamType == SysStepLimit.type.BoxPressH) { stepItem.Prt.TempBoxPressH = systemUnit.ToBaseValueStr(i.Value, Unit.type.Kpa); }
+                    else if (i.ParamType == SysStepLimit.type.BoxPressL) { stepItem.Prt.TempBoxPressL = systemUnit.ToBaseValueStr(i.Value, Unit.type.Kpa); }
 
 
-                    else if (i.ParamType == SysStepLimit.type.温度速率) { stepItem.Prt.DTemp = systemUnit.ToBaseTempStr(i.Value); stepItem.Prt.DTime = systemUnit.ToBaseTimeStr(i.Value2); }
-                    else if (i.ParamType == SysStepLimit.type.电压跳变截至) { stepItem.Prt.voltJumpValue = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.电压跳变截至差值) { stepItem.Prt.VoltJumpDiff = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.DtInvalid) { stepItem.Prt.DTemp = systemUnit.ToBaseTempStr(i.Value); stepItem.Prt.DTime = systemUnit.ToBaseTimeStr(i.Value2); }
+                    else if (i.ParamType == SysStepLimit.type.JumpValue) { stepItem.Prt.voltJumpValue = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.JumpDiff) { stepItem.Prt.VoltJumpDiff = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
 
-                    else if (i.ParamType == SysStepLimit.type.电压巡查) { stepItem.Prt.voltInspect = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.电压巡查大小条件) { stepItem.Prt.voltInspectCnd = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.分压差值) { stepItem.Prt.VoltIntervalDiff = i.ObjectValue as VoltIntervalDiffParam; }
-
-
-                    else if (i.ParamType == SysStepLimit.type.Δv上限) { stepItem.Prt.DeltaVUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.Δv下限) { stepItem.Prt.DeltaVLower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-
-                    else if (i.ParamType == SysStepLimit.type.Δi上限) { stepItem.Prt.DeltaIUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Ma100); }
-                    else if (i.ParamType == SysStepLimit.type.Δi下限) { stepItem.Prt.DeltaILower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Ma100); }
+                    else if (i.ParamType == SysStepLimit.type.VoltInspect) { stepItem.Prt.voltInspect = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.VoltInspectCnd) { stepItem.Prt.voltInspectCnd = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.VoltIntervalDiff) { stepItem.Prt.VoltIntervalDiff = i.ObjectValue as VoltIntervalDiffParam; }
 
 
-                    else if (i.ParamType == SysStepLimit.type.恒压阶段Δi延时) { stepItem.Prt.prtCVDeltaIDelay = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }//恒压阶段Δi延时
-                    else if (i.ParamType == SysStepLimit.type.预设保留时间暂停) { stepItem.Prt.PresetReserveTimePause = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }//预设保留时间暂停
+                    else if (i.ParamType == SysStepLimit.type.DeltaVUpper) { stepItem.Prt.DeltaVUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.DeltaVLower) { stepItem.Prt.DeltaVLower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
 
-                    else if (i.ParamType == SysStepLimit.type.副回路切换对外电极切换) { stepItem.Prt.SwitchAuxElectrode = "1"; }
+                    else if (i.ParamType == SysStepLimit.type.DeltaIUpper) { stepItem.Prt.DeltaIUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Ma100); }
+                    else if (i.ParamType == SysStepLimit.type.DeltaILower) { stepItem.Prt.DeltaILower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Ma100); }
 
-                    else if (i.ParamType == SysStepLimit.type.容量累计使能) { stepItem.Prt.CapCountEnable = i.ObjectValue as CapCountEnableType; }
-                    else if (i.ParamType == SysStepLimit.type.备注) { stepItem.Prt.Remark = i.Value; }
 
-                    else if (i.ParamType == SysStepLimit.type.工步起始计数电压延时)
+                    else if (i.ParamType == SysStepLimit.type.PrtCVContinueTime) { stepItem.Prt.prtCVDeltaIDelay = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }//恒压阶段Δi延时
+                    else if (i.ParamType == SysStepLimit.type.StartDelay) { stepItem.Prt.PresetReserveTimePause = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }//预设保留时间暂停
+
+                    else if (i.ParamType == SysStepLimit.type.SwitchAuxE) { stepItem.Prt.SwitchAuxElectrode = "1"; }
+
+                    else if (i.ParamType == SysStepLimit.type.CapCountEnable) { stepItem.Prt.CapCountEnable = i.ObjectValue as CapCountEnableType; }
+                    else if (i.ParamType == SysStepLimit.type.Remark) { stepItem.Prt.Remark = i.Value; }
+
+                    else if (i.ParamType == SysStepLimit.type.StepStartVoltDelay)
                     {
                         stepItem.Prt.StepStartVoltDelay = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time);
                     }
-                    else if (i.ParamType == SysStepLimit.type.工步起始计数电流上限延时)
+                    else if (i.ParamType == SysStepLimit.type.StepStartCurrDelay)
                     {
                         stepItem.Prt.StepStartCurrDelay = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time);
                     }
-                    else if (i.ParamType == SysStepLimit.type.工步起始计数电流下限延时)
+                    else if (i.ParamType == SysStepLimit.type.StepStartCurrLowerDelay)
                     {
                         stepItem.Prt.StepStartCurrLowerDelay = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time);
                     }
-                    else if (i.ParamType == SysStepLimit.type.充放电时间截至时间) { stepItem.Prt.ChgDchgTimePrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }
-                    else if (i.ParamType == SysStepLimit.type.充放电起始电压比) { stepItem.Prt.ChgDchgStartVoltRate = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
-                    else if (i.ParamType == SysStepLimit.type.循环充电容量变化) { stepItem.Prt.CycleCCapChange = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
-                    else if (i.ParamType == SysStepLimit.type.循环放电容量变化) { stepItem.Prt.CycleDCapChange = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
-                    else if (i.ParamType == SysStepLimit.type.循环结束充电容量) { stepItem.Prt.CycleEndCCap = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
-                    else if (i.ParamType == SysStepLimit.type.循环容量变化使能) { stepItem.Prt.CycleCapEnable = i.ObjectValue as CycleCapEnableType; }
-                    else if (i.ParamType == SysStepLimit.type.温控流量) { stepItem.Prt.TempFloww = i.ObjectValue as TempFlow; }
+                    else if (i.ParamType == SysStepLimit.type.ChgDchgTimePrt) { stepItem.Prt.ChgDchgTimePrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }
+                    else if (i.ParamType == SysStepLimit.type.ChgDchgStartVoltRate) { stepItem.Prt.ChgDchgStartVoltRate = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
+                    else if (i.ParamType == SysStepLimit.type.CycleCCapChange) { stepItem.Prt.CycleCCapChange = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
+                    else if (i.ParamType == SysStepLimit.type.CycleDCapChange) { stepItem.Prt.CycleDCapChange = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
+                    else if (i.ParamType == SysStepLimit.type.CycleEndCCap) { stepItem.Prt.CycleEndCCap = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
+                    else if (i.ParamType == SysStepLimit.type.CycleCapTemp) { stepItem.Prt.CycleCapEnable = i.ObjectValue as CycleCapEnableType; }
+                    else if (i.ParamType == SysStepLimit.type.BoxTemp) { stepItem.Prt.TempFloww = i.ObjectValue as TempFlow; }
 
-                    else if (i.ParamType == SysStepLimit.type.工作电压1) { stepItem.Prt.platVolt1 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PlatVolt1) { stepItem.Prt.platVolt1 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
 
-                    else if (i.ParamType == SysStepLimit.type.工作电压2) { stepItem.Prt.platVolt2 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PlatVolt2) { stepItem.Prt.platVolt2 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
 
-                    else if (i.ParamType == SysStepLimit.type.工作电压3) { stepItem.Prt.platVolt3 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.保压老化使能) { stepItem.Prt.PressRate = i.ObjectValue as RateParam; }
-                    else if (i.ParamType == SysStepLimit.type.电压接线) { stepItem.Prt.VoltWiringPrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PlatVolt3) { stepItem.Prt.platVolt3 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PressRate) { stepItem.Prt.PressRate = i.ObjectValue as RateParam; }
+                    else if (i.ParamType == SysStepLimit.type.VoltWiringPrt) { stepItem.Prt.VoltWiringPrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
                 }
             }
         }

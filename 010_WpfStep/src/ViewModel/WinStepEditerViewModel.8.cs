@@ -520,7 +520,7 @@ namespace WpfStep.ViewModel
                     StepItemList.Clear();
                     // The list is reset to a single end step before any early return, so a failed
                     // or null load still leaves the editor with a valid, empty procedure.
-                    StepItemList.Add(CreateStepItem(Common.StepType.type.end, 1, out _));//默认添加结束工步
+                    StepItemList.Add(CreateStepItem(Common.StepType.type.END, 1, out _));//默认添加结束工步
                     if (stepNode == null)
                     {
                         return false;
@@ -866,9 +866,9 @@ namespace WpfStep.ViewModel
 
             // Guarantees the procedure ends with an end step even when the file had none or its
             // last step was filtered out.
-            if (this.StepItemList.Count == 0 || this.StepItemList.Last()?.StepType != Common.StepType.type.end)
+            if (this.StepItemList.Count == 0 || this.StepItemList.Last()?.StepType != Common.StepType.type.END)
             {
-                StepItemModel itemM = CreateStepItem(Common.StepType.type.end, 1, out _);//如果集合没有结束工步则添加结束工步
+                StepItemModel itemM = CreateStepItem(Common.StepType.type.END, 1, out _);//如果集合没有结束工步则添加结束工步
                 this.StepItemList.Add(itemM);
             }
             RefreshStepIndex();

@@ -174,8 +174,8 @@ namespace WpfStep.ViewModel
                     //检查当前所选工步是否是某个If语句的语句，某个For的语句，若是，则不允许插入If语句
                     if (SelectedStepItem.StepType == type.For ||
                         SelectedStepItem.StepType == type.Cycle ||
-                        SelectedStepItem.StepType == type.Set ||
-                        SelectedStepItem.StepType == type.End)
+                        SelectedStepItem.StepType == type.SetVar ||
+                        SelectedStepItem.StepType == type.END)
                     {
                         return;
                     }
@@ -410,7 +410,7 @@ namespace WpfStep.ViewModel
                     if (!string.IsNullOrEmpty(wholeStepError) || !string.IsNullOrEmpty(compatibilityStepError))
                     {
                         // Without an End step these program-wide errors are not shown anywhere.
-                        var item = StepItemList.Where(itemStep => itemStep.StepType == type.End).FirstOrDefault();
+                        var item = StepItemList.Where(itemStep => itemStep.StepType == type.END).FirstOrDefault();
                         if (item != null)
                         {
                             if (!string.IsNullOrEmpty(wholeStepError))
@@ -488,7 +488,7 @@ namespace WpfStep.ViewModel
             }
             else
             {
-                if (itemStep.StepType == type.Set)
+                if (itemStep.StepType == type.SetVar)
                 {
                     Step tmpSubStep = null;
                     if (itemStep.SubStep != null)

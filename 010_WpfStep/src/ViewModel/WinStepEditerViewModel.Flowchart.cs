@@ -818,7 +818,7 @@ namespace WpfStep.ViewModel
                     StepItemModel itemModel = StepItemList[index];
                     // A condition may not follow a Flow, Cycle, Time or End step.
                     if (itemModelPre.StepType == Common.StepType.type.Flow || itemModelPre.StepType == Common.StepType.type.Cycle
-                         || itemModelPre.StepType == Common.StepType.type.Time || itemModelPre.StepType == Common.StepType.type.End
+                         || itemModelPre.StepType == Common.StepType.type.Time || itemModelPre.StepType == Common.StepType.type.END
                         )
                     {
                         bbb = false;
@@ -908,7 +908,7 @@ namespace WpfStep.ViewModel
                     if (StepItemList[index - 1].StepType == Common.StepType.type.Flow
                         || StepItemList[index - 1].StepType == Common.StepType.type.Cycle
                         || StepItemList[index - 1].StepType == Common.StepType.type.Time
-                        || StepItemList[index - 1].StepType == Common.StepType.type.End
+                        || StepItemList[index - 1].StepType == Common.StepType.type.END
                         )
                     {
                         rect = new System.Windows.Rect();

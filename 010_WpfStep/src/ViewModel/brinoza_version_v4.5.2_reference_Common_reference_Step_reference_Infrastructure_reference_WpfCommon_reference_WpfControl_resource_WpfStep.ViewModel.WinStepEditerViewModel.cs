@@ -44,8 +44,8 @@ namespace WpfStep.ViewModel
             item.IsShowDetail = this.isShowDetail;
             switch (stepType)
             {
-                case StepType.type.Constant://恒流充电 	恒流放电
-                case StepType.type.CVDchg:
+                case StepType.type.CCChg://恒流充电 	恒流放电
+                case StepType.type.CCDChg:
                     {
                         item.StepParamList1 = StepParamTypes.CurrentParamTypes;
                         item.StepParamType1 = StepParamTypes.CurrentParamTypes.First();
@@ -57,7 +57,7 @@ namespace WpfStep.ViewModel
                             // changes which value the row shows.
                             if (!string.IsNullOrWhiteSpace(originItem.Limit.limitRate))
                             {
-                                item.StepParamType1 = SysStepLimit.type.CRate;
+                                item.StepParamType1 = SysStepLimit.type.LimitRate;
                                 item.StepParamValueBase1 = originItem.Limit.limitRate;
                             }
                             else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCurr))
@@ -80,7 +80,7 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.Voltage://恒压
+                case StepType.type.CVDChg://恒压
                 case StepType.type.CVChg://CV充电
                     {
                         item.StepParamList1 = StepParamTypes.VoltParamTypes;
@@ -107,8 +107,8 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.PCCV4://PCCV充电
-                case StepType.type.PCCV5:
+                case StepType.type.CCCVChg://PCCV充电
+                case StepType.type.CCCVDChg:
                     {
                         item.StepParamList1 = StepParamTypes.CurrentParamTypes;
                         item.StepParamType1 = StepParamTypes.CurrentParamTypes.First();
@@ -118,7 +118,7 @@ namespace WpfStep.ViewModel
                         {
                             if (!string.IsNullOrWhiteSpace(originItem.Limit.limitRate))
                             {
-                                item.StepParamType1 = SysStepLimit.type.CRate;
+                                item.StepParamType1 = SysStepLimit.type.LimitRate;
                                 item.StepParamValueBase1 = originItem.Limit.limitRate;
                             }
                             else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCurr))
@@ -163,7 +163,7 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.PCICPRle:
+                case StepType.type.PCCCVChg:
                     {
 
                         item.StepParamList1 = StepParamTypes.CurrentParamTypes;
@@ -176,7 +176,7 @@ namespace WpfStep.ViewModel
                         {
                             if (!string.IsNullOrWhiteSpace(originItem.Limit.limitRate))
                             {
-                                item.StepParamType1 = SysStepLimit.type.CRate;
+                                item.StepParamType1 = SysStepLimit.type.LimitRate;
                                 item.StepParamValueBase1 = originItem.Limit.limitRate;
                             }
                             else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCurr))
@@ -218,14 +218,14 @@ namespace WpfStep.ViewModel
                             // blank, the slot keeps the first entry of the PCCV list.
                             if (!string.IsNullOrWhiteSpace(originItem.Limit.auxLimitVolt))
                             {
-                                item.StepParamType3 = SysStepLimit.type.ParaVolt;
+                                item.StepParamType3 = SysStepLimit.type.AuxLimitVolt;
                                 item.StepParamValueBase3 = originItem.Limit.auxLimitVolt;
                             }
                         }
                     }
                     break;
-                case StepType.type.CC://充电 放电
-                case StepType.type.Discharge:
+                case StepType.type.CPChg://充电 放电
+                case StepType.type.CPDChg:
                     item.StepParamList1 = StepParamTypes.PowerParamTypes;
                     item.StepParamType1 = StepParamTypes.PowerParamTypes.First();
                     if (originItem != null && !string.IsNullOrWhiteSpace(originItem.Limit.limitPow))
@@ -234,8 +234,8 @@ namespace WpfStep.ViewModel
                         item.StepParamValueBase1 = originItem.Limit.limitPow;
                     }
                     break;
-                case StepType.type.PCPQ://PCPQ
-                case StepType.type.PDPQ:
+                case StepType.type.CPCVChg://PCPQ
+                case StepType.type.CPCVDChg:
                     item.StepParamList1 = StepParamTypes.PowerParamTypes;
                     item.StepParamType1 = StepParamTypes.PowerParamTypes.First();
                     item.StepParamList2 = StepParamTypes.VoltParamTypes;
@@ -254,8 +254,8 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.DCIR://充电内阻 放电内阻
-                case StepType.type.ChgDCIR:
+                case StepType.type.DCR://充电内阻 放电内阻
+                case StepType.type.DIR:
                     item.StepParamList1 = StepParamTypes.IRParamTypes;
                     item.StepParamType1 = StepParamTypes.IRParamTypes.First();
                     if (originItem != null && !string.IsNullOrWhiteSpace(originItem.Limit.limitIr))
@@ -264,7 +264,7 @@ namespace WpfStep.ViewModel
                         item.StepParamValueBase1 = originItem.Limit.limitIr;
                     }
                     break;
-                case StepType.type.ChgACIR://交流内阻
+                case StepType.type.EIS://交流内阻
                     item.StepParamList1 = StepParamTypes.IRParamTypes;
                     item.StepParamType1 = StepParamTypes.IRParamTypes.First();
                     item.StepParamList2 = StepParamTypes.VoltParamTypes;
@@ -283,7 +283,7 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.LoopStart://循环开始
+                case StepType.type.Cycle://循环开始
                     {
                         if (originItem != null)
                         {
@@ -298,19 +298,19 @@ namespace WpfStep.ViewModel
                         }
                     }
                     break;
-                case StepType.type.OCCVDC://OCCVDC 放
+                case StepType.type.Slope://OCCVDC 放
                     if (originItem != null)
                     {
                         item.SlopeParam = originItem.Limit.SlopeValue;
                     }
                     break;
-                case StepType.type.PulseDC://PulseDC 放
+                case StepType.type.Pulse://PulseDC 放
                     if (originItem != null)
                     {
                         item.PulseParam = originItem.Limit.pulseValue;
                     }
                     break;
-                case StepType.type.Control://阶梯/压控电流/流控电压/journey
+                case StepType.type.Ctrl://阶梯/压控电流/流控电压/journey
                     if (originItem != null)
                     {
                         // A stored control step whose control type this channel does not support
@@ -326,19 +326,19 @@ namespace WpfStep.ViewModel
                         item.ControlParam = originItem.Limit.ctrlValue;
                     }
                     break;
-                case StepType.type.FollowCtrl://FolllowCtrl
+                case StepType.type.Follow://FolllowCtrl
                     if (originItem != null)
                     {
                         item.FollowParam = originItem.Limit.followValue;
                     }
                     break;
-                case StepType.type.Sub:
+                case StepType.type.SubStep:
                     if (originItem != null)
                     {
                         item.SubStep = originItem.SubStep;
                     }
                     break;
-                case StepType.type.SimStep:
+                case StepType.type.Sim:
                     if (originItem != null)
                     {
                         item.SimStepParam = originItem.Limit.simStep;
@@ -350,7 +350,7 @@ namespace WpfStep.ViewModel
             // all. Only one stored cut-off is shown, taken in the order of the checks below.
             switch (stepType)
             {
-                case StepType.type.End://结束
+                case StepType.type.END://结束
                     item.AbortParamList = StepParamTypes.AbortParamTypes;
                     item.AbortParamType = StepParamTypes.AbortParamTypes.First();
                     if (originItem != null && !string.IsNullOrWhiteSpace(originItem.Limit.limitTime))
@@ -359,7 +359,7 @@ namespace WpfStep.ViewModel
                         item.AbortParamValueBase = originItem.Limit.limitTime;
                     }
                     break;
-                case StepType.type.Constant://恒流充电
+                case StepType.type.CCChg://恒流充电
                     item.AbortParamList = StepParamTypes.AbortParamTypes1;
                     item.AbortParamType = StepParamTypes.AbortParamTypes1.First();
                     if (originItem != null)
@@ -371,27 +371,27 @@ namespace WpfStep.ViewModel
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffVolt))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffVolt;
+                            item.AbortParamType = SysStepLimit.type.CutoffVolt;
                             item.AbortParamValueBase = originItem.Limit.cutoffVolt;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCap))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitCapacity;
+                            item.AbortParamType = SysStepLimit.type.LimitCap;
                             item.AbortParamValueBase = originItem.Limit.limitCap;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitEng))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitEnergy;
+                            item.AbortParamType = SysStepLimit.type.LimitEng;
                             item.AbortParamValueBase = originItem.Limit.limitEng;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffDV))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffDV;
+                            item.AbortParamType = SysStepLimit.type.CutoffDeltaVolt;
                             item.AbortParamValueBase = originItem.Limit.cutoffDV;
                         }
                     }
                     break;
-                case StepType.type.CVDchg://恒流放电
+                case StepType.type.CCDChg://恒流放电
                     item.AbortParamList = StepParamTypes.AbortParamTypes5;
                     item.AbortParamType = StepParamTypes.AbortParamTypes5.First();
                     if (originItem != null)
@@ -403,29 +403,29 @@ namespace WpfStep.ViewModel
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffVolt))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffVolt;
+                            item.AbortParamType = SysStepLimit.type.CutoffVolt;
                             item.AbortParamValueBase = originItem.Limit.cutoffVolt;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCap))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitCapacity;
+                            item.AbortParamType = SysStepLimit.type.LimitCap;
                             item.AbortParamValueBase = originItem.Limit.limitCap;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitEng))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitEnergy;
+                            item.AbortParamType = SysStepLimit.type.LimitEng;
                             item.AbortParamValueBase = originItem.Limit.limitEng;
                         }
                     }
                     break;
-                case StepType.type.Voltage://恒压
+                case StepType.type.CVDChg://恒压
                 case StepType.type.CVChg:
-                case StepType.type.PCCV4:
-                case StepType.type.PCCV5:
-                case StepType.type.PCICPRle:
-                case StepType.type.PCPQ:
-                case StepType.type.PDPQ:
-                case StepType.type.ChgACIR:
+                case StepType.type.CCCVChg:
+                case StepType.type.CCCVDChg:
+                case StepType.type.PCCCVChg:
+                case StepType.type.CPCVChg:
+                case StepType.type.CPCVDChg:
+                case StepType.type.EIS:
                     item.AbortParamList = StepParamTypes.AbortParamTypes2;
                     item.AbortParamType = StepParamTypes.AbortParamTypes2.First();
                     if (originItem != null)
@@ -437,30 +437,30 @@ namespace WpfStep.ViewModel
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffRate))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffRate;
+                            item.AbortParamType = SysStepLimit.type.CutoffRate;
                             item.AbortParamValueBase = originItem.Limit.cutoffRate;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffCurr))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffCurr;
+                            item.AbortParamType = SysStepLimit.type.CutoffCurr;
                             item.AbortParamValueBase = originItem.Limit.cutoffCurr;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCap))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitCapacity;
+                            item.AbortParamType = SysStepLimit.type.LimitCap;
                             item.AbortParamValueBase = originItem.Limit.limitCap;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitEng))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitEnergy;
+                            item.AbortParamType = SysStepLimit.type.LimitEng;
                             item.AbortParamValueBase = originItem.Limit.limitEng;
                         }
                     }
                     break;
-                case StepType.type.CC:
-                case StepType.type.Discharge:
-                case StepType.type.DCIR:
-                case StepType.type.ChgDCIR:
+                case StepType.type.CPChg:
+                case StepType.type.CPDChg:
+                case StepType.type.DCR:
+                case StepType.type.DIR:
                     item.AbortParamList = StepParamTypes.AbortParamTypes3;
                     item.AbortParamType = StepParamTypes.AbortParamTypes3.First();
                     if (originItem != null)
@@ -472,27 +472,27 @@ namespace WpfStep.ViewModel
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffRate))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffRate;
+                            item.AbortParamType = SysStepLimit.type.CutoffRate;
                             item.AbortParamValueBase = originItem.Limit.cutoffRate;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffCurr))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffCurr;
+                            item.AbortParamType = SysStepLimit.type.CutoffCurr;
                             item.AbortParamValueBase = originItem.Limit.cutoffCurr;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.cutoffVolt))
                         {
-                            item.AbortParamType = SysStepLimit.type.CutOffVolt;
+                            item.AbortParamType = SysStepLimit.type.CutoffVolt;
                             item.AbortParamValueBase = originItem.Limit.cutoffVolt;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitCap))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitCapacity;
+                            item.AbortParamType = SysStepLimit.type.LimitCap;
                             item.AbortParamValueBase = originItem.Limit.limitCap;
                         }
                         else if (!string.IsNullOrWhiteSpace(originItem.Limit.limitEng))
                         {
-                            item.AbortParamType = SysStepLimit.type.LimitEnergy;
+                            item.AbortParamType = SysStepLimit.type.LimitEng;
                             item.AbortParamValueBase = originItem.Limit.limitEng;
                         }
                     }
