@@ -183,6 +183,11 @@ namespace Common
             upperCapacityG,
             upperTempG,
             計数,
+            /// <summary>
+            /// 设置电流参数、设置电压参数(010 条件行)
+            /// </summary>
+            SetCurrParam,
+            SetVolParam,
         }
 
         /// <summary>
@@ -228,7 +233,13 @@ namespace Common
             CloseHotTest,
             STOP,
             Last,
-            Run
+            Run,
+            /// <summary>
+            /// 010 流程图: 否则如果分支、跳到所属 IF 组的末尾、跳到结束工步
+            /// </summary>
+            IfElseIf,
+            IfGroupEndStepIndex,
+            End
         }
 
         public string Variable = "";

@@ -113,7 +113,7 @@ namespace WpfStep.ViewModel
                     // as a keyword or as a number, depending on where it sits.
                     if (item.Index == IfStep.ParentItem.Index + 1)
                     {
-                        str = ConditionStep.jumpType.IfNext.ToString();
+                        str = ConditionStep.jumpType.Next.ToString();
                     }
                     else if (item.Index == StepItemList.Last().Index) // 如果位置跳到最后一项，则视为跳到步骤末尾
                     {

@@ -202,10 +202,10 @@ namespace WpfStep.ViewModel
 								Common.Unit.type unitType = (Common.Unit.type)65535;
 								switch (winSetpPulse.PulseType)
 								{
-								case PulseStep.type.Pulse:
+								case PulseStep.type.CURR:
 									unitType = (Common.Unit.type)32;
 									break;
-								case PulseStep.type.Current:
+								case PulseStep.type.POW:
 									unitType = (Common.Unit.type)80;
 									break;
 								}
@@ -249,11 +249,10 @@ namespace WpfStep.ViewModel
 								Common.Unit.type unitType = (Common.Unit.type)65535;
 								switch (winSetpSlopeType.SlopeType)
 								{
-								case SlopeStep.type.CurrToCurr:
+								case SlopeStep.type.slopeCurr:
 									unitType = (Common.Unit.type)32;
 									break;
-								case SlopeStep.type.Voltage_boosting:
-								case SlopeStep.type.Drop_volt:
+								case SlopeStep.type.slopeVolt:
 									unitType = (Common.Unit.type)16;
 									break;
 								}

@@ -35,21 +35,21 @@ namespace WpfStep.ViewModel
                     {
                         return;
                     }
-                    if (param == Common.ConditionStep.type.SetVariable || param == Common.ConditionStep.type.IfExpression) //设置变量或条件表达式
+                    if (param == Common.ConditionStep.type.SetVar_Condition || param == Common.ConditionStep.type.Expression) //设置变量或条件表达式
                     {
                         var winExpressionSetting = new WinExpressionSetting();
                         // The same expression dialog serves both kinds: in set mode it assigns a
                         // variable, otherwise it edits a condition expression.
                         winExpressionSetting.IsSetView =
-                            param == Common.ConditionStep.type.SetVariable;
+                            param == Common.ConditionStep.type.SetVar_Condition;
 
-                        if (param == Common.ConditionStep.type.SetVariable)
+                        if (param == Common.ConditionStep.type.SetVar_Condition)
                         {
                             winExpressionSetting.UserN = Expression.Key(SelectedStepItem.GlobleVarUserID);
                             // A SetVariable step stores either a global variable name or a
                             // self-defined name with its expression, and SetType records which one
                             // is in use.
-                            winExpressionSetting.IsSetByGlobal = SelectedStepItem.SetType == Common.ConditionStep.SetType.Global;
+                            winExpressionSetting.IsSetByGlobal = SelectedStepItem.SetType == Common.ConditionStep.SetType.Groble;
                             if (winExpressionSetting.IsSetByGlobal)
                             {
                                 winExpressionSetting.BeSetGlobalVar = SelectedStepItem.ExpressionName;
@@ -73,9 +73,9 @@ namespace WpfStep.ViewModel
                         {
                             SelectedStepItem.GlobleVarUserID = Expression.KeyToType(winExpressionSetting.UserN);
                             SelectedStepItem.SetType = winExpressionSetting.IsSetByGlobal
-                            ? Common.ConditionStep.SetType.Global
-                            : Common.ConditionStep.SetType.SelfDefine;
-                            if (SelectedStepItem.SetType == Common.ConditionStep.SetType.Global)//被设置为全局变量ID
+                            ? Common.ConditionStep.SetType.Groble
+                            : Common.ConditionStep.SetType.user;
+                            if (SelectedStepItem.SetType == Common.ConditionStep.SetType.Groble)//被设置为全局变量ID
                             {
                                 SelectedStepItem.ISGlobleVarID = Expression.KeyToType(winExpressionSetting.BeSetGlobalVar);
                             }
@@ -95,7 +95,7 @@ namespace WpfStep.ViewModel
                             undoManager.RecordStatus();
                         }
                     }
-                    else if (param == Common.ConditionStep.type.SetWaterParam)//设置水杯参数
+                    else if (param == Common.ConditionStep.type.WaterCooler_Condition)//设置水杯参数
                     {
                         WinWaterParam paramSetting = new WinWaterParam();
                         paramSetting.WaterParam = SelectedStepItem.WaterParam;
@@ -115,7 +115,7 @@ namespace WpfStep.ViewModel
                         paramSetting.IsReadOnly = isReadOnly;
                         paramSetting.StartType = StartType;
                         paramSetting.RateParam = SelectedStepItem.RateParam;
-                        paramSetting.UnitType =  Unit.type.Current;        //设置电流参数统一用电流单位使用
+                        paramSetting.UnitType =  Unit.type.Curr;        //设置电流参数统一用电流单位使用
                         var result = paramSetting.ShowDialog();
                         if (result == true)
                         {
@@ -128,14 +128,14 @@ namespace WpfStep.ViewModel
                         paramSetting.IsReadOnly = isReadOnly;  
                         paramSetting.StartType = StartType;
                         paramSetting.RateParam = SelectedStepItem.RateParam;
-                        paramSetting.UnitType =  Unit.type.Voltage;        //设置电压参数总统一用V单位使用
+                        paramSetting.UnitType =  Unit.type.Volt;        //设置电压参数总统一用V单位使用
                         var result = paramSetting.ShowDialog();
                         if (result == true)
                         {
                             SelectedStepItem.RateParam = paramSetting.RateParam;
                         }
                     }
-                    else if (param == Common.ConditionStep.type.SetEnvironmentParam)//设置环境
+                    else if (param == Common.ConditionStep.type.Environment_Condition)//设置环境
                     {
                         var win = new WinEnvironmentParam() ;
                         win.IsReadOnly = isReadOnly;
@@ -147,7 +147,7 @@ namespace WpfStep.ViewModel
                             SelectedStepItem.EnvironmentParam = win.Param;
                         }
                     }
-                    else if(param == Common.ConditionStep.type.SetBmsTriggerSendSignal)//gotoDBC信号值并触发发送
+                    else if(param == Common.ConditionStep.type.BmsTriggerSendSignal)//gotoDBC信号值并触发发送
                     {
                         var win = new WinBmsTriggerSendSignal() ;
                         win.EditType = BmsTriggerSendSignal.SrcType.GoTo;
@@ -273,7 +273,7 @@ namespace WpfStep.ViewModel
                 return;
             }
             var conditionType = Common.ConditionStep.TextToType(param);
-            if (conditionType == Common.ConditionStep.type.SetEnvironmentParam)//设置环境
+            if (conditionType == Common.ConditionStep.type.Environment_Condition)//设置环境
             {
                 var win = new WinEnvironmentParam();
                 win.IsReadOnly = isReadOnly;
@@ -285,7 +285,7 @@ namespace WpfStep.ViewModel
                     SelectedStepItem.EnvironmentParam = win.Param;
                 }
             }
-            else if (conditionType == Common.ConditionStep.type.SetBmsTriggerSendSignal)//设置信号值并触发发送
+            else if (conditionType == Common.ConditionStep.type.BmsTriggerSendSignal)//设置信号值并触发发送
             {
                 var win = new WinBmsTriggerSendSignal();
                 win.EditType = srcType;

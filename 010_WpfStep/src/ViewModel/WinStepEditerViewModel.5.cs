@@ -39,19 +39,19 @@ namespace WpfStep.ViewModel
                     // Goto, env and adapter conditions carry their own parameter objects instead
                     // of a signal comparison, so compare type, value, jump target and comment are
                     // not loaded for them.
-                    if (conditionItem.ConditionType == ConditionStep.type.Goto)
+                    if (conditionItem.ConditionType == ConditionStep.type.BmsSendSignal)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         // The condition's parameters are cloned, so editing the row does not
                         // change the stored condition until it is saved again.
                         dbcIfItem.BmsSendSignal = conditionItem.BmsSendSignal.Clone();
                     }
-                    else if (conditionItem.ConditionType == ConditionStep.type.env)
+                    else if (conditionItem.ConditionType == ConditionStep.type.Environment_Condition)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.EnvironmentParam = conditionItem.Environment.Clone();
                     }
-                    else if (conditionItem.ConditionType == ConditionStep.type.adapter)
+                    else if (conditionItem.ConditionType == ConditionStep.type.AdapterParamSet)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
@@ -127,17 +127,17 @@ namespace WpfStep.ViewModel
                 if (conditionItem != null)
                 {
                     bool blnUse = true;
-                    if (conditionItem.ConditionType == ConditionStep.type.Goto)
+                    if (conditionItem.ConditionType == ConditionStep.type.BmsSendSignal)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.BmsSendSignal = conditionItem.BmsSendSignal.Clone();
                     }
-                    else if (conditionItem.ConditionType == ConditionStep.type.env)
+                    else if (conditionItem.ConditionType == ConditionStep.type.Environment_Condition)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.EnvironmentParam = conditionItem.Environment.Clone();
                     }
-                    else if (conditionItem.ConditionType == ConditionStep.type.adapter)
+                    else if (conditionItem.ConditionType == ConditionStep.type.AdapterParamSet)
                     {
                         dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
@@ -206,7 +206,7 @@ namespace WpfStep.ViewModel
             var cusVarList = Grouping.GetDbcIfStr(ListDbc, CusVarGroup);
             if (cusVarList.Count > 0)
             {
-                listStr.Add(ConditionStep.Text(ConditionStep.type.env));
+                listStr.Add(ConditionStep.Text(ConditionStep.type.Environment_Condition));
             }
             foreach (var cusVar in cusVarList)
             {
@@ -216,7 +216,7 @@ namespace WpfStep.ViewModel
             // when only SMBus defines them.
             if (Grouping.GetDbcGotoStr(ListDbc).Count > 0 || Grouping.GetSmbusGotoStr(Smbus).Count > 0)
             {
-                listStr.Add(ConditionStep.Text(ConditionStep.type.Goto));
+                listStr.Add(ConditionStep.Text(ConditionStep.type.BmsSendSignal));
             }
             var dicStr = new Dictionary<string, Tuple<string, string>>();
             // The dictionary indexer is used, so a duplicate name keeps one entry and no exception
@@ -244,7 +244,7 @@ namespace WpfStep.ViewModel
             var cusVarList = Grouping.GetSmbusIfStr(Smbus, CusVarGroup);
             if (cusVarList.Count > 0)
             {
-                listStr.Add(ConditionStep.Text(ConditionStep.type.env));
+                listStr.Add(ConditionStep.Text(ConditionStep.type.Environment_Condition));
             }
             foreach (var cusVar in cusVarList)
             {
@@ -252,7 +252,7 @@ namespace WpfStep.ViewModel
             }
             if (Grouping.GetDbcGotoStr(ListDbc).Count > 0 || Grouping.GetSmbusGotoStr(Smbus).Count > 0)
             {
-                listStr.Add(ConditionStep.Text(ConditionStep.type.Goto));
+                listStr.Add(ConditionStep.Text(ConditionStep.type.BmsSendSignal));
             }
             var dicStr = new Dictionary<string, Tuple<string, string>>();
             foreach (var item in listStr)

@@ -203,7 +203,7 @@ namespace WpfStep.ViewModel
                     param.SysUnit = oldUnits;
                     // Resistance has no dedicated formatter, so the generic converter is given the
                     // unit type directly.
-                    param.CycleIRValue = oldUnits.ToDisplayValueStr(stepItem.Prt.CycleIR, Unit.type.Resistance, currRange);
+                    param.CycleIRValue = oldUnits.ToDisplayValueStr(stepItem.Prt.CycleIR, Unit.type.IR, currRange);
                     param.DiffCurr = oldUnits.ToDisplayCurrStr(stepItem.Prt.CycleIrDiffCurr, currRange);
                     param.DiffVolt = oldUnits.ToDisplayVoltStr(stepItem.Prt.CycleIRDiffVolt);
                     param.MainAuxDiffVolt = oldUnits.ToDisplayVoltStr(stepItem.Prt.CycleIRMainAuxDiffVolt);
@@ -223,11 +223,11 @@ namespace WpfStep.ViewModel
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxPressH))
                 {
                     // Pressure also goes through the generic converter with an explicit unit type.
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxPressH, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressH, Unit.type.Pressure, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxPressH, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressH, Unit.type.Pa, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxPressL))
                 {
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxPressL, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressL, Unit.type.Pressure, currRange) });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.BoxPressL, Value = oldUnits.ToDisplayValueStr(stepItem.Prt.TempBoxPressL, Unit.type.Pa, currRange) });
                 }
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.DTemp) || !string.IsNullOrWhiteSpace(stepItem.Prt.DTime))
                 {

@@ -95,7 +95,7 @@ namespace WpfStep.ViewModel
                         var obj = i.ObjectValue as CycleIRParam;
                         if (obj != null)
                         {
-                            stepItem.Prt.CycleIR = systemUnit.ToBaseValueStr(obj.CycleIRValue, Unit.type.Ringns);
+                            stepItem.Prt.CycleIR = systemUnit.ToBaseValueStr(obj.CycleIRValue, Unit.type.IR);
                             stepItem.Prt.CycleIrDiffCurr = systemUnit.ToBaseCurrStr(obj.DiffCurr);
                             stepItem.Prt.CycleIRDiffVolt = systemUnit.ToBaseVoltStr(obj.DiffVolt);
                             stepItem.Prt.CycleIRMainAuxDiffVolt = systemUnit.ToBaseVoltStr(obj.MainAuxDiffVolt);
@@ -107,24 +107,24 @@ namespace WpfStep.ViewModel
 
                     else if (i.ParamType == SysStepLimit.type.BoxTempH) { stepItem.Prt.TempBoxTempH = systemUnit.ToBaseTempStr(i.Value); }
                     else if (i.ParamType == SysStepLimit.type.BoxTempL) { stepItem.Prt.TempBoxTempL = systemUnit.ToBaseTempStr(i.Value); }
-                    else if (i.ParamType == SysStepLimit.type.BoxPressH) { stepItem.Prt.TempBoxPressH = systemUnit.ToBaseValueStr(i.Value, Unit.type.Kpa); }
-                    else if (i.ParamType == SysStepLimit.type.BoxPressL) { stepItem.Prt.TempBoxPressL = systemUnit.ToBaseValueStr(i.Value, Unit.type.Kpa); }
+                    else if (i.ParamType == SysStepLimit.type.BoxPressH) { stepItem.Prt.TempBoxPressH = systemUnit.ToBaseValueStr(i.Value, Unit.type.Pa); }
+                    else if (i.ParamType == SysStepLimit.type.BoxPressL) { stepItem.Prt.TempBoxPressL = systemUnit.ToBaseValueStr(i.Value, Unit.type.Pa); }
 
 
                     else if (i.ParamType == SysStepLimit.type.DtInvalid) { stepItem.Prt.DTemp = systemUnit.ToBaseTempStr(i.Value); stepItem.Prt.DTime = systemUnit.ToBaseTimeStr(i.Value2); }
-                    else if (i.ParamType == SysStepLimit.type.JumpValue) { stepItem.Prt.voltJumpValue = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.JumpDiff) { stepItem.Prt.VoltJumpDiff = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.JumpValue) { stepItem.Prt.voltJumpValue = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
+                    else if (i.ParamType == SysStepLimit.type.JumpDiff) { stepItem.Prt.VoltJumpDiff = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
 
-                    else if (i.ParamType == SysStepLimit.type.VoltInspect) { stepItem.Prt.voltInspect = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.VoltInspectCnd) { stepItem.Prt.voltInspectCnd = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.VoltInspect) { stepItem.Prt.voltInspect = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
+                    else if (i.ParamType == SysStepLimit.type.VoltInspectCnd) { stepItem.Prt.voltInspectCnd = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
                     else if (i.ParamType == SysStepLimit.type.VoltIntervalDiff) { stepItem.Prt.VoltIntervalDiff = i.ObjectValue as VoltIntervalDiffParam; }
 
 
-                    else if (i.ParamType == SysStepLimit.type.DeltaVUpper) { stepItem.Prt.DeltaVUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
-                    else if (i.ParamType == SysStepLimit.type.DeltaVLower) { stepItem.Prt.DeltaVLower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.DeltaVUpper) { stepItem.Prt.DeltaVUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
+                    else if (i.ParamType == SysStepLimit.type.DeltaVLower) { stepItem.Prt.DeltaVLower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
 
-                    else if (i.ParamType == SysStepLimit.type.DeltaIUpper) { stepItem.Prt.DeltaIUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Ma100); }
-                    else if (i.ParamType == SysStepLimit.type.DeltaILower) { stepItem.Prt.DeltaILower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Ma100); }
+                    else if (i.ParamType == SysStepLimit.type.DeltaIUpper) { stepItem.Prt.DeltaIUpper = systemUnit.ToBaseValueStr(i.Value, Unit.type.Curr); }
+                    else if (i.ParamType == SysStepLimit.type.DeltaILower) { stepItem.Prt.DeltaILower = systemUnit.ToBaseValueStr(i.Value, Unit.type.Curr); }
 
 
                     else if (i.ParamType == SysStepLimit.type.PrtCVContinueTime) { stepItem.Prt.prtCVDeltaIDelay = systemUnit.ToBaseValueStr(i.Value, Unit.type.Time); }//恒压阶段Δi延时
@@ -155,13 +155,13 @@ namespace WpfStep.ViewModel
                     else if (i.ParamType == SysStepLimit.type.CycleCapTemp) { stepItem.Prt.CycleCapEnable = i.ObjectValue as CycleCapEnableType; }
                     else if (i.ParamType == SysStepLimit.type.BoxTemp) { stepItem.Prt.TempFloww = i.ObjectValue as TempFlow; }
 
-                    else if (i.ParamType == SysStepLimit.type.PlatVolt1) { stepItem.Prt.platVolt1 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PlatVolt1) { stepItem.Prt.platVolt1 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
 
-                    else if (i.ParamType == SysStepLimit.type.PlatVolt2) { stepItem.Prt.platVolt2 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PlatVolt2) { stepItem.Prt.platVolt2 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
 
-                    else if (i.ParamType == SysStepLimit.type.PlatVolt3) { stepItem.Prt.platVolt3 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.PlatVolt3) { stepItem.Prt.platVolt3 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
                     else if (i.ParamType == SysStepLimit.type.PressRate) { stepItem.Prt.PressRate = i.ObjectValue as RateParam; }
-                    else if (i.ParamType == SysStepLimit.type.VoltWiringPrt) { stepItem.Prt.VoltWiringPrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Mv); }
+                    else if (i.ParamType == SysStepLimit.type.VoltWiringPrt) { stepItem.Prt.VoltWiringPrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
                 }
             }
         }
@@ -189,21 +189,21 @@ namespace WpfStep.ViewModel
                 // currRange is passed to every display conversion, while the reverse conversion in
                 // GetStepPrtItem takes no range.
                 p.TimeRecord = systemUnit.ToDisplayValueStr(globalPrt.recordTime, Unit.type.Time, currRange);
-                p.VoltRecord = systemUnit.ToDisplayValueStr(globalPrt.recordVolt, Unit.type.Mv, currRange);
-                p.CurrRecord = systemUnit.ToDisplayValueStr(globalPrt.recordCurr, Unit.type.Ma100, currRange);
+                p.VoltRecord = systemUnit.ToDisplayValueStr(globalPrt.recordVolt, Unit.type.Volt, currRange);
+                p.CurrRecord = systemUnit.ToDisplayValueStr(globalPrt.recordCurr, Unit.type.Curr, currRange);
             }
 
             p.PrtDelayTime = systemUnit.ToDisplayValueStr(globalPrt.delayTime, Unit.type.Time, currRange);
 
-            p.PrtMaxVolt = systemUnit.ToDisplayValueStr(globalPrt.prtVoltH, Unit.type.Mv, currRange);
-            p.PrtMinVolt = systemUnit.ToDisplayValueStr(globalPrt.prtVoltL, Unit.type.Mv, currRange);
+            p.PrtMaxVolt = systemUnit.ToDisplayValueStr(globalPrt.prtVoltH, Unit.type.Volt, currRange);
+            p.PrtMinVolt = systemUnit.ToDisplayValueStr(globalPrt.prtVoltL, Unit.type.Volt, currRange);
 
-            p.PrtMaxCurr = systemUnit.ToDisplayValueStr(globalPrt.prtCurrH, Unit.type.Ma100, currRange);
-            p.PrtMinCurr = systemUnit.ToDisplayValueStr(globalPrt.prtCurrL, Unit.type.Ma100, currRange);
+            p.PrtMaxCurr = systemUnit.ToDisplayValueStr(globalPrt.prtCurrH, Unit.type.Curr, currRange);
+            p.PrtMinCurr = systemUnit.ToDisplayValueStr(globalPrt.prtCurrL, Unit.type.Curr, currRange);
 
             // Only the upper capacity limit is carried in the global settings. The lower limit,
             // prtCapL, is not shown here.
-            p.PrtMaxCap = systemUnit.ToDisplayValueStr(globalPrt.prtCapH, Unit.type.AhCap, currRange);
+            p.PrtMaxCap = systemUnit.ToDisplayValueStr(globalPrt.prtCapH, Unit.type.Cap, currRange);
 
 
             if (IsProfessionalMode)
@@ -212,43 +212,43 @@ namespace WpfStep.ViewModel
                 // other devices it stays at its default even in professional mode.
                 if (Common.DevType.Is4SNormal(DevType)) { p.AuxTimeRecord = systemUnit.ToDisplayValueStr(globalPrt.auxRecordTime, Unit.type.Time, currRange); }
 
-                p.AuxVoltRecord = systemUnit.ToDisplayValueStr(globalPrt.auxRecordVolt, Unit.type.Mv, currRange);
-                p.AuxTempRecord = systemUnit.ToDisplayValueStr(globalPrt.auxRecordTemp, Unit.type.Tem, currRange);
+                p.AuxVoltRecord = systemUnit.ToDisplayValueStr(globalPrt.auxRecordVolt, Unit.type.Volt, currRange);
+                p.AuxTempRecord = systemUnit.ToDisplayValueStr(globalPrt.auxRecordTemp, Unit.type.Temp, currRange);
             }
 
-            p.AuxPrtMaxVolt = systemUnit.ToDisplayValueStr(globalPrt.auxPrtVoltH, Unit.type.Mv, currRange);
-            p.AuxPrtMinVolt = systemUnit.ToDisplayValueStr(globalPrt.auxPrtVoltL, Unit.type.Mv, currRange);
-            p.AuxPrtDeltaVolt = systemUnit.ToDisplayValueStr(globalPrt.auxPrtDiffVolt, Unit.type.Mv, currRange);
+            p.AuxPrtMaxVolt = systemUnit.ToDisplayValueStr(globalPrt.auxPrtVoltH, Unit.type.Volt, currRange);
+            p.AuxPrtMinVolt = systemUnit.ToDisplayValueStr(globalPrt.auxPrtVoltL, Unit.type.Volt, currRange);
+            p.AuxPrtDeltaVolt = systemUnit.ToDisplayValueStr(globalPrt.auxPrtDiffVolt, Unit.type.Volt, currRange);
 
-            p.AuxPrtMaxTemp = systemUnit.ToDisplayValueStr(globalPrt.auxPrtTempH, Unit.type.Tem, currRange);
-            p.AuxPrtMinTemp = systemUnit.ToDisplayValueStr(globalPrt.auxPrtTempL, Unit.type.Tem, currRange);
+            p.AuxPrtMaxTemp = systemUnit.ToDisplayValueStr(globalPrt.auxPrtTempH, Unit.type.Temp, currRange);
+            p.AuxPrtMinTemp = systemUnit.ToDisplayValueStr(globalPrt.auxPrtTempL, Unit.type.Temp, currRange);
 
             if (IsProfessionalMode)
             {
-                p.AuxTempContinueH = systemUnit.ToDisplayValueStr(globalPrt.auxTempContinueH, Unit.type.Tem, currRange);
-                p.AuxTempContinueL = systemUnit.ToDisplayValueStr(globalPrt.auxTempContinueL, Unit.type.Tem, currRange);
+                p.AuxTempContinueH = systemUnit.ToDisplayValueStr(globalPrt.auxTempContinueH, Unit.type.Temp, currRange);
+                p.AuxTempContinueL = systemUnit.ToDisplayValueStr(globalPrt.auxTempContinueL, Unit.type.Temp, currRange);
 
-                p.CycleIR = systemUnit.ToDisplayValueStr(globalPrt.CycleIR, Unit.type.Ringns, currRange);
-                p.CycleIRDiffVolt = systemUnit.ToDisplayValueStr(globalPrt.CycleIRDiffVolt, Unit.type.Mv, currRange);
-                p.CycleIRMainAuxDiffVolt = systemUnit.ToDisplayValueStr(globalPrt.CycleIRMainAuxDiffVolt, Unit.type.Mv, currRange);
-                p.CycleIRDiffCurr = systemUnit.ToDisplayValueStr(globalPrt.CycleIrDiffCurr, Unit.type.Ma100, currRange);
+                p.CycleIR = systemUnit.ToDisplayValueStr(globalPrt.CycleIR, Unit.type.IR, currRange);
+                p.CycleIRDiffVolt = systemUnit.ToDisplayValueStr(globalPrt.CycleIRDiffVolt, Unit.type.Volt, currRange);
+                p.CycleIRMainAuxDiffVolt = systemUnit.ToDisplayValueStr(globalPrt.CycleIRMainAuxDiffVolt, Unit.type.Volt, currRange);
+                p.CycleIRDiffCurr = systemUnit.ToDisplayValueStr(globalPrt.CycleIrDiffCurr, Unit.type.Curr, currRange);
 
-                p.DTemp = systemUnit.ToDisplayValueStr(globalPrt.DTemp, Unit.type.Tem, currRange);
+                p.DTemp = systemUnit.ToDisplayValueStr(globalPrt.DTemp, Unit.type.Temp, currRange);
                 p.DTime = systemUnit.ToDisplayValueStr(globalPrt.DTime, Unit.type.Time, currRange);
             }
 
-            p.IncubatorMaxTemp = systemUnit.ToDisplayValueStr(globalPrt.TempBoxTempH, Unit.type.Tem, currRange);
-            p.IncubatorMinTemp = systemUnit.ToDisplayValueStr(globalPrt.TempBoxTempL, Unit.type.Tem, currRange);
+            p.IncubatorMaxTemp = systemUnit.ToDisplayValueStr(globalPrt.TempBoxTempH, Unit.type.Temp, currRange);
+            p.IncubatorMinTemp = systemUnit.ToDisplayValueStr(globalPrt.TempBoxTempL, Unit.type.Temp, currRange);
 
             if (IsProfessionalMode)
             {
-                p.IncubatorMaxPress = systemUnit.ToDisplayValueStr(globalPrt.TempBoxPressH, Unit.type.Kpa, currRange);
-                p.IncubatorMinPress = systemUnit.ToDisplayValueStr(globalPrt.TempBoxPressL, Unit.type.Kpa, currRange);
+                p.IncubatorMaxPress = systemUnit.ToDisplayValueStr(globalPrt.TempBoxPressH, Unit.type.Pa, currRange);
+                p.IncubatorMinPress = systemUnit.ToDisplayValueStr(globalPrt.TempBoxPressL, Unit.type.Pa, currRange);
             }
 
-            p.PlatformVolt1 = systemUnit.ToDisplayValueStr(globalPrt.platVolt1, Unit.type.Mv, currRange);
-            p.PlatformVolt2 = systemUnit.ToDisplayValueStr(globalPrt.platVolt2, Unit.type.Mv, currRange);
-            p.PlatformVolt3 = systemUnit.ToDisplayValueStr(globalPrt.platVolt3, Unit.type.Mv, currRange);
+            p.PlatformVolt1 = systemUnit.ToDisplayValueStr(globalPrt.platVolt1, Unit.type.Volt, currRange);
+            p.PlatformVolt2 = systemUnit.ToDisplayValueStr(globalPrt.platVolt2, Unit.type.Volt, currRange);
+            p.PlatformVolt3 = systemUnit.ToDisplayValueStr(globalPrt.platVolt3, Unit.type.Volt, currRange);
             if (IsProfessionalMode)
             {
                 p.DelayStep = systemUnit.ToDisplayValueStr(globalPrt.delayStep, Unit.type.Time, currRange);
@@ -256,7 +256,7 @@ namespace WpfStep.ViewModel
                 p.DelayMainAux = systemUnit.ToDisplayValueStr(globalPrt.delayMainAux, Unit.type.Time, currRange);
 
                 p.BfgsTime = systemUnit.ToDisplayValueStr(globalPrt.prtBfgsTime, Unit.type.Time, currRange);
-                p.BfgsVolt = systemUnit.ToDisplayValueStr(globalPrt.prtBfgsVolt, Unit.type.Mv, currRange);
+                p.BfgsVolt = systemUnit.ToDisplayValueStr(globalPrt.prtBfgsVolt, Unit.type.Volt, currRange);
             }
             return p;
         }
@@ -276,60 +276,60 @@ namespace WpfStep.ViewModel
             if (IsProfessionalMode)
             {
                 Prt.recordTime = sysUnit.ToBaseValueStr(globalPrt.TimeRecord, Unit.type.Time);
-                Prt.recordVolt = sysUnit.ToBaseValueStr(globalPrt.VoltRecord, Unit.type.Mv);
-                Prt.recordCurr = sysUnit.ToBaseValueStr(globalPrt.CurrRecord, Unit.type.Ma100);
+                Prt.recordVolt = sysUnit.ToBaseValueStr(globalPrt.VoltRecord, Unit.type.Volt);
+                Prt.recordCurr = sysUnit.ToBaseValueStr(globalPrt.CurrRecord, Unit.type.Curr);
             }
 
             Prt.delayTime = sysUnit.ToBaseValueStr(globalPrt.PrtDelayTime, Unit.type.Time);
 
-            Prt.prtVoltH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxVolt, Unit.type.Mv);
-            Prt.prtVoltL = sysUnit.ToBaseValueStr(globalPrt.PrtMinVolt, Unit.type.Mv);
-            Prt.prtCurrH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCurr, Unit.type.Ma100);
-            Prt.prtCurrL = sysUnit.ToBaseValueStr(globalPrt.PrtMinCurr, Unit.type.Ma100);
-            Prt.prtCapH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCap, Unit.type.AhCap);
+            Prt.prtVoltH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxVolt, Unit.type.Volt);
+            Prt.prtVoltL = sysUnit.ToBaseValueStr(globalPrt.PrtMinVolt, Unit.type.Volt);
+            Prt.prtCurrH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCurr, Unit.type.Curr);
+            Prt.prtCurrL = sysUnit.ToBaseValueStr(globalPrt.PrtMinCurr, Unit.type.Curr);
+            Prt.prtCapH = sysUnit.ToBaseValueStr(globalPrt.PrtMaxCap, Unit.type.Cap);
 
             if (IsProfessionalMode)
             {
                 // This line has no device-type check, unlike LoadGlobalParam. It converts whatever
                 // AuxTimeRecord holds, including its default when that field was never loaded.
                 Prt.auxRecordTime = sysUnit.ToBaseValueStr(globalPrt.AuxTimeRecord, Unit.type.Time);
-                Prt.auxRecordVolt = sysUnit.ToBaseValueStr(globalPrt.AuxVoltRecord, Unit.type.Mv);
-                Prt.auxRecordTemp = sysUnit.ToBaseValueStr(globalPrt.AuxTempRecord, Unit.type.Tem);
+                Prt.auxRecordVolt = sysUnit.ToBaseValueStr(globalPrt.AuxVoltRecord, Unit.type.Volt);
+                Prt.auxRecordTemp = sysUnit.ToBaseValueStr(globalPrt.AuxTempRecord, Unit.type.Temp);
             }
 
-            Prt.auxPrtVoltH = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMaxVolt, Unit.type.Mv);
-            Prt.auxPrtVoltL = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMinVolt, Unit.type.Mv);
-            Prt.auxPrtDiffVolt = sysUnit.ToBaseValueStr(globalPrt.AuxPrtDeltaVolt, Unit.type.Mv);
-            Prt.auxPrtTempH = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMaxTemp, Unit.type.Tem);
-            Prt.auxPrtTempL = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMinTemp, Unit.type.Tem);
+            Prt.auxPrtVoltH = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMaxVolt, Unit.type.Volt);
+            Prt.auxPrtVoltL = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMinVolt, Unit.type.Volt);
+            Prt.auxPrtDiffVolt = sysUnit.ToBaseValueStr(globalPrt.AuxPrtDeltaVolt, Unit.type.Volt);
+            Prt.auxPrtTempH = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMaxTemp, Unit.type.Temp);
+            Prt.auxPrtTempL = sysUnit.ToBaseValueStr(globalPrt.AuxPrtMinTemp, Unit.type.Temp);
 
             if (IsProfessionalMode)
             {
-                Prt.auxTempContinueH = sysUnit.ToBaseValueStr(globalPrt.AuxTempContinueH, Unit.type.Tem);
-                Prt.auxTempContinueL = sysUnit.ToBaseValueStr(globalPrt.AuxTempContinueL, Unit.type.Tem);
+                Prt.auxTempContinueH = sysUnit.ToBaseValueStr(globalPrt.AuxTempContinueH, Unit.type.Temp);
+                Prt.auxTempContinueL = sysUnit.ToBaseValueStr(globalPrt.AuxTempContinueL, Unit.type.Temp);
 
                 // This group mirrors the professional block in LoadGlobalParam, with the same
                 // units: Ringns for resistance, Mv for voltage differences and Ma100 for current.
-                Prt.CycleIR = sysUnit.ToBaseValueStr(globalPrt.CycleIR, Unit.type.Ringns);
-                Prt.CycleIRDiffVolt = sysUnit.ToBaseValueStr(globalPrt.CycleIRDiffVolt, Unit.type.Mv);
-                Prt.CycleIRMainAuxDiffVolt = sysUnit.ToBaseValueStr(globalPrt.CycleIRMainAuxDiffVolt, Unit.type.Mv);
-                Prt.CycleIrDiffCurr = sysUnit.ToBaseValueStr(globalPrt.CycleIRDiffCurr, Unit.type.Ma100);
+                Prt.CycleIR = sysUnit.ToBaseValueStr(globalPrt.CycleIR, Unit.type.IR);
+                Prt.CycleIRDiffVolt = sysUnit.ToBaseValueStr(globalPrt.CycleIRDiffVolt, Unit.type.Volt);
+                Prt.CycleIRMainAuxDiffVolt = sysUnit.ToBaseValueStr(globalPrt.CycleIRMainAuxDiffVolt, Unit.type.Volt);
+                Prt.CycleIrDiffCurr = sysUnit.ToBaseValueStr(globalPrt.CycleIRDiffCurr, Unit.type.Curr);
 
-                Prt.DTemp = sysUnit.ToBaseValueStr(globalPrt.DTemp, Unit.type.Tem);
+                Prt.DTemp = sysUnit.ToBaseValueStr(globalPrt.DTemp, Unit.type.Temp);
                 Prt.DTime = sysUnit.ToBaseValueStr(globalPrt.DTime, Unit.type.Time);
             }
 
-            Prt.TempBoxTempH = sysUnit.ToBaseValueStr(globalPrt.IncubatorMaxTemp, Unit.type.Tem);
-            Prt.TempBoxTempL = sysUnit.ToBaseValueStr(globalPrt.IncubatorMinTemp, Unit.type.Tem);
+            Prt.TempBoxTempH = sysUnit.ToBaseValueStr(globalPrt.IncubatorMaxTemp, Unit.type.Temp);
+            Prt.TempBoxTempL = sysUnit.ToBaseValueStr(globalPrt.IncubatorMinTemp, Unit.type.Temp);
             if (IsProfessionalMode)
             {
-                Prt.TempBoxPressH = sysUnit.ToBaseValueStr(globalPrt.IncubatorMaxPress, Unit.type.Kpa);
-                Prt.TempBoxPressL = sysUnit.ToBaseValueStr(globalPrt.IncubatorMinPress, Unit.type.Kpa);
+                Prt.TempBoxPressH = sysUnit.ToBaseValueStr(globalPrt.IncubatorMaxPress, Unit.type.Pa);
+                Prt.TempBoxPressL = sysUnit.ToBaseValueStr(globalPrt.IncubatorMinPress, Unit.type.Pa);
             }
 
-            Prt.platVolt1 = sysUnit.ToBaseValueStr(globalPrt.PlatformVolt1, Unit.type.Mv);
-            Prt.platVolt2 = sysUnit.ToBaseValueStr(globalPrt.PlatformVolt2, Unit.type.Mv);
-            Prt.platVolt3 = sysUnit.ToBaseValueStr(globalPrt.PlatformVolt3, Unit.type.Mv);
+            Prt.platVolt1 = sysUnit.ToBaseValueStr(globalPrt.PlatformVolt1, Unit.type.Volt);
+            Prt.platVolt2 = sysUnit.ToBaseValueStr(globalPrt.PlatformVolt2, Unit.type.Volt);
+            Prt.platVolt3 = sysUnit.ToBaseValueStr(globalPrt.PlatformVolt3, Unit.type.Volt);
             if (IsProfessionalMode)
             {
                 Prt.delayStep = sysUnit.ToBaseValueStr(globalPrt.DelayStep, Unit.type.Time);
@@ -339,7 +339,7 @@ namespace WpfStep.ViewModel
                 // The balance time and voltage go as a pair, matching the two-value balance item
                 // in LoadOtherParam.
                 Prt.prtBfgsTime = sysUnit.ToBaseValueStr(globalPrt.BfgsTime, Unit.type.Time);
-                Prt.prtBfgsVolt = sysUnit.ToBaseValueStr(globalPrt.BfgsVolt, Unit.type.Mv);
+                Prt.prtBfgsVolt = sysUnit.ToBaseValueStr(globalPrt.BfgsVolt, Unit.type.Volt);
             }
             return Prt;
         }

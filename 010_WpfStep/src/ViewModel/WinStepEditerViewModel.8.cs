@@ -49,8 +49,8 @@ namespace WpfStep.ViewModel
             {
                 if (Step.IsSpecificCap(step.RateTypee))  //根据输入的比容量，算出标化容量值，储存标化容量的基本单位
                 {
-                    double capB = unit.ToBaseValue(this.StandardCap, Unit.type.capAh);
-                    step.SpecificCap = SystemUnit.ToDisplayValue(capB, Unit.UnitIndex.capAh).ToString();
+                    double capB = unit.ToBaseValue(this.StandardCap, Unit.type.Cap);
+                    step.SpecificCap = SystemUnit.ToDisplayValue(capB, Unit.UnitIndex.Ah).ToString();
                     double.TryParse(step.BatteryMass, out var mass);
                     string capStr = string.Empty;
                     string massStr = string.Empty;
@@ -60,8 +60,8 @@ namespace WpfStep.ViewModel
                     // value in capkAh units.
                     if (step.RateTypee <= Step.RateType.EIS)
                     {
-                        capStr = SystemUnit.ToDisplayValue(capB, Unit.UnitIndex.capAh).ToString();
-                        massStr = SystemUnit.ToDisplayValue(mass, Unit.UnitIndex.ratekg).ToString();
+                        capStr = SystemUnit.ToDisplayValue(capB, Unit.UnitIndex.Ah).ToString();
+                        massStr = SystemUnit.ToDisplayValue(mass, Unit.UnitIndex.kg).ToString();
                     }
                     else
                     {
@@ -71,11 +71,11 @@ namespace WpfStep.ViewModel
                     // double.Parse throws when BatteryMass is empty while StandardCap is set; that
                     // exception is caught in SaveStep, logged, and the save returns false.
                     double multCap = double.Parse(capStr) * double.Parse(massStr);
-                    step.MultCap = SystemUnit.ToBaseValue(multCap, Unit.UnitIndex.capkAh).ToString();
+                    step.MultCap = SystemUnit.ToBaseValue(multCap, Unit.UnitIndex.kAh).ToString();
                 }
                 else
                 {
-                    step.MultCap = unit.ToBaseValueStr(this.StandardCap, Unit.type.ratecap);
+                    step.MultCap = unit.ToBaseValueStr(this.StandardCap, Unit.type.CapRate);
                 }
             }
 
@@ -96,7 +96,7 @@ namespace WpfStep.ViewModel
                             isRepeat = true;
                         }
 
-                        ConditionStep.jumpType outjumpType = ConditionStep.jumpType.repeateCondition;
+                        ConditionStep.jumpType outjumpType = ConditionStep.jumpType.And;
                         if (!isRepeat)
                         {
                             // A row with no child conditions is saved as a single condition. An
@@ -108,7 +108,7 @@ namespace WpfStep.ViewModel
                         ConditionStep outIfCnd = GetIfConditionStep(item, outjumpType);
                         outIfIt.Limit.ListCondition.Add(outIfCnd);
                         // Save is the reverse of the load grouping: the parent is written with
-                        // repeateCondition, then every child follows it, and only the last child
+                        // And, then every child follows it, and only the last child
                         // carries the real jump. On reload this is what lets the run be rebuilt as
                         // one row.
                         if (isRepeat)
@@ -117,7 +117,7 @@ namespace WpfStep.ViewModel
                             for (int i = 0; i < count; i++)
                             {
                                 var child = item.ListChlidIfCnd[i];
-                                ConditionStep.jumpType jumpType = ConditionStep.jumpType.repeateCondition;
+                                ConditionStep.jumpType jumpType = ConditionStep.jumpType.And;
                                 if (i == count - 1)
                                 {
                                     // ExecuteType is read from the parent row, not from the child,
@@ -138,7 +138,7 @@ namespace WpfStep.ViewModel
                         {
                             isRepeat = true;
                         }
-                        ConditionStep.jumpType outjumpType = ConditionStep.jumpType.repeateCondition;
+                        ConditionStep.jumpType outjumpType = ConditionStep.jumpType.And;
                         if (!isRepeat)
                         {
                             outjumpType = item.ExecuteType ?? (ConditionStep.jumpType)(int.TryParse(item.GotoStepIndex, out int outjumpType1) ? outjumpType1 : 0);
@@ -152,7 +152,7 @@ namespace WpfStep.ViewModel
                             for (int i = 0; i < count; i++)
                             {
                                 var child = item.ListChlidIfCnd[i];
-                                ConditionStep.jumpType jumpType = ConditionStep.jumpType.repeateCondition;
+                                ConditionStep.jumpType jumpType = ConditionStep.jumpType.And;
                                 if (i == count - 1)
                                 {
                                     jumpType = item.ExecuteType ?? (ConditionStep.jumpType)(int.TryParse(child.GotoStepIndex, out int step1) ? step1 : 0);
@@ -170,7 +170,7 @@ namespace WpfStep.ViewModel
                         {
                             isRepeat = true;
                         }
-                        ConditionStep.jumpType outjumpType = ConditionStep.jumpType.repeateCondition;
+                        ConditionStep.jumpType outjumpType = ConditionStep.jumpType.And;
                         if (!isRepeat)
                         {
                             outjumpType = item.ExecuteType ?? (ConditionStep.jumpType)(int.TryParse(item.GotoStepIndex, out int outjumpType1) ? outjumpType1 : 0);
@@ -184,7 +184,7 @@ namespace WpfStep.ViewModel
                             for (int i = 0; i < count; i++)
                             {
                                 var child = item.ListChlidIfCnd[i];
-                                ConditionStep.jumpType jumpType = ConditionStep.jumpType.repeateCondition;
+                                ConditionStep.jumpType jumpType = ConditionStep.jumpType.And;
                                 if (i == count - 1)
                                 {
                                     jumpType = item.ExecuteType ?? (ConditionStep.jumpType)(int.TryParse(child.GotoStepIndex, out int step1) ? step1 : 0);
@@ -221,7 +221,7 @@ namespace WpfStep.ViewModel
         {
             ConditionStep outIfCnd = new ConditionStep();
             outIfCnd.ConditionType = item.ComparedParamType;
-            if (outIfCnd.ConditionType == ConditionStep.type.var || outIfCnd.ConditionType == ConditionStep.type.func)
+            if (outIfCnd.ConditionType == ConditionStep.type.SetVar_Condition || outIfCnd.ConditionType == ConditionStep.type.Expression)
             {
                 outIfCnd.Expression = item.Expression;
                 outIfCnd.ExpressionName = item.ExpressionName;
@@ -233,7 +233,7 @@ namespace WpfStep.ViewModel
             outIfCnd.JumpLine = ifJumpLine;
             // Only the two time types read an auxiliary ID; text that is not a number falls back
             // to ID 0.
-            if (outIfCnd.ConditionType == ConditionStep.type.time_datetime || outIfCnd.ConditionType == ConditionStep.type.time_execute)
+            if (outIfCnd.ConditionType == ConditionStep.type.AuxChlVoltage_Condition || outIfCnd.ConditionType == ConditionStep.type.AuxChlAll_Condition)
             {
                 if (int.TryParse(item.SelectAuxID, out int AuxID))
                 {
@@ -244,23 +244,23 @@ namespace WpfStep.ViewModel
                     outIfCnd.AuxID = 0;
                 }
             }
-            if (outIfCnd.ConditionType == ConditionStep.type.waterLevel)
+            if (outIfCnd.ConditionType == ConditionStep.type.WaterCooler_Condition)
             {
                 outIfCnd.WaterParamm = item.WaterParam;
             }
-            else if (outIfCnd.ConditionType == ConditionStep.type.enviroment)
+            else if (outIfCnd.ConditionType == ConditionStep.type.Environment_Condition)
             {
                 outIfCnd.Environment = item.EnvironmentParam;
             }
-            else if (outIfCnd.ConditionType == ConditionStep.type.bmsSendSignal)
+            else if (outIfCnd.ConditionType == ConditionStep.type.BmsSendSignal)
             {
                 outIfCnd.BmsSendSignal = item.BmsSendSignal;
             }
-            else if (outIfCnd.ConditionType == ConditionStep.type.volt_rate)
+            else if (outIfCnd.ConditionType == ConditionStep.type.VoltRate_Condition)
             {
                 outIfCnd.VoltRate = item.RateParam;
             }
-            else if (outIfCnd.ConditionType == ConditionStep.type.temp_rate)
+            else if (outIfCnd.ConditionType == ConditionStep.type.TempRate_Condition)
             {
                 outIfCnd.TempRate = item.RateParam;
             }
@@ -270,7 +270,7 @@ namespace WpfStep.ViewModel
                 // A compared value that is not a number silently becomes 0 instead of rejecting
                 // the row.
                 double.TryParse(item.ComparedValue, out val);
-                if (outIfCnd.ConditionType == ConditionStep.type.time_work)
+                if (outIfCnd.ConditionType == ConditionStep.type.Time)
                 {
                     // Working-time comparisons are multiplied by 1000 before the unit conversion,
                     // so an entry of 2 is converted as 2000; no other condition type is scaled
@@ -290,10 +290,10 @@ namespace WpfStep.ViewModel
         {
             DBCcndStep outIfCnd = new DBCcndStep();
             var compareType = ConditionStep.TextToType(item.DbcComparedParamType);
-            if (compareType == ConditionStep.type.bmsSendSignal) //bms发送信号
+            if (compareType == ConditionStep.type.BmsSendSignal) //bms发送信号
             {
                 var bmsSendSignal = item.BmsSendSignal;
-                outIfCnd.ConditionType = ConditionStep.type.bmsSendSignal;
+                outIfCnd.ConditionType = ConditionStep.type.BmsSendSignal;
                 outIfCnd.BmsSendSignal = bmsSendSignal;
                 if (outIfCnd.BmsSendSignal != null)
                 {
@@ -304,10 +304,10 @@ namespace WpfStep.ViewModel
                 // DBCcndStep.
                 return outIfCnd;
             }
-            if (compareType == ConditionStep.type.enviroment)
+            if (compareType == ConditionStep.type.Environment_Condition)
             {
                 var enviro = item.EnvironmentParam;
-                outIfCnd.ConditionType = ConditionStep.type.enviroment;
+                outIfCnd.ConditionType = ConditionStep.type.Environment_Condition;
                 outIfCnd.Environment = enviro;
                 if (outIfCnd.Environment != null)
                 {
@@ -315,10 +315,10 @@ namespace WpfStep.ViewModel
                 }
                 return outIfCnd;
             }
-            if (compareType == ConditionStep.type.adapterParamSetCondition)
+            if (compareType == ConditionStep.type.AdapterParamSet)
             {
                 var adapterParamSet = item.AdapterParamSet;
-                outIfCnd.ConditionType = ConditionStep.type.adapterParamSetCondition;
+                outIfCnd.ConditionType = ConditionStep.type.AdapterParamSet;
                 outIfCnd.AdapterParamSetCnd = adapterParamSet;
                 if (outIfCnd.AdapterParamSetCnd != null)
                 {
@@ -330,9 +330,9 @@ namespace WpfStep.ViewModel
 
             // A signal name that is not a known condition type comes back as none and is treated
             // as a plain DBC signal value, with the name kept in DBCsignal.
-            if (compareType == ConditionStep.type.none)
+            if (compareType == ConditionStep.type.None)
             {
-                compareType = ConditionStep.type.value_dbc;
+                compareType = ConditionStep.type.DbcData;
             }
             outIfCnd.ConditionType = compareType;
             outIfCnd.DBCsignal = item.DbcComparedParamType;
@@ -351,10 +351,10 @@ namespace WpfStep.ViewModel
         {
             SmbusCnd outIfCnd = new SmbusCnd();
             var compareType = ConditionStep.TextToType(item.SmbusComparedParamType);
-            if (compareType == ConditionStep.type.bmsSendSignal) //bms发送信号
+            if (compareType == ConditionStep.type.BmsSendSignal) //bms发送信号
             {
                 var bmsSendSignal = item.BmsSendSignal;
-                outIfCnd.ConditionType = ConditionStep.type.bmsSendSignal;
+                outIfCnd.ConditionType = ConditionStep.type.BmsSendSignal;
                 outIfCnd.BmsSendSignal = bmsSendSignal;
                 if (outIfCnd.BmsSendSignal != null)
                 {
@@ -362,10 +362,10 @@ namespace WpfStep.ViewModel
                 }
                 return outIfCnd;
             }
-            if (compareType == ConditionStep.type.enviroment)
+            if (compareType == ConditionStep.type.Environment_Condition)
             {
                 var enviro = item.EnvironmentParam;
-                outIfCnd.ConditionType = ConditionStep.type.enviroment;
+                outIfCnd.ConditionType = ConditionStep.type.Environment_Condition;
                 outIfCnd.Environment = enviro;
                 if (outIfCnd.Environment != null)
                 {
@@ -373,10 +373,10 @@ namespace WpfStep.ViewModel
                 }
                 return outIfCnd;
             }
-            if (compareType == ConditionStep.type.adapterParamSetCondition)
+            if (compareType == ConditionStep.type.AdapterParamSet)
             {
                 var adapterParamSet = item.AdapterParamSet;
-                outIfCnd.ConditionType = ConditionStep.type.adapterParamSetCondition;
+                outIfCnd.ConditionType = ConditionStep.type.AdapterParamSet;
                 outIfCnd.AdapterParamSetCnd = adapterParamSet;
                 if (outIfCnd.AdapterParamSetCnd != null)
                 {
@@ -387,9 +387,9 @@ namespace WpfStep.ViewModel
             }
             // As in the DBC case, an unrecognised name becomes a plain SMBus value condition, and
             // the name is kept in Name to look up its unit.
-            if (compareType == ConditionStep.type.none)
+            if (compareType == ConditionStep.type.None)
             {
-                compareType = ConditionStep.type.value_smbus;
+                compareType = ConditionStep.type.SmbusData;
             }
             outIfCnd.ConditionType = compareType;
             outIfCnd.Name = item.SmbusComparedParamType;
@@ -424,12 +424,12 @@ namespace WpfStep.ViewModel
             {
                 if (Step.IsSpecificCap(step.RateTypee))  //根据输入的比容量，算出标化容量值，储存标化容量的基本单位
                 {
-                    double capB = unitSet.ToBaseValue(this.StandardCap, Unit.type.capAh);
+                    double capB = unitSet.ToBaseValue(this.StandardCap, Unit.type.Cap);
                     double.TryParse(step.BatteryMass, out var mass);
                     if (step.RateTypee <= Step.RateType.EIS)
                     {
-                        step.SpecificCap = SystemUnit.ToDisplayValue(capB, Unit.UnitIndex.capAh).ToString();
-                        step.BatteryMass = SystemUnit.ToDisplayValue(mass, Unit.UnitIndex.ratekg).ToString();
+                        step.SpecificCap = SystemUnit.ToDisplayValue(capB, Unit.UnitIndex.Ah).ToString();
+                        step.BatteryMass = SystemUnit.ToDisplayValue(mass, Unit.UnitIndex.kg).ToString();
                     }
                     else
                     {
@@ -444,11 +444,11 @@ namespace WpfStep.ViewModel
                         return string.Empty;
                     }
                     double multCap = double.Parse(step.SpecificCap) * double.Parse(step.BatteryMass);
-                    step.MultCap = SystemUnit.ToBaseValue(multCap, Unit.UnitIndex.capkAh).ToString();
+                    step.MultCap = SystemUnit.ToBaseValue(multCap, Unit.UnitIndex.kAh).ToString();
                 }
                 else
                 {
-                    step.MultCap = unitSet.ToBaseValueStr(this.StandardCap, Unit.type.ratecap);
+                    step.MultCap = unitSet.ToBaseValueStr(this.StandardCap, Unit.type.CapRate);
                 }
                 return step.MultCap;
             }
@@ -638,10 +638,10 @@ namespace WpfStep.ViewModel
                         // the per-mass value, so an empty or zero BatteryMass here throws or
                         // yields infinity; the caller's catch logs a parse failure and the load
                         // returns false.
-                        double Cap = SystemUnit.ToDisplayValue(step.SpecificCap, Unit.UnitIndex.capkAh) / double.Parse(this.BatteryMass);
+                        double Cap = SystemUnit.ToDisplayValue(step.SpecificCap, Unit.UnitIndex.kAh) / double.Parse(this.BatteryMass);
                         if (step.RateTypee <= Step.RateType.EIS)
                         {
-                            this.StandardCap = WpfCommon.RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(SystemUnit.ToBaseValue(Cap, Unit.UnitIndex.capmAh), Unit.type.capAh, this.CurrRange, true, 0);
+                            this.StandardCap = WpfCommon.RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(SystemUnit.ToBaseValue(Cap, Unit.UnitIndex.mAh), Unit.type.Cap, this.CurrRange, true, 0);
                         }
                         else
                         {
@@ -741,16 +741,16 @@ namespace WpfStep.ViewModel
 
                         else if (StepShowType == StepViewType.MultiStep)
                         {
-                            if (condition.JumpLine != ConditionStep.jumpType.repeateCondition)
+                            if (condition.JumpLine != ConditionStep.jumpType.And)
                             {
                                 ifStepItemM.SetDisplayString();
                                 this.StepItemList.Add(ifStepItemM);
                             }
                             else
                             {
-                                // Loading in multi-step view folds a run of repeateCondition
+                                // Loading in multi-step view folds a run of And
                                 // entries into one row: each following condition becomes a child
-                                // until the first one whose JumpLine is not repeateCondition,
+                                // until the first one whose JumpLine is not And,
                                 // which ends the group and is included as its last child.
                                 for (int j = i + 1; j < counts; j++)
                                 {
@@ -758,7 +758,7 @@ namespace WpfStep.ViewModel
                                     var ifSItemM2 = CreateIfStepItem(stepItemM, nCondition);
                                     ifSItemM2.IsFirstIf = false;
                                     ifStepItemM.ListChlidIfCnd.Add(ifSItemM2);
-                                    if (nCondition.JumpLine != ConditionStep.jumpType.repeateCondition)
+                                    if (nCondition.JumpLine != ConditionStep.jumpType.And)
                                     {
                                         break;
                                     }
@@ -793,7 +793,7 @@ namespace WpfStep.ViewModel
 
                         else if (StepShowType == StepViewType.MultiStep)
                         {
-                            if (condition.JumpLine != ConditionStep.jumpType.repeateCondition)
+                            if (condition.JumpLine != ConditionStep.jumpType.And)
                             {
                                 ifStepItemM.SetDisplayString();
                                 this.StepItemList.Add(ifStepItemM);
@@ -806,7 +806,7 @@ namespace WpfStep.ViewModel
                                     var ifSItemM2 = CreateDbcIfStepItem(stepItemM, this.ListDbcIfStr, nCondition);
                                     ifSItemM2.IsFirstIf = false;
                                     ifStepItemM.ListChlidIfCnd.Add(ifSItemM2);
-                                    if (nCondition.JumpLine != ConditionStep.jumpType.repeateCondition)
+                                    if (nCondition.JumpLine != ConditionStep.jumpType.And)
                                     {
                                         break;
                                     }
@@ -835,7 +835,7 @@ namespace WpfStep.ViewModel
                         }
                         else if (StepShowType == StepViewType.MultiStep)
                         {
-                            if (condition.JumpLine != ConditionStep.jumpType.repeateCondition)
+                            if (condition.JumpLine != ConditionStep.jumpType.And)
                             {
                                 ifStepItemM.SetDisplayString();
                                 this.StepItemList.Add(ifStepItemM);
@@ -848,7 +848,7 @@ namespace WpfStep.ViewModel
                                     var ifSItemM2 = CreateSmbusIfStepItem(stepItemM, this.ListSmbusIfStr, nCondition);
                                     ifSItemM2.IsFirstIf = false;
                                     ifStepItemM.ListChlidIfCnd.Add(ifSItemM2);
-                                    if (nCondition.JumpLine != ConditionStep.jumpType.repeateCondition)
+                                    if (nCondition.JumpLine != ConditionStep.jumpType.And)
                                     {
                                         break;
                                     }

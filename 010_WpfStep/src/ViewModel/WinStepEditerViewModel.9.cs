@@ -90,12 +90,12 @@ namespace WpfStep.ViewModel
             if (stepItemModel.Index == ifItemModel.ParentItem.Index + 1)
             {
                 //先检查是否是If语句的下一个工步
-                gotoStepIndex = jumpType.JumpToNextStep.ToString();
+                gotoStepIndex = jumpType.Next.ToString();
             }
             else if (stepItemModel.Index == StepItemList.Last().Index)
             {
                 //再检查是否是工步尾步索引
-                gotoStepIndex = jumpType.JumpToEnd.ToString();
+                gotoStepIndex = jumpType.End.ToString();
             }
             else
             {
@@ -240,11 +240,11 @@ namespace WpfStep.ViewModel
                         auxVoltLimit = (int)(auxChl?.VoltRange ?? 0);
                         auxTempLimit = (int)(auxChl?.TempRange ?? 0);
                         chlVoltRange =
-                            SystemUnit.ToBaseValue(auxchl.VoltRange, Unit.UnitIndex.volt);
+                            SystemUnit.ToBaseValue(auxchl.VoltRange, Unit.UnitIndex.V);
                     }
                     
                     var currRange = Unit.GetCurrRange(CurrRange);
-                    var currUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Current);
+                    var currUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
 
                     string maxCurrLimit = "(" + SysConfig.SysUnit.ToDisplayCurrStr(currRange.ToString(), CurrRange, true) + currUnit + ")";
                     // The protect limit is PrtRange percent of the current range, e.g. range 100
@@ -253,14 +253,14 @@ namespace WpfStep.ViewModel
                     // decimals.
                     string maxPowerLimit = "(" + SysConfig.SysUnit.ToDisplayCurrStr((currRange * SysConfig.sysSet.PrtRange / 100).ToString(), CurrRange, true) + currUnit + ")";
 
-                    var voltUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.KVoltageAC);
+                    var voltUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
                     string maxDVLimit = "(" + SysConfig.SysUnit.ToDisplayVoltStr(chlVoltRange.ToString(), true) + voltUnit + ")";
                     string maxSingleVoltLimit = "(" + SysConfig.SysUnit.ToDisplayVoltStr((chlVoltRange * SysConfig.sysSet.PrtRange / 100).ToString(), true) + voltUnit + ")";
                     string auxVoltRange = "(" + SysConfig.SysUnit.ToDisplayVoltStr(auxVoltLimit.ToString(), true) + voltUnit + ")";
                     string auxVoltRangeProtect = "(" + SysConfig.SysUnit.ToDisplayVoltStr((auxVoltLimit * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + voltUnit + ")";
 
-                    var tempUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Temper);
+                    var tempUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
 
                     string auxTempRange = "(" + SysConfig.SysUnit.ToDisplayTempStr(auxTempLimit.ToString(), true) + tempUnit + ")";
                     string auxTempRangeProtect = "(" + SysConfig.SysUnit.ToDisplayTempStr((auxTempLimit * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + tempUnit + ")";

@@ -358,18 +358,18 @@ namespace WpfStep.ViewModel
                 int nGoto = 0;
                 if (!int.TryParse(ifItem.GotoStepIndex, out nGoto))
                 {
-                    if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Nothing)
+                    if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.None)
                     {
                         return;
                     }
-                    if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Continue)
+                    if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Execute_Continue)
                     {
                         // Continue stores the if's own row. RefreshIfArrowPosints treats Item2[0]
                         // == nIndex as the case that draws the short arrow to the bottom.
                         dicGotoIndexs[nIndex].Item2.Add(nIndex);
                         return;
                     }
-                    if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Break)
+                    if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Execute_Abort)
                     {
                         if (ifItem.ParentItem != null)
                         {
@@ -378,7 +378,7 @@ namespace WpfStep.ViewModel
                             nGoto = ifItem.ParentItem.Index + 1;
                         }
                     }
-                    else if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Back)
+                    else if (ifItem.ExecuteType != null && ifItem.ExecuteType == Common.ConditionStep.jumpType.Execute_GoumpLabel)
                     {
                         // Back jumps to the Index of the last row in the list.
                         nGoto = StepItemList.ToList().Last().Index;

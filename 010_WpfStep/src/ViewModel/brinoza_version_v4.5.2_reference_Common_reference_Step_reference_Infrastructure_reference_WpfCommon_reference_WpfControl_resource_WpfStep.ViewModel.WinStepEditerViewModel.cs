@@ -571,7 +571,7 @@ namespace WpfStep.ViewModel
             // The BMS send condition is offered only when a DBC or SMBus goto signal exists.
             if (Grouping.GetDbcGotoStr(this.ListDbc).Count == 0 && Grouping.GetSmbusGotoStr(this.Smbus).Count == 0)
             {
-                conditionList.Remove(ConditionStep.type.BMSSend);
+                conditionList.Remove(ConditionStep.type.BmsSendSignal);
             }
             item.ComparedParamList = conditionList;
             item.ComparedParamType = item.ComparedParamList.First();
@@ -583,7 +583,7 @@ namespace WpfStep.ViewModel
                 // aux is hidden, falls back to the first condition in the list instead of failing.
                 item.ComparedParamType = item.ComparedParamList.Contains(conditionItem.ConditionType) ?
                     conditionItem.ConditionType : item.ComparedParamList.First();
-                if (conditionItem.ConditionType == ConditionStep.type.SetGloble)
+                if (conditionItem.ConditionType == ConditionStep.type.SetVar_Condition)
                 {
                     item.SetType = conditionItem.GlobleType;
                     item.GlobleVarUserID = conditionItem.GlobleVarUserID;
@@ -592,8 +592,8 @@ namespace WpfStep.ViewModel
                     item.Expression = conditionItem.Expression;
                     // A set-global row always jumps to a step. For a unity expression, the name is
                     // read back from the global variable ID, not from the stored name.
-                    item.ExecuteType = ConditionStep.jumpType.GotoStep;
-                    if (item.SetType == ConditionStep.SetType.UnityExpression)
+                    item.ExecuteType = ConditionStep.jumpType.Execute_StepNumber;
+                    if (item.SetType == ConditionStep.SetType.Expression)
                     {
                         item.ExpressionName = Common.Expression.Key(item.ISGlobleVarID);
                     }
@@ -603,29 +603,29 @@ namespace WpfStep.ViewModel
                     }
 
                 }
-                else if (conditionItem.ConditionType == ConditionStep.type.Time)
+                else if (conditionItem.ConditionType == ConditionStep.type.WaterCooler_Condition)
                 {
                     item.WaterParam = conditionItem.WaterParamm;
                 }
-                else if (conditionItem.ConditionType == ConditionStep.type.VoltRatio)
+                else if (conditionItem.ConditionType == ConditionStep.type.VoltRate_Condition)
                 {
                     item.RateParam = conditionItem.VoltRate;
                 }
-                else if (conditionItem.ConditionType == ConditionStep.type.TempRatio)
+                else if (conditionItem.ConditionType == ConditionStep.type.TempRate_Condition)
                 {
                     item.RateParam = conditionItem.TempRate;
                 }
-                else if (conditionItem.ConditionType == ConditionStep.type.EnvironmentTemp)
+                else if (conditionItem.ConditionType == ConditionStep.type.Environment_Condition)
                 {
                     item.EnvironmentParam = conditionItem.Environment;
                 }
-                else if (conditionItem.ConditionType == ConditionStep.type.BMSSend)
+                else if (conditionItem.ConditionType == ConditionStep.type.BmsSendSignal)
                 {
                     item.BmsSendSignal = conditionItem.BmsSendSignal;
                 }
                 else
                 {
-                    if (conditionItem.ConditionType == ConditionStep.type.IsExpression)
+                    if (conditionItem.ConditionType == ConditionStep.type.Expression)
                     {
                         item.Expression = conditionItem.Expression;
                         item.ExpressionName = conditionItem.ExpressionName;
@@ -633,7 +633,7 @@ namespace WpfStep.ViewModel
 
                     item.ComparedType = conditionItem.CompareType;
                     item.ComparedValueBase = conditionItem.Value.ToString();
-                    if (conditionItem.ConditionType == ConditionStep.type.Aux || conditionItem.ConditionType == ConditionStep.type.AuxRange)
+                    if (conditionItem.ConditionType == ConditionStep.type.AuxChlVoltage_Condition || conditionItem.ConditionType == ConditionStep.type.AuxChlAll_Condition)
                     {
                         // The stored aux ID is selected only if this channel still lists it. If it
                         // does not, SelectAuxID is left at its default.
