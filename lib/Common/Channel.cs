@@ -65,6 +65,11 @@ namespace Common
         /// </summary>
         public float CurrStepRange { get; set; }
         /// <summary>
+        /// 电压量程(V); 辅助通道另有温度量程(℃)
+        /// </summary>
+        public uint VoltRange { get; set; }
+        public float TempRange { get; set; }
+        /// <summary>
         /// 电压(V)与温度(℃); 电流、容量、能量、功率为按量程缩放的原始值, 见 Unit.GetCurrScale
         /// </summary>
         public double Volt { get; set; }

@@ -228,7 +228,11 @@ namespace Common
             CloseHotTest,
             STOP,
             Last,
-            Run
+            Run,
+            /// <summary>
+            /// 跳回所在IF组合自身(流程图中目标为IF本身)
+            /// </summary>
+            SELECTED
         }
 
         public string Variable = "";

@@ -100,6 +100,20 @@ namespace Common
             放電,
             前処理CCCV充電,
             /// <summary>
+            /// 9s设备工步: 循环开始/结束、IF结束、整体条件行、测试与阻抗类工步
+            /// </summary>
+            Loop,
+            LoopEnd,
+            IFEnd,
+            wholecondition,
+            CVCur,
+            ITest,
+            GroundTest,
+            ImpedanceTest,
+            ACR,
+            IMP,
+            AuxV,
+            /// <summary>
             /// 以下为扩展工步, 调用者以大小比较判断 (t > EXP, t > DBC, t >= JSON ...)
             /// </summary>
             EXP,

@@ -553,7 +553,7 @@ namespace WpfStep.ViewModel {
             }
 
             foreach (var stepItem in step.ListStep) {
-                if (stepItem.StepTypee == StepType.type.ModifyVarAdd) {
+                if (stepItem.StepTypee == StepType.type.Slope) {
                     foreach (var channel in listChl) {
                         var dev = RuntimeData.CurrClient.LookForDev(channel.DevType, channel.DevID);
                         if (dev == null) {

@@ -468,9 +468,9 @@ namespace WpfStep.ViewModel
             auxIds.Add("");
             if (CurrentChannel != null)
             {
-                foreach (AuxChl auxChl in CurrentChannel.ListAuxChl)
+                foreach (Channel auxChl in CurrentChannel.ListAuxChl)
                 {
-                    auxIds.Add(auxChl.AuxID.ToString());
+                    auxIds.Add(auxChl.ChlID.ToString());
                 }
             }
             item.AuxIdList = auxIds;

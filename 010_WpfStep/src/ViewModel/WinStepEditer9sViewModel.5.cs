@@ -31,9 +31,9 @@ namespace WpfStep.ViewModel
             list.Add("");
             if (CurrentChannel != null)
             {
-                foreach (AuxChl a in CurrentChannel.ListAuxChl)
+                foreach (Channel a in CurrentChannel.ListAuxChl)
                 {
-                    list.Add(a.AuxID.ToString());
+                    list.Add(a.ChlID.ToString());
                 }
             }
 

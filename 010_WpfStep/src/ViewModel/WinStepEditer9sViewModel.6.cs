@@ -58,7 +58,7 @@ namespace WpfStep.ViewModel
             {
                 // Only other loop steps whose start parses as an integer take part in the nesting
                 // check. Loops with an empty or non-numeric start cannot form an interval here.
-                if (tmpItem.StepType != StepType.type.cycleStep) continue;
+                if (tmpItem.StepType != StepType.type.Cycle) continue;
                 if (tmpItem == cycleItemModel) continue;
                 if (string.IsNullOrEmpty(tmpItem.StepParamValue1)) continue;
 
@@ -84,7 +84,7 @@ namespace WpfStep.ViewModel
 
             // A loop step cannot be another loop's start. Dropping onto one clears the start
             // instead of storing its index.
-            if (item.StepType == StepType.type.cycleStep)
+            if (item.StepType == StepType.type.Cycle)
             {
                 cycleItemModel.StepParamValue1 = string.Empty;
             }
@@ -101,7 +101,7 @@ namespace WpfStep.ViewModel
         {
             // ToList takes a snapshot, so changing parameter values during the loop does not touch
             // the enumeration.
-            var cycleSteps = StepItemList.Where(item => item.StepType == StepType.type.cycleStep).ToList();
+            var cycleSteps = StepItemList.Where(item => item.StepType == StepType.type.Cycle).ToList();
             foreach (var item in cycleSteps)
             {
                 int cycleStart;
@@ -244,8 +244,8 @@ namespace WpfStep.ViewModel
                     }
                     // An if cannot follow loop end, loop step, if end or the whole-condition row,
                     // so the insert is skipped there.
-                    if (SelectedStepItem.StepType == StepType.type.cycleEnd ||
-                         SelectedStepItem.StepType == StepType.type.cycleStep|| 
+                    if (SelectedStepItem.StepType == StepType.type.LoopEnd ||
+                         SelectedStepItem.StepType == StepType.type.Cycle|| 
                          SelectedStepItem.StepType == StepType.type.IFEnd ||
                          SelectedStepItem.StepType == StepType.type.wholecondition 
                             )
@@ -295,7 +295,7 @@ namespace WpfStep.ViewModel
                 {
                     // Only the first aux channel supplies aux voltage and temperature ranges. Its
                     // values are cast to int, so fractions are dropped.
-                    AuxChl auxChl = channel.ListAuxChl.Any() ? channel.ListAuxChl.First() : null;
+                    Channel auxChl = channel.ListAuxChl.Any() ? channel.ListAuxChl.First() : null;
                     auxVoltRange = (int)(auxChl?.VoltRange ?? 0);
                     auxTempRange = (int)(auxChl?.TempRange ?? 0);
                     voltRange = SystemUnit.ToBaseValue(channel.VoltRange, Unit.UnitIndex.V);
@@ -567,7 +567,7 @@ namespace WpfStep.ViewModel
                     winParamSet.SelectedStepList = selItems;
                     // With several selected, the dialog edits a blank NoSet step and applies
                     // shared fields to SelectedStepList.
-                    winParamSet.CurrentStep = new StepItemModel9s(StepType.type.NoSet, false);
+                    winParamSet.CurrentStep = new StepItemModel9s(StepType.type.None, false);
                 }
                 else
                 {
@@ -636,7 +636,7 @@ namespace WpfStep.ViewModel
                 var destStep = StepItemList[destIndex];
                 // Pointing at itself or at another loop step clears the start, so no loop starts
                 // on a loop.
-                if (destIndex == currIndex || destStep.StepType == StepType.type.cycleStep)
+                if (destIndex == currIndex || destStep.StepType == StepType.type.Cycle)
                 {
                     //20240227
                     if (!string.IsNullOrWhiteSpace(cycleStep.StepParamValue1) && EditingStep != null)

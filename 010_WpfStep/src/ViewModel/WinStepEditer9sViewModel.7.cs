@@ -338,6 +338,20 @@ namespace WpfStep.ViewModel
                 return;
             }
 
+            if (SelectVar(currStep, dicVarTypeItem, paramType, startType))
+            {
+                // The value was changed inside the bound object, so the text is pulled again
+                // explicitly and the caret is moved to the end.
+                txtbox.GetBindingExpression(TextBox.TextProperty).UpdateTarget();
+                txtbox.SelectionStart = txtbox.Text.Length;
+            }
+        }
+
+        /// <summary>
+        /// 变量列表中选中的变量成为工步该项参数; 取消时返回 false
+        /// </summary>
+        public static bool SelectVar(StepItemModel9s currStep, Dictionary<VarItem.Types, List<VarItem>> dicVarTypeItem, SetParamVarType paramType, WinStartType startType)
+        {
             var wv = new WinVarList9s();
             wv.VarType = ViewGlobalPrt.Step9VarType.ALL;
             wv.DicVarTypeItem = dicVarTypeItem;
@@ -395,13 +409,9 @@ namespace WpfStep.ViewModel
                     default:
                         break;
                 }
-
-                // The value was changed inside the bound object, so the text is pulled again
-                // explicitly and the caret is moved to the end.
-                txtbox.GetBindingExpression(TextBox.TextProperty).UpdateTarget();
-                txtbox.SelectionStart = txtbox.Text.Length;
+                return true;
             }
-
+            return false;
         }
 
         #endregion

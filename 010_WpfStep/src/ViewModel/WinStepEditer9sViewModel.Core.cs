@@ -704,6 +704,43 @@ namespace WpfStep.ViewModel
         }
 
         /// <summary>
+        /// 工步参数: 打开选中工步(或分支)的参数设置
+        /// </summary>
+        public ICommand StepParamClickCmd
+        {
+            get
+            {
+                return new RelayCommand(delegate
+                {
+                    StepItemModel9s item = SelectedStepItem;
+                    if (item == null)
+                        return;
+                    ShowStepItemAttribute(item);
+                });
+            }
+        }
+
+        /// <summary>
+        /// 参数改为引用变量: 参数为设置的项(工步值1~3、截止值、条件值)
+        /// </summary>
+        public ICommand ExpressionClickCmd
+        {
+            get
+            {
+                return new RelayCommand<SetParamVarType>(paramType =>
+                {
+                    StepItemModel9s item = SelectedStepItem;
+                    if (item == null || isReadOnly)
+                        return;
+                    if (!SelectVar(item, _dicVarTypeItem, paramType, StartType))
+                        return;
+                    item.SetDisplayString();
+                    OnStepListEdited();
+                });
+            }
+        }
+
+        /// <summary>
         /// 其它参数(记录与保护): 对话框确定后, 非空的行成为选中工步的其它参数
         /// </summary>
         public ICommand OtherParamClickCmd

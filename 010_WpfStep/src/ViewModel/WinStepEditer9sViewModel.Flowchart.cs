@@ -37,7 +37,7 @@ namespace WpfStep.ViewModel
                 for (int i = 0; i < StepItemList.Count; i++)
                 {
                     StepItemModel9s item = StepItemList[i];
-                    if (item.StepType == StepType.type.cycleStep)
+                    if (item.StepType == StepType.type.Cycle)
                     {
                         GetCycleContainsStepIndex(item, i, dicCycle);
                         if (dicCycle.ContainsKey(i))
@@ -155,7 +155,7 @@ namespace WpfStep.ViewModel
             foreach (int i in listValue)
             {
                 StepItemModel9s item = StepItemList[i];
-                dMaxWidth = Math.Max(dMaxWidth, item.StepType == StepType.type.cycleStep ? item.ArrowLineWidth : item.Area.Width / 2);
+                dMaxWidth = Math.Max(dMaxWidth, item.StepType == StepType.type.Cycle ? item.ArrowLineWidth : item.Area.Width / 2);
             }
             itemCycle.ArrowLineWidth = dMaxWidth + FlowChartMargin;
         }
