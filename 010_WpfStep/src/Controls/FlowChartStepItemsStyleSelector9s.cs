@@ -56,29 +56,29 @@ namespace WpfStep.Controls
                 Style defaultStyle = null;
                 switch (stepType)
                 {
-                    case Common.StepType.type.SetCurrent:
+                    case Common.StepType.type.CCChg:
                         // Plain steps share the normal style.
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.SetVoltage:
+                    case Common.StepType.type.CVChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.SetPower:
+                    case Common.StepType.type.CPChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.SetResistance:
+                    case Common.StepType.type.CRChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
                     case Common.StepType.type.SetConstantPressure:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.CC_CCCV_Charge:
+                    case Common.StepType.type.CCCVChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
                     case Common.StepType.type.CV_CCCV_Charge:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.Discharge:
+                    case Common.StepType.type.CCDChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
                     case Common.StepType.type.LoopTest:
@@ -118,7 +118,7 @@ namespace WpfStep.Controls
                     case Common.StepType.type.Other:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;                  
-                    case Common.StepType.type.End:
+                    case Common.StepType.type.END:
                         defaultStyle = (Style)itemsContiner.FindResource("EndStepItemStyle");
                         break;                
                     // A Normal step gets the conditional style only when it is a conditional item;

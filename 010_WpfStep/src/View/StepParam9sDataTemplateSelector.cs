@@ -28,10 +28,10 @@ namespace WpfStep.View
                     switch (i.StepType)
                     {
                         case StepType.type.电池:
-                        case StepType.type.搁置:
-                        case StepType.type.恒流:
-                        case StepType.type.CCCV充电:
-                        case StepType.type.CCCV放电:
+                        case StepType.type.Rest:
+                        case StepType.type.CCChg:
+                        case StepType.type.CCCVChg:
+                        case StepType.type.CCCVDChg:
                         case StepType.type.设备放气:
                         case StepType.type.壳压测试:
                         case StepType.type.msr等待充电:
@@ -40,9 +40,9 @@ namespace WpfStep.View
                         case StepType.type.预留灌液:
                         case StepType.type.后加液:
                         case StepType.type.后加手动:
-                        case StepType.type.CV充电:
+                        case StepType.type.CVChg:
                             return ele.FindResource("NormalStepSettingDataTemplate") as DataTemplate;
-                        case StepType.type.循环:
+                        case StepType.type.Cycle:
                             return ele.FindResource("CycleStepSettingDataTemplate") as DataTemplate;
                         case StepType.type.结束Log为OFF:
                         case StepType.type.设定调试项:
