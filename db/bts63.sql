@@ -75,6 +75,12 @@ CREATE TABLE barcode_history (
 
 CREATE TABLE barcode_current LIKE barcode_history;
 
+-- battery barcode and the barcode BDMS links to it
+CREATE TABLE bdms_barcode (
+  battery_code VARCHAR(255) NOT NULL,
+  bdms_barcode VARCHAR(255)
+);
+
 -- per-test tables that the history delete clears
 CREATE TABLE remark (
   dev_uid INT UNSIGNED NOT NULL,

@@ -253,16 +253,16 @@ namespace Steps
             {
                 // The defaults are converted to base units first and then formatted in the current
                 // display unit. Current also depends on _currRange.
-                double drPrtVoltL = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultVoltL, Unit.UnitIndex.V);
+                string drPrtVoltL = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultVoltL, Unit.UnitIndex.V);
                 txtPrtMainVoltL.Text = _sysConfig.SysUnit.ToDisplayVoltStr(drPrtVoltL, true);
 
-                double drPrtVoltH = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultVoltH, Unit.UnitIndex.V);
+                string drPrtVoltH = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultVoltH, Unit.UnitIndex.V);
                 txtPrtMainVoltH.Text = _sysConfig.SysUnit.ToDisplayVoltStr(drPrtVoltH, true);
 
-                double drPrtCurrL = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultCurrL, Unit.UnitIndex.A);
+                string drPrtCurrL = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultCurrL, Unit.UnitIndex.A);
                 txtPrtMainCurrL.Text = _sysConfig.SysUnit.ToDisplayCurrStr(drPrtCurrL, _currRange, true);
 
-                double drPrtCurrH = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultCurrH, Unit.UnitIndex.A);
+                string drPrtCurrH = SystemUnit.ToBaseValueStr(_sysConfig.sysSet.DefaultCurrH, Unit.UnitIndex.A);
                 txtPrtMainCurrH.Text = _sysConfig.SysUnit.ToDisplayCurrStr(drPrtCurrH, _currRange, true);
             }
             else

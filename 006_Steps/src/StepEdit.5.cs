@@ -367,7 +367,7 @@ namespace Steps
             }
             // A single channel that is logging, in OCV state or in cup state is enough to apply
             // the protection rule to the whole start.
-            if (listChl.Where(table => table.WorkTypee == WorkType.type.logging || table.WorkTypee == WorkType.type.ocv
+            if (listChl.Where(table => table.WorkTypee == WorkType.type.logging || table.WorkTypee == WorkType.type.OCV
                 || table.WorkTypee == WorkType.type.cup).Count() > 0)
             {
                 if (_sysConfig.sysSet.StartIfProtected == SystemSet.TipType.Forbidden)

@@ -1,6 +1,7 @@
 #region using
 
 using Common;
+using Common.Nda;
 using Common.Resource;
 using Steps.PopUp;
 using Microsoft.WindowsAPICodePack.Dialogs;
@@ -12,6 +13,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.VisualBasic.FileIO;
 
 #endregion
 

@@ -540,11 +540,11 @@ namespace Steps
         #region 步次修改通知改变StartStep的名称数据
 
         #region 批量修改工步功能
-        public delegate void StepEditstartMergeCtrlStepDelegate
-                (string propertyName, string value, StepItem stepItem);
+        public delegate string StepEditstartMergeCtrlStepDelegate
+                (Step step);
 
         public delegate void StepEditstartMergeCtrlStepDelegateAldetor
-              (string propertyName, string value, StepItem stepItem);
+              (Step step);
 
         /// <summary>
         /// A public delegate field that stays null until a subscriber assigns it.

@@ -124,6 +124,28 @@ namespace Steps
             set { _enableEdit = value; }
         }
         private List<StepItem> _listCopyStepData = new List<StepItem>();
+        public void SetCopyStepData(List<StepItem> list)
+        {
+            _listCopyStepData = list;
+        }
+        public List<StepItem> GetCopyStepData()
+        {
+            return _listCopyStepData ?? new List<StepItem>();
+        }
+        /// <summary>
+        /// 重新显示后选中原来选中的行
+        /// </summary>
+        public void AddSelectedRow(List<int> listIndex)
+        {
+            dataGridView1.ClearSelection();
+            foreach (int i in listIndex)
+            {
+                if (i >= 0 && i < dataGridView1.RowCount)
+                {
+                    dataGridView1.Rows[i].Selected = true;
+                }
+            }
+        }
         private List<StepType.type> _allStepType = new List<StepType.type>();
         /// <summary>
         /// Custom step names from the system settings are matched first, so a renamed type still

@@ -9,6 +9,7 @@ namespace Common
     {
         public string AdapterName = string.Empty;
         public AdapterWriteFuns WriteFuns = new AdapterWriteFuns();
+        public AdapterAllPlc.ReadFunList ReadFuns = new AdapterAllPlc.ReadFunList();
 
         public AdapterConfigInfo()
         {

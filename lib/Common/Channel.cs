@@ -42,6 +42,14 @@ namespace Common
         /// 以本通道为首的并联通道
         /// </summary>
         public List<Channel> ParallChls { get; set; } = new List<Channel>();
+        /// <summary>
+        /// 通道在列表中的序号(从0开始)
+        /// </summary>
+        public int Index { get; set; }
+        /// <summary>
+        /// 并联后可用的电流量程(mA)
+        /// </summary>
+        public List<float> ListParalRange { get; set; } = new List<float>();
 
         /// <summary>
         /// 锁定通道的用户与原因
@@ -159,6 +167,11 @@ namespace Common
                 str += " " + TestID;
             }
             return str;
+        }
+
+        public string ToString(bool bSvrIP)
+        {
+            return ToString(false, bSvrIP, false);
         }
 
         public override string ToString()

@@ -335,6 +335,14 @@ namespace Common
         }
 
         /// <summary>
+        /// 已选信号的总数
+        /// </summary>
+        public int GetAllCount()
+        {
+            return messages.Sum(m => m.vSignals.Count);
+        }
+
+        /// <summary>
         /// 检查报文与信号，返回错误说明，没有错误为空
         /// </summary>
         public string CheckErr()

@@ -59,6 +59,11 @@ namespace Common
         public const type DCIR = type.MAX;
 
         /// <summary>
+        /// 此后的设备支持搜索 BMS 的 ID
+        /// </summary>
+        public const type iTemp = type.iTestN;
+
+        /// <summary>
         /// 历史数据查询可选的设备类型(undefined 为全部); 9 系列服务器只有 9 系列设备
         /// </summary>
         public static List<type> HisSearchDevType = new List<type>

@@ -60,6 +60,10 @@ namespace Common
         {
             public string Guid { get; set; }
             public string Ver { get; set; }
+            /// <summary>
+            /// 辅板的功能位
+            /// </summary>
+            public uint XwjFunction { get; set; }
         }
 
         public DevType.type DevType { get; set; }

@@ -58,6 +58,7 @@ namespace Common
             SET_VIRMAP_LOG,
             MODIFY_LINE_STATUS,
             MODIFY_LINE_MODE,
+            ST_FileSave,
             RESTORE_SVR_CONFIG,
             RESTORE_CURRENT_CONFIG,
             RESTORE_AUTOLINE_CONFIG,
@@ -87,6 +88,14 @@ namespace Common
         public static void WriteLine(LogType type, string user, string dev, List<Channel> listChl, string detail, bool bChls)
         {
             WriteLine(type, user, dev, bChls ? listChl : new List<Channel>(), detail);
+        }
+
+        /// <summary>
+        /// 不涉及设备与通道的操作(如保存工步文件)
+        /// </summary>
+        public static void WriteLine(LogType type, string user, string detail)
+        {
+            WriteLine(type, user, string.Empty, new List<Channel>(), detail);
         }
 
         /// <summary>

@@ -165,6 +165,16 @@ namespace Common
             return dv == null ? string.Empty : Sql.ParseStr(dv, 0, "battery_code");
         }
 
+        /// <summary>
+        /// 电池条码在 BDMS 中关联的条码, 没有时为空
+        /// </summary>
+        public static string GetBdmsBarcode(string svrIP, string barcode)
+        {
+            DataView dv = MySqlHelper.Execute(svrIP, "select bdms_barcode from bdms_barcode where battery_code = @battery_code limit 1",
+                true, new MySqlParameter("@battery_code", barcode));
+            return dv == null || dv.Count == 0 ? string.Empty : Sql.ParseStr(dv, 0, "bdms_barcode");
+        }
+
         public static DateTime GetStartDateTime(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
         {
             DataView dv = GetTestRow(svrIP, devType, devID, unitID, chlID, testID);

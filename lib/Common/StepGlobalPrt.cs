@@ -6,5 +6,19 @@ namespace Common
     public class StepGlobalPrt
     {
         public string ValidAuxChlCount = string.Empty;
+        public AdapterAllPlc.ReadFunList ReadFuns;
+
+        /// <summary>
+        /// 已设置的全局项数
+        /// </summary>
+        public int Count()
+        {
+            int n = string.IsNullOrWhiteSpace(ValidAuxChlCount) ? 0 : 1;
+            if (ReadFuns != null && ReadFuns.ListReadFunItem.Count > 0)
+            {
+                n++;
+            }
+            return n;
+        }
     }
 }

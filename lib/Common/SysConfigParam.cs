@@ -146,6 +146,10 @@ namespace Common
         public Font CellFont { get; set; }
         public int CellValueHeight { get; set; }
         public bool ShowFreeWhenPrt { get; set; }
+        /// <summary>
+        /// ATL 保护用于所有设备(否则每台设备一份)
+        /// </summary>
+        public bool AtlPrtApplyToAll { get; set; }
         public List<BottomStatusType> BottomStatusList { get; set; } = new List<BottomStatusType>();
 
         /// <summary>

@@ -33,6 +33,19 @@ namespace Common
             Normal,
             Simulation,
             Controller,
+            /// <summary>
+            /// 记录仪模式、杯测模式
+            /// </summary>
+            logging,
+            cup,
+        }
+
+        /// <summary>
+        /// 该状态的通道可以启动新的测试
+        /// </summary>
+        public static bool AllowStart(type t)
+        {
+            return t == type.Online || t == type.STOP || t == type.USER_PRT || t == type.AUX_PRT;
         }
 
         /// <summary>

@@ -81,6 +81,22 @@ namespace Common.Nda
         /// <summary>
         /// 辅板功能位的文字: 置位的功能位号, 如 "0x5" 为 "0,2"
         /// </summary>
+        /// <summary>
+        /// 辅板功能位: 支持斜坡工步、支持负电压
+        /// </summary>
+        public const uint XWJ_FUNC_SLOPE = 0x01;
+        public const uint XWJ_FUNC_NEGATIVE_VOLT = 0x02;
+
+        public static bool IsXwjSlope(uint function)
+        {
+            return (function & XWJ_FUNC_SLOPE) != 0;
+        }
+
+        public static bool IsNegativeVolt(uint function)
+        {
+            return (function & XWJ_FUNC_NEGATIVE_VOLT) != 0;
+        }
+
         public static string XwjFunction(int function)
         {
             return XwjFunction((uint)function);
