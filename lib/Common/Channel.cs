@@ -42,6 +42,14 @@ namespace Common
         /// 以本通道为首的并联通道
         /// </summary>
         public List<Channel> ParallChls { get; set; } = new List<Channel>();
+        /// <summary>
+        /// 通道在列表中的序号(从0开始)
+        /// </summary>
+        public int Index { get; set; }
+        /// <summary>
+        /// 并联后可用的电流量程(mA)
+        /// </summary>
+        public List<float> ListParalRange { get; set; } = new List<float>();
 
         /// <summary>
         /// 锁定通道的用户与原因
@@ -64,6 +72,11 @@ namespace Common
         /// 当前工步的电流量程(mA), 0 为未设
         /// </summary>
         public float CurrStepRange { get; set; }
+        /// <summary>
+        /// 电压量程(V); 辅助通道另有温度量程(℃)
+        /// </summary>
+        public uint VoltRange { get; set; }
+        public float TempRange { get; set; }
         /// <summary>
         /// 电压(V)与温度(℃); 电流、容量、能量、功率为按量程缩放的原始值, 见 Unit.GetCurrScale
         /// </summary>
@@ -159,6 +172,11 @@ namespace Common
                 str += " " + TestID;
             }
             return str;
+        }
+
+        public string ToString(bool bSvrIP)
+        {
+            return ToString(false, bSvrIP, false);
         }
 
         public override string ToString()

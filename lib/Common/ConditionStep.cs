@@ -235,10 +235,13 @@ namespace Common
             Last,
             Run,
             /// <summary>
-            /// 010 流程图: 否则如果分支、跳到所属 IF 组的末尾、跳到结束工步
+            /// 跳回所在IF组合自身(流程图中目标为IF本身)
+            /// </summary>
+            SELECTED,
+            /// <summary>
+            /// 010 流程图: 否则如果分支、跳到结束工步
             /// </summary>
             IfElseIf,
-            IfGroupEndStepIndex,
             End
         }
 

@@ -100,15 +100,13 @@ namespace Common
             放電,
             前処理CCCV充電,
             /// <summary>
-            /// 010 工步编辑器的工步: 流程图节点、IF 表达式、循环结束/设置循环时间、消息与控制类工步
+            /// 010 工步编辑器的工步: 流程图节点、IF 表达式、设置循环时间、消息与控制类工步
             /// </summary>
             Automation,
             Moudle,
             Flow,
             Time,
-            For,
             IfExpress,
-            CycleEnd,
             SetCycleTime,
             CommonMessage,
             CustomMessage,
@@ -116,6 +114,45 @@ namespace Common
             ActivePowerDown,
             TextMessage,
             LedControl,
+            /// <summary>
+            /// 9s设备工步: 循环开始/结束、IF结束、整体条件行、测试与阻抗类工步
+            /// </summary>
+            Loop,
+            LoopEnd,
+            IFEnd,
+            wholecondition,
+            CVCur,
+            ITest,
+            GroundTest,
+            ImpedanceTest,
+            ACR,
+            IMP,
+            AuxV,
+            SetConstantPressure,
+            CV_CCCV_Charge,
+            LoopTest,
+            BinaryTest,
+            PWR,
+            PPS,
+            DCIR_Charge,
+            DCIR_Discharge,
+            MCMR,
+            EndCtrlPanel1,
+            EndCtrlPanel2,
+            Other,
+            电池,
+            设备放气,
+            壳压测试,
+            msr等待充电,
+            风扇等待充电,
+            电池转open,
+            预留灌液,
+            后加液,
+            后加手动,
+            结束Log为OFF,
+            设定调试项,
+            设定研发log开关,
+            化成前max与min计算,
             /// <summary>
             /// 以下为扩展工步, 调用者以大小比较判断 (t > EXP, t > DBC, t >= JSON ...)
             /// </summary>

@@ -104,7 +104,7 @@ namespace WpfStep.View
             else if (columnName == Resource.stepValue)
             {
                 if (item.StepType == StepType.type.Goto || item.StepType == StepType.type.SetCycleTime
-                    || item.StepType == StepType.type.CycleEnd)
+                    || item.StepType == StepType.type.LoopEnd)
                 {
                     e.Cancel = true;
 

@@ -76,7 +76,7 @@ namespace WpfStep.ViewModel
                 // widened to clear them.
                 if (item == IfStep.ParentItem)
                 {
-                    str = ConditionStep.jumpType.IfGroupEndStepIndex.ToString();
+                    str = ConditionStep.jumpType.SELECTED.ToString();
                     if ((IfStep.GotoStepIndex != str) && (EditingStep != null))
                     {
                         EditingStep.IsModified = true;

@@ -172,7 +172,7 @@ namespace WpfStep.ViewModel
                         return;
                     }
                     //检查当前所选工步是否是某个If语句的语句，某个For的语句，若是，则不允许插入If语句
-                    if (SelectedStepItem.StepType == type.For ||
+                    if (SelectedStepItem.StepType == type.Loop ||
                         SelectedStepItem.StepType == type.Cycle ||
                         SelectedStepItem.StepType == type.SetVar ||
                         SelectedStepItem.StepType == type.END)
