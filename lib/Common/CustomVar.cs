@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Common
 {
     /// <summary>
@@ -11,6 +13,10 @@ namespace Common
         /// 单位(显示用)
         /// </summary>
         public string Unit = "";
+        /// <summary>
+        /// 归入本变量的信号与寄存器(带总线前缀), 由 DBC/SMBUS 的 SetCustomVarGroupsSigStr 填写, 不保存
+        /// </summary>
+        public List<string> ListSignalStr { get; } = new List<string>();
 
         public CustomVar Clone()
         {

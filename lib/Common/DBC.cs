@@ -343,6 +343,51 @@ namespace Common
         }
 
         /// <summary>
+        /// 接口号的检查: 须为无符号整数, 且不与列表中其他项(index 之外)的接口号相同; 返回错误说明, 没有错误为空
+        /// </summary>
+        public static string CheckInterfaceID(string id, List<DBC> listDbc, int index)
+        {
+            uint value;
+            if (!uint.TryParse(id, out value))
+            {
+                return Resource.Resource.inputFormatErr;
+            }
+            if (listDbc != null && listDbc.Where((p, i) => i != index && p.CanID == value).Any())
+            {
+                return id + Resource.Resource.repeat;
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// 自定义变量组中本接口信号名的前缀(总线类型与接口号)
+        /// </summary>
+        public string GetPrefix()
+        {
+            return sendType.ToString() + CanID + ":";
+        }
+
+        /// <summary>
+        /// 把归入各自定义变量的本接口信号(带前缀)写入变量的信号列表; 先去掉以本接口前缀或 oldPrefix 开头的旧项
+        /// </summary>
+        public void SetCustomVarGroupsSigStr(Grouping group, string oldPrefix)
+        {
+            if (group == null)
+            {
+                return;
+            }
+            string prefix = GetPrefix();
+            foreach (CustomVar v in group.ListCusGroup)
+            {
+                v.ListSignalStr.RemoveAll(s => s.StartsWith(prefix) || (!string.IsNullOrEmpty(oldPrefix) && s.StartsWith(oldPrefix)));
+                foreach (DBCMessage msg in messages)
+                {
+                    v.ListSignalStr.AddRange(msg.vSignals.Where(sig => sig.ListCustomVar.Contains(v.Name)).Select(sig => prefix + sig.strName));
+                }
+            }
+        }
+
+        /// <summary>
         /// 检查报文与信号，返回错误说明，没有错误为空
         /// </summary>
         public string CheckErr()

@@ -79,6 +79,45 @@ namespace Common
         }
 
         /// <summary>
+        /// 表格一行(芯片名、寄存器名与地址、位寄存器名)对应的芯片、寄存器与位寄存器下标
+        /// </summary>
+        public bool GetIndex(ViewSMBUS.Info info, out int iChip, out int iReg, out int iBit)
+        {
+            iReg = -1;
+            iBit = -1;
+            iChip = listChip.FindIndex(c => c.Name == info.ChipName);
+            if (iChip < 0)
+            {
+                return false;
+            }
+            iReg = listChip[iChip].listReg.FindIndex(r => r.Name == info.RegisterName && r.Address == info.RegisterAddress);
+            if (iReg < 0)
+            {
+                return false;
+            }
+            iBit = listChip[iChip].listReg[iReg].listBit.FindIndex(b => b.Name == info.BitRegName);
+            return iBit >= 0;
+        }
+
+        /// <summary>
+        /// 把归入各自定义变量的寄存器(带前缀)写入变量的信号列表; 先去掉以本前缀或 oldPrefix 开头的旧项
+        /// </summary>
+        public void SetCustomVarGroupsSigStr(Grouping group, string oldPrefix)
+        {
+            if (group == null)
+            {
+                return;
+            }
+            const string prefix = "SMBUS:";
+            List<BitRegister> bits = ListRegister.Concat(listChip.SelectMany(c => c.listReg).SelectMany(r => r.listBit)).ToList();
+            foreach (CustomVar v in group.ListCusGroup)
+            {
+                v.ListSignalStr.RemoveAll(s => s.StartsWith(prefix) || (!string.IsNullOrEmpty(oldPrefix) && s.StartsWith(oldPrefix)));
+                v.ListSignalStr.AddRange(bits.Where(b => b.ListCustomVar.Contains(v.Name)).Select(b => prefix + b.Name));
+            }
+        }
+
+        /// <summary>
         /// 数据项与各芯片寄存器的总数
         /// </summary>
         public int GetAllCount()

@@ -43,9 +43,9 @@ namespace WpfStep.View
 
         public void RefreshHeader()
         {
-            // The header is replaced only in StartMode81.Yes. In other modes the column keeps the
+            // The header is replaced only in StartMode81.Professional. In other modes the column keeps the
             // header given in XAML.
-            if (WpfCommon.RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Yes)
+            if (WpfCommon.RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
             {
                 // The language event may be raised off the UI thread, so the header is set through
                 // the Dispatcher.

@@ -375,8 +375,8 @@ namespace WpfStep.ViewModel
                             // order of _listDbc, and the display rows follow that order by
                             // position.
                             var listCanDbc = _listDbc.FindAll(p =>
-                                p.sendType == DBC.Type.Can_UDS || p.sendType == DBC.Type.Can_Standard);
-                            var listRs485 = _listDbc.FindAll(p => p.sendType == DBC.Type.Rs485);
+                                p.sendType == DBC.Type.CAN);
+                            var listRs485 = _listDbc.FindAll(p => p.sendType == DBC.Type.C485);
 
                             var win = new View.NetComm.WinNetComm();
                             win.IsBuildTest = false;

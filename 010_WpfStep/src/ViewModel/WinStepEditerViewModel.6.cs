@@ -32,7 +32,7 @@ namespace WpfStep.ViewModel
             if (stepItem == null)
             {
                 //新建 - 指定一些默认值
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = (int)DevType <= (int)Common.DevType.type.BTS300 ? oldUnits.ToDisplayTimeStr("10000") : oldUnits.ToDisplayTimeStr("1000") });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = (int)DevType <= (int)Common.DevType.type.BTS25 ? oldUnits.ToDisplayTimeStr("10000") : oldUnits.ToDisplayTimeStr("1000") });
 
                 return listTemp;
             }
@@ -388,7 +388,7 @@ namespace WpfStep.ViewModel
             // the same device.
             if (listTemp.Where(item => item.ParamType == SysStepLimit.type.RecordTime).Count() == 0)
             {
-                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = (int)DevType <= (int)Common.DevType.type.BTS300 ? oldUnits.ToDisplayTimeStr("30000") : oldUnits.ToDisplayTimeStr("1000") });
+                listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.RecordTime, Value = (int)DevType <= (int)Common.DevType.type.BTS25 ? oldUnits.ToDisplayTimeStr("30000") : oldUnits.ToDisplayTimeStr("1000") });
             }
 
             return listTemp;
