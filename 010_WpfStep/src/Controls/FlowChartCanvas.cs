@@ -223,7 +223,7 @@ namespace WpfStep.Controls
                             // Cycle, SubStep or End step.
                             if (stepItemBefore.StepType == Common.StepType.type.Pause || stepItemBefore.StepType == Common.StepType.type.Cycle
                                 || stepItemBefore.StepType == Common.StepType.type.SubStep
-                                || stepItemBefore.StepType == Common.StepType.type.End)
+                                || stepItemBefore.StepType == Common.StepType.type.END)
                             {
                                 canInsert = false;
                             }

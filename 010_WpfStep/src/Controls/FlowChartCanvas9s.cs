@@ -230,7 +230,7 @@ namespace WpfStep.Controls
                         {
                             if (stepItemBefore.StepType== Common.StepType.type.Pause|| stepItemBefore.StepType == Common.StepType.type.Cycle
                                 || stepItemBefore.StepType == Common.StepType.type.SubStep
-                                || stepItemBefore.StepType == Common.StepType.type.End )
+                                || stepItemBefore.StepType == Common.StepType.type.END )
                             {
                                 canInsert = false;
                             }

@@ -125,7 +125,7 @@ namespace WpfStep.Controls
                     case Common.StepType.type.BMS:
                         defaultStyle = (Style)itemsContiner.FindResource("CtrlStepItemStyle");
                         break;
-                    case Common.StepType.type.End:
+                    case Common.StepType.type.END:
                         defaultStyle = (Style)itemsContiner.FindResource("EndStepItemStyle");
                         break;
                   

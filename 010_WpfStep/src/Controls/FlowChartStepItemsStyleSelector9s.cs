@@ -118,7 +118,7 @@ namespace WpfStep.Controls
                     case Common.StepType.type.Other:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;                  
-                    case Common.StepType.type.End:
+                    case Common.StepType.type.END:
                         defaultStyle = (Style)itemsContiner.FindResource("EndStepItemStyle");
                         break;                
                     // A Normal step gets the conditional style only when it is a conditional item;

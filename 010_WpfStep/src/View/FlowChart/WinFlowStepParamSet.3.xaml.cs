@@ -329,8 +329,8 @@ namespace WpfStep.View.FlowChart
                             {
                                 for (int i = 0; i < perStep.PulseParam.ListPulse.Count; i++)
                                 {
-                                    PulseStepItem perPulseStepItem = perStep.PulseParam.ListPulse[i];
-                                    PulseStepItem currPulseStepItem = currentStep.PulseParam.ListPulse[i];
+                                    PulseStep.PulseItem perPulseStepItem = perStep.PulseParam.ListPulse[i];
+                                    PulseStep.PulseItem currPulseStepItem = currentStep.PulseParam.ListPulse[i];
                                     // Items are compared with EqualsValue, one position at a time.
                                     // The same items in a different order therefore count as
                                     // different.
@@ -370,8 +370,8 @@ namespace WpfStep.View.FlowChart
                             {
                                 for (int i = 0; i < perStep.SlopeParam.ListSlopeItem.Count; i++)
                                 {
-                                    SlopeStepItem perSlopeStepItem = perStep.SlopeParam.ListSlopeItem[i];
-                                    SlopeStepItem currSlopeStepItem = currentStep.SlopeParam.ListSlopeItem[i];
+                                    SlopeStep.SlopeItem perSlopeStepItem = perStep.SlopeParam.ListSlopeItem[i];
+                                    SlopeStep.SlopeItem currSlopeStepItem = currentStep.SlopeParam.ListSlopeItem[i];
                                     if (!perSlopeStepItem.EqualsValue(currSlopeStepItem))
                                     {
                                         blTheSameFlagSlopeParamListSlopeItem = false;
@@ -743,12 +743,12 @@ namespace WpfStep.View.FlowChart
                         }
                         if (blTheSameFlagPulseParamListPulse)
                         {
-                            List<PulseStepItem> listDuplicatePulseItem = new List<PulseStepItem>();
-                            foreach (PulseStepItem item in pulseParam.ListPulse)
+                            List<PulseStep.PulseItem> listDuplicatePulseItem = new List<PulseStep.PulseItem>();
+                            foreach (PulseStep.PulseItem item in pulseParam.ListPulse)
                             {
                                 // Each item is cloned, so edits to the combined list do not change
                                 // the first step's own list items.
-                                listDuplicatePulseItem.Add(Serializer.CloneObject<PulseStepItem>(item));
+                                listDuplicatePulseItem.Add(Serializer.CloneObject<PulseStep.PulseItem>(item));
                             }
                             this.CurrentStep.PulseParam.ListPulse = listDuplicatePulseItem;
                         }

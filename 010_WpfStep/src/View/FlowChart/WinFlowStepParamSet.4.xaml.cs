@@ -87,7 +87,7 @@ namespace WpfStep.View.FlowChart
 
         private bool SlopeCheckRange(double value, bool tip)
         {
-            if (SlopeType == SlopeStep.type.CURR)
+            if (SlopeType == SlopeStep.type.slopeCurr)
             {
                 // Compared by magnitude, so -3 fails the same way as 3 against a minimum of 5.
                 // Slope types other than current and voltage get no range check.
@@ -101,7 +101,7 @@ namespace WpfStep.View.FlowChart
                     return false;
                 }
             }
-            else if (SlopeType == SlopeStep.type.VOLT)
+            else if (SlopeType == SlopeStep.type.slopeVolt)
             {
                 if (Math.Abs(value) < _slopeMinVolt)
                 {
@@ -352,7 +352,7 @@ namespace WpfStep.View.FlowChart
                 // not passed in. After an accepted edit the list holds only what the dialog
                 // returns.
                 List<DBC> listCan = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.CAN || p.sendType == DBC.Type.CAN_FD);
-                List<DBC> list485 = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.RS485 || p.sendType == DBC.Type.RS232);
+                List<DBC> list485 = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.C485 || p.sendType == DBC.Type.RS232);
 
                 WinBinData win = new WinBinData
                 {

@@ -62,11 +62,11 @@ namespace WpfStep.View.FlowChart
                     // names current, voltage or ramp to match SlopeType.
                     if (item.Slope == null || Math.Abs(item.Slope.Value) <= 1e-9)
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.canNotZero, Resource.slopeCurr), Resource.error);
                         }
-                        else if (SlopeType == SlopeStep.type.Voltage)
+                        else if (SlopeType == SlopeStep.type.slopeVolt)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.canNotZero, Resource.slopeVolt), Resource.error);
                         }
@@ -83,11 +83,11 @@ namespace WpfStep.View.FlowChart
                     // "cannot be zero" message instead of the "must be larger" one.
                     if (item.Slope != null && item.Slope <= 0.001)
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.slopeMustLargeThan, Resource.slopeCurr), Resource.error);
                         }
-                        else if (SlopeType == SlopeStep.type.Voltage)
+                        else if (SlopeType == SlopeStep.type.slopeVolt)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.slopeMustLargeThan, Resource.slopeVolt), Resource.error);
                         }
@@ -104,7 +104,7 @@ namespace WpfStep.View.FlowChart
                     // value throws.
                     if (!SlopeCheckRange(item.BeginValue.Value, false))
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.StartCurrCannotLessThanRange5, i + 1), Resource.error);
                         }
@@ -118,7 +118,7 @@ namespace WpfStep.View.FlowChart
 
                     if (!SlopeCheckRange(item.EndValue.Value, false))
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.EndCurrCannotLessThanRange5, i + 1), Resource.error);
                         }
@@ -199,10 +199,10 @@ namespace WpfStep.View.FlowChart
             // Ramp values are voltages. Any other type keeps Unit.type.Un for the conversion.
             switch (SlopeType)
             {
-                case SlopeStep.type.Current:
+                case SlopeStep.type.slopeCurr:
                     unitType = Unit.type.Curr;
                     break;
-                case SlopeStep.type.Voltage:
+                case SlopeStep.type.slopeVolt:
                 case SlopeStep.type.Ramp:
                     unitType = Unit.type.Volt;
                     break;
@@ -210,7 +210,7 @@ namespace WpfStep.View.FlowChart
 
             // Begin and end are converted from display units to base units. The slope is stored as
             // entered, with no conversion.
-            CurrentStep.SlopeParam.ListSlopeItem = SlopeItems.Where(item => !string.IsNullOrEmpty(item.Index)).Select(item => new SlopeStepItem
+            CurrentStep.SlopeParam.ListSlopeItem = SlopeItems.Where(item => !string.IsNullOrEmpty(item.Index)).Select(item => new SlopeStep.SlopeItem
             {
                 StartValue = sysUnit.ToBaseValue(item.BeginValue.Value, unitType),
                 EndValue = sysUnit.ToBaseValue(item.EndValue.Value, unitType),
@@ -281,16 +281,16 @@ namespace WpfStep.View.FlowChart
             // Unit.type.Un.
             switch (PulseType)
             {
-                case Common.PulseStep.type.Current:
+                case Common.PulseStep.type.CURR:
                     type = Unit.type.Curr;
                     break;
-                case Common.PulseStep.type.Power:
-                    type = Unit.type.Watt;
+                case Common.PulseStep.type.POW:
+                    type = Unit.type.Pow;
                     break;
             }
 
             // Pulse time is truncated to an int, so 2.9 is stored as 2.
-            CurrentStep.PulseParam.ListPulse = GetPulseItems().Select(item => new PulseStepItem
+            CurrentStep.PulseParam.ListPulse = GetPulseItems().Select(item => new PulseStep.PulseItem
             {
                 Value = RuntimeData.SysConfig.SysUnit.ToBaseValue(item.Value.Value, type),
                 PulseTime = (int)item.Time.Value

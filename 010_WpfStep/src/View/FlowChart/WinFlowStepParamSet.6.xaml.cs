@@ -2,7 +2,6 @@ using Common;
 using Common.Resource;
 using LiveCharts;
 using LiveCharts.Wpf;
-using LiveCharts.Wpf.Charts.Base;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -590,26 +589,26 @@ namespace WpfStep.View.FlowChart
             {
                 case SlopeStep.type.Cc:
                     {
-                        slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Current) + ")";
-                        slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Current) + ")";
+                        slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
+                        slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
                         slopeSlopeCol.Header = Resource.slopeCurr + "(mA/s)";
-                        slopeAxisY.Title = Resource.curr + "(" + system.GetUnitStr(Unit.type.Current) + ")";
+                        slopeAxisY.Title = Resource.curr + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
                         break;
                     }
                 case SlopeStep.type.CcCv:
                     {
-                        slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Voltage) + ")";
-                        slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Voltage) + ")";
+                        slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
+                        slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         slopeSlopeCol.Header = Resource.slopeVolt + "(mV/s)";
-                        slopeAxisY.Title = Resource.volt + "(" + system.GetUnitStr(Unit.type.Voltage) + ")";
+                        slopeAxisY.Title = Resource.volt + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         break;
                     }
                 case SlopeStep.type.Cv:
                     {
-                        slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Voltage) + ")";
-                        slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Voltage) + ")";
+                        slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
+                        slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         slopeSlopeCol.Header = Resource.Ramp + "(mV/s)";
-                        slopeAxisY.Title = Resource.volt + "(" + system.GetUnitStr(Unit.type.Voltage) + ")";
+                        slopeAxisY.Title = Resource.volt + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         break;
                     }
             }
@@ -715,12 +714,12 @@ namespace WpfStep.View.FlowChart
             switch (PulseType)
             {
                 case PulseStep.type.Cc:
-                    pulseValueCol.Header = Resource.value + "(" + system.GetUnitStr(Unit.type.Current) + ")";
-                    pulseAxisY.Title = string.Format("{0}({1})", Resource.curr, system.GetUnitStr(Unit.type.Current));
+                    pulseValueCol.Header = Resource.value + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
+                    pulseAxisY.Title = string.Format("{0}({1})", Resource.curr, system.GetUnitStr(Unit.type.Curr));
                     break;
-                case PulseStep.type.Power:
-                    pulseValueCol.Header = Resource.value + "(" + system.GetUnitStr(Unit.type.Power) + ")";
-                    pulseAxisY.Title = string.Format("{0}({1})", Resource.pow, system.GetUnitStr(Unit.type.Power));
+                case PulseStep.type.POW:
+                    pulseValueCol.Header = Resource.value + "(" + system.GetUnitStr(Unit.type.Pow) + ")";
+                    pulseAxisY.Title = string.Format("{0}({1})", Resource.pow, system.GetUnitStr(Unit.type.Pow));
                     break;
             }
         }

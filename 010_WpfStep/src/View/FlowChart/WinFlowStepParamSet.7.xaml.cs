@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using LiveCharts.Defaults;
 using System.Threading;
 using System.IO;
 using System.Windows.Controls.Primitives;

@@ -41,7 +41,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.SLOPE)
+                        if (s.StepType != StepType.type.Slope)
                         {
                             return false;
                         }
@@ -51,7 +51,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.SLOPE)
+                        || CurrentStep?.StepType != StepType.type.Slope)
                     {
                         return false;
                     }
@@ -68,7 +68,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.PULSE)
+                        if (s.StepType != StepType.type.Pulse)
                         {
                             return false;
                         }
@@ -78,7 +78,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.PULSE)
+                        || CurrentStep?.StepType != StepType.type.Pulse)
                     {
                         return false;
                     }
@@ -95,7 +95,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.CONTROL)
+                        if (s.StepType != StepType.type.Ctrl)
                         {
                             return false;
                         }
@@ -105,7 +105,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.CONTROL)
+                        || CurrentStep?.StepType != StepType.type.Ctrl)
                     {
                         return false;
                     }
@@ -151,7 +151,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.CYCLE)
+                        if (s.StepType != StepType.type.Cycle)
                         {
                             return false;
                         }
@@ -161,7 +161,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.CYCLE)
+                        || CurrentStep?.StepType != StepType.type.Cycle)
                     {
                         return false;
                     }
@@ -183,7 +183,7 @@ namespace WpfStep.View.FlowChart
                     foreach (var s in SelectedStepList)
                     {
                         if (s.StepType == StepType.type.OCV
-                            || s.StepType == StepType.type.CYCLE
+                            || s.StepType == StepType.type.Cycle
                             || s.StepType == StepType.type.STEP_JUMP
                             || s.StepType == StepType.type.FLY_CAP)
                         {
@@ -196,7 +196,7 @@ namespace WpfStep.View.FlowChart
                 {
                     if (CurrentStep == null
                         || CurrentStep?.StepType == StepType.type.OCV
-                        || CurrentStep?.StepType == StepType.type.CYCLE
+                        || CurrentStep?.StepType == StepType.type.Cycle
                         || CurrentStep?.StepType == StepType.type.STEP_JUMP
                         || CurrentStep?.StepType == StepType.type.FLY_CAP)
                     {
@@ -338,10 +338,10 @@ namespace WpfStep.View.FlowChart
 
                 #region 单位管理
 
-                unitTimeStr = sysUnit.GetUnitStr(Unit.type.TIME);
-                unitVoltStr = sysUnit.GetUnitStr(Unit.type.VOLTAGE);
-                unitCurrStr = sysUnit.GetUnitStr(Unit.type.CURRENT);
-                unitTempStr = sysUnit.GetUnitStr(Unit.type.TEMPERATURE);
+                unitTimeStr = sysUnit.GetUnitStr(Unit.type.Time);
+                unitVoltStr = sysUnit.GetUnitStr(Unit.type.Volt);
+                unitCurrStr = sysUnit.GetUnitStr(Unit.type.Curr);
+                unitTempStr = sysUnit.GetUnitStr(Unit.type.Temp);
 
                 #endregion
 
@@ -353,7 +353,7 @@ namespace WpfStep.View.FlowChart
                 // This checks CurrentStep alone, not IsDisplayPulseParam, so pulse fields are
                 // filled whenever the current step is a pulse step, even if other selected steps
                 // are not.
-                if (CurrentStep.StepType == StepType.type.PULSE)
+                if (CurrentStep.StepType == StepType.type.Pulse)
                 {
                     RefreshDisplayPulse();
                 }
@@ -484,11 +484,11 @@ namespace WpfStep.View.FlowChart
                 switch (CurrentStep.SlopeParam.SlopeType)
                 {
                     case SlopeStep.type.NONE:
-                        unitType = Unit.type.CURRENT;
+                        unitType = Unit.type.Curr;
                         break;
                     case SlopeStep.type.SLOPECV:
                     case SlopeStep.type.SLOPECC:
-                        unitType = Unit.type.VOLTAGE;
+                        unitType = Unit.type.Volt;
                         break;
                 }
                 // Row indexes are numbered from 1 in the order of ListSlopeItem.
@@ -533,11 +533,11 @@ namespace WpfStep.View.FlowChart
             // The smallest current range is converted from the micro prefix into the user's
             // current unit and scaled by 5/1000. For example, a 1000 uA range shown in mA becomes
             // 1 mA * 5 / 1000 = 0.005 mA, which is the lower bound of the ramp chart's Y axis.
-            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.PREFIX_u), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.CURRENT)) * 5d / 1000d;
+            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.PREFIX_u), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Curr)) * 5d / 1000d;
             // The voltage range is converted from the milli prefix into the user's voltage unit
             // and scaled by 5/1000. For example, 1000 mV shown in V becomes 1 V * 5 / 1000 = 0.005
             // V.
-            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.PREFIX_m), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.VOLTAGE)) * 5d / 1000d;
+            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.PREFIX_m), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Volt)) * 5d / 1000d;
         }
 
         #endregion
@@ -550,7 +550,7 @@ namespace WpfStep.View.FlowChart
 
             if (CurrentStep.PulseParam == null)
             {
-                PulseType = PulseStep.type.CONST_CURR;
+                PulseType = PulseStep.type.CURR;
                 //新建
             }
             else
@@ -563,11 +563,11 @@ namespace WpfStep.View.FlowChart
                 // power units. Any other type keeps DC_MAX.
                 switch (CurrentStep.PulseParam.PulseType)
                 {
-                    case PulseStep.type.CONST_CURR:
-                        unitType = Unit.type.CURRENT;
+                    case PulseStep.type.CURR:
+                        unitType = Unit.type.Curr;
                         break;
-                    case PulseStep.type.CONST_POWER:
-                        unitType = Unit.type.POWER;
+                    case PulseStep.type.POW:
+                        unitType = Unit.type.Pow;
                         break;
                 }
                 int intIndex = 1;
@@ -585,7 +585,7 @@ namespace WpfStep.View.FlowChart
                 PulsePoints = GetPulseChartPoints(PulseItems.ToList(), pulseCount);
             }
 
-            VoltUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.VOLTAGE);
+            VoltUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
             // As with ramps, an empty row is appended so that a new pulse segment can be entered.
             PulseItems.Add(new PulseItemModel());
@@ -636,7 +636,7 @@ namespace WpfStep.View.FlowChart
             {
                 ControlType = ControlStep.CtrlType.TIME;
                 ControlTitle1 = Common.Resource.Resource.waitDelayTime ?? "";
-                ControlUnit1 = sysUnit.GetUnitStr(Unit.type.TIME);
+                ControlUnit1 = sysUnit.GetUnitStr(Unit.type.Time);
             }
             else
             {
@@ -693,14 +693,14 @@ namespace WpfStep.View.FlowChart
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP)
                 {
                     ControlType = ControlStep.CtrlType.LOW_TEMP;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.TEMPERATURE).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.Temp).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW_HT)
                 {
                     ControlType = ControlStep.CtrlType.LOW_TEMP_POW;
                     ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.PRESSURE_TEMP).ToString();
-                    ControlValue2 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.TEMPERATURE).ToString();
+                    ControlValue2 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.Temp).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY_HT
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY)
@@ -757,10 +757,10 @@ namespace WpfStep.View.FlowChart
                     ControlType = ControlStep.CtrlType.ENVIRONMENT;
                     // Environment values are passed through with a scale of 1000f. The rows follow
                     // the order temp, flow, press, air press, bar.
-                    CtrlEnvironmentData[0].Value = sysUnit.ToDisplayValueStr(item.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.TEMP), 1000f, true, 0);
-                    CtrlEnvironmentData[1].Value = sysUnit.ToDisplayValueStr(item.Environment.Flow, EnvironmentParam.GetUnit(EnvironmentParam.Type.FLOW), 1000f, true, 0);
-                    CtrlEnvironmentData[2].Value = sysUnit.ToDisplayValueStr(item.Environment.Press, EnvironmentParam.GetUnit(EnvironmentParam.Type.PRESS), 1000f, true, 0);
-                    CtrlEnvironmentData[3].Value = sysUnit.ToDisplayValueStr(item.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AIR_PRESS), 1000f, true, 0);
+                    CtrlEnvironmentData[0].Value = sysUnit.ToDisplayValueStr(item.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.Temp), 1000f, true, 0);
+                    CtrlEnvironmentData[1].Value = sysUnit.ToDisplayValueStr(item.Environment.Flow, EnvironmentParam.GetUnit(EnvironmentParam.Type.Flow), 1000f, true, 0);
+                    CtrlEnvironmentData[2].Value = sysUnit.ToDisplayValueStr(item.Environment.Press, EnvironmentParam.GetUnit(EnvironmentParam.Type.Press), 1000f, true, 0);
+                    CtrlEnvironmentData[3].Value = sysUnit.ToDisplayValueStr(item.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AirPress), 1000f, true, 0);
                     CtrlEnvironmentData[4].Value = sysUnit.ToDisplayValueStr(item.Environment.Bar, EnvironmentParam.GetUnit(EnvironmentParam.Type.Bar), 1000f, true, 0);
                 }
                 else if (item.ControlType == ControlStep.CtrlType.CONNECT_DCIR)
