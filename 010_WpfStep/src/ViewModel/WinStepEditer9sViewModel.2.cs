@@ -226,7 +226,7 @@ namespace WpfStep.ViewModel
                         // A null result leaves the command with no action and no message. False
                         // means the step being edited could not be saved, and true lets the
                         // command continue.
-                        bool? flag = CheckEditingStepStatus(saveOld: false);
+                        bool? flag = CheckEditingStepStatus(isStart: false);
                         if (flag.HasValue)
                         {
                             if (!flag.Value)
@@ -238,7 +238,7 @@ namespace WpfStep.ViewModel
                             // A new step program starts with a single PAUSE step so that it is
                             // never empty.
                             Step9 step = new Step9();
-                            step.ListStep.Add(new StepItem9(StepType.type.PAUSE));
+                            step.ListStep.Add(new StepItem9(StepType.type.Pause));
                             StepModel stepModel = null;
                             if (SelectedNode.IsCloud)
                             {
@@ -323,7 +323,7 @@ namespace WpfStep.ViewModel
                 {
                     if (SelectedNode != null && SelectedNode.IsGroup && SelectedNode.IsSelected)
                     {
-                        bool? flag = CheckEditingStepStatus(saveOld: false);
+                        bool? flag = CheckEditingStepStatus(isStart: false);
                         if (flag.HasValue)
                         {
                             if (!flag.Value)
@@ -661,7 +661,7 @@ namespace WpfStep.ViewModel
                                     // When the delete request fails, the whole cloud tree is
                                     // reloaded from the server, so the view shows what actually
                                     // remained.
-                                    StepFiles = LoadStepRootMngList(IsCloud: true);
+                                    StepFiles = LoadStepRootMngList(true);
                                 }
                                 else
                                 {

@@ -433,7 +433,7 @@ namespace WpfStep.ViewModel {
             var displayStepType = StepType.DisplayStepType9s;
             var stepTypes = new List<StepType.type>();
             foreach (var type in displayStepType) {
-                if (type != StepType.type.endTest) {
+                if (type != StepType.type.END) {
                     stepTypes.Add(type);
                 }
             }
@@ -447,7 +447,7 @@ namespace WpfStep.ViewModel {
         /// </summary>
         private void InitEditingStepData(StepModel stepModel = null) {
             BatteryMass = string.Empty;
-            SelectedMassUnit = UnitIndex.mass_g;
+            SelectedMassUnit = UnitIndex.g;
 
             StandardCap = string.Empty;
             LimitVolt = string.Empty;
@@ -455,7 +455,7 @@ namespace WpfStep.ViewModel {
             if (stepModel == null) {
                 StepItemList.Clear();
                 string errMsg;
-                StepItemList.Add(CreateStepItem(StepType.type.endTest, 1, out errMsg));
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out errMsg));
 
                 EditingStep = new StepModel {
                     Name = Common.Resource.Resource.New,
@@ -470,7 +470,7 @@ namespace WpfStep.ViewModel {
 
         private void InitEditingStepData9s(Step9 step = null) {
             BatteryMass = string.Empty;
-            SelectedMassUnit = UnitIndex.mass_g;
+            SelectedMassUnit = UnitIndex.g;
 
             StandardCap = string.Empty;
             LimitVolt = string.Empty;
@@ -478,7 +478,7 @@ namespace WpfStep.ViewModel {
             string errMsg;
             if (step == null) {
                 StepItemList.Clear();
-                StepItemList.Add(CreateStepItem(StepType.type.endTest, 1, out errMsg));
+                StepItemList.Add(CreateStepItem(StepType.type.END, 1, out errMsg));
 
                 EditingStep = new StepModel {
                     Name = Common.Resource.Resource.New,
@@ -545,7 +545,7 @@ namespace WpfStep.ViewModel {
         /// </summary>
         private List<StepErrorItemModel> CheckXwjVer(Step step, List<Channel> listChl) {
             var re = new List<StepErrorItemModel>();
-            if (DevType >= DevType.type.SINGLE_PLUS_SERIES) {
+            if (DevType >= Common.DevType.type.SINGLE_PLUS_SERIES) {
                 return re;
             }
             if (RuntimeData.CurrClient == null) {
@@ -567,7 +567,7 @@ namespace WpfStep.ViewModel {
                         }
 
                         if (!NdaDefine.IsXwjSlope(dev.DicXwjInfo[xwjIndex].XwjFunction)) {
-                            var err = new StepErr(false, SysStepLimit.type.UnSupportedXwjType, stepItem.StepID.ToString(), stepItem.StepTypee);
+                            var err = new StepErr(false, SysStepLimit.type.XWJ_CANNOT_USED_IN_SLOPE, stepItem.StepID.ToString(), stepItem.StepTypee);
                             var model = new StepErrorItemModel(true);
                             model.StepType = err.StepType;
                             model.StepIndex = err.StepID;
@@ -595,7 +595,7 @@ namespace WpfStep.ViewModel {
                         }
 
                         if (!NdaDefine.IsNegativeVolt(dev.DicXwjInfo[xwjIndex].XwjFunction)) {
-                            var err = new StepErr(false, SysStepLimit.type.UnSupportedNegativeVoltXwjType, stepItem.StepID.ToString(), stepItem.StepTypee);
+                            var err = new StepErr(false, SysStepLimit.type.CannotUseNegativeVolt, stepItem.StepID.ToString(), stepItem.StepTypee);
                             var model = new StepErrorItemModel(true);
                             model.StepType = err.StepType;
                             model.StepIndex = err.StepID;
