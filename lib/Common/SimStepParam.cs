@@ -58,5 +58,12 @@ namespace Common
         /// 模拟数据(时间为累加后的绝对时间)
         /// </summary>
         public List<SimDataItem> ListSimData { get; set; } = new List<SimDataItem>();
+
+        public SimStepParam Clone()
+        {
+            SimStepParam p = (SimStepParam)MemberwiseClone();
+            p.ListSimData = ListSimData.ConvertAll(d => new SimDataItem { TimeData = d.TimeData, ValueData = d.ValueData });
+            return p;
+        }
     }
 }

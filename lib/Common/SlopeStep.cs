@@ -35,10 +35,22 @@ namespace Common
             public double StartValue { get; set; }
             public double EndValue { get; set; }
             public double SlopeValue { get; set; }
+
+            public bool EqualsValue(SlopeItem other)
+            {
+                return other != null && StartValue == other.StartValue && EndValue == other.EndValue && SlopeValue == other.SlopeValue;
+            }
         }
 
         public type SlopeType { get; set; }
         public uint Cycle { get; set; }
         public System.Collections.Generic.List<SlopeItem> ListSlopeItem { get; set; } = new System.Collections.Generic.List<SlopeItem>();
+
+        public SlopeStep Clone()
+        {
+            SlopeStep s = (SlopeStep)MemberwiseClone();
+            s.ListSlopeItem = ListSlopeItem.ConvertAll(i => new SlopeItem { StartValue = i.StartValue, EndValue = i.EndValue, SlopeValue = i.SlopeValue });
+            return s;
+        }
     }
 }

@@ -365,8 +365,8 @@ namespace WpfStep.View.FlowChart
                     BinSmbus = _CtrlSmbus,
                     DicCount = new Dictionary<Steps.NetCommItem.Type, int>()
                     {
-                        { Steps.NetCommItem.Type.CAN, RuntimeData.SysConfig.sysSet.CanDbcCount },
-                        { Steps.NetCommItem.Type.RS485, RuntimeData.SysConfig.sysSet.Rs485Count }
+                        { Steps.NetCommItem.Type.CAN, (int)RuntimeData.SysConfig.sysSet.CanDbcCount },
+                        { Steps.NetCommItem.Type.RS485, (int)RuntimeData.SysConfig.sysSet.Rs485Count }
                     }
                 };
 
