@@ -490,7 +490,7 @@ namespace WpfStep.View
         /// The pulse curve: each complete row holds its value for its width (ms), the rows one
         /// after another, repeated count times.
         /// </summary>
-        private ChartValues<Tuple<double, double>> GetChartPoints(List<PulseItemModel> items, uint count)
+        internal static ChartValues<Tuple<double, double>> GetChartPoints(List<PulseItemModel> items, uint count)
         {
             ChartValues<Tuple<double, double>> points = new ChartValues<Tuple<double, double>>();
             double time = 0;

@@ -788,7 +788,7 @@ namespace WpfStep.View
         /// The slope curve: each complete row goes from its start value to its end value at its
         /// slope (per second), the rows one after another, repeated count times.
         /// </summary>
-        private ChartValues<Tuple<double, double>> GetChartPoints(List<SlopeItemModel> items, uint count)
+        internal static ChartValues<Tuple<double, double>> GetChartPoints(List<SlopeItemModel> items, uint count)
         {
             ChartValues<Tuple<double, double>> points = new ChartValues<Tuple<double, double>>();
             double time = 0;
