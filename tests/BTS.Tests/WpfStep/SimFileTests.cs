@@ -52,5 +52,35 @@ namespace BTS.Tests.WpfStep
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ExportedSheetLoadsBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "sim_" + Path.GetRandomFileName() + ".xlsx");
+            try
+            {
+                using (XlsxStreamWriter writer = new XlsxStreamWriter(path))
+                {
+                    XlsxStreamWriter.UseSheet sheet = writer.OpenSheet("sheet1");
+                    sheet[1, 1].ValueNumeric = 0.5;
+                    sheet[1, 2].ValueNumeric = 1000;
+                    sheet[2, 1].ValueNumeric = 1.5;
+                    sheet[2, 2].ValueNumeric = -200;
+                    writer.Save();
+                }
+
+                int start = 1, end = 100, timeCol = 0, valueCol = 1;
+                SimStepParam.type type = SimStepParam.type.invalid;
+                var data = SimFile.LoadAndCheckExcelSimFile(path, 1, ref start, ref end, ref timeCol, ref valueCol, false, ref type);
+
+                Assert.Equal(2, end);
+                Assert.Equal(new[] { 0.5, 1.5 }, data.ConvertAll(d => d.TimeData).ToArray());
+                Assert.Equal(new[] { 1000.0, -200.0 }, data.ConvertAll(d => d.ValueData).ToArray());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

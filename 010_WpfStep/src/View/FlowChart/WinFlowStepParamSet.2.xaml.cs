@@ -34,7 +34,7 @@ namespace WpfStep.View.FlowChart
             SimFormatter = value => value.ToString("N");
             SimTimeUnits = new List<string>();
             SimTimeUnits.Add(Unit.GetUnit(Unit.UnitIndex.Second)); //秒
-            SimTimeUnits.Add(Unit.GetUnit(Unit.UnitIndex.Minutes)); //分钟
+            SimTimeUnits.Add(Unit.GetUnit(Unit.UnitIndex.min)); //分钟
             // The saved default is an index into SimTimeUnits, so the order of the Add calls above
             // decides what each stored number means: 0 is seconds and 1 is minutes.
             int tmpInt = Common.BTSStatus.GetSimDefaultTimeUnit();

@@ -187,7 +187,7 @@ namespace WpfStep.View.FlowChart
                 default:
                     ControlTitle1 = Res.waitDelayTime;
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.INT;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Int;
                     break;
 
                 case ControlStep.CtrlType.CTRL_VACUUM:
@@ -201,12 +201,12 @@ namespace WpfStep.View.FlowChart
                     // and close time boxes.
                     if (CtrlVacuumType == ControlStep.VacuumType.TYPE_VALUE)
                     {
-                        txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                        txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     }
                     else if (CtrlVacuumStyle != ControlStep.VacuumStyle.TYPE_ALWAYS)
                     {
-                        txtBoxControlOpenTime.TextInputType = LimitTextBox.InputType.NUMERIC;
-                        txtBoxControlCloseTime.TextInputType = LimitTextBox.InputType.NUMERIC;
+                        txtBoxControlOpenTime.TextInputType = LimitTextBox.InputType.Numeric;
+                        txtBoxControlCloseTime.TextInputType = LimitTextBox.InputType.Numeric;
                     }
 
                     break;
@@ -215,19 +215,19 @@ namespace WpfStep.View.FlowChart
                 case ControlStep.CtrlType.CTRL_VACUUM_TEMP_ENV:
                     ControlTitle1 = Res.vacuumValue;
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_P));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_PRESSURE:
                 case ControlStep.CtrlType.CTRL_PRESSURE_ENV:
                     ControlTitle1 = (Res.pressChange);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_PL));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
                 case ControlStep.CtrlType.CTRL_OCV_ACR:
                     ControlTitle1 = (Res.maxTestCount);
                     ControlUnit1 = (string.Empty);
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.POSITIVE_INT;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.PositiveInt;
                     // 65535 is the largest value that fits in two bytes.
                     txtBoxControlValue1.Max = 65535;//最大为2个字节
                     break;
@@ -236,42 +236,42 @@ namespace WpfStep.View.FlowChart
                 case ControlStep.CtrlType.CTRL_HUMIDITY_ENV:
                     ControlTitle1 = Res.HumidityChange;
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_RH));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_HEAT:
                 case ControlStep.CtrlType.CTRL_FAN:
                     ControlTitle1 = (Res.tempCtrl);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_TEMP));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_PRE_TEM:
                 case ControlStep.CtrlType.CTRL_TEMP_ACIM:
                     ControlTitle1 = (Res.pressChange);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_PL));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
 
                     ControlTitle2 = (Res.tempCtrl);
                     ControlUnit2 = (sysUnit.GetUnitStr(Unit.type.UNIT_TEMP));
-                    txtBoxControlValue2.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    txtBoxControlValue2.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
                 case ControlStep.CtrlType.CTRL_VACUUM_CONCENTRATION:
                     ControlTitle1 = ("VOC");
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_CONCENTRATION));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
                 case ControlStep.CtrlType.CTRL_FLOW_VOC:
                     ControlTitle1 = (Res.flow);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_FLOW));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
                 case ControlStep.CtrlType.CTRL_BELL_TEST:
                     ControlTitle1 = (Res.VacuumN2TriggerValue);
                     ControlUnit1 = string.Empty;
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
             }
         }

@@ -330,8 +330,8 @@ namespace WpfStep.View.FlowChart
                 // unset.
                 CurrentStep.SetDisplayString();
 
-                IsShowAux = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AUX_SET);
-                IsShowSingleCurrRange = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.SINGLE_CURRENT_RANGE);
+                IsShowAux = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
+                IsShowSingleCurrRange = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
                 IsShowAbortParam = CurrentStep.AbortParamList != null;
 
                 RefreshDisplayRecord();
@@ -611,7 +611,7 @@ namespace WpfStep.View.FlowChart
             // Otherwise the default subset is used.
             ControlTypes = RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.U8100_8100M ? Common.ControlStep.AllCtrlTypeCollege.ToList() : Common.ControlStep.DefaultCtrlTypeCollege.ToList(); ;
             CtrlVacuumTypes = Common.ControlStep.DefaultVacuumType.ToList();
-            CtrlModeOpenCloseTypes = new List<ControlStep.ModeOpenCloseType>(2) { ControlStep.ModeOpenCloseType.CLOSE, ControlStep.ModeOpenCloseType.OPEN };
+            CtrlModeOpenCloseTypes = new List<ControlStep.ModeOpenCloseType>(2) { ControlStep.ModeOpenCloseType.Close, ControlStep.ModeOpenCloseType.Open };
             CtrlThicknessActions = Common.ControlStep.DefaultThicknessAction.ToList();
             CtrlVacuumStyles = Common.ControlStep.DefaultVacuumStype.ToList();
 
@@ -667,10 +667,10 @@ namespace WpfStep.View.FlowChart
                     ControlType = ControlStep.CtrlType.START_CLOSE_PUMP;
                     ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
                     CtrlVacuumType = item.VacuumTypee;
-                    if (CtrlVacuumType != ControlStep.VacuumType.NONE)
+                    if (CtrlVacuumType != ControlStep.VacuumType.none)
                     {
                         CtrlVacuumStyle = item.VacuumStylee;
-                        if (CtrlVacuumStyle != ControlStep.VacuumStyle.NONE)
+                        if (CtrlVacuumStyle != ControlStep.VacuumStyle.none)
                         {
                             CtrlOpenTime = sysUnit.ToDisplayTime(item.OpenTime).ToString();
                             CtrlCloseTime = sysUnit.ToDisplayTime(item.CloseTime).ToString();
