@@ -186,16 +186,16 @@ namespace WpfStep.View.FlowChart
                 // Any type not listed below also gets the wait-time title and integer input.
                 default:
                     ControlTitle1 = Res.waitDelayTime;
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Time));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Int;
                     break;
 
                 case ControlStep.CtrlType.CTRL_VACUUM:
                 case ControlStep.CtrlType.CTRL_VACUUM_ENV:
                     ControlTitle1 = Res.vacuumValue;
-                    ControlUnit1 = ((sysUnit.GetUnitStr(Unit.type.UNIT_P)));
-                    CtrlOpenTimeUnit = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
-                    CtrlCloseTimeUnit = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
+                    ControlUnit1 = ((sysUnit.GetUnitStr(Unit.type.Pa)));
+                    CtrlOpenTimeUnit = (sysUnit.GetUnitStr(Unit.type.Time));
+                    CtrlCloseTimeUnit = (sysUnit.GetUnitStr(Unit.type.Time));
                     // Only the input boxes that are in use are retyped. In value mode that is the
                     // value box; in timed mode with a style other than always-open it is the open
                     // and close time boxes.
@@ -214,7 +214,7 @@ namespace WpfStep.View.FlowChart
                 case ControlStep.CtrlType.CTRL_VACUUM_TEMP:
                 case ControlStep.CtrlType.CTRL_VACUUM_TEMP_ENV:
                     ControlTitle1 = Res.vacuumValue;
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_P));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Pa));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
@@ -235,14 +235,14 @@ namespace WpfStep.View.FlowChart
                 case ControlStep.CtrlType.CTRL_HUMIDITY:
                 case ControlStep.CtrlType.CTRL_HUMIDITY_ENV:
                     ControlTitle1 = Res.HumidityChange;
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_RH));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Humidity));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_HEAT:
                 case ControlStep.CtrlType.CTRL_FAN:
                     ControlTitle1 = (Res.tempCtrl);
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_TEMP));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Temp));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
@@ -253,19 +253,19 @@ namespace WpfStep.View.FlowChart
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
 
                     ControlTitle2 = (Res.tempCtrl);
-                    ControlUnit2 = (sysUnit.GetUnitStr(Unit.type.UNIT_TEMP));
+                    ControlUnit2 = (sysUnit.GetUnitStr(Unit.type.Temp));
                     txtBoxControlValue2.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
                 case ControlStep.CtrlType.CTRL_VACUUM_CONCENTRATION:
                     ControlTitle1 = ("VOC");
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_CONCENTRATION));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Voc));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
                 case ControlStep.CtrlType.CTRL_FLOW_VOC:
                     ControlTitle1 = (Res.flow);
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_FLOW));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Flow));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
                 case ControlStep.CtrlType.CTRL_BELL_TEST:

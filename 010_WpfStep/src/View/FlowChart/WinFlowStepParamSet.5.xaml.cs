@@ -194,9 +194,9 @@ namespace WpfStep.View.FlowChart
             CurrentStep.SlopeParam.Cycle = SlopeCount;
             CurrentStep.SlopeParam.SlopeType = SlopeType;
 
-            Unit.type unitType = Unit.type.Un;
+            Unit.type unitType = Unit.type.noType;
 
-            // Ramp values are voltages. Any other type keeps Unit.type.Un for the conversion.
+            // Ramp values are voltages. Any other type keeps Unit.type.noType for the conversion.
             switch (SlopeType)
             {
                 case SlopeStep.type.slopeCurr:
@@ -276,9 +276,9 @@ namespace WpfStep.View.FlowChart
             CurrentStep.PulseParam.VoltH = RuntimeData.SysConfig.SysUnit.ToBaseVoltStr(PulseVoltH);
             CurrentStep.PulseParam.VoltL = RuntimeData.SysConfig.SysUnit.ToBaseVoltStr(PulseVoltL);
 
-            Unit.type type = Unit.type.Un;
+            Unit.type type = Unit.type.noType;
             // Power pulses convert as watts and current pulses as amps. Other types use
-            // Unit.type.Un.
+            // Unit.type.noType.
             switch (PulseType)
             {
                 case Common.PulseStep.type.CURR:
@@ -415,7 +415,7 @@ namespace WpfStep.View.FlowChart
                     MessageBoxEx.ShowError(Resource.pressChangeCanNotEmpty, Resource.error);
                     return false;
                 }
-                controlStep.PressChangeF = (float)sysUnit.ToBaseValue(ControlValue1, Unit.type.Pressure);
+                controlStep.PressChangeF = (float)sysUnit.ToBaseValue(ControlValue1, Unit.type.pressChangeKpa);
             }
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlOCVJump)
             {
@@ -474,7 +474,7 @@ namespace WpfStep.View.FlowChart
                     MessageBoxEx.ShowError(Resource.tempCtrlCanNotEmpty, Resource.error);
                     return false;
                 }
-                controlStep.PressChangeF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.Pressure));
+                controlStep.PressChangeF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.pressChangeKpa));
                 controlStep.TempCtrlF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue2, Unit.type.Temp));
             }
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlHumidity || controlStep.ControlType == Common.ControlStep.CtrlType.n9Humidity)

@@ -665,7 +665,7 @@ namespace WpfStep.View.FlowChart
                     || item.ControlType == ControlStep.CtrlType.START_CLOSE_PUMP4)
                 {
                     ControlType = ControlStep.CtrlType.START_CLOSE_PUMP;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.Vacuum).ToString();
                     CtrlVacuumType = item.VacuumTypee;
                     if (CtrlVacuumType != ControlStep.VacuumType.none)
                     {
@@ -681,13 +681,13 @@ namespace WpfStep.View.FlowChart
                     || item.ControlType == ControlStep.CtrlType.VACCUM_SIGNAL4)
                 {
                     ControlType = ControlStep.CtrlType.VACCUM_SIGNAL;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.Vacuum).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.PRESS_CHANGE
                     || item.ControlType == ControlStep.CtrlType.PRESS_CHANGE_4)
                 {
                     ControlType = ControlStep.CtrlType.PRESS_CHANGE;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.DIS_VACUUM).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.Vacuum).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HT
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP)
@@ -706,7 +706,7 @@ namespace WpfStep.View.FlowChart
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY)
                 {
                     ControlType = ControlStep.CtrlType.LOW_TEMP_HUMIDITY;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.HumidityValueF, Unit.type.DIS_HUMIDITY).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.HumidityValueF, Unit.type.Humidity).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.CTRL_DC)
                 {
@@ -721,12 +721,12 @@ namespace WpfStep.View.FlowChart
                 else if (item.ControlType == ControlStep.CtrlType.CTRL_FLOW)
                 {
                     ControlType = ControlStep.CtrlType.CTRL_FLOW;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.Flow, Unit.type.DIS_FLOW).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.Flow, Unit.type.Flow).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.VOC_TEST)
                 {
                     ControlType = ControlStep.CtrlType.VOC_TEST;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.Voc, Unit.type.DIS_VOC).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.Voc, Unit.type.Voc).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.OCV_CHECK)
                 {
