@@ -207,14 +207,14 @@ namespace WpfStep.View.FlowChart
                         {
                             blTheSameFlagMaxDChgVoltage = false;
                         }
-                        var perLimit5 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.下限电压).FirstOrDefault();
-                        var curLimit5 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.下限电压).FirstOrDefault();
+                        var perLimit5 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltL).FirstOrDefault();
+                        var curLimit5 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltL).FirstOrDefault();
                         if (perLimit5?.Value != curLimit5?.Value)
                         {
                             blTheSameFlagMinVoltage = false;
                         }
-                        var perLimit6 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.上限电压).FirstOrDefault();
-                        var curLimit6 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.上限电压).FirstOrDefault();
+                        var perLimit6 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltH).FirstOrDefault();
+                        var curLimit6 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltH).FirstOrDefault();
                         if (perLimit6?.Value != curLimit6?.Value)
                         {
                             blTheSameFlagMaxVoltage = false;
@@ -630,11 +630,11 @@ namespace WpfStep.View.FlowChart
                 }
                 if (blTheSameFlagMinVoltage)
                 {
-                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.下限电压, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.下限电压).FirstOrDefault()?.Value });
+                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltL, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltL).FirstOrDefault()?.Value });
                 }
                 if (blTheSameFlagMaxVoltage)
                 {
-                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.上限电压, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.上限电压).FirstOrDefault()?.Value });
+                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltH, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltH).FirstOrDefault()?.Value });
                 }
 
                 // Only cycle steps get the loop values; other step types keep their defaults.

@@ -344,7 +344,7 @@ namespace WpfStep.View.FlowChart
             {
                 OtherParamItem item4 = new OtherParamItem()
                 {
-                    ParamType = SysStepLimit.type.AuxTime,
+                    ParamType = SysStepLimit.type.AuxTim,
                     Value = RecordAuxTime
                 };
                 otherParams.Add(item4);
@@ -354,7 +354,7 @@ namespace WpfStep.View.FlowChart
             {
                 OtherParamItem item5 = new OtherParamItem()
                 {
-                    ParamType = SysStepLimit.type.AuxVolt,
+                    ParamType = SysStepLimit.type.VoltAux,
                     Value = RecordAuxVolt
                 };
                 otherParams.Add(item5);
@@ -364,7 +364,7 @@ namespace WpfStep.View.FlowChart
             {
                 OtherParamItem item6 = new OtherParamItem()
                 {
-                    ParamType = SysStepLimit.type.AuxTemp,
+                    ParamType = SysStepLimit.type.TempAux,
                     Value = RecordAuxTemp
                 };
                 otherParams.Add(item6);

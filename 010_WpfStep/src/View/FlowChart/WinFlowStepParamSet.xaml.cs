@@ -412,27 +412,27 @@ namespace WpfStep.View.FlowChart
             RecordAuxTemp = string.Empty;
             foreach (var other in CurrentStep.OtherLimits)
             {
-                if (other.ParamType == SysStepLimit.type.STEP_RECORD_TIME)
+                if (other.ParamType == SysStepLimit.type.Time)
                 {
                     RecordTime = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_VOLT)
+                else if (other.ParamType == SysStepLimit.type.Volt)
                 {
                     RecordVolt = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_CURR)
+                else if (other.ParamType == SysStepLimit.type.Curr)
                 {
                     RecordCurr = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_TIME)
+                else if (other.ParamType == SysStepLimit.type.AuxTim)
                 {
                     RecordAuxTime = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_VOLT)
+                else if (other.ParamType == SysStepLimit.type.VoltAux)
                 {
                     RecordAuxVolt = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_TEMP)
+                else if (other.ParamType == SysStepLimit.type.TempAux)
                 {
                     RecordAuxTemp = other.Value;
                 }
