@@ -587,7 +587,7 @@ namespace WpfStep.View.FlowChart
             var system = WpfCommon.RuntimeData.SysConfig.SysUnit;
             switch (SlopeType)
             {
-                case SlopeStep.type.Cc:
+                case SlopeStep.type.slopeCurr:
                     {
                         slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
                         slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
@@ -595,7 +595,7 @@ namespace WpfStep.View.FlowChart
                         slopeAxisY.Title = Resource.curr + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
                         break;
                     }
-                case SlopeStep.type.CcCv:
+                case SlopeStep.type.slopeVolt:
                     {
                         slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
@@ -603,7 +603,7 @@ namespace WpfStep.View.FlowChart
                         slopeAxisY.Title = Resource.volt + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         break;
                     }
-                case SlopeStep.type.Cv:
+                case SlopeStep.type.Ramp:
                     {
                         slopeBeginCol.Header = Resource.startValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
                         slopeEndCol.Header = Resource.endValue + "(" + system.GetUnitStr(Unit.type.Volt) + ")";
@@ -713,7 +713,7 @@ namespace WpfStep.View.FlowChart
             var system = WpfCommon.RuntimeData.SysConfig.SysUnit;
             switch (PulseType)
             {
-                case PulseStep.type.Cc:
+                case PulseStep.type.CURR:
                     pulseValueCol.Header = Resource.value + "(" + system.GetUnitStr(Unit.type.Curr) + ")";
                     pulseAxisY.Title = string.Format("{0}({1})", Resource.curr, system.GetUnitStr(Unit.type.Curr));
                     break;

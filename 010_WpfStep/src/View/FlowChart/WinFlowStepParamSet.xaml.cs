@@ -471,7 +471,7 @@ namespace WpfStep.View.FlowChart
             if (CurrentStep.SlopeParam == null)
             {
                 //新建
-                SlopeType = SlopeStep.type.NONE;
+                SlopeType = SlopeStep.type.slopeCurr;
             }
             else
             {
@@ -479,15 +479,15 @@ namespace WpfStep.View.FlowChart
                 SlopeCount = CurrentStep.SlopeParam.Cycle;
                 //修改
                 Unit.type unitType = Unit.type.DC_MAX;
-                // NONE ramps are shown in current units, and SLOPECV and SLOPECC ramps in voltage
+                // slopeCurr ramps are shown in current units, and slopeVolt and Ramp ramps in voltage
                 // units. Any other type keeps DC_MAX as the unit type.
                 switch (CurrentStep.SlopeParam.SlopeType)
                 {
-                    case SlopeStep.type.NONE:
+                    case SlopeStep.type.slopeCurr:
                         unitType = Unit.type.Curr;
                         break;
-                    case SlopeStep.type.SLOPECV:
-                    case SlopeStep.type.SLOPECC:
+                    case SlopeStep.type.Ramp:
+                    case SlopeStep.type.slopeVolt:
                         unitType = Unit.type.Volt;
                         break;
                 }
