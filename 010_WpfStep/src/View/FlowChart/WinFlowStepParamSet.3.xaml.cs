@@ -207,14 +207,14 @@ namespace WpfStep.View.FlowChart
                         {
                             blTheSameFlagMaxDChgVoltage = false;
                         }
-                        var perLimit5 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.下限电压).FirstOrDefault();
-                        var curLimit5 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.下限电压).FirstOrDefault();
+                        var perLimit5 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltL).FirstOrDefault();
+                        var curLimit5 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltL).FirstOrDefault();
                         if (perLimit5?.Value != curLimit5?.Value)
                         {
                             blTheSameFlagMinVoltage = false;
                         }
-                        var perLimit6 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.上限电压).FirstOrDefault();
-                        var curLimit6 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.上限电压).FirstOrDefault();
+                        var perLimit6 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltH).FirstOrDefault();
+                        var curLimit6 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltH).FirstOrDefault();
                         if (perLimit6?.Value != curLimit6?.Value)
                         {
                             blTheSameFlagMaxVoltage = false;
@@ -329,8 +329,8 @@ namespace WpfStep.View.FlowChart
                             {
                                 for (int i = 0; i < perStep.PulseParam.ListPulse.Count; i++)
                                 {
-                                    PulseStepItem perPulseStepItem = perStep.PulseParam.ListPulse[i];
-                                    PulseStepItem currPulseStepItem = currentStep.PulseParam.ListPulse[i];
+                                    PulseStep.PulseItem perPulseStepItem = perStep.PulseParam.ListPulse[i];
+                                    PulseStep.PulseItem currPulseStepItem = currentStep.PulseParam.ListPulse[i];
                                     // Items are compared with EqualsValue, one position at a time.
                                     // The same items in a different order therefore count as
                                     // different.
@@ -370,8 +370,8 @@ namespace WpfStep.View.FlowChart
                             {
                                 for (int i = 0; i < perStep.SlopeParam.ListSlopeItem.Count; i++)
                                 {
-                                    SlopeStepItem perSlopeStepItem = perStep.SlopeParam.ListSlopeItem[i];
-                                    SlopeStepItem currSlopeStepItem = currentStep.SlopeParam.ListSlopeItem[i];
+                                    SlopeStep.SlopeItem perSlopeStepItem = perStep.SlopeParam.ListSlopeItem[i];
+                                    SlopeStep.SlopeItem currSlopeStepItem = currentStep.SlopeParam.ListSlopeItem[i];
                                     if (!perSlopeStepItem.EqualsValue(currSlopeStepItem))
                                     {
                                         blTheSameFlagSlopeParamListSlopeItem = false;
@@ -630,11 +630,11 @@ namespace WpfStep.View.FlowChart
                 }
                 if (blTheSameFlagMinVoltage)
                 {
-                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.下限电压, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.下限电压).FirstOrDefault()?.Value });
+                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltL, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltL).FirstOrDefault()?.Value });
                 }
                 if (blTheSameFlagMaxVoltage)
                 {
-                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.上限电压, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.上限电压).FirstOrDefault()?.Value });
+                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.VoltH, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.VoltH).FirstOrDefault()?.Value });
                 }
 
                 // Only cycle steps get the loop values; other step types keep their defaults.
@@ -743,12 +743,12 @@ namespace WpfStep.View.FlowChart
                         }
                         if (blTheSameFlagPulseParamListPulse)
                         {
-                            List<PulseStepItem> listDuplicatePulseItem = new List<PulseStepItem>();
-                            foreach (PulseStepItem item in pulseParam.ListPulse)
+                            List<PulseStep.PulseItem> listDuplicatePulseItem = new List<PulseStep.PulseItem>();
+                            foreach (PulseStep.PulseItem item in pulseParam.ListPulse)
                             {
                                 // Each item is cloned, so edits to the combined list do not change
                                 // the first step's own list items.
-                                listDuplicatePulseItem.Add(Serializer.CloneObject<PulseStepItem>(item));
+                                listDuplicatePulseItem.Add(Serializer.CloneObject<PulseStep.PulseItem>(item));
                             }
                             this.CurrentStep.PulseParam.ListPulse = listDuplicatePulseItem;
                         }
