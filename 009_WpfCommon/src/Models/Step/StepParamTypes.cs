@@ -16,19 +16,19 @@ namespace WpfCommon.Models.Step
         public static readonly List<SysStepLimit.type> CurrentParamTypes = new List<SysStepLimit.type>
         {
             SysStepLimit.type.Current,
-            SysStepLimit.type.RefVolt,
-            SysStepLimit.type.FeedVolt
+            SysStepLimit.type.LimitRate,
+            SysStepLimit.type.CurrExpression
         };
 
         public static readonly List<SysStepLimit.type> VoltParamTypes = new List<SysStepLimit.type>
         {
             SysStepLimit.type.Volt,
-            SysStepLimit.type.ACVRMS
+            SysStepLimit.type.VoltExpression
         };
 
         public static readonly List<SysStepLimit.type> PCCVParamTypes = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.PCCV
+            SysStepLimit.type.AuxLimitVolt
         };
 
         public static readonly List<SysStepLimit.type> PowerParamTypes = new List<SysStepLimit.type>
@@ -113,64 +113,64 @@ namespace WpfCommon.Models.Step
         };
 
         /// <summary>
-        /// VoltLimit alone. Every abort list below also contains it.
+        /// LimitTime alone. Every abort list below also contains it.
         /// </summary>
         public static readonly List<SysStepLimit.type> AbortParamTypes = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.VoltLimit,
+            SysStepLimit.type.LimitTime,
         };
 
         /// <summary>
-        /// Differs from AbortParamTypes5 only by the trailing PowerLimit.
+        /// Differs from AbortParamTypes5 only by the trailing CutoffDeltaVolt.
         /// </summary>
         public static readonly List<SysStepLimit.type> AbortParamTypes1 = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.SOCLimit,
-            SysStepLimit.type.VoltLimit,
-            SysStepLimit.type.ACVRMSLimit,
-            SysStepLimit.type.PCCVLimit,
-            SysStepLimit.type.PowerLimit,
+            SysStepLimit.type.CutoffVolt,
+            SysStepLimit.type.LimitTime,
+            SysStepLimit.type.LimitCap,
+            SysStepLimit.type.LimitEng,
+            SysStepLimit.type.CutoffDeltaVolt,
         };
 
         public static readonly List<SysStepLimit.type> AbortParamTypes2 = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.VoltLimit,
-            SysStepLimit.type.CurrentLimit,
-            SysStepLimit.type.IRLimit,
-            SysStepLimit.type.ACVRMSLimit,
-            SysStepLimit.type.PCCVLimit,
+            SysStepLimit.type.LimitTime,
+            SysStepLimit.type.CutoffRate,
+            SysStepLimit.type.CutoffCurr,
+            SysStepLimit.type.LimitCap,
+            SysStepLimit.type.LimitEng,
         };
 
         /// <summary>
-        /// AbortParamTypes2 with SOCLimit inserted before ACVRMSLimit.
+        /// AbortParamTypes2 with CutoffVolt inserted before LimitCap.
         /// </summary>
         public static readonly List<SysStepLimit.type> AbortParamTypes3 = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.VoltLimit,
-            SysStepLimit.type.CurrentLimit,
-            SysStepLimit.type.IRLimit,
-            SysStepLimit.type.SOCLimit,
-            SysStepLimit.type.ACVRMSLimit,
-            SysStepLimit.type.PCCVLimit,
+            SysStepLimit.type.LimitTime,
+            SysStepLimit.type.CutoffRate,
+            SysStepLimit.type.CutoffCurr,
+            SysStepLimit.type.CutoffVolt,
+            SysStepLimit.type.LimitCap,
+            SysStepLimit.type.LimitEng,
         };
 
         /// <summary>
-        /// AbortParamTypes2 without CurrentLimit.
+        /// AbortParamTypes2 without CutoffRate.
         /// </summary>
         public static readonly List<SysStepLimit.type> AbortParamTypes4 = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.VoltLimit,
-            SysStepLimit.type.IRLimit,
-            SysStepLimit.type.ACVRMSLimit,
-            SysStepLimit.type.PCCVLimit,
+            SysStepLimit.type.LimitTime,
+            SysStepLimit.type.CutoffCurr,
+            SysStepLimit.type.LimitCap,
+            SysStepLimit.type.LimitEng,
         };
 
         public static readonly List<SysStepLimit.type> AbortParamTypes5 = new List<SysStepLimit.type>
         {
-            SysStepLimit.type.SOCLimit,
-            SysStepLimit.type.VoltLimit,
-            SysStepLimit.type.ACVRMSLimit,
-            SysStepLimit.type.PCCVLimit,
+            SysStepLimit.type.CutoffVolt,
+            SysStepLimit.type.LimitTime,
+            SysStepLimit.type.LimitCap,
+            SysStepLimit.type.LimitEng,
         };
 
         /// <summary>
