@@ -66,14 +66,14 @@ namespace WpfStep.ViewModel
 						if (selectedStepItems != null && selectedStepItems.Count != 0)
 						{
 							AttributeStepItemEnable = selectedStepItems.Any();
-							// Paste needs something on the clipboard and no step of type 6 in the
-							// selection. The check on type 6 below repeats this rule.
-							PasteStepItemEnabled = CopyStepItems.Any() && !selectedStepItems.Where((StepItemModel item) => item.StepType == (Common.StepType.type)6).Any();
-							// Copy and delete need at least one selected step that is not type 6.
-							// A selection made only of type 6 steps disables both.
-							CopyStepItemEnabled = selectedStepItems.Any((StepItemModel item) => item.StepType != (Common.StepType.type)6);
-							DeleteStepItemEnabled = selectedStepItems.Any((StepItemModel item) => item.StepType != (Common.StepType.type)6);
-							if (selectedStepItems.Where((StepItemModel item) => item.StepType == (Common.StepType.type)6).Any())
+							// Paste needs something on the clipboard and no end step in the
+							// selection. The end-step check below repeats this rule.
+							PasteStepItemEnabled = CopyStepItems.Any() && !selectedStepItems.Where((StepItemModel item) => item.StepType == Common.StepType.type.END).Any();
+							// Copy and delete need at least one selected step that is not the end step.
+							// A selection made only of end steps disables both.
+							CopyStepItemEnabled = selectedStepItems.Any((StepItemModel item) => item.StepType != Common.StepType.type.END);
+							DeleteStepItemEnabled = selectedStepItems.Any((StepItemModel item) => item.StepType != Common.StepType.type.END);
+							if (selectedStepItems.Where((StepItemModel item) => item.StepType == Common.StepType.type.END).Any())
 							{
 								PasteStepItemEnabled = false;
 							}
@@ -99,9 +99,9 @@ namespace WpfStep.ViewModel
 								PasteStepItemEnabled = false;
 								CopyStepItemEnabled = false;
 							}
-							// Types 6, 13, 23 and 5 cannot take an If. One such step anywhere in
+							// End, set-variable, sub-step and cycle steps cannot take an If. One such step anywhere in
 							// the selection disables the If action.
-							if (selectedStepItems.Where((StepItemModel item) => item.StepType == (Common.StepType.type)6 || item.StepType == (Common.StepType.type)13 || item.StepType == (Common.StepType.type)23 || item.StepType == (Common.StepType.type)5).Any())
+							if (selectedStepItems.Where((StepItemModel item) => item.StepType == Common.StepType.type.END || item.StepType == Common.StepType.type.SetVar || item.StepType == Common.StepType.type.SubStep || item.StepType == Common.StepType.type.Cycle).Any())
 							{
 								IfStepItemEnabled = false;
 							}
@@ -110,10 +110,10 @@ namespace WpfStep.ViewModel
 								IfStepItemEnabled = true;
 							}
 							// "Select all of the same type" needs every selected row to share one
-							// StepType, and none may be type 6, type 5 or an If row. For example,
-							// two type-1 steps enable it, while one type-1 step and one type-2
+							// StepType, and none may be an end step, a cycle step or an If row. For example,
+							// two rest steps enable it, while one rest step and one charge
 							// step do not.
-							if (selectedStepItems.Where((StepItemModel item) => item.StepType == (Common.StepType.type)6 || item.StepType == (Common.StepType.type)5 || item.IsIfItem).Any())
+							if (selectedStepItems.Where((StepItemModel item) => item.StepType == Common.StepType.type.END || item.StepType == Common.StepType.type.Cycle || item.IsIfItem).Any())
 							{
 								SelectAllSameStepStepItemEnabled = false;
 							}
@@ -170,7 +170,7 @@ namespace WpfStep.ViewModel
 						{
 							return;
 						}
-						else if (SelectedStepItem.StepType == (Common.StepType.type)16)
+						else if (SelectedStepItem.StepType == Common.StepType.type.Pulse)
 						{
 							PulseStep pulseStep = SelectedStepItem.PulseParam;
 							WinPulseSetting winSetpPulse = new WinPulseSetting(pulseStep);
@@ -203,10 +203,10 @@ namespace WpfStep.ViewModel
 								switch (winSetpPulse.PulseType)
 								{
 								case PulseStep.type.CURR:
-									unitType = (Common.Unit.type)32;
+									unitType = Common.Unit.type.Curr;
 									break;
 								case PulseStep.type.POW:
-									unitType = (Common.Unit.type)80;
+									unitType = Common.Unit.type.Pow;
 									break;
 								}
 								// The pulse list is rebuilt from the dialog rather than merged.
@@ -222,7 +222,7 @@ namespace WpfStep.ViewModel
 								undoManager.RecordStatus();
 							}
 						}
-						else if (SelectedStepItem.StepType == (Common.StepType.type)25)
+						else if (SelectedStepItem.StepType == Common.StepType.type.Slope)
 						{
 							SlopeStep slopeStep = SelectedStepItem.SlopeParam;
 							WinSlopeSetting winSetpSlopeType = new WinSlopeSetting(slopeStep);
@@ -250,10 +250,10 @@ namespace WpfStep.ViewModel
 								switch (winSetpSlopeType.SlopeType)
 								{
 								case SlopeStep.type.slopeCurr:
-									unitType = (Common.Unit.type)32;
+									unitType = Common.Unit.type.Curr;
 									break;
 								case SlopeStep.type.slopeVolt:
-									unitType = (Common.Unit.type)16;
+									unitType = Common.Unit.type.Volt;
 									break;
 								}
 								// Only rows with a non-empty Index are kept. Blank grid rows are
@@ -270,7 +270,7 @@ namespace WpfStep.ViewModel
 								undoManager.RecordStatus();
 							}
 						}
-						else if (SelectedStepItem.StepType == (Common.StepType.type)21)
+						else if (SelectedStepItem.StepType == Common.StepType.type.Ctrl)
 						{
 							WinControlSetting winCtrlSetting = new WinControlSetting(SelectedStepItem.ControlParam);
 							winCtrlSetting.IsReadOnly = isReadOnly;
@@ -293,7 +293,7 @@ namespace WpfStep.ViewModel
 							// confirmed.
 							SelectedStepItem.SetDisplayString();
 						}
-						else if (SelectedStepItem.StepType == (Common.StepType.type)24)
+						else if (SelectedStepItem.StepType == Common.StepType.type.Follow)
 						{
 							WinFollowStep CustomercvWin = new WinFollowStep(SelectedStepItem.FollowParam);
 							CustomercvWin.StartType = StartType;
@@ -312,7 +312,7 @@ namespace WpfStep.ViewModel
 							}
 							SelectedStepItem.SetDisplayString();
 						}
-						else if (SelectedStepItem.StepType == (Common.StepType.type)23)
+						else if (SelectedStepItem.StepType == Common.StepType.type.SubStep)
 						{
 							// The sub-step is edited on a clone, so a cancelled dialog leaves the
 							// stored one unchanged.
@@ -333,7 +333,7 @@ namespace WpfStep.ViewModel
 								SelectedStepItem.SetDisplayString();
 							}
 						}
-						else if (SelectedStepItem.StepType == (Common.StepType.type)17)
+						else if (SelectedStepItem.StepType == Common.StepType.type.Sim)
 						{
 							WinSimStep CustomercvWin = new WinSimStep(SelectedStepItem.SimStepParam);
 							CustomercvWin.IsReadOnly = isReadOnly;
@@ -735,7 +735,7 @@ namespace WpfStep.ViewModel
                     if (!item.IsIfItem)
                     {
                         item.IsShowDetail = isShowDetail;
-                        if (item.StepType == (Common.StepType.type)25)
+                        if (item.StepType == Common.StepType.type.Slope)
                         {
                             item.SetDisplayString();
                         }
