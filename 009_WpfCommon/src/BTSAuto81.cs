@@ -17,7 +17,7 @@ namespace WpfCommon
             return Common.IniFile.ReadCurrUserDocuments(_FileName, _App, key, def, nSize);
         }
 
-        public static int ReadInt(string key, string def)
+        public static int ReadInt(string key, string def = "")
         {
             return Common.IniFile.ReadCurrUserDocumentsInt(_FileName, _App, key, def);
         }

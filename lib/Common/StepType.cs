@@ -138,6 +138,10 @@ namespace Common
             设定调试项,
             设定研发log开关,
             化成前max与min计算,
+            FlowContrl_Else,
+            CloseTask,
+            CloseTask_Name,
+            ChamberCommand,
             /// <summary>
             /// 以下为扩展工步, 调用者以大小比较判断 (t > EXP, t > DBC, t >= JSON ...)
             /// </summary>

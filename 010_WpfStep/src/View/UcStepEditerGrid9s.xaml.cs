@@ -109,8 +109,8 @@ namespace WpfStep.View
                 // 当前模块是ELSE模块 || 当前模块是GOTO模块
                 //          || 当前模块是Loop模块
                 if (model.StepType == StepType.type.FlowContrl_Else
-                    || model.StepType == StepType.type.FlowContrl_Goto
-                    || model.StepType == StepType.type.FlowControl_Loop)
+                    || model.StepType == StepType.type.Goto
+                    || model.StepType == StepType.type.Loop)
                 {
                     e.Cancel = true;
                 }
@@ -127,11 +127,11 @@ namespace WpfStep.View
                 // || 当前模块是循环模块 || 当前模块是CAN指令模块
                 // || 当前模块是IF模块
                 if (model.StepType == StepType.type.FlowContrl_Else
-                    || model.StepType == StepType.type.DelayTimeTest
+                    || model.StepType == StepType.type.Sleep
                     || model.StepType == StepType.type.CloseTask
                     || model.StepType == StepType.type.CloseTask_Name
-                    || model.StepType == StepType.type.FlowControl_Loop
-                    || model.StepType == StepType.type.CAN
+                    || model.StepType == StepType.type.Loop
+                    || model.StepType == StepType.type.DBC
                     || model.StepType == StepType.type.ChamberCommand
                     || model.IsIfItem)
                 {
@@ -146,10 +146,10 @@ namespace WpfStep.View
                 //当前模块是子循环完 || 当前模块是IF模块
                 //当前模块是CAN指令模块
                 if (model.StepType == StepType.type.FlowContrl_Else
-                     || model.StepType == StepType.type.FlowControl_Loop
+                     || model.StepType == StepType.type.Loop
                     || model.StepType == StepType.type.CloseTask
-                    || model.StepType == StepType.type.CloseTask_Name || model.StepType == StepType.type.FlowControl_Loop_End
-                    || model.StepType == StepType.type.CAN
+                    || model.StepType == StepType.type.CloseTask_Name || model.StepType == StepType.type.LoopEnd
+                    || model.StepType == StepType.type.DBC
                     || model.IsIfItem)
                 {
                     e.Cancel = true;
@@ -594,7 +594,7 @@ namespace WpfStep.View
 
             // 新建变量列表
             WinVarList9s winVarList = new WinVarList9s();
-            winVarList.VarType = (Steps.ViewGlobalPrt.Step9VarType)VarType.Var_SystemVar;
+            winVarList.VarType = Steps.ViewGlobalPrt.Step9VarType.ALL;
             winVarList.DicVarTypeItem = vm._dicVarTypeItem;
             winVarList.StartType = vm.StartType;
             if (winVarList.ShowDialog() == true)
@@ -849,7 +849,7 @@ namespace WpfStep.View
             {
                 // 新建变量列表
                 WinVarList9s winVarList = new WinVarList9s();
-                winVarList.VarType = (Steps.ViewGlobalPrt.Step9VarType)VarType.Var_SystemVar;
+                winVarList.VarType = Steps.ViewGlobalPrt.Step9VarType.ALL;
                 winVarList.DicVarTypeItem = vm._dicVarTypeItem;
                 winVarList.StartType = vm.StartType;
                 if (winVarList.ShowDialog() == true)

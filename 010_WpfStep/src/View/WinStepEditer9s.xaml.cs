@@ -61,7 +61,7 @@ namespace WpfStep.View
             var winmodel = DataContext as WinStepEditer9sViewModel;
             // In peltenia mode the start-step box becomes a reset-step label, cannot be edited,
             // and the start button reads as OK.
-            if (winmodel.ViewType == StepEditerViewType.塔菲)
+            if (winmodel.ViewType == StepEditerViewType.StepReset)
             {
                 winmodel.IsFlodLeft = true;
                 this.TextblockStartStep.Text = Common.Resource.Resource.resetStep;
@@ -70,7 +70,7 @@ namespace WpfStep.View
 
                 this.expanderAutoBackup.Visibility = Visibility.Collapsed;
             }
-            else if (winmodel.ViewType == StepEditerViewType.气囊)
+            else if (winmodel.ViewType == StepEditerViewType.SubStep)
             {
                 winmodel.IsFlodLeft = true;
                 this.BtnStart.Content = Common.Resource.Resource.ok;
@@ -110,7 +110,7 @@ namespace WpfStep.View
                 }
 
                 var winmodel = DataContext as WinStepEditer9sViewModel;
-                if (winmodel.ViewType == StepEditerViewType.编辑)
+                if (winmodel.ViewType == StepEditerViewType.Start)
                 {
                     // Without a stored value, the window opens at 1304 by 664.
                     var size = BTSAuto81.ReadSize("StepMainSize81", "1304,664");
@@ -152,7 +152,7 @@ namespace WpfStep.View
                     // numeric value that SaveWinConfig wrote.
                     winmodel.StepShowType = (StepViewType)stepShowType;
                 }
-                else if (winmodel.ViewType == StepEditerViewType.塔菲)
+                else if (winmodel.ViewType == StepEditerViewType.StepReset)
                 {
                     var size = BTSAuto81.ReadSize("StepResetSize81", "1304,664");
 
@@ -188,7 +188,7 @@ namespace WpfStep.View
                     winmodel.IsShowDetail = isShowDetail;
                     winmodel.StepShowType = (StepViewType)stepShowType;
                 }
-                else if (winmodel.ViewType == StepEditerViewType.另存为)
+                else if (winmodel.ViewType == StepEditerViewType.StepCopy)
                 {
                     var size = BTSAuto81.ReadSize("StepCopySize81", "1304,664");
 
@@ -224,7 +224,7 @@ namespace WpfStep.View
                     winmodel.IsShowDetail = isShowDetail;
                     winmodel.StepShowType = (StepViewType)stepShowType;
                 }
-                else if (winmodel.ViewType == StepEditerViewType.气囊)
+                else if (winmodel.ViewType == StepEditerViewType.SubStep)
                 {
                     var size = BTSAuto81.ReadSize("StepSubSize81", "1304,664");
 
@@ -277,7 +277,7 @@ namespace WpfStep.View
                 }
 
                 var winmodel = DataContext as WinStepEditer9sViewModel;
-                if (winmodel.ViewType == StepEditerViewType.编辑)
+                if (winmodel.ViewType == StepEditerViewType.Start)
                 {
                     // The size is written only for a normal window. After a maximized session, the
                     // last normal size stays stored for the next restore.
@@ -304,7 +304,7 @@ namespace WpfStep.View
                     BTSAuto81.Write("StepMainIsShowDetail81", winmodel.IsShowDetail ? "1" : "0");
                     BTSAuto81.Write("StepMainStepShowType81", ((int)winmodel.StepShowType).ToString());
                 }
-                else if (winmodel.ViewType == StepEditerViewType.塔菲)
+                else if (winmodel.ViewType == StepEditerViewType.StepReset)
                 {
                     if (WindowState == System.Windows.WindowState.Maximized)
                     {
@@ -327,7 +327,7 @@ namespace WpfStep.View
                     BTSAuto81.Write("StepResetIsShowDetail81", winmodel.IsShowDetail ? "1" : "0");
                     BTSAuto81.Write("StepResetStepShowType81", ((int)winmodel.StepShowType).ToString());
                 }
-                else if (winmodel.ViewType == StepEditerViewType.另存为)
+                else if (winmodel.ViewType == StepEditerViewType.StepCopy)
                 {
                     if (WindowState == System.Windows.WindowState.Maximized)
                     {
@@ -350,7 +350,7 @@ namespace WpfStep.View
                     BTSAuto81.Write("StepCopyIsShowDetail81", winmodel.IsShowDetail ? "1" : "0");
                     BTSAuto81.Write("StepCopyStepShowType81", ((int)winmodel.StepShowType).ToString());
                 }
-                else if (winmodel.ViewType == StepEditerViewType.气囊)
+                else if (winmodel.ViewType == StepEditerViewType.SubStep)
                 {
                     if (WindowState == System.Windows.WindowState.Maximized)
                     {
@@ -394,7 +394,7 @@ namespace WpfStep.View
         private void RefresLang()
         {
             var viewModel = DataContext as WinStepEditer9sViewModel;
-            if (viewModel.ViewType == StepEditerViewType.塔菲)
+            if (viewModel.ViewType == StepEditerViewType.StepReset)
             {
                 this.TextblockStartStep.Text = Common.Resource.Resource.resetStep;
                 this.BtnStart.Content = Common.Resource.Resource.ok;

@@ -104,6 +104,57 @@ namespace WpfStep.ViewModel
 
 
         /// <summary>
+        /// 在标准与多条件显示之间切换
+        /// </summary>
+        public void ChangedStepShowType()
+        {
+            StepShowType = StepShowType == WpfCommon.StepViewType.MultiStep ? WpfCommon.StepViewType.Standard : WpfCommon.StepViewType.MultiStep;
+        }
+
+        public bool IsExpandedChl { get; set; } = true;
+        public bool IsExpandedMainChl { get; set; } = true;
+        public bool IsExpandedAuxChl { get; set; }
+        public bool IsExpandedTempBox { get; set; }
+
+        /// <summary>
+        /// 启动的工步(OnStartStep 成功后)
+        /// </summary>
+        public Step9 StartStep { get; private set; }
+
+        /// <summary>
+        /// 启动: 工步有错时不启动; 启动的工步由 StartStep 交给调用者
+        /// </summary>
+        public bool OnStartStep()
+        {
+            try
+            {
+                if (HasError)
+                {
+                    MessageBoxEx.ShowError(ErrorCountStr, Resource.error);
+                    return false;
+                }
+                StartStep = GetStep(EditingStep ?? new StepModel(), StepItemList.ToList(), GlobalParam);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogFile.LogErr(ex.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 系统设置改过后重读: 隐藏项中列出的才显示
+        /// </summary>
+        public void LoadSysConfig()
+        {
+            IsShowSingleStepCurrRange = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
+            IsShowAux = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
+            IsShowTempBox = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.TempBox);
+            IsShowOther = IsProfessionalMode && RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Other);
+        }
+
+        /// <summary>
         /// 工步变量(按类型), 数据参数与实时参数: 载入时取自 Step9, 保存时写回
         /// </summary>
         internal Dictionary<VarItem.Types, List<VarItem>> _dicVarTypeItem = new Dictionary<VarItem.Types, List<VarItem>>();
