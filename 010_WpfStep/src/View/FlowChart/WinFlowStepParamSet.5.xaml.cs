@@ -62,11 +62,11 @@ namespace WpfStep.View.FlowChart
                     // names current, voltage or ramp to match SlopeType.
                     if (item.Slope == null || Math.Abs(item.Slope.Value) <= 1e-9)
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.canNotZero, Resource.slopeCurr), Resource.error);
                         }
-                        else if (SlopeType == SlopeStep.type.Voltage)
+                        else if (SlopeType == SlopeStep.type.slopeVolt)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.canNotZero, Resource.slopeVolt), Resource.error);
                         }
@@ -83,11 +83,11 @@ namespace WpfStep.View.FlowChart
                     // "cannot be zero" message instead of the "must be larger" one.
                     if (item.Slope != null && item.Slope <= 0.001)
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.slopeMustLargeThan, Resource.slopeCurr), Resource.error);
                         }
-                        else if (SlopeType == SlopeStep.type.Voltage)
+                        else if (SlopeType == SlopeStep.type.slopeVolt)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.slopeMustLargeThan, Resource.slopeVolt), Resource.error);
                         }
@@ -104,7 +104,7 @@ namespace WpfStep.View.FlowChart
                     // value throws.
                     if (!SlopeCheckRange(item.BeginValue.Value, false))
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.StartCurrCannotLessThanRange5, i + 1), Resource.error);
                         }
@@ -118,7 +118,7 @@ namespace WpfStep.View.FlowChart
 
                     if (!SlopeCheckRange(item.EndValue.Value, false))
                     {
-                        if (SlopeType == SlopeStep.type.Current)
+                        if (SlopeType == SlopeStep.type.slopeCurr)
                         {
                             MessageBoxEx.ShowError(string.Format(Resource1.EndCurrCannotLessThanRange5, i + 1), Resource.error);
                         }
@@ -194,15 +194,15 @@ namespace WpfStep.View.FlowChart
             CurrentStep.SlopeParam.Cycle = SlopeCount;
             CurrentStep.SlopeParam.SlopeType = SlopeType;
 
-            Unit.type unitType = Unit.type.Un;
+            Unit.type unitType = Unit.type.noType;
 
-            // Ramp values are voltages. Any other type keeps Unit.type.Un for the conversion.
+            // Ramp values are voltages. Any other type keeps Unit.type.noType for the conversion.
             switch (SlopeType)
             {
-                case SlopeStep.type.Current:
+                case SlopeStep.type.slopeCurr:
                     unitType = Unit.type.Curr;
                     break;
-                case SlopeStep.type.Voltage:
+                case SlopeStep.type.slopeVolt:
                 case SlopeStep.type.Ramp:
                     unitType = Unit.type.Volt;
                     break;
@@ -210,7 +210,7 @@ namespace WpfStep.View.FlowChart
 
             // Begin and end are converted from display units to base units. The slope is stored as
             // entered, with no conversion.
-            CurrentStep.SlopeParam.ListSlopeItem = SlopeItems.Where(item => !string.IsNullOrEmpty(item.Index)).Select(item => new SlopeStepItem
+            CurrentStep.SlopeParam.ListSlopeItem = SlopeItems.Where(item => !string.IsNullOrEmpty(item.Index)).Select(item => new SlopeStep.SlopeItem
             {
                 StartValue = sysUnit.ToBaseValue(item.BeginValue.Value, unitType),
                 EndValue = sysUnit.ToBaseValue(item.EndValue.Value, unitType),
@@ -276,21 +276,21 @@ namespace WpfStep.View.FlowChart
             CurrentStep.PulseParam.VoltH = RuntimeData.SysConfig.SysUnit.ToBaseVoltStr(PulseVoltH);
             CurrentStep.PulseParam.VoltL = RuntimeData.SysConfig.SysUnit.ToBaseVoltStr(PulseVoltL);
 
-            Unit.type type = Unit.type.Un;
+            Unit.type type = Unit.type.noType;
             // Power pulses convert as watts and current pulses as amps. Other types use
-            // Unit.type.Un.
+            // Unit.type.noType.
             switch (PulseType)
             {
-                case Common.PulseStep.type.Current:
+                case Common.PulseStep.type.CURR:
                     type = Unit.type.Curr;
                     break;
-                case Common.PulseStep.type.Power:
-                    type = Unit.type.Watt;
+                case Common.PulseStep.type.POW:
+                    type = Unit.type.Pow;
                     break;
             }
 
             // Pulse time is truncated to an int, so 2.9 is stored as 2.
-            CurrentStep.PulseParam.ListPulse = GetPulseItems().Select(item => new PulseStepItem
+            CurrentStep.PulseParam.ListPulse = GetPulseItems().Select(item => new PulseStep.PulseItem
             {
                 Value = RuntimeData.SysConfig.SysUnit.ToBaseValue(item.Value.Value, type),
                 PulseTime = (int)item.Time.Value
@@ -344,7 +344,7 @@ namespace WpfStep.View.FlowChart
             {
                 OtherParamItem item4 = new OtherParamItem()
                 {
-                    ParamType = SysStepLimit.type.AuxTime,
+                    ParamType = SysStepLimit.type.AuxTim,
                     Value = RecordAuxTime
                 };
                 otherParams.Add(item4);
@@ -354,7 +354,7 @@ namespace WpfStep.View.FlowChart
             {
                 OtherParamItem item5 = new OtherParamItem()
                 {
-                    ParamType = SysStepLimit.type.AuxVolt,
+                    ParamType = SysStepLimit.type.VoltAux,
                     Value = RecordAuxVolt
                 };
                 otherParams.Add(item5);
@@ -364,7 +364,7 @@ namespace WpfStep.View.FlowChart
             {
                 OtherParamItem item6 = new OtherParamItem()
                 {
-                    ParamType = SysStepLimit.type.AuxTemp,
+                    ParamType = SysStepLimit.type.TempAux,
                     Value = RecordAuxTemp
                 };
                 otherParams.Add(item6);
@@ -415,7 +415,7 @@ namespace WpfStep.View.FlowChart
                     MessageBoxEx.ShowError(Resource.pressChangeCanNotEmpty, Resource.error);
                     return false;
                 }
-                controlStep.PressChangeF = (float)sysUnit.ToBaseValue(ControlValue1, Unit.type.Pressure);
+                controlStep.PressChangeF = (float)sysUnit.ToBaseValue(ControlValue1, Unit.type.pressChangeKpa);
             }
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlOCVJump)
             {
@@ -474,7 +474,7 @@ namespace WpfStep.View.FlowChart
                     MessageBoxEx.ShowError(Resource.tempCtrlCanNotEmpty, Resource.error);
                     return false;
                 }
-                controlStep.PressChangeF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.Pressure));
+                controlStep.PressChangeF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.pressChangeKpa));
                 controlStep.TempCtrlF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue2, Unit.type.Temp));
             }
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlHumidity || controlStep.ControlType == Common.ControlStep.CtrlType.n9Humidity)
