@@ -54,8 +54,8 @@ namespace WpfCommon.Models.Step
             ConditionStep.type.FeedbackVolt,
             ConditionStep.type.Power,
             ConditionStep.type.DigitalIn,
-            ConditionStep.type.IRQCStatus,
-            ConditionStep.type.BMSSettFlag,
+            ConditionStep.type.AuxChlVoltage_Condition,
+            ConditionStep.type.AuxChlAll_Condition,
             ConditionStep.type.Temp,
             ConditionStep.type.IR,
             ConditionStep.type.TemperatureC3xxx,
@@ -93,16 +93,16 @@ namespace WpfCommon.Models.Step
             ConditionStep.type.FeedbackVolt,
             ConditionStep.type.Power,
             ConditionStep.type.DigitalIn,
-            ConditionStep.type.IRQCStatus,
-            ConditionStep.type.BMSSettFlag,
+            ConditionStep.type.AuxChlVoltage_Condition,
+            ConditionStep.type.AuxChlAll_Condition,
             ConditionStep.type.Temp,
         };
 
         //辅助通道
         public static readonly List<ConditionStep.type> IfAuxParamTypes = new List<ConditionStep.type>
         {
-            ConditionStep.type.IRQCStatus,
-            ConditionStep.type.BMSSettFlag,
+            ConditionStep.type.AuxChlVoltage_Condition,
+            ConditionStep.type.AuxChlAll_Condition,
         };
 
         //温控盒
