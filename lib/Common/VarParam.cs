@@ -21,6 +21,8 @@ namespace Common
         /// <summary>
         /// 变量名, 辅助通道变量在名后接通道号
         /// </summary>
+        public string Name => ToString();
+
         public override string ToString()
         {
             return AuxID > 0 ? Var.Name + AuxID : Var.Name;

@@ -11,7 +11,9 @@ using Steps;
 using System.Windows.Controls;
 using Common;
 using Common.Resource;
+using static Steps.ViewGlobalPrt;
 using static Common.VarItem;
+using static Steps.VarWnd;
 
 namespace WpfStep.View
 {
@@ -263,7 +265,7 @@ namespace WpfStep.View
         private void TextBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             WinVarList9s varList = new WinVarList9s();
-            varList.VarType = Step9VarType.All;
+            varList.VarType = Step9VarType.ALL;
             varList.DicVarTypeItem = DicVarTypeItem;
             varList.StartType = StartType;
             if (varList.ShowDialog() == true)
