@@ -659,7 +659,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                if (StepParamType1 == SysStepLimit.type.TempCtrlTempValue)
+                if (StepParamType1 == SysStepLimit.type.LimitRate)
                     return StepParamValueBase1;
 
                 var u = SysStepLimit.UnitType(StepParamType1);
@@ -671,7 +671,7 @@ namespace WpfCommon.Models.Step
             {
                 if (String.Equals(StepParamValue1, value, StringComparison.Ordinal)) return;
 
-                if (StepParamType1 == SysStepLimit.type.TempCtrlTempValue)
+                if (StepParamType1 == SysStepLimit.type.LimitRate)
                     StepParamValueBase1 = value;
                 else
                 {
@@ -957,7 +957,7 @@ namespace WpfCommon.Models.Step
         }
         private void AbortParamTypeChanged()
         {
-            if (AbortParamType == SysStepLimit.type.CapacityCutoffValue)
+            if (AbortParamType == SysStepLimit.type.LimitTime)
             {
                 AbortParamValue = "0";
                 if (AbortParamValueBase == "0")
@@ -976,7 +976,7 @@ namespace WpfCommon.Models.Step
                 return;
             }
             AbortParamValue = string.Empty;
-            if (AbortParamType == SysStepLimit.type.TemperatureCutoffValue)
+            if (AbortParamType == SysStepLimit.type.CutoffRate)
             {
                 AbortParamUnit = "C";
             }
@@ -994,7 +994,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                if (AbortParamType == SysStepLimit.type.TemperatureCutoffValue)
+                if (AbortParamType == SysStepLimit.type.CutoffRate)
                 {
                     return AbortParamValueBase;
                 }
@@ -1012,7 +1012,7 @@ namespace WpfCommon.Models.Step
             {
                 if (String.Equals(AbortParamValue, value, StringComparison.Ordinal)) return;
 
-                if (AbortParamType == SysStepLimit.type.TemperatureCutoffValue)
+                if (AbortParamType == SysStepLimit.type.CutoffRate)
                     AbortParamValueBase = value;
                 else
                 {
@@ -1822,14 +1822,14 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                if (StepParamType1 == SysStepLimit.type.ControlCurrValue)
+                if (StepParamType1 == SysStepLimit.type.CurrExpression)
                 {
                     if (LimitCurrExpression != null)
                     {
                         return LimitCurrExpression.ExpressionName + ": " + LimitCurrExpression.Expression;
                     }
                 }
-                else if (StepParamType1 == SysStepLimit.type.ControlVoltValue)
+                else if (StepParamType1 == SysStepLimit.type.VoltExpression)
                 {
                     if (LimitVoltExpression != null)
                     {
@@ -1846,7 +1846,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                if (StepParamType2 == SysStepLimit.type.ControlVoltValue)
+                if (StepParamType2 == SysStepLimit.type.VoltExpression)
                 {
                     if (LimitVoltExpression != null)
                     {
@@ -1863,7 +1863,7 @@ namespace WpfCommon.Models.Step
         {
             get
             {
-                if (StepParamType3 == SysStepLimit.type.ControlVoltValue)
+                if (StepParamType3 == SysStepLimit.type.VoltExpression)
                 {
                     if (LimitVoltExpression != null)
                     {
@@ -2097,19 +2097,19 @@ namespace WpfCommon.Models.Step
                         string str = string.Empty;
                         string strValue = string.Empty;
 
-                        if (StepParamType1 == SysStepLimit.type.ControlCurrValue && LimitCurrExpression != null)
+                        if (StepParamType1 == SysStepLimit.type.CurrExpression && LimitCurrExpression != null)
                         {
                             str += SysStepLimit.Text(StepParamType1) + " " + LimitExpressionStr1 + ";  ";
                             strValue += LimitExpressionStr1 + ";  ";
                         }
-                        else if (StepParamType1 == SysStepLimit.type.ControlVoltValue && LimitVoltExpression != null)
+                        else if (StepParamType1 == SysStepLimit.type.VoltExpression && LimitVoltExpression != null)
                         {
                             str += SysStepLimit.Text(StepParamType1) + " " + LimitExpressionStr1 + ";  ";
                             strValue += LimitExpressionStr1 + ";  ";
                         }
                         else if (StepParamType1 != SysStepLimit.type.None && !string.IsNullOrWhiteSpace(StepParamValue1))
                         {
-                            if (StepParamType1 == SysStepLimit.type.TempCtrlTempValue)
+                            if (StepParamType1 == SysStepLimit.type.LimitRate)
                             {
                                 string tempCapStr = string.Empty;
                                 if (!string.IsNullOrEmpty(MultiCap))
@@ -2120,7 +2120,7 @@ namespace WpfCommon.Models.Step
                                     var tempCap = dStr * factor;
 
                                     var currStr = unit.ToDisplayCurrStr(SystemUnit.ToBaseValue(tempCap, Unit.UnitIndex.mA).ToString(), CurrRange, true);
-                                    var currUnit = SysStepLimit.UnitType(SysStepLimit.type.CurrValue);
+                                    var currUnit = SysStepLimit.UnitType(SysStepLimit.type.Current);
                                     var currUnitStr = unit.GetUnitStr(currUnit);
                                     tempCapStr = "(" + currStr + currUnitStr + ")";
                                 }
@@ -2135,7 +2135,7 @@ namespace WpfCommon.Models.Step
                             }
                         }
 
-                        if (StepParamType2 == SysStepLimit.type.ControlVoltValue && LimitVoltExpression != null)
+                        if (StepParamType2 == SysStepLimit.type.VoltExpression && LimitVoltExpression != null)
                         {
                             str += SysStepLimit.Text(StepParamType2) + " " + LimitExpressionStr2 + ";  ";
                             strValue += LimitExpressionStr2 + ";  ";
@@ -2147,7 +2147,7 @@ namespace WpfCommon.Models.Step
                             strValue += StepParamValue2 + " " + unit.GetUnitStr(u2) + ";  ";
                         }
 
-                        if (StepParamType3 == SysStepLimit.type.ControlVoltValue && LimitVoltExpression != null)
+                        if (StepParamType3 == SysStepLimit.type.VoltExpression && LimitVoltExpression != null)
                         {
                             str += SysStepLimit.Text(StepParamType3) + " " + LimitExpressionStr3 + ";  ";
                             strValue += LimitExpressionStr3 + ";  ";
@@ -2301,7 +2301,7 @@ namespace WpfCommon.Models.Step
 
             if (AbortParamType != SysStepLimit.type.None && !string.IsNullOrWhiteSpace(AbortParamValue))
             {
-                if (AbortParamType == SysStepLimit.type.CapacityCutoffValue)
+                if (AbortParamType == SysStepLimit.type.LimitTime)
                 {
                     if (AbortParamValueBase == "0")
                     {
@@ -2323,7 +2323,7 @@ namespace WpfCommon.Models.Step
                         }
                     }
                 }
-                else if (AbortParamType == SysStepLimit.type.TemperatureCutoffValue)
+                else if (AbortParamType == SysStepLimit.type.CutoffRate)
                 {
                     AbortParam = SysStepLimit.Text(AbortParamType) + " " + AbortParamValue + " C";
                     CuoffValue = AbortParamValue + " C";
