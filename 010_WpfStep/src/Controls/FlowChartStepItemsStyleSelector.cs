@@ -57,28 +57,28 @@ namespace WpfStep.Controls
                 Style defaultStyle = null;
                 switch (stepType)
                 {
-                    case Common.StepType.type.SetCurrent:
+                    case Common.StepType.type.CCChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.SetVoltage:
+                    case Common.StepType.type.CVChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.SetPower:
+                    case Common.StepType.type.CPChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.SetResistance:
+                    case Common.StepType.type.CRChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
                     case Common.StepType.type.SetConstantPressure:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.CC_CCCV_Charge:
+                    case Common.StepType.type.CCCVChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
                     case Common.StepType.type.CV_CCCV_Charge:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
-                    case Common.StepType.type.Discharge:
+                    case Common.StepType.type.CCDChg:
                         defaultStyle = (Style)itemsContiner.FindResource("NormalStepItemStyle");
                         break;
                     case Common.StepType.type.LoopTest:
@@ -106,13 +106,13 @@ namespace WpfStep.Controls
                         defaultStyle = (Style)itemsContiner.FindResource("cycleStepItemStyle");
                         break;
                     // Control-panel steps, their ends and BMS share the control style.
-                    case Common.StepType.type.CtrlPanel1:
+                    case Common.StepType.type.Ctrl:
                         defaultStyle = (Style)itemsContiner.FindResource("CtrlStepItemStyle");
                         break;
                     case Common.StepType.type.EndCtrlPanel1:
                         defaultStyle = (Style)itemsContiner.FindResource("CtrlStepItemStyle");
                         break;
-                    case Common.StepType.type.CtrlPanel2:
+                    case Common.StepType.type.AuxCtrl:
                         defaultStyle = (Style)itemsContiner.FindResource("CtrlStepItemStyle");
                         break;
                     // SubStep has its own style here, while the 9s selector gives it none.
@@ -122,7 +122,7 @@ namespace WpfStep.Controls
                     case Common.StepType.type.EndCtrlPanel2:
                         defaultStyle = (Style)itemsContiner.FindResource("CtrlStepItemStyle");
                         break;
-                    case Common.StepType.type.BMS:
+                    case Common.StepType.type.BmsCtrl:
                         defaultStyle = (Style)itemsContiner.FindResource("CtrlStepItemStyle");
                         break;
                     case Common.StepType.type.END:
