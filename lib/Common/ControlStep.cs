@@ -121,6 +121,14 @@ namespace Common
         }
 
         public static CtrlType[] DefaultCtlType = (CtrlType[])System.Enum.GetValues(typeof(CtrlType));
+        /// <summary>
+        /// 流程图工步窗口在非专业模式下可选的控制类型
+        /// </summary>
+        public static CtrlType[] DefaultCtrlTypeCollege = {
+            CtrlType.Delay, CtrlType.VacuumCtrl, CtrlType.ModeOpenClose, CtrlType.PressCharge, CtrlType.Temp, CtrlType.PressTempCycle,
+            CtrlType.Humidity, CtrlType.yqnr, CtrlType.ChangeMode, CtrlType.GasFlow, CtrlType.GasVoc, CtrlType.OCV,
+            CtrlType.AdapterChange, CtrlType.VOCBMS, CtrlType.VacuumN2TriggerTest, CtrlType.Environment, CtrlType.BmsCtrlStep
+        };
         public static VacuumType[] DefaultVacuumType = { VacuumType.InAndOut, VacuumType.In, VacuumType.Out, VacuumType.Cycle };
         public static VacuumStyle[] DefaultVacuumStype = { VacuumStyle.TempToPressure, VacuumStyle.Normal, VacuumStyle.Inflation };
         public static PolarStatusType[] DefaultPolarStatusType = { PolarStatusType.Positive, PolarStatusType.Negative };

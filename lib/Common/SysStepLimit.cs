@@ -669,7 +669,16 @@ namespace Common
             TempDiffTimeEnableCut,
             VoltTolerance,
             StepWaterValveSel,
-            DmmRangeVal
+            DmmRangeVal,
+            /// <summary>
+            /// 流程图工步窗口(010): 充电/放电容量与能量记录, 充电/放电最大电压
+            /// </summary>
+            StepChgCapacity,
+            StepDchgCapacity,
+            StepChgEnergy,
+            StepDchgEnergy,
+            充电最大电压,
+            放电最大电压
         }
 
         public static string Text(type t)

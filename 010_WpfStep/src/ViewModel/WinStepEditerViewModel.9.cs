@@ -517,8 +517,6 @@ namespace WpfStep.ViewModel
                     // Several selected real steps open the dialog in batch mode with a blank step
                     // as the template; condition rows are left out.
                     var validSelectedStepItems = GetSelectedStepItems().Where(item => !item.IsIfItem).ToList();
-                    // WinFlowStepParamSet joins the build with FLOW_STEP_PARAM_SET (WpfStep.csproj); until then no window opens here.
-#if FLOW_STEP_PARAM_SET
                     var win = new WinFlowStepParamSet(StepItemList);
                     win.IsReadOnly = isReadOnly;
                     win.CurrRange = CurrRange;
@@ -534,7 +532,6 @@ namespace WpfStep.ViewModel
                         win.CurrentStep = itemStep;
                     }
                     win.ShowDialog();                    
-#endif
                 }
                 // After a step dialog the program is marked modified and an undo point is recorded
                 // whether or not anything changed.

@@ -100,7 +100,7 @@ namespace WpfStep.View.FlowChart
         private void RefreshChgDchg()
         {
             // A step-cycle limit has no entry in the unit table, so it gets the fixed "C" label.
-            if (CurrentStep.StepParamType1== SysStepLimit.type.StepCycle)
+            if (CurrentStep.StepParamType1== SysStepLimit.type.LimitRate)
             {
                 ChgDchgUnit1 = "C";
             }
@@ -116,7 +116,7 @@ namespace WpfStep.View.FlowChart
 
             // Only the first limit shows an expression for the current limit type; all three
             // limits show one for a power limit.
-            if (CurrentStep.StepParamType1 == SysStepLimit.type.CurEValueLimit || CurrentStep.StepParamType1 == SysStepLimit.type.PowerLimit)
+            if (CurrentStep.StepParamType1 == SysStepLimit.type.CurrExpression || CurrentStep.StepParamType1 == SysStepLimit.type.PowerLimit)
             {
                 IsShowChgDchgExpression1 = true;
             }

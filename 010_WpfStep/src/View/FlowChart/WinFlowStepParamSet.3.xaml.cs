@@ -180,8 +180,8 @@ namespace WpfStep.View.FlowChart
                         }
                         // Limits are looked up by their type instead of by position, because the
                         // steps may hold their OtherLimits in a different order.
-                        var perLimit1 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.电压范围最大值).FirstOrDefault();
-                        var curLimit1 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.电压范围最大值).FirstOrDefault();
+                        var perLimit1 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.V_Range_Hi).FirstOrDefault();
+                        var curLimit1 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.V_Range_Hi).FirstOrDefault();
                         // A missing limit compares as null. Two steps that both lack the limit
                         // count as equal; a step that has it next to one that lacks it counts as
                         // different.
@@ -189,8 +189,8 @@ namespace WpfStep.View.FlowChart
                         {
                             blTheSameFlagVoltRangeParam = false;
                         }
-                        var perLimit2 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.电压范围最小值).FirstOrDefault();
-                        var curLimit2 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.电压范围最小值).FirstOrDefault();
+                        var perLimit2 = perStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.V_Range_Lo).FirstOrDefault();
+                        var curLimit2 = currentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.V_Range_Lo).FirstOrDefault();
                         if (perLimit2?.Value != curLimit2?.Value)
                         {
                             blTheSameFlagOCVRangeParam = false;
@@ -614,11 +614,11 @@ namespace WpfStep.View.FlowChart
                 {
                     // A limit entry is added only for agreed limits, so unshared limits are left
                     // out of the combined step. The value can be null when no step had that limit.
-                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.电压范围最大值, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.电压范围最大值).FirstOrDefault()?.Value });
+                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.V_Range_Hi, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.V_Range_Hi).FirstOrDefault()?.Value });
                 }
                 if (blTheSameFlagOCVRangeParam)
                 {
-                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.电压范围最小值, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.电压范围最小值).FirstOrDefault()?.Value });
+                    this.CurrentStep.OtherLimits.Add(new OtherParamItem() { ParamType = SysStepLimit.type.V_Range_Lo, Value = this.SelectedStepList[0].OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.V_Range_Lo).FirstOrDefault()?.Value });
                 }
                 if (blTheSameFlagMaxChgVoltage)
                 {

@@ -41,9 +41,9 @@ namespace WpfStep.View.FlowChart
                 return false;
             }
 
-            // Temperature ramps may cross zero, so the sign rule below applies only to the other
+            // Ramp slopes may cross zero, so the sign rule below applies only to the other
             // slope types.
-            if (SlopeType != SlopeStep.type.TEMP)
+            if (SlopeType != SlopeStep.type.Ramp)
             {
                 // A negative product means opposite signs, for example 2 and -3. A zero at either
                 // end gives 0, which is not below zero, so it passes here.
@@ -121,15 +121,15 @@ namespace WpfStep.View.FlowChart
 
         private void RefreshCtrlDisplay()
         {
-            if (ControlType == ControlStep.CtrlType.CTRL_TEMP || ControlType == ControlStep.CtrlType.CTRL_PRESSURE_ENV
-                || ControlType == ControlStep.CtrlType.CTRL_VACUUM || ControlType == ControlStep.CtrlType.CTRL_VACUUM_ENV
-                || ControlType == ControlStep.CtrlType.CTRL_PRESSURE || ControlType == ControlStep.CtrlType.CTRL_PRE_TEM
-                || ControlType == ControlStep.CtrlType.CTRL_HEAT || ControlType == ControlStep.CtrlType.CTRL_FAN
-                || ControlType == ControlStep.CtrlType.CTRL_TEMP_ACIM || ControlType == ControlStep.CtrlType.CTRL_VACUUM_TEMP
-                || ControlType == ControlStep.CtrlType.CTRL_VACUUM_CONCENTRATION || ControlType == ControlStep.CtrlType.CTRL_FLOW_VOC
-                || ControlType == ControlStep.CtrlType.CTRL_OCV_ACR || ControlType == ControlStep.CtrlType.CTRL_HUMIDITY
-                || ControlType == ControlStep.CtrlType.CTRL_HUMIDITY_ENV || ControlType == ControlStep.CtrlType.CTRL_VACUUM_TEMP_ENV
-                || ControlType == ControlStep.CtrlType.CTRL_BELL_TEST)
+            if (ControlType == ControlStep.CtrlType.Delay || ControlType == ControlStep.CtrlType.AdapterYLFB
+                || ControlType == ControlStep.CtrlType.VacuumCtrl || ControlType == ControlStep.CtrlType.AdapterZKZ
+                || ControlType == ControlStep.CtrlType.PressCharge || ControlType == ControlStep.CtrlType.PressTempCycle
+                || ControlType == ControlStep.CtrlType.Temp || ControlType == ControlStep.CtrlType.AdapterWDKZ
+                || ControlType == ControlStep.CtrlType.AdapterYLFB_WD || ControlType == ControlStep.CtrlType.ModeOpenClose
+                || ControlType == ControlStep.CtrlType.GasVoc || ControlType == ControlStep.CtrlType.GasFlow
+                || ControlType == ControlStep.CtrlType.OCV || ControlType == ControlStep.CtrlType.Humidity
+                || ControlType == ControlStep.CtrlType.AdapterSD || ControlType == ControlStep.CtrlType.AdapterKG
+                || ControlType == ControlStep.CtrlType.VacuumN2TriggerTest)
             {
                 CtrlDisplayValue1 = true;
             }
@@ -138,8 +138,8 @@ namespace WpfStep.View.FlowChart
                 CtrlDisplayValue1 = false;
             }
 
-            if (ControlType == ControlStep.CtrlType.CTRL_TEMP_ACIM
-                || ControlType == ControlStep.CtrlType.CTRL_PRE_TEM)
+            if (ControlType == ControlStep.CtrlType.AdapterYLFB_WD
+                || ControlType == ControlStep.CtrlType.PressTempCycle)
             {
                 CtrlDisplayValue2 = true;
             }
@@ -148,7 +148,7 @@ namespace WpfStep.View.FlowChart
                 CtrlDisplayValue2 = false;
             }
 
-            if (ControlType == ControlStep.CtrlType.CTRL_LIGHT || ControlType == ControlStep.CtrlType.CTRL_LIGHT_ENV)
+            if (ControlType == ControlStep.CtrlType.yqnr || ControlType == ControlStep.CtrlType.ChangeMode)
             {
                 CtrlDisplaySwitch = true;
             }
@@ -157,18 +157,18 @@ namespace WpfStep.View.FlowChart
                 CtrlDisplaySwitch = false;
             }
 
-            CtrlDisplayVacuum = (ControlType == ControlStep.CtrlType.CTRL_VACUUM
-                || ControlType == ControlStep.CtrlType.CTRL_VACUUM_ENV);
-            CtrlDisplayThickness = ControlType == ControlStep.CtrlType.CTRL_GOPROCESS;
-            CtrlDisplayOcvAcr = ControlType == ControlStep.CtrlType.CTRL_OCV_ACR;
-            CtrlDisplayBmsData = ControlType == ControlStep.CtrlType.CTRL_BMS_DATA;
-            CtrlDisplayEnvironment = ControlType == ControlStep.CtrlType.CTRL_ENV;
+            CtrlDisplayVacuum = (ControlType == ControlStep.CtrlType.VacuumCtrl
+                || ControlType == ControlStep.CtrlType.AdapterZKZ);
+            CtrlDisplayThickness = ControlType == ControlStep.CtrlType.AdapterChange;
+            CtrlDisplayOcvAcr = ControlType == ControlStep.CtrlType.OCV;
+            CtrlDisplayBmsData = ControlType == ControlStep.CtrlType.BmsCtrlStep;
+            CtrlDisplayEnvironment = ControlType == ControlStep.CtrlType.Environment;
             // Must come after CtrlDisplayVacuum is set on the line above, because it reads the new
             // value.
-            CtrlDisplayVacuumStyle = (CtrlDisplayVacuum && CtrlVacuumType == ControlStep.VacuumType.TYPE_TIME);
+            CtrlDisplayVacuumStyle = (CtrlDisplayVacuum && CtrlVacuumType == ControlStep.VacuumType.Cycle);
             // Depends on CtrlDisplayVacuumStyle from the previous line, so these two assignments
             // keep this order.
-            CtrlDisplayTime = (CtrlDisplayVacuumStyle && CtrlVacuumStyle == ControlStep.VacuumStyle.TYPE_OPEN_TIME);
+            CtrlDisplayTime = (CtrlDisplayVacuumStyle && CtrlVacuumStyle == ControlStep.VacuumStyle.Inflation);
 
             // Titles and input types are set after the visibility flags, and the bus text is
             // refreshed last. Each call reads only the current control fields.
@@ -182,7 +182,7 @@ namespace WpfStep.View.FlowChart
 
             switch (ControlType)
             {
-                case ControlStep.CtrlType.CTRL_TEMP:
+                case ControlStep.CtrlType.Delay:
                 // Any type not listed below also gets the wait-time title and integer input.
                 default:
                     ControlTitle1 = Res.waitDelayTime;
@@ -190,8 +190,8 @@ namespace WpfStep.View.FlowChart
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Int;
                     break;
 
-                case ControlStep.CtrlType.CTRL_VACUUM:
-                case ControlStep.CtrlType.CTRL_VACUUM_ENV:
+                case ControlStep.CtrlType.VacuumCtrl:
+                case ControlStep.CtrlType.AdapterZKZ:
                     ControlTitle1 = Res.vacuumValue;
                     ControlUnit1 = ((sysUnit.GetUnitStr(Unit.type.Pa)));
                     CtrlOpenTimeUnit = (sysUnit.GetUnitStr(Unit.type.Time));
@@ -199,11 +199,11 @@ namespace WpfStep.View.FlowChart
                     // Only the input boxes that are in use are retyped. In value mode that is the
                     // value box; in timed mode with a style other than always-open it is the open
                     // and close time boxes.
-                    if (CtrlVacuumType == ControlStep.VacuumType.TYPE_VALUE)
+                    if (CtrlVacuumType == ControlStep.VacuumType.InAndOut)
                     {
                         txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     }
-                    else if (CtrlVacuumStyle != ControlStep.VacuumStyle.TYPE_ALWAYS)
+                    else if (CtrlVacuumStyle != ControlStep.VacuumStyle.Normal)
                     {
                         txtBoxControlOpenTime.TextInputType = LimitTextBox.InputType.Numeric;
                         txtBoxControlCloseTime.TextInputType = LimitTextBox.InputType.Numeric;
@@ -211,20 +211,20 @@ namespace WpfStep.View.FlowChart
 
                     break;
 
-                case ControlStep.CtrlType.CTRL_VACUUM_TEMP:
-                case ControlStep.CtrlType.CTRL_VACUUM_TEMP_ENV:
+                case ControlStep.CtrlType.ModeOpenClose:
+                case ControlStep.CtrlType.AdapterKG:
                     ControlTitle1 = Res.vacuumValue;
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Pa));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
-                case ControlStep.CtrlType.CTRL_PRESSURE:
-                case ControlStep.CtrlType.CTRL_PRESSURE_ENV:
+                case ControlStep.CtrlType.PressCharge:
+                case ControlStep.CtrlType.AdapterYLFB:
                     ControlTitle1 = (Res.pressChange);
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_PL));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.pressChangeKpa));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
-                case ControlStep.CtrlType.CTRL_OCV_ACR:
+                case ControlStep.CtrlType.OCV:
                     ControlTitle1 = (Res.maxTestCount);
                     ControlUnit1 = (string.Empty);
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.PositiveInt;
@@ -232,24 +232,24 @@ namespace WpfStep.View.FlowChart
                     txtBoxControlValue1.Max = 65535;//最大为2个字节
                     break;
 
-                case ControlStep.CtrlType.CTRL_HUMIDITY:
-                case ControlStep.CtrlType.CTRL_HUMIDITY_ENV:
+                case ControlStep.CtrlType.Humidity:
+                case ControlStep.CtrlType.AdapterSD:
                     ControlTitle1 = Res.HumidityChange;
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Humidity));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
-                case ControlStep.CtrlType.CTRL_HEAT:
-                case ControlStep.CtrlType.CTRL_FAN:
+                case ControlStep.CtrlType.Temp:
+                case ControlStep.CtrlType.AdapterWDKZ:
                     ControlTitle1 = (Res.tempCtrl);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Temp));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
-                case ControlStep.CtrlType.CTRL_PRE_TEM:
-                case ControlStep.CtrlType.CTRL_TEMP_ACIM:
+                case ControlStep.CtrlType.PressTempCycle:
+                case ControlStep.CtrlType.AdapterYLFB_WD:
                     ControlTitle1 = (Res.pressChange);
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_PL));
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.pressChangeKpa));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
 
                     ControlTitle2 = (Res.tempCtrl);
@@ -257,18 +257,18 @@ namespace WpfStep.View.FlowChart
                     txtBoxControlValue2.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
-                case ControlStep.CtrlType.CTRL_VACUUM_CONCENTRATION:
+                case ControlStep.CtrlType.GasVoc:
                     ControlTitle1 = ("VOC");
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Voc));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
-                case ControlStep.CtrlType.CTRL_FLOW_VOC:
+                case ControlStep.CtrlType.GasFlow:
                     ControlTitle1 = (Res.flow);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Flow));
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
-                case ControlStep.CtrlType.CTRL_BELL_TEST:
+                case ControlStep.CtrlType.VacuumN2TriggerTest:
                     ControlTitle1 = (Res.VacuumN2TriggerValue);
                     ControlUnit1 = string.Empty;
                     txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
@@ -285,8 +285,8 @@ namespace WpfStep.View.FlowChart
 
             // Vacuum settings go back to value mode and the always-open style, which hides the
             // timed fields on the next refresh.
-            CtrlVacuumType = ControlStep.VacuumType.TYPE_VALUE;
-            CtrlVacuumStyle = ControlStep.VacuumStyle.TYPE_ALWAYS;
+            CtrlVacuumType = ControlStep.VacuumType.InAndOut;
+            CtrlVacuumStyle = ControlStep.VacuumStyle.Normal;
             CtrlOpenTime = string.Empty;
             CtrlCloseTime = string.Empty;
 
@@ -352,7 +352,7 @@ namespace WpfStep.View.FlowChart
                 // not passed in. After an accepted edit the list holds only what the dialog
                 // returns.
                 List<DBC> listCan = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.CAN || p.sendType == DBC.Type.CAN_FD);
-                List<DBC> list485 = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.C485 || p.sendType == DBC.Type.RS232);
+                List<DBC> list485 = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.C485 || p.sendType == DBC.Type.Rs485Bin);
 
                 WinBinData win = new WinBinData
                 {

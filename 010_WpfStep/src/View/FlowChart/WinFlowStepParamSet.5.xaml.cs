@@ -389,7 +389,7 @@ namespace WpfStep.View.FlowChart
             Common.ControlStep controlStep = new Common.ControlStep();
             controlStep.ControlType = ControlType;
 
-            if (controlStep.ControlType == Common.ControlStep.CtrlType.Wait)
+            if (controlStep.ControlType == Common.ControlStep.CtrlType.Delay)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -399,7 +399,7 @@ namespace WpfStep.View.FlowChart
                 // The wait time is converted to base time units, then to UInt32.
                 controlStep.WaitTime = BTS.ToUInt32(double.Parse(sysUnit.ToBaseTimeStr(ControlValue1)));
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlVacuumJump || controlStep.ControlType == Common.ControlStep.CtrlType.n9VacuumJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.ModeOpenClose || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterKG)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -408,7 +408,7 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.VacuumValueF = BTS.ToFloat(double.Parse(sysUnit.ToBaseValueStr(ControlValue1, Unit.type.Vacuum)));
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlPressureJump || controlStep.ControlType == Common.ControlStep.CtrlType.Charger9Pressure)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.PressCharge || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterYLFB)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -417,7 +417,7 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.PressChangeF = (float)sysUnit.ToBaseValue(ControlValue1, Unit.type.pressChangeKpa);
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlOCVJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.OCV)
             {
                 if (!CtrlOCV1 && !CtrlOCV2)
                 {
@@ -453,7 +453,7 @@ namespace WpfStep.View.FlowChart
                     controlStep.OcvTestMode &= 0b1111_1101;
                 }
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlTempJump || controlStep.ControlType == Common.ControlStep.CtrlType.n9TempJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.Temp || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterWDKZ)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -462,7 +462,7 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.TempCtrlF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.Temp));
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlTempPressJump || controlStep.ControlType == Common.ControlStep.CtrlType.n9TempPressJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.PressTempCycle || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterYLFB_WD)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -477,7 +477,7 @@ namespace WpfStep.View.FlowChart
                 controlStep.PressChangeF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.pressChangeKpa));
                 controlStep.TempCtrlF = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue2, Unit.type.Temp));
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlHumidity || controlStep.ControlType == Common.ControlStep.CtrlType.n9Humidity)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.Humidity || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterSD)
             {
                 // The check is on ControlValue1, but the stored humidity is converted from
                 // ControlValue2.
@@ -488,22 +488,22 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.HumidityValueF = sysUnit.ToBaseValue(ControlValue2, Unit.type.Humidity);
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlVacuumValve)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.yqnr)
             {
                 controlStep.ModeOpenClose = CtrlModeOpenCloseType;
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlCool)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.ChangeMode)
             {
                 controlStep.ModeOpenClose = CtrlModeOpenCloseType;
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.MeasureThick)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.AdapterChange)
             {
                 controlStep.ThickAction = CtrlThicknessAction;
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.QueryBms)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.VOCBMS)
             {
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.VacuumN2Func)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.VacuumN2TriggerTest)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -512,7 +512,7 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.VacuumN2TriggerValue = ushort.Parse(ControlValue1);
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.QueryBMSJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.BmsCtrlStep)
             {
                 controlStep.CtrlJump = CtrlJumpType;
                 controlStep.ListBinDbc = _CtrlListDbc;
@@ -525,7 +525,7 @@ namespace WpfStep.View.FlowChart
                     return false;
                 }
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.N9FlowJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.GasFlow)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -534,7 +534,7 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.Flow = BTS.ToInt32(sysUnit.ToBaseValue(ControlValue1, Unit.type.Flow));
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.N9VocCharger)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.GasVoc)
             {
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
@@ -543,7 +543,7 @@ namespace WpfStep.View.FlowChart
                 }
                 controlStep.Voc = BTS.ToFloat(sysUnit.ToBaseValue(ControlValue1, Unit.type.Voc));
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.EnvironmentControlJump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.Environment)
             {
                 // Fixed slots: 0 is temperature, 1 flow, 2 pressure, 3 air pressure, 4 bar. Blank
                 // slots are left unset, but at least one must be filled for the check below to
@@ -584,7 +584,7 @@ namespace WpfStep.View.FlowChart
                     return false;
                 }
             }
-            else if (controlStep.ControlType == Common.ControlStep.CtrlType.CtrlVacuumPump || controlStep.ControlType == Common.ControlStep.CtrlType.n9VacuumPump)
+            else if (controlStep.ControlType == Common.ControlStep.CtrlType.VacuumCtrl || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterZKZ)
             {
                 // The vacuum type is assigned before the empty check. The style and valve times
                 // are only read when the type is not Never.
@@ -595,13 +595,13 @@ namespace WpfStep.View.FlowChart
                     return false;
                 }
                 controlStep.VacuumValueF = BTS.ToFloat(double.Parse(sysUnit.ToBaseValueStr(ControlValue1, Unit.type.Vacuum)));
-                if (controlStep.VacuumTypee != Common.ControlStep.VacuumType.Never)
+                if (controlStep.VacuumTypee != Common.ControlStep.VacuumType.none)
                 {
                     controlStep.VacuumStylee = CtrlVacuumStyle;
 
                     // Continuous style needs both solenoid valve open and close times, each
                     // converted to base time and then to UInt32.
-                    if (controlStep.VacuumStylee == Common.ControlStep.VacuumStyle.Contunier)
+                    if (controlStep.VacuumStylee == Common.ControlStep.VacuumStyle.Inflation)
                     {
                         if (string.IsNullOrWhiteSpace(CtrlOpenTime))
                         {

@@ -334,21 +334,21 @@ namespace WpfStep.View.FlowChart
                             Value = deng.Value
                         });
                     }
-                    var capacity = CurrentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.StepCapacity).FirstOrDefault();
+                    var capacity = CurrentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.Cap).FirstOrDefault();
                     if (capacity != null)
                     {
                         limitItems.Add(new OtherParamItem
                         {
-                            ParamType = SysStepLimit.type.StepCapacity,
+                            ParamType = SysStepLimit.type.Cap,
                             Value = capacity.Value
                         });
                     }
-                    var energy = CurrentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.StepEnergy).FirstOrDefault();
+                    var energy = CurrentStep.OtherLimits.Where(limit => limit.ParamType == SysStepLimit.type.Energy).FirstOrDefault();
                     if (energy != null)
                     {
                         limitItems.Add(new OtherParamItem
                         {
-                            ParamType = SysStepLimit.type.StepEnergy,
+                            ParamType = SysStepLimit.type.Energy,
                             Value = energy.Value
                         });
                     }
@@ -496,7 +496,7 @@ namespace WpfStep.View.FlowChart
             switch (CurrentStep.AbortParamType)
             {
 
-                case SysStepLimit.type.StepCvTime:
+                case SysStepLimit.type.LimitTime:
                     {
                         // The time limit accepts digits, colons and dots in any order; this checks
                         // typed characters only, not the finished format.
@@ -511,7 +511,7 @@ namespace WpfStep.View.FlowChart
 
                         break;
                     }
-                case SysStepLimit.type.StepTemp:
+                case SysStepLimit.type.LimitTemp:
                     {
                         // Only one minus sign is accepted, but its position in the text is not
                         // checked.

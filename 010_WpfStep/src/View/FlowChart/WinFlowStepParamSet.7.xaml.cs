@@ -213,23 +213,23 @@ namespace WpfStep.View.FlowChart {
                     dlg.Owner = this;
                     dlg.IsSetView = false;
                     dlg.IsSetByGlobal = false;
-                    if (param == Common.SysStepLimit.type.currExpression && CurrentStep.LimitCurrExpression != null) {
+                    if (param == Common.SysStepLimit.type.CurrExpression && CurrentStep.LimitCurrExpression != null) {
                         dlg.ExpressionName = CurrentStep.LimitCurrExpression.ExpressionName;
                         dlg.Expression = CurrentStep.LimitCurrExpression.Expression;
                     }
-                    else if (param == Common.SysStepLimit.type.voltExpression && CurrentStep.LimitVoltExpression != null) {
+                    else if (param == Common.SysStepLimit.type.VoltExpression && CurrentStep.LimitVoltExpression != null) {
                         dlg.ExpressionName = CurrentStep.LimitVoltExpression.ExpressionName;
                         dlg.Expression = CurrentStep.LimitVoltExpression.Expression;
                     }
                     if (dlg.ShowDialog().GetValueOrDefault()) {
-                        if (param == Common.SysStepLimit.type.currExpression) {
+                        if (param == Common.SysStepLimit.type.CurrExpression) {
                             CurrentStep.LimitCurrExpression = new ConditionStep() {
                                 ConditionType = ConditionStep.type.Expression,
                                 ExpressionName = dlg.ExpressionName,
                                 Expression = dlg.Expression
                             };
                         }
-                        else if (param == Common.SysStepLimit.type.voltExpression) {
+                        else if (param == Common.SysStepLimit.type.VoltExpression) {
                             CurrentStep.LimitVoltExpression = new ConditionStep() {
                                 ConditionType = ConditionStep.type.Expression,
                                 ExpressionName = dlg.ExpressionName,

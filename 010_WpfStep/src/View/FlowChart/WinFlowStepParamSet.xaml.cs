@@ -171,7 +171,7 @@ namespace WpfStep.View.FlowChart
         }
 
         /// <summary>
-        /// This is false as soon as any step in the list is OCV, CYCLE, STEP_JUMP or FLY_CAP,
+        /// This is false as soon as any step in the list is OCV, Cycle, Goto or CapTest,
         /// because those step types have no recording limits.
         /// </summary>
         public bool IsDisplayRecord
@@ -184,8 +184,8 @@ namespace WpfStep.View.FlowChart
                     {
                         if (s.StepType == StepType.type.OCV
                             || s.StepType == StepType.type.Cycle
-                            || s.StepType == StepType.type.STEP_JUMP
-                            || s.StepType == StepType.type.FLY_CAP)
+                            || s.StepType == StepType.type.Goto
+                            || s.StepType == StepType.type.CapTest)
                         {
                             return false;
                         }
@@ -197,8 +197,8 @@ namespace WpfStep.View.FlowChart
                     if (CurrentStep == null
                         || CurrentStep?.StepType == StepType.type.OCV
                         || CurrentStep?.StepType == StepType.type.Cycle
-                        || CurrentStep?.StepType == StepType.type.STEP_JUMP
-                        || CurrentStep?.StepType == StepType.type.FLY_CAP)
+                        || CurrentStep?.StepType == StepType.type.Goto
+                        || CurrentStep?.StepType == StepType.type.CapTest)
                     {
                         return false;
                     }
@@ -222,7 +222,7 @@ namespace WpfStep.View.FlowChart
         #endregion
 
         #region 二次控制
-        private ControlStep.CtrlType _controlType = ControlStep.CtrlType.TIME;
+        private ControlStep.CtrlType _controlType = ControlStep.CtrlType.Delay;
         #endregion
         #region 数采控制
         private List<DBC> _CtrlListDbc = new List<DBC>();
@@ -478,9 +478,9 @@ namespace WpfStep.View.FlowChart
                 SlopeType = CurrentStep.SlopeParam.SlopeType;
                 SlopeCount = CurrentStep.SlopeParam.Cycle;
                 //修改
-                Unit.type unitType = Unit.type.DC_MAX;
+                Unit.type unitType = Unit.type.noType;
                 // slopeCurr ramps are shown in current units, and slopeVolt and Ramp ramps in voltage
-                // units. Any other type keeps DC_MAX as the unit type.
+                // units. Any other type keeps noType as the unit type.
                 switch (CurrentStep.SlopeParam.SlopeType)
                 {
                     case SlopeStep.type.slopeCurr:
@@ -533,11 +533,11 @@ namespace WpfStep.View.FlowChart
             // The smallest current range is converted from the micro prefix into the user's
             // current unit and scaled by 5/1000. For example, a 1000 uA range shown in mA becomes
             // 1 mA * 5 / 1000 = 0.005 mA, which is the lower bound of the ramp chart's Y axis.
-            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.PREFIX_u), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Curr)) * 5d / 1000d;
+            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.uA), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Curr)) * 5d / 1000d;
             // The voltage range is converted from the milli prefix into the user's voltage unit
             // and scaled by 5/1000. For example, 1000 mV shown in V becomes 1 V * 5 / 1000 = 0.005
             // V.
-            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.PREFIX_m), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Volt)) * 5d / 1000d;
+            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.mV), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Volt)) * 5d / 1000d;
         }
 
         #endregion
@@ -558,9 +558,9 @@ namespace WpfStep.View.FlowChart
                 PulseType = CurrentStep.PulseParam.PulseType;
                 pulseCount = CurrentStep.PulseParam.Cycle;
                 //修改
-                Unit.type unitType = Unit.type.DC_MAX;
+                Unit.type unitType = Unit.type.noType;
                 // Constant-current pulses are shown in current units, and constant-power pulses in
-                // power units. Any other type keeps DC_MAX.
+                // power units. Any other type keeps noType.
                 switch (CurrentStep.PulseParam.PulseType)
                 {
                     case PulseStep.type.CURR:
@@ -607,9 +607,9 @@ namespace WpfStep.View.FlowChart
             SystemUnit sysUnit = RuntimeData.SysConfig.SysUnit;
 
             #region 初始化控件下拉内容
-            // The full list of control types is offered only in the U8100_8100M start mode.
+            // The full list of control types is offered only in the Professional start mode.
             // Otherwise the default subset is used.
-            ControlTypes = RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.U8100_8100M ? Common.ControlStep.AllCtrlTypeCollege.ToList() : Common.ControlStep.DefaultCtrlTypeCollege.ToList(); ;
+            ControlTypes = RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.Professional ? Common.ControlStep.DefaultCtlType.ToList() : Common.ControlStep.DefaultCtrlTypeCollege.ToList(); ;
             CtrlVacuumTypes = Common.ControlStep.DefaultVacuumType.ToList();
             CtrlModeOpenCloseTypes = new List<ControlStep.ModeOpenCloseType>(2) { ControlStep.ModeOpenCloseType.Close, ControlStep.ModeOpenCloseType.Open };
             CtrlThicknessActions = Common.ControlStep.DefaultThicknessAction.ToList();
@@ -634,7 +634,7 @@ namespace WpfStep.View.FlowChart
 
             if (CurrentStep.ControlParam == null)
             {
-                ControlType = ControlStep.CtrlType.TIME;
+                ControlType = ControlStep.CtrlType.Delay;
                 ControlTitle1 = Common.Resource.Resource.waitDelayTime ?? "";
                 ControlUnit1 = sysUnit.GetUnitStr(Unit.type.Time);
             }
@@ -643,28 +643,28 @@ namespace WpfStep.View.FlowChart
                 var item = CurrentStep.ControlParam;
 
                 //不包含小型机的控制类型,增加新的类型到列表
-                if (item.ControlType != ControlStep.CtrlType.NONE)
+                if (item.ControlType != ControlStep.CtrlType.Delay)
                 {
                     // If a stored step uses a type that is missing from the current list but is a
                     // known type, that type is added so that it can still be displayed and
                     // selected.
                     if (ControlTypes.Contains(item.ControlType) == false
-                        && ControlStep.AllCtrlTypeCollege.Contains(item.ControlType)
+                        && ControlStep.DefaultCtlType.Contains(item.ControlType)
                         )
                     {
                         ControlTypes.Add(item.ControlType);
                     }
                 }
 
-                if (item.ControlType == ControlStep.CtrlType.TIME)
+                if (item.ControlType == ControlStep.CtrlType.Delay)
                 {
-                    ControlType = ControlStep.CtrlType.TIME;
+                    ControlType = ControlStep.CtrlType.Delay;
                     ControlValue1 = sysUnit.ToDisplayTimeStr(item.WaitTime.ToString(), true);
                 }
-                else if (item.ControlType == ControlStep.CtrlType.START_CLOSE_PUMP
-                    || item.ControlType == ControlStep.CtrlType.START_CLOSE_PUMP4)
+                else if (item.ControlType == ControlStep.CtrlType.VacuumCtrl
+                    || item.ControlType == ControlStep.CtrlType.AdapterZKZ)
                 {
-                    ControlType = ControlStep.CtrlType.START_CLOSE_PUMP;
+                    ControlType = ControlStep.CtrlType.VacuumCtrl;
                     ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.Vacuum).ToString();
                     CtrlVacuumType = item.VacuumTypee;
                     if (CtrlVacuumType != ControlStep.VacuumType.none)
@@ -677,84 +677,84 @@ namespace WpfStep.View.FlowChart
                         }
                     }
                 }
-                else if (item.ControlType == ControlStep.CtrlType.VACCUM_SIGNAL
-                    || item.ControlType == ControlStep.CtrlType.VACCUM_SIGNAL4)
+                else if (item.ControlType == ControlStep.CtrlType.ModeOpenClose
+                    || item.ControlType == ControlStep.CtrlType.AdapterKG)
                 {
-                    ControlType = ControlStep.CtrlType.VACCUM_SIGNAL;
+                    ControlType = ControlStep.CtrlType.ModeOpenClose;
                     ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.Vacuum).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.PRESS_CHANGE
-                    || item.ControlType == ControlStep.CtrlType.PRESS_CHANGE_4)
+                else if (item.ControlType == ControlStep.CtrlType.PressCharge
+                    || item.ControlType == ControlStep.CtrlType.AdapterYLFB)
                 {
-                    ControlType = ControlStep.CtrlType.PRESS_CHANGE;
+                    ControlType = ControlStep.CtrlType.PressCharge;
                     ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.Vacuum).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HT
-                    || item.ControlType == ControlStep.CtrlType.LOW_TEMP)
+                else if (item.ControlType == ControlStep.CtrlType.AdapterWDKZ
+                    || item.ControlType == ControlStep.CtrlType.Temp)
                 {
-                    ControlType = ControlStep.CtrlType.LOW_TEMP;
+                    ControlType = ControlStep.CtrlType.Temp;
                     ControlValue1 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.Temp).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW
-                    || item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW_HT)
+                else if (item.ControlType == ControlStep.CtrlType.PressTempCycle
+                    || item.ControlType == ControlStep.CtrlType.AdapterYLFB_WD)
                 {
-                    ControlType = ControlStep.CtrlType.LOW_TEMP_POW;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.PRESSURE_TEMP).ToString();
+                    ControlType = ControlStep.CtrlType.PressTempCycle;
+                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.pressChangeKpa).ToString();
                     ControlValue2 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.Temp).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY_HT
-                    || item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY)
+                else if (item.ControlType == ControlStep.CtrlType.AdapterSD
+                    || item.ControlType == ControlStep.CtrlType.Humidity)
                 {
-                    ControlType = ControlStep.CtrlType.LOW_TEMP_HUMIDITY;
+                    ControlType = ControlStep.CtrlType.Humidity;
                     ControlValue1 = sysUnit.ToDisplayValue(item.HumidityValueF, Unit.type.Humidity).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.CTRL_DC)
+                else if (item.ControlType == ControlStep.CtrlType.yqnr)
                 {
-                    ControlType = ControlStep.CtrlType.CTRL_DC;
+                    ControlType = ControlStep.CtrlType.yqnr;
                     CtrlModeOpenCloseType = item.ModeOpenClose;
                 }
-                else if (item.ControlType == ControlStep.CtrlType.CTRL_STOP)
+                else if (item.ControlType == ControlStep.CtrlType.ChangeMode)
                 {
-                    ControlType = ControlStep.CtrlType.CTRL_STOP;
+                    ControlType = ControlStep.CtrlType.ChangeMode;
                     CtrlModeOpenCloseType = item.ModeOpenClose;
                 }
-                else if (item.ControlType == ControlStep.CtrlType.CTRL_FLOW)
+                else if (item.ControlType == ControlStep.CtrlType.GasFlow)
                 {
-                    ControlType = ControlStep.CtrlType.CTRL_FLOW;
+                    ControlType = ControlStep.CtrlType.GasFlow;
                     ControlValue1 = sysUnit.ToDisplayValue(item.Flow, Unit.type.Flow).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.VOC_TEST)
+                else if (item.ControlType == ControlStep.CtrlType.GasVoc)
                 {
-                    ControlType = ControlStep.CtrlType.VOC_TEST;
+                    ControlType = ControlStep.CtrlType.GasVoc;
                     ControlValue1 = sysUnit.ToDisplayValue(item.Voc, Unit.type.Voc).ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.OCV_CHECK)
+                else if (item.ControlType == ControlStep.CtrlType.OCV)
                 {
-                    ControlType = ControlStep.CtrlType.OCV_CHECK;
+                    ControlType = ControlStep.CtrlType.OCV;
                     ControlValue1 = item.OcvMaxTestCount.ToString();
                     // Bit 0 of OcvTestMode maps to CtrlOCV1 and bit 1 maps to CtrlOCV2. For
                     // example, a mode of 3 sets both.
                     CtrlOCV1 = (item.OcvTestMode & 0x01) != 0;
                     CtrlOCV2 = (item.OcvTestMode & 0x02) != 0;
                 }
-                else if (item.ControlType == ControlStep.CtrlType.CHECK_THICKNESS)
+                else if (item.ControlType == ControlStep.CtrlType.AdapterChange)
                 {
-                    ControlType = ControlStep.CtrlType.CHECK_THICKNESS;
+                    ControlType = ControlStep.CtrlType.AdapterChange;
                     CtrlThicknessAction = item.ThickAction;
                 }
-                else if (item.ControlType == ControlStep.CtrlType.WAIT_CONFIG_END)
+                else if (item.ControlType == ControlStep.CtrlType.VOCBMS)
                 {
-                    ControlType = ControlStep.CtrlType.WAIT_CONFIG_END;
+                    ControlType = ControlStep.CtrlType.VOCBMS;
                     //无参数
                 }
-                else if (item.ControlType == ControlStep.CtrlType.VACUUM_N2)
+                else if (item.ControlType == ControlStep.CtrlType.VacuumN2TriggerTest)
                 {
-                    ControlType = ControlStep.CtrlType.VACUUM_N2;
+                    ControlType = ControlStep.CtrlType.VacuumN2TriggerTest;
                     ControlValue1 = item.VacuumN2TriggerValue.ToString();
                 }
-                else if (item.ControlType == ControlStep.CtrlType.ENVIRONMENT)
+                else if (item.ControlType == ControlStep.CtrlType.Environment)
                 {
-                    ControlType = ControlStep.CtrlType.ENVIRONMENT;
+                    ControlType = ControlStep.CtrlType.Environment;
                     // Environment values are passed through with a scale of 1000f. The rows follow
                     // the order temp, flow, press, air press, bar.
                     CtrlEnvironmentData[0].Value = sysUnit.ToDisplayValueStr(item.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.Temp), 1000f, true, 0);
@@ -763,9 +763,9 @@ namespace WpfStep.View.FlowChart
                     CtrlEnvironmentData[3].Value = sysUnit.ToDisplayValueStr(item.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AirPress), 1000f, true, 0);
                     CtrlEnvironmentData[4].Value = sysUnit.ToDisplayValueStr(item.Environment.Bar, EnvironmentParam.GetUnit(EnvironmentParam.Type.Bar), 1000f, true, 0);
                 }
-                else if (item.ControlType == ControlStep.CtrlType.CONNECT_DCIR)
+                else if (item.ControlType == ControlStep.CtrlType.BmsCtrlStep)
                 {
-                    ControlType = ControlStep.CtrlType.CONNECT_DCIR;
+                    ControlType = ControlStep.CtrlType.BmsCtrlStep;
                     CtrlJumpType = item.CtrlJump;
                     RefreshCtrlCanData();
                 }
@@ -773,7 +773,7 @@ namespace WpfStep.View.FlowChart
                 {
                     // Any control type not handled above is shown as TIME, and no value is loaded
                     // into the fields.
-                    ControlType = ControlStep.CtrlType.TIME;
+                    ControlType = ControlStep.CtrlType.Delay;
                 }
             }
             // This runs after ControlType and the values are set, so the final display reflects
