@@ -99,7 +99,7 @@ namespace WpfStep.View.FlowChart
 
         private void RefreshChgDchg()
         {
-            // A step-cycle limit has no entry in the unit table, so it gets the fixed "C" label.
+            // A rate (C) limit has no entry in the unit table, so it gets the fixed "C" label.
             if (CurrentStep.StepParamType1== SysStepLimit.type.LimitRate)
             {
                 ChgDchgUnit1 = "C";

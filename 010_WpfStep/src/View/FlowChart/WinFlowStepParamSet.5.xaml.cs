@@ -587,7 +587,7 @@ namespace WpfStep.View.FlowChart
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.VacuumCtrl || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterZKZ)
             {
                 // The vacuum type is assigned before the empty check. The style and valve times
-                // are only read when the type is not Never.
+                // are only read when the type is not none.
                 controlStep.VacuumTypee = CtrlVacuumType;
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {

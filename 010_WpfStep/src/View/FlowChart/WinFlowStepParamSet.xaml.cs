@@ -623,7 +623,7 @@ namespace WpfStep.View.FlowChart
             CtrlThicknessAction = CtrlThicknessActions.FirstOrDefault();
             CtrlEnvironmentData = new ObservableCollection<EnvironmentData>();
             // Five rows are created, keyed by the first five EnvironmentParam.Type values. The
-            // ENVIRONMENT branch below writes to indexes 0 to 4 in this same order.
+            // Environment branch below writes to indexes 0 to 4 in this same order.
             for (int i = 0; i < 5; i++)
             {
                 CtrlEnvironmentData.Add(new EnvironmentData { Key = (EnvironmentParam.Type)i });
@@ -771,7 +771,7 @@ namespace WpfStep.View.FlowChart
                 }
                 else
                 {
-                    // Any control type not handled above is shown as TIME, and no value is loaded
+                    // Any control type not handled above is shown as Delay, and no value is loaded
                     // into the fields.
                     ControlType = ControlStep.CtrlType.Delay;
                 }
