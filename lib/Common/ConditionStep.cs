@@ -183,6 +183,11 @@ namespace Common
             upperCapacityG,
             upperTempG,
             計数,
+            /// <summary>
+            /// 设置电流参数、设置电压参数(010 条件行)
+            /// </summary>
+            SetCurrParam,
+            SetVolParam,
         }
 
         /// <summary>
@@ -232,7 +237,12 @@ namespace Common
             /// <summary>
             /// 跳回所在IF组合自身(流程图中目标为IF本身)
             /// </summary>
-            SELECTED
+            SELECTED,
+            /// <summary>
+            /// 010 流程图: 否则如果分支、跳到结束工步
+            /// </summary>
+            IfElseIf,
+            End
         }
 
         public string Variable = "";

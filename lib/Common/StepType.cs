@@ -100,6 +100,21 @@ namespace Common
             放電,
             前処理CCCV充電,
             /// <summary>
+            /// 010 工步编辑器的工步: 流程图节点、IF 表达式、设置循环时间、消息与控制类工步
+            /// </summary>
+            Automation,
+            Moudle,
+            Flow,
+            Time,
+            IfExpress,
+            SetCycleTime,
+            CommonMessage,
+            CustomMessage,
+            DelayByCycle,
+            ActivePowerDown,
+            TextMessage,
+            LedControl,
+            /// <summary>
             /// 9s设备工步: 循环开始/结束、IF结束、整体条件行、测试与阻抗类工步
             /// </summary>
             Loop,

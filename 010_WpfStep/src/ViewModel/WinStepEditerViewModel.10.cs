@@ -76,7 +76,7 @@ namespace WpfStep.ViewModel
                 // widened to clear them.
                 if (item == IfStep.ParentItem)
                 {
-                    str = ConditionStep.jumpType.IfGroupEndStepIndex.ToString();
+                    str = ConditionStep.jumpType.SELECTED.ToString();
                     if ((IfStep.GotoStepIndex != str) && (EditingStep != null))
                     {
                         EditingStep.IsModified = true;
@@ -113,7 +113,7 @@ namespace WpfStep.ViewModel
                     // as a keyword or as a number, depending on where it sits.
                     if (item.Index == IfStep.ParentItem.Index + 1)
                     {
-                        str = ConditionStep.jumpType.IfNext.ToString();
+                        str = ConditionStep.jumpType.Next.ToString();
                     }
                     else if (item.Index == StepItemList.Last().Index) // 如果位置跳到最后一项，则视为跳到步骤末尾
                     {
@@ -375,8 +375,8 @@ namespace WpfStep.ViewModel
                             // order of _listDbc, and the display rows follow that order by
                             // position.
                             var listCanDbc = _listDbc.FindAll(p =>
-                                p.sendType == DBC.Type.Can_UDS || p.sendType == DBC.Type.Can_Standard);
-                            var listRs485 = _listDbc.FindAll(p => p.sendType == DBC.Type.Rs485);
+                                p.sendType == DBC.Type.CAN);
+                            var listRs485 = _listDbc.FindAll(p => p.sendType == DBC.Type.C485);
 
                             var win = new View.NetComm.WinNetComm();
                             win.IsBuildTest = false;

@@ -202,10 +202,10 @@ namespace WpfStep.ViewModel
 								Common.Unit.type unitType = (Common.Unit.type)65535;
 								switch (winSetpPulse.PulseType)
 								{
-								case PulseStep.type.Pulse:
+								case PulseStep.type.CURR:
 									unitType = (Common.Unit.type)32;
 									break;
-								case PulseStep.type.Current:
+								case PulseStep.type.POW:
 									unitType = (Common.Unit.type)80;
 									break;
 								}
@@ -249,11 +249,10 @@ namespace WpfStep.ViewModel
 								Common.Unit.type unitType = (Common.Unit.type)65535;
 								switch (winSetpSlopeType.SlopeType)
 								{
-								case SlopeStep.type.CurrToCurr:
+								case SlopeStep.type.slopeCurr:
 									unitType = (Common.Unit.type)32;
 									break;
-								case SlopeStep.type.Voltage_boosting:
-								case SlopeStep.type.Drop_volt:
+								case SlopeStep.type.slopeVolt:
 									unitType = (Common.Unit.type)16;
 									break;
 								}
@@ -375,12 +374,12 @@ namespace WpfStep.ViewModel
 							winSetExpression.IsSetByGlobal = false;
 							// SelectedStepItem is dereferenced without a null check, so a step
 							// must already be selected.
-							if (param == SysStepLimit.type.LimitCurrRangeExpression && SelectedStepItem.LimitCurrExpression != null)
+							if (param == SysStepLimit.type.CurrExpression && SelectedStepItem.LimitCurrExpression != null)
 							{
 								winSetExpression.ExpressionName = SelectedStepItem.LimitCurrExpression.ExpressionName;
 								winSetExpression.Expression = SelectedStepItem.LimitCurrExpression.Expression;
 							}
-							else if (param == SysStepLimit.type.LimitVoltRangeExpression && SelectedStepItem.LimitVoltExpression != null)
+							else if (param == SysStepLimit.type.VoltExpression && SelectedStepItem.LimitVoltExpression != null)
 							{
 								winSetExpression.ExpressionName = SelectedStepItem.LimitVoltExpression.ExpressionName;
 								winSetExpression.Expression = SelectedStepItem.LimitVoltExpression.Expression;
@@ -389,7 +388,7 @@ namespace WpfStep.ViewModel
 							{
 								// A parameter that is neither current nor voltage still marks the
 								// program changed and records an undo state.
-								if (param == SysStepLimit.type.LimitCurrRangeExpression)
+								if (param == SysStepLimit.type.CurrExpression)
 								{
 									SelectedStepItem.LimitCurrExpression = new ConditionStep
 									{
@@ -398,7 +397,7 @@ namespace WpfStep.ViewModel
 										Expression = winSetExpression.Expression
 									};
 								}
-								else if (param == SysStepLimit.type.LimitVoltRangeExpression)
+								else if (param == SysStepLimit.type.VoltExpression)
 								{
 									SelectedStepItem.LimitVoltExpression = new ConditionStep
 									{
