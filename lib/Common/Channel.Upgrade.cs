@@ -10,7 +10,15 @@ namespace Common
         /// <summary>
         /// 充电电流量程, 并联时整组的量程
         /// </summary>
-        public double ChgCurrRange { get; set; }
-        public double ChgParalRange { get; set; }
+        public float ChgCurrRange { get; set; }
+        public float ChgParalRange { get; set; }
+
+        /// <summary>
+        /// 充电电流量程的显示文字(按系统电流单位, 带单位)
+        /// </summary>
+        public string GetCurrRangeStr(SystemUnit unit)
+        {
+            return unit.ToDisplayValueStr(Unit.GetCurrRange(ChgCurrRange), Unit.type.Curr) + unit.GetUnitStr(Unit.type.Curr);
+        }
     }
 }

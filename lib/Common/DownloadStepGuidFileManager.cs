@@ -15,8 +15,16 @@ namespace Common
             get { return _isDownloadFinish; }
         }
 
-        public DownloadStepGuidFileManager(Step step, Channel chl, IStepDownloadStepGuidFile owner, uint testID)
+        /// <summary>
+        /// bBackground 为 false 时在调用者的线程里下载完再返回
+        /// </summary>
+        public DownloadStepGuidFileManager(Step step, Channel chl, IStepDownloadStepGuidFile owner, uint testID, bool bBackground = true)
         {
+            if (!bBackground)
+            {
+                Download(step, chl, owner, testID);
+                return;
+            }
             new Thread(() => Download(step, chl, owner, testID)) { IsBackground = true }.Start();
         }
 

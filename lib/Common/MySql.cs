@@ -463,8 +463,8 @@ namespace Common
                 true, ChlParams((byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID, 0));
             if (dv.Count > 0)
             {
-                chl.ChgCurrRange = Sql.ParseDouble(dv, 0, "chg_curr_range");
-                chl.ChgParalRange = Sql.ParseDouble(dv, 0, "chg_paral_range");
+                chl.ChgCurrRange = (float)Sql.ParseDouble(dv, 0, "chg_curr_range");
+                chl.ChgParalRange = (float)Sql.ParseDouble(dv, 0, "chg_paral_range");
             }
         }
 

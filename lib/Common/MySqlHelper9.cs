@@ -226,6 +226,66 @@ namespace Common
                 new MySqlParameter("@chl_id", chlID));
         }
 
+        /// <summary>
+        /// 测试的工步修改次数(dev_uid 为中位机唯一号)
+        /// </summary>
+        public static int GetModifyCount(string svrIP, byte devType, byte unitID, int chlID, uint nuid, uint testID)
+        {
+            DataView dv = Execute(svrIP, "select count(*) as cnt from bts_step_modify where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id and test_id = @test_id",
+                true, new MySqlParameter("@dev_uid", nuid), new MySqlParameter("@unit_id", unitID), new MySqlParameter("@chl_id", chlID), new MySqlParameter("@test_id", testID));
+            return Sql.ParseInt32(dv, 0, "cnt");
+        }
+
+        /// <summary>
+        /// 通道当前的测试号: 测试表中有实时数据的测试号(rtTestID)时取它, 否则取最大的测试号; 没有测试时为 0
+        /// </summary>
+        public static uint GetCurrTestID(string svrIP, uint nuid, int realChlID, uint rtTestID)
+        {
+            DataView dv = Execute(svrIP, "select test_id from " + TestTable(nuid, realChlID) + " where data_type = 0 order by test_id = @rt_test_id desc, test_id desc limit 1",
+                true, new MySqlParameter("@rt_test_id", rtTestID));
+            return dv.Count > 0 ? Sql.ParseUInt32(dv, 0, "test_id") : 0;
+        }
+
+        /// <summary>
+        /// 一个测试的启动信息: 开始时间、启动人与工步文件(文件名与不带扩展名的工步集名); 没有该测试时为 null
+        /// </summary>
+        public static SqlStartInfo9 GetStartInfo(string svrIP, uint nuid, int realChlID, uint testID)
+        {
+            DataView dv = Execute(svrIP, "select bgn_time, creator, step_name from " + TestTable(nuid, realChlID) + " where data_type = 0 and test_id = @test_id limit 1",
+                true, new MySqlParameter("@test_id", testID));
+            if (dv.Count == 0)
+            {
+                return null;
+            }
+            string strStep = Sql.ParseStr(dv, 0, "step_name");
+            return new SqlStartInfo9
+            {
+                BgnTime = ToDateTime(Sql.ParseInt64(dv, 0, "bgn_time")),
+                creator = Sql.ParseStr(dv, 0, "creator"),
+                filename = System.IO.Path.GetFileName(strStep),
+                stepname = System.IO.Path.GetFileNameWithoutExtension(strStep)
+            };
+        }
+
+        /// <summary>
+        /// 通道一个测试的启动信息(工步xml与适配器映射), 从最新一条往前第 nBack 条; 没有时为 null
+        /// </summary>
+        public static StepStartXmlInfo GetXmlInfo(string svrIP, uint nuid, byte unitID, int chlID, uint testID, int nBack)
+        {
+            DataView dv = Execute(svrIP, "select step_xml, adapter_map from step_start_xml where dev_uid = @dev_uid and unit_id = @unit_id and chl_id = @chl_id and test_id = @test_id",
+                true, new MySqlParameter("@dev_uid", nuid), new MySqlParameter("@unit_id", unitID), new MySqlParameter("@chl_id", chlID), new MySqlParameter("@test_id", testID));
+            int nRow = dv.Count - 1 - nBack;
+            if (nRow < 0 || nRow >= dv.Count)
+            {
+                return null;
+            }
+            StepStartXmlInfo info = new StepStartXmlInfo();
+            info.StepXml = Sql.ParseStr(dv, nRow, "step_xml");
+            info.AdapterMapXmlInfo = Sql.ParseStr(dv, nRow, "adapter_map");
+            info.ListChlTestID.Add(new Tuple<uint, uint, int, uint>(nuid, unitID, chlID, testID));
+            return info;
+        }
+
         private static List<NdaFile.NdaLog9> ReadLogs(string svrIP, string strNuid, string strCnd, params MySqlParameter[] parameters)
         {
             List<NdaFile.NdaLog9> logs = new List<NdaFile.NdaLog9>();

@@ -347,6 +347,24 @@ namespace Common
 
         public RateType RateTypee = RateType.C;
         /// <summary>
+        /// 启动时记下的工步信息(数据库或导出文件), 没有时为 null
+        /// </summary>
+        public StepStartXmlInfo XmlInfo;
+
+        public bool HasXmlInfo()
+        {
+            return XmlInfo != null;
+        }
+
+        /// <summary>
+        /// 标称容量(倍率)的显示单位: 按比容量的倍率为电流单位, 其余为容量单位; bSysUnit 为 false 时取基本单位
+        /// </summary>
+        public static Unit.UnitIndex GetRateUnit(SystemUnit sysUnit, RateType t, bool bSysUnit)
+        {
+            Unit.type type = t <= RateType.CurrSpecificCap ? Unit.type.Curr : Unit.type.Cap;
+            return bSysUnit ? sysUnit.GetUnitIndex(type) : Unit.GetUnit(type, 0);
+        }
+        /// <summary>
         /// 比容量(以基本单位保存)与容量倍数
         /// </summary>
         public string SpecificCap = "";

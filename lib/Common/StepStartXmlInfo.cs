@@ -18,6 +18,21 @@ namespace Common
         public string SvrVersion = string.Empty;
         public ushort FirewareVer;
         public ushort HardwareVer;
+        /// <summary>
+        /// 高级保护的xml(导出文件 AdvancedPrt{n}.xmlx)
+        /// </summary>
+        public string AdvancedPrtXml = string.Empty;
+
+        public StepStartXmlInfo()
+        {
+        }
+
+        public StepStartXmlInfo(string stepName, string stepXml, string advancedPrtXml)
+        {
+            StepName = stepName;
+            StepXml = stepXml;
+            AdvancedPrtXml = advancedPrtXml;
+        }
 
         /// <summary>
         /// 9系列工步文件的xml(与工步文件相同), 记下客户端版本

@@ -150,7 +150,14 @@ namespace Common
             HC,
             HZDS,
             WorkStation,
-            MSGNZL
+            MSGNZL,
+            /// <summary>
+            /// 备注以文件启动、按文件启动(文件名)、BDMS 条码、按公司启动
+            /// </summary>
+            remarkFile,
+            priralorFile,
+            bdms,
+            priralorCompany
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Common
         public enum UnitIndex
         {
             None = 0,
-            s = (type.Time << 4), min, h, ms,
+            s = (type.Time << 4), min, h, ms, us,
             /// <summary>
             /// 时:分:秒.毫秒 格式的时间
             /// </summary>
@@ -76,6 +76,10 @@ namespace Common
             /// </summary>
             C_VM_Step,
             A = (type.Curr << 4), mA, uA, kA,
+            /// <summary>
+            /// 每克的电流(比容量倍率的电流), 基本单位 A/g
+            /// </summary>
+            mAPerg = (type.Curr << 4) | 5,
             /// <summary>
             /// 工步中以 A 输入的电流
             /// </summary>
@@ -255,6 +259,7 @@ namespace Common
                 case UnitIndex.Percent: return "%";
                 case UnitIndex.VacuumKPa: case UnitIndex.PressKPa: return "kPa";
                 case UnitIndex.C_Ah: return "C";
+                case UnitIndex.mAPerg: return "mA/g";
                 case UnitIndex.C_VM_Step: return "V";
                 case UnitIndex.C_IM_Step: return "A";
                 case UnitIndex.P_P_Step: return "W";

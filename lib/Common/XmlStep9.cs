@@ -74,8 +74,24 @@ namespace Common
         {
             try
             {
+                return LoadXml(File.ReadAllText(path, Encoding.UTF8));
+            }
+            catch (Exception ex)
+            {
+                Fail(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 由工步的 xml 文字(同工步文件)读出工步, 失败返回 null
+        /// </summary>
+        public Step9 LoadXml(string xml)
+        {
+            try
+            {
                 string version;
-                XmlElement e = XmlStep.ReadDoc(File.ReadAllText(path, Encoding.UTF8), StepName, out version);
+                XmlElement e = XmlStep.ReadDoc(xml, StepName, out version);
                 if (e == null)
                 {
                     ErrCode = "not a 9 series step file";

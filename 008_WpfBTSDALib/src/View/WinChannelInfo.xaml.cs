@@ -174,7 +174,7 @@ namespace WpfBTSDALib.View
                     
                     // Global protection settings are shown read-only and owned by this window, so
                     // they cannot be changed from here.
-                    WinOtherParamSetting win = new WinOtherParamSetting(WinStepEditer9sViewModel.GetGlobalPrtOtherParam9(data.step9), false, true)
+                    WinOtherParamSetting win = new WinOtherParamSetting(WinStepEditer9sViewModel.GetGlobalPrtOtherParam9(data.step9), false, data.DevType, Common.StepType.type.None)
                     {
                         IsReadOnly = true,
                         Owner = this,

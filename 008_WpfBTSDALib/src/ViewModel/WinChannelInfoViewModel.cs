@@ -17,7 +17,6 @@ using WpfBTSDALib.Models;
 using WpfBTSDALib.View;
 using WpfCommon;
 using WpfCommon.Models.Step;
-using WpfCommon.Utils;
 using WpfControl.Utils;
 using WpfStep.View;
 using WpfStep.ViewModel;
@@ -999,7 +998,7 @@ namespace WpfBTSDALib.ViewModel
 
             // Only a running current test shows a current step. The first ID from ListCurrStepID
             // takes precedence over CurrStepID, and history, stopped or file views show 0.
-            if (isCurrTest && Channel.WorkTypee != WorkType.type.stop)
+            if (isCurrTest && Channel.WorkTypee != WorkType.type.STOP)
             {
                 if (ListCurrStepID.Count > 0)
                     winStepEditerViewModel.CurrStepID = ListCurrStepID[0];
@@ -1032,7 +1031,7 @@ namespace WpfBTSDALib.ViewModel
             };
             isCurrTest = _formType == FormType.CurrTest;
 
-            if (isCurrTest && Channel.WorkTypee != WorkType.type.stop)
+            if (isCurrTest && Channel.WorkTypee != WorkType.type.STOP)
                 winStepEditer9sViewModel.CurrStepID = CurrStepID;
             else
                 winStepEditer9sViewModel.CurrStepID = 0;
@@ -1170,7 +1169,7 @@ namespace WpfBTSDALib.ViewModel
                 {
                     if (!string.IsNullOrWhiteSpace(step9.BatteryMass))
                     {
-                        var strMass  = Common.SystemUnit.ToDisplayValueStr(step9.BatteryMass, Common.Unit.UnitIndex.gg, 1000, true)+ Common.Unit.GetUnit(Common.Unit.UnitIndex.gg);
+                        var strMass  = Common.SystemUnit.ToDisplayValueStr(step9.BatteryMass, Common.Unit.UnitIndex.g, 1000, true)+ Common.Unit.GetUnit(Common.Unit.UnitIndex.g);
                         SetProprety(Steps.StepHead.PropretyType.BatteryMass, strMass);
                     }
                     if (!string.IsNullOrWhiteSpace(step9.NominalCapacity))
@@ -1190,8 +1189,8 @@ namespace WpfBTSDALib.ViewModel
 
                     if (step9.XmlInfo!=null)
                     {
-                        if (!string.IsNullOrWhiteSpace(step9.XmlInfo.Version))
-                            SetProprety(Steps.StepHead.PropretyType.SoftVersion, step9.XmlInfo.Version);
+                        if (!string.IsNullOrWhiteSpace(step9.XmlInfo.ClientVersion))
+                            SetProprety(Steps.StepHead.PropretyType.SoftVersion, step9.XmlInfo.ClientVersion);
                         if (!string.IsNullOrWhiteSpace(step9.XmlInfo.SvrVersion))
                             SetProprety(Steps.StepHead.PropretyType.SvrVersion, step9.XmlInfo.SvrVersion);
                         if (step9.XmlInfo.FirewareVer != 0)
@@ -1273,7 +1272,7 @@ namespace WpfBTSDALib.ViewModel
                 if (_sysConfig.sysSet.StartModee == SystemSet.StartMode.remarkFile)
                     SetProprety(Steps.StepHead.PropretyType.Remark, Resource.doubleClickDisplayRemark);
                 else
-                    SetProprety(Steps.StepHead.PropretyType.Remark, BTSDALib.ViewChlInfo.SplitInfoGetBarCodeSrc(step.Remark ?? ""));
+                    SetProprety(Steps.StepHead.PropretyType.Remark, Steps.ViewRemark.SplitInfoGetBarCodeSrc(step.Remark ?? ""));
 
                 #endregion
 
@@ -1310,7 +1309,7 @@ namespace WpfBTSDALib.ViewModel
                     {
                         strCap = WpfCommon.RuntimeData.SysConfig.SysUnit.ToDisplayValueStr(
                             Common.SystemUnit.ToBaseValue(capValue, Common.Unit.UnitIndex.mAPerg)
-                            , Common.Unit.type.Current, 1000, true);
+                            , Common.Unit.type.Curr, 1000, true);
                     }
                     else
                     {
@@ -1493,7 +1492,7 @@ namespace WpfBTSDALib.ViewModel
                 return;
             _testInfo = iTestInfo;
             foreach (var child in step.ListStep)
-                if (child.StepTypee == StepType.type.custom || (int) child.StepTypee >= 30)
+                if (child.StepTypee == StepType.type.Ctrl || (int) child.StepTypee >= 30)
                 {
                     // Together with the outer test, this only touches custom steps and type 30
                     // that carry a control value. Types above 30 pass through unchanged. The
@@ -1770,7 +1769,7 @@ namespace WpfBTSDALib.ViewModel
         private void LoadZwjVer()
         {
             if (Channel == null) return;
-            var dev = Channel.Dev;
+            var dev = Channel.Zwj;
             if (dev == null) return;
             var mainResp = dev.DevInfoPlus as BTSPLUS.TRespGetDeviceInfo;
             if (mainResp == null) return;
@@ -1804,7 +1803,7 @@ namespace WpfBTSDALib.ViewModel
                 }
 
             if (Channel == null) return;
-            var dev = Channel.Dev;
+            var dev = Channel.Zwj;
             if (dev == null) return;
             var mainResp = dev.DevInfoPlus as BTSPLUS.TRespGetDeviceInfo;
             foreach (var xwj in XwjSnList)
