@@ -1,13 +1,16 @@
 using System.Collections.Generic;
+using System.Windows;
 using Common;
 using Network;
 using WpfBTS.View.ChlMenu;
+using WpfBTSDALib.View;
+using WpfBTSDALib.ViewModel;
 
 namespace WpfBTS.Utils
 {
     /// <summary>
-    /// 通道和历史记录的菜单: 查看数据、曲线对比、另存、报表、通道信息都在数据分析程序 BTSDA 里做,
-    /// 这里把所选测试的数据文件交给它
+    /// 通道和历史记录的菜单: 查看数据、曲线对比、另存、报表在数据分析程序 BTSDA 里做,
+    /// 这里把所选测试的数据文件交给它; 通道信息在 WinChannelInfo 里看
     /// </summary>
     public class ChlViewRightMenuUtil
     {
@@ -67,9 +70,42 @@ namespace WpfBTS.Utils
             }
         }
 
+        /// <summary>
+        /// 通道信息(WinChannelInfo): 所选测试的启动信息与工步(数据库), 以及设备的版本和序列号;
+        /// 窗口有自己的连接, 连上后由其视图模型询问设备, 关窗时断开
+        /// </summary>
         public static void OnMenuChlInfo(SysConfigParam sysConfig, IClient client, Channel chl, List<Channel> chls)
         {
-            DownloadUtil.Instance.OpenInBtsda(new List<Channel> { chl });
+            if (chl == null)
+            {
+                return;
+            }
+            WinChannelInfoViewModel viewModel = new WinChannelInfoViewModel();
+            viewModel.Channel = chl;
+            viewModel._sysConfig = sysConfig;
+            viewModel.TestID = chl.TestID;
+            viewModel.FormTypee = WinChannelInfoViewModel.FormType.HisTest;
+            if (DevType.Is9S(chl.DevType))
+            {
+                viewModel.step9 = BTSDALib.StepHelper.GetStep9(chl, chl.SvrIP, chl.TestID, -1, 0) ?? new Step9();
+            }
+            else
+            {
+                viewModel.step = BTSDALib.StepHelper.GetStep(chl, chl.SvrIP, sysConfig.sysSet.HideCtrlStepID, null, chl.TestID, -1, 0);
+            }
+            viewModel.Init();
+            WinChannelInfo win = new WinChannelInfo();
+            win.DataContext = viewModel;
+            win.InitWinConfig();
+            win.Owner = Application.Current.MainWindow;
+            Client chlClient = new Client(chl.SvrIP, viewModel, Common.Version.ClientVersion.BTS_8_1_0_0, true, sysConfig.Language);
+            chlClient.OnLineMsg += viewModel.Client_OnLineMsg;
+            win.Closed += (sender, e) =>
+            {
+                chlClient.Dispose();
+                viewModel.Dispose();
+            };
+            win.Show();
         }
     }
 }
