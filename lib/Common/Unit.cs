@@ -64,11 +64,15 @@ namespace Common
         public enum UnitIndex
         {
             None = 0,
-            s = (type.Time << 4), min, h, ms, us,
+            s = (type.Time << 4), min, h, ms,
             /// <summary>
             /// 时:分:秒.毫秒 格式的时间
             /// </summary>
             eHourMinSecond,
+            /// <summary>
+            /// 微秒; 排在系统单位能取的时间单位(前缀号 0-4)之后
+            /// </summary>
+            us,
             StepS = (type.StepTime << 4), StepMin, StepH, StepMs,
             V = (type.Volt << 4), mV, uV, kV,
             /// <summary>
