@@ -112,6 +112,10 @@ namespace Network
             RespMoveDir,
             RespMoveEx,
             RespMoveTemp,
+            /// <summary>
+            /// 搜索BMS的ID的回应: Msg1为发请求的一方, Msg2为找到的ID(List<uint>)
+            /// </summary>
+            RespSearchBmsID,
             RespSendZlk,
             RespSendZlkPlus,
             RespSetTftp,

@@ -135,6 +135,9 @@ namespace BtsServer
                             }
                         }
                         break;
+                    case "bms":
+                        FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).BmsIDs.AddRange(items[3].Split(',').Select(s => Convert.ToUInt32(s, 16)));
+                        break;
                     case "fan":
                         FindDev((byte)ParseDevType(items[1]), ushort.Parse(items[2])).Dev.PlcWholeStatus.PanStatuss = items[3].Split(',').Select(int.Parse).ToList();
                         break;
@@ -630,7 +633,8 @@ namespace BtsServer
                     Restart(dev);
                     break;
                 default:
-                    if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev) && !AnswerHisContinue(conn, name, seq, v, devType, devID))
+                    if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev) && !AnswerHisContinue(conn, name, seq, v, devType, devID)
+                        && !AnswerSearchBmsID(conn, name, seq, v, devType, devID, dev))
                     {
                         Console.WriteLine("unknown request " + name);
                     }

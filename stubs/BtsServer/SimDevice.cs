@@ -35,6 +35,10 @@ namespace BtsServer
         /// </summary>
         public byte[] XwjImage;
         public byte[] XwjImageTargets;
+        /// <summary>
+        /// 各通道总线上能搜到的BMS的ID(数据文件的bms行)
+        /// </summary>
+        public List<uint> BmsIDs = new List<uint>();
         public string TftpPath;
         public FtpUpgradeType.UpgradeType TftpType;
         public List<PacketSetChlMapDb.ChlMap> ChlMap = new List<PacketSetChlMapDb.ChlMap>();
