@@ -71,7 +71,11 @@ namespace Steps
         private void RefreshLanguage()
         {
             MenuItemDelete.Text = Resource.delete;
+            // 工步表的列头随语言, 按当前设置重建
+            stepListPanelNormal.SysConfig(_sysConfig);
+            stepListPanelNormal.ParentWnd(this);
             stepListPanelNormal.RefreshLanguage();
+            stepListPanelNormal.InitListHead();
             RefreshTitle();
         }
 

@@ -382,7 +382,7 @@ namespace Steps
                             // Width follows the measured header text but never drops below 100
                             // pixels, or 120 for the voltage column, so values still fit under
                             // short headers.
-                            Size textSize = TextRenderer.MeasureText(g, header1.HeaderText, header1.DefaultCellStyle.Font);
+                            Size textSize = TextRenderer.MeasureText(g, header1.HeaderText, header1.DefaultCellStyle.Font ?? dataGridView1.Font);
                             int width = textSize.Width;
                             if (width < 100)
                             {

@@ -52,6 +52,9 @@ namespace FormHost
                     ctrlConfig.Init();
                     form = new Steps.CtrlStepWnd { SysConfig = ctrlConfig };
                     break;
+                case "StepEdit":
+                    form = StepEditHost(args.Length > 1 ? args[1] : "");
+                    break;
                 case "ExternalAdapterWnd":
                     form = ExternalAdapterHost(args.Length > 1 ? args[1] : "127.0.0.1");
                     break;
@@ -59,7 +62,7 @@ namespace FormHost
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;
@@ -83,6 +86,30 @@ namespace FormHost
             menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, edit.btnSaveAs_Click));
             edit.Controls.Add(menu);
             edit.MainMenuStrip = menu;
+            return edit;
+        }
+
+        /// <summary>
+        /// 工步编辑窗口: 打开 path 的工步文件, 保存写回该文件
+        /// </summary>
+        static Form StepEditHost(string path)
+        {
+            SysConfigParam config = new SysConfigParam();
+            config.Init();
+            Steps.StepEdit edit = new Steps.StepEdit(config, DevType.type.normal, 1, Steps.StepEdit.type.edit);
+            if (!string.IsNullOrWhiteSpace(path))
+            {
+                Step step = new XmlStep().LoadFile(path, config.sysSet.ByteCodePath);
+                if (step == null)
+                {
+                    Console.WriteLine(Common.Resource.Resource.loadStepFileFailed + ":" + XmlStep.ErrCode);
+                }
+                else
+                {
+                    edit.StepFilePath = path;
+                    edit.SetStep(step, false);
+                }
+            }
             return edit;
         }
 

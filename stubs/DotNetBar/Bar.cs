@@ -12,7 +12,7 @@ namespace DevComponents.DotNetBar
     /// 工具条或停靠条：按钮排在一行；停靠条（LayoutType 为 DockContainer）每页一个页签按钮，
     /// 只显示选中页的控件
     /// </summary>
-    public class Bar : Panel
+    public class Bar : Panel, System.ComponentModel.ISupportInitialize
     {
         private readonly FlowLayoutPanel _strip = new FlowLayoutPanel();
         private readonly Dictionary<BaseItem, Button> _buttons = new Dictionary<BaseItem, Button>();
@@ -27,6 +27,14 @@ namespace DevComponents.DotNetBar
             _strip.WrapContents = false;
             _strip.Dock = DockStyle.Top;
             Controls.Add(_strip);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public SubItemsCollection Items { get; private set; }
