@@ -90,12 +90,12 @@ namespace WpfStep.ViewModel
             if (stepItemModel.Index == ifItemModel.ParentItem.Index + 1)
             {
                 //先检查是否是If语句的下一个工步
-                gotoStepIndex = jumpType.JumpToNextStep.ToString();
+                gotoStepIndex = jumpType.Next.ToString();
             }
             else if (stepItemModel.Index == StepItemList.Last().Index)
             {
                 //再检查是否是工步尾步索引
-                gotoStepIndex = jumpType.JumpToEnd.ToString();
+                gotoStepIndex = jumpType.End.ToString();
             }
             else
             {
@@ -172,10 +172,10 @@ namespace WpfStep.ViewModel
                         return;
                     }
                     //检查当前所选工步是否是某个If语句的语句，某个For的语句，若是，则不允许插入If语句
-                    if (SelectedStepItem.StepType == type.For ||
+                    if (SelectedStepItem.StepType == type.Loop ||
                         SelectedStepItem.StepType == type.Cycle ||
-                        SelectedStepItem.StepType == type.Set ||
-                        SelectedStepItem.StepType == type.End)
+                        SelectedStepItem.StepType == type.SetVar ||
+                        SelectedStepItem.StepType == type.END)
                     {
                         return;
                     }
@@ -240,11 +240,11 @@ namespace WpfStep.ViewModel
                         auxVoltLimit = (int)(auxChl?.VoltRange ?? 0);
                         auxTempLimit = (int)(auxChl?.TempRange ?? 0);
                         chlVoltRange =
-                            SystemUnit.ToBaseValue(auxchl.VoltRange, Unit.UnitIndex.volt);
+                            SystemUnit.ToBaseValue(auxchl.VoltRange, Unit.UnitIndex.V);
                     }
                     
                     var currRange = Unit.GetCurrRange(CurrRange);
-                    var currUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Current);
+                    var currUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Curr);
 
                     string maxCurrLimit = "(" + SysConfig.SysUnit.ToDisplayCurrStr(currRange.ToString(), CurrRange, true) + currUnit + ")";
                     // The protect limit is PrtRange percent of the current range, e.g. range 100
@@ -253,14 +253,14 @@ namespace WpfStep.ViewModel
                     // decimals.
                     string maxPowerLimit = "(" + SysConfig.SysUnit.ToDisplayCurrStr((currRange * SysConfig.sysSet.PrtRange / 100).ToString(), CurrRange, true) + currUnit + ")";
 
-                    var voltUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.KVoltageAC);
+                    var voltUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
                     string maxDVLimit = "(" + SysConfig.SysUnit.ToDisplayVoltStr(chlVoltRange.ToString(), true) + voltUnit + ")";
                     string maxSingleVoltLimit = "(" + SysConfig.SysUnit.ToDisplayVoltStr((chlVoltRange * SysConfig.sysSet.PrtRange / 100).ToString(), true) + voltUnit + ")";
                     string auxVoltRange = "(" + SysConfig.SysUnit.ToDisplayVoltStr(auxVoltLimit.ToString(), true) + voltUnit + ")";
                     string auxVoltRangeProtect = "(" + SysConfig.SysUnit.ToDisplayVoltStr((auxVoltLimit * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + voltUnit + ")";
 
-                    var tempUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Temper);
+                    var tempUnit = SysConfig.SysUnit.GetUnitStr(Unit.type.Temp);
 
                     string auxTempRange = "(" + SysConfig.SysUnit.ToDisplayTempStr(auxTempLimit.ToString(), true) + tempUnit + ")";
                     string auxTempRangeProtect = "(" + SysConfig.SysUnit.ToDisplayTempStr((auxTempLimit * SysConfig.sysSet.PrtRange / 100d).ToString(), true) + tempUnit + ")";
@@ -410,7 +410,7 @@ namespace WpfStep.ViewModel
                     if (!string.IsNullOrEmpty(wholeStepError) || !string.IsNullOrEmpty(compatibilityStepError))
                     {
                         // Without an End step these program-wide errors are not shown anywhere.
-                        var item = StepItemList.Where(itemStep => itemStep.StepType == type.End).FirstOrDefault();
+                        var item = StepItemList.Where(itemStep => itemStep.StepType == type.END).FirstOrDefault();
                         if (item != null)
                         {
                             if (!string.IsNullOrEmpty(wholeStepError))
@@ -488,7 +488,7 @@ namespace WpfStep.ViewModel
             }
             else
             {
-                if (itemStep.StepType == type.Set)
+                if (itemStep.StepType == type.SetVar)
                 {
                     Step tmpSubStep = null;
                     if (itemStep.SubStep != null)
@@ -517,6 +517,8 @@ namespace WpfStep.ViewModel
                     // Several selected real steps open the dialog in batch mode with a blank step
                     // as the template; condition rows are left out.
                     var validSelectedStepItems = GetSelectedStepItems().Where(item => !item.IsIfItem).ToList();
+                    // WinFlowStepParamSet joins the build with FLOW_STEP_PARAM_SET (WpfStep.csproj); until then no window opens here.
+#if FLOW_STEP_PARAM_SET
                     var win = new WinFlowStepParamSet(StepItemList);
                     win.IsReadOnly = isReadOnly;
                     win.CurrRange = CurrRange;
@@ -532,6 +534,7 @@ namespace WpfStep.ViewModel
                         win.CurrentStep = itemStep;
                     }
                     win.ShowDialog();                    
+#endif
                 }
                 // After a step dialog the program is marked modified and an undo point is recorded
                 // whether or not anything changed.

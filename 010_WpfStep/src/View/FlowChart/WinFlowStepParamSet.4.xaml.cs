@@ -87,7 +87,7 @@ namespace WpfStep.View.FlowChart
 
         private bool SlopeCheckRange(double value, bool tip)
         {
-            if (SlopeType == SlopeStep.type.CURR)
+            if (SlopeType == SlopeStep.type.slopeCurr)
             {
                 // Compared by magnitude, so -3 fails the same way as 3 against a minimum of 5.
                 // Slope types other than current and voltage get no range check.
@@ -101,7 +101,7 @@ namespace WpfStep.View.FlowChart
                     return false;
                 }
             }
-            else if (SlopeType == SlopeStep.type.VOLT)
+            else if (SlopeType == SlopeStep.type.slopeVolt)
             {
                 if (Math.Abs(value) < _slopeMinVolt)
                 {
@@ -186,27 +186,27 @@ namespace WpfStep.View.FlowChart
                 // Any type not listed below also gets the wait-time title and integer input.
                 default:
                     ControlTitle1 = Res.waitDelayTime;
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.INT;
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Time));
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Int;
                     break;
 
                 case ControlStep.CtrlType.CTRL_VACUUM:
                 case ControlStep.CtrlType.CTRL_VACUUM_ENV:
                     ControlTitle1 = Res.vacuumValue;
-                    ControlUnit1 = ((sysUnit.GetUnitStr(Unit.type.UNIT_P)));
-                    CtrlOpenTimeUnit = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
-                    CtrlCloseTimeUnit = (sysUnit.GetUnitStr(Unit.type.UNIT_T));
+                    ControlUnit1 = ((sysUnit.GetUnitStr(Unit.type.Pa)));
+                    CtrlOpenTimeUnit = (sysUnit.GetUnitStr(Unit.type.Time));
+                    CtrlCloseTimeUnit = (sysUnit.GetUnitStr(Unit.type.Time));
                     // Only the input boxes that are in use are retyped. In value mode that is the
                     // value box; in timed mode with a style other than always-open it is the open
                     // and close time boxes.
                     if (CtrlVacuumType == ControlStep.VacuumType.TYPE_VALUE)
                     {
-                        txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                        txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     }
                     else if (CtrlVacuumStyle != ControlStep.VacuumStyle.TYPE_ALWAYS)
                     {
-                        txtBoxControlOpenTime.TextInputType = LimitTextBox.InputType.NUMERIC;
-                        txtBoxControlCloseTime.TextInputType = LimitTextBox.InputType.NUMERIC;
+                        txtBoxControlOpenTime.TextInputType = LimitTextBox.InputType.Numeric;
+                        txtBoxControlCloseTime.TextInputType = LimitTextBox.InputType.Numeric;
                     }
 
                     break;
@@ -214,20 +214,20 @@ namespace WpfStep.View.FlowChart
                 case ControlStep.CtrlType.CTRL_VACUUM_TEMP:
                 case ControlStep.CtrlType.CTRL_VACUUM_TEMP_ENV:
                     ControlTitle1 = Res.vacuumValue;
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_P));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Pa));
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_PRESSURE:
                 case ControlStep.CtrlType.CTRL_PRESSURE_ENV:
                     ControlTitle1 = (Res.pressChange);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_PL));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
                 case ControlStep.CtrlType.CTRL_OCV_ACR:
                     ControlTitle1 = (Res.maxTestCount);
                     ControlUnit1 = (string.Empty);
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.POSITIVE_INT;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.PositiveInt;
                     // 65535 is the largest value that fits in two bytes.
                     txtBoxControlValue1.Max = 65535;//最大为2个字节
                     break;
@@ -235,43 +235,43 @@ namespace WpfStep.View.FlowChart
                 case ControlStep.CtrlType.CTRL_HUMIDITY:
                 case ControlStep.CtrlType.CTRL_HUMIDITY_ENV:
                     ControlTitle1 = Res.HumidityChange;
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_RH));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Humidity));
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_HEAT:
                 case ControlStep.CtrlType.CTRL_FAN:
                     ControlTitle1 = (Res.tempCtrl);
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_TEMP));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Temp));
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
                     break;
 
                 case ControlStep.CtrlType.CTRL_PRE_TEM:
                 case ControlStep.CtrlType.CTRL_TEMP_ACIM:
                     ControlTitle1 = (Res.pressChange);
                     ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_PL));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.Numeric;
 
                     ControlTitle2 = (Res.tempCtrl);
-                    ControlUnit2 = (sysUnit.GetUnitStr(Unit.type.UNIT_TEMP));
-                    txtBoxControlValue2.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    ControlUnit2 = (sysUnit.GetUnitStr(Unit.type.Temp));
+                    txtBoxControlValue2.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
                 case ControlStep.CtrlType.CTRL_VACUUM_CONCENTRATION:
                     ControlTitle1 = ("VOC");
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_CONCENTRATION));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Voc));
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
 
                 case ControlStep.CtrlType.CTRL_FLOW_VOC:
                     ControlTitle1 = (Res.flow);
-                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.UNIT_FLOW));
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    ControlUnit1 = (sysUnit.GetUnitStr(Unit.type.Flow));
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
                 case ControlStep.CtrlType.CTRL_BELL_TEST:
                     ControlTitle1 = (Res.VacuumN2TriggerValue);
                     ControlUnit1 = string.Empty;
-                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.NEGATIVE_NUMERIC;
+                    txtBoxControlValue1.TextInputType = LimitTextBox.InputType.SignedDecimal;
                     break;
             }
         }
@@ -352,7 +352,7 @@ namespace WpfStep.View.FlowChart
                 // not passed in. After an accepted edit the list holds only what the dialog
                 // returns.
                 List<DBC> listCan = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.CAN || p.sendType == DBC.Type.CAN_FD);
-                List<DBC> list485 = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.RS485 || p.sendType == DBC.Type.RS232);
+                List<DBC> list485 = _CtrlListDbc.FindAll(p => p.sendType == DBC.Type.C485 || p.sendType == DBC.Type.RS232);
 
                 WinBinData win = new WinBinData
                 {
@@ -365,8 +365,8 @@ namespace WpfStep.View.FlowChart
                     BinSmbus = _CtrlSmbus,
                     DicCount = new Dictionary<Steps.NetCommItem.Type, int>()
                     {
-                        { Steps.NetCommItem.Type.CAN, RuntimeData.SysConfig.sysSet.CanDbcCount },
-                        { Steps.NetCommItem.Type.RS485, RuntimeData.SysConfig.sysSet.Rs485Count }
+                        { Steps.NetCommItem.Type.CAN, (int)RuntimeData.SysConfig.sysSet.CanDbcCount },
+                        { Steps.NetCommItem.Type.RS485, (int)RuntimeData.SysConfig.sysSet.Rs485Count }
                     }
                 };
 

@@ -41,7 +41,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.SLOPE)
+                        if (s.StepType != StepType.type.Slope)
                         {
                             return false;
                         }
@@ -51,7 +51,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.SLOPE)
+                        || CurrentStep?.StepType != StepType.type.Slope)
                     {
                         return false;
                     }
@@ -68,7 +68,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.PULSE)
+                        if (s.StepType != StepType.type.Pulse)
                         {
                             return false;
                         }
@@ -78,7 +78,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.PULSE)
+                        || CurrentStep?.StepType != StepType.type.Pulse)
                     {
                         return false;
                     }
@@ -95,7 +95,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.CONTROL)
+                        if (s.StepType != StepType.type.Ctrl)
                         {
                             return false;
                         }
@@ -105,7 +105,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.CONTROL)
+                        || CurrentStep?.StepType != StepType.type.Ctrl)
                     {
                         return false;
                     }
@@ -151,7 +151,7 @@ namespace WpfStep.View.FlowChart
                 {
                     foreach (var s in SelectedStepList)
                     {
-                        if (s.StepType != StepType.type.CYCLE)
+                        if (s.StepType != StepType.type.Cycle)
                         {
                             return false;
                         }
@@ -161,7 +161,7 @@ namespace WpfStep.View.FlowChart
                 else
                 {
                     if (CurrentStep == null
-                        || CurrentStep?.StepType != StepType.type.CYCLE)
+                        || CurrentStep?.StepType != StepType.type.Cycle)
                     {
                         return false;
                     }
@@ -183,7 +183,7 @@ namespace WpfStep.View.FlowChart
                     foreach (var s in SelectedStepList)
                     {
                         if (s.StepType == StepType.type.OCV
-                            || s.StepType == StepType.type.CYCLE
+                            || s.StepType == StepType.type.Cycle
                             || s.StepType == StepType.type.STEP_JUMP
                             || s.StepType == StepType.type.FLY_CAP)
                         {
@@ -196,7 +196,7 @@ namespace WpfStep.View.FlowChart
                 {
                     if (CurrentStep == null
                         || CurrentStep?.StepType == StepType.type.OCV
-                        || CurrentStep?.StepType == StepType.type.CYCLE
+                        || CurrentStep?.StepType == StepType.type.Cycle
                         || CurrentStep?.StepType == StepType.type.STEP_JUMP
                         || CurrentStep?.StepType == StepType.type.FLY_CAP)
                     {
@@ -330,18 +330,18 @@ namespace WpfStep.View.FlowChart
                 // unset.
                 CurrentStep.SetDisplayString();
 
-                IsShowAux = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.AUX_SET);
-                IsShowSingleCurrRange = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.SINGLE_CURRENT_RANGE);
+                IsShowAux = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.Aux);
+                IsShowSingleCurrRange = RuntimeData.SysConfig.sysSet.ListSysHideItem.Contains(SysHideItem.HideType.singleStepRange);
                 IsShowAbortParam = CurrentStep.AbortParamList != null;
 
                 RefreshDisplayRecord();
 
                 #region 单位管理
 
-                unitTimeStr = sysUnit.GetUnitStr(Unit.type.TIME);
-                unitVoltStr = sysUnit.GetUnitStr(Unit.type.VOLTAGE);
-                unitCurrStr = sysUnit.GetUnitStr(Unit.type.CURRENT);
-                unitTempStr = sysUnit.GetUnitStr(Unit.type.TEMPERATURE);
+                unitTimeStr = sysUnit.GetUnitStr(Unit.type.Time);
+                unitVoltStr = sysUnit.GetUnitStr(Unit.type.Volt);
+                unitCurrStr = sysUnit.GetUnitStr(Unit.type.Curr);
+                unitTempStr = sysUnit.GetUnitStr(Unit.type.Temp);
 
                 #endregion
 
@@ -353,7 +353,7 @@ namespace WpfStep.View.FlowChart
                 // This checks CurrentStep alone, not IsDisplayPulseParam, so pulse fields are
                 // filled whenever the current step is a pulse step, even if other selected steps
                 // are not.
-                if (CurrentStep.StepType == StepType.type.PULSE)
+                if (CurrentStep.StepType == StepType.type.Pulse)
                 {
                     RefreshDisplayPulse();
                 }
@@ -412,27 +412,27 @@ namespace WpfStep.View.FlowChart
             RecordAuxTemp = string.Empty;
             foreach (var other in CurrentStep.OtherLimits)
             {
-                if (other.ParamType == SysStepLimit.type.STEP_RECORD_TIME)
+                if (other.ParamType == SysStepLimit.type.Time)
                 {
                     RecordTime = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_VOLT)
+                else if (other.ParamType == SysStepLimit.type.Volt)
                 {
                     RecordVolt = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_CURR)
+                else if (other.ParamType == SysStepLimit.type.Curr)
                 {
                     RecordCurr = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_TIME)
+                else if (other.ParamType == SysStepLimit.type.AuxTim)
                 {
                     RecordAuxTime = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_VOLT)
+                else if (other.ParamType == SysStepLimit.type.VoltAux)
                 {
                     RecordAuxVolt = other.Value;
                 }
-                else if (other.ParamType == SysStepLimit.type.STEP_RECORD_AUX_TEMP)
+                else if (other.ParamType == SysStepLimit.type.TempAux)
                 {
                     RecordAuxTemp = other.Value;
                 }
@@ -471,7 +471,7 @@ namespace WpfStep.View.FlowChart
             if (CurrentStep.SlopeParam == null)
             {
                 //新建
-                SlopeType = SlopeStep.type.NONE;
+                SlopeType = SlopeStep.type.slopeCurr;
             }
             else
             {
@@ -479,16 +479,16 @@ namespace WpfStep.View.FlowChart
                 SlopeCount = CurrentStep.SlopeParam.Cycle;
                 //修改
                 Unit.type unitType = Unit.type.DC_MAX;
-                // NONE ramps are shown in current units, and SLOPECV and SLOPECC ramps in voltage
+                // slopeCurr ramps are shown in current units, and slopeVolt and Ramp ramps in voltage
                 // units. Any other type keeps DC_MAX as the unit type.
                 switch (CurrentStep.SlopeParam.SlopeType)
                 {
-                    case SlopeStep.type.NONE:
-                        unitType = Unit.type.CURRENT;
+                    case SlopeStep.type.slopeCurr:
+                        unitType = Unit.type.Curr;
                         break;
-                    case SlopeStep.type.SLOPECV:
-                    case SlopeStep.type.SLOPECC:
-                        unitType = Unit.type.VOLTAGE;
+                    case SlopeStep.type.Ramp:
+                    case SlopeStep.type.slopeVolt:
+                        unitType = Unit.type.Volt;
                         break;
                 }
                 // Row indexes are numbered from 1 in the order of ListSlopeItem.
@@ -533,11 +533,11 @@ namespace WpfStep.View.FlowChart
             // The smallest current range is converted from the micro prefix into the user's
             // current unit and scaled by 5/1000. For example, a 1000 uA range shown in mA becomes
             // 1 mA * 5 / 1000 = 0.005 mA, which is the lower bound of the ramp chart's Y axis.
-            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.PREFIX_u), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.CURRENT)) * 5d / 1000d;
+            _slopeMinCurr = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(_slopeMinCurr, Unit.UnitIndex.PREFIX_u), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Curr)) * 5d / 1000d;
             // The voltage range is converted from the milli prefix into the user's voltage unit
             // and scaled by 5/1000. For example, 1000 mV shown in V becomes 1 V * 5 / 1000 = 0.005
             // V.
-            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.PREFIX_m), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.VOLTAGE)) * 5d / 1000d;
+            _slopeMinVolt = SystemUnit.ToDisplayValue(SystemUnit.ToBaseValue(VoltRange, Unit.UnitIndex.PREFIX_m), RuntimeData.SysConfig.SysUnit.GetUnitIndex(Unit.type.Volt)) * 5d / 1000d;
         }
 
         #endregion
@@ -550,7 +550,7 @@ namespace WpfStep.View.FlowChart
 
             if (CurrentStep.PulseParam == null)
             {
-                PulseType = PulseStep.type.CONST_CURR;
+                PulseType = PulseStep.type.CURR;
                 //新建
             }
             else
@@ -563,11 +563,11 @@ namespace WpfStep.View.FlowChart
                 // power units. Any other type keeps DC_MAX.
                 switch (CurrentStep.PulseParam.PulseType)
                 {
-                    case PulseStep.type.CONST_CURR:
-                        unitType = Unit.type.CURRENT;
+                    case PulseStep.type.CURR:
+                        unitType = Unit.type.Curr;
                         break;
-                    case PulseStep.type.CONST_POWER:
-                        unitType = Unit.type.POWER;
+                    case PulseStep.type.POW:
+                        unitType = Unit.type.Pow;
                         break;
                 }
                 int intIndex = 1;
@@ -585,7 +585,7 @@ namespace WpfStep.View.FlowChart
                 PulsePoints = GetPulseChartPoints(PulseItems.ToList(), pulseCount);
             }
 
-            VoltUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.VOLTAGE);
+            VoltUnit = RuntimeData.SysConfig.SysUnit.GetUnitStr(Unit.type.Volt);
 
             // As with ramps, an empty row is appended so that a new pulse segment can be entered.
             PulseItems.Add(new PulseItemModel());
@@ -611,7 +611,7 @@ namespace WpfStep.View.FlowChart
             // Otherwise the default subset is used.
             ControlTypes = RuntimeData.SysConfig.sysSet.StartModee81 == SystemSet.StartMode81.U8100_8100M ? Common.ControlStep.AllCtrlTypeCollege.ToList() : Common.ControlStep.DefaultCtrlTypeCollege.ToList(); ;
             CtrlVacuumTypes = Common.ControlStep.DefaultVacuumType.ToList();
-            CtrlModeOpenCloseTypes = new List<ControlStep.ModeOpenCloseType>(2) { ControlStep.ModeOpenCloseType.CLOSE, ControlStep.ModeOpenCloseType.OPEN };
+            CtrlModeOpenCloseTypes = new List<ControlStep.ModeOpenCloseType>(2) { ControlStep.ModeOpenCloseType.Close, ControlStep.ModeOpenCloseType.Open };
             CtrlThicknessActions = Common.ControlStep.DefaultThicknessAction.ToList();
             CtrlVacuumStyles = Common.ControlStep.DefaultVacuumStype.ToList();
 
@@ -636,7 +636,7 @@ namespace WpfStep.View.FlowChart
             {
                 ControlType = ControlStep.CtrlType.TIME;
                 ControlTitle1 = Common.Resource.Resource.waitDelayTime ?? "";
-                ControlUnit1 = sysUnit.GetUnitStr(Unit.type.TIME);
+                ControlUnit1 = sysUnit.GetUnitStr(Unit.type.Time);
             }
             else
             {
@@ -665,12 +665,12 @@ namespace WpfStep.View.FlowChart
                     || item.ControlType == ControlStep.CtrlType.START_CLOSE_PUMP4)
                 {
                     ControlType = ControlStep.CtrlType.START_CLOSE_PUMP;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.Vacuum).ToString();
                     CtrlVacuumType = item.VacuumTypee;
-                    if (CtrlVacuumType != ControlStep.VacuumType.NONE)
+                    if (CtrlVacuumType != ControlStep.VacuumType.none)
                     {
                         CtrlVacuumStyle = item.VacuumStylee;
-                        if (CtrlVacuumStyle != ControlStep.VacuumStyle.NONE)
+                        if (CtrlVacuumStyle != ControlStep.VacuumStyle.none)
                         {
                             CtrlOpenTime = sysUnit.ToDisplayTime(item.OpenTime).ToString();
                             CtrlCloseTime = sysUnit.ToDisplayTime(item.CloseTime).ToString();
@@ -681,32 +681,32 @@ namespace WpfStep.View.FlowChart
                     || item.ControlType == ControlStep.CtrlType.VACCUM_SIGNAL4)
                 {
                     ControlType = ControlStep.CtrlType.VACCUM_SIGNAL;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.DIS_VACUUM).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.VacuumValueF, Unit.type.Vacuum).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.PRESS_CHANGE
                     || item.ControlType == ControlStep.CtrlType.PRESS_CHANGE_4)
                 {
                     ControlType = ControlStep.CtrlType.PRESS_CHANGE;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.DIS_VACUUM).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.Vacuum).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HT
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP)
                 {
                     ControlType = ControlStep.CtrlType.LOW_TEMP;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.TEMPERATURE).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.Temp).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP_POW_HT)
                 {
                     ControlType = ControlStep.CtrlType.LOW_TEMP_POW;
                     ControlValue1 = sysUnit.ToDisplayValue(item.PressChangeF, Unit.type.PRESSURE_TEMP).ToString();
-                    ControlValue2 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.TEMPERATURE).ToString();
+                    ControlValue2 = sysUnit.ToDisplayValue(item.TempCtrlF, Unit.type.Temp).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY_HT
                     || item.ControlType == ControlStep.CtrlType.LOW_TEMP_HUMIDITY)
                 {
                     ControlType = ControlStep.CtrlType.LOW_TEMP_HUMIDITY;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.HumidityValueF, Unit.type.DIS_HUMIDITY).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.HumidityValueF, Unit.type.Humidity).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.CTRL_DC)
                 {
@@ -721,12 +721,12 @@ namespace WpfStep.View.FlowChart
                 else if (item.ControlType == ControlStep.CtrlType.CTRL_FLOW)
                 {
                     ControlType = ControlStep.CtrlType.CTRL_FLOW;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.Flow, Unit.type.DIS_FLOW).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.Flow, Unit.type.Flow).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.VOC_TEST)
                 {
                     ControlType = ControlStep.CtrlType.VOC_TEST;
-                    ControlValue1 = sysUnit.ToDisplayValue(item.Voc, Unit.type.DIS_VOC).ToString();
+                    ControlValue1 = sysUnit.ToDisplayValue(item.Voc, Unit.type.Voc).ToString();
                 }
                 else if (item.ControlType == ControlStep.CtrlType.OCV_CHECK)
                 {
@@ -757,10 +757,10 @@ namespace WpfStep.View.FlowChart
                     ControlType = ControlStep.CtrlType.ENVIRONMENT;
                     // Environment values are passed through with a scale of 1000f. The rows follow
                     // the order temp, flow, press, air press, bar.
-                    CtrlEnvironmentData[0].Value = sysUnit.ToDisplayValueStr(item.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.TEMP), 1000f, true, 0);
-                    CtrlEnvironmentData[1].Value = sysUnit.ToDisplayValueStr(item.Environment.Flow, EnvironmentParam.GetUnit(EnvironmentParam.Type.FLOW), 1000f, true, 0);
-                    CtrlEnvironmentData[2].Value = sysUnit.ToDisplayValueStr(item.Environment.Press, EnvironmentParam.GetUnit(EnvironmentParam.Type.PRESS), 1000f, true, 0);
-                    CtrlEnvironmentData[3].Value = sysUnit.ToDisplayValueStr(item.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AIR_PRESS), 1000f, true, 0);
+                    CtrlEnvironmentData[0].Value = sysUnit.ToDisplayValueStr(item.Environment.Temp, EnvironmentParam.GetUnit(EnvironmentParam.Type.Temp), 1000f, true, 0);
+                    CtrlEnvironmentData[1].Value = sysUnit.ToDisplayValueStr(item.Environment.Flow, EnvironmentParam.GetUnit(EnvironmentParam.Type.Flow), 1000f, true, 0);
+                    CtrlEnvironmentData[2].Value = sysUnit.ToDisplayValueStr(item.Environment.Press, EnvironmentParam.GetUnit(EnvironmentParam.Type.Press), 1000f, true, 0);
+                    CtrlEnvironmentData[3].Value = sysUnit.ToDisplayValueStr(item.Environment.AirPress, EnvironmentParam.GetUnit(EnvironmentParam.Type.AirPress), 1000f, true, 0);
                     CtrlEnvironmentData[4].Value = sysUnit.ToDisplayValueStr(item.Environment.Bar, EnvironmentParam.GetUnit(EnvironmentParam.Type.Bar), 1000f, true, 0);
                 }
                 else if (item.ControlType == ControlStep.CtrlType.CONNECT_DCIR)
