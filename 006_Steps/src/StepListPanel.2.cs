@@ -126,7 +126,7 @@ namespace Steps
                     type == SysStepLimit.type.SetPw ||
                     type == SysStepLimit.type.Resis ||
                     type == SysStepLimit.type.ICorr ||
-                    type == SysStepLimit.type.Type ||
+                    type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.LoopCount ||
                     type == SysStepLimit.type.StepToPw ||
                     type == SysStepLimit.type.V_Range_Hi ||
@@ -282,7 +282,7 @@ namespace Steps
                     type == SysStepLimit.type.CSetCu ||
                     type == SysStepLimit.type.r_rate ||
                     type == SysStepLimit.type.ICorr ||
-                    type == SysStepLimit.type.Type ||
+                    type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
                     type == SysStepLimit.type.VhiOffsetV ||
                     type == SysStepLimit.type.LoopCount ||
@@ -429,7 +429,7 @@ namespace Steps
                     type == SysStepLimit.type.CSetCu ||
                     type == SysStepLimit.type.r_rate ||
                     type == SysStepLimit.type.ICorr ||
-                    type == SysStepLimit.type.Type ||
+                    type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
                     type == SysStepLimit.type.IhiOffsetA ||
                     type == SysStepLimit.type.VhiOffsetV ||
@@ -573,7 +573,7 @@ namespace Steps
                     type == SysStepLimit.type.CSetCu ||
                     type == SysStepLimit.type.r_rate ||
                     type == SysStepLimit.type.ICorr ||
-                    type == SysStepLimit.type.Type ||
+                    type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
                     type == SysStepLimit.type.VhiOffsetV ||
                     type == SysStepLimit.type.LoopCount ||
@@ -718,7 +718,7 @@ namespace Steps
                     type == SysStepLimit.type.CSetCu ||
                     type == SysStepLimit.type.r_rate ||
                     type == SysStepLimit.type.ICorr ||
-                    type == SysStepLimit.type.Type ||
+                    type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
                     type == SysStepLimit.type.IhiOffsetA ||
                     type == SysStepLimit.type.VhiOffsetV ||
@@ -866,7 +866,7 @@ namespace Steps
                     type == SysStepLimit.type.CSetCu ||
                     type == SysStepLimit.type.r_rate ||
                     type == SysStepLimit.type.ICorr ||
-                    type == SysStepLimit.type.Type ||
+                    type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
                     type == SysStepLimit.type.VhiOffsetV ||
                     type == SysStepLimit.type.LoopCount ||

@@ -285,7 +285,7 @@ namespace Steps
                 {
                     SysStepLimit.type colType = _sysConfig.sysSet.ListSysStepLimit[i];
 
-                    if (colType == SysStepLimit.type.Type || colType == SysStepLimit.type.StopTimeGoTo)
+                    if (colType == SysStepLimit.type.StepType || colType == SysStepLimit.type.StopTimeGoTo)
                     {
                         ComboBoxColumn newHead = new ComboBoxColumn();
                         newHead.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
@@ -296,7 +296,7 @@ namespace Steps
                         newHead.Resizable = DataGridViewTriState.True;
                         newHead.T = colType;
                         this.dataGridView1.Columns.Add(newHead);
-                        if (colType == SysStepLimit.type.Type)
+                        if (colType == SysStepLimit.type.StepType)
                         {
                             _colStepName = newHead;
                         }

@@ -104,7 +104,7 @@ namespace Steps
             // unlocked so the user can start the list; every other cell stays locked.
             if(nStepCount == 0 && _enableEdit)
             {
-                var name = SysStepLimit.Text(SysStepLimit.type.PropT);
+                var name = SysStepLimit.Text(SysStepLimit.type.StepType);
                 SetReadOnly(dataGridView1.Rows[0].Cells[name], false);
                 dataGridView1.Rows[0].Cells[name].Style.BackColor = Color.White;
                 dataGridView1.Rows[0].Cells[name].Style.SelectionBackColor = Color.White;
@@ -228,7 +228,7 @@ namespace Steps
             }
             else
             {
-                var name = SysStepLimit.Text(SysStepLimit.type.PropT);
+                var name = SysStepLimit.Text(SysStepLimit.type.StepType);
                 var cl = row.Cells[name].Style.SelectionBackColor;
                 // A selection colour left on the step-name cell, such as the white set for an
                 // empty list, is cleared back to an empty colour so the row-level orange applies
@@ -354,7 +354,7 @@ namespace Steps
                         cell.Style.BackColor = this._disableColor;
                     }
                 }
-                else if (type == SysStepLimit.type.PropT ||
+                else if (type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.EndT ||
                     type == SysStepLimit.type.EndV ||
                     type == SysStepLimit.type.PropC ||
@@ -480,7 +480,7 @@ namespace Steps
                         cell.Style.BackColor = this._disableColor;
                     }
                 }
-                else if (type == SysStepLimit.type.PropT ||
+                else if (type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.EndT ||
                     type == SysStepLimit.type.EndV ||
                     type == SysStepLimit.type.PropC ||
@@ -621,7 +621,7 @@ namespace Steps
                         cell.Style.BackColor = this._disableColor;
                     }
                 }
-                else if (type == SysStepLimit.type.PropT ||
+                else if (type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.EndT ||
                     type == SysStepLimit.type.EndC ||
                     type == SysStepLimit.type.PropC ||
@@ -712,7 +712,7 @@ namespace Steps
                     SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (type == SysStepLimit.type.PropT)
+                else if (type == SysStepLimit.type.StepType)
                 {
                     SetReadOnly(cell, false);
                     // The step-name cell under the cursor is painted white so the active cell
@@ -830,7 +830,7 @@ namespace Steps
                     SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (type == SysStepLimit.type.PropT || 
+                else if (type == SysStepLimit.type.StepType || 
                     i == 2 ||
                     i == 3)
                 {
@@ -861,7 +861,7 @@ namespace Steps
                     SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (type == SysStepLimit.type.PropT && this._enableEdit)
+                else if (type == SysStepLimit.type.StepType && this._enableEdit)
                 {
                     SetReadOnly(cell, false);
                     cell.Style.BackColor = bkColor;

@@ -61,7 +61,6 @@ namespace Common
             /// <summary>
             /// 工步表的列与工步值，以下各项按调用者的大小比较排列
             /// </summary>
-            PropT,
             PropI,
             CurrentRange,
             EndT,
@@ -160,7 +159,6 @@ namespace Common
             SetPw,
             Resis,
             ICorr,
-            Type,
             LoopCount,
             StepToPw,
             V_Range_Hi,
