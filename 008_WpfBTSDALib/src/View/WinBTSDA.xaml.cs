@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -11,6 +12,7 @@ using Common.Ndc;
 using Common.Resource;
 using Microsoft.Win32;
 using Newtonsoft.Json;
+using WpfBTSDALib.ViewModel;
 using WpfCommon;
 using WpfControl.Utils;
 
@@ -173,6 +175,56 @@ namespace WpfBTSDALib.View
                 }
             };
             win.Show();
+        }
+
+        /// <summary>
+        /// 通道信息: 导出文件解开后所在目录里的 TestInfo.xml、Step.xml(9s 为 Step.xmlx) 为最新的测试信息和工步,
+        /// Step{n}/TestInfo{n}/AdvancedPrt{n} 为第 n 次修改前的(n 从 1 起连续)
+        /// </summary>
+        private void btnChlInfo_Click(object sender, RoutedEventArgs e)
+        {
+            var ndc = _file as NdcFile;
+            if (ndc == null)
+            {
+                return;
+            }
+            string dir = Path.GetDirectoryName(ndc.FullFilePathMain);
+            bool b9s = _file.Is9s();
+            var info = new XmlTestInfo();
+            info.LoadFile(Path.Combine(dir, "TestInfo.xml"));
+            int modifyCount = 1;
+            while (File.Exists(Path.Combine(dir, $"Step{modifyCount}{(b9s ? ".xmlx" : ".xml")}")))
+            {
+                modifyCount++;
+            }
+            WinChannelInfoViewModel viewModel = new WinChannelInfoViewModel();
+            viewModel.Channel = new Channel { DevType = b9s ? DevType.type.BTS9S : DevType.type.undefined, ChlID = info.Chl, TestID = info.TestID };
+            viewModel._sysConfig = RuntimeData.SysConfig;
+            viewModel.TestID = info.TestID;
+            viewModel.StartType = RuntimeData.StartType;
+            viewModel.FormTypee = WinChannelInfoViewModel.FormType.NdaxFile;
+            viewModel.NdcFileDir = dir;
+            viewModel.ModifyCount = modifyCount;
+            viewModel.StartTime = info.StartTime;
+            viewModel.StepName = info.StepName;
+            viewModel.FormationName = info.Formation;
+            viewModel.BarCode = info.Barcode;
+            if (b9s)
+            {
+                viewModel.step9 = XmlStep9.LoadStepFile(Path.Combine(dir, "Step.xmlx")) ?? new Step9();
+            }
+            else
+            {
+                viewModel.step = XmlStep.LoadStepFile(Path.Combine(dir, "Step.xml"), RuntimeData.SysConfig.sysSet.ByteCodePath) ?? new Step();
+            }
+            viewModel.Init();
+            WinChannelInfo win = new WinChannelInfo();
+            win.DataContext = viewModel;
+            win.InitWinConfig();
+            win.Owner = this;
+            // 模态打开: 窗口开着时数据文件(及其解开的目录)不会被换掉, 翻看修改记录时文件都在
+            win.ShowDialog();
+            viewModel.Dispose();
         }
     }
 }
