@@ -285,7 +285,7 @@ namespace Steps
                 {
                     SysStepLimit.type colType = _sysConfig.sysSet.ListSysStepLimit[i];
 
-                    if (colType == SysStepLimit.type.Type || colType == SysStepLimit.type.StopTimeGoTo)
+                    if (colType == SysStepLimit.type.StepType || colType == SysStepLimit.type.StopTimeGoTo)
                     {
                         ComboBoxColumn newHead = new ComboBoxColumn();
                         newHead.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
@@ -296,7 +296,7 @@ namespace Steps
                         newHead.Resizable = DataGridViewTriState.True;
                         newHead.T = colType;
                         this.dataGridView1.Columns.Add(newHead);
-                        if (colType == SysStepLimit.type.Type)
+                        if (colType == SysStepLimit.type.StepType)
                         {
                             _colStepName = newHead;
                         }
@@ -382,7 +382,7 @@ namespace Steps
                             // Width follows the measured header text but never drops below 100
                             // pixels, or 120 for the voltage column, so values still fit under
                             // short headers.
-                            Size textSize = TextRenderer.MeasureText(g, header1.HeaderText, header1.DefaultCellStyle.Font);
+                            Size textSize = TextRenderer.MeasureText(g, header1.HeaderText, header1.DefaultCellStyle.Font ?? dataGridView1.Font);
                             int width = textSize.Width;
                             if (width < 100)
                             {
