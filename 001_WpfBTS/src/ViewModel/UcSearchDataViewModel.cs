@@ -781,7 +781,7 @@ namespace WpfBTS.ViewModel
                         startTime = DateTime.Now.AddDays(-7).Date;
                         endTime = DateTime.Now.Date.AddDays(1).AddSeconds(-1);
                     }
-                    else if (LogSearch.OneWeekLocalLog)
+                    else if (LogSearch.OneMonthLocalLog)
                     {
                         startTime = DateTime.Now.AddMonths(-1).Date;
                         endTime = DateTime.Now.Date.AddDays(1).AddSeconds(-1);
