@@ -15,11 +15,12 @@ namespace WpfCommon.Models.Step
     [Serializable]
     public class StepItemModel : ICloneable, System.ComponentModel.INotifyPropertyChanged
     {
-        public StepItemModel(StepType.type stepType, bool isUse = false, StepIfItemType type = StepIfItemType.None)
+        public StepItemModel(StepType.type stepType, bool isUse = false, StepIfItemType type = StepIfItemType.If)
         {
             this.StepType = stepType;
             this.IsIfItem = isUse;
-            this.IfItemType = type;
+            // a condition row is a plain If unless its kind is given; a step row has none
+            this.IfItemType = isUse ? type : StepIfItemType.None;
         }
 
         /// <summary>
