@@ -702,6 +702,14 @@ namespace WpfStep.View
         }
 
         // 文件夹，组收起时取消选中
+        /// <summary>
+        /// 右键菜单打开时按所选节点(云节点要登录)刷新各项是否可用
+        /// </summary>
+        private void TreeContextMenu_Opened(object sender, RoutedEventArgs e)
+        {
+            (this.DataContext as WinStepEditer9sViewModel)?.ContextMenuOpeningCmd.Execute(null);
+        }
+
         private void TreeViewItem_Collapsed(object sender, RoutedEventArgs e)
         {
             // When a folder or group collapses, its hidden children are deselected so that later
