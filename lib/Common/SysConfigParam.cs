@@ -50,7 +50,9 @@ namespace Common
             Calculator,
             IrControlPanel,
             ColumnMenu_Log,
-            Exit
+            Exit,
+            HisContinue,
+            ChlInfo
         }
 
         /// <summary>
@@ -90,6 +92,8 @@ namespace Common
             RightMenuType.PauseSelectedChl,
             RightMenuType.StopCurrentStepCmd,
             RightMenuType.Separator,
+            RightMenuType.HisContinue,
+            RightMenuType.ChlInfo,
             RightMenuType.TestComment,
             RightMenuType.ColumnMenu_Log
         };
@@ -116,6 +120,8 @@ namespace Common
             RightMenuType.PauseSelectedChl,
             RightMenuType.PauseNotSelectedChl,
             RightMenuType.PauseAllChl,
+            RightMenuType.HisContinue,
+            RightMenuType.ChlInfo,
             RightMenuType.TestComment,
             RightMenuType.ColumnMenu_Log
         };

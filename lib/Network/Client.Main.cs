@@ -74,6 +74,30 @@ namespace Network
         }
 
         /// <summary>
+        /// 以工步step启动通道, 每台设备一个请求: 成功回应STEP_START_START(Msg1测试号, Msg2该设备的通道, Msg3工步)
+        /// 和各单元的START_BACKUP_STEP_START(Msg1各通道的测试号), 失败STEP_SEND_START
+        /// </summary>
+        public void SendStart(List<Channel> listChl, Step step)
+        {
+            string strStep = new XmlStep().GetStepStr(step, string.Empty);
+            foreach (var dev in listChl.GroupBy(c => new { c.DevType, c.DevID }))
+            {
+                SendRequest(dev.ToList(), "Start", (byte)dev.Key.DevType, dev.Key.DevID, dev.Select(c => c.UnitID).ToArray(), dev.Select(c => c.ChlID).ToArray(), strStep);
+            }
+        }
+
+        /// <summary>
+        /// 停止通道的测试, 每台设备一个请求; 服务器发回停止后的通道(Chls)
+        /// </summary>
+        public void SendStop(List<Channel> listChl)
+        {
+            foreach (var dev in listChl.GroupBy(c => new { c.DevType, c.DevID }))
+            {
+                SendFrame("Stop", (byte)dev.Key.DevType, dev.Key.DevID, dev.Select(c => c.UnitID).ToArray(), dev.Select(c => c.ChlID).ToArray());
+            }
+        }
+
+        /// <summary>
         /// 服务器状态: 授权, 四个告警状态, ndc目录, 总空间, 剩余空间; 在 ServerInfo 之前到, 由其通知 ServerStatus
         /// </summary>
         private void OnSvrStatus(object[] values)

@@ -634,7 +634,7 @@ namespace BtsServer
                     break;
                 default:
                     if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev) && !AnswerHisContinue(conn, name, seq, v, devType, devID)
-                        && !AnswerSearchBmsID(conn, name, seq, v, devType, devID, dev))
+                        && !AnswerSearchBmsID(conn, name, seq, v, devType, devID, dev) && !AnswerStartStop(conn, name, seq, v, devType, devID))
                     {
                         Console.WriteLine("unknown request " + name);
                     }

@@ -2,9 +2,13 @@ using System.Collections.Generic;
 using System.Windows;
 using Common;
 using Network;
+using WpfBTS.View;
 using WpfBTS.View.ChlMenu;
 using WpfBTSDALib.View;
 using WpfBTSDALib.ViewModel;
+using WpfCommon;
+using WpfStep.View;
+using WpfStep.ViewModel;
 
 namespace WpfBTS.Utils
 {
@@ -26,6 +30,63 @@ namespace WpfBTS.Utils
         {
             client.SendReservePause(chls, value, action);
             LogAction.WriteLine(LogAction.LogType.RESERVE_PAUSE_LOG, client.UserInfo.UserStr, strRemark, chls, string.Format("{0}-{1}", value.CycleID, value.StepID), true);
+        }
+
+        /// <summary>
+        /// 启动: 在工步编辑器里编辑或选好工步, 确定后以该工步启动所选通道, 并记入操作日志;
+        /// 9系列的启动用 Step9, 不经过这里
+        /// </summary>
+        public static void OnMenuStart(IClient client, List<Channel> chls)
+        {
+            Client client8001 = client as Client;
+            if (client8001 == null || client8001 is Client9 || chls.Count == 0)
+            {
+                return;
+            }
+            WinStepEditerViewModel viewModel = new WinStepEditerViewModel(null, chls[0].ListParalRange, chls[0])
+            {
+                ViewType = StepEditerViewType.Start,
+            };
+            WinStepEditer win = new WinStepEditer { DataContext = viewModel };
+            win.InitWinConfig();
+            win.Owner = Application.Current.MainWindow;
+            if (win.ShowDialog() == true)
+            {
+                client8001.SendStart(chls, viewModel.StartStep);
+                LogAction.WriteLine(LogAction.LogType.START_SINGLE_CHL, client8001.UserInfo.UserStr, " ", chls, viewModel.StartStep.StepFileName, true);
+            }
+        }
+
+        /// <summary>
+        /// 停止所选通道的测试, 并记入操作日志
+        /// </summary>
+        public static void OnMenuStop(IClient client, List<Channel> chls)
+        {
+            Client client8001 = client as Client;
+            if (client8001 == null || client8001 is Client9 || chls.Count == 0)
+            {
+                return;
+            }
+            client8001.SendStop(chls);
+            LogAction.WriteLine(LogAction.LogType.STOP_SINGLE_CHL, client8001.UserInfo.UserStr, " ", chls, " ", true);
+        }
+
+        /// <summary>
+        /// 预约暂停: 在 ReservePauseSpecity 里填循环号、工步号, 确定后发给这些通道
+        /// </summary>
+        public static void OnMenuReservePause(IClient client, List<Channel> chls)
+        {
+            Client client8001 = client as Client;
+            if (client8001 == null || chls.Count == 0)
+            {
+                return;
+            }
+            ReservePauseSpecity reservePause = new ReservePauseSpecity();
+            reservePause.DevTypee = chls[0].DevType;
+            if (reservePause.ShowDialog() == true)
+            {
+                SendReservePause(client8001, chls, reservePause.ReserveValue, "", ReservePause.Action.ReserveStop);
+            }
         }
 
         public static void OnMenuCurveCompare(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool bAll)

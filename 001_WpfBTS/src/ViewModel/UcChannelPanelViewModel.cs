@@ -7,13 +7,15 @@ using Common;
 using Infrastructure.Core;
 using Infrastructure.Utils;
 using Network;
+using WpfBTS.Utils;
 using WpfCommon;
 using WpfCommon.Models;
 
 namespace WpfBTS.ViewModel
 {
     /// <summary>
-    /// 通道面板: 当前树节点(服务器或设备)的通道, 按视图类型显示; 右键菜单交给 RightMenuAction
+    /// 通道面板: 当前树节点(服务器或设备)的通道, 按视图类型显示; 右键菜单的启动、停止、预约暂停、历史接续、
+    /// 通道信息交给 ChlViewRightMenuUtil, 每项再交给 RightMenuAction
     /// </summary>
     public class UcChannelPanelViewModel : INotifyPropertyChanged
     {
@@ -55,7 +57,33 @@ namespace WpfBTS.ViewModel
             {
                 return;
             }
-            RightMenuAction?.Invoke(item, SelectedChls.ToList());
+            List<Channel> chls = SelectedChls.ToList();
+            switch (item.Type)
+            {
+                case SysConfigParam.RightMenuType.TestChannelCmd:
+                    ChlViewRightMenuUtil.OnMenuStart(RuntimeData.CurrClient, chls);
+                    break;
+                case SysConfigParam.RightMenuType.StopChannelCmd:
+                    ChlViewRightMenuUtil.OnMenuStop(RuntimeData.CurrClient, chls);
+                    break;
+                case SysConfigParam.RightMenuType.PauseSelectedChl:
+                    ChlViewRightMenuUtil.OnMenuReservePause(RuntimeData.CurrClient, chls);
+                    break;
+                case SysConfigParam.RightMenuType.PauseNotSelectedChl:
+                    ChlViewRightMenuUtil.OnMenuReservePause(RuntimeData.CurrClient, LookForCurrNodeAllChl().Except(chls).ToList());
+                    break;
+                case SysConfigParam.RightMenuType.PauseAllChl:
+                    ChlViewRightMenuUtil.OnMenuReservePause(RuntimeData.CurrClient, LookForCurrNodeAllChl());
+                    break;
+                case SysConfigParam.RightMenuType.HisContinue:
+                    ChlViewRightMenuUtil.OnMenuHisContinue(RuntimeData.SysConfig, RuntimeData.CurrClient, chls);
+                    break;
+                case SysConfigParam.RightMenuType.ChlInfo:
+                    ChlViewRightMenuUtil.OnMenuChlInfo(RuntimeData.SysConfig, RuntimeData.CurrClient, LookForCurrNodeMouseInChl() ?? chls.FirstOrDefault(), chls);
+                    break;
+            }
+            // 日志查询等由主窗口处理
+            RightMenuAction?.Invoke(item, chls);
         });
 
         /// <summary>

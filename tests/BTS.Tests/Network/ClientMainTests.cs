@@ -12,7 +12,7 @@ namespace BTS.Tests.Network
 {
     /// <summary>
     /// The main window's server jobs through Network.Client against the BTS server stand-in:
-    /// the server's licence/disk status for the tree, the channel menu's reserve pause
+    /// the server's licence/disk status for the tree, the channel menu's reserve pause, start and stop
     /// </summary>
     [Collection("BTS server stand-in")]
     public class ClientMainTests : IDisposable
@@ -57,6 +57,30 @@ namespace BTS.Tests.Network
                 Thread.Sleep(50);
             }
             Assert.Equal(new uint[] { 2, 5 }, _server.Reserves[key]);
+        }
+
+        [Fact]
+        public void StartRunsTheChannelsOnTheStepAndStopStopsThem()
+        {
+            List<Channel> chls = new List<Channel> { _client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 3), _client.LookForChl(DevType.type.dev24_4sV8X_samba, 1, 1, 4) };
+            Step step = new Step();
+            step.ListStep.Add(new StepItem { StepID = 1, StepTypee = StepType.type.CCChg });
+            step.ListStep.Add(new StepItem { StepID = 2, StepTypee = StepType.type.END });
+            _client.SendStart(chls, step);
+            NetEvent ev;
+            while (_events.TryTake(out ev, TimeSpan.FromSeconds(10)) && ev.MsgType != NetEvent.type.STEP_START_START)
+            {
+            }
+            Assert.Equal(chls, (List<Channel>)ev.Msg2);
+            Assert.Equal(new[] { StepType.type.CCChg, StepType.type.END }, ((Step)ev.Msg3).ListStep.Select(s => s.StepTypee).ToArray());
+            Assert.True(chls.All(c => c.IsRunning && c.TestID == (uint)ev.Msg1));
+            Assert.Equal(102u, (uint)ev.Msg1);
+
+            _client.SendStop(chls);
+            while (_events.TryTake(out ev, TimeSpan.FromSeconds(10)) && ev.MsgType != NetEvent.type.DEV_CHLINFO)
+            {
+            }
+            Assert.True(chls.All(c => !c.IsRunning && c.WorkTypee == WorkType.type.STOP));
         }
 
         [Fact]

@@ -1,0 +1,66 @@
+// Stands in for the BTS server: the channel menu's start and stop. A started channel runs the step it
+// was sent under a new test ID; a stopped channel stops.
+using System.Collections.Generic;
+using System.Linq;
+using Common;
+using Network;
+
+namespace BtsServer
+{
+    public partial class Server
+    {
+        /// <summary>
+        /// 每个通道最近一次启动的工步
+        /// </summary>
+        public Dictionary<Channel, Step> Started { get; private set; } = new Dictionary<Channel, Step>();
+
+        /// <summary>
+        /// Start: 单元号[], 通道号[], 工步(xml); Stop: 单元号[], 通道号[]
+        /// </summary>
+        private bool AnswerStartStop(Connection conn, string name, int seq, object[] v, byte devType, ushort devID)
+        {
+            if (name != "Start" && name != "Stop")
+            {
+                return false;
+            }
+            byte[] units = (byte[])v[2];
+            int[] ids = (int[])v[3];
+            List<Channel> chls = Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID && !c.IsAux
+                && Enumerable.Range(0, units.Length).Any(i => c.UnitID == units[i] && c.ChlID == ids[i])).ToList();
+            if (name == "Stop")
+            {
+                foreach (Channel chl in chls)
+                {
+                    chl.IsRunning = false;
+                    chl.WorkTypee = WorkType.type.STOP;
+                }
+                Broadcast("Chls", chls);
+                return true;
+            }
+            Step step = new Step();
+            string version;
+            // 通道不全或有通道正在测试时不启动
+            if (chls.Count != units.Length || chls.Any(c => c.IsRunning) || !new XmlStep().LoadStep((string)v[4], step, out version, string.Empty))
+            {
+                SendEvent(conn, seq, NetEvent.type.STEP_SEND_START, devType, devID, 1, 2);
+                return true;
+            }
+            uint testID = Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID).Max(c => c.TestID) + 1;
+            foreach (Channel chl in chls)
+            {
+                chl.TestID = testID;
+                chl.IsRunning = true;
+                chl.WorkTypee = WorkType.type.Normal;
+                Started[chl] = step;
+            }
+            Broadcast("Chls", chls);
+            SendEvent(conn, seq, NetEvent.type.STEP_START_START, devType, devID, 0, 2, testID, null, step);
+            foreach (var unit in chls.GroupBy(c => c.UnitID))
+            {
+                SendEvent(conn, seq, NetEvent.type.START_BACKUP_STEP_START, devType, devID, 0, 0,
+                    unit.Select(c => new PacketSendTestIDResp.ChlTestID { ChlID = (byte)c.ChlID, TestID = testID }).ToList(), null, null, unit.Key);
+            }
+            return true;
+        }
+    }
+}
