@@ -1,5 +1,5 @@
-// Stands in for the BTS server: the channel menu's start and stop. A started channel runs the step it
-// was sent under a new test ID; a stopped channel stops.
+// Stands in for the BTS server: the channel menu's start and stop. A started channel runs under a new
+// test ID and the step it was sent comes back in the answer; a stopped channel stops.
 using System.Collections.Generic;
 using System.Linq;
 using Common;
@@ -9,11 +9,6 @@ namespace BtsServer
 {
     public partial class Server
     {
-        /// <summary>
-        /// 每个通道最近一次启动的工步
-        /// </summary>
-        public Dictionary<Channel, Step> Started { get; private set; } = new Dictionary<Channel, Step>();
-
         /// <summary>
         /// Start: 单元号[], 通道号[], 工步(xml); Stop: 单元号[], 通道号[]
         /// </summary>
@@ -51,7 +46,6 @@ namespace BtsServer
                 chl.TestID = testID;
                 chl.IsRunning = true;
                 chl.WorkTypee = WorkType.type.Normal;
-                Started[chl] = step;
             }
             Broadcast("Chls", chls);
             SendEvent(conn, seq, NetEvent.type.STEP_START_START, devType, devID, 0, 2, testID, null, step);

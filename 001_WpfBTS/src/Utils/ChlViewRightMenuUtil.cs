@@ -39,7 +39,7 @@ namespace WpfBTS.Utils
         public static void OnMenuStart(IClient client, List<Channel> chls)
         {
             Client client8001 = client as Client;
-            if (client8001 == null || client8001 is Client9 || chls.Count == 0)
+            if (client8001 == null || client8001 is Client9 || chls.Count == 0 || DevType.Is9S(chls[0].DevType))
             {
                 return;
             }
