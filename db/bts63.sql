@@ -313,3 +313,12 @@ CREATE TABLE barcode9 (
 -- 9 series logs, one table per middle machine, made by the server at run time: `<nuid as 8 lowercase hex digits>_log`
 -- (mid_nuid INT UNSIGNED, mid_dev_id INT, unit_id INT, chl_phyid INT, test_id INT, log_code INT UNSIGNED,
 --  log_sn INT UNSIGNED, local_time BIGINT UNSIGNED: microseconds since 1970)
+
+-- bin data a channel logged (BinDataHistory); bin_data: utf-8 xml, root BinData holding DBC and SMBUS elements
+CREATE TABLE bin_data_log (
+  dev_uid INT UNSIGNED NOT NULL,
+  unit_id TINYINT UNSIGNED NOT NULL,
+  chl_id SMALLINT UNSIGNED NOT NULL,
+  log_time DATETIME,
+  bin_data BLOB
+);

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Text;
+using System.Xml;
 using MySql.Data.MySqlClient;
 
 namespace Common
@@ -39,6 +41,37 @@ namespace Common
                 finally
                 {
                     File.Delete(path);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 解析记录的 bin 数据(utf-8 的 xml: 根 BinData 下各 DBC 与 SMBUS), DBC 加到 listDbc, SMBUS 读入 smbus
+        /// </summary>
+        public static void DecodeBinData(byte[] binData, List<DBC> listDbc, SMBUS smbus)
+        {
+            if (binData == null || binData.Length == 0)
+            {
+                return;
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(Encoding.UTF8.GetString(binData));
+            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            {
+                XmlElement e = node as XmlElement;
+                if (e == null)
+                {
+                    continue;
+                }
+                if (e.Name == "DBC")
+                {
+                    DBC dbc = new DBC();
+                    XmlStep.ReadObject(e, dbc);
+                    listDbc.Add(dbc);
+                }
+                else if (e.Name == "SMBUS")
+                {
+                    XmlStep.ReadObject(e, smbus);
                 }
             }
         }

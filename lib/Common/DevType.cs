@@ -77,6 +77,14 @@ namespace Common
         public static List<type> HisSearchDevType9 = new List<type> { type.BTS9S };
 
         /// <summary>
+        /// 设备类型的文字(枚举名)
+        /// </summary>
+        public static string Text(type t)
+        {
+            return t.ToString();
+        }
+
+        /// <summary>
         /// 9系列设备
         /// </summary>
         public static bool Is9S(type t)
