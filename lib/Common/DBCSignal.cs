@@ -86,12 +86,12 @@ namespace Common
         }
 
         /// <summary>
-        /// 原始值 = (物理值 - 偏移) / 系数，取整
+        /// 原始值 = (物理值 - 偏移) / 系数，取整，以十六进制显示
         /// </summary>
         public string GetRawValue()
         {
             double raw = dFactor == 0 ? 0 : Math.Round((Value - dOffset) / dFactor);
-            return raw.ToString(CultureInfo.InvariantCulture);
+            return ((long)raw).ToString("X");
         }
 
         /// <summary>
