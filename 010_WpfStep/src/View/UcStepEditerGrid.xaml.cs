@@ -157,6 +157,19 @@ namespace WpfStep.View
                 var tb = e.OriginalSource as TextBox;
                 tb?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             }
+            // Ctrl+Z / Ctrl+Y outside a text box step back / forward through the editor's undo records
+            else if (Keyboard.Modifiers == ModifierKeys.Control && !(e.OriginalSource is TextBox) && (e.Key == Key.Z || e.Key == Key.Y))
+            {
+                var vm = this.DataContext as WinStepEditerViewModel;
+                if (vm != null)
+                {
+                    if (e.Key == Key.Z)
+                        vm.undoManager.Undo();
+                    else
+                        vm.undoManager.Redo();
+                    e.Handled = true;
+                }
+            }
         }
 
         public void EditerSelectStep(int stepIndex)
