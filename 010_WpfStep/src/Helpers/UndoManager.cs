@@ -54,5 +54,19 @@ namespace WpfStep.Helpers
             _index++;
             _setStatus(_records[_index]);
         }
+
+        /// <summary>
+        /// Z 撤销, Y 恢复; 其他键不处理, 返回 false
+        /// </summary>
+        public bool OnKey(System.Windows.Input.Key key)
+        {
+            if (key == System.Windows.Input.Key.Z)
+                Undo();
+            else if (key == System.Windows.Input.Key.Y)
+                Redo();
+            else
+                return false;
+            return true;
+        }
     }
 }

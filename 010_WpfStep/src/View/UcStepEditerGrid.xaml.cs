@@ -158,17 +158,9 @@ namespace WpfStep.View
                 tb?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             }
             // Ctrl+Z / Ctrl+Y outside a text box step back / forward through the editor's undo records
-            else if (Keyboard.Modifiers == ModifierKeys.Control && !(e.OriginalSource is TextBox) && (e.Key == Key.Z || e.Key == Key.Y))
+            else if (Keyboard.Modifiers == ModifierKeys.Control && !(e.OriginalSource is TextBox) && this.DataContext is WinStepEditerViewModel vm)
             {
-                var vm = this.DataContext as WinStepEditerViewModel;
-                if (vm != null)
-                {
-                    if (e.Key == Key.Z)
-                        vm.undoManager.Undo();
-                    else
-                        vm.undoManager.Redo();
-                    e.Handled = true;
-                }
+                e.Handled = vm.undoManager.OnKey(e.Key);
             }
         }
 
