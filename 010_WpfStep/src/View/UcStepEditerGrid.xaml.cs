@@ -157,6 +157,11 @@ namespace WpfStep.View
                 var tb = e.OriginalSource as TextBox;
                 tb?.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
             }
+            // Ctrl+Z / Ctrl+Y outside a text box step back / forward through the editor's undo records
+            else if (Keyboard.Modifiers == ModifierKeys.Control && !(e.OriginalSource is TextBox) && this.DataContext is WinStepEditerViewModel vm)
+            {
+                e.Handled = vm.undoManager.OnKey(e.Key);
+            }
         }
 
         public void EditerSelectStep(int stepIndex)

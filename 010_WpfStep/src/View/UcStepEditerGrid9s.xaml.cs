@@ -175,6 +175,11 @@ namespace WpfStep.View
                     ((e.OriginalSource as TextBox).GetBindingExpression(TextBox.TextProperty))?.UpdateSource();
                 }
             }
+            // Ctrl+Z / Ctrl+Y outside a text box step back / forward through the editor's undo records
+            else if (Keyboard.Modifiers == ModifierKeys.Control && !(e.OriginalSource is TextBox) && this.DataContext is WinStepEditer9sViewModel vm)
+            {
+                e.Handled = vm.undoManager.OnKey(e.Key);
+            }
         }
 
         /// <summary>
