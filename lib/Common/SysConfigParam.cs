@@ -52,7 +52,8 @@ namespace Common
             ColumnMenu_Log,
             Exit,
             HisContinue,
-            ChlInfo
+            ChlInfo,
+            CancelReservePause
         }
 
         /// <summary>
@@ -90,6 +91,7 @@ namespace Common
             RightMenuType.StopChannelCmd,
             RightMenuType.Separator,
             RightMenuType.PauseSelectedChl,
+            RightMenuType.CancelReservePause,
             RightMenuType.StopCurrentStepCmd,
             RightMenuType.Separator,
             RightMenuType.HisContinue,
@@ -120,6 +122,7 @@ namespace Common
             RightMenuType.PauseSelectedChl,
             RightMenuType.PauseNotSelectedChl,
             RightMenuType.PauseAllChl,
+            RightMenuType.CancelReservePause,
             RightMenuType.HisContinue,
             RightMenuType.ChlInfo,
             RightMenuType.TestComment,

@@ -74,6 +74,15 @@ namespace Network
         }
 
         /// <summary>
+        /// 查询通道的预约暂停: Plus设备回应 DEV_QURE_RESERVE_STOP_PLUS(Msg3 为 TRespReserveGet),
+        /// 其他设备回应 DEV_QURE_RESERVE_STOP(Msg3 为 ProtocGetReserveStop82Resp)
+        /// </summary>
+        public void SendGetReservePause(Channel chl)
+        {
+            SendFrame("GetReservePause", (byte)chl.DevType, chl.DevID, chl.UnitID, chl.ChlID);
+        }
+
+        /// <summary>
         /// 以工步step启动通道, 每台设备一个请求: 成功回应STEP_START_START(Msg1测试号, Msg2该设备的通道, Msg3工步)
         /// 和各单元的START_BACKUP_STEP_START(Msg1各通道的测试号), 失败STEP_SEND_START
         /// </summary>

@@ -511,6 +511,38 @@ namespace BtsServer
                         }
                     }
                     break;
+                case "GetReservePause":
+                    {
+                        // 通道的预约(没有时为空): Plus设备为 TRespReserveGet, 其他为 ReservePause 编码(条数ushort, 循环号、工步号uint)
+                        uint[] reserve;
+                        Reserves.TryGetValue(string.Format("{0}-{1}-{2}-{3}", devType, devID, v[2], v[3]), out reserve);
+                        if (DevType.IsPlus(devType))
+                        {
+                            BTSPLUS.TRespReserveGet.Builder resp = BTSPLUS.TRespReserveGet.CreateBuilder();
+                            resp.ChNo = (uint)(int)v[3];
+                            if (reserve != null)
+                            {
+                                BTSPLUS.TOneReserve.Builder one = BTSPLUS.TOneReserve.CreateBuilder();
+                                one.StepReserve = new BTSPLUS.TStepReserve.Builder { CycleNo = reserve[0], StepNo = reserve[1] }.Build();
+                                resp.OneReserveList.Add(one.Build());
+                            }
+                            SendEvent(conn, seq, NetEvent.type.DEV_QURE_RESERVE_STOP_PLUS, devType, devID, result, 0, null, null, resp.Build(), (byte)v[2]);
+                        }
+                        else
+                        {
+                            List<byte> buf = new List<byte>(BitConverter.GetBytes((ushort)(reserve == null ? 0 : 1)));
+                            if (reserve != null)
+                            {
+                                buf.AddRange(BitConverter.GetBytes(reserve[0]));
+                                buf.AddRange(BitConverter.GetBytes(reserve[1]));
+                            }
+                            BTSCS.ProtocGetReserveStop82Resp.Builder resp = BTSCS.ProtocGetReserveStop82Resp.CreateBuilder();
+                            resp.ChannelID = (uint)(int)v[3];
+                            resp.ReserveStopBuf = Google.ProtocolBuffers.ByteString.CopyFrom(buf.ToArray());
+                            SendEvent(conn, seq, NetEvent.type.DEV_QURE_RESERVE_STOP, devType, devID, result, 0, null, null, resp.Build(), (byte)v[2]);
+                        }
+                    }
+                    break;
                 case "SetParalDB":
                 case "DelParalDB":
                     {

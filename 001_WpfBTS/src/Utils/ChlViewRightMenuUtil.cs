@@ -89,6 +89,20 @@ namespace WpfBTS.Utils
             }
         }
 
+        /// <summary>
+        /// 取消预约暂停: 向服务器查询该通道的预约, 回应(DEV_QURE_RESERVE_STOP / DEV_QURE_RESERVE_STOP_PLUS)
+        /// 由 MainViewModel 在 ReservePauseSpecity 里列出
+        /// </summary>
+        public static void OnMenuCancelReservePause(IClient client, Channel chl)
+        {
+            Client client8001 = client as Client;
+            if (client8001 == null || chl == null)
+            {
+                return;
+            }
+            client8001.SendGetReservePause(chl);
+        }
+
         public static void OnMenuCurveCompare(SysConfigParam sysConfig, IClient client, List<Channel> chls, bool bAll)
         {
             DownloadUtil.Instance.OpenInBtsda(chls);

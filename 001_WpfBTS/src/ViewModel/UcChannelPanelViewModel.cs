@@ -75,6 +75,9 @@ namespace WpfBTS.ViewModel
                 case SysConfigParam.RightMenuType.PauseAllChl:
                     ChlViewRightMenuUtil.OnMenuReservePause(RuntimeData.CurrClient, LookForCurrNodeAllChl());
                     break;
+                case SysConfigParam.RightMenuType.CancelReservePause:
+                    ChlViewRightMenuUtil.OnMenuCancelReservePause(RuntimeData.CurrClient, chls.FirstOrDefault());
+                    break;
                 case SysConfigParam.RightMenuType.HisContinue:
                     ChlViewRightMenuUtil.OnMenuHisContinue(RuntimeData.SysConfig, RuntimeData.CurrClient, chls);
                     break;

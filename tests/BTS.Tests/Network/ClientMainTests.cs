@@ -12,7 +12,8 @@ namespace BTS.Tests.Network
 {
     /// <summary>
     /// The main window's server jobs through Network.Client against the BTS server stand-in:
-    /// the server's licence/disk status for the tree, the channel menu's reserve pause, start and stop
+    /// the server's licence/disk status for the tree, the channel menu's reserve pause and the query
+    /// behind its cancel, start and stop
     /// </summary>
     [Collection("BTS server stand-in")]
     public class ClientMainTests : IDisposable
@@ -57,6 +58,19 @@ namespace BTS.Tests.Network
                 Thread.Sleep(50);
             }
             Assert.Equal(new uint[] { 2, 5 }, _server.Reserves[key]);
+
+            // the cancel item asks for the channel's reserves; MainViewModel.OnGetReservePause decodes the reply
+            _client.SendGetReservePause(chl);
+            NetEvent ev;
+            while (_events.TryTake(out ev, TimeSpan.FromSeconds(10)) && ev.MsgType != NetEvent.type.DEV_QURE_RESERVE_STOP)
+            {
+            }
+            BTSCS.ProtocGetReserveStop82Resp resp = (BTSCS.ProtocGetReserveStop82Resp)ev.Msg3;
+            Assert.Same(chl, _client.LookForChl((DevType.type)ev.DevType, ev.DevID, ev.UnitID, (byte)resp.ChannelID));
+            ReservePause reserve = new ReservePause();
+            int index = 0;
+            reserve.Decode(new List<byte>(resp.ReserveStopBuf.ToByteArray()), ref index);
+            Assert.Equal(new[] { "2-5" }, reserve.ListReserveStepOrCycle.Select(r => r.CycleID + "-" + r.StepID).ToArray());
         }
 
         [Fact]
