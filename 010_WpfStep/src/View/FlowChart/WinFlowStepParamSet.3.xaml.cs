@@ -31,6 +31,7 @@ namespace WpfStep.View.FlowChart
         /// <summary>
         /// Control工步类型
         /// </summary>
+        [PropertyChanged.OnChangedMethod(nameof(OnCtrlTypeChanged))]
         public ControlStep.CtrlType ControlType { get; set; }
         /// <summary>
         /// 仿真倍率

@@ -13,7 +13,6 @@ namespace WpfStep.ViewModel.NetComm
     /// </summary>
     public class UcRs485BinDataEditViewModel : DbcBinDataViewModel
     {
-        private Rs485BinMsgModel _selectedBinMsg;
         private DataAddModel _selectedDataAdd;
 
         public UcRs485BinDataEditViewModel(DBC dbc, WinBinData.ShowMode showMode)
@@ -32,15 +31,7 @@ namespace WpfStep.ViewModel.NetComm
         /// </summary>
         public bool IsAsciiData { get; set; }
 
-        public Rs485BinMsgModel SelectedBinMsg
-        {
-            get => _selectedBinMsg;
-            set
-            {
-                _selectedBinMsg = value;
-                OnSelectBinMsgModelChanged();
-            }
-        }
+        public Rs485BinMsgModel SelectBinMsgModel { get; set; }
 
         public DataAddModel SelectedDataAdd
         {
@@ -52,7 +43,7 @@ namespace WpfStep.ViewModel.NetComm
             }
         }
 
-        protected override BinSendView CurrentSendView => SelectedBinMsg?.View;
+        protected override BinSendView CurrentSendView => SelectBinMsgModel?.View;
 
         protected override IEnumerable<BinSendView> AllSendViews => ListBinMsg.Select(p => p.View);
 
@@ -61,7 +52,7 @@ namespace WpfStep.ViewModel.NetComm
         /// </summary>
         public void OnSelectBinMsgModelChanged()
         {
-            IsAsciiData = SelectedBinMsg != null && SelectedBinMsg.View.DataType == (byte)DBC.SignalDataType.ASCII;
+            IsAsciiData = SelectBinMsgModel != null && SelectBinMsgModel.View.DataType == (byte)DBC.SignalDataType.ASCII;
             RefreshDataAdd();
         }
 
@@ -73,7 +64,7 @@ namespace WpfStep.ViewModel.NetComm
             {
                 AddModel(new Rs485BinMsgView(msg));
             }
-            SelectedBinMsg = null;
+            SelectBinMsgModel = null;
         }
 
         private void AddModel(Rs485BinMsgView view)
@@ -90,16 +81,16 @@ namespace WpfStep.ViewModel.NetComm
 
         protected override void DeleteSelectedMsg()
         {
-            if (SelectedBinMsg == null)
+            if (SelectBinMsgModel == null)
             {
                 return;
             }
-            ListBinMsg.Remove(SelectedBinMsg);
+            ListBinMsg.Remove(SelectBinMsgModel);
             for (int i = 0; i < ListBinMsg.Count; i++)
             {
                 ListBinMsg[i].Index = i + 1;
             }
-            SelectedBinMsg = null;
+            SelectBinMsgModel = null;
         }
 
         /// <summary>
