@@ -399,13 +399,14 @@ namespace WpfStep.View
             {
                 foreach (var item in others)
                 {
-                    // Rows are matched by ParamType. An existing row takes only Value. ObjectValue
-                    // is carried only when a new row is added. If a type appears twice in others,
-                    // the later Value overwrites the earlier one in the same row.
+                    // Rows are matched by ParamType. An existing row takes Value and ObjectValue,
+                    // so the row's editor opens on the stored object. If a type appears twice in
+                    // others, the later one overwrites the earlier one in the same row.
                     var row = this.LimitRowList.Where(r => r.ParamType == item.ParamType).FirstOrDefault();
                     if (row != null)
                     {
                         row.Value = item.Value;
+                        row.ObjectValue = item.ObjectValue;
                     }
                     else
                     {

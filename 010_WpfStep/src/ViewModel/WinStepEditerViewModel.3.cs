@@ -147,7 +147,7 @@ namespace WpfStep.ViewModel
                             SelectedStepItem.EnvironmentParam = win.Param;
                         }
                     }
-                    else if(param == Common.ConditionStep.type.BmsTriggerSendSignal)//gotoDBC信号值并触发发送
+                    else if(param == Common.ConditionStep.type.BmsSendSignal)//gotoDBC信号值并触发发送
                     {
                         var win = new WinBmsTriggerSendSignal() ;
                         win.EditType = BmsTriggerSendSignal.SrcType.GoTo;
@@ -201,8 +201,9 @@ namespace WpfStep.ViewModel
                         {
                             // The limit list is rebuilt from the dialog rows. Water valve
                             // selection rows are always dropped, DMM range rows are kept only when
-                            // ObjectValue is set, and every other row is kept only when its text
-                            // value is not blank.
+                            // ObjectValue is set, and every other row is kept when its text value
+                            // is not blank or it carries an ObjectValue (record, temperature flow,
+                            // rate, cycle IR... set by the row's editor).
                             List<OtherParamItem> listLimit = new List<OtherParamItem>();
                             foreach (var item in otherLimits.LimitRowList)
                             {
@@ -217,7 +218,7 @@ namespace WpfStep.ViewModel
                                         listLimit.Add(item);
                                     }
                                 }
-                                else if (!string.IsNullOrWhiteSpace(item.Value))
+                                else if (!string.IsNullOrWhiteSpace(item.Value) || item.ObjectValue != null)
                                 {
                                     listLimit.Add(item);
                                 }
@@ -285,7 +286,7 @@ namespace WpfStep.ViewModel
                     SelectedStepItem.EnvironmentParam = win.Param;
                 }
             }
-            else if (conditionType == Common.ConditionStep.type.BmsTriggerSendSignal)//设置信号值并触发发送
+            else if (conditionType == Common.ConditionStep.type.BmsSendSignal)//设置信号值并触发发送
             {
                 var win = new WinBmsTriggerSendSignal();
                 win.EditType = srcType;

@@ -342,7 +342,7 @@ namespace WpfStep.ViewModel
                 if (stepItem.Prt.CycleCapEnable != null)
                 {
                     //"循环充电电容测试限制参数”：充电电容(规准值±误差)= 500±10%mF (单位按上位机设置) 电容比(规准值±误差)= 85±5%
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CycleCapTemp, ObjectValue = stepItem.Prt.CycleCapEnable });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.CycleCap, ObjectValue = stepItem.Prt.CycleCapEnable });
                 }
                 if (stepItem.Prt.TempFloww != null)
                 {
@@ -369,7 +369,7 @@ namespace WpfStep.ViewModel
                 if (stepItem.Prt.PressRate != null)
                 {
                     // The pressure-drop limit is an object and is attached without conversion.
-                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.PressRate, ObjectValue = stepItem.Prt.PressRate });
+                    listTemp.Add(new OtherParamItem() { ParamType = SysStepLimit.type.Rate, ObjectValue = stepItem.Prt.PressRate });
                 }
                 //”回路校验限制参数”：回路误差=？
                 if (!string.IsNullOrWhiteSpace(stepItem.Prt.VoltWiringPrt))

@@ -152,7 +152,7 @@ namespace WpfStep.ViewModel
                     else if (i.ParamType == SysStepLimit.type.CycleCCapChange) { stepItem.Prt.CycleCCapChange = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
                     else if (i.ParamType == SysStepLimit.type.CycleDCapChange) { stepItem.Prt.CycleDCapChange = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
                     else if (i.ParamType == SysStepLimit.type.CycleEndCCap) { stepItem.Prt.CycleEndCCap = systemUnit.ToBaseValueStr(i.Value, SysStepLimit.UnitType(i.ParamType)); }
-                    else if (i.ParamType == SysStepLimit.type.CycleCapTemp) { stepItem.Prt.CycleCapEnable = i.ObjectValue as CycleCapEnableType; }
+                    else if (i.ParamType == SysStepLimit.type.CycleCap) { stepItem.Prt.CycleCapEnable = i.ObjectValue as CycleCapEnableType; }
                     else if (i.ParamType == SysStepLimit.type.BoxTemp) { stepItem.Prt.TempFloww = i.ObjectValue as TempFlow; }
 
                     else if (i.ParamType == SysStepLimit.type.PlatVolt1) { stepItem.Prt.platVolt1 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
@@ -160,7 +160,7 @@ namespace WpfStep.ViewModel
                     else if (i.ParamType == SysStepLimit.type.PlatVolt2) { stepItem.Prt.platVolt2 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
 
                     else if (i.ParamType == SysStepLimit.type.PlatVolt3) { stepItem.Prt.platVolt3 = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
-                    else if (i.ParamType == SysStepLimit.type.PressRate) { stepItem.Prt.PressRate = i.ObjectValue as RateParam; }
+                    else if (i.ParamType == SysStepLimit.type.Rate) { stepItem.Prt.PressRate = i.ObjectValue as RateParam; }
                     else if (i.ParamType == SysStepLimit.type.VoltWiringPrt) { stepItem.Prt.VoltWiringPrt = systemUnit.ToBaseValueStr(i.Value, Unit.type.Volt); }
                 }
             }
