@@ -100,11 +100,13 @@ namespace Common
             RightMenuType.ColumnMenu_Log
         };
 
+        /// <summary>
+        /// 组头的子菜单项 (设置中只列组头); 组头本身是其子菜单的第一项
+        /// </summary>
         public static Dictionary<RightMenuType, RightMenuType[]> CollegeSubRightMenuType = new Dictionary<RightMenuType, RightMenuType[]>()
         {
             {
                 RightMenuType.PauseSelectedChl, new[] {
-                RightMenuType.PauseSelectedChl,
                 RightMenuType.PauseNotSelectedChl,
                 RightMenuType.PauseAllChl
                 }

@@ -33,7 +33,14 @@ namespace WpfBTS.ViewModel
         {
             ChlDisplayType = displayType;
             RightMenuItems = RuntimeData.SysConfig.sysSet.ListDisplayRightMenu
-                .Select(t => new ChlRightMenuItem { Type = t, IsSeparator = t == SysConfigParam.RightMenuType.Separator }).ToList();
+                .Select(t => new ChlRightMenuItem
+                {
+                    Type = t,
+                    IsSeparator = t == SysConfigParam.RightMenuType.Separator,
+                    // 组头只作子菜单的标题, 它本身是子菜单的第一项
+                    SubItems = SysConfigParam.CollegeSubRightMenuType.TryGetValue(t, out var subs)
+                        ? new[] { t }.Concat(subs).Select(s => new ChlRightMenuItem { Type = s }).ToList() : null
+                }).ToList();
         }
 
         public DisplayItemType ChlDisplayType { get; set; }
