@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.Serialization;
 using Common;
+using WpfCommon;
 using WpfCommon.Models.Step;
 using WpfStep.ViewModel;
 using Xunit;
-using RuntimeData = WpfCommon.RuntimeData;
 
 namespace BTS.Tests.WpfStep
 {
@@ -26,7 +25,7 @@ namespace BTS.Tests.WpfStep
             RuntimeData.SysConfig.sysSet.StartModee81 = SystemSet.StartMode81.Professional;
             try
             {
-                var vm = (WinStepEditerViewModel)FormatterServices.GetUninitializedObject(typeof(WinStepEditerViewModel));
+                var vm = (WinStepEditerViewModel)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WinStepEditerViewModel));
                 var cap = new CycleCapEnableType();
                 var rate = new RateParam(Unit.type.Cap);
                 var rows = new List<OtherParamItem>
