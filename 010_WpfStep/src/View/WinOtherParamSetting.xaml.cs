@@ -716,6 +716,17 @@ namespace WpfStep.View
             cmb.Items.Refresh();//新增时刷新
         }
 
+        /// <summary>
+        /// 选择的类型交给 ParamTypeChangedCmd: 它清空旧类型的数据后再设置新类型
+        /// </summary>
+        private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.AddedItems.Count > 0)
+            {
+                this.ParamTypeChangedCmd.Execute(e.AddedItems[0]);
+            }
+        }
+
         private void DataGrid_ContextMenuOpening(object sender, System.Windows.Controls.ContextMenuEventArgs e)
         {
             //若只读，不显示菜单
