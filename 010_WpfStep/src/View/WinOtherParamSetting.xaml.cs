@@ -399,13 +399,14 @@ namespace WpfStep.View
             {
                 foreach (var item in others)
                 {
-                    // Rows are matched by ParamType. An existing row takes only Value. ObjectValue
-                    // is carried only when a new row is added. If a type appears twice in others,
-                    // the later Value overwrites the earlier one in the same row.
+                    // Rows are matched by ParamType. An existing row takes Value and ObjectValue,
+                    // so the row's editor opens on the stored object. If a type appears twice in
+                    // others, the later one overwrites the earlier one in the same row.
                     var row = this.LimitRowList.Where(r => r.ParamType == item.ParamType).FirstOrDefault();
                     if (row != null)
                     {
                         row.Value = item.Value;
+                        row.ObjectValue = item.ObjectValue;
                     }
                     else
                     {
@@ -713,6 +714,17 @@ namespace WpfStep.View
             // replace it, so the drop-down is refreshed each time it opens to show the current
             // contents.
             cmb.Items.Refresh();//新增时刷新
+        }
+
+        /// <summary>
+        /// 选择的类型交给 ParamTypeChangedCmd: 它清空旧类型的数据后再设置新类型
+        /// </summary>
+        private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.AddedItems.Count > 0)
+            {
+                this.ParamTypeChangedCmd.Execute(e.AddedItems[0]);
+            }
         }
 
         private void DataGrid_ContextMenuOpening(object sender, System.Windows.Controls.ContextMenuEventArgs e)
