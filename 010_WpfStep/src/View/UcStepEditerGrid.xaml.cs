@@ -377,6 +377,17 @@ namespace WpfStep.View
             tip.IsOpen = false;
         }
 
+        /// <summary>
+        /// 单元格编辑结束: 值写回后刷新该工步的显示并记下撤销状态
+        /// </summary>
+        private void stepEditerGrid_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
+        {
+            if (this.DataContext is WinStepEditerViewModel vm)
+            {
+                Dispatcher.BeginInvoke(new Action(() => vm.CellEditEndingCmd.Execute(null)));
+            }
+        }
+
         private void stepEditerGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
         }
