@@ -1267,5 +1267,20 @@ namespace WpfStep.View
                 LogFile.LogErr(ex.ToString());
             }
         }
+
+        private void datagridDBC_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            (DataContext as WinStepEditerViewModel)?.DBCSelectedChangedCmd.Execute(datagridDBC.SelectedItems);
+        }
+
+        private void datagridCurrentDbc_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            (DataContext as WinStepEditerViewModel)?.CurrDBCSelectedChangedCmd.Execute(datagridCurrentDbc.SelectedItems);
+        }
+
+        private void datagridSmbus_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            (DataContext as WinStepEditerViewModel)?.SmbusSelectedChangedCmd.Execute(datagridSmbus.SelectedItems);
+        }
     }
 }

@@ -54,12 +54,12 @@ namespace WpfStep.ViewModel
         private GlobalStepParam bhx;
         private Unit.UnitIndex bib;
         private bool bii;
-        private ObservableCollection<DBCModel> bkm;
+        private ObservableCollection<DBCModel> bkm = new ObservableCollection<DBCModel>();
         private DBCModel bkn;
-        private ObservableCollection<CommonItemModel> bko;
+        private ObservableCollection<CommonItemModel> bko = new ObservableCollection<CommonItemModel>();
         private string bkp;
         private string bkq;
-        private ObservableCollection<CommonItemModel> bkr;
+        private ObservableCollection<CommonItemModel> bkr = new ObservableCollection<CommonItemModel>();
 
         private SMBUS _smbus = new SMBUS();
         private List<float> currRangeList;
@@ -190,6 +190,15 @@ namespace WpfStep.ViewModel
         {
             get { return _isflodRight; }
             set { _isflodRight = value; OnPropertyChanged(nameof(IsFlodRight)); }
+        }
+
+        /// <summary>
+        /// 流程图视图是否显示(不显示时工步表在上)
+        /// </summary>
+        public bool IsShowFlowChart
+        {
+            get { return _isShowFlowChart; }
+            set { _isShowFlowChart = value; OnPropertyChanged(nameof(IsShowFlowChart)); }
         }
 
         public bool IsExpandStepFile { get; set; } = true;

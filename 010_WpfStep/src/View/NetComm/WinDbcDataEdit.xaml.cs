@@ -320,6 +320,10 @@ namespace WpfStep.View.NetComm
             {
                 e.Handled = true;
             }
+            else
+            {
+                (DataContext as WinDbcDataEditViewModel)?.MsgMenuOpeningCmd.Execute(null);
+            }
         }
 
         private void datagridECU_ContextMenuOpening(object sender, ContextMenuEventArgs e)
@@ -335,6 +339,10 @@ namespace WpfStep.View.NetComm
             if (datagridSig.SelectedItem == null)
             {
                 e.Handled = true;
+            }
+            else
+            {
+                (DataContext as WinDbcDataEditViewModel)?.SigMenuOpeningCmd.Execute(null);
             }
         }
     }
