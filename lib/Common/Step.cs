@@ -98,7 +98,7 @@ namespace Common
                     list = new List<uint>();
                     dic[dbc.sendType] = list;
                 }
-                uint index = (uint)Math.Max(0, (int)dbc.MsgChl);
+                uint index = dbc.CanID;
                 if (!list.Contains(index))
                 {
                     list.Add(index);
@@ -108,7 +108,20 @@ namespace Common
         }
 
         /// <summary>
-        /// 启动前搜到的 BMS ID 写入各 CAN 总线
+        /// 启动前搜索 BMS ID 的 CAN 总线: (总线号, 是否有非辅助通道且有信号的 DBC 用它)
+        /// </summary>
+        public List<Tuple<byte, bool>> GetStartSearchBmsBus()
+        {
+            List<uint> listCan;
+            if (!GetStepBusIndex().TryGetValue(DBC.Type.CAN, out listCan))
+            {
+                return new List<Tuple<byte, bool>>();
+            }
+            return listCan.ConvertAll(n => Tuple.Create((byte)n, ListDbc.Exists(p => p.CanID == n && p.GetAllCount() > 0 && !p.IsAuxChl)));
+        }
+
+        /// <summary>
+        /// 启动前搜到的 BMS ID 与工步的 CAN DBC 匹配: 剔除该 ID 之外的报文(及其信号)
         /// </summary>
         public void SetStartBmsID(uint bmsID)
         {
@@ -116,7 +129,7 @@ namespace Common
             {
                 if (dbc.sendType == DBC.Type.CAN)
                 {
-                    dbc.CanID = bmsID;
+                    dbc.messages.RemoveAll(m => m.nMessage_Id != bmsID);
                 }
             }
         }

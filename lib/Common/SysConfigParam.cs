@@ -53,7 +53,9 @@ namespace Common
             Exit,
             HisContinue,
             ChlInfo,
-            CancelReservePause
+            CancelReservePause,
+            CommunicationParam,
+            BinDataHistory
         }
 
         /// <summary>
@@ -96,6 +98,8 @@ namespace Common
             RightMenuType.Separator,
             RightMenuType.HisContinue,
             RightMenuType.ChlInfo,
+            RightMenuType.CommunicationParam,
+            RightMenuType.BinDataHistory,
             RightMenuType.TestComment,
             RightMenuType.ColumnMenu_Log
         };
@@ -127,6 +131,8 @@ namespace Common
             RightMenuType.CancelReservePause,
             RightMenuType.HisContinue,
             RightMenuType.ChlInfo,
+            RightMenuType.CommunicationParam,
+            RightMenuType.BinDataHistory,
             RightMenuType.TestComment,
             RightMenuType.ColumnMenu_Log
         };

@@ -1,14 +1,19 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using Common;
+using Common.Resource;
 using Network;
 using WpfBTS.View;
 using WpfBTS.View.ChlMenu;
 using WpfBTSDALib.View;
 using WpfBTSDALib.ViewModel;
 using WpfCommon;
+using WpfControl.Utils;
 using WpfStep.View;
+using WpfStep.View.NetComm;
 using WpfStep.ViewModel;
+using WpfStep.ViewModel.NetComm;
 
 namespace WpfBTS.Utils
 {
@@ -33,7 +38,7 @@ namespace WpfBTS.Utils
         }
 
         /// <summary>
-        /// 启动: 在工步编辑器里编辑或选好工步, 确定后以该工步启动所选通道, 并记入操作日志;
+        /// 启动: 在工步编辑器里编辑或选好工步, 确定后(需要时先搜索BMS的ID)以该工步启动所选通道, 并记入操作日志;
         /// 9系列的启动用 Step9, 不经过这里
         /// </summary>
         public static void OnMenuStart(IClient client, List<Channel> chls)
@@ -52,9 +57,51 @@ namespace WpfBTS.Utils
             win.Owner = Application.Current.MainWindow;
             if (win.ShowDialog() == true)
             {
-                client8001.SendStart(chls, viewModel.StartStep);
-                LogAction.WriteLine(LogAction.LogType.START_SINGLE_CHL, client8001.UserInfo.UserStr, " ", chls, viewModel.StartStep.StepFileName, true);
+                Step step = SearchBmsID(client8001, chls, viewModel.StartStep);
+                if (step == null)
+                {
+                    return;
+                }
+                client8001.SendStart(chls, step);
+                LogAction.WriteLine(LogAction.LogType.START_SINGLE_CHL, client8001.UserInfo.UserStr, " ", chls, step.StepFileName, true);
             }
+        }
+
+        /// <summary>
+        /// 启动前搜索BMS的ID(系统设置勾选, 且有带信号的非辅助通道DBC用到的CAN总线): 取消或没搜到则不启动(返回null);
+        /// 以找到的第一个ID匹配工步的DBC, 返回要启动的工步
+        /// </summary>
+        private static Step SearchBmsID(Client client, List<Channel> chls, Step step)
+        {
+            List<Tuple<byte, bool>> listBus = step.GetStartSearchBmsBus();
+            if (!RuntimeData.SysConfig.sysSet.IsStartSearchBmsID || !listBus.Exists(p => p.Item2))
+            {
+                return step;
+            }
+            WinSearchBmsIDViewModel vm = new WinSearchBmsIDViewModel(client, chls, listBus);
+            WinSearchBmsID win = new WinSearchBmsID { DataContext = vm, Owner = Application.Current.MainWindow };
+            if (win.ShowDialog() != true)
+            {
+                return null;
+            }
+            //如果使用了启动前搜索ID,将会根据找到的ID重新调整工步文件
+            if (vm.ListStartBmsID.Count <= 0)
+            {
+                LogFile.LogHit(Resource.SearchIDEmpty);
+                MessageBoxEx.ShowError(Resource.SearchIDEmpty, Resource.error);
+                return null;
+            }
+            Step sp = step.Clone();
+            sp.SetStartBmsID(vm.ListStartBmsID[0]);
+            if (Grouping.GetAllDbcSignalCount(sp.ListDbc) <= 0)
+            {
+                if (MessageBoxEx.ShowQuestion(Resource.MatchBmsIdSignalEmpty, Resource.tip) != MessageBoxResult.Yes)
+                {
+                    return null;
+                }
+                LogFile.LogHit("将搜索结果与工步文件DBC匹配, 剔除搜索结果ID之外的信号后, 信号个数为0，继续启动测试。");
+            }
+            return sp;
         }
 
         /// <summary>
@@ -181,6 +228,38 @@ namespace WpfBTS.Utils
                 viewModel.Dispose();
             };
             win.Show();
+        }
+
+        /// <summary>
+        /// 网络参数设置(WinCommunicationParamSet): 所选通道的通讯盒与口到通道的映射
+        /// </summary>
+        public static void OnMenuCommunicationParam(IClient client, List<Channel> chls)
+        {
+            Client client8001 = client as Client;
+            if (client8001 == null || chls.Count == 0)
+            {
+                return;
+            }
+            new WinCommunicationParamSet(client8001, chls) { Owner = Application.Current.MainWindow }.ShowDialog();
+        }
+
+        /// <summary>
+        /// 总线数据历史(WinBinDataHistory): 查询条件为服务器和第一个所选通道
+        /// </summary>
+        public static void OnMenuBinDataHistory(IClient client, List<Channel> chls)
+        {
+            Client client8001 = client as Client;
+            if (client8001 == null || chls.Count == 0)
+            {
+                return;
+            }
+            WinBinDataHistory win = new WinBinDataHistory { Owner = Application.Current.MainWindow };
+            win.ServerIP = client8001.SvrIP;
+            win.DevType = chls[0].DevType;
+            win.DevID = chls[0].DevID.ToString();
+            win.UnitID = chls[0].UnitID.ToString();
+            win.ChlID = chls[0].ChlID.ToString();
+            win.ShowDialog();
         }
     }
 }

@@ -14,7 +14,7 @@ using WpfCommon.Models;
 namespace WpfBTS.ViewModel
 {
     /// <summary>
-    /// 通道面板: 当前树节点(服务器或设备)的通道, 按视图类型显示; 右键菜单的启动、停止、预约暂停、历史接续、
+    /// 通道面板: 当前树节点(服务器或设备)的通道, 按视图类型显示; 右键菜单的启动、停止、预约暂停、历史接续、网络参数、总线数据历史、
     /// 通道信息交给 ChlViewRightMenuUtil, 每项再交给 RightMenuAction
     /// </summary>
     public class UcChannelPanelViewModel : INotifyPropertyChanged
@@ -90,6 +90,12 @@ namespace WpfBTS.ViewModel
                     break;
                 case SysConfigParam.RightMenuType.ChlInfo:
                     ChlViewRightMenuUtil.OnMenuChlInfo(RuntimeData.SysConfig, RuntimeData.CurrClient, LookForCurrNodeMouseInChl() ?? chls.FirstOrDefault(), chls);
+                    break;
+                case SysConfigParam.RightMenuType.CommunicationParam:
+                    ChlViewRightMenuUtil.OnMenuCommunicationParam(RuntimeData.CurrClient, chls);
+                    break;
+                case SysConfigParam.RightMenuType.BinDataHistory:
+                    ChlViewRightMenuUtil.OnMenuBinDataHistory(RuntimeData.CurrClient, chls);
                     break;
             }
             // 日志查询等由主窗口处理
