@@ -1066,13 +1066,16 @@ namespace JalraVel.ViewModels
 
         /// <summary>
         /// The assignment is marshalled to the dispatcher because this is also reached from timer
-        /// threads (verify timer, then logout, then QR refresh). Any exception is logged and not
-        /// rethrown, and the image is left unchanged.
+        /// threads (verify timer, then logout, then QR refresh; the saved-token login at load runs
+        /// on the thread pool). The image is frozen first, since one made on another thread cannot
+        /// be set on the UI thread's Image otherwise. Any exception is logged and not rethrown,
+        /// and the image is left unchanged.
         /// </summary>
         private void SetQrCodeSource(ImageSource imageSource)
         {
             try
             {
+                imageSource?.Freeze();
                 Application.Current.Dispatcher.Invoke(() =>
                 {
                     this.QRCodeImg = imageSource;
