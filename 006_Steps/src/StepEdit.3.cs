@@ -397,29 +397,7 @@ namespace Steps
         {
             try
             {
-                List<Tuple<byte, bool>> listTuple = new List<Tuple<byte, bool>>();
-                Dictionary<DBC.Type, List<uint>> dicBusIndex = this._startStep.GetStepBusIndex();
-                if (!dicBusIndex.ContainsKey(DBC.Type.CAN))
-                {
-                    return listTuple;
-                }
-
-                foreach (uint nCanBusIndex in dicBusIndex[DBC.Type.CAN])
-                {
-                    bool bOk = false;
-                    if (_startStep.ListDbc != null && _startStep.ListDbc.Count > 0)
-                    {
-                        // A bus counts as usable only when a non-auxiliary DBC on the same CAN ID
-                        // has at least one signal.
-                        if (_startStep.ListDbc.FindIndex(delegate (DBC p) { return p.CanID == nCanBusIndex && p.GetAllCount() > 0 && !p.IsAuxChl; }) != -1)
-                        {
-                            bOk = true;
-                        }
-                    }
-                    // The bus index is cast to a byte, so values above 255 wrap.
-                    listTuple.Add(new Tuple<byte, bool>((byte)nCanBusIndex, bOk));
-                }
-                return listTuple;
+                return this._startStep.GetStartSearchBmsBus();
             }
             catch (Exception ex)
             {
