@@ -1,45 +1,39 @@
-using System.Data;
+using System.Linq;
+using System.Reflection;
+using BTS.Tests.Upgrade;
 using Common;
+using global::Upgrade;
+using Network;
 using Xunit;
 
 namespace BTS.Tests
 {
     /// <summary>
-    /// 007 ZwjUpgrade: a device's channel map, temperature box map and parallel channels are read
-    /// under its old and new identity with the queries the upgrade sends on.
+    /// 007 ZwjUpgrade: a device that changes type has the channel map of its old identity copied
+    /// to the new one on the server (RunSendMapToSvr), the new identity's old rows going first.
     /// </summary>
     [Collection("bts63")]
     public class ChlMapTests
     {
         [Fact]
-        public void ChannelMapComesInUnitChannelAuxOrder()
+        public void OldIdentitysMapReplacesTheNewIdentitysOnTheServer()
         {
             Bts63.Reset();
-            Bts63.Run("insert into bts612_chlmap values (30005, 2, 1, 0, 9, 1), (30005, 1, 2, 1, 4, 2), (30005, 1, 2, 0, 3, 1), (270005, 1, 1, 0, 1, 1)");
+            Bts63.Run("insert into bts612_chlmap values (230005, 2, 1, 0, 9, 1), (230005, 1, 2, 1, 4, 2), (230005, 1, 2, 0, 3, 1), (240005, 1, 7, 0, 7, 1), (270005, 1, 1, 0, 1, 1)");
+            using (UpgradeStandIn standIn = new UpgradeStandIn(
+                "svr 08010000 8.1.0.0",
+                "dev dev24_4sV8X_samba 5 4S_8.1.0.5 00112233445566778899AABBCCDDEEFF 127.0.0.1 X_1.0.3"))
+            {
+                var kept = standIn.Server.FindDev((byte)DevType.type.dev24_4sV8X_samba, 5).ChlMap;
+                kept.Add(new PacketSetChlMapDb.ChlMap { UnitIDMap = 1, ChlIDMap = 7, RealChlID = 7 });
+                ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, null) { NoMessageBox = true };
+                UpdateDevInfo row = new UpdateDevInfo(standIn.Client.LookForDev(DevType.type.dev24_4sV8X_samba, 5)) { OldDevType = DevType.type.dev23_4sV2X_samba };
 
-            DataView dv = MySqlHelper.Execute(Bts63.SvrIP, "select * from bts612_chlmap where dev_uid = " + 30005 + " order by unit_id asc ,chl_map_id asc, aux_chl_map_id asc");
+                typeof(ZwjUpgrade).GetMethod("RunSendMapToSvr", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(upgrade, new object[] { row });
 
-            Assert.Equal(3, dv.Count);
-            Assert.Equal(new byte[] { 3, 4, 9 }, new[] { Sql.ParseByte(dv, 0, "real_chl_id"), Sql.ParseByte(dv, 1, "real_chl_id"), Sql.ParseByte(dv, 2, "real_chl_id") });
-            Assert.Equal(2, Sql.ParseByte(dv, 1, "chl_type"));
-            Assert.Equal(1, Sql.ParseByte(dv, 1, "aux_chl_map_id"));
-        }
-
-        [Fact]
-        public void TemperatureBoxMapAndParallelGroupsOfTheDevice()
-        {
-            Bts63.Reset();
-            Bts63.Run("insert into thermostat_map values (30005, 7, 2, 1, 1, 3), (30005, 7, 1, 2, 1, 2), (30005, 7, 1, 1, 1, 1), (30006, 7, 1, 1, 1, 1)");
-            Bts63.Run("insert into multichl values (30005, 1, 1, '2024-01-05 08:00:00'), (30005, 1, 2, '2024-01-05 08:00:00'), (30006, 1, 1, '2024-01-05 09:00:00')");
-
-            DataView dv = MySqlHelper.Execute(Bts63.SvrIP, "SELECT * FROM thermostat_map " + $"WHERE dev_uid = {30005} " + $"ORDER BY thermostat_id ASC,floor_id ASC ");
-            Assert.Equal(3, dv.Count);
-            Assert.Equal(new[] { 1, 2, 3 }, new[] { Sql.ParseInt32(dv, 0, "chl_id"), Sql.ParseInt32(dv, 1, "chl_id"), Sql.ParseInt32(dv, 2, "chl_id") });
-            Assert.Equal(7, Sql.ParseInt32(dv, 0, "thermostat_type"));
-
-            dv = MySqlHelper.Execute(Bts63.SvrIP, "select * from multichl where dev_uid = " + 30005);
-            Assert.Equal(2, dv.Count);
-            Assert.Equal(Sql.ParseStr(dv, 0, "insert_time"), Sql.ParseStr(dv, 1, "insert_time"));
+                Assert.True(UpgradeStandIn.Until(() => kept.Count == 3));
+                Assert.Equal(new[] { "1-2-0-3", "1-2-1-4", "2-1-0-9" }, kept.Select(m => m.UnitIDMap + "-" + m.ChlIDMap + "-" + m.AuxChlIDMap + "-" + m.RealChlID));
+            }
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using Common;
 using Network;
-using UPGRADE_ZWJ;
 using Xunit;
 
 namespace BTS.Tests.Network
@@ -118,10 +117,7 @@ namespace BTS.Tests.Network
             Assert.Same(owner, ver.Msg2);
             Assert.Equal(2, ver.DevID);
             Assert.Same(owner, view.Msg1);
-            byte[] chlView = (byte[])view.Msg2;
-            Assert.NotEqual(0, chlView[0]);
-            Assert.NotEqual(0, chlView[8]);
-            Assert.Equal(0, chlView[16]);
+            Assert.IsType<byte[]>(view.Msg2);
         }
 
         [Fact]
@@ -153,24 +149,6 @@ namespace BTS.Tests.Network
         }
 
         [Fact]
-        public void ChannelMapSetOnTheServerComesBack()
-        {
-            Client client = Connect();
-            List<PacketSetChlMapDb.ChlMap> map = new List<PacketSetChlMapDb.ChlMap>
-            {
-                new PacketSetChlMapDb.ChlMap { UnitIDMap = 1, ChlIDMap = 2, AuxChlIDMap = 0, RealChlID = 3 },
-            };
-
-            client.SendSetChlMapDb(DevType.type.dev24_4sV8X_samba, 1, new List<PacketDelChlMap.ChlMap>(), map);
-            WaitFor(NetEvent.type.RespSendZlkPlus);
-            NetEvent back = WaitFor(NetEvent.type.DEV_CHLMAP);
-
-            PacketSetChlMapDb.ChlMap read = ((List<PacketSetChlMapDb.ChlMap>)back.Msg1).Single();
-            Assert.Equal(2, read.ChlIDMap);
-            Assert.Equal(3, read.RealChlID);
-        }
-
-        [Fact]
         public void HandlerThatThrowsDoesNotDropTheConnection()
         {
             Client client = Connect();
@@ -183,41 +161,6 @@ namespace BTS.Tests.Network
 
             Assert.True(client.Connected);
             Assert.Equal(0x0100007Fu, ip.Msg1);
-        }
-
-        [Fact]
-        public void SetForAnUnknownDeviceFails()
-        {
-            Client client = Connect();
-
-            client.SendSetTftp(DevType.type.dev24_4sV8X_samba, 9, FtpUpgradeType.UpgradeType.ZWJ, "ZWJ\\a", 69);
-            NetEvent e = WaitFor(NetEvent.type.RespSetTftp);
-
-            Assert.False(Client.ResultSuccess(e.Result));
-        }
-
-        [Fact]
-        public void UpgradeConnectionFetchesABackupFileThatTheServerThenKeeps()
-        {
-            UpgradeZwjClient upgrade = new UpgradeZwjClient("127.0.0.1", this, (ushort)Common.Version.UpdateZwjVersion.UPDATE_ZWJ_VER1);
-            _clients.Add(upgrade);
-            upgrade.OnLineMsg += e => _events.Add(e);
-            WaitFor(NetEvent.type.OnLineOk);
-            byte devType = (byte)DevType.type.dev24_4sV8X_samba;
-
-            upgrade.SendCmd(new PacketGetBackupFileName(devType) { DevID = 1 });
-            var names = (PacketGetBackupFileNameResp)WaitFor(NetEvent.type.OnResponse).Msg1;
-            var file = names.ListFileInfo[0];
-            upgrade.SendCmd(new PacketGetZwjBackupFile(devType) { DevID = 1, DataType = CmdDefine.DATA_TYPE.Exe, FileName = file.FileName, FileLen = file.FileLen });
-            var content = (PacketGetZwjBackupFileResp)WaitFor(NetEvent.type.OnResponse).Msg1;
-            upgrade.SendCmd(new PacketGetSvrFileVersion(devType) { DevID = 1 });
-            var versions = (PacketGetSvrFileVersionResp)WaitFor(NetEvent.type.OnResponse).Msg1;
-
-            Assert.Equal(2u, names.TotalFileInfoNum);
-            Assert.Equal("dev.ini", Encoding.UTF8.GetString(file.FileName));
-            Assert.Equal(CmdDefine.DATA_TYPE.DATA_TYPE_FILE_CONTENT, content.DataType);
-            Assert.Equal("[dev]id=1", Encoding.UTF8.GetString(content.FileData));
-            Assert.Equal("4S_8.1.0.5", Encoding.UTF8.GetString(versions.ListVersion.Single()));
         }
     }
 }

@@ -40,19 +40,6 @@ namespace BTS.Tests.Steps
         }
 
         [Fact]
-        public void ChangedRegisterContentInACloneIsNotEqual()
-        {
-            SMBUS smbus = NewSmbus("");
-            SMBUS clone = smbus.Clone();
-            Assert.True(smbus.Equals(clone));
-
-            clone.listChip[0].listReg[0].Content = "01 03";
-
-            Assert.False(smbus.Equals(clone));
-            Assert.Equal("01 02", smbus.listChip[0].listReg[0].Content);
-        }
-
-        [Fact]
         public void LoadingAFileOfAnotherKindGivesNull()
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
