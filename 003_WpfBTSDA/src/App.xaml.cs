@@ -160,7 +160,7 @@ namespace WpfBTSDA
         {
             MySqlHelper.DbName = "bts63";
             MySqlHelper.UserName = "BtsClient";
-            MySqlHelper.Pwd = "<mysql-password>";
+            MySqlHelper.Pwd = "<DB_PASSWORD>";
         }
 
         private void InitLanguage(SysConfigParam.Language_Tpye type)

@@ -18,10 +18,10 @@ namespace BTSDALib
 
         public static IBTSFile OpenFile(string path, Action<int> progress, ref string msg)
         {
+            string dir = null;
             try
             {
                 string mainPath = path;
-                string dir = null;
                 if (Path.GetExtension(path).ToLower() == ".ndax")
                 {
                     dir = Path.Combine(BTS.ExePath(), "NdaData", "tmp", Guid.NewGuid().ToString("N"));
@@ -52,6 +52,10 @@ namespace BTSDALib
             {
                 msg = ex.Message;
                 LogFile.LogErr($"打开文件{path}失败 {ex}");
+                if (dir != null && Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
                 return null;
             }
         }

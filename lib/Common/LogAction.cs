@@ -19,6 +19,7 @@ namespace Common
             LOG_OTHER_BY_IP,
             Map,
             deleteHistoryFromTo,
+            RESERVE_PAUSE_LOG,
             // 以下类型的文字由日志查询按类型给出, 以上的显示所记的设备栏
             STOP_SINGLE_CHL,
             START_SINGLE_CHL,
@@ -66,7 +67,6 @@ namespace Common
             SAVE_STEP_FILE,
             USER_LOGIN,
             USER_LOGOUT,
-            RESERVE_PAUSE_LOG,
             Type_126_Upgrade_Dir = 126,
             UPGRADE_ZWJ_LOG = Type_126_Upgrade_Dir,
             WriteZwj = UPGRADE_XWJ_LOG,

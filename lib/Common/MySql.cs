@@ -92,12 +92,18 @@ namespace Common
         }
 
         /// <summary>
-        /// 测试记录: 先找当前测试表 test, 再找各历史表; 没有时为 null
+        /// 测试记录: 先找当前测试表 test, 再找各历史表; 没有时为 null. 6.22.0 到 8.0.0 之前的服务器的历史测试在 h_test,
+        /// 备注和条码在 test_note, barcode_history (历史查询同样连这三张表)
         /// </summary>
         private static DataView GetTestRow(string svrIP, byte devType, int devID, int unitID, int chlID, uint testID)
         {
             List<string> listTable = new List<string>();
             listTable.Add("test");
+            ServerVersion svrVer = GetSvrVersion(svrIP);
+            if (svrVer >= ServerVersion.ver062200000 && svrVer < ServerVersion.V_800)
+            {
+                listTable.Add("h_test left join test_note using (dev_uid, unit_id, chl_id, test_id) left join barcode_history using (dev_uid, unit_id, chl_id, test_id)");
+            }
             foreach (string strSuffix in GetAllTableName(svrIP))
             {
                 listTable.Add("h_test" + strSuffix);

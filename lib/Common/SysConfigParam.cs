@@ -94,13 +94,11 @@ namespace Common
             RightMenuType.Separator,
             RightMenuType.PauseSelectedChl,
             RightMenuType.CancelReservePause,
-            RightMenuType.StopCurrentStepCmd,
             RightMenuType.Separator,
             RightMenuType.HisContinue,
             RightMenuType.ChlInfo,
             RightMenuType.CommunicationParam,
             RightMenuType.BinDataHistory,
-            RightMenuType.TestComment,
             RightMenuType.ColumnMenu_Log
         };
 

@@ -29,11 +29,15 @@ namespace WpfBTS.Utils
         }
 
         /// <summary>
-        /// 预约暂停(或取消)所选通道, 并记入操作日志
+        /// 预约暂停(或取消)所选通道, 并记入操作日志: 日志查询显示所记的设备栏, 没有备注时记操作名
         /// </summary>
         public static void SendReservePause(Client client, List<Channel> chls, ReservePause.ReservePauseStepOrCycle value, string strRemark, ReservePause.Action action)
         {
             client.SendReservePause(chls, value, action);
+            if (string.IsNullOrWhiteSpace(strRemark))
+            {
+                strRemark = action == ReservePause.Action.Cancel ? Resource.CancelReservePause : Resource.SetReservePause;
+            }
             LogAction.WriteLine(LogAction.LogType.RESERVE_PAUSE_LOG, client.UserInfo.UserStr, strRemark, chls, string.Format("{0}-{1}", value.CycleID, value.StepID), true);
         }
 

@@ -1487,10 +1487,10 @@ namespace WpfBTS.ViewModel
                 switch (log.LogType)
                 {
                     case Common.LogAction.LogType.STOP_SINGLE_CHL:
-                        msg = Resource.singleStart;
+                        msg = Resource.singleStop;
                         break;
                     case Common.LogAction.LogType.START_SINGLE_CHL:
-                        msg = Resource.singleStop;
+                        msg = Resource.singleStart;
                         break;
                     case Common.LogAction.LogType.STOP_ALL_CHL:
                         msg = Resource.allStart;
