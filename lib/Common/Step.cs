@@ -121,13 +121,14 @@ namespace Common
         }
 
         /// <summary>
-        /// 启动前搜到的 BMS ID 与工步的 CAN DBC 匹配: 剔除该 ID 之外的报文(及其信号)
+        /// 启动前搜到的 BMS ID 与工步的 CAN DBC 匹配: 剔除该 ID 之外的报文(及其信号);
+        /// 辅助通道的 DBC 不在搜索之列(GetStartSearchBmsBus), 保持不变
         /// </summary>
         public void SetStartBmsID(uint bmsID)
         {
             foreach (DBC dbc in ListDbc)
             {
-                if (dbc.sendType == DBC.Type.CAN)
+                if (dbc.sendType == DBC.Type.CAN && !dbc.IsAuxChl)
                 {
                     dbc.messages.RemoveAll(m => m.nMessage_Id != bmsID);
                 }

@@ -28,8 +28,10 @@ namespace BTS.Tests.Steps
 
             Step sp = step.Clone();
             sp.SetStartBmsID(0x18FF50E5);
-            Assert.Equal(1, Grouping.GetAllDbcSignalCount(sp.ListDbc));
-            Assert.Equal(1u, sp.ListDbc[0].CanID);
+            Assert.Equal(new[] { 0x18FF50E5u }, sp.ListDbc[0].messages.ConvertAll(m => m.nMessage_Id).ToArray());
+            // the aux channel's bus was not searched: its DBC keeps its messages
+            Assert.Equal(new[] { 0x100u }, sp.ListDbc[1].messages.ConvertAll(m => m.nMessage_Id).ToArray());
+            Assert.Equal(2, Grouping.GetAllDbcSignalCount(sp.ListDbc));
             Assert.Equal(3, Grouping.GetAllDbcSignalCount(step.ListDbc));
         }
     }
