@@ -217,13 +217,15 @@ namespace WpfCommon
         /// 流程图
         /// </summary>
         Flowchart,
+        /// <summary>
+        /// 以下是工步表的显示方式(标准、多条件...), 不是窗口的视图; 窗口只记下表格或流程图
+        /// </summary>
         Standard,
         MultiStep,
         Normal,
         StartEnd,
         /// <summary>
-        /// Count is not a view; it follows the last real member so its value equals the number of
-        /// view types, 2. New views go above it.
+        /// Count is not a view; it follows the last member.
         /// </summary>
         Count
     }

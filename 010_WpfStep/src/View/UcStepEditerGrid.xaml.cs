@@ -397,7 +397,7 @@ namespace WpfStep.View
             var vm = this.DataContext as WinStepEditerViewModel;
             // Only the StartEnd view copies the grid's selection into each item's IsSelected flag.
             // Every item is rewritten, so the flags match the grid after each change.
-            if (vm != null && vm.StepShowType == WpfCommon.StepViewType.StartEnd)
+            if (vm != null && vm.StepListShowType == WpfCommon.StepViewType.StartEnd)
             {
                 var other = this.stepEditerGrid.SelectedItems;
                 foreach (var item in this.stepEditerGrid.ItemsSource as System.Collections.ObjectModel.ObservableCollection<StepItemModel>)

@@ -10,6 +10,12 @@ namespace WpfStep.View
         public UcStepFlowChart()
         {
             InitializeComponent();
+            // 显示时按工步排出各方框
+            IsVisibleChanged += (s, e) =>
+            {
+                if (IsVisible)
+                    (DataContext as ViewModel.WinStepEditerViewModel)?.RefreshChildArea(listFlowChart);
+            };
         }
     }
 }

@@ -6,15 +6,15 @@ using Microsoft.Win32;
 namespace WpfStep.View
 {
     /// <summary>
-    /// 模拟工步的参数: 模拟数据文件、模式与倍率; 确定后 SimParam 为编辑结果
+    /// 模拟工步的参数: 模拟数据文件、模式与倍率; 确定后 SimParam 为编辑结果(给定参数的副本, 其余设置与数据不变)
     /// </summary>
     public partial class WinSimStep : WpfControl.Controls.WindowPopup
     {
         public WinSimStep(SimStepParam simParam)
         {
             InitializeComponent();
-            SimParam = simParam ?? new SimStepParam();
-            txtSimData.Text = SimParam.SimData;
+            SimParam = simParam == null ? new SimStepParam() : simParam.Clone();
+            txtSimData.Text = SimParam.SimPath;
             txtSimMode.Text = SimParam.SimModeStr;
             txtSimMult.Text = SimParam.SimMult.ToString(CultureInfo.CurrentCulture);
             Loaded += (s, e) => btnOk.IsEnabled = !IsReadOnly;
@@ -41,7 +41,15 @@ namespace WpfStep.View
             {
                 mult = 1;
             }
-            SimParam = new SimStepParam { SimData = txtSimData.Text, SimModeStr = txtSimMode.Text, SimMult = mult };
+            // 换了文件: 如流程图窗口的模拟页选"链接文件", 文件放在 SimFile 读取的 SimPath, 原路径清空
+            if (SimParam.SimPath != txtSimData.Text)
+            {
+                SimParam.ResourceTypee = SimStepParam.ResourceType.File;
+                SimParam.SimPath = txtSimData.Text;
+                SimParam.OldSimPath = string.Empty;
+            }
+            SimParam.SimModeStr = txtSimMode.Text;
+            SimParam.SimMult = mult;
             this.DialogResult = true;
         }
     }

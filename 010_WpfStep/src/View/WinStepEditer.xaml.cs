@@ -860,6 +860,14 @@ namespace WpfStep.View
         }
 
         /// <summary>
+        /// 右键菜单打开时按选中项决定各项是否可用
+        /// </summary>
+        private void TreeContextMenu_Opened(object sender, RoutedEventArgs e)
+        {
+            (this.DataContext as WinStepEditerViewModel)?.ContextMenuOpeningCmd.Execute(null);
+        }
+
+        /// <summary>
         /// treeViewItem IsExpand设置False时触发
         /// </summary>
         /// <param name="sender"></param>

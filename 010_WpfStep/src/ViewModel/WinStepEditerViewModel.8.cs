@@ -733,13 +733,13 @@ namespace WpfStep.ViewModel
 
                         var ifStepItemM = CreateIfStepItem(stepItemM, condition);
                         ifStepItemM.IsFirstIf = isFirst;
-                        if (StepShowType == StepViewType.Standard)
+                        if (StepListShowType == StepViewType.Standard)
                         {
                             ifStepItemM.SetDisplayString();
                             this.StepItemList.Add(ifStepItemM);
                         }
 
-                        else if (StepShowType == StepViewType.MultiStep)
+                        else if (StepListShowType == StepViewType.MultiStep)
                         {
                             if (condition.JumpLine != ConditionStep.jumpType.And)
                             {
@@ -785,13 +785,13 @@ namespace WpfStep.ViewModel
                         var condition = item.Limit.ListDBC[i];
                         var ifStepItemM = CreateDbcIfStepItem(stepItemM, this.ListDbcIfStr, condition);
                         ifStepItemM.IsFirstIf = isFirst;
-                        if (StepShowType == StepViewType.Standard)
+                        if (StepListShowType == StepViewType.Standard)
                         {
                             ifStepItemM.SetDisplayString();
                             this.StepItemList.Add(ifStepItemM);
                         }
 
-                        else if (StepShowType == StepViewType.MultiStep)
+                        else if (StepListShowType == StepViewType.MultiStep)
                         {
                             if (condition.JumpLine != ConditionStep.jumpType.And)
                             {
@@ -828,12 +828,12 @@ namespace WpfStep.ViewModel
                         var condition = item.Limit.ListSmbusCnd[i];
                         var ifStepItemM = CreateSmbusIfStepItem(stepItemM, this.ListSmbusIfStr, condition);
                         ifStepItemM.IsFirstIf = isFirst;
-                        if (StepShowType == StepViewType.Standard)
+                        if (StepListShowType == StepViewType.Standard)
                         {
                             ifStepItemM.SetDisplayString();
                             this.StepItemList.Add(ifStepItemM);
                         }
-                        else if (StepShowType == StepViewType.MultiStep)
+                        else if (StepListShowType == StepViewType.MultiStep)
                         {
                             if (condition.JumpLine != ConditionStep.jumpType.And)
                             {

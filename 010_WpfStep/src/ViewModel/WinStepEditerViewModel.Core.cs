@@ -64,7 +64,7 @@ namespace WpfStep.ViewModel
         private SMBUS _smbus = new SMBUS();
         private List<float> currRangeList;
         private bool isShowDetail;
-        private WpfCommon.StepViewType _stepShowType = WpfCommon.StepViewType.Standard;
+        private WpfCommon.StepViewType _stepListShowType = WpfCommon.StepViewType.Standard;
         private readonly DbcView dbcView = new DbcView();
         private readonly ViewSMBUS smbusView = new ViewSMBUS();
 
@@ -212,27 +212,40 @@ namespace WpfStep.ViewModel
         public bool IsExpandedOther { get; set; }
 
         /// <summary>
-        /// 工步表的显示方式: 标准(每个条件一行)或多条件(连续的条件合为一行)
+        /// 窗口的视图: 表格或流程图(各窗口记下); 流程图时流程图盖在工步表上
         /// </summary>
         public WpfCommon.StepViewType StepShowType
         {
-            get { return _stepShowType; }
+            get { return IsShowFlowChart ? WpfCommon.StepViewType.Flowchart : WpfCommon.StepViewType.Form; }
             set
             {
-                if (_stepShowType == value)
-                    return;
-                _stepShowType = value;
-                OnStepShowTypeChanged();
+                IsShowFlowChart = value == WpfCommon.StepViewType.Flowchart;
                 OnPropertyChanged(nameof(StepShowType));
             }
         }
 
         /// <summary>
-        /// 在标准与多条件显示之间切换
+        /// 在表格与流程图之间切换
         /// </summary>
         public void ChangedStepShowType()
         {
-            StepShowType = StepShowType == WpfCommon.StepViewType.MultiStep ? WpfCommon.StepViewType.Standard : WpfCommon.StepViewType.MultiStep;
+            StepShowType = IsShowFlowChart ? WpfCommon.StepViewType.Form : WpfCommon.StepViewType.Flowchart;
+        }
+
+        /// <summary>
+        /// 工步表的显示方式: 标准(每个条件一行)或多条件(连续的条件合为一行)
+        /// </summary>
+        public WpfCommon.StepViewType StepListShowType
+        {
+            get { return _stepListShowType; }
+            set
+            {
+                if (_stepListShowType == value)
+                    return;
+                _stepListShowType = value;
+                OnStepShowTypeChanged();
+                OnPropertyChanged(nameof(StepListShowType));
+            }
         }
 
         /// <summary>
@@ -240,9 +253,9 @@ namespace WpfStep.ViewModel
         /// </summary>
         private void OnStepShowTypeChanged()
         {
-            if (_lastShowType == StepShowType)
+            if (_lastShowType == StepListShowType)
                 return;
-            _lastShowType = StepShowType;
+            _lastShowType = StepListShowType;
             if (StepItemList == null || StepItemList.Count == 0)
                 return;
             bool modified = EditingStep != null && EditingStep.IsModified;
@@ -938,6 +951,22 @@ namespace WpfStep.ViewModel
                         LogFile.LogErr(ex.ToString());
                     }
                 });
+            }
+        }
+
+        /// <summary>
+        /// 重命名: 选中的一个工步文件或组进入改名状态(改名框失去焦点时改名)
+        /// </summary>
+        public ICommand RenameStepFileCmd
+        {
+            get
+            {
+                return new RelayCommand(() =>
+                {
+                    List<StepModel> nodes = GetSelectedStepNodes();
+                    if (nodes.Count == 1)
+                        nodes[0].IsEditName = true;
+                }, () => _canRename);
             }
         }
 

@@ -7,6 +7,7 @@ using WpfCommon.Models.Step;
 using WpfStep.ViewModel;
 using Xunit;
 using RuntimeData = WpfCommon.RuntimeData;
+using StepViewType = WpfCommon.StepViewType;
 
 namespace BTS.Tests.WpfStep
 {
@@ -31,14 +32,34 @@ namespace BTS.Tests.WpfStep
             throw new System.MissingMethodException(name);
         }
 
-        [Fact]
-        public void RowsBuiltByTheEditorSaveAndLoadBackEqual()
+        private static void SetField(object target, string name, object value)
+        {
+            typeof(WinStepEditerViewModel).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        private static WinStepEditerViewModel NewEditor()
         {
             RuntimeData.SysConfig = new SysConfigParam { SysUnit = SystemUnit.GetDefUnit(Unit.UnitIndex.Cus1) };
             var vm = (WinStepEditerViewModel)FormatterServices.GetUninitializedObject(typeof(WinStepEditerViewModel));
-            typeof(WinStepEditerViewModel).GetField("_listDbc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(vm, new List<Common.DBC>());
+            SetField(vm, "_listDbc", new List<Common.DBC>());
             vm.Smbus = new SMBUS();
             vm.CusVarGroup = new Grouping();
+            return vm;
+        }
+
+        /// <summary>
+        /// The editor's row list without the change notices that go to WPF's UI thread
+        /// </summary>
+        private class Rows : Infrastructure.Utils.ThreadSafeObservableCollection<StepItemModel>
+        {
+            protected override void OnCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e) { }
+            protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs e) { }
+        }
+
+        [Fact]
+        public void RowsBuiltByTheEditorSaveAndLoadBackEqual()
+        {
+            WinStepEditerViewModel vm = NewEditor();
             vm.Creator = "tester";
             vm.Remark = "cc, then dc";
 
@@ -72,6 +93,47 @@ namespace BTS.Tests.WpfStep
                 Assert.Equal((ConditionStep.jumpType)3, loadedCnd.JumpLine);
                 Assert.Equal(built.ListStep[0].Limit.ListCondition[0].Value, loadedCnd.Value);
                 Assert.Equal(new[] { "tester", "cc, then dc" }, new[] { loaded.Creator, loaded.Remark });
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// A file with condition rows, opened as the window opens it (its stored view, by default the
+        /// form view), loads every condition into the rows, and the rows save back with them
+        /// </summary>
+        [Fact]
+        public void ConditionRowsOfALoadedFileSaveBack()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            var cc = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, 1, null, null);
+            cc.StepParamValue1 = "2";
+            StepItemModel cnd1 = vm.CreateIfStepItem(cc);
+            cnd1.ComparedValue = "4.2";
+            StepItemModel cnd2 = vm.CreateIfStepItem(cc);
+            cnd2.ComparedValue = "4.1";
+            var end = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.END, 2, null, null);
+            string path = Path.Combine(Path.GetTempPath(), "step_" + Path.GetRandomFileName() + StepModel.FileExtension);
+            try
+            {
+                var node = new StepModel { Name = Path.GetFileNameWithoutExtension(path), FullPath = path };
+                Step file = (Step)Call(vm, "GetStep", node, new List<StepItemModel> { cc, cnd1, cnd2, end }, new GlobalStepParam());
+                Assert.Equal(2, file.ListStep[0].Limit.ListCondition.Count);
+                Assert.True(new XmlStep().SaveFile(path, file, RuntimeData.ClientVersion));
+
+                WinStepEditerViewModel editor = NewEditor();
+                SetField(editor, "loadstepSyncLock", new object());
+                editor.StepItemList = new Rows();
+                editor.StepListShowType = StepViewType.Standard;
+                editor.StepShowType = StepViewType.Form;
+                Assert.True((bool)Call(editor, "LoadStep", node));
+                Assert.Equal(4, editor.StepItemList.Count);
+
+                Step saved = (Step)Call(editor, "GetStep", node, new List<StepItemModel>(editor.StepItemList), new GlobalStepParam());
+                List<ConditionStep> cnds = saved.ListStep[0].Limit.ListCondition;
+                Assert.Equal(file.ListStep[0].Limit.ListCondition.ConvertAll(c => c.Value), cnds.ConvertAll(c => c.Value));
             }
             finally
             {
