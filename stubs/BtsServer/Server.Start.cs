@@ -19,17 +19,10 @@ namespace BtsServer
                 return false;
             }
             byte[] units = (byte[])v[2];
-            int[] ids = (int[])v[3];
-            List<Channel> chls = Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID && !c.IsAux
-                && Enumerable.Range(0, units.Length).Any(i => c.UnitID == units[i] && c.ChlID == ids[i])).ToList();
+            List<Channel> chls = FindChls(devType, devID, units, (int[])v[3]);
             if (name == "Stop")
             {
-                foreach (Channel chl in chls)
-                {
-                    chl.IsRunning = false;
-                    chl.WorkTypee = WorkType.type.STOP;
-                }
-                Broadcast("Chls", chls);
+                StopChls(chls);
                 return true;
             }
             Step step = new Step();
@@ -40,6 +33,30 @@ namespace BtsServer
                 SendEvent(conn, seq, NetEvent.type.STEP_SEND_START, devType, devID, 1, 2);
                 return true;
             }
+            uint testID = StartChls(devType, devID, chls);
+            SendEvent(conn, seq, NetEvent.type.STEP_START_START, devType, devID, 0, 2, testID, null, step);
+            foreach (var unit in chls.GroupBy(c => c.UnitID))
+            {
+                SendEvent(conn, seq, NetEvent.type.START_BACKUP_STEP_START, devType, devID, 0, 0,
+                    unit.Select(c => new PacketSendTestIDResp.ChlTestID { ChlID = (byte)c.ChlID, TestID = testID }).ToList(), null, null, unit.Key);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 设备上所列的(单元号, 通道号)主通道
+        /// </summary>
+        private List<Channel> FindChls(byte devType, ushort devID, byte[] units, int[] ids)
+        {
+            return Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID && !c.IsAux
+                && Enumerable.Range(0, units.Length).Any(i => c.UnitID == units[i] && c.ChlID == ids[i])).ToList();
+        }
+
+        /// <summary>
+        /// 通道以设备上的新测试号开始测试, 发给所有客户端; 返回测试号
+        /// </summary>
+        private uint StartChls(byte devType, ushort devID, List<Channel> chls)
+        {
             uint testID = Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID).Max(c => c.TestID) + 1;
             foreach (Channel chl in chls)
             {
@@ -48,13 +65,17 @@ namespace BtsServer
                 chl.WorkTypee = WorkType.type.Normal;
             }
             Broadcast("Chls", chls);
-            SendEvent(conn, seq, NetEvent.type.STEP_START_START, devType, devID, 0, 2, testID, null, step);
-            foreach (var unit in chls.GroupBy(c => c.UnitID))
+            return testID;
+        }
+
+        private void StopChls(List<Channel> chls)
+        {
+            foreach (Channel chl in chls)
             {
-                SendEvent(conn, seq, NetEvent.type.START_BACKUP_STEP_START, devType, devID, 0, 0,
-                    unit.Select(c => new PacketSendTestIDResp.ChlTestID { ChlID = (byte)c.ChlID, TestID = testID }).ToList(), null, null, unit.Key);
+                chl.IsRunning = false;
+                chl.WorkTypee = WorkType.type.STOP;
             }
-            return true;
+            Broadcast("Chls", chls);
         }
     }
 }

@@ -666,7 +666,8 @@ namespace BtsServer
                     break;
                 default:
                     if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev) && !AnswerHisContinue(conn, name, seq, v, devType, devID)
-                        && !AnswerSearchBmsID(conn, name, seq, v, devType, devID, dev) && !AnswerStartStop(conn, name, seq, v, devType, devID))
+                        && !AnswerSearchBmsID(conn, name, seq, v, devType, devID, dev) && !AnswerStartStop(conn, name, seq, v, devType, devID)
+                        && !AnswerStart9(conn, name, seq, v, devType, devID, dev))
                     {
                         Console.WriteLine("unknown request " + name);
                     }

@@ -39,12 +39,17 @@ namespace WpfBTS.Utils
 
         /// <summary>
         /// 启动: 在工步编辑器里编辑或选好工步, 确定后(需要时先搜索BMS的ID)以该工步启动所选通道, 并记入操作日志;
-        /// 9系列的启动用 Step9, 不经过这里
+        /// 9系列服务器(Client9)的通道在9系工步编辑器里选工步, 以 Step9 启动
         /// </summary>
         public static void OnMenuStart(IClient client, List<Channel> chls)
         {
             Client client8001 = client as Client;
-            if (client8001 == null || client8001 is Client9 || chls.Count == 0 || DevType.Is9S(chls[0].DevType))
+            if (client8001 is Client9 && chls.Count > 0)
+            {
+                OnMenuStart9((Client9)client8001, chls);
+                return;
+            }
+            if (client8001 == null || chls.Count == 0 || DevType.Is9S(chls[0].DevType))
             {
                 return;
             }
@@ -64,6 +69,25 @@ namespace WpfBTS.Utils
                 }
                 client8001.SendStart(chls, step);
                 LogAction.WriteLine(LogAction.LogType.START_SINGLE_CHL, client8001.UserInfo.UserStr, " ", chls, step.StepFileName, true);
+            }
+        }
+
+        /// <summary>
+        /// 9系列的启动: 在9系工步编辑器里编辑或选好工步, 确定后经 Client9 以该 Step9 启动所选通道
+        /// </summary>
+        private static void OnMenuStart9(Client9 client, List<Channel> chls)
+        {
+            WinStepEditer9sViewModel viewModel = new WinStepEditer9sViewModel(null, chls[0].ListParalRange, chls[0])
+            {
+                ViewType = StepEditerViewType.Start,
+            };
+            WinStepEditer9s win = new WinStepEditer9s { DataContext = viewModel };
+            win.InitWinConfig();
+            win.Owner = Application.Current.MainWindow;
+            if (win.ShowDialog() == true)
+            {
+                client.SendStart9(chls, viewModel.StartStep);
+                LogAction.WriteLine(LogAction.LogType.START_SINGLE_CHL, client.UserInfo.UserStr, " ", chls, viewModel.StartStep.TestName, true);
             }
         }
 
@@ -110,11 +134,18 @@ namespace WpfBTS.Utils
         public static void OnMenuStop(IClient client, List<Channel> chls)
         {
             Client client8001 = client as Client;
-            if (client8001 == null || client8001 is Client9 || chls.Count == 0)
+            if (client8001 == null || chls.Count == 0)
             {
                 return;
             }
-            client8001.SendStop(chls);
+            if (client8001 is Client9)
+            {
+                ((Client9)client8001).SendStop9(chls);
+            }
+            else
+            {
+                client8001.SendStop(chls);
+            }
             LogAction.WriteLine(LogAction.LogType.STOP_SINGLE_CHL, client8001.UserInfo.UserStr, " ", chls, " ", true);
         }
 

@@ -53,7 +53,7 @@ namespace WpfStep.ViewModel
         /// <summary>
         /// 粘贴时目标已有同名文件: 是=覆盖, 否=另存副本, 取消=跳过
         /// </summary>
-        private readonly Dictionary<MessageBoxResult, string> MsgConfig = new Dictionary<MessageBoxResult, string>
+        private Dictionary<MessageBoxResult, string> MsgConfig => new Dictionary<MessageBoxResult, string>
         {
             { MessageBoxResult.Yes, Resource.Cover },
             { MessageBoxResult.No, Resource.copy },
