@@ -100,11 +100,14 @@ namespace Network
             }
         }
 
+        /// <summary>
+        /// 设备的主通道, 各带其辅助通道(ListAuxChl)
+        /// </summary>
         public List<Channel> LookForChls(DevType.type devType, int devID)
         {
             lock (_lock)
             {
-                return _listChl.Where(c => c.DevType == devType && c.DevID == devID).ToList();
+                return _listChl.Where(c => !c.IsAux && c.DevType == devType && c.DevID == devID).ToList();
             }
         }
 
@@ -112,7 +115,7 @@ namespace Network
         {
             lock (_lock)
             {
-                return _listChl.FirstOrDefault(c => c.DevType == devType && c.DevID == devID && c.UnitID == unitID && c.ChlID == chlID);
+                return _listChl.FirstOrDefault(c => !c.IsAux && c.DevType == devType && c.DevID == devID && c.UnitID == unitID && c.ChlID == chlID);
             }
         }
 
@@ -121,19 +124,22 @@ namespace Network
             return LookForChls(devType, devID).Where(c => c.XwjID == xwjID).ToList();
         }
 
+        /// <summary>
+        /// 有辅助通道在板xwjID上的主通道
+        /// </summary>
         public List<Channel> LookForChlsByAuxXwjID(DevType.type devType, int devID, int xwjID)
         {
-            return LookForChls(devType, devID).Where(c => c.AuxXwjID == xwjID).ToList();
+            return LookForChls(devType, devID).Where(c => c.ListAuxChl.Any(a => a.XwjID == xwjID)).ToList();
         }
 
         /// <summary>
-        /// 类型不小于devType的设备的全部通道
+        /// 类型不小于devType的设备的全部主通道, 各带其辅助通道
         /// </summary>
         public List<Channel> LookForAllChls(DevType.type devType = DevType.type.undefined)
         {
             lock (_lock)
             {
-                return _listChl.Where(c => c.DevType >= devType).ToList();
+                return _listChl.Where(c => !c.IsAux && c.DevType >= devType).ToList();
             }
         }
         #endregion

@@ -38,7 +38,7 @@ namespace Network
         /// </summary>
         public Channel LookForChl(uint nuid, int unitID, int chlID)
         {
-            return LookForAllChls().FirstOrDefault(c => !c.IsAux && c.Zwj != null && c.Zwj.Nuid == nuid && c.UnitID == unitID && c.ChlID == chlID);
+            return LookForAllChls().FirstOrDefault(c => c.Zwj != null && c.Zwj.Nuid == nuid && c.UnitID == unitID && c.ChlID == chlID);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Network
         /// </summary>
         public List<Channel> LookForAuxChls(uint nuid)
         {
-            return LookForAllChls().Where(c => c.IsAux && c.Zwj != null && c.Zwj.Nuid == nuid).ToList();
+            return LookForAllChls().Where(c => c.Zwj != null && c.Zwj.Nuid == nuid).SelectMany(c => c.ListAuxChl).ToList();
         }
 
         /// <summary>

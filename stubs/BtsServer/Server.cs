@@ -109,13 +109,17 @@ namespace BtsServer
                             IsXwjOnline = true,
                             IsAuxOnline = true,
                         };
+                        // 实际通道号: 行中给出, 否则为板号*8加在该板上的序号(通道视图每板8个)
+                        chl.RealChlID = items.Length > 7 ? int.Parse(items[7]) : chl.XwjID * 8 + Channels.Count(c => c.DevType == chl.DevType && c.DevID == chl.DevID && c.XwjID == chl.XwjID);
                         if (items[0] == "aux")
                         {
                             chl.IsAux = true;
                             chl.AuxMapChlID = int.Parse(items[6]);
+                            chl.ChlType = items.Length > 8 ? (ChlType.type)Enum.Parse(typeof(ChlType.type), items[8]) : ChlType.type.Photic;
                         }
                         else
                         {
+                            chl.ChlType = ChlType.type.Main;
                             chl.TestID = uint.Parse(items[6]);
                             chl.IsRunning = chl.TestID != 0;
                             if (!chl.IsRunning)
@@ -456,7 +460,13 @@ namespace BtsServer
                     }
                     break;
                 case "GetXwjVerEx":
-                    SendEvent(conn, seq, NetEvent.type.GetXwjVerEx, devType, devID, result, 0, new List<BTSCS.ProXwjInfo>());
+                    SendEvent(conn, seq, NetEvent.type.GetXwjVerEx, devType, devID, result, 0, dev == null ? new List<BTSCS.ProXwjInfo>()
+                        : dev.Dev.DicXwjInfo.Select(x => new BTSCS.ProXwjInfo.Builder { XwjID = x.Key, Ver = x.Value.Ver }.Build()).ToList());
+                    break;
+                case "GetZwjSnEx":
+                case "GetXwjSn":
+                case "GetVersionInfo":
+                    AnswerChlInfo(conn, name, seq, v, devType, devID, dev);
                     break;
                 case "GetChlView":
                     SendEvent(conn, seq, NetEvent.type.GetChlView, devType, devID, result, 1, null, ChlView(devType, devID));
@@ -495,8 +505,10 @@ namespace BtsServer
                     break;
                 case "ReservePause":
                     {
+                        // 没有测试在跑的通道不能预约暂停, 有这样的通道或没有该设备时回应失败
                         byte[] units = (byte[])v[2];
                         int[] chls = (int[])v[3];
+                        bool ok = dev != null;
                         for (int i = 0; i < units.Length; i++)
                         {
                             string key = string.Format("{0}-{1}-{2}-{3}", devType, devID, units[i], chls[i]);
@@ -504,10 +516,18 @@ namespace BtsServer
                             {
                                 Reserves.Remove(key);
                             }
-                            else
+                            else if (Channels.Any(c => !c.IsAux && (byte)c.DevType == devType && c.DevID == devID && c.UnitID == units[i] && c.ChlID == chls[i] && c.IsRunning))
                             {
                                 Reserves[key] = new uint[] { (uint)v[4], (uint)v[5] };
                             }
+                            else
+                            {
+                                ok = false;
+                            }
+                        }
+                        if (!ok)
+                        {
+                            SendEvent(conn, seq, NetEvent.type.DEV_RESERVE_STOP_FAILED, devType, devID, 1u, 0);
                         }
                     }
                     break;
@@ -695,16 +715,16 @@ namespace BtsServer
         }
 
         /// <summary>
-        /// 通道视图: 32个下位机(板号0..31)各8字节(首字节为通道类型, 0为无), 第256字节为0表示小网络模块
+        /// 通道视图: 按实际通道号每字节一个通道的类型(0为无), 32个下位机(板号0..31)各8字节, 第256字节为0表示小网络模块
         /// </summary>
         private byte[] ChlView(byte devType, ushort devID)
         {
             byte[] view = new byte[264];
             foreach (Channel chl in Channels.Where(c => (byte)c.DevType == devType && c.DevID == devID))
             {
-                if (chl.XwjID >= 0 && chl.XwjID < 32)
+                if (chl.RealChlID >= 0 && chl.RealChlID < 256)
                 {
-                    view[chl.XwjID * 8] = 1;
+                    view[chl.RealChlID] = (byte)chl.ChlType;
                 }
             }
             return view;

@@ -123,11 +123,7 @@ namespace WpfBTS.ViewModel
             {
                 chls = node.NodeType == DeviceTreeNodeType.Server ? client.LookForAllChls() : client.LookForChls(node.DevType, node.DevID);
             }
-            foreach (Channel main in chls.Where(c => !c.IsAux))
-            {
-                main.ListAuxChl = chls.Where(c => c.IsAux && c.DevType == main.DevType && c.DevID == main.DevID && c.AuxMapChlID == main.ChlID).ToList();
-            }
-            Channels = new ThreadSafeObservableCollection<Channel>(chls.Where(c => !c.IsAux).ToList());
+            Channels = new ThreadSafeObservableCollection<Channel>(chls);
             SelectedChls = new List<Channel>();
             _panelEvent = null;
             IsLoading = false;
