@@ -1,9 +1,10 @@
 // Stand-in for the calibration HTTP service (the ERP login and the calibration upload API):
 // answers login, sample, sample_kb and complete_conclusion_betch on loopback, keeps every body it
-// receives and answers 401 to a token it has not issued.
+// receives and answers 401 to a token it has not issued. It logs in only the accounts it is given.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -15,6 +16,7 @@ namespace CaliService
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly HashSet<string> _tokens = new HashSet<string>();
+        private readonly Dictionary<string, string> _accounts = new Dictionary<string, string>();
         private Thread _thread;
 
         /// <summary>
@@ -22,9 +24,17 @@ namespace CaliService
         /// </summary>
         public Dictionary<string, List<string>> Received { get; } = new Dictionary<string, List<string>>();
 
-        public CaliServiceHost(int port)
+        /// <summary>
+        /// accounts: "account:password" each; none gives the account cali01 with password pw.
+        /// </summary>
+        public CaliServiceHost(int port, params string[] accounts)
         {
             _listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            foreach (string pair in accounts.Length > 0 ? accounts : new[] { "cali01:pw" })
+            {
+                int i = pair.IndexOf(':');
+                _accounts[pair.Substring(0, i)] = pair.Substring(i + 1);
+            }
         }
 
         public void Start()
@@ -88,10 +98,11 @@ namespace CaliService
             JObject reply;
             if (endpoint == "Login")
             {
-                string account = (string)JObject.Parse(body)["account"];
-                if (string.IsNullOrEmpty(account))
+                JObject login = JObject.Parse(body);
+                string password;
+                if (!_accounts.TryGetValue((string)login["account"] ?? "", out password) || password != (string)login["password"])
                 {
-                    reply = new JObject { ["code"] = "401", ["message"] = "account missing" };
+                    reply = new JObject { ["code"] = "401", ["message"] = "wrong account or password" };
                 }
                 else
                 {
@@ -136,12 +147,12 @@ namespace CaliService
         }
 
         /// <summary>
-        /// CaliService.exe [port]: serves on http://127.0.0.1:port/ (default 18080) until Enter.
+        /// CaliService.exe [port [account:password ...]]: serves on http://127.0.0.1:port/ (default 18080) until Enter.
         /// </summary>
         public static void Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 18080;
-            CaliServiceHost host = new CaliServiceHost(port);
+            CaliServiceHost host = new CaliServiceHost(port, args.Skip(1).ToArray());
             host.Start();
             Console.WriteLine("calibration service stand-in on http://127.0.0.1:{0}/", port);
             if (Console.ReadLine() == null)

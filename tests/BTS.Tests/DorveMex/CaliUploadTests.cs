@@ -158,5 +158,13 @@ namespace BTS.Tests.DorveMex
             Assert.Contains("\"control_value\":2.0", _service.Bodies("sample")[1]);
             Assert.True(WaitFor(() => Directory.GetFiles(dir).Length == 0));
         }
+
+        [Fact]
+        public void WrongPasswordFailsTheErpLogin()
+        {
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("password", "wrong");
+            Assert.False(CaliRTData_Upload.GetToken_login());
+            Assert.Contains(_log.Tips, t => t.Contains("wrong account or password"));
+        }
     }
 }
