@@ -22,11 +22,11 @@ namespace Steps
             int i = dataGridView1.CurrentCell.RowIndex;
 
             // 如果改变了步骤类型
-            if (SysStepLimit.Text(SysStepLimit.type.STEP_NAME) == dataGridView1.Columns[nColumnNo].Name)
+            if (SysStepLimit.Text(SysStepLimit.type.StepType) == dataGridView1.Columns[nColumnNo].Name)
             {
                 // Clearing runs only when the chosen text differs from the cell's current value,
                 // so reselecting the same type keeps the row's settings.
-                if (c.Text != dataGridView1.CurrentCell.Value.ToString())
+                if (c.Text != Convert.ToString(dataGridView1.CurrentCell.Value))
                 {
                     StepType.type nType = StepType.GetStepType(c.Text);
                     // Columns 0 and 1 are skipped; every later column must implement IStepColumn
@@ -92,7 +92,7 @@ namespace Steps
             }
             int nColumnNo = dataGridView1.CurrentCell.ColumnIndex;
 
-            if (SysStepLimit.Text(SysStepLimit.type.STEP_NAME) == dataGridView1.Columns[nColumnNo].Name)
+            if (SysStepLimit.Text(SysStepLimit.type.StepType) == dataGridView1.Columns[nColumnNo].Name)
             {
                 if (_colStepName == null)
                 {
@@ -118,7 +118,7 @@ namespace Steps
                     new SolidBrush(backColor),
                     new Rectangle(e.Bounds.X, e.Bounds.Y + 2, e.Bounds.Width, e.Bounds.Height - 4));
             }
-            else if (SysStepLimit.Text(SysStepLimit.type.TimeOrGoTo) == dataGridView1.Columns[nColumnNo].Name)
+            else if (SysStepLimit.Text(SysStepLimit.type.TimeGoto) == dataGridView1.Columns[nColumnNo].Name)
             {
                 if (_colTimeGoTo == null)
                 {
@@ -236,11 +236,11 @@ namespace Steps
             {
                 if (nRow >= Common.Step.MaxStepCount(_devType))
                 {
-                    dataGridView1.Rows[nRow].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.END);
+                    dataGridView1.Rows[nRow].Cells[SysStepLimit.Text(SysStepLimit.type.StepType)].Value = this.Text(StepType.type.END);
                 }
                 else
                 {
-                    dataGridView1.Rows[nRow].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.Listen);
+                    dataGridView1.Rows[nRow].Cells[SysStepLimit.Text(SysStepLimit.type.StepType)].Value = this.Text(StepType.type.Listen);
                 }
             }
             return;
@@ -267,7 +267,7 @@ namespace Steps
                 StepType.type nNextType = GetZwjStepType(e.RowIndex + 1);
                 if (nStepType != StepType.type.END && nNextType == StepType.type.Err)
                 {
-                    dataGridView1.Rows[e.RowIndex].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.END);
+                    dataGridView1.Rows[e.RowIndex].Cells[SysStepLimit.Text(SysStepLimit.type.StepType)].Value = this.Text(StepType.type.END);
                 }
             }
 
@@ -309,7 +309,7 @@ namespace Steps
                     {
                         // Appending a step on the last used row turns the row below it into an end
                         // step, which keeps an end step at the tail of the list.
-                        dataGridView1.Rows[e.RowIndex + 1].Cells[(int)SysStepLimit.type.STEP_NAME].Value = this.Text(StepType.type.END);
+                        dataGridView1.Rows[e.RowIndex + 1].Cells[SysStepLimit.Text(SysStepLimit.type.StepType)].Value = this.Text(StepType.type.END);
 
                         // Extra rows are added only when the edited row is one of the last two
                         // grid rows, and only for ALLDEV or device types from SC4_9MM_V1 on.

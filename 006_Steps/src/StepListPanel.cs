@@ -323,7 +323,7 @@ namespace Steps
                     SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (type == SysStepLimit.type.PropI)
+                else if (type == SysStepLimit.type.LimitCurr)
                 {
                     // In rate mode the absolute current is greyed only when the current-range
                     // column is shown, because the value is then entered there instead; if that
@@ -355,8 +355,8 @@ namespace Steps
                     }
                 }
                 else if (type == SysStepLimit.type.StepType ||
-                    type == SysStepLimit.type.EndT ||
-                    type == SysStepLimit.type.EndV ||
+                    type == SysStepLimit.type.LimitTime ||
+                    type == SysStepLimit.type.CutoffVolt ||
                     type == SysStepLimit.type.PropC ||
                     type == SysStepLimit.type.PropS ||
                     type == SysStepLimit.type.UCtrlDef ||
@@ -385,10 +385,10 @@ namespace Steps
                     SetReadOnly(cell, false);
                     cell.Style.BackColor = bkColor;
                 }
-                else if (type == SysStepLimit.type.EndC ||
+                else if (type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.StepStartRange ||
                     type == SysStepLimit.type.StepStartValue ||
-                    type == SysStepLimit.type.PropV ||
+                    type == SysStepLimit.type.LimitVolt ||
                     type == SysStepLimit.type.VoltageRange ||
                     type == SysStepLimit.type.EndVoltType ||
                     type == SysStepLimit.type.PropWActionV ||
@@ -451,7 +451,7 @@ namespace Steps
                     SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (type == SysStepLimit.type.PropI)
+                else if (type == SysStepLimit.type.LimitCurr)
                 {
                     // Same rate-mode rule as for charge: absolute current is greyed only while the
                     // range column is shown.
@@ -481,8 +481,8 @@ namespace Steps
                     }
                 }
                 else if (type == SysStepLimit.type.StepType ||
-                    type == SysStepLimit.type.EndT ||
-                    type == SysStepLimit.type.EndV ||
+                    type == SysStepLimit.type.LimitTime ||
+                    type == SysStepLimit.type.CutoffVolt ||
                     type == SysStepLimit.type.PropC ||
                     type == SysStepLimit.type.PropS ||
                     type == SysStepLimit.type.Expression
@@ -512,11 +512,11 @@ namespace Steps
                     SetReadOnly(cell, false);
                     cell.Style.BackColor = bkColor;
                 }
-                else if (type == SysStepLimit.type.EndC ||
+                else if (type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.UCtrlDef ||
                     type == SysStepLimit.type.StepStartRange ||
                     type == SysStepLimit.type.StepStartValue ||
-                    type == SysStepLimit.type.PropV ||
+                    type == SysStepLimit.type.LimitVolt ||
                     type == SysStepLimit.type.VoltageRange ||
                     type == SysStepLimit.type.EndVoltType ||
                     type == SysStepLimit.type.PropWActionV ||
@@ -579,7 +579,7 @@ namespace Steps
                     SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (type == SysStepLimit.type.PropI)
+                else if (type == SysStepLimit.type.LimitCurr)
                 {
                     if (Common.Step.IsRateModee(_rateType) && IsDisplay(SysStepLimit.type.CurrentRange))
                     {
@@ -592,7 +592,7 @@ namespace Steps
                         cell.Style.BackColor = bkColor;
                     }
                 }
-                else if (type == SysStepLimit.type.PropV)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
 
                     // In rate mode the absolute voltage is greyed only when the voltage-range
@@ -622,8 +622,8 @@ namespace Steps
                     }
                 }
                 else if (type == SysStepLimit.type.StepType ||
-                    type == SysStepLimit.type.EndT ||
-                    type == SysStepLimit.type.EndC ||
+                    type == SysStepLimit.type.LimitTime ||
+                    type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.PropC ||
                     type == SysStepLimit.type.PropS ||
                     type == SysStepLimit.type.Expression ||
@@ -646,7 +646,7 @@ namespace Steps
                     SetReadOnly(cell, false);
                     cell.Style.BackColor = bkColor;
                 }
-                else if (type == SysStepLimit.type.EndV ||
+                else if (type == SysStepLimit.type.CutoffVolt ||
                     type == SysStepLimit.type.UCtrlDef ||
                     type == SysStepLimit.type.StepStartRange ||
                     type == SysStepLimit.type.StepStartValue ||
@@ -726,7 +726,7 @@ namespace Steps
                         cell.Style.BackColor = bkColor;
                     }
                 }
-                else if (type == SysStepLimit.type.EndT ||
+                else if (type == SysStepLimit.type.LimitTime ||
                     type == SysStepLimit.type.PropLogStartVoltageAbsolute ||
                     type == SysStepLimit.type.PropLogInterval ||
                     type == SysStepLimit.type.DataTempRec ||
@@ -751,16 +751,16 @@ namespace Steps
                     SetReadOnly(cell, false);
                     cell.Style.BackColor = bkColor;
                 }
-                else if (type == SysStepLimit.type.EndC ||
-                    type == SysStepLimit.type.EndV ||
-                    type == SysStepLimit.type.PropI ||
+                else if (type == SysStepLimit.type.CutoffCurr ||
+                    type == SysStepLimit.type.CutoffVolt ||
+                    type == SysStepLimit.type.LimitCurr ||
                     type == SysStepLimit.type.CurrentRange ||
                     type == SysStepLimit.type.PropC ||
                     type == SysStepLimit.type.PropS ||
                     type == SysStepLimit.type.UCtrlDef ||
                     type == SysStepLimit.type.StepStartRange ||
                     type == SysStepLimit.type.StepStartValue ||
-                    type == SysStepLimit.type.PropV ||
+                    type == SysStepLimit.type.LimitVolt ||
                     type == SysStepLimit.type.VoltageRange ||
                     type == SysStepLimit.type.Expression ||
                     type == SysStepLimit.type.EndVoltType ||

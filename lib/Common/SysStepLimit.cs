@@ -822,11 +822,10 @@ namespace Common
         }
 
         /// <summary>
-        /// 工步列表默认显示的列, 前三列(工步类型 电流 电压)固定
+        /// 工步列表默认显示的列: 第0列工步号, 第1列工步类型, 其后为工步列表读写的限值(其余在"其他"列)
         /// </summary>
         public static readonly type[] DefaultShowLimitType = {
-            type.StepType, type.Curr, type.Volt, type.Tim, type.Power, type.CapacityCutoffValue, type.RecordTimeValue,
-            type.VoltH, type.VoltL, type.CurH, type.CurL, type.TempH, type.TempL
+            type.StepNo, type.StepType, type.LimitCurr, type.LimitVolt, type.CutoffVolt, type.CutoffCurr, type.LimitTime
         };
 
         public static readonly type[] DefaultShowLimitTypeMiniCell352 = {

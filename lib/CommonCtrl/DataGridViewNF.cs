@@ -68,6 +68,24 @@ namespace CommonCtrl
             }
         }
 
+        /// <summary>
+        /// 当前单元格变化的处理程序把单元格设为可编辑而其行只读时, 如 .NET 一样解除行的只读、该行其他单元格只读
+        /// (Mono 的 WinForms 只设单元格, 行只读时仍不能编辑)
+        /// </summary>
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            DataGridViewCell cell = CurrentCell;
+            if (cell != null && cell.OwningRow.ReadOnly && !cell.ReadOnly)
+            {
+                foreach (DataGridViewCell other in cell.OwningRow.Cells)
+                {
+                    other.ReadOnly = other != cell;
+                }
+                cell.OwningRow.ReadOnly = false;
+            }
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             if (_bNeedDisableGray)

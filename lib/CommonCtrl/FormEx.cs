@@ -23,18 +23,25 @@ namespace CommonCtrl
             lblTitle.Location = new Point(26, 7);
             panelTitle.Dock = DockStyle.Top;
             panelTitle.Height = 0;
-            panelTitle.Visible = false;
             panelTitle.Controls.Add(pictureBoxTitle);
             panelTitle.Controls.Add(lblTitle);
             Controls.Add(panelTitle);
             PictureBox_Set.Size = new Size(16, 16);
             PictureBox_Set.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            PictureBox_Set.Location = new Point(ClientSize.Width - PictureBox_Set.Width - 4, 4);
             PictureBox_Set.BorderStyle = BorderStyle.FixedSingle;
             PictureBox_Set.Cursor = Cursors.Hand;
-            PictureBox_Set.Visible = false;
+            // 子类处理设置按钮(重写 OnSetClick)时才显示
+            PictureBox_Set.Visible = GetType().GetMethod("OnSetClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).DeclaringType != typeof(FormEx);
             PictureBox_Set.Click += (s, e) => OnSetClick(s, e);
             Controls.Add(PictureBox_Set);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // 设置按钮在标题栏之上, 靠窗口右边
+            PictureBox_Set.Location = new Point(ClientSize.Width - PictureBox_Set.Width - 4, 4);
+            PictureBox_Set.BringToFront();
+            base.OnLoad(e);
         }
 
         /// <summary>
@@ -52,7 +59,7 @@ namespace CommonCtrl
         }
 
         /// <summary>
-        /// 标题栏高度; 0 时没有标题栏
+        /// 标题栏高度; 0 时没有标题栏(子类的设计代码也可直接设 panelTitle 的大小)
         /// </summary>
         public int HeadHeight
         {

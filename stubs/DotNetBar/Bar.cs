@@ -47,7 +47,39 @@ namespace DevComponents.DotNetBar
         public bool CanDockTop { get; set; }
         public bool CanMove { get; set; }
         public bool CanUndock { get; set; }
-        public bool Stretch { get; set; }
+        private bool _stretch;
+
+        /// <summary>
+        /// 未停靠的条伸展到容器的右边
+        /// </summary>
+        public bool Stretch
+        {
+            get { return _stretch; }
+            set
+            {
+                _stretch = value;
+                StretchToParent(this, EventArgs.Empty);
+            }
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null)
+            {
+                Parent.Resize -= StretchToParent;
+                Parent.Resize += StretchToParent;
+                StretchToParent(this, EventArgs.Empty);
+            }
+        }
+
+        private void StretchToParent(object sender, EventArgs e)
+        {
+            if (_stretch && Parent != null && Dock == DockStyle.None)
+            {
+                Width = Math.Max(Parent.ClientSize.Width - Left, 0);
+            }
+        }
         public eBarType BarType { get; set; }
         public eGrabHandleStyle GrabHandleStyle { get; set; }
         public eDotNetBarStyle Style { get; set; }

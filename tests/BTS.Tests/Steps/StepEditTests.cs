@@ -1,0 +1,82 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Common;
+using Steps;
+using Xunit;
+
+namespace BTS.Tests.Steps
+{
+    public class StepEditTests
+    {
+        static DataGridView Grid(StepEdit edit)
+        {
+            object panel = typeof(StepEdit).GetField("stepListPanelNormal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+            return (DataGridView)typeof(StepListPanel).GetField("dataGridView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+        }
+
+        static StepEdit NewEdit()
+        {
+            SysConfigParam config = new SysConfigParam();
+            config.Init();
+            StepEdit edit = new StepEdit(config, DevType.type.normal, 1, StepEdit.type.edit);
+            edit.Show();
+            Application.DoEvents();
+            return edit;
+        }
+
+        /// <summary>
+        /// 空的编辑器: 第一行的工步名称格可进入编辑
+        /// </summary>
+        [DisplayFact]
+        public void EmptyEditorTakesFirstStep()
+        {
+            using (StepEdit edit = NewEdit())
+            {
+                DataGridView grid = Grid(edit);
+                grid.CurrentCell = grid.Rows[0].Cells[SysStepLimit.Text(SysStepLimit.type.StepType)];
+                Assert.True(grid.BeginEdit(false));
+            }
+        }
+
+        /// <summary>
+        /// 打开工步文件, 各值在其列中; 改一个值后保存, 文件中为改后的值, 其余不变
+        /// </summary>
+        [DisplayFact]
+        public void LoadedStepEditedAndSaved()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "StepEditTests.xml");
+            Step step = new Step();
+            StepItem rest = new StepItem(StepType.type.Rest) { StepID = 1 };
+            rest.Limit.limitTime = "30";
+            StepItem chg = new StepItem(StepType.type.CCChg) { StepID = 2 };
+            chg.Limit.limitCurr = "0.5";
+            chg.Limit.cutoffVolt = "4.15";
+            step.ListStep.Add(rest);
+            step.ListStep.Add(chg);
+            step.ListStep.Add(new StepItem(StepType.type.END) { StepID = 3 });
+            Assert.True(new XmlStep().SaveFile(path, step, ""));
+
+            using (StepEdit edit = NewEdit())
+            {
+                edit.StepFilePath = path;
+                edit.SetStep(new XmlStep().LoadFile(path, ""), false);
+                DataGridView grid = Grid(edit);
+                string curr = SysStepLimit.Text(SysStepLimit.type.LimitCurr);
+                Assert.Equal("30", grid.Rows[0].Cells[SysStepLimit.Text(SysStepLimit.type.LimitTime)].FormattedValue);
+                Assert.Equal("0.5", grid.Rows[1].Cells[curr].FormattedValue);
+                Assert.Equal("4.15", grid.Rows[1].Cells[SysStepLimit.Text(SysStepLimit.type.CutoffVolt)].FormattedValue);
+
+                grid.Rows[1].Cells[curr].Value = "0.6";
+                Assert.True((bool)typeof(StepEdit).GetMethod("SaveStep", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { false }));
+            }
+
+            Step saved = new XmlStep().LoadFile(path, "");
+            Assert.Equal("30", saved.ListStep[0].Limit.limitTime);
+            Assert.Equal("0.6", saved.ListStep[1].Limit.limitCurr);
+            Assert.Equal("4.15", saved.ListStep[1].Limit.cutoffVolt);
+            Assert.Equal(StepType.type.END, saved.ListStep[2].StepTypee);
+            File.Delete(path);
+        }
+    }
+}
