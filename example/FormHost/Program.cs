@@ -16,16 +16,68 @@ namespace FormHost
         {
             Application.EnableVisualStyles();
             Form form;
+            string path = args.Length > 1 ? args[1] : "";
             switch (args.Length > 0 ? args[0] : "")
             {
                 case "NwCaliUI":
                     form = new NwCaliUI.NwCaliUI("BTS Client", SysConfigParam.Language_Tpye.Chinese);
                     break;
                 case "CanDbcEdit":
-                    form = CanDbcEditHost(args.Length > 1 ? args[1] : "");
+                    form = CanDbcEditHost(path);
+                    break;
+                case "Rs485Edit":
+                    Steps.Rs485Edit rs485 = new Steps.Rs485Edit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping());
+                    form = SaveMenuHost(rs485, rs485.btnSave_Click, rs485.btnSaveAs_Click);
+                    break;
+                case "Rs485BinDataEdit":
+                    Steps.Rs485BinDataEdit rs485Bin = new Steps.Rs485BinDataEdit(new DBC { DBCFilePath = path }, Steps.BinDataWnd.ShowMode.Normal);
+                    form = SaveMenuHost(rs485Bin, rs485Bin.btnSave_Click, rs485Bin.btnSaveAs_Click);
+                    break;
+                case "BinDataEditItem":
+                    Steps.BinDataEdit binEdit = new Steps.BinDataEdit(new DBC { DBCFilePath = path }, Steps.BinDataWnd.ShowMode.Normal);
+                    form = SaveMenuHost(new Steps.BinDataEditItem(binEdit) { Size = new System.Drawing.Size(1000, 650) }, binEdit.btnSave_Click, binEdit.btnSaveAs_Click);
+                    break;
+                case "NetCommWnd":
+                    Steps.NetCommWnd netComm = new Steps.NetCommWnd { Size = new System.Drawing.Size(1000, 650) };
+                    netComm.AddItem(new Steps.NetCommItem(Steps.NetCommItem.Type.CAN, CanDbcEditHost(path)));
+                    netComm.AddItem(new Steps.NetCommItem(Steps.NetCommItem.Type.RS485, new Steps.Rs485Edit(new SysConfigParam(), new DBC { DBCFilePath = args.Length > 2 ? args[2] : "" }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping())));
+                    form = netComm;
+                    break;
+                case "N2Group":
+                    Steps.TelletiaProtect.N2Group.N2Group n2 = new Steps.TelletiaProtect.N2Group.N2Group();
+                    n2.Init(true, StartMode());
+                    n2.SetValue(new TelletiaPrtSafe(), 0);
+                    form = n2;
+                    break;
+                case "N2GroupGoto":
+                    form = new Steps.TelletiaProtect.N2Group.N2GroupGoto { StartMode = StartMode() };
+                    break;
+                case "TelletiaPrtCCChg":
+                    Steps.TelletiaProtect.TelletiaPrtCCChg ccChg = new Steps.TelletiaProtect.TelletiaPrtCCChg();
+                    ccChg.Init(true, false, StartMode());
+                    ccChg.SetCCChg(new Common.TelletiaPrtCCChg(), 0);
+                    form = ccChg;
+                    break;
+                case "TelletiaPrtCVChg":
+                    Steps.TelletiaProtect.TelletiaPrtCVChg cvChg = new Steps.TelletiaProtect.TelletiaPrtCVChg();
+                    cvChg.Init(true, false, StartMode());
+                    cvChg.SetCVChg(new Common.TelletiaPrtCVChg(), 0);
+                    form = cvChg;
+                    break;
+                case "TelletiaPrtCCCVChg":
+                    Steps.TelletiaProtect.TelletiaPrtCCCVChg cccvChg = new Steps.TelletiaProtect.TelletiaPrtCCCVChg();
+                    cccvChg.Init(true, false, StartMode());
+                    cccvChg.SetCCCVChg(new Common.TelletiaPrtCCCVChg(), 0);
+                    form = cccvChg;
+                    break;
+                case "TelletiaPrtCCDChg":
+                    Steps.TelletiaProtect.TelletiaPrtCCDChg ccdChg = new Steps.TelletiaProtect.TelletiaPrtCCDChg();
+                    ccdChg.Init(true, false, StartMode());
+                    ccdChg.SetCCDChg(new Common.TelletiaPrtCCDChg(), 0);
+                    form = ccdChg;
                     break;
                 case "BusIndexMapWnd":
-                    form = BusIndexMapHost(args.Length > 1 ? args[1] : "127.0.0.1");
+                    form = BusIndexMapHost(args.Length > 1 ? args[1] : "127.0.0.1", args.Length > 2 ? args[2] : "");
                     if (form == null)
                         return;
                     break;
@@ -53,16 +105,16 @@ namespace FormHost
                     form = new Steps.CtrlStepWnd { SysConfig = ctrlConfig };
                     break;
                 case "StepEdit":
-                    form = StepEditHost(args.Length > 1 ? args[1] : "");
+                    form = StepEditHost(path);
                     break;
                 case "ExternalAdapterWnd":
-                    form = ExternalAdapterHost(args.Length > 1 ? args[1] : "127.0.0.1");
+                    form = ExternalAdapterHost(args.Length > 1 ? args[1] : "127.0.0.1", args.Length > 2 ? args[2] : "");
                     break;
                 default:
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | BusIndexMapWnd [server IP] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP] | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | Rs485Edit|Rs485BinDataEdit|BinDataEditItem [file.xml] | NetCommWnd [file.dbc [file.xml]] | BusIndexMapWnd [server IP [port]] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP [port]] | N2Group | N2GroupGoto | TelletiaPrtCCChg|TelletiaPrtCVChg|TelletiaPrtCCCVChg|TelletiaPrtCCDChg | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;
@@ -81,12 +133,30 @@ namespace FormHost
         static Form CanDbcEditHost(string path)
         {
             Steps.CanDbcEdit edit = new Steps.CanDbcEdit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping(), false);
+            return SaveMenuHost(edit, edit.btnSave_Click, edit.btnSaveAs_Click);
+        }
+
+        /// <summary>
+        /// 编辑窗口加上宿主的菜单: 保存与另存为 (程序中由通讯窗口给出)
+        /// </summary>
+        static Form SaveMenuHost(Form form, EventHandler save, EventHandler saveAs)
+        {
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.save, null, edit.btnSave_Click));
-            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, edit.btnSaveAs_Click));
-            edit.Controls.Add(menu);
-            edit.MainMenuStrip = menu;
-            return edit;
+            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.save, null, save));
+            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, saveAs));
+            form.Controls.Add(menu);
+            form.MainMenuStrip = menu;
+            return form;
+        }
+
+        /// <summary>
+        /// 默认系统配置的启动模式
+        /// </summary>
+        static SystemSet.StartMode StartMode()
+        {
+            SysConfigParam config = new SysConfigParam();
+            config.Init();
+            return config.sysSet.StartModee;
         }
 
         /// <summary>
@@ -116,16 +186,20 @@ namespace FormHost
         /// <summary>
         /// 外部适配器窗口: 连上服务器, 设备列表为服务器的设备; 发送时查写数据库(登录如主程序)
         /// </summary>
-        static Form ExternalAdapterHost(string svrIP)
+        static Form ExternalAdapterHost(string svrIP, string port)
         {
-            return new Steps.ExternalAdapterWnd(ConnectClient(svrIP));
+            return new Steps.ExternalAdapterWnd(ConnectClient(svrIP, port));
         }
 
         /// <summary>
-        /// 数据库登录如主程序(App.InitMySql), 连上服务器并等它报来设备
+        /// 数据库登录如主程序(App.InitMySql), 连上服务器(端口不给时为默认)并等它报来设备
         /// </summary>
-        static Network.Client ConnectClient(string svrIP)
+        static Network.Client ConnectClient(string svrIP, string port)
         {
+            if (!string.IsNullOrEmpty(port))
+            {
+                Network.Client.SvrPort = int.Parse(port);
+            }
             MySqlHelper.DbName = "bts63";
             MySqlHelper.UserName = "BtsClient";
             MySqlHelper.Pwd = "<DB_PASSWORD>";
@@ -138,9 +212,9 @@ namespace FormHost
         /// <summary>
         /// 总线序号映射窗口: 数据库登录如主程序(App.InitMySql), 连上服务器, 取它的第一台设备
         /// </summary>
-        static Form BusIndexMapHost(string svrIP)
+        static Form BusIndexMapHost(string svrIP, string port)
         {
-            Network.Client client = ConnectClient(svrIP);
+            Network.Client client = ConnectClient(svrIP, port);
             Device dev = client.LookForAllDev().FirstOrDefault();
             if (dev == null)
             {

@@ -59,7 +59,8 @@ namespace CommonCtrl
         }
 
         /// <summary>
-        /// 标题栏高度; 0 时没有标题栏(子类的设计代码也可直接设 panelTitle 的大小)
+        /// 标题栏高度; 0 时没有标题栏(子类的设计代码也可直接设 panelTitle 的大小).
+        /// 有标题栏的窗体不用系统的边框与标题, 窗体高度即客户区高度
         /// </summary>
         public int HeadHeight
         {
@@ -68,6 +69,10 @@ namespace CommonCtrl
             {
                 panelTitle.Height = value;
                 panelTitle.Visible = value > 0;
+                if (value > 0)
+                {
+                    FormBorderStyle = FormBorderStyle.None;
+                }
             }
         }
 
