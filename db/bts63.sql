@@ -289,7 +289,7 @@ CREATE TABLE test9 (
   mid_dev_id INT,
   unit_id INT,
   chl_phyid INT,
-  test_datasn INT,
+  test_datasn INT UNSIGNED,
   test_id INT UNSIGNED NOT NULL,
   bgn_time BIGINT,
   end_time BIGINT,
