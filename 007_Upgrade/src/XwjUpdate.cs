@@ -320,9 +320,10 @@ namespace Upgrade
         }
 
         /// <summary>
-        /// Returns the rows that can be sent now. Rows at or beyond UpdateSuccess are dropped, and
-        /// so are rows still waiting in a duplicate-GUID queue. An empty or null input is returned
-        /// as it is. If an error occurs, the input is returned unfiltered.
+        /// Returns the rows of the running transfer, in the order of the units' progress index: a
+        /// unit already reported done (UpdateSuccess) keeps its place; finished or failed rows and
+        /// rows still waiting in a duplicate-GUID queue are dropped. An empty or null input is
+        /// returned as it is. If an error occurs, the input is returned unfiltered.
         /// </summary>
         public List<UpdateXwjStatus> Distinct(List<UpdateXwjStatus> listRow)
         {
@@ -335,7 +336,7 @@ namespace Upgrade
                 for (int i = 0; i < nCount; i++)
                 {
                     UpdateXwjStatus row = listRow[i];
-                    if ((int) row.UpdateStatus < (int) UpdateXwjStatus.type.UpdateSuccess)
+                    if ((int) row.UpdateStatus <= (int) UpdateXwjStatus.type.UpdateSuccess)
                     {
                         uint uGuid = ValueValidate.MakeDevUid((byte) row.DevType, row.DevID);
                         if (_dicRepeatGuidXwj==null

@@ -622,7 +622,7 @@ namespace Upgrade
         /// </summary>
         private static bool IsPathInDir(string strDir, string strPath)
         {
-            string strBase = Path.GetFullPath(string.IsNullOrEmpty(strDir) ? "." : strDir).TrimEnd('\\', '/') + "\\";
+            string strBase = Path.GetFullPath(string.IsNullOrEmpty(strDir) ? "." : strDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string strFull = Path.GetFullPath(strPath);
             return strFull.StartsWith(strBase, StringComparison.OrdinalIgnoreCase);
         }

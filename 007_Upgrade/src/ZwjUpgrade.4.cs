@@ -204,7 +204,7 @@ namespace Upgrade
                         UpdateProgress(row, row.CurrZwjFileIndex * 100 / row.ListZwjFileName.Count);
                         ReleaseTempFile(row);
                         sFile = row.ListZwjFileName[row.CurrZwjFileIndex].FileName.ByteToStr(true);
-                        string sFileName = row.ZwjFileDir + sFile;
+                        string sFileName = row.ZwjFileDir + "\\" + sFile;
                         // The file name comes from the server list. A name that resolves outside
                         // ZwjFileDir fails the whole upload instead of being opened.
                         if (!IsPathUnderDir(row.ZwjFileDir, sFileName))
@@ -217,7 +217,7 @@ namespace Upgrade
                         if (!File.Exists(sFileName))
                         {
                             //防止以前备份的文件存在后缀.0
-                            sFileName = row.ZwjFileDir + sFile + ".0";
+                            sFileName = row.ZwjFileDir + "\\" + sFile + ".0";
                             if (File.Exists(sFileName))
                             {
                                 LogFile.LogHit(string.Format("设备{0} 文件{1}不存在，添加.0后缀", sDevID, sFile));
@@ -434,6 +434,7 @@ namespace Upgrade
                 }
                 LogFile.LogHit(string.Format("设备{0} 发送获取服务器备份版本信息，当前已获取数量:{1}", sDevID, nGottonFileCount));
                 UPGRADE_ZWJ.PacketGetSvrFileVersion req = new UPGRADE_ZWJ.PacketGetSvrFileVersion((byte)row.OldDevType);
+                req.DevID = sDevID;
                 req.GottonVersionNum = nGottonFileCount;
                 row.ClientUpgrade.SendCmd(req);
             }

@@ -58,11 +58,11 @@ namespace Common
         }
 
         /// <summary>
-        /// 中位机升级文件的解压目录
+        /// 中位机升级文件的解压目录: 当前目录下的Liunx, 升级时从Liunx\TFTP路径下读取解压出的文件
         /// </summary>
         public static string ZwjUpgradeTempDir()
         {
-            return Path.Combine(ExePath(), "UpZwjTemp");
+            return "Liunx";
         }
 
         /// <summary>

@@ -2,7 +2,6 @@
 // was told to open its TFTP service (SetTftp) takes the file it receives, its version string
 // becomes the device's version, and the device restarts.
 using System.Linq;
-using System.Threading;
 using ZwjTftp;
 
 namespace BtsServer
@@ -46,11 +45,7 @@ namespace BtsServer
                     dev.Dev.ZwjVer = ver;
                 }
                 // 设备收完映像后过一会儿才重启: 客户端先收到TFTP传输的结束
-                ThreadPool.QueueUserWorkItem(_ =>
-                {
-                    Thread.Sleep(200);
-                    Restart(dev);
-                });
+                RestartLater(dev);
             }
         }
     }

@@ -636,6 +636,7 @@ namespace BtsServer
                         {
                             dev.Dev.ZwjVer = ver;
                         }
+                        Restart(dev);
                     }
                     else
                     {
@@ -661,8 +662,8 @@ namespace BtsServer
                             }
                         }
                     }
+                    // 下位机升级后中位机不自己重启, 客户端在最后一个下位机后发RestartZwj
                     dev.Receiving = null;
-                    Restart(dev);
                     break;
                 default:
                     if (!AnswerUpgradeRequest(conn, name, seq, v, devType, devID, dev) && !AnswerHisContinue(conn, name, seq, v, devType, devID)
@@ -692,6 +693,18 @@ namespace BtsServer
             Broadcast("Dev", dev.Dev);
             dev.Dev.IsOnline = true;
             Broadcast("Dev", dev.Dev);
+        }
+
+        /// <summary>
+        /// 设备过一会儿才重启: 客户端先收到它最后一个请求的回应
+        /// </summary>
+        private void RestartLater(SimDevice dev)
+        {
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                Thread.Sleep(200);
+                Restart(dev);
+            });
         }
 
         /// <summary>
@@ -833,6 +846,11 @@ namespace BtsServer
                                 resp.Result = 1;
                                 return resp;
                             }
+                        }
+                        else if (dev != null && req.FileEndFlag == CmdDefine.END_FLAG.ALL_END)
+                        {
+                            // 中位机收完全部文件后自己重启
+                            RestartLater(dev);
                         }
                         return Result(resp, pkt, dev);
                     }

@@ -15,6 +15,6 @@ namespace UPGRADE_ZWJ
         public CmdDefine.END_FLAG FileEndFlag { get; set; }
         public uint Offset { get; set; }
         public byte[] FileName { get; set; }
-        public byte[] FileData { get; set; }
+        public byte[] FileData { get; set; } = new byte[0];
     }
 }

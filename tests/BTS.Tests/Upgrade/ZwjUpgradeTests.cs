@@ -62,7 +62,7 @@ namespace BTS.Tests.Upgrade
         }
 
         [Fact]
-        public void DirectUpgradeOverTftpEndsInFinishAndTheDeviceHoldsTheImage()
+        public void DirectUpgradeOfAZipPackageOverTftpEndsInFinishAndTheDeviceHoldsTheImage()
         {
             using (UpgradeStandIn standIn = new UpgradeStandIn(
                 "svr 08010000 8.1.0.0",
@@ -71,15 +71,20 @@ namespace BTS.Tests.Upgrade
                 "file dev24_4sV8X_samba 1 0 0 dev.ini [dev]id=1"))
             {
                 standIn.Server.StartTftp(ZwjUpgrade.TFTP_PORT);
-                _window.TftpPath = "ZWJ/" + Guid.NewGuid().ToString("N");
-                string dir = Path.Combine("Liunx", _window.TftpPath, "release", "update");
-                Directory.CreateDirectory(dir);
+                // 升级包 4S_8.1.0.6.zip: release/update/update.img
+                string package = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(package, "release", "update"));
                 byte[] image = ZwjImage("4S_8.1.0.6");
-                File.WriteAllBytes(Path.Combine(dir, "update.img"), image);
+                File.WriteAllBytes(Path.Combine(package, "release", "update", "update.img"), image);
+                new ICSharpCode.SharpZipLib.Zip.FastZip().CreateZip(package + ".zip", package, true, null);
+                string guid = Guid.NewGuid().ToString("N");
+                _window.TftpPath = "ZWJ/" + guid;
                 try
                 {
                     ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, _window) { NoMessageBox = true, Typee = ZwjUpgrade.Type.UpgradeDirect };
                     _window.Upgrade = upgrade;
+                    // 如窗口装入.zip升级包: 解压到TFTP路径, 升级时从那里读取
+                    upgrade.DecompressionUpgradeFile("ZWJ\\" + guid, package + ".zip");
                     UpdateDevInfo row = upgrade.AddMiddleDevRow(standIn.Client.LookForDev(DevType.type.dev24_4sV8X_samba, 1), true);
                     Assert.True(UpgradeStandIn.Until(() => row.OldVerStr == "4S_8.1.0.5" && row.DevIP == "127.0.0.1"));
                     row.UpdateTypee = upgrade.GetUpdateType(upgrade.GetZwjOldVerType(row), upgrade.GetZwjVerType("4S_8.1.0.6"));
@@ -96,7 +101,41 @@ namespace BTS.Tests.Upgrade
                 {
                     standIn.Server.StopTftp();
                     Directory.Delete(Path.Combine("Liunx", _window.TftpPath), true);
+                    Directory.Delete(package, true);
+                    File.Delete(package + ".zip");
                 }
+            }
+        }
+
+        [Steps.DisplayFact]
+        public void RecoveryFromTheServersBackupEndsInFinishAndTheDeviceHoldsTheBackedUpFiles()
+        {
+            using (UpgradeStandIn standIn = new UpgradeStandIn(
+                "svr 08010000 8.1.0.0",
+                "dev dev22_4sV1X_samba 5 4S_1.2.26 00112233445566778899AABBCCDDEEFF 127.0.0.1 X_1.0.1",
+                "chl dev22_4sV1X_samba 5 1 1 0 0",
+                "file dev22_4sV1X_samba 5 0 0 dev.ini [dev]id=5"))
+            {
+                BtsServer.SimDevice simDev = standIn.Server.FindDev((byte)DevType.type.dev22_4sV1X_samba, 5);
+                byte[] backup = simDev.Files[0].Data;
+                simDev.SvrVersions["4S_1.2.26"] = new SortedDictionary<string, byte[]> { { "dev.ini", backup } };
+                simDev.Files[0].Data = System.Text.Encoding.UTF8.GetBytes("[dev]id=0");
+                ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, _window) { NoMessageBox = true, Typee = ZwjUpgrade.Type.Recovery };
+                _window.Upgrade = upgrade;
+                UpdateDevInfo row = upgrade.AddMiddleDevRow(standIn.Client.LookForDev(DevType.type.dev22_4sV1X_samba, 5), true);
+                Assert.True(UpgradeStandIn.Until(() => row.OldVerStr == "4S_1.2.26" && row.DevIP == "127.0.0.1"));
+
+                // 恢复如窗口的StartRecovery: 建升级连接, 在选版本窗口中选服务器上的备份版本
+                upgrade.InitUpgradeClient(row);
+                System.Windows.Forms.Form selVersion = null;
+                Assert.True(UpgradeStandIn.Until(() => (selVersion = System.Windows.Forms.Application.OpenForms.OfType<SelVersion>().FirstOrDefault()) != null));
+                selVersion.Invoke(new Action(() => selVersion.AcceptButton.PerformClick()));
+
+                Assert.True(UpgradeStandIn.Until(() => row.UpgradeStatus >= UpdateZwjStatus.type.Finish), row.UpgradeStatus + " " + row.ToolTip);
+                Assert.Equal(UpdateZwjStatus.type.Finish, row.UpgradeStatus);
+                Assert.Equal(backup, simDev.Files[0].Data);
+                upgrade.Release();
+                Directory.Delete(row.ZwjFileDir, true);
             }
         }
 
