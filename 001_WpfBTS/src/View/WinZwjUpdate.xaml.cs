@@ -95,6 +95,7 @@ namespace WpfBTS.View
                 this.ViewModel = this.DataContext as WinZwjUpdateViewModel;
                 this.ViewModel.OnHideWindow += ViewModel_OnHideWindow;
                 this.ViewModel.OnCloseWindow += ViewModel_OnCloseWindow;
+                this.ViewModel.Init();
             }
         }
 

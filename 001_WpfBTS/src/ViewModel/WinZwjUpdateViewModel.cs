@@ -371,8 +371,8 @@ namespace WpfBTS.ViewModel
             if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
             {
                 // Setting the index runs OnUpgradeStyleChanged, which writes (Type)1 back into
-                // Typee. The combo item at index 1 must therefore be UpdateDirect, or the mode
-                // changes here.
+                // Typee: a window opened for a direct upgrade starts in smooth upgrade, as the
+                // WinForms window does.
                 UpgradeStyleSelectIndex = 1;
             }
             if (_upgrade._StartUpFTP != null)
@@ -427,13 +427,13 @@ namespace WpfBTS.ViewModel
                 }
                 // The row takes the device type decided when the file was loaded.
                 row.NewDevType = _newDevType;
-                if (_upgrade.Typee == ZwjUpgrade.Type.OprCurrUpgradeVer
-                    || _upgrade.Typee == ZwjUpgrade.Type.Smooth1230X
+                if (_upgrade.Typee == ZwjUpgrade.Type.BackupData
+                    || _upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth
                     || _upgrade.Typee == ZwjUpgrade.Type.Smooth8X)
                 {
                     _upgrade.RunSetDevInfo(row, devInfo.DevType, false);
                 }
-                else if (_upgrade.Typee == ZwjUpgrade.Type.OprZwjVer)
+                else if (_upgrade.Typee == ZwjUpgrade.Type.Recovery)
                 {
                     _upgrade.RunSetCurSvrFileVersion(row);
                 }
@@ -543,7 +543,7 @@ namespace WpfBTS.ViewModel
                         }
                     }
                     if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect
-                        || _upgrade.Typee == ZwjUpgrade.Type.Smooth1230X
+                        || _upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth
                         || _upgrade.Typee == ZwjUpgrade.Type.OprUpdateVer)
                     {
                         if (string.IsNullOrEmpty(UpgradeFileName))
@@ -574,17 +574,17 @@ namespace WpfBTS.ViewModel
                         StartUpgradeDirect();
                         return;
                     }
-                    if (_upgrade.Typee == ZwjUpgrade.Type.Smooth1230X)
+                    if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth)
                     {
                         StartUpgradeSmooth();
                         return;
                     }
-                    if (_upgrade.Typee == ZwjUpgrade.Type.OprCurrUpgradeVer)
+                    if (_upgrade.Typee == ZwjUpgrade.Type.BackupData)
                     {
                         StartBackupData();
                         return;
                     }
-                    if (_upgrade.Typee == ZwjUpgrade.Type.OprZwjVer)
+                    if (_upgrade.Typee == ZwjUpgrade.Type.Recovery)
                     {
                         StartRecovery();
                         return;
@@ -654,8 +654,8 @@ namespace WpfBTS.ViewModel
                 // opens, and the early return keeps the combo from overwriting them.
                 _upgrade.Typee = (ZwjUpgrade.Type)UpgradeStyleSelectIndex;
 
-                if (_upgrade.Typee == ZwjUpgrade.Type.OprCurrUpgradeVer
-                    || _upgrade.Typee == ZwjUpgrade.Type.OprZwjVer)
+                if (_upgrade.Typee == ZwjUpgrade.Type.BackupData
+                    || _upgrade.Typee == ZwjUpgrade.Type.Recovery)
                 {
                     IsSelectBtnEnable = false;
                     // Backup and recovery use no upgrade file, so the file name is cleared and
@@ -712,7 +712,7 @@ namespace WpfBTS.ViewModel
                                 }
                             }
                         }
-                        else if (_upgrade.Typee == ZwjUpgrade.Type.OprZwjVer)
+                        else if (_upgrade.Typee == ZwjUpgrade.Type.Recovery)
                         {
                             if (WorkType.AllowUpdate(ch.WorkTypee) == false)
                             {
@@ -720,8 +720,8 @@ namespace WpfBTS.ViewModel
                                 break;
                             }
                         }
-                        else if (_upgrade.Typee == ZwjUpgrade.Type.Smooth1230X
-                            || _upgrade.Typee == ZwjUpgrade.Type.OprCurrUpgradeVer)
+                        else if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth
+                            || _upgrade.Typee == ZwjUpgrade.Type.BackupData)
                         {
                             if (ch.IsRunning == true)
                             {
@@ -1139,7 +1139,7 @@ namespace WpfBTS.ViewModel
                 }
                 // A smooth upgrade within DVR_8 may not lower the device type; this also relies on
                 // DeviceType2 enum order.
-                if (_upgrade.Typee == ZwjUpgrade.Type.Smooth1230X
+                if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth
                     && _newDevType < dev.DevType)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeSmoothEnable,
@@ -1341,7 +1341,7 @@ namespace WpfBTS.ViewModel
                         }
                     }
                 }
-                else if (_upgrade.Typee == ZwjUpgrade.Type.Smooth1230X)
+                else if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth)
                 {
                     // A bin version of exactly 100 is refused for smooth upgrade.
                     if (_ZwjBinVer == 100)
