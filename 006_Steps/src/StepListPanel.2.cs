@@ -38,7 +38,7 @@ namespace Steps
                     SetReadOnly(Dg, true);
                     Dg.Style.BackColor = _disableColor;
                 }
-                else if (type == SysStepLimit.type.CSetCu)
+                else if (type == SysStepLimit.type.LimitCurr)
                 {
                     //(R-Mode Check,R/Disable)
                     if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_cu))
@@ -57,7 +57,7 @@ namespace Steps
                         Dg.Style.BackColor = Bc;
                     }
                 }
-                else if (type == SysStepLimit.type.CSetVo)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
                     //(R-Mode Check,R/Disable)
                     if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_vo))
@@ -73,7 +73,7 @@ namespace Steps
                         Dg.Style.BackColor = Bc;
                     }
                 }
-                else if (type == SysStepLimit.type.r_rate || type == SysStepLimit.type.r_resis)
+                else if (type == SysStepLimit.type.LimitRate || type == SysStepLimit.type.r_resis)
                 {
                     //(R-ModeCheck, R/able)
                     if (Step.IsRateModee(_rateType))
@@ -91,8 +91,8 @@ namespace Steps
                     }
                 }
                 else if (                
-                    type == SysStepLimit.type.StepToVo ||
-                    type == SysStepLimit.type.StepToCu ||
+                    type == SysStepLimit.type.CutoffVolt ||
+                    type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.SetVo ||
                     type == SysStepLimit.type.StepToCa ||
                     type == SysStepLimit.type.StepToCp ||
@@ -108,7 +108,7 @@ namespace Steps
                     type == SysStepLimit.type.IhiOffsetA ||
                     type == SysStepLimit.type.VhiOffsetV ||
                     type == SysStepLimit.type.StepToEp ||
-                    type == SysStepLimit.type.StepToTime ||
+                    type == SysStepLimit.type.LimitTime ||
                     type == SysStepLimit.type.TempLo ||
                     type == SysStepLimit.type.IloOffsetA ||
                     type == SysStepLimit.type.TempHi)
@@ -123,7 +123,7 @@ namespace Steps
                 else if (
                     type == SysStepLimit.type.Time ||
                     type == SysStepLimit.type.Chmd ||
-                    type == SysStepLimit.type.SetPw ||
+                    type == SysStepLimit.type.LimitPow ||
                     type == SysStepLimit.type.Resis ||
                     type == SysStepLimit.type.ICorr ||
                     type == SysStepLimit.type.StepType ||
@@ -212,7 +212,7 @@ namespace Steps
                     // The step number is never editable.
                     Dg.Style.BackColor = _disableColor;
                 }
-                else if (type == SysStepLimit.type.CSetVo)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
                     //(R-Mode Check,R/Disable)
                     if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_vo))
@@ -244,12 +244,12 @@ namespace Steps
                     }
                 }
                 else if (
-                     type == SysStepLimit.type.StepToVo ||
-                     type == SysStepLimit.type.StepToCu ||
+                     type == SysStepLimit.type.CutoffVolt ||
+                     type == SysStepLimit.type.CutoffCurr ||
                      type == SysStepLimit.type.Time ||
                      type == SysStepLimit.type.StepToCa ||
                      type == SysStepLimit.type.StepToCp ||
-                     type == SysStepLimit.type.SetPw ||
+                     type == SysStepLimit.type.LimitPow ||
                      type == SysStepLimit.type.Rate ||
                      type == SysStepLimit.type.VloV ||
                      type == SysStepLimit.type.VhiV ||
@@ -262,7 +262,7 @@ namespace Steps
                      type == SysStepLimit.type.IhiOffsetA ||
                      type == SysStepLimit.type.StepToPw ||
                      type == SysStepLimit.type.StepToEp ||
-                     type == SysStepLimit.type.StepToTime ||
+                     type == SysStepLimit.type.LimitTime ||
                      type == SysStepLimit.type.TempLo ||
                      type == SysStepLimit.type.TempHi ||
                      type == SysStepLimit.type.V_Range_Hi ||
@@ -279,8 +279,8 @@ namespace Steps
                     type == SysStepLimit.type.Chmd ||
                     type == SysStepLimit.type.SetVo ||
                     type == SysStepLimit.type.Resis ||
-                    type == SysStepLimit.type.CSetCu ||
-                    type == SysStepLimit.type.r_rate ||
+                    type == SysStepLimit.type.LimitCurr ||
+                    type == SysStepLimit.type.LimitRate ||
                     type == SysStepLimit.type.ICorr ||
                     type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
@@ -360,7 +360,7 @@ namespace Steps
                     // The step number is never editable.
                     Dg.Style.BackColor = _disableColor;
                 }
-                else if (type == SysStepLimit.type.CSetVo)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
                     //(R-Mode Check,R/Disable)
                     if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_vo))
@@ -391,12 +391,12 @@ namespace Steps
                     }
                 }
                 else if(
-                    type == SysStepLimit.type.StepToVo ||
-                    type == SysStepLimit.type.StepToCu ||
+                    type == SysStepLimit.type.CutoffVolt ||
+                    type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.Time ||
                     type == SysStepLimit.type.StepToCa ||
                     type == SysStepLimit.type.StepToCp ||
-                    type == SysStepLimit.type.SetPw ||
+                    type == SysStepLimit.type.LimitPow ||
                     type == SysStepLimit.type.Rate ||
                     type == SysStepLimit.type.VloV ||
                     type == SysStepLimit.type.VhiV ||
@@ -408,7 +408,7 @@ namespace Steps
                     type == SysStepLimit.type.StepToEa ||
                     type == SysStepLimit.type.StepToPw ||
                     type == SysStepLimit.type.StepToEp ||
-                    type == SysStepLimit.type.StepToTime ||
+                    type == SysStepLimit.type.LimitTime ||
                     type == SysStepLimit.type.TempLo ||
                     type == SysStepLimit.type.TempHi ||
                     type == SysStepLimit.type.V_Range_Hi ||
@@ -426,8 +426,8 @@ namespace Steps
                     type == SysStepLimit.type.Chmd ||
                     type == SysStepLimit.type.SetVo ||
                     type == SysStepLimit.type.Resis ||
-                    type == SysStepLimit.type.CSetCu ||
-                    type == SysStepLimit.type.r_rate ||
+                    type == SysStepLimit.type.LimitCurr ||
+                    type == SysStepLimit.type.LimitRate ||
                     type == SysStepLimit.type.ICorr ||
                     type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
@@ -507,7 +507,7 @@ namespace Steps
                     // The step number is never editable.
                     Dg.Style.BackColor = _disableColor;
                 }
-                else if (type == SysStepLimit.type.CSetVo)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
                    //(R-Mode Check,R/Disable)
                    if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_vo))
@@ -537,12 +537,12 @@ namespace Steps
                         Dg.Style.BackColor = _disableColor;
                     }
                 }
-                else if (type == SysStepLimit.type.StepToVo ||
-                    type == SysStepLimit.type.StepToCu ||
+                else if (type == SysStepLimit.type.CutoffVolt ||
+                    type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.SetVo ||
                     type == SysStepLimit.type.StepToCa ||
                     type == SysStepLimit.type.StepToCp ||
-                    type == SysStepLimit.type.SetPw ||
+                    type == SysStepLimit.type.LimitPow ||
                     type == SysStepLimit.type.Rate ||
                     type == SysStepLimit.type.VloV ||
                     type == SysStepLimit.type.VhiV ||
@@ -555,7 +555,7 @@ namespace Steps
                     type == SysStepLimit.type.IhiOffsetA ||
                     type == SysStepLimit.type.StepToPw ||
                     type == SysStepLimit.type.StepToEp ||
-                    type == SysStepLimit.type.StepToTime ||
+                    type == SysStepLimit.type.LimitTime ||
                     type == SysStepLimit.type.TempLo ||
                     type == SysStepLimit.type.TempHi)
                 {
@@ -570,8 +570,8 @@ namespace Steps
                     type == SysStepLimit.type.Chmd ||
                     type == SysStepLimit.type.Resis ||
                     type == SysStepLimit.type.Time ||
-                    type == SysStepLimit.type.CSetCu ||
-                    type == SysStepLimit.type.r_rate ||
+                    type == SysStepLimit.type.LimitCurr ||
+                    type == SysStepLimit.type.LimitRate ||
                     type == SysStepLimit.type.ICorr ||
                     type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
@@ -653,7 +653,7 @@ namespace Steps
                     // The step number is never editable.
                     Dg.Style.BackColor = _disableColor;
                 }
-                else if (type == SysStepLimit.type.CSetVo)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
                     //(R-Mode Check,R/Disable)
                     if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_vo))
@@ -683,12 +683,12 @@ namespace Steps
                         Dg.Style.BackColor = _disableColor;
                     }
                 }
-                else if (type == SysStepLimit.type.StepToVo ||
-                    type == SysStepLimit.type.StepToCu ||
+                else if (type == SysStepLimit.type.CutoffVolt ||
+                    type == SysStepLimit.type.CutoffCurr ||
                     type == SysStepLimit.type.SetVo ||
                     type == SysStepLimit.type.StepToCa ||
                     type == SysStepLimit.type.StepToCp ||
-                    type == SysStepLimit.type.SetPw ||
+                    type == SysStepLimit.type.LimitPow ||
                     type == SysStepLimit.type.Rate ||
                     type == SysStepLimit.type.VloV ||
                     type == SysStepLimit.type.VhiV ||
@@ -700,7 +700,7 @@ namespace Steps
                     type == SysStepLimit.type.StepToEa ||
                     type == SysStepLimit.type.StepToPw ||
                     type == SysStepLimit.type.StepToEp ||
-                    type == SysStepLimit.type.StepToTime ||
+                    type == SysStepLimit.type.LimitTime ||
                     type == SysStepLimit.type.TempLo ||
                     type == SysStepLimit.type.TempHi
                     )
@@ -715,8 +715,8 @@ namespace Steps
                     type == SysStepLimit.type.Chmd ||
                     type == SysStepLimit.type.Time ||
                     type == SysStepLimit.type.Resis ||
-                    type == SysStepLimit.type.CSetCu ||
-                    type == SysStepLimit.type.r_rate ||
+                    type == SysStepLimit.type.LimitCurr ||
+                    type == SysStepLimit.type.LimitRate ||
                     type == SysStepLimit.type.ICorr ||
                     type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||
@@ -799,7 +799,7 @@ namespace Steps
                     // The step number is never editable.
                     Dg.Style.BackColor = _disableColor;
                 }
-                else if (type == SysStepLimit.type.CSetVo)
+                else if (type == SysStepLimit.type.LimitVolt)
                 {
                     //(R-Mode Check,R/Disable)
                     if (Step.IsRateModee(_rateType) && IsDisplay((SysStepLimit.type)SysStepLimit.STEP_HideableItem.r_cset_vo))
@@ -830,8 +830,8 @@ namespace Steps
                     }
                 }
                 else if (
-                     type == SysStepLimit.type.StepToVo ||
-                     type == SysStepLimit.type.StepToCu ||
+                     type == SysStepLimit.type.CutoffVolt ||
+                     type == SysStepLimit.type.CutoffCurr ||
                      type == SysStepLimit.type.Time ||
                      type == SysStepLimit.type.StepToCa ||
                      type == SysStepLimit.type.StepToCp ||
@@ -847,7 +847,7 @@ namespace Steps
                      type == SysStepLimit.type.IhiOffsetA ||
                      type == SysStepLimit.type.StepToPw ||
                      type == SysStepLimit.type.StepToEp ||
-                     type == SysStepLimit.type.StepToTime ||
+                     type == SysStepLimit.type.LimitTime ||
                      type == SysStepLimit.type.TempLo ||
                      type == SysStepLimit.type.TempHi
                     )
@@ -862,9 +862,9 @@ namespace Steps
                 else if (
                     type == SysStepLimit.type.Chmd ||
                     type == SysStepLimit.type.SetVo ||
-                    type == SysStepLimit.type.SetPw ||
-                    type == SysStepLimit.type.CSetCu ||
-                    type == SysStepLimit.type.r_rate ||
+                    type == SysStepLimit.type.LimitPow ||
+                    type == SysStepLimit.type.LimitCurr ||
+                    type == SysStepLimit.type.LimitRate ||
                     type == SysStepLimit.type.ICorr ||
                     type == SysStepLimit.type.StepType ||
                     type == SysStepLimit.type.VloOffsetV ||

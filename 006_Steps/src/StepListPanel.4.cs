@@ -30,13 +30,13 @@ namespace Steps
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (t == SysStepLimit.type.Current)
+                else if (t == SysStepLimit.type.LimitCurr)
                 {
                     // The absolute current and the current rate are never both editable. In rate
                     // mode, a displayed Current_Rate column takes over and Current is greyed out.
                     // If the rate column is hidden, Current stays editable so the value can still
                     // be entered.
-                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.Current_Rate))
+                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.LimitRate))
                     {
                         this.SetReadOnly(cell, true);
                         cell.Style.BackColor = this._disableColor;
@@ -47,11 +47,11 @@ namespace Steps
                         cell.Style.BackColor = backColor;
                     }
                 }
-                else if (t == SysStepLimit.type.End_Current)
+                else if (t == SysStepLimit.type.CutoffCurr)
                 {
                     // This follows the same rule as Current: a displayed End_Current_Rate column
                     // disables End_Current only in rate mode.
-                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.End_Current_Rate))
+                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.CutoffRate))
                     {
                         this.SetReadOnly(cell, true);
                         cell.Style.BackColor = this._disableColor;
@@ -62,7 +62,7 @@ namespace Steps
                         cell.Style.BackColor = backColor;
                     }
                 }
-                else if ((t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.End_Current_Rate))
+                else if ((t == SysStepLimit.type.LimitRate) || (t == SysStepLimit.type.CutoffRate))
                 {
                     // The rate columns follow only the rate mode, not whether they are displayed.
                     // Outside rate mode they are always read-only.
@@ -77,7 +77,7 @@ namespace Steps
                         cell.Style.BackColor = this._disableColor;
                     }
                 }
-                else if ((t == SysStepLimit.type.Mode) || (t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.FINISH_SHOW_FORM) || (t == SysStepLimit.type.UPPER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.LOWER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.PERCENTN) || (t == SysStepLimit.type.Remark) || (t == SysStepLimit.type.Load_Resistance))
+                else if ((t == SysStepLimit.type.Mode) || (t == SysStepLimit.type.Time) || (t == SysStepLimit.type.LimitVolt) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.FINISH_SHOW_FORM) || (t == SysStepLimit.type.UPPER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.LOWER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.PERCENTN) || (t == SysStepLimit.type.Remark) || (t == SysStepLimit.type.Load_Resistance))
                 {
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
@@ -118,9 +118,9 @@ namespace Steps
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if (t == SysStepLimit.type.Current)
+                else if (t == SysStepLimit.type.LimitCurr)
                 {
-                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.Current_Rate))
+                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.LimitRate))
                     {
                         this.SetReadOnly(cell, true);
                         cell.Style.BackColor = this._disableColor;
@@ -131,9 +131,9 @@ namespace Steps
                         cell.Style.BackColor = backColor;
                     }
                 }
-                else if (t == SysStepLimit.type.End_Current)
+                else if (t == SysStepLimit.type.CutoffCurr)
                 {
-                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.End_Current_Rate))
+                    if (Common.Step.IsRateModee(this._rateType) && this.IsDisplay(SysStepLimit.type.CutoffRate))
                     {
                         this.SetReadOnly(cell, true);
                         cell.Style.BackColor = this._disableColor;
@@ -144,7 +144,7 @@ namespace Steps
                         cell.Style.BackColor = backColor;
                     }
                 }
-                else if ((t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.End_Current_Rate))
+                else if ((t == SysStepLimit.type.LimitRate) || (t == SysStepLimit.type.CutoffRate))
                 {
                     if (Common.Step.IsRateModee(this._rateType))
                     {
@@ -157,7 +157,7 @@ namespace Steps
                         cell.Style.BackColor = this._disableColor;
                     }
                 }
-                else if ((t == SysStepLimit.type.Mode) || (t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.FINISH_SHOW_FORM) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.UPPER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.LOWER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.PERCENTN) || (t == SysStepLimit.type.Remark))
+                else if ((t == SysStepLimit.type.Mode) || (t == SysStepLimit.type.Time) || (t == SysStepLimit.type.LimitVolt) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.FINISH_SHOW_FORM) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.UPPER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.LOWER_VOLTAGE_PROTECTION) || (t == SysStepLimit.type.PERCENTN) || (t == SysStepLimit.type.Remark))
                 {
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
@@ -206,12 +206,12 @@ namespace Steps
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Current) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Clear) || (t == SysStepLimit.type.EDITABLE_VALUE_TOGGLE_BUTTON) || (t == SysStepLimit.type.Delete_Voltage) || (t == SysStepLimit.type.Limit_Value_SOC) || (t == SysStepLimit.type.Limit_Value_CVC) || (t == SysStepLimit.type.Limit_Value_MCR) || (t == SysStepLimit.type.Limit_Value_NoData) || (t == SysStepLimit.type.Set_Capacity) || (t == SysStepLimit.type.Button_VChgEx) || (t == SysStepLimit.type.Button_DChgTime) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.SMU_Cmd_type) || (t == SysStepLimit.type.SMU_Out) || (t == SysStepLimit.type.Button_Normal_Capacity) || (t == SysStepLimit.type.Button_ChgCapacity) || (t == SysStepLimit.type.Button_DChgCapacity) || (t == SysStepLimit.type.Button_ChgTime) || (t == SysStepLimit.type.EDITABLE_STEP_TOGGLE_BUTTON))
+                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.LimitVolt) || (t == SysStepLimit.type.LimitCurr) || (t == SysStepLimit.type.LimitRate) || (t == SysStepLimit.type.Clear) || (t == SysStepLimit.type.EDITABLE_VALUE_TOGGLE_BUTTON) || (t == SysStepLimit.type.Delete_Voltage) || (t == SysStepLimit.type.Limit_Value_SOC) || (t == SysStepLimit.type.Limit_Value_CVC) || (t == SysStepLimit.type.Limit_Value_MCR) || (t == SysStepLimit.type.Limit_Value_NoData) || (t == SysStepLimit.type.Set_Capacity) || (t == SysStepLimit.type.Button_VChgEx) || (t == SysStepLimit.type.Button_DChgTime) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.SMU_Cmd_type) || (t == SysStepLimit.type.SMU_Out) || (t == SysStepLimit.type.Button_Normal_Capacity) || (t == SysStepLimit.type.Button_ChgCapacity) || (t == SysStepLimit.type.Button_DChgCapacity) || (t == SysStepLimit.type.Button_ChgTime) || (t == SysStepLimit.type.EDITABLE_STEP_TOGGLE_BUTTON))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
+                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.CutoffCurr) || (t == SysStepLimit.type.CutoffRate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DV_TIME) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -252,12 +252,12 @@ namespace Steps
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((type == SysStepLimit.type.Time) || (type == SysStepLimit.type.Voltage) || (type == SysStepLimit.type.Current) || (type == SysStepLimit.type.Current_Rate) || (type == SysStepLimit.type.Clear) || (type == SysStepLimit.type.EDITABLE_VALUE_TOGGLE_BUTTON) || (type == SysStepLimit.type.Delete_Voltage) || (type == SysStepLimit.type.Limit_Value_SOC) || (type == SysStepLimit.type.Limit_Value_CVC) || (type == SysStepLimit.type.Limit_Value_MCR) || (type == SysStepLimit.type.Limit_Value_NoData) || (type == SysStepLimit.type.Set_Capacity) || (type == SysStepLimit.type.Button_VChgEx) || (type == SysStepLimit.type.Button_DChgTime) || (type == SysStepLimit.type.Compare_Or_And) || (type == SysStepLimit.type.CCCV_Any_EndCurrent) || (type == SysStepLimit.type.SMU_Cmd_type) || (type == SysStepLimit.type.SMU_Out) || (type == SysStepLimit.type.Button_Normal_Capacity) || (type == SysStepLimit.type.Button_ChgCapacity) || (type == SysStepLimit.type.Button_DChgCapacity) || (type == SysStepLimit.type.Button_ChgTime) || (type == SysStepLimit.type.EDITABLE_STEP_TOGGLE_BUTTON))
+                else if ((type == SysStepLimit.type.Time) || (type == SysStepLimit.type.LimitVolt) || (type == SysStepLimit.type.LimitCurr) || (type == SysStepLimit.type.LimitRate) || (type == SysStepLimit.type.Clear) || (type == SysStepLimit.type.EDITABLE_VALUE_TOGGLE_BUTTON) || (type == SysStepLimit.type.Delete_Voltage) || (type == SysStepLimit.type.Limit_Value_SOC) || (type == SysStepLimit.type.Limit_Value_CVC) || (type == SysStepLimit.type.Limit_Value_MCR) || (type == SysStepLimit.type.Limit_Value_NoData) || (type == SysStepLimit.type.Set_Capacity) || (type == SysStepLimit.type.Button_VChgEx) || (type == SysStepLimit.type.Button_DChgTime) || (type == SysStepLimit.type.Compare_Or_And) || (type == SysStepLimit.type.CCCV_Any_EndCurrent) || (type == SysStepLimit.type.SMU_Cmd_type) || (type == SysStepLimit.type.SMU_Out) || (type == SysStepLimit.type.Button_Normal_Capacity) || (type == SysStepLimit.type.Button_ChgCapacity) || (type == SysStepLimit.type.Button_DChgCapacity) || (type == SysStepLimit.type.Button_ChgTime) || (type == SysStepLimit.type.EDITABLE_STEP_TOGGLE_BUTTON))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((type == SysStepLimit.type.Catalog) || (type == SysStepLimit.type.Limit_Voltage) || (type == SysStepLimit.type.Limit_Current) || (type == SysStepLimit.type.Limit_Capacity) || (type == SysStepLimit.type.Limit_Energy) || (type == SysStepLimit.type.LimitTime) || (type == SysStepLimit.type.End_Current) || (type == SysStepLimit.type.End_Current_Rate) || (type == SysStepLimit.type.Limit_Power) || (type == SysStepLimit.type.Compare) || (type == SysStepLimit.type.Compare_Value) || (type == SysStepLimit.type.NormalNextStepID) || (type == SysStepLimit.type.Repeat) || (type == SysStepLimit.type.Delta_Time) || (type == SysStepLimit.type.DV_TIME) || (type == SysStepLimit.type.DI_TIME) || (type == SysStepLimit.type.ACLoadStep_ID) || (type == SysStepLimit.type.CELL_TYPE) || (type == SysStepLimit.type.IR_CURR_SLOPE) || (type == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (type == SysStepLimit.type.CcApprovePolarity) || (type == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (type == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (type == SysStepLimit.type.Ctrl_ModeChange) || (type == SysStepLimit.type.Limit_Deltat) || (type == SysStepLimit.type.Button_Clear))
+                else if ((type == SysStepLimit.type.Catalog) || (type == SysStepLimit.type.Limit_Voltage) || (type == SysStepLimit.type.Limit_Current) || (type == SysStepLimit.type.Limit_Capacity) || (type == SysStepLimit.type.Limit_Energy) || (type == SysStepLimit.type.LimitTime) || (type == SysStepLimit.type.CutoffCurr) || (type == SysStepLimit.type.CutoffRate) || (type == SysStepLimit.type.Limit_Power) || (type == SysStepLimit.type.Compare) || (type == SysStepLimit.type.Compare_Value) || (type == SysStepLimit.type.NormalNextStepID) || (type == SysStepLimit.type.Repeat) || (type == SysStepLimit.type.Delta_Time) || (type == SysStepLimit.type.DV_TIME) || (type == SysStepLimit.type.DI_TIME) || (type == SysStepLimit.type.ACLoadStep_ID) || (type == SysStepLimit.type.CELL_TYPE) || (type == SysStepLimit.type.IR_CURR_SLOPE) || (type == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (type == SysStepLimit.type.CcApprovePolarity) || (type == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (type == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (type == SysStepLimit.type.Ctrl_ModeChange) || (type == SysStepLimit.type.Limit_Deltat) || (type == SysStepLimit.type.Button_Clear))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -300,7 +300,7 @@ namespace Steps
                         cell.Style.BackColor = backColor;
                     }
                 }
-                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Current) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.Ctrl_Start_Step_ID) || (t == SysStepLimit.type.Ctrl_Repeat) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.Button_VChg) || (t == SysStepLimit.type.Capacity) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
+                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.LimitVolt) || (t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.LimitCurr) || (t == SysStepLimit.type.LimitRate) || (t == SysStepLimit.type.Limit_Voltage) || (t == SysStepLimit.type.Limit_Current) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.CutoffCurr) || (t == SysStepLimit.type.CutoffRate) || (t == SysStepLimit.type.Limit_Power) || (t == SysStepLimit.type.Compare) || (t == SysStepLimit.type.Compare_Value) || (t == SysStepLimit.type.NormalNextStepID) || (t == SysStepLimit.type.Repeat) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.DI_TIME) || (t == SysStepLimit.type.Ctrl_Start_Step_ID) || (t == SysStepLimit.type.Ctrl_Repeat) || (t == SysStepLimit.type.ACLoadStep_ID) || (t == SysStepLimit.type.CELL_TYPE) || (t == SysStepLimit.type.Button_VChg) || (t == SysStepLimit.type.Capacity) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.CP_CONST_CURRENT_SIGNAL) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat) || (t == SysStepLimit.type.Button_Clear))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
@@ -364,7 +364,7 @@ namespace Steps
                                 cell.Style.BackColor = backColor;
                             }
                         }
-                        else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Current))
+                        else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.LimitVolt) || (t == SysStepLimit.type.LimitCurr))
                         {
                             this.SetReadOnly(cell, true);
                             cell.Style.BackColor = backColor;
@@ -398,17 +398,17 @@ namespace Steps
                     this.SetReadOnly(cell, false);
                     cell.Style.BackColor = backColor;
                 }
-                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.End_Current) || (t == SysStepLimit.type.End_Current_Rate) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.Current_Rate) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
+                else if ((t == SysStepLimit.type.Catalog) || (t == SysStepLimit.type.Limit_Energy) || (t == SysStepLimit.type.Limit_Capacity) || (t == SysStepLimit.type.LimitTime) || (t == SysStepLimit.type.CutoffCurr) || (t == SysStepLimit.type.CutoffRate) || (t == SysStepLimit.type.Delta_Time) || (t == SysStepLimit.type.IR_CURR_SLOPE) || (t == SysStepLimit.type.CCCV_MEA_LIMT_CURR) || (t == SysStepLimit.type.CcApprovePolarity) || (t == SysStepLimit.type.CCCV_Any_EndCurrent) || (t == SysStepLimit.type.Compare_Or_And) || (t == SysStepLimit.type.Skip_For_Single_BMS_CalMea) || (t == SysStepLimit.type.LimitRate) || (t == SysStepLimit.type.Ctrl_ModeChange) || (t == SysStepLimit.type.Limit_Deltat))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;
                 }
-                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.Voltage) || (t == SysStepLimit.type.Clear) || (t == SysStepLimit.type.EDITABLE_VALUE_TOGGLE_BUTTON) || (t == SysStepLimit.type.Delete_Voltage) || (t == SysStepLimit.type.Limit_Value_SOC) || (t == SysStepLimit.type.Limit_Value_CVC) || (t == SysStepLimit.type.Limit_Value_MCR) || (t == SysStepLimit.type.Limit_Value_NoData) || (t == SysStepLimit.type.Set_Capacity) || (t == SysStepLimit.type.Button_VChgEx) || (t == SysStepLimit.type.Button_DChgTime) || (t == SysStepLimit.type.SMU_Cmd_type) || (t == SysStepLimit.type.SMU_Out) || (t == SysStepLimit.type.Button_Normal_Capacity) || (t == SysStepLimit.type.Button_ChgCapacity) || (t == SysStepLimit.type.Button_DChgCapacity) || (t == SysStepLimit.type.Button_ChgTime) || (t == SysStepLimit.type.Button_Clear) || (t == SysStepLimit.type.EDITABLE_STEP_TOGGLE_BUTTON))
+                else if ((t == SysStepLimit.type.Time) || (t == SysStepLimit.type.LimitVolt) || (t == SysStepLimit.type.Clear) || (t == SysStepLimit.type.EDITABLE_VALUE_TOGGLE_BUTTON) || (t == SysStepLimit.type.Delete_Voltage) || (t == SysStepLimit.type.Limit_Value_SOC) || (t == SysStepLimit.type.Limit_Value_CVC) || (t == SysStepLimit.type.Limit_Value_MCR) || (t == SysStepLimit.type.Limit_Value_NoData) || (t == SysStepLimit.type.Set_Capacity) || (t == SysStepLimit.type.Button_VChgEx) || (t == SysStepLimit.type.Button_DChgTime) || (t == SysStepLimit.type.SMU_Cmd_type) || (t == SysStepLimit.type.SMU_Out) || (t == SysStepLimit.type.Button_Normal_Capacity) || (t == SysStepLimit.type.Button_ChgCapacity) || (t == SysStepLimit.type.Button_DChgCapacity) || (t == SysStepLimit.type.Button_ChgTime) || (t == SysStepLimit.type.Button_Clear) || (t == SysStepLimit.type.EDITABLE_STEP_TOGGLE_BUTTON))
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = backColor;
                 }
-                else if (t == SysStepLimit.type.Current)
+                else if (t == SysStepLimit.type.LimitCurr)
                 {
                     this.SetReadOnly(cell, true);
                     cell.Style.BackColor = this._disableColor;

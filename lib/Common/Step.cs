@@ -278,7 +278,7 @@ namespace Common
 
         /// <summary>
         /// 检查工步表，结果在 ListCheckErr 与 ListCheckWarning:
-        /// 充放电工步要有电流(恒流类)或电压(恒压类)，电流与电压不超过通道量程(电流 mA、电压 mV)，
+        /// 充放电工步要有电流(恒流类)或电压(恒压类)(恒功率、恒阻工步不看电流)，电流与电压不超过通道量程(电流 mA、电压 mV)，
         /// 循环工步的起始工步要在它之前，条件跳转的工步号要存在；工步表为空、最后一步不是结束为提示
         /// </summary>
         public void CheckStep(StepCheckCnd cnd)
@@ -302,7 +302,7 @@ namespace Common
                 StepLimitItem limit = item.Limit;
                 bool bCV = item.StepTypee == StepType.type.CVChg || item.StepTypee == StepType.type.CVDChg;
                 double v;
-                if (StepType.IsChargeOrDisCharge(item.StepTypee))
+                if (StepType.IsChargeOrDisCharge(item.StepTypee) && !StepType.IsCPCR(item.StepTypee))
                 {
                     if (bCV ? string.IsNullOrWhiteSpace(limit.limitVolt) : string.IsNullOrWhiteSpace(limit.limitCurr) && string.IsNullOrWhiteSpace(limit.limitRate))
                     {

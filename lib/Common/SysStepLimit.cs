@@ -689,7 +689,7 @@ namespace Common
         /// </summary>
         public enum STEP_HideableItem
         {
-            r_cset_cu = type.r_rate,
+            r_cset_cu = type.LimitRate,
             r_cset_vo = type.r_resis,
         }
 

@@ -40,6 +40,24 @@ namespace BTS.Tests.Steps
         }
 
         /// <summary>
+        /// 恒流恒压充电行: 电压格可进入编辑
+        /// </summary>
+        [DisplayFact]
+        public void CccvRowUnlocksItsVoltage()
+        {
+            using (StepEdit edit = NewEdit())
+            {
+                Step step = new Step();
+                step.ListStep.Add(new StepItem(StepType.type.CCCVChg) { StepID = 1 });
+                step.ListStep.Add(new StepItem(StepType.type.END) { StepID = 2 });
+                edit.SetStep(step, false);
+                DataGridView grid = Grid(edit);
+                grid.CurrentCell = grid.Rows[0].Cells[SysStepLimit.Text(SysStepLimit.type.LimitVolt)];
+                Assert.True(grid.BeginEdit(false));
+            }
+        }
+
+        /// <summary>
         /// 打开工步文件, 各值在其列中; 改一个值后保存, 文件中为改后的值, 其余不变
         /// </summary>
         [DisplayFact]
