@@ -617,13 +617,13 @@ namespace Upgrade
 
         /// <summary>
         /// Appending a separator to the base keeps a sibling like ZwjFileDir2 from passing the
-        /// prefix test. The comparison ignores case, as Windows paths do. An empty directory means
-        /// the current directory.
+        /// prefix test. The comparison ignores case, as Windows paths do, and takes \ and / alike
+        /// (the paths mix them). An empty directory means the current directory.
         /// </summary>
         private static bool IsPathInDir(string strDir, string strPath)
         {
-            string strBase = Path.GetFullPath(string.IsNullOrEmpty(strDir) ? "." : strDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-            string strFull = Path.GetFullPath(strPath);
+            string strBase = Path.GetFullPath(string.IsNullOrEmpty(strDir) ? "." : strDir).Replace('\\', '/').TrimEnd('/') + "/";
+            string strFull = Path.GetFullPath(strPath).Replace('\\', '/');
             return strFull.StartsWith(strBase, StringComparison.OrdinalIgnoreCase);
         }
 

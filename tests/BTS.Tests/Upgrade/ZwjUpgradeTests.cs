@@ -110,33 +110,60 @@ namespace BTS.Tests.Upgrade
         [Steps.DisplayFact]
         public void RecoveryFromTheServersBackupEndsInFinishAndTheDeviceHoldsTheBackedUpFiles()
         {
+            // 1X中位机的文件经服务器写回; 8X中位机备份的flash包存在Liunx\<TFTP路径>下, 经TFTP发回
             using (UpgradeStandIn standIn = new UpgradeStandIn(
                 "svr 08010000 8.1.0.0",
                 "dev dev22_4sV1X_samba 5 4S_1.2.26 00112233445566778899AABBCCDDEEFF 127.0.0.1 X_1.0.1",
                 "chl dev22_4sV1X_samba 5 1 1 0 0",
-                "file dev22_4sV1X_samba 5 0 0 dev.ini [dev]id=5"))
+                "file dev22_4sV1X_samba 5 0 0 dev.ini [dev]id=5",
+                "dev dev24_4sV8X_samba 1 4S_8.1.0.5 FFEEDDCCBBAA99887766554433221100 127.0.0.1 X_1.0.3",
+                "chl dev24_4sV8X_samba 1 1 1 0 0",
+                "file dev24_4sV8X_samba 1 0 0 flash_1.tar.bz2 flash-of-device-1"))
             {
-                BtsServer.SimDevice simDev = standIn.Server.FindDev((byte)DevType.type.dev22_4sV1X_samba, 5);
-                byte[] backup = simDev.Files[0].Data;
-                simDev.SvrVersions["4S_1.2.26"] = new SortedDictionary<string, byte[]> { { "dev.ini", backup } };
-                simDev.Files[0].Data = System.Text.Encoding.UTF8.GetBytes("[dev]id=0");
-                ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, _window) { NoMessageBox = true, Typee = ZwjUpgrade.Type.Recovery };
-                _window.Upgrade = upgrade;
-                UpdateDevInfo row = upgrade.AddMiddleDevRow(standIn.Client.LookForDev(DevType.type.dev22_4sV1X_samba, 5), true);
-                Assert.True(UpgradeStandIn.Until(() => row.OldVerStr == "4S_1.2.26" && row.DevIP == "127.0.0.1"));
+                standIn.Server.StartTftp(ZwjUpgrade.TFTP_PORT);
+                _window.TftpPath = "ZWJ/" + Guid.NewGuid().ToString("N");
+                Directory.CreateDirectory(Path.Combine("Liunx", _window.TftpPath));
+                try
+                {
+                    BtsServer.SimDevice simDev = standIn.Server.FindDev((byte)DevType.type.dev22_4sV1X_samba, 5);
+                    byte[] backup = simDev.Files[0].Data;
+                    simDev.SvrVersions["4S_1.2.26"] = new SortedDictionary<string, byte[]> { { "dev.ini", backup } };
+                    simDev.Files[0].Data = System.Text.Encoding.UTF8.GetBytes("[dev]id=0");
+                    Recover(standIn, DevType.type.dev22_4sV1X_samba, 5, "4S_1.2.26");
+                    Assert.Equal(backup, simDev.Files[0].Data);
 
-                // 恢复如窗口的StartRecovery: 建升级连接, 在选版本窗口中选服务器上的备份版本
-                upgrade.InitUpgradeClient(row);
-                System.Windows.Forms.Form selVersion = null;
-                Assert.True(UpgradeStandIn.Until(() => (selVersion = System.Windows.Forms.Application.OpenForms.OfType<SelVersion>().FirstOrDefault()) != null));
-                selVersion.Invoke(new Action(() => selVersion.AcceptButton.PerformClick()));
-
-                Assert.True(UpgradeStandIn.Until(() => row.UpgradeStatus >= UpdateZwjStatus.type.Finish), row.UpgradeStatus + " " + row.ToolTip);
-                Assert.Equal(UpdateZwjStatus.type.Finish, row.UpgradeStatus);
-                Assert.Equal(backup, simDev.Files[0].Data);
-                upgrade.Release();
-                Directory.Delete(row.ZwjFileDir, true);
+                    simDev = standIn.Server.FindDev((byte)DevType.type.dev24_4sV8X_samba, 1);
+                    simDev.SvrVersions["4S_8.1.0.5"] = new SortedDictionary<string, byte[]> { { "flash_1.tar.bz2", simDev.Files[0].Data } };
+                    Recover(standIn, DevType.type.dev24_4sV8X_samba, 1, "4S_8.1.0.5");
+                    Assert.Equal(simDev.Files[0].Data, simDev.ZwjImage);
+                }
+                finally
+                {
+                    standIn.Server.StopTftp();
+                    Directory.Delete(Path.Combine("Liunx", _window.TftpPath), true);
+                }
             }
+        }
+
+        /// <summary>
+        /// 恢复如窗口的StartRecovery: 建升级连接, 在选版本窗口中选服务器上的备份版本, 等到恢复结束
+        /// </summary>
+        private void Recover(UpgradeStandIn standIn, DevType.type devType, ushort devID, string version)
+        {
+            ZwjUpgrade upgrade = new ZwjUpgrade(standIn.Client, _window) { NoMessageBox = true, Typee = ZwjUpgrade.Type.Recovery };
+            _window.Upgrade = upgrade;
+            UpdateDevInfo row = upgrade.AddMiddleDevRow(standIn.Client.LookForDev(devType, devID), true);
+            Assert.True(UpgradeStandIn.Until(() => row.OldVerStr == version && row.DevIP == "127.0.0.1"));
+
+            upgrade.InitUpgradeClient(row);
+            System.Windows.Forms.Form selVersion = null;
+            Assert.True(UpgradeStandIn.Until(() => (selVersion = System.Windows.Forms.Application.OpenForms.OfType<SelVersion>().FirstOrDefault()) != null));
+            selVersion.Invoke(new Action(() => selVersion.AcceptButton.PerformClick()));
+
+            Assert.True(UpgradeStandIn.Until(() => row.UpgradeStatus >= UpdateZwjStatus.type.Finish), row.UpgradeStatus + " " + row.ToolTip);
+            Assert.Equal(UpdateZwjStatus.type.Finish, row.UpgradeStatus);
+            upgrade.Release();
+            Directory.Delete(row.ZwjFileDir, true);
         }
 
         [Fact]
