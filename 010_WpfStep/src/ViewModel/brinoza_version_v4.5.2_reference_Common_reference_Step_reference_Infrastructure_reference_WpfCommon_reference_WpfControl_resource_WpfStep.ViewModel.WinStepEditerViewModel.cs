@@ -350,6 +350,7 @@ namespace WpfStep.ViewModel
             // all. Only one stored cut-off is shown, taken in the order of the checks below.
             switch (stepType)
             {
+                case StepType.type.Rest://搁置
                 case StepType.type.END://结束
                     item.AbortParamList = StepParamTypes.AbortParamTypes;
                     item.AbortParamType = StepParamTypes.AbortParamTypes.First();

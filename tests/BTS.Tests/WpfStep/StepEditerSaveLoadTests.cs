@@ -56,6 +56,20 @@ namespace BTS.Tests.WpfStep
             protected override void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs e) { }
         }
 
+        /// <summary>
+        /// A new editor that opens the file as the window opens it (its stored view, by default the form view)
+        /// </summary>
+        private static WinStepEditerViewModel LoadedEditor(StepModel node)
+        {
+            WinStepEditerViewModel editor = NewEditor();
+            SetField(editor, "loadstepSyncLock", new object());
+            editor.StepItemList = new Rows();
+            editor.StepListShowType = StepViewType.Standard;
+            editor.StepShowType = StepViewType.Form;
+            Assert.True((bool)Call(editor, "LoadStep", node));
+            return editor;
+        }
+
         [Fact]
         public void RowsBuiltByTheEditorSaveAndLoadBackEqual()
         {
@@ -123,17 +137,45 @@ namespace BTS.Tests.WpfStep
                 Assert.Equal(2, file.ListStep[0].Limit.ListCondition.Count);
                 Assert.True(new XmlStep().SaveFile(path, file, RuntimeData.ClientVersion));
 
-                WinStepEditerViewModel editor = NewEditor();
-                SetField(editor, "loadstepSyncLock", new object());
-                editor.StepItemList = new Rows();
-                editor.StepListShowType = StepViewType.Standard;
-                editor.StepShowType = StepViewType.Form;
-                Assert.True((bool)Call(editor, "LoadStep", node));
+                WinStepEditerViewModel editor = LoadedEditor(node);
                 Assert.Equal(4, editor.StepItemList.Count);
 
                 Step saved = (Step)Call(editor, "GetStep", node, new List<StepItemModel>(editor.StepItemList), new GlobalStepParam());
                 List<ConditionStep> cnds = saved.ListStep[0].Limit.ListCondition;
                 Assert.Equal(file.ListStep[0].Limit.ListCondition.ConvertAll(c => c.Value), cnds.ConvertAll(c => c.Value));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
+        /// A Rest row, the step the editor inserts, takes its time as its cut-off; the time goes to
+        /// the file and comes back as the row's cut-off when the file is opened again
+        /// </summary>
+        [Fact]
+        public void ARestStepKeepsItsTimeThroughSaveAndLoad()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            var rest = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.Rest, 1, null, null);
+            rest.AbortParamValue = "45";
+            var cc = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, 2, null, null);
+            cc.StepParamValue1 = "1.5";
+            cc.AbortParamValue = "4.2";
+            var end = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.END, 3, null, null);
+            string path = Path.Combine(Path.GetTempPath(), "step_" + Path.GetRandomFileName() + StepModel.FileExtension);
+            try
+            {
+                var node = new StepModel { Name = Path.GetFileNameWithoutExtension(path), FullPath = path };
+                Step file = (Step)Call(vm, "GetStep", node, new List<StepItemModel> { rest, cc, end }, new GlobalStepParam());
+                Assert.Equal("45", file.ListStep[0].Limit.limitTime);
+                Assert.True(new XmlStep().SaveFile(path, file, RuntimeData.ClientVersion));
+
+                StepItemModel loaded = LoadedEditor(node).StepItemList[0];
+                Assert.Equal(StepType.type.Rest, loaded.StepType);
+                Assert.Equal(SysStepLimit.type.LimitTime, loaded.AbortParamType);
+                Assert.Equal("45", loaded.AbortParamValue);
             }
             finally
             {
