@@ -479,6 +479,7 @@ namespace WpfStep.ViewModel
                             ?? new StepModel { Name = Path.GetFileNameWithoutExtension(dlg.FileName), FullPath = dlg.FileName };
                         if (!LoadStep(node))
                         {
+                            NewStep();
                             MessageBoxEx.ShowError(Resource.loadStepFileFailed, Resource.error);
                             return;
                         }
