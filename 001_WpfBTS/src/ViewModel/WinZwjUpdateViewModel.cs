@@ -368,6 +368,9 @@ namespace WpfBTS.ViewModel
             {
                 ServerStatus = Resource.disconnect;
             }
+            // A new window's mode follows the index the combo shows (Direct), as the WinForms combo sets it.
+            if (_upgrade.Typee == ZwjUpgrade.Type.undefine)
+                OnUpgradeStyleChanged();
             if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
             {
                 // Setting the index runs OnUpgradeStyleChanged, which writes (Type)1 back into

@@ -167,6 +167,28 @@ namespace BTS.Tests.Upgrade
         }
 
         [Fact]
+        public void TheMainProgramsUpgradeWindowOpensOnSmoothUpgradeAndChecksTheRunningChannels()
+        {
+            using (UpgradeStandIn standIn = new UpgradeStandIn(
+                "svr 08010000 8.1.0.0",
+                "dev dev22_4sV1X_samba 5 4S_1.2.26 00112233445566778899AABBCCDDEEFF 127.0.0.1 X_1.0.1",
+                "chl dev22_4sV1X_samba 5 1 1 0 7"))
+            {
+                // 主程序的中位机升级窗口的视图模型, 窗口打开(Loaded)时 Init
+                WpfBTS.ViewModel.WinZwjUpdateViewModel window = new WpfBTS.ViewModel.WinZwjUpdateViewModel(standIn.Client, DevType.type.dev22_4sV1X_samba, new List<ushort> { 5 });
+                window.Init();
+
+                Assert.Equal(ZwjUpgrade.Type.UpgradeSmooth, window.Upgrade.Typee);
+                Assert.Equal(1, window.UpgradeStyleSelectIndex);
+                Assert.Equal(UpdateZwjStatus.type.ChlRunning, window.Upgrade.ListUpgradeInfo.Single().UpgradeStatus);
+                // 再选直接升级(原先显示的项)
+                window.UpgradeStyleSelectIndex = 0;
+                Assert.Equal(ZwjUpgrade.Type.UpgradeDirect, window.Upgrade.Typee);
+                window.Upgrade.Release();
+            }
+        }
+
+        [Fact]
         public void LoadZwjFileRefusesAFileThatIsNoImage()
         {
             string file = Path.GetTempFileName();
