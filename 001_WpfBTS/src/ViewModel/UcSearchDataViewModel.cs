@@ -1943,7 +1943,8 @@ namespace WpfBTS.ViewModel
 
                 var tableResult = MySqlHelper.Execute(queryCnd.SvrIP, sqlTables);
                 int nRow = tableResult.Count;
-                uint btPulsDevType = uint.Parse(DevType.type.SINGLE_PLUS_SERIES.ToString().Substring(3));
+                // The Plus log tables are h_log_mid85<date>, the others h_log_mid<date> and h_log_mid83<date>.
+                uint btPulsDevType = 85;
                 for (int i = 0; i < nRow; i++)
                 {
                     string tableName = Sql.ParseStr(tableResult, i, "table_name");
@@ -2099,11 +2100,11 @@ namespace WpfBTS.ViewModel
                                 continue;
                             }
 
-                            uint logCode = Sql.ParseUInt32(devLog, j, "test_ir");
+                            uint logCode = Sql.ParseUInt32(devLog, j, "log_code");
                             var tempLogLeaver = LogLeaver.ALL;
-                            if (DevLog.GetInstance().DicLogs.ContainsKey(logCode))
+                            if (DevLog.GetInstance().DicLogsPlus.ContainsKey(logCode))
                             {
-                                tempLogLeaver = DevLog.GetInstance().DicLogs[logCode].LogLeaverr;
+                                tempLogLeaver = DevLog.GetInstance().DicLogsPlus[logCode].LogLeaverr;
                             }
 
                             var record = new DevLogRecord();
@@ -2113,17 +2114,15 @@ namespace WpfBTS.ViewModel
                             }
                             record.DevType = (DevType.type)ValueValidate.GetDevTypeFromDevUid(tempDevUid);
                             record.DevID = ValueValidate.GetDevIDFromDevUid(tempDevUid);
-                            record.UnitID = Sql.ParseByte(devLog, j, "unit_id");
                             record.ChlID = Sql.ParseInt32(devLog, j, "chl_id");
                             record.Time = Sql.ParseDateTime(devLog, j, "test_atime");
-                            record.LogCode = Sql.ParseUInt32(devLog, j, "test_ir");
-                            record.CEng = Sql.ParseUInt64(devLog, j, "test_engchg");
-                            record.DEng = Sql.ParseUInt64(devLog, j, "test_engdchg");
-                            record.Volt = Sql.ParseInt32(devLog, j, "test_vol");
-                            record.Curr = Sql.ParseInt32(devLog, j, "test_cur");
+                            record.LogCode = logCode;
+                            record.Value1 = (float)Sql.ParseUInt64(devLog, j, "value1");
+                            record.Value2 = (float)Sql.ParseUInt64(devLog, j, "value2");
+                            record.Value3 = (float)Sql.ParseUInt64(devLog, j, "value3");
+                            record.Value4 = (float)Sql.ParseUInt64(devLog, j, "value4");
+                            record.Value5 = (float)Sql.ParseUInt64(devLog, j, "value5");
                             record.TestID = Sql.ParseUInt32(devLog, j, "test_id");
-                            record.CCap = Sql.ParseUInt64(devLog, j, "test_capchg");
-                            record.DCap = Sql.ParseUInt64(devLog, j, "test_capdchg");
 
                             string key = $"{tempDevUid}-{record.UnitID}-{record.ChlID}";
                             if (!mutiDevType.ContainsKey(key))
