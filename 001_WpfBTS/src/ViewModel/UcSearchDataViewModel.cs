@@ -1956,9 +1956,8 @@ namespace WpfBTS.ViewModel
                         if (DateTime.TryParseExact(timeStr, "yyyyMMdd", provider, DateTimeStyles.None, out date))
                         {
                             // Realtime takes every table with a parsable date suffix. History
-                            // takes only tables whose yyyyMMdd suffix lies in the range widened to
-                            // whole hours.
-                            if (bRealTimeDevLog || (date >= startTime && date <= endTime))
+                            // takes only tables whose yyyyMMdd suffix lies in the range's days.
+                            if (bRealTimeDevLog || (date >= startTime.Date && date <= endTime))
                             {
                                 string strWithoutTime = tableName.Remove(tableName.Length - 8);
                                 string strWithoutPrefix = strWithoutTime.Substring(TablePrefix.Length);

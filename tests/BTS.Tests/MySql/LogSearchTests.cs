@@ -36,7 +36,7 @@ namespace BTS.Tests
                 DevID = "5",
                 UnitID = "1",
                 ChlID = "2",
-                StartTime = new DateTime(2024, 1, 5),
+                StartTime = new DateTime(2024, 1, 5, 8, 0, 0),
                 EndTime = new DateTime(2024, 1, 5, 9, 0, 0),
                 DevLogLevel = DevLogItem.LogLeaver.ALL,
             };
@@ -63,7 +63,7 @@ namespace BTS.Tests
             var query = new LogSearchModel
             {
                 SvrIP = Bts63.SvrIP,
-                StartTime = new DateTime(2024, 1, 5),
+                StartTime = new DateTime(2024, 1, 5, 8, 0, 0),
                 EndTime = new DateTime(2024, 1, 5, 9, 0, 0),
                 DevLogLevel = DevLogItem.LogLeaver.ALL,
             };
