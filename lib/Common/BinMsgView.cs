@@ -44,6 +44,14 @@ namespace Common
             return msg;
         }
 
+        /// <summary>
+        /// 是否为同一报文（名称、ID 与数据相同）
+        /// </summary>
+        public bool Equals(DBCMessage msg)
+        {
+            return msg != null && msg.Name == Name && msg.nMessage_Id == ID && msg.ReqData == strData;
+        }
+
         public BinMsgView Clone()
         {
             return CloneView<BinMsgView>();
