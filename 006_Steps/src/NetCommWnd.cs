@@ -20,6 +20,7 @@ namespace Steps
         public NetCommWnd()
         {
             _tabs.Dock = DockStyle.Fill;
+            _tabs.SelectedIndexChanged += (s, e) => RefreshTitle();
             Controls.Add(_tabs);
             RefreshNetCommItem = OnRefreshNetCommItem;
         }
@@ -34,6 +35,7 @@ namespace Steps
             _tabs.TabPages.Add(page);
             AddOwnedForm(item);
             item.Show();
+            RefreshTitle();
         }
 
         private void OnRefreshNetCommItem(object sender, CommItemEvent e)
@@ -46,6 +48,15 @@ namespace Steps
                     page.Text = e.Title;
                 }
             }
+            RefreshTitle();
+        }
+
+        /// <summary>
+        /// 窗口标题为当前页的编辑窗口的标题
+        /// </summary>
+        private void RefreshTitle()
+        {
+            Text = _tabs.SelectedTab == null ? string.Empty : _tabs.SelectedTab.Text;
         }
 
         /// <summary>
