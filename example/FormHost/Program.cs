@@ -26,21 +26,20 @@ namespace FormHost
                     form = CanDbcEditHost(path);
                     break;
                 case "Rs485Edit":
-                    Steps.Rs485Edit rs485 = new Steps.Rs485Edit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping());
-                    form = SaveMenuHost(rs485, rs485.btnSave_Click, rs485.btnSaveAs_Click);
+                    form = Rs485EditHost(path);
                     break;
                 case "Rs485BinDataEdit":
                     Steps.Rs485BinDataEdit rs485Bin = new Steps.Rs485BinDataEdit(new DBC { DBCFilePath = path }, Steps.BinDataWnd.ShowMode.Normal);
                     form = SaveMenuHost(rs485Bin, rs485Bin.btnSave_Click, rs485Bin.btnSaveAs_Click);
                     break;
                 case "BinDataEditItem":
-                    Steps.BinDataEdit binEdit = new Steps.BinDataEdit(new DBC { DBCFilePath = path }, Steps.BinDataWnd.ShowMode.Normal);
+                    Steps.BinDataEdit binEdit = new Steps.BinDataEdit(new DBC { DBCFilePath = path }, Steps.BinDataWnd.ShowMode.CtrlBinData);
                     form = SaveMenuHost(new Steps.BinDataEditItem(binEdit) { Size = new System.Drawing.Size(1000, 650) }, binEdit.btnSave_Click, binEdit.btnSaveAs_Click);
                     break;
                 case "NetCommWnd":
                     Steps.NetCommWnd netComm = new Steps.NetCommWnd { Size = new System.Drawing.Size(1000, 650) };
                     netComm.AddItem(new Steps.NetCommItem(Steps.NetCommItem.Type.CAN, CanDbcEditHost(path)));
-                    netComm.AddItem(new Steps.NetCommItem(Steps.NetCommItem.Type.RS485, new Steps.Rs485Edit(new SysConfigParam(), new DBC { DBCFilePath = args.Length > 2 ? args[2] : "" }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping())));
+                    netComm.AddItem(new Steps.NetCommItem(Steps.NetCommItem.Type.RS485, Rs485EditHost(args.Length > 2 ? args[2] : "")));
                     form = netComm;
                     break;
                 case "N2Group":
@@ -50,31 +49,33 @@ namespace FormHost
                     form = n2;
                     break;
                 case "N2GroupGoto":
-                    form = new Steps.TelletiaProtect.N2Group.N2GroupGoto { StartMode = StartMode() };
-                    break;
+                    Steps.TelletiaProtect.N2Group.N2GroupGoto gotoWnd = new Steps.TelletiaProtect.N2Group.N2GroupGoto { StartMode = StartMode(), ListGoto = ConditionStep.GetGotoList(path) };
+                    if (gotoWnd.ShowDialog() == DialogResult.OK)
+                        Console.WriteLine("Goto: " + string.Join(",", gotoWnd.ListGoto.Select(ExpressionN2Group.Text)));
+                    return;
                 case "TelletiaPrtCCChg":
                     Steps.TelletiaProtect.TelletiaPrtCCChg ccChg = new Steps.TelletiaProtect.TelletiaPrtCCChg();
                     ccChg.Init(true, false, StartMode());
                     ccChg.SetCCChg(new Common.TelletiaPrtCCChg(), 0);
-                    form = ccChg;
+                    form = TelletiaPrtHost<Common.TelletiaPrtCCChg>(ccChg, ccChg.GetCCChg);
                     break;
                 case "TelletiaPrtCVChg":
                     Steps.TelletiaProtect.TelletiaPrtCVChg cvChg = new Steps.TelletiaProtect.TelletiaPrtCVChg();
                     cvChg.Init(true, false, StartMode());
                     cvChg.SetCVChg(new Common.TelletiaPrtCVChg(), 0);
-                    form = cvChg;
+                    form = TelletiaPrtHost<Common.TelletiaPrtCVChg>(cvChg, cvChg.GetCVChg);
                     break;
                 case "TelletiaPrtCCCVChg":
                     Steps.TelletiaProtect.TelletiaPrtCCCVChg cccvChg = new Steps.TelletiaProtect.TelletiaPrtCCCVChg();
                     cccvChg.Init(true, false, StartMode());
                     cccvChg.SetCCCVChg(new Common.TelletiaPrtCCCVChg(), 0);
-                    form = cccvChg;
+                    form = TelletiaPrtHost<Common.TelletiaPrtCCCVChg>(cccvChg, cccvChg.GetCCCVChg);
                     break;
                 case "TelletiaPrtCCDChg":
                     Steps.TelletiaProtect.TelletiaPrtCCDChg ccdChg = new Steps.TelletiaProtect.TelletiaPrtCCDChg();
                     ccdChg.Init(true, false, StartMode());
                     ccdChg.SetCCDChg(new Common.TelletiaPrtCCDChg(), 0);
-                    form = ccdChg;
+                    form = TelletiaPrtHost<Common.TelletiaPrtCCDChg>(ccdChg, ccdChg.GetCCDChg);
                     break;
                 case "BusIndexMapWnd":
                     form = BusIndexMapHost(args.Length > 1 ? args[1] : "127.0.0.1", args.Length > 2 ? args[2] : "");
@@ -114,7 +115,7 @@ namespace FormHost
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | Rs485Edit|Rs485BinDataEdit|BinDataEditItem [file.xml] | NetCommWnd [file.dbc [file.xml]] | BusIndexMapWnd [server IP [port]] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP [port]] | N2Group | N2GroupGoto | TelletiaPrtCCChg|TelletiaPrtCVChg|TelletiaPrtCCCVChg|TelletiaPrtCCDChg | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | Rs485Edit|Rs485BinDataEdit|BinDataEditItem [file.xml] | NetCommWnd [file.dbc [file.xml]] | BusIndexMapWnd [server IP [port]] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP [port]] | N2Group | N2GroupGoto [goto list] | TelletiaPrtCCChg|TelletiaPrtCVChg|TelletiaPrtCCCVChg|TelletiaPrtCCDChg | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;
@@ -134,6 +135,36 @@ namespace FormHost
         {
             Steps.CanDbcEdit edit = new Steps.CanDbcEdit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping(), false);
             return SaveMenuHost(edit, edit.btnSave_Click, edit.btnSaveAs_Click);
+        }
+
+        /// <summary>
+        /// RS485 编辑窗口: 打开 path 的文件, 宿主的菜单给出保存与另存为
+        /// </summary>
+        static Form Rs485EditHost(string path)
+        {
+            Steps.Rs485Edit edit = new Steps.Rs485Edit(new SysConfigParam(), new DBC { DBCFilePath = path }, Steps.CanDbcEdit.ShowMode.EditMode, new Grouping());
+            return SaveMenuHost(edit, edit.btnSave_Click, edit.btnSaveAs_Click);
+        }
+
+        /// <summary>
+        /// 保护窗口: 关闭时如调用者用 Get… 取回它的值并打印, 或打印它的拒绝
+        /// </summary>
+        static Form TelletiaPrtHost<T>(Form wnd, Action<T> get) where T : new()
+        {
+            wnd.FormClosing += (s, e) =>
+            {
+                T value = new T();
+                try
+                {
+                    get(value);
+                    Console.WriteLine(Newtonsoft.Json.JsonConvert.SerializeObject(value, new Newtonsoft.Json.JsonSerializerSettings { DefaultValueHandling = Newtonsoft.Json.DefaultValueHandling.Ignore }));
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
+            };
+            return wnd;
         }
 
         /// <summary>
