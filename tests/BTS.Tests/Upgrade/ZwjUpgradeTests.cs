@@ -176,6 +176,8 @@ namespace BTS.Tests.Upgrade
             {
                 // 主程序的中位机升级窗口的视图模型, 窗口打开(Loaded)时 Init
                 WpfBTS.ViewModel.WinZwjUpdateViewModel window = new WpfBTS.ViewModel.WinZwjUpdateViewModel(standIn.Client, DevType.type.dev22_4sV1X_samba, new List<ushort> { 5 });
+                // 设备的版本应答先到, 窗口再打开
+                System.Threading.SpinWait.SpinUntil(() => !string.IsNullOrEmpty(window.Upgrade.ListUpgradeInfo.Single().OldVerStr), 5000);
                 window.Init();
 
                 Assert.Equal(ZwjUpgrade.Type.UpgradeSmooth, window.Upgrade.Typee);
