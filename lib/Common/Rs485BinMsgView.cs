@@ -56,6 +56,14 @@ namespace Common
             return msg;
         }
 
+        /// <summary>
+        /// 是否为同一报文（名称与请求数据相同）
+        /// </summary>
+        public bool Equals(DBCMessage msg)
+        {
+            return msg != null && msg.Name == Name && msg.ReqData == strReqData;
+        }
+
         public Rs485BinMsgView Clone()
         {
             return CloneView<Rs485BinMsgView>();

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Common;
@@ -13,6 +14,17 @@ namespace BTS.Tests.Steps
         [DisplayFact]
         public void ControlStepPageShowsItsFileWithTheStepsMessageChosen()
         {
+            ShowsFileWithStepsMessageChosen(DBC.Type.Bin, step => { using (BinDataEdit edit = new BinDataEdit(step, BinDataWnd.ShowMode.CtrlBinData)) return Chosen(edit.CtrolToDbc, edit.btnOk_Click, () => edit.BinDbc, step.DBCFilePath); });
+        }
+
+        [DisplayFact]
+        public void ControlStepRs485PageShowsItsFileWithTheStepsMessageChosen()
+        {
+            ShowsFileWithStepsMessageChosen(DBC.Type.Rs485Bin, step => { using (Rs485BinDataEdit edit = new Rs485BinDataEdit(step, BinDataWnd.ShowMode.CtrlBinData)) return Chosen(edit.CtrolToDbc, edit.btnOk_Click, () => edit.BinDbc, step.DBCFilePath); });
+        }
+
+        private static void ShowsFileWithStepsMessageChosen(DBC.Type type, Func<DBC, string[]> open)
+        {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
             DBC file = new DBC { DBCFilePath = path, CanID = 1 };
             file.messages.Add(new DBCMessage { Name = "BmsCmd", nMessage_Id = 0x18FF50E5, nFrame = 1, ReqData = "01 02" });
@@ -22,21 +34,26 @@ namespace BTS.Tests.Steps
             step.messages.Add(new DBCMessage { Name = "BmsAck", nMessage_Id = 0x100, ReqData = "AA BB" });
             try
             {
-                Assert.True(XmlDBC.SaveFile(file, "1.0", (int)DBC.Type.Bin));
-                using (BinDataEdit edit = new BinDataEdit(step, BinDataWnd.ShowMode.CtrlBinData))
-                {
-                    DBC shown = new DBC();
-                    Assert.True(edit.CtrolToDbc(shown));
-                    Assert.Equal(new[] { "BmsCmd", "BmsAck" }, shown.messages.Select(p => p.Name));
-                    Assert.Equal(path, shown.DBCFilePath);
-                    Assert.True(edit.btnOk_Click());
-                    Assert.Equal(new[] { "BmsAck" }, edit.BinDbc.messages.Select(p => p.Name));
-                }
+                Assert.True(XmlDBC.SaveFile(file, "1.0", (int)type));
+                Assert.Equal(new[] { "BmsAck" }, open(step));
             }
             finally
             {
                 File.Delete(path);
             }
+        }
+
+        /// <summary>
+        /// 窗口显示的文件中的报文, 然后确定时选中的报文
+        /// </summary>
+        private static string[] Chosen(Func<DBC, bool, bool> ctrolToDbc, Func<bool> ok, Func<DBC> result, string path)
+        {
+            DBC shown = new DBC();
+            Assert.True(ctrolToDbc(shown, false));
+            Assert.Equal(new[] { "BmsCmd", "BmsAck" }, shown.messages.Select(p => p.Name));
+            Assert.Equal(path, shown.DBCFilePath);
+            Assert.True(ok());
+            return result().messages.Select(p => p.Name).ToArray();
         }
     }
 }
