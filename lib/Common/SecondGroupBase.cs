@@ -17,5 +17,10 @@ namespace Common
         {
             return Resource.Resource.value + ":" + Value + " " + Resource.Resource.time + ":" + Time + "ms";
         }
+
+        public override string ToString()
+        {
+            return ToolTip();
+        }
     }
 }
