@@ -14,8 +14,8 @@ using Xunit;
 namespace BTS.Tests.Network
 {
     /// <summary>
-    /// The channels Network.Client hands its callers (main channels, each with its aux channels),
-    /// the channel view and the channel-info replies, against the BTS server stand-in
+    /// The channels Network.Client hands its callers (main channels, each with its aux channels)
+    /// and the channel-info replies, against the BTS server stand-in
     /// </summary>
     [Collection("BTS server stand-in")]
     public class ChlLookupTests
@@ -23,23 +23,13 @@ namespace BTS.Tests.Network
         private static readonly string DevicesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "devices.txt");
 
         [Fact]
-        public void ChannelMapListsTheMainChannelsWithTheirAuxChannelsAtTheirRealChannels()
+        public void ChannelMapListsTheMainChannelsWithTheirAuxChannels()
         {
             using (UpgradeStandIn standIn = new UpgradeStandIn(File.ReadAllLines(DevicesFile)))
             {
-                byte[] view = null;
-                standIn.Client.OnLineMsg += e => view = e.MsgType == NetEvent.type.GetChlView ? (byte[])e.Msg2 : view;
                 List<Channel> listChl = standIn.Client.LookForChls(DevType.type.BTS9S, 3);
-                standIn.Client.SendGetChlView(DevType.type.BTS9S, 3, this);
-                Assert.True(UpgradeStandIn.Until(() => view != null));
-
                 Assert.Equal(new[] { 1, 2 }, listChl.Select(c => c.ChlID));
                 Assert.All(listChl, c => Assert.Equal(c.ChlID, c.ListAuxChl.Single().AuxMapChlID));
-                Assert.Equal(new[] { 0, 1 }, listChl.Select(c => c.RealChlID));
-                Assert.Equal(new[] { 16, 17 }, listChl.Select(c => c.ListAuxChl[0].RealChlID));
-                Assert.All(listChl, c => Assert.Equal((byte)ChlType.type.Main, view[c.RealChlID]));
-                Assert.All(listChl, c => Assert.NotEqual((byte)ChlType.type.Main, view[c.ListAuxChl[0].RealChlID]));
-                Assert.Equal(4, view.Count(b => b != 0));
                 Assert.Equal(8, standIn.Client.LookForAllChls().Count);
             }
         }

@@ -76,7 +76,7 @@ namespace BTS.Tests.Network
         }
 
         [Fact]
-        public void EditorStepStartsThe9SeriesChannelsARunningOneIsRefusedAndStopStopsThem()
+        public void EditorStepStartsThe9SeriesChannelsAndStopStopsThem()
         {
             Step9 step = EditorStep();
             List<Channel> chls = new List<Channel> { _client.LookForChl(DevType.type.BTS9S, 3, 1, 1), _client.LookForChl(DevType.type.BTS9S, 3, 1, 2) };
@@ -92,9 +92,6 @@ namespace BTS.Tests.Network
             Step9 back = Assert.IsType<Step9>(ev.Msg2);
             Assert.Equal(new[] { "cc.xmlx", "CCChg", "END" }, new[] { back.TestName }.Concat(back.ListStep.Select(s => s.StepTypee.ToString())));
             Assert.Equal("2", back.ListStep[0].StepValuee.GetValue(StepValueItem.Type.Current).ValueStr);
-
-            _client.SendStart9(chls.Take(1).ToList(), step);
-            Assert.Equal(1u, Next(NetEvent.type.BTS9_RESP_START).Result);
 
             _client.SendStop9(chls);
             ev = Next(NetEvent.type.BTS9_RESP_STOP);

@@ -19,6 +19,8 @@ namespace BTS.Tests.Steps
         {
             SysConfigParam config = new SysConfigParam();
             config.Init();
+            // 设置中启用恒流恒压充电
+            config.sysSet.ListStepType.Add(StepType.type.CCCVChg);
             StepEdit edit = new StepEdit(config, DevType.type.normal, 1, StepEdit.type.edit);
             edit.Show();
             Application.DoEvents();
@@ -26,34 +28,24 @@ namespace BTS.Tests.Steps
         }
 
         /// <summary>
-        /// 空的编辑器: 第一行的工步名称格可进入编辑
+        /// 空的编辑器: 在第一行工步名称的下拉中选恒流恒压充电, 该行的电流、电压与截止电流格可编辑
         /// </summary>
         [DisplayFact]
-        public void EmptyEditorTakesFirstStep()
+        public void TypePickedInEmptyRowUnlocksItsCells()
         {
             using (StepEdit edit = NewEdit())
             {
                 DataGridView grid = Grid(edit);
                 grid.CurrentCell = grid.Rows[0].Cells[SysStepLimit.Text(SysStepLimit.type.StepType)];
                 Assert.True(grid.BeginEdit(false));
-            }
-        }
-
-        /// <summary>
-        /// 恒流恒压充电行: 电压格可进入编辑
-        /// </summary>
-        [DisplayFact]
-        public void CccvRowUnlocksItsVoltage()
-        {
-            using (StepEdit edit = NewEdit())
-            {
-                Step step = new Step();
-                step.ListStep.Add(new StepItem(StepType.type.CCCVChg) { StepID = 1 });
-                step.ListStep.Add(new StepItem(StepType.type.END) { StepID = 2 });
-                edit.SetStep(step, false);
-                DataGridView grid = Grid(edit);
-                grid.CurrentCell = grid.Rows[0].Cells[SysStepLimit.Text(SysStepLimit.type.LimitVolt)];
-                Assert.True(grid.BeginEdit(false));
+                ((ComboBox)grid.EditingControl).SelectedItem = StepType.Text(StepType.type.CCCVChg);
+                Assert.True(grid.EndEdit());
+                foreach (SysStepLimit.type t in new[] { SysStepLimit.type.LimitCurr, SysStepLimit.type.LimitVolt, SysStepLimit.type.CutoffCurr })
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells[SysStepLimit.Text(t)];
+                    Assert.True(grid.BeginEdit(false));
+                    grid.EndEdit();
+                }
             }
         }
 
