@@ -2122,6 +2122,7 @@ namespace WpfBTS.ViewModel
                             record.Value4 = (float)Sql.ParseUInt64(devLog, j, "value4");
                             record.Value5 = (float)Sql.ParseUInt64(devLog, j, "value5");
                             record.TestID = Sql.ParseUInt32(devLog, j, "test_id");
+                            record.LogIndex = Sql.ParseUInt32(devLog, j, "log_seq_id");
 
                             string key = $"{tempDevUid}-{record.UnitID}-{record.ChlID}";
                             if (!mutiDevType.ContainsKey(key))

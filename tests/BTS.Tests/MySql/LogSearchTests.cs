@@ -73,7 +73,7 @@ namespace BTS.Tests
             DevLogRecord log = logs.Single(l => l.LogCode == 5);
             Assert.Equal(new object[] { DevType.type.iTestN, (ushort)3, (byte)1, 2, 7u, 3650 }, new object[] { log.DevType, log.DevID, log.UnitID, log.ChlID, log.TestID, log.Volt });
             log = logs.Single(l => l.LogCode == 21);
-            Assert.Equal(new object[] { DevType.type.SINGLE_PLUS_SERIES, (ushort)4, 10, 9u }, new object[] { log.DevType, log.DevID, log.ChlID, log.TestID });
+            Assert.Equal(new object[] { DevType.type.SINGLE_PLUS_SERIES, (ushort)4, 10, 9u, 1u }, new object[] { log.DevType, log.DevID, log.ChlID, log.TestID, log.LogIndex });
             Assert.Equal(new[] { 11f, 12f, 13f, 14f, 15f }, new[] { log.Value1, log.Value2, log.Value3, log.Value4, log.Value5 });
         }
     }
