@@ -147,11 +147,13 @@ namespace FormHost
         }
 
         /// <summary>
-        /// 保护窗口: 关闭时如调用者用 Get… 取回它的值并打印, 或打印它的拒绝
+        /// 保护窗口: 嵌在宿主窗口中, 宿主菜单的确定关闭它; 关闭时如调用者用 Get… 取回它的值并打印, 或打印它的拒绝
         /// </summary>
         static Form TelletiaPrtHost<T>(Form wnd, Action<T> get) where T : new()
         {
-            wnd.FormClosing += (s, e) =>
+            Form host = new Form { Size = wnd.Size };
+            Steps.NetCommItem.Embed(host, wnd);
+            host.FormClosing += (s, e) =>
             {
                 T value = new T();
                 try
@@ -164,7 +166,7 @@ namespace FormHost
                     Console.WriteLine(ex.Message);
                 }
             };
-            return wnd;
+            return MenuHost(host, new ToolStripMenuItem(Common.Resource.Resource.ok, null, (s, e) => host.Close()));
         }
 
         /// <summary>
@@ -172,9 +174,16 @@ namespace FormHost
         /// </summary>
         static Form SaveMenuHost(Form form, EventHandler save, EventHandler saveAs)
         {
+            return MenuHost(form, new ToolStripMenuItem(Common.Resource.Resource.save, null, save), new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, saveAs));
+        }
+
+        /// <summary>
+        /// 窗口加上宿主的菜单
+        /// </summary>
+        static Form MenuHost(Form form, params ToolStripItem[] items)
+        {
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.save, null, save));
-            menu.Items.Add(new ToolStripMenuItem(Common.Resource.Resource.saveAs, null, saveAs));
+            menu.Items.AddRange(items);
             form.Controls.Add(menu);
             form.MainMenuStrip = menu;
             return form;
