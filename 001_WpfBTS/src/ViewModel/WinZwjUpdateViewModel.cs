@@ -368,14 +368,11 @@ namespace WpfBTS.ViewModel
             {
                 ServerStatus = Resource.disconnect;
             }
-            // A new window's mode follows the index the combo shows (Direct), as the WinForms combo sets it.
-            if (_upgrade.Typee == ZwjUpgrade.Type.undefine)
-                OnUpgradeStyleChanged();
-            if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
+            if (_upgrade.Typee == ZwjUpgrade.Type.undefine || _upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
             {
                 // Setting the index runs OnUpgradeStyleChanged, which writes (Type)1 back into
-                // Typee: a window opened for a direct upgrade starts in smooth upgrade, as the
-                // WinForms window does.
+                // Typee: a window opened with no mode yet or for a direct upgrade starts in smooth
+                // upgrade, as the WinForms window does.
                 UpgradeStyleSelectIndex = 1;
             }
             if (_upgrade._StartUpFTP != null)
