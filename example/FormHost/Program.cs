@@ -55,27 +55,19 @@ namespace FormHost
                     return;
                 case "TelletiaPrtCCChg":
                     Steps.TelletiaProtect.TelletiaPrtCCChg ccChg = new Steps.TelletiaProtect.TelletiaPrtCCChg();
-                    ccChg.Init(true, false, StartMode());
-                    ccChg.SetCCChg(new Common.TelletiaPrtCCChg(), 0);
-                    form = TelletiaPrtHost<Common.TelletiaPrtCCChg>(ccChg, ccChg.GetCCChg);
+                    form = TelletiaPrtHost<Common.TelletiaPrtCCChg>(ccChg, ccChg.Init, ccChg.SetCCChg, ccChg.GetCCChg);
                     break;
                 case "TelletiaPrtCVChg":
                     Steps.TelletiaProtect.TelletiaPrtCVChg cvChg = new Steps.TelletiaProtect.TelletiaPrtCVChg();
-                    cvChg.Init(true, false, StartMode());
-                    cvChg.SetCVChg(new Common.TelletiaPrtCVChg(), 0);
-                    form = TelletiaPrtHost<Common.TelletiaPrtCVChg>(cvChg, cvChg.GetCVChg);
+                    form = TelletiaPrtHost<Common.TelletiaPrtCVChg>(cvChg, cvChg.Init, cvChg.SetCVChg, cvChg.GetCVChg);
                     break;
                 case "TelletiaPrtCCCVChg":
                     Steps.TelletiaProtect.TelletiaPrtCCCVChg cccvChg = new Steps.TelletiaProtect.TelletiaPrtCCCVChg();
-                    cccvChg.Init(true, false, StartMode());
-                    cccvChg.SetCCCVChg(new Common.TelletiaPrtCCCVChg(), 0);
-                    form = TelletiaPrtHost<Common.TelletiaPrtCCCVChg>(cccvChg, cccvChg.GetCCCVChg);
+                    form = TelletiaPrtHost<Common.TelletiaPrtCCCVChg>(cccvChg, cccvChg.Init, cccvChg.SetCCCVChg, cccvChg.GetCCCVChg);
                     break;
                 case "TelletiaPrtCCDChg":
                     Steps.TelletiaProtect.TelletiaPrtCCDChg ccdChg = new Steps.TelletiaProtect.TelletiaPrtCCDChg();
-                    ccdChg.Init(true, false, StartMode());
-                    ccdChg.SetCCDChg(new Common.TelletiaPrtCCDChg(), 0);
-                    form = TelletiaPrtHost<Common.TelletiaPrtCCDChg>(ccdChg, ccdChg.GetCCDChg);
+                    form = TelletiaPrtHost<Common.TelletiaPrtCCDChg>(ccdChg, ccdChg.Init, ccdChg.SetCCDChg, ccdChg.GetCCDChg);
                     break;
                 case "BusIndexMapWnd":
                     form = BusIndexMapHost(args.Length > 1 ? args[1] : "127.0.0.1", args.Length > 2 ? args[2] : "");
@@ -147,10 +139,12 @@ namespace FormHost
         }
 
         /// <summary>
-        /// 保护窗口: 嵌在宿主窗口中, 宿主菜单的确定关闭它; 关闭时如调用者用 Get… 取回它的值并打印, 或打印它的拒绝
+        /// 保护窗口: 可编辑, 以新的保护参数打开, 嵌在宿主窗口中, 宿主菜单的确定关闭它; 关闭时如调用者用 Get… 取回它的值并打印, 或打印它的拒绝
         /// </summary>
-        static Form TelletiaPrtHost<T>(Form wnd, Action<T> get) where T : new()
+        static Form TelletiaPrtHost<T>(Form wnd, Action<bool, bool, SystemSet.StartMode> init, Action<T, int> set, Action<T> get) where T : new()
         {
+            init(true, false, StartMode());
+            set(new T(), 0);
             Form host = new Form { Size = wnd.Size };
             Steps.NetCommItem.Embed(host, wnd);
             host.FormClosing += (s, e) =>
