@@ -124,6 +124,7 @@ namespace WpfBTS
 			catch (Exception ex)
 			{
 				LogFile.LogErr(ex.ToString());
+				Shutdown();
 			}
 		}
 
