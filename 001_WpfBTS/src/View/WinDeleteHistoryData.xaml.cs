@@ -579,9 +579,8 @@ namespace WpfBTS.View
                     return;
                 }
 
-                // TimeSpan.Days truncates toward zero. This is true only when dtSince is 24 hours
-                // or more after now; at 10:00, tomorrow's 00:00 gives 14 hours, so Days is 0.
-                if ((dtSince - System.DateTime.Now).Days > 0)
+                // This is true when dtSince is today's date or any later date.
+                if (dtSince >= System.DateTime.Now.Date)
                 {
                     LogFile.LogHit(string.Format("文件夹{0}为当天文件夹，不能删除", dr.FullName));
                     return;
@@ -627,7 +626,7 @@ namespace WpfBTS.View
                     return;
                 }
 
-                if ((dtSince - System.DateTime.Now).Days > 0)
+                if (dtSince >= System.DateTime.Now.Date)
                 {
                     LogFile.LogHit(string.Format("压缩文件{0}为当天文件夹，不能删除", file.FullName));
                     return;
