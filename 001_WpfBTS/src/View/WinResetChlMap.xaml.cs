@@ -1046,6 +1046,7 @@ namespace WpfBTS.View
                     List<MapNodeChl> newlistMap = (from p in vm.ListMap.AsParallel()
                                                    select p.NodeMap).ToList();
                     panelMap.OnMenuMain((uint)chPerUnit, newlistMap);
+                    RefreshChlGridMap();
                     ChlGrid.InvalidateVisual();
                 }
             }
