@@ -93,7 +93,7 @@ namespace WpfBTS.View
         }
        
         /// <summary>
-        /// Key is "{IP}_{MAC}", so one unit answering from two addresses gets two entries.
+        /// Key is "{IP}_{MAC}", where IP is the address the unit reports.
         /// </summary>
         Dictionary<string, com2net> dicCom = new Dictionary<string, com2net>();
         public WinZwjList()
@@ -146,8 +146,8 @@ namespace WpfBTS.View
                         Common.LogFile.LogErr(string.Format("中位机实际IP为{0}, 返回IP为{1}", strOppositeIP, strIP));
                     }
                     var mac = com.GetMac();
-                    var key = string.Format("{0}_{1}", strOppositeIP, mac);
-                    // Repeated replies from the same sender and MAC are ignored.
+                    var key = string.Format("{0}_{1}", strIP, mac);
+                    // Repeated replies with the same reported IP and MAC are ignored.
                     if(!dicCom.ContainsKey(key))
                     {
                         dicCom.Add(key, com);
@@ -258,9 +258,9 @@ namespace WpfBTS.View
         {
             List<byte> buff = new List<byte>();
             com.EncodeModify(buff, locatIP , serverIP , subNetMask , gateWay);
-            // Sent to the newly entered unit IP, not the one it currently reports. The message
+            // Sent to the IP the unit currently reports. The message
             // then asks the user to restart the unit.
-            udp.Send(buff.ToArray(), locatIP);
+            udp.Send(buff.ToArray(), com.GetMidIP());
             WpfControl.Utils.MessageBoxEx.Show(Common.Resource.Resource.ModifSentRestartZwj, Common.Resource.Resource.tip);
         }
         protected override void OnClosed(EventArgs e)
