@@ -337,7 +337,7 @@ namespace WpfBTS.ViewModel
                     // cached on the client. No request goes out here.
                     if (DevType.IsPlus(currDev.DevType))
                     {
-                        TRespGetDeviceInfo respDev = RuntimeData.CurrClient.LookForDev(currDev.DevType,currDev.DevID).DevInfoPlus as TRespGetDeviceInfo;
+                        TRespGetDeviceInfo respDev = RuntimeData.CurrClient.LookForDev(currDev.DevType,currDev.DevID)?.DevInfoPlus as TRespGetDeviceInfo;
                         if (respDev!=null)
                         {
                             OnGetXwjSn(respDev.DeviceInfo.XwjInfoList);
