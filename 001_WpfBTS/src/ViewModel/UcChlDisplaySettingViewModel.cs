@@ -177,6 +177,8 @@ namespace WpfBTS.ViewModel
             // then stores a whole size.
             FontSize = (int)RuntimeData.SysConfig.CellFont.Size;
             HideAuxInfo = RuntimeData.SysConfig.HideAuxDefaultInLarge;
+            IncludeStopAndProtect = RuntimeData.SysConfig.ShowFreeWhenPrt;
+            ShowDBCNote = RuntimeData.SysConfig.AuxDBCShowCommentInLarge;
         }
 
         public void InitParamList(UcChannelPanelViewModel ChlPanel)
@@ -218,7 +220,7 @@ namespace WpfBTS.ViewModel
                             currNodeChlList = currNodeAllChlList[0];
                         }
                     }
-                    var auxList = currNodeChlList.GetAuxDataList(RuntimeData.SysConfig.sysSet.StartModee, RuntimeData.SysConfig.AuxDBCShowCommentInLarge);
+                    var auxList = currNodeChlList?.GetAuxDataList(RuntimeData.SysConfig.sysSet.StartModee, RuntimeData.SysConfig.AuxDBCShowCommentInLarge) ?? Enumerable.Empty<string>();
                     // The config keeps the hidden auxiliary names, not the shown ones. An item is
                     // checked when it is absent from ListHideLargeAuxParam, so a reading never
                     // seen before starts as shown.
@@ -248,7 +250,7 @@ namespace WpfBTS.ViewModel
                             currNodeChlList2 = currNodeAllChlList[0];
                         }
                     }
-                    var auxList2 = currNodeChlList2.GetAuxDataList(RuntimeData.SysConfig.sysSet.StartModee, RuntimeData.SysConfig.AuxDBCShowCommentInLarge);
+                    var auxList2 = currNodeChlList2?.GetAuxDataList(RuntimeData.SysConfig.sysSet.StartModee, RuntimeData.SysConfig.AuxDBCShowCommentInLarge) ?? Enumerable.Empty<string>();
                     AuxChannelDisplays = new ObservableCollection<AuxChannelCheckBoxItemModel>(
                         (from item in auxList2
                          select new AuxChannelCheckBoxItemModel(item, !RuntimeData.SysConfig.ListHideSmallAuxParam.Contains(item)))
