@@ -341,7 +341,11 @@ namespace WpfBTS.ViewModel
                 {
                     try
                     {
+                        if (_upgrade.IsRunningUpdate)
+                            return;
                         StartUpgrade();
+                        if (_xwjBuf == null)
+                            return;
                         // This runs only when StartUpgrade did not throw, so a rejected selection
                         // leaves the buttons enabled.
                         IsUpgradeBtnEnable = false;
