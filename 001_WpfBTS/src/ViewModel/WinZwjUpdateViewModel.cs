@@ -497,6 +497,8 @@ namespace WpfBTS.ViewModel
                         // UpgradeFileName.
                         UpgradeFile4SVer = _upgrade.GetZwjVerType(Path.GetFileNameWithoutExtension(openfile.FileName));
                         UpgradeFileName = openfile.FileName;
+                        _zwjBuf = null;
+                        _bootBuf = null;
                     }
                 });
             }
@@ -1068,9 +1070,9 @@ namespace WpfBTS.ViewModel
         }
         void Load_UpgradeFile(string strUpgradeFilePath)
         {
-            // A loaded buffer is reused, and the file is not read again. Every path that abandons
-            // an upgrade (cancel, or any error in OnFinishLoadUpgradeFile) sets _zwjBuf and
-            // _bootBuf to null, so the next attempt reloads from disk.
+            // A loaded buffer is reused, and the file is not read again. Choosing a file, and every
+            // path that abandons an upgrade (cancel, or any error in OnFinishLoadUpgradeFile), set
+            // _zwjBuf and _bootBuf to null, so the next attempt reloads from disk.
             if (_zwjBuf != null && _zwjBuf.Count() > 0)
             {
                 return;
