@@ -74,9 +74,10 @@ namespace JalraVel.ViewModels
             {
                 return new RelayCommand<DataGridChannelColorModel>((model) =>
                 {
-                    // StatusType must have an entry in DicChlColor, because the indexer throws for
-                    // a missing key.
-                    var brush = new SolidColorBrush(RuntimeData.SysConfig.sysSet.ChlColorInfo.DicChlColor[model.StatusType].ForeColor.GetWpfColor());
+                    // A StatusType without an entry in DicChlColor falls back to the default colour.
+                    var dicChlColor = RuntimeData.SysConfig.sysSet.ChlColorInfo.DicChlColor;
+                    var foreColor = dicChlColor.ContainsKey(model.StatusType) ? dicChlColor[model.StatusType].ForeColor : ChlColorItem.DefalutForeColor;
+                    var brush = new SolidColorBrush(foreColor.GetWpfColor());
                     model.ForeColorBrush = brush;
                 });
             }
@@ -88,7 +89,9 @@ namespace JalraVel.ViewModels
             {
                 return new RelayCommand<DataGridChannelColorModel>((model) =>
                 {
-                    var brush = new SolidColorBrush(RuntimeData.SysConfig.sysSet.ChlColorInfo.DicChlColor[model.StatusType].BlackColor.GetWpfColor());
+                    var dicChlColor = RuntimeData.SysConfig.sysSet.ChlColorInfo.DicChlColor;
+                    var backColor = dicChlColor.ContainsKey(model.StatusType) ? dicChlColor[model.StatusType].BlackColor : ChlColorItem.DefaultBlackColor;
+                    var brush = new SolidColorBrush(backColor.GetWpfColor());
                     model.BackColorBrush = brush;
                 });
             }
