@@ -91,6 +91,8 @@ namespace JalraVel.ViewModels
         {
             var sysSet = sysConfig.sysSet;
             var sysDa = sysConfig.SysDA;
+            int? startStep = string.IsNullOrWhiteSpace(StepStart) ? (int?)null : int.Parse(StepStart);
+            int? stepRange = string.IsNullOrWhiteSpace(StepCount) ? (int?)null : int.Parse(StepCount);
             sysSet.IsExportAux = IsExportAux;
             sysSet.IsMergeMainAux = IsMergeMainAux;
             sysSet.RenameIfNdaExist = RenameIfNdaExist;
@@ -99,11 +101,11 @@ namespace JalraVel.ViewModels
             // throws FormatException for non-numbers and OverflowException beyond the int range.
             if (!string.IsNullOrWhiteSpace(StepStart))
             {
-                sysDa.CycleMode.CycleModeStartStep = int.Parse(StepStart);
+                sysDa.CycleMode.CycleModeStartStep = startStep.Value;
             }
             if (!string.IsNullOrWhiteSpace(StepCount))
             {
-                sysDa.CycleMode.CycleModeStepRange = int.Parse(StepCount);
+                sysDa.CycleMode.CycleModeStepRange = stepRange.Value;
             }
         }
 
