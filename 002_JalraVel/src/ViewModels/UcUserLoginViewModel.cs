@@ -854,45 +854,52 @@ namespace JalraVel.ViewModels
             // next tick then disposes the timer. Leaving QR mode or closing the drop panel also
             // stops polling.
             var running = true;
-            _qrCodeTimer = new Timer(e =>
+            var tickSync = new object();
+            Timer timer = null;
+            timer = new Timer(e =>
             {
-                // 切换扫码界面，终止定时器
-                if (!IsQRCodeLogin || !running || !IsDropShow)
+                lock (tickSync)
                 {
-                    _qrCodeTimer.Dispose();
-                    return;
-                }
-
-                var result = _service.ValidateLoginQRCode(qRCode.CodeId);
-
-                if (result == null)
-                {
-                    Error = Resource.apiError;
-                    IsShowError = true;
-                    running = false;
-                }
-                else if (result.Code == 666)
-                {
-                }
-                else if (result.Success)
-                {
-                    // A success with no user data is not terminal, so polling continues.
-                    if (result.Data == null)
+                    // 切换扫码界面，终止定时器
+                    if (!IsQRCodeLogin || !running || !IsDropShow)
+                    {
+                        timer.Dispose();
                         return;
-                    LoginSuccess(result.Data);
-                    IsShowError = false;
-                    Error = string.Empty;
-                    running = false;
+                    }
 
-                    SysconfigInit.NoticeRefreshUserLogin();
+                    var result = _service.ValidateLoginQRCode(qRCode.CodeId);
+
+                    if (result == null)
+                    {
+                        Error = Resource.apiError;
+                        IsShowError = true;
+                        running = false;
+                    }
+                    else if (result.Code == 666)
+                    {
+                    }
+                    else if (result.Success)
+                    {
+                        // A success with no user data is not terminal, so polling continues.
+                        if (result.Data == null)
+                            return;
+                        LoginSuccess(result.Data);
+                        IsShowError = false;
+                        Error = string.Empty;
+                        running = false;
+
+                        SysconfigInit.NoticeRefreshUserLogin();
+                    }
+                    else
+                    {
+                        IsShowError = true;
+                        Error = result.Message;
+                        running = false;
+                    }
                 }
-                else
-                {
-                    IsShowError = true;
-                    Error = result.Message;
-                    running = false;
-                }
-            }, running, 0, 1000);
+            }, running, Timeout.Infinite, 1000);
+            _qrCodeTimer = timer;
+            timer.Change(0, 1000);
         }
 
         /// <summary>
