@@ -614,7 +614,10 @@ namespace JalraVel.ViewModels
             // X轴类型
             var xAxis = XAxisList.Where(item => item.CurveLineParam.AxisType == SelectAdvCurve.CurveParam.XType).FirstOrDefault();
             if (xAxis == null)
+            {
+                NoUpDataFlag = false;
                 return;
+            }
             NoUpDataFlag = true;
             xAxis.IsChecked = true;
             SelectXAxis = xAxis;
@@ -651,7 +654,7 @@ namespace JalraVel.ViewModels
                 {
                     CurveAxisModel tempCurveAxis = YAxisList.Where(item => item.CurveLineParam.AxisType == yAxis.AxisType
                              && AuxDataType.UnitType(item.CurveLineParam.AuxDataType) == AuxDataType.UnitType(yAxis.AuxDataType)).FirstOrDefault();
-                    if (tempCurveAxis == null) return;
+                    if (tempCurveAxis == null) continue;
                     //重设所有坐标为非选择
                     foreach (var item in YAxisList)
                     {
@@ -680,8 +683,9 @@ namespace JalraVel.ViewModels
                         }
                     }
 
-                    // Assigning the SelectYn property goes through AddYLine, which adds the line
-                    // to CurveAxisParamList.
+                    // AddYLine adds the line to CurveAxisParamList here, since the SelectYn setter
+                    // skips it when the entry is already selected.
+                    AddYLine(tempCurveAxis, yAxis.YAxisType);
                     switch (yAxis.YAxisType)
                     {
                         case YAxisType.YLeft:
@@ -879,6 +883,9 @@ namespace JalraVel.ViewModels
                     CurveAxisParamList.Remove(yCurve);
                 }
             }
+
+            RefreshIndex();
+            UpdateDataToSelectCurve();
 
             //统计项的父容器，需要判断
             if (yCurveAxis.IsSub && yCurveAxis.ParentModel != null && yCurveAxis.ParentModel.IsChecked)
