@@ -249,9 +249,9 @@ namespace JalraVel.ViewModels
             StepSetList = new ObservableCollection<ExportCustomAxisTypeModel>();
             foreach (var item in ReportParam.ListAllStepDisplay)
             {
-                // List2 is always skipped in the saved-order pass. When hasList2 is true, the
-                // second pass appends it after the other axes, so its saved position is not kept.
-                if (item == AxisType.List2)
+                // List2 is skipped in the saved-order pass only when it is not available, so its
+                // saved position is kept when hasList2 is true.
+                if (item == AxisType.List2 && !hasList2)
                 {
                     continue;
                 }
