@@ -96,8 +96,9 @@ namespace WpfBTSDA
             }
             catch (Exception err)
             {
-                // A startup failure is only logged; no main window is shown.
+                // A startup failure is logged and the application shuts down; no main window is shown.
                 LogFile.LogErr(err.ToString());
+                this.Shutdown();
             }
         }
 
