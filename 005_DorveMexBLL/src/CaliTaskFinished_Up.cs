@@ -115,7 +115,14 @@ namespace DorveMex.BLL
 
                 // Unlike the KB uploader, this path has no 401 re-login handling; an unauthorized
                 // response with no parsable body is treated as a network error and cached.
-                var result = JsonConvert.DeserializeObject<CaliTaskFinishedRes>(response.Content);
+                CaliTaskFinishedRes result = null;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<CaliTaskFinishedRes>(response.Content);
+                }
+                catch (JsonException)
+                {
+                }
                 if (result != null)
                 {
                     if (result.success == true)
@@ -167,8 +174,8 @@ namespace DorveMex.BLL
 
 
         /// <summary>
-        /// Replay and save use separate locks, so _listUpFailedCaliFinished is shared across
-        /// threads without one common lock.
+        /// Replay and save use separate locks; _listUpFailedCaliFinished is changed only under
+        /// the save lock.
         /// </summary>
         private static object _lockUploadFailedCaliFinished = new object();
         private static object _lockSaveFailedCaliFinished = new object();
@@ -198,11 +205,11 @@ namespace DorveMex.BLL
                         dir.Create();
                     }
                     // The cache file takes its name from the last successful completion time. A
-                    // missing key makes the conversion throw, and the payload is then only logged,
-                    // not saved.
-                    DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("CaliTaskFinishedTime", ""));
+                    // missing key falls back to the earliest date.
+                    DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("CaliTaskFinishedTime", DateTime.MinValue.ToString()));
                     string FilePath = CaliFinishedDir + string.Format(@"\CaliTaskFinished{0}.ini", time.ToString("yyyyMMddHHmmss"));
-                    _listUpFailedCaliFinished.Add(calidata);
+                    if (!_listUpFailedCaliFinished.Contains(calidata))
+                        _listUpFailedCaliFinished.Add(calidata);
                     // The full accumulated list is rewritten each time, so one file collects every
                     // failure until the success timestamp changes.
                     Common.Serializer.SerializeBinary(_listUpFailedCaliFinished, FilePath, System.Text.Encoding.UTF8);
@@ -232,13 +239,16 @@ namespace DorveMex.BLL
                             foreach (FileInfo file in dir.GetFiles())
                             {
                                 List<string> _listUpFailedKBDataTmp = new List<string>();
-                                DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("CaliTaskFinishedTime", ""));
+                                DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("CaliTaskFinishedTime", DateTime.MinValue.ToString()));
                                 string FileName = string.Format(@"CaliTaskFinished{0}.ini", time.ToString("yyyyMMddHHmmss"));
                                 // The file that is still being written under the current timestamp
                                 // is left alone; only files from earlier timestamps are replayed.
                                 if (file.Name != FileName)
                                 {
                                     _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliFinishedDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliTaskFinished_Upload.RunThreadUpFailedCaliFinished");
+                                    // An unreadable cache file is left for a later pass.
+                                    if (_listUpFailedKBDataTmp == null)
+                                        continue;
                                     foreach (string reqJson in _listUpFailedKBDataTmp)
                                     {
                                         string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch");
@@ -250,7 +260,14 @@ namespace DorveMex.BLL
                                         request.AddHeader("X-Token", Token);
                                         request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
                                         IRestResponse response = client.Execute(request);
-                                        var result = JsonConvert.DeserializeObject<CaliTaskFinishedRes>(response.Content);
+                                        CaliTaskFinishedRes result = null;
+                                        try
+                                        {
+                                            result = JsonConvert.DeserializeObject<CaliTaskFinishedRes>(response.Content);
+                                        }
+                                        catch (JsonException)
+                                        {
+                                        }
                                         if (result != null)
                                         {
                                             if (result.success == true)
@@ -264,7 +281,10 @@ namespace DorveMex.BLL
                                                 // Removal only changes later rewrites of the current
                                                 // cache file; the replayed file is deleted after the
                                                 // loop regardless.
-                                                _listUpFailedCaliFinished.Remove(reqJson);
+                                                lock (_lockSaveFailedCaliFinished)
+                                                {
+                                                    _listUpFailedCaliFinished.Remove(reqJson);
+                                                }
                                             }
                                             else
                                             {
@@ -274,11 +294,9 @@ namespace DorveMex.BLL
                                                 else
                                                     LogNC.LogErr(str);
                                                
-                                                // A rejected entry is saved again unless it is
-                                                // already listed, which carries it into the current
-                                                // cache file for a later pass.
-                                                if (!_listUpFailedCaliFinished.Contains(reqJson))
-                                                    SaveCaliUpFailedCaliFinished(reqJson);
+                                                // A rejected entry is saved again, which carries it
+                                                // into the current cache file for a later pass.
+                                                SaveCaliUpFailedCaliFinished(reqJson);
                                             }
                                         }
                                         else
@@ -288,8 +306,7 @@ namespace DorveMex.BLL
                                                 _logInfo.SendTip(Leaver.LOG, str);
                                             else
                                                 LogNC.LogErr(str);
-                                            if (!_listUpFailedCaliFinished.Contains(reqJson))
-                                                SaveCaliUpFailedCaliFinished(reqJson);
+                                            SaveCaliUpFailedCaliFinished(reqJson);
                                         }
                                     }
                                     // The replayed file is deleted even when some of its entries
