@@ -39,13 +39,12 @@ namespace DorveMex.BLL
             }
             catch (Exception err)
             {
-                // An exception is logged and then reported as success. Callers that check the
-                // return value cannot see it.
+                // An exception is logged and then reported as failure.
                 LogNC.LogErr("DoSetChlWorkProcessMr Exception:" + err.ToString());
             }
 
 
-            return true;
+            return false;
         }
 
         private bool DoSetConstCurrentChargeMr(CailBox box, int chlID, int nRangeIndex, double fValue)
