@@ -247,7 +247,7 @@ namespace Steps
 
                 // Compares the previous settings with the new ones; on a failed check IsChanged
                 // and CrcInfo keep their old values.
-                _isChanged = !_crcInfo.Equals(crcInfo);
+                _isChanged = _crcInfo == null || !_crcInfo.Equals(crcInfo);
                 // A new instance replaces the old one, so callers must read CrcInfo again after OK
                 // rather than keep the reference they passed in.
                 _crcInfo = crcInfo;
