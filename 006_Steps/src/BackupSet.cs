@@ -281,6 +281,7 @@ namespace Steps
                 txtFileNameCustom.Text = _backupParam.CustomFileName;
             }
 
+            checkBoxFileNameRepeat.Checked = _backupParam.AddTimeWhenRepeat;
             checkBoxCreateFolder.Checked = _backupParam.CreateDirByDate;
             cbCreateFolderRemark.Checked = _backupParam.CreateDirByRemark;
             #endregion
@@ -306,8 +307,8 @@ namespace Steps
             #endregion
 
             #region 备份方式
-            // The Finish flag is not read back here. checkBoxBackupFinish keeps its designer
-            // state, which is checked.
+            // The Finish flag is read back into checkBoxBackupFinish like the others.
+            checkBoxBackupFinish.Checked = (_backupParam.BackupTypee & Common.BackupParam.BackupType.Finish) == Common.BackupParam.BackupType.Finish;
             if ((_backupParam.BackupTypee & Common.BackupParam.BackupType.OnTime) == Common.BackupParam.BackupType.OnTime)
             {
                 checkBoxBackupOnTime.Checked = true;

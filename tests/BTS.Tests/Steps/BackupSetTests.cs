@@ -44,8 +44,8 @@ namespace BTS.Tests.Steps
                 Assert.Equal(dir, IniFile.ReadDocuments("BTS.ini", "Backup", "dir1", ""));
                 Assert.Equal(BackupParam.FileNameType.Custom, saved.FileNameTypee);
                 Assert.Equal(BackupParam.FileType.Csv, saved.FileTypee);
-                // 完成时备份框默认勾选, 没有读回, 保存时加上
-                Assert.Equal(BackupParam.BackupType.OnTime | BackupParam.BackupType.Free | BackupParam.BackupType.Finish, saved.BackupTypee);
+                // 完成时备份没有勾选: 读回后保存时不加上
+                Assert.Equal(BackupParam.BackupType.OnTime | BackupParam.BackupType.Free, saved.BackupTypee);
                 Assert.Equal(90, saved.OnTimeInterval);
                 // 定点备份没有勾选: 钟点保持原来的
                 Assert.Equal(7u, saved.FixedTime);
