@@ -148,7 +148,9 @@ namespace Steps
                     else if (res == DialogResult.Yes)
                     {
                         // "Yes" saves the current rows before the dialog closes.
+                        e.Cancel = true;
                         MySql.UpdateBusIndex(SvrIP, ListBusIndexMap);
+                        e.Cancel = false;
                         _isChanged = false;
                         this.DialogResult = DialogResult.OK;
                     }
@@ -156,8 +158,7 @@ namespace Steps
             }
             catch (Exception ex)
             {
-                // A failed save is logged, and the close still goes ahead because e.Cancel is not
-                // set.
+                // A failed save is logged, and the dialog stays open with the edits intact.
                 LogFile.LogErr(ex.ToString());
             }
         }
@@ -406,6 +407,11 @@ namespace Steps
                 if (DicDevRs485BusIndex != null && DicDevRs485BusIndex.ContainsKey(DevUid))
                 {
                     SetMenuItemBusIndex(DicDevRs485BusIndex[DevUid], this.MenuItemCustomMapRs485);
+                }
+                if (DicDevMsgChl != null && DicDevMsgChl.ContainsKey(DevUid) && DicDevMsgChl[DevUid] != null)
+                {
+                    // Message channels are numbered 0..7, so they are shifted to the 1..8 item numbering.
+                    SetMenuItemBusIndex(DicDevMsgChl[DevUid].Select(n => (byte)(n + 1)).ToList(), this.MenuItemCustomMapMsgChl);
                 }
             }
             catch (Exception ex)
