@@ -619,7 +619,10 @@ namespace Steps
 
         public void DBCEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            CheckDBCSave();
+            if (!CheckDBCSave())
+            {
+                e.Cancel = true;
+            }
         }
 
         public void DBCEdit_FormClosed(object sender, FormClosedEventArgs e)
