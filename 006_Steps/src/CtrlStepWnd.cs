@@ -357,6 +357,7 @@ namespace Steps
                 }
             }
 
+            ctrlJump = _ctrlStep.CtrlJump;
             CloneParam();
             // This must run after CloneParam, because RefreshCanData builds the summary from the
             // copied _listDbc, _smbus and _adapterCtrlCustomParam.
@@ -812,8 +813,8 @@ namespace Steps
             }
             else if (step.ControlType == CtrlType.BmsCtrlStep)
             {
-                // ctrlJump changes only when BinDataWnd returns OK; until then it holds its
-                // default value.
+                // ctrlJump changes only when BinDataWnd returns OK; until then it holds the
+                // stored step's value.
                 step.CtrlJump = ctrlJump;
                 step.ListBinDbc = _listDbc;
                 step.BinSmbus = _smbus;
@@ -1024,7 +1025,7 @@ namespace Steps
                 binDataWnd.BinEditType = BinDataWnd.EditType.All;
                 binDataWnd.ShowType = mode;
                 binDataWnd.EnableEdit = _enableEdit;
-                binDataWnd.CtrlJump = _ctrlStep.CtrlJump;
+                binDataWnd.CtrlJump = ctrlJump;
                 binDataWnd.ListCanDbc = listCanDbc;
                 binDataWnd.ListRs485 = listRs485;
                 binDataWnd.BinSmbus = _smbus;
@@ -1360,7 +1361,7 @@ namespace Steps
                 {
                     // Rows with no function chosen, including the new-row placeholder, are skipped
                     // rather than rejected.
-                    if (row.Cells[colFunName.Index].Value == null)
+                    if (row.Cells[colFunName.Index].Value == null || string.IsNullOrWhiteSpace(row.Cells[colFunName.Index].Value.ToString()))
                     {
                         continue;
                     }
