@@ -1003,7 +1003,7 @@ namespace Steps
                         {
                             c = d;
                         }
-                        else if (na.AuxID == 0 && na.TypeID == 0)
+                        else if (na.AuxID == 0 && na.TypeID == 0 && string.IsNullOrWhiteSpace(na.NdfAuxKey))
                         {
                             // A row holding a bare aux group, with ID and sub-type both 0, is
                             // replaced by the chosen channel instead of kept beside it.
@@ -1257,8 +1257,8 @@ namespace Steps
             }
 			else
             {
-                // A plain quantity allows one line per axis. Aux rows are removed and any other
-                // row on the axis is overwritten in place.
+                // A plain quantity allows one line per axis. Aux rows are removed, one other row
+                // on the axis is overwritten in place and any further rows are removed.
                 DataGridViewRow c = null;
                 List<DataGridViewRow> removeList = new List<DataGridViewRow>();
                 foreach (DataGridViewRow d in dataGridViewLine.Rows)
@@ -1269,9 +1269,13 @@ namespace Steps
                         {
                             removeList.Add(d);
                         }
-                        else
+                        else if (c == null)
                         {
                             c = d;
+                        }
+                        else
+                        {
+                            removeList.Add(d);
                         }
                     }
                 }
@@ -1343,9 +1347,9 @@ namespace Steps
 
         /// <summary>
         /// Builds a fresh CurveParam from the grid rows and the current X, colour and line-type
-        /// controls, then swaps it into the node. Only LabelName is carried over from the old
-        /// curve. The grid is therefore the source of truth for the selected curve's lines, so any
-        /// path that edits rows must end here.
+        /// controls, then swaps it into the node. Only LabelName, Q0 and the dQ/dV interval are
+        /// carried over from the old curve. The grid is therefore the source of truth for the
+        /// selected curve's lines, so any path that edits rows must end here.
         /// </summary>
         void RefreshCurrTreeNode(NodeCurve node)
         {
@@ -1400,6 +1404,8 @@ namespace Steps
             }
             curv.BackColor = this.curverColor.BackColor;
             curv.LabelName = node.Curve.LabelName;
+            curv.Q0 = node.Curve.Q0;
+            curv.DqdvVoltInterval = node.Curve.DqdvVoltInterval;
             // Inverse of the value-to-index mapping. Index 0 gives LineType value 1.
             curv.LineTypee = (Common.LineType.type)(this.comboBoxLineType.SelectedIndex + 1);
             NodeAxis nx = advTreeX.SelectedNode as NodeAxis;
