@@ -160,13 +160,17 @@ namespace Steps
                     // The editor's database replaces ours, so the auxiliary flag below lands on
                     // that object.
                     DbcEdit = _wnd.DbcEdit;
-                    // IsChanged is only ever raised here; toggling the auxiliary box alone does
-                    // not raise it.
+                    // IsChanged is raised here for editor changes and below for a changed
+                    // auxiliary flag.
                     if(_wnd.IsChanged)
                     {
                         IsChanged = true;
                     }
 
+                }
+                if (DbcEdit.IsAuxChl != _isAuxChl)
+                {
+                    IsChanged = true;
                 }
                 DbcEdit.IsAuxChl = _isAuxChl;
             }
