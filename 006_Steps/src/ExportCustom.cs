@@ -853,7 +853,10 @@ namespace Steps
                 // RefreshEnable suppressed.
                 _isSetting = false;
 
-                RefreshEnable();
+                if (_enableEidt)
+                {
+                    RefreshEnable();
+                }
             }
 
             // These calls come after _isSetting is cleared. Row 1 is the first axis row, just
