@@ -369,7 +369,7 @@ namespace Steps
                 // IsChanged is set only here, after all checks pass, by comparing the new format
                 // with the previous one. Cancel, a failed check or a disabled form leaves it at
                 // its last value.
-                _isChanged = !_insertFormat.Equals(_format);
+                _isChanged = _insertFormat == null || !_insertFormat.Equals(_format);
                 _insertFormat = _format;
                 return true;
             }
