@@ -1734,6 +1734,7 @@ namespace Steps
                 if (dicSelect.Count > 0)
                 {
                     RefreshSignalLayout(msgEdit);
+                    _isChanged = true;
                 }
                 dataGridView.RowCount = 0;
                 dataGridView.RowCount = msgEdit.vSignals.Count;
