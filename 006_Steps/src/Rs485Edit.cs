@@ -184,7 +184,10 @@ namespace Steps
 
         public void Rs485Edit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            CheckDbcSave();
+            if (!CheckDbcSave())
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -986,6 +989,7 @@ namespace Steps
 
                 if (Dbc485View.ListMsgView.Count >= nRowIndex)
                 {
+                    GetData();
                     Dbc485View.ListMsgView.Insert(nRowIndex, new Common.MessaegView());
                     MsgViewEdit = Dbc485View.ListMsgView[nRowIndex];
                     SetColDataFormatVisible(MsgViewEdit.DataType);
@@ -1025,6 +1029,7 @@ namespace Steps
                     nRowIndex = nRowIndex + 1;
                 }
 
+                GetData();
                 Dbc485View.ListMsgView.Insert(nRowIndex, new Common.MessaegView());
                 MsgViewEdit = Dbc485View.ListMsgView[nRowIndex];
                 SetColDataFormatVisible(MsgViewEdit.DataType);
@@ -1272,6 +1277,7 @@ namespace Steps
                     nRowBegin = lstRow.Last() + 1;
                 }
                 int nCopyCount = dicCopyMsg.First().Value.Count;
+                GetData();
                 int nRowEnd = nRowBegin + nCopyCount - 1;
 
                 int j = 0;
