@@ -568,9 +568,9 @@ namespace Steps
                 // The slope column is always in mA/s or mV/s, while the values use the selected
                 // unit.
                 if (Common.SlopeStep.GetTypeFromText(SlopeType) == Common.SlopeStep.type.slopeCurr)
-                    dTmp = Common.Unit.GetScale(_currUnit) / Common.Unit.GetScale(Common.Unit.UnitIndex.A);
+                    dTmp = Common.Unit.GetScale(_currUnit) / Common.Unit.GetScale(Common.Unit.UnitIndex.mA);
                 else
-                    dTmp = Common.Unit.GetScale(_voltUnit) / Common.Unit.GetScale(Common.Unit.UnitIndex.V);
+                    dTmp = Common.Unit.GetScale(_voltUnit) / Common.Unit.GetScale(Common.Unit.UnitIndex.mV);
 
                 var listItems = GetSlopeItems();
                 //计算每个步骤执行时间
