@@ -534,11 +534,10 @@ namespace Steps
                            || stepItem.StepTypee == StepType.type.CCCVChg)
                         {
                             string strHigh = string.Empty;
-                            if (bCheck)
+                            if (bCheck && !string.IsNullOrWhiteSpace(stepItem.Limit.limitCurr))
                             {
-                                // When checked, this parses limitCurr without checking for empty
-                                // text, so matching steps are expected to carry a numeric limit
-                                // current.
+                                // When checked, the high limit is computed from the stored limit
+                                // current; steps without one keep their current value.
                                 var dCurr = double.Parse(stepItem.Limit.limitCurr);
                                 var dCurrH = double.Parse(strPopUpValue);
                                 strHigh = (dCurr + dCurrH).ToString();
