@@ -216,7 +216,7 @@ namespace Steps
                 {
                     if (!string.IsNullOrWhiteSpace(Value.Item2))
                     {
-                        if (MySql.IsBarcodeExistInHistory(Value.Item1.SvrIP, Value.Item1.Barcode))
+                        if (MySql.IsBarcodeExistInHistory(Value.Item1.SvrIP, Value.Item2))
                         {
                             listChlExists.Add(Value.Item1);
                         }
@@ -832,16 +832,16 @@ namespace Steps
                     int ctrlCound = 0;
                     for (int i = 0; i < step.ListStep.Count; i++)
                     {
-                        if (step.StartStepID + ctrlCound == i + 1)
-                        {
-                            startID = i + 1;
-                            break;
-                        }
                         // A control step is dcirCtrl or any step type with a value above
                         // tempDiffOut. Both ID conversions depend on this ordering of the enum.
                         if (step.ListStep[i].StepTypee == StepType.type.dcirCtrl || step.ListStep[i].StepTypee > StepType.type.tempDiffOut)
                         {
                             ctrlCound++;
+                        }
+                        if (step.StartStepID + ctrlCound == i + 1)
+                        {
+                            startID = i + 1;
+                            break;
                         }
                     }
                 }
