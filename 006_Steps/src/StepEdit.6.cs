@@ -102,10 +102,10 @@ namespace Steps
         {        
             try
             {
-                // The configured directory is shown when it exists. Otherwise the text box falls
+                // The configured directory is shown when it is set. Otherwise the text box falls
                 // back to StepManager under the startup path.
                 txtStepRoot.Text = _sysConfig.sysSet.StepManagerDir;
-                if (string.IsNullOrWhiteSpace(txtStepRoot.Text) || !Directory.Exists(txtStepRoot.Text))
+                if (string.IsNullOrWhiteSpace(txtStepRoot.Text))
                 {
                     txtStepRoot.Text = Application.StartupPath + "\\StepManager";
                 }
