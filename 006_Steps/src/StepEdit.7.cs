@@ -431,24 +431,26 @@ namespace Steps
                 if (open.ShowDialog() != DialogResult.OK)
                     return;
                 IniFile.WriteDocuments("BTS.ini", "DefaultDir", "BarcodeDir", Path.GetDirectoryName(open.FileName));
-                // The file is read in the system's default code page, matching what export writes.
-                StreamReader sr = new StreamReader(open.FileName, Encoding.Default);
-                string str;
-                // Lines holding any of these characters stop the whole import with a message,
-                // before any row is changed.
-                string lis = "^\\/:*?\"<>|";//!!!特殊字符！！！
                 List<string> strList = new List<string>();
-                while ((str = sr.ReadLine()) != null)
+                // The file is read in the system's default code page, matching what export writes.
+                using (StreamReader sr = new StreamReader(open.FileName, Encoding.Default))
                 {
-                    for (int i = 0; i < str.Length; i++)
+                    string str;
+                    // Lines holding any of these characters stop the whole import with a message,
+                    // before any row is changed.
+                    string lis = "^\\/:*?\"<>|";//!!!特殊字符！！！
+                    while ((str = sr.ReadLine()) != null)
                     {
-                        if (lis.Contains(str.Substring(i, 1)))
+                        for (int i = 0; i < str.Length; i++)
                         {
-                            System.Windows.Forms.MessageBox.Show(string.Format("{0}:\n{1}", Resource.ExceptionChar, lis));
-                            return;
+                            if (lis.Contains(str.Substring(i, 1)))
+                            {
+                                System.Windows.Forms.MessageBox.Show(string.Format("{0}:\n{1}", Resource.ExceptionChar, lis));
+                                return;
+                            }
                         }
+                        strList.Add(str);
                     }
-                    strList.Add(str);
                 }
                 // Imported lines fill the chosen column from the first row down; extra lines are
                 // dropped and rows past the end of the file keep their values.
