@@ -510,7 +510,7 @@ namespace Steps
                         // A cycle's start step is also a visible number, so it is remapped the
                         // same way.
                         int id1 = 0;
-                        if (int.TryParse(stepItem.Limit.startStepID, out id1))
+                        if (int.TryParse(stepItem.Limit.startStepID, out id1) && dictStepID.ContainsKey(id1))
                         {
                             stepItem.Limit.startStepID = dictStepID[id1].ToString();
                         }
