@@ -168,21 +168,33 @@ namespace Steps
 
             Common.StepType.type t = stepItem.StepTypee;
             List<int> listDispId = null;
+            string dispStartStepID = null;
             if (t == Common.StepType.type.Cycle && !string.IsNullOrWhiteSpace(stepItem.Limit.startStepID))
             {
                 int startStepId = 0;
                 int.TryParse(stepItem.Limit.startStepID, out startStepId);
-                // This overwrites startStepID on the caller's own StepItem with the displayed step
-                // number, so the loaded list itself is changed. The jump conditions below are
-                // renumbered only on clones.
-                stepItem.Limit.startStepID = ((int)SetHideCtrlStepID((Common.ConditionStep.jumpType)startStepId, listStep, ref listDispId)).ToString();
+                // The displayed step number is kept apart, so the caller's StepItem keeps its
+                // stored startStepID. The jump conditions below are renumbered only on clones.
+                dispStartStepID = ((int)SetHideCtrlStepID((Common.ConditionStep.jumpType)startStepId, listStep, ref listDispId)).ToString();
             }
 
             SetStepType(row, stepItem.StepTypee, nStepCount);
 
             if (t == Common.StepType.type.Cycle)
             {
-                SetCycleValue(nRow, stepItem.Limit);
+                string storedStartStepID = stepItem.Limit.startStepID;
+                if (dispStartStepID != null)
+                {
+                    stepItem.Limit.startStepID = dispStartStepID;
+                }
+                try
+                {
+                    SetCycleValue(nRow, stepItem.Limit);
+                }
+                finally
+                {
+                    stepItem.Limit.startStepID = storedStartStepID;
+                }
             }
             else if (t == Common.StepType.type.Pulse)
             {
