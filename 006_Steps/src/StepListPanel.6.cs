@@ -252,13 +252,13 @@ namespace Steps
                                     orgOther = new OtherValue(_sysConfig, _currRange);
                                 }
 
-                                foreach (StepPrtParam item in e.ListStepPrt)
+                                if (e.ApplyAll)
                                 {
                                     orgOther.ListStepPrt.Clear();
                                 }
                                 // Existing sampling entries have been cleared above only when
-                                // e.ListStepPrt is non-empty. With an empty list, the target keeps
-                                // what it had.
+                                // e.ApplyAll is set. Otherwise the new entries are appended to
+                                // what the target had.
                                 foreach (StepPrtParam item in e.ListStepPrt)
                                 {
                                     orgOther.AddPrt(item);
@@ -308,7 +308,7 @@ namespace Steps
                                     orgOther = new OtherValue(_sysConfig, _currRange);
                                 }
 
-                                foreach (StepPrtParam item in e.ListStepPrt)
+                                if (e.ApplyAll)
                                 {
                                     orgOther.ListStepPrt.Clear();
                                 }
