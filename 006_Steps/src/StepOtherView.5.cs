@@ -637,7 +637,7 @@ namespace Steps
                 {
                     row.Cells[this.colIfCompareValue.Name].ReadOnly = true;
                     row.Cells[this.colIfOperator.Name].ReadOnly = true;
-                    row.Cells[this.colIfGoto.Name].ReadOnly = true;
+                    row.Cells[this.colIfGoto.Name].ReadOnly = !step.AdapterParamSetCnd.HaveGoto;
                 }
                 else if (((((_enableEdit && (step.ConditionType != ConditionStep.type.Network)) && ((step.ConditionType != ConditionStep.type.CompareIndex) && (step.ConditionType != ConditionStep.type.WaterCooler_Condition))) && ((step.ConditionType != ConditionStep.type.Environment_Condition) && (step.ConditionType != ConditionStep.type.BmsSendSignal)))))
                 {
