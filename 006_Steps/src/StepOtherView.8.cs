@@ -742,7 +742,7 @@ namespace Steps
             }
 
             DataGridViewCell cell = dataGridViewOtherDBC.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            if (cell.Value == null)
+            if (cell.EditedFormattedValue == null)
             {
                 return;
             }
