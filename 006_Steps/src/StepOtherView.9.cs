@@ -257,7 +257,7 @@ namespace Steps
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
             DataGridViewCell cell = dataGridViewSmbus.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            if (cell.Value == null)
+            if (cell.EditedFormattedValue == null)
                 return; 
             // EditedFormattedValue is the text being committed, not the old cell value.
             string strNewValue = cell.EditedFormattedValue.ToString();
