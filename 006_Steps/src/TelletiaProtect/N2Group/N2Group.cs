@@ -59,9 +59,9 @@ namespace Steps.TelletiaProtect.N2Group
                 // _startMode must be assigned before InitConditionCombBox and InitDataGridViewRow,
                 // because both branch on it.
                 this._startMode = startMode;
-                InitConditionCombBox();
                 //设置是否可以编辑
                 _enableEdit = bEnableEdit;
+                InitConditionCombBox();
                 //初始化表格行
                 InitDataGridViewRow();
                 // Read-only mode locks the editors and disables Add. Delete is blocked separately
@@ -92,7 +92,12 @@ namespace Steps.TelletiaProtect.N2Group
             // set. There is one row per type available in the mode, and since each type may occupy
             // only one row, this is enough rows.
             dataGridViewCondition.RowCount=0;
-            if (SystemSet.IsCPief(this._startMode))
+            if (this._startMode == SystemSet.StartMode.Auto && _enableEdit == false)
+            {
+                //初始化条件
+                dataGridViewCondition.RowCount = ExpressionN2Group.Default10PPMGroupType.Union(ExpressionN2Group.DefaultN2GroupType).Count();
+            }
+            else if (SystemSet.IsCPief(this._startMode))
             {
                 //初始化条件
                 dataGridViewCondition.RowCount = ExpressionN2Group.Default10PPMGroupType.Count();
@@ -1749,6 +1754,16 @@ namespace Steps.TelletiaProtect.N2Group
                             dataGridView.Rows.Add();
                             removed = true;
                             break;
+                        }
+                    }
+                }
+                if (dataGridView == this.dataGridViewExpression)
+                {
+                    foreach (DataGridViewRow row in dataGridView.Rows)
+                    {
+                        if (row.Cells[colExpName.Name].Value != null)
+                        {
+                            row.Cells[colExpIndex.Name].Value = row.Index + 1;
                         }
                     }
                 }
