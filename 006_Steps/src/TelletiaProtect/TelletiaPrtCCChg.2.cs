@@ -186,8 +186,8 @@ namespace Steps.TelletiaProtect
             if (string.IsNullOrWhiteSpace(CCChg.chg_time) == false)
             {
                 long timeLast = 0;
-                // Text that does not parse leaves the value at 0, so both boxes keep whatever they
-                // held before, unlike the blank-string branch, which clears them.
+                // Text that does not parse leaves the value at 0, so both boxes are cleared, as in
+                // the blank-string branch.
                 long.TryParse(CCChg.chg_time, out timeLast);
                 // Stored times are milliseconds; integer division drops the remainder. Example:
                 // "125400" becomes 125 s, shown as 2 min 5 s.
@@ -195,16 +195,24 @@ namespace Steps.TelletiaProtect
                 int timeSec = (int)(timeLast % 60);
                 timeLast /= 60;
                 int timeMin = (int)(timeLast );
-                // A zero part leaves its box untouched rather than writing "0", so a stored
-                // "59000" shows only 59 in the seconds box and the minutes box keeps its previous
-                // text.
+                // A zero part clears its box rather than writing "0", so a stored
+                // "59000" shows only 59 in the seconds box and the minutes box is left
+                // empty.
                 if (timeMin != 0)
                 {
                     this.txtCCChgMin.Text = timeMin.ToString();
                 }
+                else
+                {
+                    this.txtCCChgMin.Text = "";
+                }
                 if (timeSec != 0)
                 {
                     this.txtCCChgSec.Text = timeSec.ToString();
+                }
+                else
+                {
+                    this.txtCCChgSec.Text = "";
                 }
             }
             else
@@ -228,9 +236,17 @@ namespace Steps.TelletiaProtect
                 {
                     this.txtCCChgMin2.Text = timeMin.ToString();
                 }
+                else
+                {
+                    this.txtCCChgMin2.Text = "";
+                }
                 if (timeSec != 0)
                 {
                     this.txtCCChgSec2.Text = timeSec.ToString();
+                }
+                else
+                {
+                    this.txtCCChgSec2.Text = "";
                 }
             }
             else
@@ -251,9 +267,17 @@ namespace Steps.TelletiaProtect
                 {
                     this.txtMoreThanCCChgMin.Text = timeMin.ToString();
                 }
+                else
+                {
+                    this.txtMoreThanCCChgMin.Text = "";
+                }
                 if (timeSec != 0)
                 {
                     this.txtMoreThanCCChgSec.Text = timeSec.ToString();
+                }
+                else
+                {
+                    this.txtMoreThanCCChgSec.Text = "";
                 }
             }
             else
