@@ -366,6 +366,7 @@ namespace Steps.TelletiaProtect
                 txtErrRange.Enabled = false;
                 txtVoltJump.Enabled = false;
                 txtVoltJump2.Enabled = false;
+                txtVoltInspect.Enabled = false;
                 dataGridViewCycleIR.ReadOnly = true;
                 // The voltage-dip inputs are handled through TelletiaPrtData as a whole panel
                 // rather than box by box like the others.
