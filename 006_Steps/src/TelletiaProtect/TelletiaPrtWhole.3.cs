@@ -247,9 +247,13 @@ namespace Steps.TelletiaProtect
             //结束后保护
             if (cbWholePrt.Checked)
             {
-                // Only ever sets "1". Unchecking the box does not reset WholeStopAndPrt, unlike
+                // Sets "1" when checked. Unchecking the box clears WholeStopAndPrt, like
                 // the begin-step flags below.
                 whole.WholeStopAndPrt = "1";
+            }
+            else
+            {
+                whole.WholeStopAndPrt = string.Empty;
             }
 
             if (!string.IsNullOrWhiteSpace(txtTempEarlyWarning.Text))
