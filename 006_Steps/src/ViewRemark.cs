@@ -633,6 +633,7 @@ namespace Steps
             }
             foreach (var item in dic)
             {
+                if (item.Value.IsNewRow) continue;
                 dataGridView.Rows.Remove(item.Value);
             }
         }
