@@ -309,6 +309,7 @@ namespace Upgrade
                 {
                     this.GetAllRunningChl(info);
                 }
+                this.SetEnable(false);
                 new Thread(new ParameterizedThreadStart(this.RunLoadUpgradeFileThread)) { IsBackground = true }.Start(this.UpgradeFilePath);
             }
             catch (Exception exception)
