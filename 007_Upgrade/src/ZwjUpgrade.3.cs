@@ -595,9 +595,9 @@ namespace Upgrade
                     }
                     DirectoryInfo info = new DirectoryInfo(Path.GetDirectoryName(strSaveNamePath));
                     info.Create();
-                    // OpenOrCreate does not truncate the file, and each write seeks to the reply
+                    // Create truncates any existing file, and each write seeks to the reply
                     // offset. A restarted transfer therefore overwrites in place.
-                    row.FStream = new FileStream(strSaveNamePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    row.FStream = new FileStream(strSaveNamePath, FileMode.Create, FileAccess.ReadWrite);
                     row.FileWriter = new MyBinaryWriter(row.FStream);
                     row.FileReader = new MyBinaryReader(row.FStream);
                     LogFile.LogDebug(string.Format("设备{0} 平滑升级开始接收文件:{1}", row.DevId, strSaveNamePath));
@@ -699,8 +699,8 @@ namespace Upgrade
                     return 0;
                 }
                 // Reads the leading Int32 of the first listed file as its format version. The path
-                // is joined without a separator, so ZwjFileDir must already end in one.
-                fs = new FileStream(row.ZwjFileDir + StrChg.ByteToStr(row.ListZwjFileName[0].FileName, true), FileMode.Open, FileAccess.Read);
+                // is joined with a separator, as in SaveZwjFile.
+                fs = new FileStream(row.ZwjFileDir + "\\" + StrChg.ByteToStr(row.ListZwjFileName[0].FileName, true), FileMode.Open, FileAccess.Read);
                 br = new BinaryReader(fs);
                 int nOldBinVer = br.ReadInt32();
                 if (nOldBinVer > row.ZwjBinVer)
