@@ -326,6 +326,7 @@ namespace Upgrade
                     break;
                 // A restart timeout is not retried. The row fails on the first timeout.
                 case UpdateZwjStatus.type.WaitRestart:
+                case UpdateZwjStatus.type.WaitZwjSecondRestart:
                 {
                     LogFile.LogErr("等待中位机重启超时，认为升级失败");
                     SetStatus(row, UpdateZwjStatus.type.Failed, Common.Resource.Resource.failedWaitZwjRestart);
@@ -418,7 +419,14 @@ namespace Upgrade
                 SetStatus(row, UpdateZwjStatus.type.SendMap, "");
                 // The retry budget is reset so the SendMap step gets its own 3 resends.
                 _runTimeOutCount = 0;
-                RunSend4XMap(row);
+                if (DevType.IsPlus(row.NewDevType))
+                {
+                    RunSend8XMap(row);
+                }
+                else
+                {
+                    RunSend4XMap(row);
+                }
             }
             else
             {
