@@ -173,6 +173,8 @@ namespace Upgrade
                 {
                     _dicMap[strKey] = new TempBoxMapTeam();
                 }
+                _dicMap[strKey].Action = map.Action;
+                _dicMap[strKey].OtherDevType = map.OtherDevType;
                 _dicMap[strKey].ListMap.Add(map);
             }
 
@@ -596,12 +598,13 @@ namespace Upgrade
                     string strTableNameXml =
                         MySql.GetXmlInfoTableNameFromSql(e.Client.SvrIP, (byte) chl.DevType, chl.DevID, chl.UnitID,
                             chl.ChlID, 0);
-                    var nNewTestID = MySql.GetCurrTestID(e.Client.SvrIP, e.DevType, (int) e.DevID, (int) e.UnitID, chl.ChlID);
+                    var nNewChlID = DevType.IsPlus((DevType.type) e.DevType) ? chl.RealChlID + 1 : chl.ChlID;
+                    var nNewTestID = MySql.GetCurrTestID(e.Client.SvrIP, e.DevType, (int) e.DevID, (int) e.UnitID, nNewChlID);
                     // The test list is replaced by a single entry: new device uid, unit, channel
                     // and new test id.
                     xmlInfo.ListChlTestID = new List<Tuple<uint, uint, int, uint>>();
                     xmlInfo.ListChlTestID.Add(
-                        new Tuple<uint, uint, int, uint>(ValueValidate.MakeDevUid(e.DevType, (int)e.DevID), (uint)e.UnitID, chl.ChlID,
+                        new Tuple<uint, uint, int, uint>(ValueValidate.MakeDevUid(e.DevType, (int)e.DevID), (uint)e.UnitID, nNewChlID,
                             nNewTestID));
                     string adapterMapXmlInfo = xmlInfo.AdapterMapXmlInfo;
                     MySql.UpdateXmlInfo(xmlInfo, adapterInfoXmlStr, adapterMapXmlInfo, e.Client.SvrIP, e.DevType, e.DevID, e.UnitID,
