@@ -177,9 +177,9 @@ namespace WpfBTSDALib.View
                 }
                 SaveFileName = sNewFileName;
                 SaveFileNameExtension = Path.GetExtension(SourceFilePath);
-                // Without a caller-supplied test, one is built from the path so the worker has a
-                // _testInfo to read.
-                if (_testInfo == null)
+                // Without a caller-supplied test of this path, one is built from the path so the
+                // worker has a _testInfo to read.
+                if (_testInfo == null || _testInfo.FileName() != SourceFilePath)
                 {
                     BTSData data = new BTSData(Assembly.GetExecutingAssembly().GetName().Version.ToString());
                     data.FilePathName = SourceFilePath;
@@ -368,6 +368,7 @@ namespace WpfBTSDALib.View
             catch (Exception ex)
             {
                 LogFile.LogErr($"RunThreadExport {ex.ToString()}");
+                strResponse = ex.Message;
             }
             finally
             {
@@ -411,6 +412,8 @@ namespace WpfBTSDALib.View
             else
             {
                 LogFile.LogErr("筛选数据失败");
+                Gch.Free();
+                throw new ExternalException(Resource.filterFailed);
             }
             Gch.Free();
         }
