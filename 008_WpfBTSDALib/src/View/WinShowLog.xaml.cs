@@ -490,6 +490,10 @@ namespace WpfBTSDALib.View
 
                     log.LogIndex = curLogIndex.ListData[i].ToUInt32();
                 }
+                else
+                {
+                    log.Time = start.AddSeconds(curTimeMs.ListData[i]);
+                }
                 logdatas.Add(log);
             }
             return logdatas;
