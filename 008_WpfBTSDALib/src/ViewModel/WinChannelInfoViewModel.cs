@@ -1295,7 +1295,7 @@ namespace WpfBTSDALib.ViewModel
                     // The specific capacity is divided by the mass shown in display units. For
                     // example, 500 mAh with a mass of 2 gives 250. A mass of 0 keeps capValue at
                     // 0.
-                    var massValue = double.Parse(strMass);
+                    var massValue = string.IsNullOrEmpty(strMass) ? 0.0 : double.Parse(strMass);
 
                     if (!string.IsNullOrEmpty(strMass))
                         if (massValue != 0.0)
