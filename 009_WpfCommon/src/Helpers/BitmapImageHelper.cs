@@ -30,7 +30,7 @@ namespace WpfCommon.Helpers
                 BitmapImage bitmapimage = new BitmapImage();
                 using (MemoryStream stream = new MemoryStream())
                 {
-                    bitmap.Save(stream, bitmap.RawFormat);
+                    bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
                     bitmapimage.BeginInit();
                     bitmapimage.StreamSource = stream;
                     bitmapimage.CacheOption = BitmapCacheOption.OnLoad;
@@ -72,11 +72,16 @@ namespace WpfCommon.Helpers
         {
             try
             {
+                if (bitmapSource.Format != PixelFormats.Bgra32)
+                {
+                    bitmapSource = new FormatConvertedBitmap(bitmapSource, PixelFormats.Bgra32, null, 0);
+                }
                 var bitmap = new System.Drawing.Bitmap(bitmapSource.PixelWidth, bitmapSource.PixelHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 var data = bitmap.LockBits(new System.Drawing.Rectangle(System.Drawing.Point.Empty, bitmap.Size),
                             System.Drawing.Imaging.ImageLockMode.WriteOnly,
                             System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 bitmapSource.CopyPixels(Int32Rect.Empty, data.Scan0, data.Height * data.Stride, data.Stride);
+                bitmap.UnlockBits(data);
                 return bitmap;
             }
             catch (Exception e)
