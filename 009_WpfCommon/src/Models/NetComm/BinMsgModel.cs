@@ -113,7 +113,7 @@ namespace WpfCommon.Models.NetComm
                 {
                     return;
                 }
-                if (!Regex.IsMatch(value, pattern))
+                if (!Regex.IsMatch(value, pattern) || !UInt32.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out _))
                 {
                     ModelNoticeEvent?.Invoke(this, new MsgBoxEvent(OnlyInputHexStr, warning, MsgBoxEvent.MsgType.Warning, MessageBoxButton.OK));
                 }
