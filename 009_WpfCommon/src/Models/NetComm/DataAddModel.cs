@@ -82,7 +82,7 @@ namespace WpfCommon.Models.NetComm
                     Byte.TryParse(value,out index);
                     if (index + len > DataAddIndexMax)
                     {
-                        this.Len = (DataAddIndexMax - index).ToString();
+                        this.Len = Math.Max(0, DataAddIndexMax - index).ToString();
                     }
                 }
                 this._dataAddView.StartByte = value;
