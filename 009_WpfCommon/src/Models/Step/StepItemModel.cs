@@ -1202,7 +1202,7 @@ namespace WpfCommon.Models.Step
                 this.ComparedTypeList = StepParamTypes.CompareTypes;
             }
             ComparedType = ComparedTypeList.FirstOrDefault();
-            ComparedValue = string.Empty;
+            ComparedValueBase = string.Empty;
             ComparedParamUnit = ConditionStep.UnitType(ComparedParamType);
             var u = RuntimeData.SysConfig.SysUnit.GetUnitStr(ComparedParamUnit);
             if (!string.IsNullOrWhiteSpace(u))
@@ -2395,7 +2395,7 @@ namespace WpfCommon.Models.Step
 
                 step.IfItems = null;
 
-                if (this.OtherLimits.Any())
+                if (this.OtherLimits != null)
                 {
                     step.OtherLimits = this.OtherLimits.Select(item => new OtherParamItem { ParamType = item.ParamType, Value = item.Value }).ToList();
                 }
@@ -2429,6 +2429,47 @@ namespace WpfCommon.Models.Step
                 {
                     var param = JsonConvert.SerializeObject(this.LimitVoltExpression);
                     step.LimitVoltExpression = JsonConvert.DeserializeObject<Common.ConditionStep>(param);
+                }
+                //跟随
+                if (this.FollowParam != null)
+                {
+                    var param = JsonConvert.SerializeObject(this.FollowParam);
+                    step.FollowParam = JsonConvert.DeserializeObject<FollowStep>(param);
+                }
+                //充放仿真
+                if (this.SimStepParam != null)
+                {
+                    var param = JsonConvert.SerializeObject(this.SimStepParam);
+                    step.SimStepParam = JsonConvert.DeserializeObject<SimStepParam>(param);
+                }
+                //循环工步
+                if (this.SubStep != null)
+                {
+                    var param = JsonConvert.SerializeObject(this.SubStep);
+                    step.SubStep = JsonConvert.DeserializeObject<Common.Step>(param);
+                }
+                //冷却水温
+                if (this.WaterParam != null)
+                {
+                    var param = JsonConvert.SerializeObject(this.WaterParam);
+                    step.WaterParam = JsonConvert.DeserializeObject<WaterParam>(param);
+                }
+                //变化率
+                if (this.RateParam != null)
+                {
+                    var param = JsonConvert.SerializeObject(this.RateParam);
+                    step.RateParam = JsonConvert.DeserializeObject<RateParam>(param);
+                }
+                //环境温度湿度
+                if (this.EnvironmentParam != null)
+                {
+                    var param = JsonConvert.SerializeObject(this.EnvironmentParam);
+                    step.EnvironmentParam = JsonConvert.DeserializeObject<EnvironmentParam>(param);
+                }
+                //多if条件列表
+                if (this.ListChlidIfCnd != null)
+                {
+                    step.ListChlidIfCnd = this.ListChlidIfCnd.Select(item => item?.Clone() as StepItemModel).ToList();
                 }
 
                 return step;
