@@ -103,9 +103,12 @@ namespace WpfStep.Controls
 
              
             var endp = e.GetPosition(this);
-            // A payload that is not a StepTypeBoxData throws on this cast; the handler has no
-            // catch.
-            var stepfloweditoritem = (StepTypeBoxData)e.Data.GetData(typeof(StepTypeBoxData));
+            // A payload that is not a StepTypeBoxData gives null here and is ignored.
+            var stepfloweditoritem = e.Data.GetData(typeof(StepTypeBoxData)) as StepTypeBoxData;
+            if (stepfloweditoritem == null)
+            {
+                return;
+            }
 
             var viewmodel = this.DataContext as ViewModel.WinStepEditerViewModel;
             if (null != viewmodel)
@@ -206,7 +209,11 @@ namespace WpfStep.Controls
 
                     // A block placed directly above a conditional step must itself end with a
                     // conditional step.
-                    if (stepItemAfter.IsIfItem)
+                    if (stepItemAfter == null)
+                    {
+                        canInsert = false;
+                    }
+                    else if (stepItemAfter.IsIfItem)
                     {
                         if (!stepItemModelList.OrderByDescending(item=>item.Index).First().IsIfItem)
                         { canInsert = false; }
@@ -215,7 +222,7 @@ namespace WpfStep.Controls
                     // may be unordered.
                     var firstItem = stepItemModelList.OrderBy(item => item.Index).First();
                     var lastItem = stepItemModelList.OrderBy(item => item.Index).Last();
-                    if (firstItem.IsIfItem)
+                    if (firstItem.IsIfItem && stepItemAfter != null)
                     {
                         if (stepItemBefore != null)
                         {
