@@ -113,7 +113,7 @@ namespace WpfStep.Controls
             var stepfloweditoritem = (StepTypeBoxData)e.Data.GetData(typeof(StepTypeBoxData));
          
             var viewmodel = this.DataContext as ViewModel.WinStepEditer9sViewModel;
-            if (null != viewmodel)
+            if (null != viewmodel && null != stepfloweditoritem)
             {
                 var insertIndex = viewmodel.GetInsertIndex(endp);
                  // The marker rect comes from the view model for the hovered index and the dragged
@@ -196,7 +196,7 @@ namespace WpfStep.Controls
                     // Walk upward from the target and skip any dragged step, so the step before is
                     // the nearest one that stays in place; it stays null when nothing above
                     // remains.
-                    for (int i = nIndex - 1+index;i>=0;i--)
+                    for (int i = Math.Min(nIndex - 1+index, viewmodel.StepItemList.Count - 1);i>=0;i--)
                     {
                         var item = viewmodel.StepItemList[i];
                         if (!stepItemModelList.Contains(item))
@@ -217,7 +217,7 @@ namespace WpfStep.Controls
 
                     // A block may sit directly above a conditional step only if its own last step
                     // is conditional too.
-                    if (stepItemAfter.IsIfItem)
+                    if (stepItemAfter != null && stepItemAfter.IsIfItem)
                     {
                         if (!stepItemModelList.OrderByDescending(item=>item.Index).First().IsIfItem) 
                         { canInsert = false; }
@@ -241,12 +241,12 @@ namespace WpfStep.Controls
                     }
                  
                    
-                    if (canInsert)
+                    if (canInsert && (stepItemAfter != null || stepItemBefore != null))
                     {
                         // When there is no step before, the marker is built from the step after
                         // alone; the empty rect then has Bottom 0, so Y falls halfway between 0
                         // and the after step's top.
-                        var afterStepItemArea = stepItemAfter.Area;
+                        var afterStepItemArea = stepItemAfter != null ? stepItemAfter.Area : new Rect(stepItemBefore.Area.Left, stepItemBefore.Area.Bottom, stepItemBefore.Area.Width, 0);
                       
 
                         Rect rect;
