@@ -857,7 +857,7 @@ namespace WpfStep.View.FlowChart
                     // of a new object.
                     this.CurrentStep.ControlParam = new ControlStep();
                     ControlStep ControlStep = this.SelectedStepList[0].ControlParam;
-                    if (ControlStep != null)
+                    if (ControlStep != null && blTheSameFlagControlParamControlType)
                     {
                         // The control type is copied only when every step has the same one.
                         if (blTheSameFlagControlParamControlType)
