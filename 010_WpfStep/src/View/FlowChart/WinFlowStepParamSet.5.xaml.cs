@@ -479,14 +479,14 @@ namespace WpfStep.View.FlowChart
             }
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.Humidity || controlStep.ControlType == Common.ControlStep.CtrlType.AdapterSD)
             {
-                // The check is on ControlValue1, but the stored humidity is converted from
-                // ControlValue2.
+                // The check is on ControlValue1, and the stored humidity is converted from
+                // ControlValue1.
                 if (string.IsNullOrWhiteSpace(ControlValue1))
                 {
                     MessageBoxEx.ShowError(string.Format(Resource1.empty, ControlTitle1), Resource.error);
                     return false;
                 }
-                controlStep.HumidityValueF = sysUnit.ToBaseValue(ControlValue2, Unit.type.Humidity);
+                controlStep.HumidityValueF = sysUnit.ToBaseValue(ControlValue1, Unit.type.Humidity);
             }
             else if (controlStep.ControlType == Common.ControlStep.CtrlType.yqnr)
             {
