@@ -116,7 +116,7 @@ namespace WpfStep.View.NetComm
                                 {
                                     if (i == _datagridMouseDownRowIndex)
                                     {
-                                        if (j >= _datagridMouseDownColIndex)
+                                        if (j <= _datagridMouseDownColIndex)
                                         {
                                             datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
                                         }
@@ -129,7 +129,7 @@ namespace WpfStep.View.NetComm
                                     {
                                         // When the pointer is on the target row but outside a
                                         // cell, that row adds nothing.
-                                        if (cell2 != null && j <= cell2.Column.DisplayIndex)
+                                        if (cell2 != null && j >= cell2.Column.DisplayIndex)
                                         {
                                             datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
                                         }
