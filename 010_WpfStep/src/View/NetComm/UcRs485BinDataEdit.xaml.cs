@@ -49,9 +49,9 @@ namespace WpfStep.View.NetComm {
 		    // Does nothing when DataContext is unset or of another type.
 		    if (this.DataContext is UcRs485BinDataEditViewModel vm)
 		    {
-		        if (e.Column == colDataType)
+		        if (e.Column == colDataType && e.EditAction == DataGridEditAction.Commit)
 		        {
-		            vm.OnSelectBinMsgModelChanged();
+		            this.Dispatcher.BeginInvoke(new System.Action(() => vm.OnSelectBinMsgModelChanged()));
 		        }
 		    }
 		}
