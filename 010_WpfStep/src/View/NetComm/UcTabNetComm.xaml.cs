@@ -235,41 +235,35 @@ namespace WpfStep.View.NetComm
 
         private void VisibleTabItemCan(int nCount)
         {
-            // A count of eight or more leaves every tab in its current visibility state.
-            if (nCount < MaxCanCount)
+            // A count of eight or more makes every tab visible.
+            List<TabItem> lstTabItem = GetTabItemCan();
+            for (int i = 0; i < MaxCanCount; i++)
             {
-                List<TabItem> lstTabItem = GetTabItemCan();
-                for (int i = 0; i < MaxCanCount; i++)
+                if (i >= nCount)
                 {
-                    if (i >= nCount)
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
 
-                    }
-                    else
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
-                    }
+                }
+                else
+                {
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
                 }
             }
         }
 
         private void VisibleTabItemRs485(int nCount)
         {
-            if (nCount < MaxRs485Count)
+            List<TabItem> lstTabItem = GetTabItemRs485();
+            for (int i = 0; i < MaxRs485Count; i++)
             {
-                List<TabItem> lstTabItem = GetTabItemRs485();
-                for (int i = 0; i < MaxRs485Count; i++)
+                if (i >= nCount)
                 {
-                    if (i >= nCount)
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
 
-                    }
-                    else
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
-                    }
+                }
+                else
+                {
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
                 }
             }
         }
@@ -494,7 +488,7 @@ namespace WpfStep.View.NetComm
 
                 foreach (TabItem tabItem in mainTabControl.Items)
                 {
-                    if (tabItem != null)
+                    if (tabItem != null && tabItem.Visibility == System.Windows.Visibility.Visible)
                     {
                         if (tabItem.Content is UserControl uc)
                         {
