@@ -69,12 +69,15 @@ namespace WpfStep.View.NetComm
                 LogFile.LogErr(ex.ToString());
             }
 
-            this.Close();
             // DialogResult can only be set on a window opened with ShowDialog. Otherwise it
             // throws, hence the check.
             if (IsModal(this))
             {
                 this.DialogResult = true;
+            }
+            else
+            {
+                this.Close();
             }
         }
 
