@@ -313,10 +313,10 @@ namespace WpfStep.View
                 return;
             }
             int num = 0;
-            // The check uses the text plus the new keystroke. Text typed over a selection or put
-            // in the middle of the text is not counted. For example, "6553" plus "5" gives 65535,
+            // The check uses the text as it will be after the keystroke, with any selection
+            // replaced and the keystroke put at the caret. For example, "6553" plus "5" gives 65535,
             // which is rejected.
-            if (!int.TryParse(txtBox.Text + e.Text, out num))
+            if (!int.TryParse(txtBox.Text.Remove(txtBox.SelectionStart, txtBox.SelectionLength).Insert(txtBox.SelectionStart, e.Text), out num))
             {
                 tip.Content = Resource.pleaseInputUInt;
                 tip.IsOpen = true;
@@ -353,7 +353,7 @@ namespace WpfStep.View
             int num = 0;
             // If item is null, reading item.Index throws, so the box must be bound to a
             // StepItemModel.
-            if (!int.TryParse(txtBox.Text + e.Text, out num))
+            if (!int.TryParse(txtBox.Text.Remove(txtBox.SelectionStart, txtBox.SelectionLength).Insert(txtBox.SelectionStart, e.Text), out num))
             {
                 tip.Content = Resource.pleaseInputUInt;
                 tip.IsOpen = true;
