@@ -369,9 +369,9 @@ namespace WpfStep.View
 
             // 参数大于65535
             int currValue = 0;
-            // The candidate value is the current text with the new characters appended at the end;
-            // a result too large for int fails TryParse and gets the same message.
-            if (!int.TryParse(txb.Text + e.Text, out currValue))
+            // The candidate value is the current text with the selection replaced by the new
+            // characters at the caret; a result too large for int fails TryParse and gets the same message.
+            if (!int.TryParse(txb.Text.Remove(txb.SelectionStart, txb.SelectionLength).Insert(txb.SelectionStart, e.Text), out currValue))
             {
                 tip.Content = Common.Resource.Resource.pleaseInputUInt;// "请输入非负整数";
                 tip.IsOpen = true;
@@ -422,7 +422,7 @@ namespace WpfStep.View
             // 参数大于当前步骤序号
             StepItemModel9s model = txb.DataContext as StepItemModel9s;
             int currValue = 0;
-            if (!int.TryParse(txb.Text + e.Text, out currValue))
+            if (!int.TryParse(txb.Text.Remove(txb.SelectionStart, txb.SelectionLength).Insert(txb.SelectionStart, e.Text), out currValue))
             {
                 tip.Content = Common.Resource.Resource.pleaseInputUInt;// "请输入非负整数";
                 tip.IsOpen = true;
