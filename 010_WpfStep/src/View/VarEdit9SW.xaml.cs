@@ -213,6 +213,11 @@ namespace WpfStep.View
                         ((VarBase)varCustom).DataType = dataType;
                         varCustom.Name = name;
                     }
+                    else
+                    {
+                        MessageBoxEx.ShowError(Resource.ExpressionEditError + " " + errMsg, Resource.error, null);
+                        return false;
+                    }
                 }
                 else
                 {
