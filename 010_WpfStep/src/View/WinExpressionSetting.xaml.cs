@@ -308,6 +308,9 @@ namespace WpfStep.View
 		/// </summary>
 		private void DataGird_Var_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
+			if (SelectedItem == null)
+				return;
+
 			if (IsSetUserN)
 			{
 				UserN = SelectedItem.ValueName;
