@@ -721,6 +721,7 @@ namespace WpfStep.View
             // Visibility and unit are refreshed first. The tips below use the same signal name per
             // type as InitData, with VoltCurr naming the voltage signal.
             RefreshDisplay();
+            OnSignalTypeChanged();
 
             string str = string.Empty;
             switch (SelectFollowType)
