@@ -508,11 +508,12 @@ namespace WpfStep.View
                         Directory.Move(stepModel.FullPath, newPath);
                         stepModel.Name = name;
                         stepModel.FullPath = newPath;
-                        // After a directory move, the cached paths of the direct children are
+                        // After a directory move, the cached paths of all descendants are
                         // rebuilt from the new folder path and their name with extension.
                         foreach (var item in stepModel.Children)
                         {
                             item.FullPath = Path.Combine(newPath, item.NameAndExtension);
+                            UpdateChildPaths(item);
                         }
                     }
                 }
@@ -536,6 +537,15 @@ namespace WpfStep.View
             }
 
             stepModel.IsEditName = false;
+        }
+
+        private void UpdateChildPaths(StepModel parent)
+        {
+            foreach (var child in parent.Children)
+            {
+                child.FullPath = Path.Combine(parent.FullPath, child.NameAndExtension);
+                UpdateChildPaths(child);
+            }
         }
 
         private void EditingTxb_PreviewTextInput(object sender, TextCompositionEventArgs e)
