@@ -251,7 +251,7 @@ namespace WpfStep.View
                         flowItem.T = TempFlowItem.TextToType(itemModel.TempFlowTypeStr);
                         flowItem.Value = float.Parse(itemModel.Value);
                         // Ids are bytes, so text that is not a number or lies outside 0 to 255
-                        // throws here. The catch below only logs it, which leaves the dialog open.
+                        // throws here. The catch below logs and shows it, which leaves the dialog open.
                         flowItem.AuxID = byte.Parse(itemModel.AuxID);
                         flowItem.DevID = byte.Parse(itemModel.DevID);
                         flowItem.UnitID = byte.Parse(itemModel.UnitID);
@@ -275,6 +275,7 @@ namespace WpfStep.View
             catch (Exception ex)
             {
                 LogFile.LogErr(ex.ToString());
+                MessageBoxEx.ShowError(ex.Message, Resource.error);
             }
         }
 
