@@ -174,7 +174,13 @@ namespace WpfStep.View
             // Records per interval = interval minutes × 60 / record seconds, truncated. For
             // example, 10 min with a 5 s period gives 120, the largest allowed; 11 min gives 132
             // and is rejected.
-            int nRecordCount = (int)(double.Parse(this.IntervalTime) * 60.0 / nRecord);
+            double dInterval;
+            if (!double.TryParse(this.IntervalTime, out dInterval))
+            {
+                MessageBoxEx.ShowError(string.Format(Resource1.canNotZero, Resource.intervalTime), Resource.error);
+                return;
+            }
+            int nRecordCount = (int)(dInterval * 60.0 / nRecord);
             if (nRecordCount > 120)
             {
                 MessageBoxEx.ShowError(string.Format(Resource1.RecordCountCanNotLargeThan, 120), Resource.error);
