@@ -347,7 +347,7 @@ namespace WpfStep.ViewModel
                                     if (messageBoxResult == MessageBoxResult.No)
                                     {
                                         openFileDialog.FileName = string.Empty;
-                                        openFileDialog.ShowDialog();
+                                        AddExistedStepFileCmd.Execute(null);
                                         return;
                                     }
                                     else if (messageBoxResult == MessageBoxResult.Cancel)
@@ -364,10 +364,10 @@ namespace WpfStep.ViewModel
                                 if (overWrite)
                                 {
                                     // This depends on a child node with exactly this full path. If
-                                    // there is none, stepModel is null here.
+                                    // there is none, a new node is added below.
                                     stepModel = SelectedNode.Children.FirstOrDefault((item) => item.FullPath == targetPath);
                                 }
-                                else
+                                if (stepModel == null)
                                 {
                                     stepModel = new StepModel
                                     {
