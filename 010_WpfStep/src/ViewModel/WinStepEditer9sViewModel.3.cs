@@ -669,7 +669,7 @@ namespace WpfStep.ViewModel {
         }
 
         /// <summary>
-        /// Clears selection on the top two levels only; deeper nodes keep their flag.
+        /// Clears selection on every level of the tree.
         /// </summary>
         private void UnSelectedAllNode() {
             foreach (var rootNode in StepFiles) {
@@ -679,6 +679,9 @@ namespace WpfStep.ViewModel {
                         child.IsSelected = false;
                     }
                 }
+            }
+            foreach (var node in GetSelectedNodes(StepFiles)) {
+                node.IsSelected = false;
             }
             SelectedNode = null;
         }
