@@ -231,14 +231,13 @@ namespace WpfStep.ViewModel
                     stepName = stepName.Substring(0, stepName.Length - StepModel.FileExtension9s.Length);
                 if (winAddToStepMngPopup.SelectedGroup == _rootNode)
                 {
-                    // Matching here uses the name as typed, possibly still with the extension,
-                    // while the new node gets the stripped name. A name typed with the extension
-                    // therefore does not match an existing node.
-                    existNode = StepFiles.Where(item => item.Name == winAddToStepMngPopup.StepName).FirstOrDefault();
+                    // Matching here uses the stripped name, the same name the new node gets, so a
+                    // name typed with the extension still matches an existing node.
+                    existNode = StepFiles.Where(item => item.Name == stepName).FirstOrDefault();
                 }
                 else
                 {
-                    existNode = winAddToStepMngPopup.SelectedGroup.Children.Where(item => item.Name == winAddToStepMngPopup.StepName).FirstOrDefault();
+                    existNode = winAddToStepMngPopup.SelectedGroup.Children.Where(item => item.Name == stepName).FirstOrDefault();
                 }
                 if (existNode != null)
                 {
