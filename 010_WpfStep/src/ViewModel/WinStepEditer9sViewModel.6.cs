@@ -190,9 +190,8 @@ namespace WpfStep.ViewModel
         {
             try
             {
-                // nIndex equal to Count passes this check. The step path then reads
-                // StepItemList[nIndex], so an index one past the end throws and ends in the log
-                // below.
+                // nIndex equal to Count passes this check. The step path then starts from the
+                // last row, so a drop after the end inserts after it.
                 if (StepItemList == null || StepItemList.Count < nIndex)
                 {
                     return;
@@ -209,7 +208,7 @@ namespace WpfStep.ViewModel
                     {
                         // Walk backwards to the nearest top-level step, so a new step is never
                         // inserted inside an if branch.
-                        for (int i = nIndex; i >= 0; i--)
+                        for (int i = Math.Min(nIndex, StepItemList.Count - 1); i >= 0; i--)
                         {
                             StepItemModel9s item = StepItemList[i];
                             if (!item.IsIfItem)
