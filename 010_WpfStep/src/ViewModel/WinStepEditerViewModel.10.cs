@@ -666,6 +666,14 @@ namespace WpfStep.ViewModel
                             // The display list is realigned by position after the removals, so
                             // that ListDBCItem and _listDbc still match.
                             ReOrderDBCList();
+                            if (SelectedDBCItem != null && !ListDBCItem.Contains(SelectedDBCItem))
+                            {
+                                SelectedDBCItem = ListDBCItem.FirstOrDefault();
+                            }
+                            else
+                            {
+                                OnSelectedDBCItemChanged();
+                            }
 
                             SetGroupSignalStr();
 
@@ -725,9 +733,9 @@ namespace WpfStep.ViewModel
                                 }
                             }
 
-                            // Only the edited bus entry's signals are written again. Group strings
-                            // from other entries stay as they are.
-                            dbc.SetCustomVarGroupsSigStr(CusVarGroup, "");
+                            // All group signal strings are rebuilt from every bus entry and the
+                            // register list.
+                            SetGroupSignalStr();
                             if (listTmp.Count > 0)
                             {
                                 EditingStep.IsModified = true;
