@@ -167,9 +167,9 @@ namespace WpfStep.ViewModel
                                 {
                                     if (existStep != null)
                                         EditingStep = existStep;
-                                    // Copy without overwrite throws if the target file already
-                                    // exists; the catch below then returns false.
-                                    File.Copy(fullpath, EditingStep.FullPath);//copy上传工步
+                                    // Copy with overwrite replaces the target file if it already
+                                    // exists.
+                                    File.Copy(fullpath, EditingStep.FullPath, true);//copy上传工步
                                 }
                             }
                         }
@@ -324,7 +324,7 @@ namespace WpfStep.ViewModel
                 if (winShow.SelectedGroup == _rootNode)
                 {
                     //根目录
-                    existNode = StepFiles.Where(item => item.Name == stepName).FirstOrDefault();
+                    existNode = StepFiles.Where(item => !item.IsGroup && item.Name == stepName).FirstOrDefault();
                 }
                 else
                 {
