@@ -425,10 +425,18 @@ namespace WpfStep.ViewModel
                 // must happen before the new units are applied, because converting display text
                 // straight between two display units is not done here.
                 string strBaseVal = oldUnits.ToBaseValueStr(item.Value, TempUnit);
-                // Only Value is converted. Value2 (the second field of the negative-pressure and
-                // temperature-box change items) and any ObjectValue are left as they were.
+                // Value is converted here, and Value2 (the second field of the taping-battery and
+                // temperature-rise items) below. Any ObjectValue is left as it was.
                 // currRange is passed because current, capacity and power display depend on it.
                 item.Value = units.ToDisplayValueStr(strBaseVal, TempUnit, currRange);
+                if (item.ParamType == SysStepLimit.type.tapingBat)
+                {
+                    item.Value2 = units.ToDisplayVoltStr(oldUnits.ToBaseVoltStr(item.Value2));
+                }
+                else if (item.ParamType == SysStepLimit.type.DtInvalid)
+                {
+                    item.Value2 = units.ToDisplayTimeStr(oldUnits.ToBaseTimeStr(item.Value2));
+                }
 
                 listTemp.Add(item);
             }
