@@ -137,9 +137,9 @@ namespace WpfStep.ViewModel
                     {
                         // Walks backwards to the nearest row that is a real step, so a new step is
                         // placed after a whole step and never inside its conditions. Starting at k
-                        // = nIndex reads StepItemList[nIndex], which throws when nIndex == Count;
-                        // the catch below then logs and nothing is inserted.
-                        for (int k = nIndex; k >= 0; k--)
+                        // = nIndex, or at the last row when nIndex == Count, so inserting at the
+                        // end anchors on the last real step.
+                        for (int k = Math.Min(nIndex, StepItemList.Count - 1); k >= 0; k--)
                         {
                             var stepItem = StepItemList[k];
                             if (!stepItem.IsIfItem)
