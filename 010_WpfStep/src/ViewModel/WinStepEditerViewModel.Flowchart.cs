@@ -170,6 +170,7 @@ namespace WpfStep.ViewModel
                 // Boxes are stacked top-down: each Y is the previous bottom plus FlowChartMargin.
                 // Example: margin 30 and boxes 40 high give Y = 25, 95, 165.
                 double dMargin = FlowChartMargin - 5;
+                double dCtrlWidth = ctrl != null ? ctrl.Dispatcher.Invoke(() => ctrl.ActualWidth) : 0;
 
                 int nCount = StepItemList.Count;
                 Dictionary<int, List<int>> dicCycleIndexs = new Dictionary<int, List<int>>();
@@ -189,7 +190,7 @@ namespace WpfStep.ViewModel
                     {
                         // With a control given, each box is centred on its width; otherwise X is
                         // kept.
-                        item.Area = new Rect((ctrl.ActualWidth - item.Area.Width) / 2, dMargin, item.Area.Width, item.Area.Height);
+                        item.Area = new Rect((dCtrlWidth - item.Area.Width) / 2, dMargin, item.Area.Width, item.Area.Height);
                     }
                     else
                     {
