@@ -174,8 +174,11 @@ namespace ZwjList
             }
             if (!isEquals)
             {
-                ClearClient();
-                InitAllIPClient(listIP);
+                lock (_dicClient)
+                {
+                    ClearClient();
+                    InitAllIPClient(listIP);
+                }
             }
         }
 
@@ -191,15 +194,18 @@ namespace ZwjList
             byte[] msg = (byte[])obj;
             // The message leaves through every bound local address; a failure on one socket is
             // logged and the others still send.
-            foreach (var pair in _dicClient)
+            lock (_dicClient)
             {
-                try
+                foreach (var pair in _dicClient)
                 {
-                    pair.Value.Send(msg, msg.Length, remoteIpep);
-                }
-                catch (Exception exc)
-                {
-                    Common.LogFile.LogErr("发送UDP信息错误：" + exc.ToString());
+                    try
+                    {
+                        pair.Value.Send(msg, msg.Length, remoteIpep);
+                    }
+                    catch (Exception exc)
+                    {
+                        Common.LogFile.LogErr("发送UDP信息错误：" + exc.ToString());
+                    }
                 }
             }
         }
