@@ -155,9 +155,16 @@ namespace DorveMex.BLL
                 request.AddParameter("application/json", jsonText, ParameterType.RequestBody);
                 IRestResponse response = client.Execute(request);
 
-                // The body is parsed before the status is checked, so a 401 with a non-JSON body
-                // throws before the re-login branch runs.
-                var result = JsonConvert.DeserializeObject<GetKBValueRes>(response.Content);
+                // A body that is not JSON is read as no result, so a 401 still reaches the
+                // re-login branch and other failures are cached.
+                GetKBValueRes result = null;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<GetKBValueRes>(response.Content);
+                }
+                catch (JsonException)
+                {
+                }
                 if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     //获取token
@@ -216,8 +223,8 @@ namespace DorveMex.BLL
         }
 
         /// <summary>
-        /// The retry loop and the save method lock different objects, so the shared
-        /// _listUpFailedKBData can be touched from two threads at once.
+        /// The retry loop and the save method lock different objects; _listUpFailedKBData is
+        /// changed only under the save lock.
         /// </summary>
         private static object _lockUploadFailedKBData = new object();
         private static object _lockSaveFailedKBData = new object();
@@ -248,13 +255,13 @@ namespace DorveMex.BLL
                     }
                     // The file is named after the last success time. For example, 2024-03-05
                     // 14:07:09 gives CaliKBData20240305140709.ini. If no success has ever been
-                    // recorded, the conversion of the empty value throws and the save is only
-                    // logged.
-                    DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("KBValueTime", ""));
+                    // recorded, the earliest date names it.
+                    DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("KBValueTime", DateTime.MinValue.ToString()));
                     string FilePath = CaliKBDataDir + string.Format(@"\CaliKBData{0}.ini", time.ToString("yyyyMMddHHmmss"));
                     // The whole in-memory list is rewritten to the current file on each save, so
                     // that file grows until a success changes the time in the name.
-                    _listUpFailedKBData.Add(calidata);
+                    if (!_listUpFailedKBData.Contains(calidata))
+                        _listUpFailedKBData.Add(calidata);
                     Common.Serializer.SerializeBinary(_listUpFailedKBData, FilePath, System.Text.Encoding.UTF8);
                 }
             }
@@ -282,13 +289,16 @@ namespace DorveMex.BLL
                             foreach (FileInfo file in dir.GetFiles())
                             {
                                 List<string> _listUpFailedKBDataTmp = new List<string>();
-                                DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("KBValueTime", ""));
+                                DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("KBValueTime", DateTime.MinValue.ToString()));
                                 string FileName = string.Format(@"CaliKBData{0}.ini", time.ToString("yyyyMMddHHmmss"));
                                 // The file named after the current success time is skipped because
                                 // it is still being appended to; only older files are replayed.
                                 if (file.Name != FileName)
                                 {
                                     _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliKBDataDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedKBData");
+                                    // An unreadable cache file is left for a later pass.
+                                    if (_listUpFailedKBDataTmp == null)
+                                        continue;
                                     foreach (string reqJson in _listUpFailedKBDataTmp)
                                     {
                                         string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
@@ -300,7 +310,14 @@ namespace DorveMex.BLL
                                         request.AddHeader("X-Token", Token);
                                         request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
                                         IRestResponse response = client.Execute(request);
-                                        var result = JsonConvert.DeserializeObject<GetKBValueRes>(response.Content);
+                                        GetKBValueRes result = null;
+                                        try
+                                        {
+                                            result = JsonConvert.DeserializeObject<GetKBValueRes>(response.Content);
+                                        }
+                                        catch (JsonException)
+                                        {
+                                        }
                                         if (result != null)
                                         {
                                             if (result.success == true)
@@ -310,25 +327,26 @@ namespace DorveMex.BLL
                                                 // Removing the entry from the in-memory list only
                                                 // affects what is written to the current file; the
                                                 // replayed file is deleted as a whole below.
-                                                _listUpFailedKBData.Remove(reqJson);
+                                                lock (_lockSaveFailedKBData)
+                                                {
+                                                    _listUpFailedKBData.Remove(reqJson);
+                                                }
                                             }
                                             else
                                             {
                                                 string str = string.Format("上传离线KB值失败, 返回信息为：{0}", result.message);
                                                 _logInfo.SendTip(Leaver.LOG, str);
-                                                // A failed entry is written into the current file
-                                                // unless it is already there, so it is retried after
-                                                // the next success timestamp changes the file name.
-                                                if (!_listUpFailedKBData.Contains(reqJson))
-                                                    SaveCaliUpFailedKBData(reqJson);
+                                                // A failed entry is written into the current file,
+                                                // so it is retried after the next success timestamp
+                                                // changes the file name.
+                                                SaveCaliUpFailedKBData(reqJson);
                                             }
                                         }
                                         else
                                         {
                                             string str = string.Format("上传离线KB值失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
                                             _logInfo.SendTip(Leaver.LOG, str);
-                                            if (!_listUpFailedKBData.Contains(reqJson))
-                                                SaveCaliUpFailedKBData(reqJson);
+                                            SaveCaliUpFailedKBData(reqJson);
                                         }
                                     }
                                     // The file is deleted after every entry has been tried,
