@@ -323,7 +323,14 @@ namespace DorveMex.BLL
                 request.AddParameter("application/json", data, ParameterType.RequestBody);
                 IRestResponse response = client.Execute(request);
 
-                GetRtSampleValueRes ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
+                GetRtSampleValueRes ResponValue = null;
+                try
+                {
+                    ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
+                }
+                catch (JsonException)
+                {
+                }
                 // On 401 the method logs in again and calls itself with the rows of this batch.
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
@@ -594,11 +601,11 @@ namespace DorveMex.BLL
                         DirectoryInfo tdir = new DirectoryInfo(CaliDataDir);
                         tdir.Create();
                     }
-                    // Convert.ToDateTime throws on the empty default, so nothing is saved until
-                    // RTDataTime has been written once. The error is only logged.
-                    DateTime lastUploadTime = Convert.ToDateTime(ReadIni_GetCaliTaskID("RTDataTime", ""));
+                    // Until RTDataTime has been written once, the earliest date names the file.
+                    DateTime lastUploadTime = Convert.ToDateTime(ReadIni_GetCaliTaskID("RTDataTime", DateTime.MinValue.ToString()));
                     string filename = CaliDataDir + string.Format("\\CaliRTData{0}.ini", lastUploadTime.ToString("yyyyMMddHHmmss"));
-                    _listUpFailedData.Add(calidata);
+                    if (!_listUpFailedData.Contains(calidata))
+                        _listUpFailedData.Add(calidata);
                     Serializer.SerializeBinary<List<string>>(_listUpFailedData, filename, Encoding.UTF8);
                 }
             }
@@ -630,12 +637,15 @@ namespace DorveMex.BLL
                                 List<string> listRes = new List<string>();
                                 // RTDataTime is re-read for each file, because a successful live
                                 // upload can move the active file name between passes.
-                                DateTime lastUploadTime = Convert.ToDateTime(ReadIni_GetCaliTaskID("RTDataTime", ""));
+                                DateTime lastUploadTime = Convert.ToDateTime(ReadIni_GetCaliTaskID("RTDataTime", DateTime.MinValue.ToString()));
                                 string filename = string.Format("CaliRTData{0}.ini", lastUploadTime.ToString("yyyyMMddHHmmss"));
                                 if (file.Name != filename)
                                 {
                                     //上传数据后删除文件
                                     listRes = Serializer.DeserializeBinary<List<string>>(CaliDataDir + "\\" + file.Name,Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedData");
+                                    // An unreadable cache file is left for a later pass.
+                                    if (listRes == null)
+                                        continue;
                                     foreach (var data in listRes)
                                     {
                                         //上传
@@ -653,7 +663,14 @@ namespace DorveMex.BLL
 
                                         //判断上传是否成功
 
-                                        GetRtSampleValueRes ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
+                                        GetRtSampleValueRes ResponValue = null;
+                                        try
+                                        {
+                                            ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
+                                        }
+                                        catch (JsonException)
+                                        {
+                                        }
                                         if (ResponValue != null)
                                         {
                                              if (ResponValue.success)
@@ -662,30 +679,26 @@ namespace DorveMex.BLL
                                                 _logInfo.SendTip(Leaver.SUCCESS, err);
                                                 // Drops the payload from the in-memory list so it is
                                                 // not written again by the next save.
-                                                _listUpFailedData.Remove(data);
+                                                lock (_lockSaveFailedData)
+                                                {
+                                                    _listUpFailedData.Remove(data);
+                                                }
                                             }
                                             else
                                             {
                                                 string err = string.Format("上传离线实时数据失败, 返回信息为：{0}", ResponValue.message);
                                                 _logInfo.SendTip(Leaver.LIMS, err);
-                                                // A payload that fails again is saved only if it is
-                                                // not already in the in-memory list. It goes to the
-                                                // active file, which this loop skips until
+                                                // A payload that fails again is saved again. It goes
+                                                // to the active file, which this loop skips until
                                                 // RTDataTime changes.
-                                                if (!_listUpFailedData.Contains(data))
-                                                {
-                                                    SaveCaliUpFailedData(data);
-                                                }
+                                                SaveCaliUpFailedData(data);
                                             }
                                         }
                                         else
                                         {
                                              string err = string.Format("上传离线实时数据失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
                                              _logInfo.SendTip(Leaver.LIMS, err);
-                                            if (!_listUpFailedData.Contains(data))
-                                            {
-                                                SaveCaliUpFailedData(data);
-                                            }
+                                            SaveCaliUpFailedData(data);
                                          }
                                     }
                                     //重传完成后删除文件
