@@ -160,6 +160,21 @@ namespace BTS.Tests.DorveMex
         }
 
         [Fact]
+        public void FinishedFlagRejectedBeforeAnySuccessIsCached()
+        {
+            string dir = Common.BTS.ConfigDir() + "/CaliUpFailedTaskFinished";
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            // a machine that has never stored a successful completion time
+            string ini = Common.BTS.ConfigDir() + "/GetCaliTaskID.ini";
+            File.WriteAllLines(ini, File.ReadAllLines(ini).Where(l => !l.StartsWith("CaliTaskFinishedTime=")));
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("Token", "expired");
+
+            Assert.False(CaliTaskFinished_Up.TaskFinished_Upload(new List<long> { 902 }));
+            Assert.Single(Directory.GetFiles(dir));
+        }
+
+        [Fact]
         public void WrongPasswordFailsTheErpLogin()
         {
             CaliRTData_Upload.WriteIni_GetCaliTaskID("password", "wrong");
