@@ -182,5 +182,18 @@ namespace BTS.Tests.WpfStep
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void LimitsAddedToACopiedRowStayOffTheOriginal()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            var cc = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, 1, null, null);
+            cc.OtherLimits = new List<OtherParamItem>();
+
+            var copy = (StepItemModel)cc.Clone();
+            copy.OtherLimits.Add(new OtherParamItem { ParamType = SysStepLimit.type.LimitTime, Value = "60" });
+
+            Assert.Empty(cc.OtherLimits);
+        }
     }
 }
