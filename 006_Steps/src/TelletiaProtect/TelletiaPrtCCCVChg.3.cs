@@ -66,17 +66,20 @@ namespace Steps.TelletiaProtect
             // Stored times are whole milliseconds. They are split into total minutes and leftover
             // seconds, and any milliseconds below one second are dropped. For example, 90061 ms
             // gives 1 min 30 s, and 3 hours gives 180 min because hours are not split out. Only
-            // nonzero parts are written, so 45000 ms fills only the seconds box.
+            // nonzero parts are written and zero parts are emptied, so 45000 ms fills only the
+            // seconds box.
             if (!string.IsNullOrWhiteSpace(CCCVChg.chg_time))
             {
                 long time = 0;
-                // Text that does not parse leaves time at 0, so both boxes are left as they were.
+                // Text that does not parse leaves time at 0, so both boxes are left empty.
                 long.TryParse(CCCVChg.chg_time, out time);
                 long ms = time % 1000;
                 time = time / 1000;
                 int s = (int)(time % 60);
                 time = time / 60;
                 int min = (int)time;
+                txtCCChgMin.Text = "";
+                txtCCChgSec.Text = "";
                 if (min != 0)
                 {
                     txtCCChgMin.Text = min.ToString();
@@ -104,6 +107,8 @@ namespace Steps.TelletiaProtect
                 int s = (int)(time % 60);
                 time = time / 60;
                 int min = (int)time;
+                txtCCChgMin2.Text = "";
+                txtCCChgSec2.Text = "";
                 if (min != 0)
                 {
                     txtCCChgMin2.Text = min.ToString();
@@ -128,6 +133,8 @@ namespace Steps.TelletiaProtect
                 int s = (int)(time % 60);
                 time = time / 60;
                 int min = (int)time;
+                txtMoreThanCCChgMin.Text = "";
+                txtMoreThanCCChgSec.Text = "";
                 if (min != 0)
                 {
                     txtMoreThanCCChgMin.Text = min.ToString();
