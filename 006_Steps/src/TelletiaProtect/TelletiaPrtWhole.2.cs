@@ -165,7 +165,7 @@ namespace Steps.TelletiaProtect
             {
                 long nResult = 0;
                 // delayTime is read as milliseconds; a value that does not parse leaves nResult at
-                // 0, so every box below stays as it was rather than being cleared.
+                // 0, so every box below is cleared.
                 long.TryParse(whole.delayTime, out nResult);
                 // The millisecond remainder is computed and thrown away, so sub-second precision
                 // is dropped on display. Example: 3723500 ms becomes 3723 s, which shows as 1 h, 2
@@ -178,8 +178,10 @@ namespace Steps.TelletiaProtect
                 // Hours are not wrapped at 24, so a delay of 90000000 ms (25 h) shows 25 in the
                 // hour box.
                 int num2 = (int)(nResult / 60);
-                // A zero part leaves its box untouched instead of writing "0", so text from an
-                // earlier call can remain when the same form is filled twice.
+                // A zero part leaves its box empty instead of writing "0".
+                this.txtWholeDelayTimeH.Text = "";
+                this.txtWholeDelayTimeMin.Text = "";
+                this.txtWholeDelayTimeS.Text = "";
                 if (num2 != 0)
                 {
                     this.txtWholeDelayTimeH.Text = num2.ToString();
@@ -206,7 +208,7 @@ namespace Steps.TelletiaProtect
             {
                 long nResult2 = 0;
                 // delayStep is split the same way as delayTime: milliseconds, remainder dropped,
-                // then seconds, minutes and unbounded hours; a zero part leaves its box unchanged.
+                // then seconds, minutes and unbounded hours; a zero part leaves its box empty.
                 long.TryParse(whole.delayStep, out nResult2);
                 _ = nResult2 % 1000;
                 nResult2 /= 1000;
@@ -214,6 +216,9 @@ namespace Steps.TelletiaProtect
                 nResult2 /= 60;
                 int num3 = (int)(nResult2 % 60);
                 int num4 = (int)(nResult2 / 60);
+                this.txtStepDelayH.Text = "";
+                this.txtStepDelayMin.Text = "";
+                this.txtStepDelayS.Text = "";
                 if (num4 != 0)
                 {
                     this.txtStepDelayH.Text = num4.ToString();
