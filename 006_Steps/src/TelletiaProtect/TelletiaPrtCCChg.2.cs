@@ -118,6 +118,7 @@ namespace Steps.TelletiaProtect
 
                 this.txtVoltJump.Enabled = false;
                 this.txtVoltJump2.Enabled = false;
+                this.txtVoltInspect.Enabled = false;
 
 
                 this.dataGridViewCycleIR.ReadOnly = true;
