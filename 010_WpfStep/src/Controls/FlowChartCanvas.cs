@@ -188,7 +188,7 @@ namespace WpfStep.Controls
                     }
                     // Dragged steps are skipped while looking for the nearest remaining neighbour
                     // above; it stays null at the top of the list.
-                    for (int i = nIndex - 1 + index; i >= 0; i--)
+                    for (int i = Math.Min(nIndex - 1 + index, viewmodel.StepItemList.Count - 1); i >= 0; i--)
                     {
                         var item = viewmodel.StepItemList[i];
                         if (!stepItemModelList.Contains(item))
