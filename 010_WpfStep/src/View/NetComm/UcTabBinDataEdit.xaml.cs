@@ -174,21 +174,17 @@ namespace WpfStep.View.NetComm
         }
         private void VisibleTabItemCan(int nCount)
         {
-            // A count of eight or more leaves every tab's visibility as it was. Only smaller
-            // counts collapse the tabs past the count.
-            if (nCount < MaxCanCount)
+            // Tabs past the count are collapsed; a count of eight or more shows every tab.
+            var listTabItemCan = GetTabItemCan();
+            for (int i = 0; i < MaxCanCount; i++)
             {
-                var listTabItemCan = GetTabItemCan();
-                for (int i = 0; i < MaxCanCount; i++)
+                if (i >= nCount)
                 {
-                    if (i >= nCount)
-                    {
-                        listTabItemCan[i].Visibility = Visibility.Collapsed;
-                    }
-                    else
-                    {
-                        listTabItemCan[i].Visibility = Visibility.Visible;
-                    }
+                    listTabItemCan[i].Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    listTabItemCan[i].Visibility = Visibility.Visible;
                 }
             }
             // The SMBUS tab is made visible after every CAN or RS485 visibility update.
@@ -197,19 +193,16 @@ namespace WpfStep.View.NetComm
         }
         private void VisibleTabItemRs485(int nCount)
         {
-            if (nCount < MaxRs485Count)
+            var listTabItemRs485 = GetTabItemRs485();
+            for (int i = 0; i < MaxRs485Count; i++)
             {
-                var listTabItemRs485 = GetTabItemRs485();
-                for (int i = 0; i < MaxRs485Count; i++)
+                if (i >= nCount)
                 {
-                    if (i >= nCount)
-                    {
-                        listTabItemRs485[i].Visibility = Visibility.Collapsed;
-                    }
-                    else
-                    {
-                        listTabItemRs485[i].Visibility = Visibility.Visible;
-                    }
+                    listTabItemRs485[i].Visibility = Visibility.Collapsed;
+                }
+                else
+                {
+                    listTabItemRs485[i].Visibility = Visibility.Visible;
                 }
             }
             tabItemSMBUS.Visibility = Visibility.Visible;
@@ -311,7 +304,7 @@ namespace WpfStep.View.NetComm
                         }
                     }
                 }
-                // A count of zero collapses every CAN tab, because zero is below MaxCanCount.
+                // A count of zero collapses every CAN tab.
                 VisibleTabItemCan(nValidTabCount);
                 if (ListRs485.Count > 0)
                 {
@@ -420,8 +413,8 @@ namespace WpfStep.View.NetComm
             }
         }
         /// <summary>
-        /// Confirms every tab in tab order. At the first view model that refuses, that tab is
-        /// selected and false is returned, and the later tabs are left as they were.
+        /// Confirms every visible tab in tab order. At the first view model that refuses, that
+        /// tab is selected and false is returned, and the later tabs are left as they were.
         /// </summary>
         public bool OnOk()
         {
@@ -429,11 +422,11 @@ namespace WpfStep.View.NetComm
             {
                 var listTabItemCan = GetTabItemCan();
                 var listTabItemRs485 = GetTabItemRs485();
-                // Collapsed tabs are still in Items, so their view models are confirmed and copied
-                // back as well.
+                // Collapsed tabs are still in Items but are skipped: their view models may be
+                // left from an earlier, larger count.
                 foreach (TabItem tbItem in mainTabControl.Items)
                 {
-                    if (tbItem != null)
+                    if (tbItem != null && tbItem.Visibility == Visibility.Visible)
                     {
                         var ucEdit = tbItem.Content as UserControl;
                         if (ucEdit != null)
