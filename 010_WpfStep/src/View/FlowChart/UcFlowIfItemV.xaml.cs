@@ -59,10 +59,10 @@ namespace WpfStep.View.FlowChart
             else
             {
                 int number = 0;
-                // The new text is taken as the current text with the input appended at the end,
-                // whatever the caret position or selection. Overflow past int.MaxValue fails the
-                // parse and is blocked like a non-number.
-                if (false == int.TryParse(textBox.Text + e.Text, out number))
+                // The new text is taken as the current text with the selection replaced by the
+                // input at the caret. Overflow past int.MaxValue fails the parse and is blocked
+                // like a non-number.
+                if (false == int.TryParse(textBox.Text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.SelectionStart, e.Text), out number))
                 {
                     tip.Content = Common.Resource.Resource.pleaseInputUInt;
                     tip.IsOpen = true;
