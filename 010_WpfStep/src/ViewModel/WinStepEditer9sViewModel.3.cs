@@ -183,12 +183,12 @@ namespace WpfStep.ViewModel {
                         var targetPath = Path.Combine(SelectedNode.FullPath, safeFileName);
                         if (File.Exists(targetPath)) {
                             var result = MessageBoxEx.ShowQuestion("“" + safeFileName + "”" + Common.Resource.Resource.fileExist, Common.Resource.Resource.ask, null, MessageBoxButton.YesNoCancel);
-                            // No reopens the picker only for a single-file import, and its result
-                            // is ignored; either way the remaining files are skipped.
+                            // No reopens the import only for a single-file import, so the file
+                            // chosen again is imported; either way the remaining files are skipped.
                             if (result == MessageBoxResult.No) {
                                 if (openFD.FileNames.Length == 1) {
                                     openFD.FileName = string.Empty;
-                                    openFD.ShowDialog();
+                                    InputStepFileCmd.Execute(null);
                                 }
                                 return;
                             } else if (result == MessageBoxResult.Cancel) {
