@@ -76,11 +76,9 @@ namespace WpfStep.ViewModel
                                 {
                                     if (existNode != null)
                                         EditingStep = existNode;
-                                    // File.Copy without overwrite throws if the target already
-                                    // exists, for example when existNode points at an existing
-                                    // file. The catch below then returns false, even though the
-                                    // save itself succeeded.
-                                    File.Copy(oldPath, EditingStep.FullPath);
+                                    // Copy with overwrite replaces the target file if it already
+                                    // exists, for example when existNode points at an existing file.
+                                    File.Copy(oldPath, EditingStep.FullPath, true);
                                 }
                             }
                         }
