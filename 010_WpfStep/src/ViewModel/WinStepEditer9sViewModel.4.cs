@@ -231,7 +231,7 @@ namespace WpfStep.ViewModel
                 {
                     // Matching here uses the stripped name, the same name the new node gets, so a
                     // name typed with the extension still matches an existing node.
-                    existNode = StepFiles.Where(item => item.Name == stepName).FirstOrDefault();
+                    existNode = StepFiles.Where(item => !item.IsGroup && item.Name == stepName).FirstOrDefault();
                 }
                 else
                 {
