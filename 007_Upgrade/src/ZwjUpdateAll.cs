@@ -264,6 +264,8 @@ namespace Upgrade
                 // changes how it is loaded.
                 this.UpgradeFile4SVer = this._upgrade.GetZwjVerType(Path.GetFileNameWithoutExtension(dialog.FileName));
                 this.txtZwjFile.Text = dialog.FileName;
+                this._zwjBuf = null;
+                this._bootBuf = null;
             }
         }
 
