@@ -203,9 +203,10 @@ namespace Steps
 
         public void BinDataEdit_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // The result of CheckDbcSave is not used here, so closing always goes ahead after the
-            // prompt.
-            CheckDbcSave();
+            if (!CheckDbcSave())
+            {
+                e.Cancel = true;
+            }
         }
         #endregion
 
