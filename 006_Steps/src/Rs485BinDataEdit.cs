@@ -118,9 +118,10 @@ namespace Steps
         /// <param name="e"></param>
         public void Rs485BinDataEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The result is ignored and e.Cancel is never set, so the form closes after the prompt
-            // whatever happens to the save.
-            CheckDbcSave();
+            if (!CheckDbcSave())
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
