@@ -30,6 +30,7 @@ namespace BTS.Tests.Steps
             param.OnTimeInterval = 90;
             param.FixedTime = 7;
             param.CreateDirByDate = true;
+            param.AddTimeWhenRepeat = true;
 
             BackupParam saved;
             using (BackupSet wnd = new BackupSet(sysConfig))
@@ -47,6 +48,8 @@ namespace BTS.Tests.Steps
                 // 完成时备份没有勾选: 读回后保存时不加上
                 Assert.Equal(BackupParam.BackupType.OnTime | BackupParam.BackupType.Free, saved.BackupTypee);
                 Assert.Equal(90, saved.OnTimeInterval);
+                // 重名加时间的选项读回后保存不变
+                Assert.True(saved.AddTimeWhenRepeat);
                 // 定点备份没有勾选: 钟点保持原来的
                 Assert.Equal(7u, saved.FixedTime);
 

@@ -88,5 +88,25 @@ namespace BTS.Tests.Steps
             Assert.Equal(StepType.type.END, saved.ListStep[2].StepTypee);
             File.Delete(path);
         }
+
+        /// <summary>
+        /// 隐藏控制步骤ID的文件, 编辑器显示控制步骤: 起始工步 2 前夹着一个控制步骤, 编辑器中为 3
+        /// </summary>
+        [DisplayFact]
+        public void StartStepIDShiftedPastControlStepBeforeIt()
+        {
+            Step step = new Step { HideCtrlStep = true, StartStepID = 2 };
+            step.ListStep.Add(new StepItem(StepType.type.Rest) { StepID = 1 });
+            step.ListStep.Add(new StepItem(StepType.type.dcirCtrl) { StepID = 2 });
+            step.ListStep.Add(new StepItem(StepType.type.Rest) { StepID = 3 });
+            step.ListStep.Add(new StepItem(StepType.type.END) { StepID = 4 });
+
+            using (StepEdit edit = NewEdit())
+            {
+                edit.SetStep(step, false);
+                NumericUpDown start = (NumericUpDown)typeof(StepEdit).GetField("numericUpDownStartStepID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+                Assert.Equal(3, start.Value);
+            }
+        }
     }
 }
