@@ -386,9 +386,10 @@ namespace WpfStep.View.NetComm
 
         /// <summary>
         /// Each visible editor runs its own save check. CAN tabs are tested first, and an RS485
-        /// view model is tried only when the DataContext is not a CAN one.
+        /// view model is tried only when the DataContext is not a CAN one. Returns false as soon
+        /// as one save is cancelled or fails.
         /// </summary>
-        public void CheckSaving()
+        public bool CheckSaving()
         {
             try
             {
@@ -401,14 +402,17 @@ namespace WpfStep.View.NetComm
                             UcCanDbcEditViewModel vm = uc.DataContext as UcCanDbcEditViewModel;
                             if (vm != null)
                             {
-                                vm.CheckDBCSave();
+                                if (!vm.CheckDBCSave())
+                                {
+                                    return false;
+                                }
                             }
                             else
                             {
                                 UcRs485EditViewModel vm485 = uc.DataContext as UcRs485EditViewModel;
-                                if (vm485 != null)
+                                if (vm485 != null && !vm485.CheckDbcSave())
                                 {
-                                    vm485.CheckDbcSave();
+                                    return false;
                                 }
                             }
                         }
@@ -419,6 +423,7 @@ namespace WpfStep.View.NetComm
             {
                 LogFile.LogErr(ex.ToString());
             }
+            return true;
         }
 
         public void OnNew()

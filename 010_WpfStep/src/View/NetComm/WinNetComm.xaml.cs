@@ -63,8 +63,12 @@ namespace WpfStep.View.NetComm
         private void WinNetComm_Closing(object sender, CancelEventArgs e)
         {
             SaveWinConfig();
-            // 改过没存的文件问是否保存
-            ucTabNetComm.CheckSaving();
+            // 改过没存的文件问是否保存; 保存取消或失败时留在窗口
+            if (!ucTabNetComm.CheckSaving())
+            {
+                e.Cancel = true;
+                return;
+            }
             ucTabNetComm.DisposeAll();
         }
 
@@ -151,11 +155,15 @@ namespace WpfStep.View.NetComm
             {
                 return;
             }
+            // DialogResult closes a modal window; a second Close would ask to save once more
             if (IsModal(this))
             {
                 DialogResult = true;
             }
-            Close();
+            else
+            {
+                Close();
+            }
         }
 
         private void Btn_Cancel_Click(object sender, RoutedEventArgs e)
