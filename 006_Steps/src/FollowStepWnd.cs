@@ -322,14 +322,16 @@ namespace Steps
         #endregion
 
         /// <summary>
-        /// Ignored during Load. Otherwise it re-runs the panel visibility and points the cutoff
-        /// tooltips at the signal of the new type, using the voltage signal for CV.
+        /// Ignored during Load. Otherwise it re-runs the panel visibility and the signal type's
+        /// input rules, and points the cutoff tooltips at the signal of the new type, using the
+        /// voltage signal for CV.
         /// </summary>
         private void comboBoxFollowType_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_bLoading)
             {
                 RefrshPannelControlsDispaly();
+                comboBoxSignalType_SelectedIndexChanged(sender, e);
 
                 string strToolTip = string.Empty;
                 FollowStep.FollowType type = FollowStep.TextToFollowType(comboBoxFollowType.Text);
