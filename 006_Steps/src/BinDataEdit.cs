@@ -599,10 +599,11 @@ namespace Steps
                 {
                     //验证16进制
                     string Regexstr = "^[0-9A-Fa-f]+$";
-                    if (!Regex.IsMatch(strValue, Regexstr))
+                    if (!Regex.IsMatch(strValue, Regexstr) || strValue.Length > 8)
                     {
                         MessageBox.Show(Resource.OnlyInputHexStr);
                         e.Cancel = true;
+                        return;
                     }
 
                     //EX
