@@ -944,11 +944,11 @@ namespace Steps
 
                         // The increment rule must fit inside the frame, so the length is cut to
                         // DataAddIndexMax - start. For example, a CAN frame (8 bytes) with start 6
-                        // and length 4 gives 10 > 8, so the length becomes 2. A text that fails to
-                        // parse counts as 0.
+                        // and length 4 gives 10 > 8, so the length becomes 2; a start past the
+                        // frame gives 0. A text that fails to parse counts as 0.
                         if (startindex + addlen > DataAddIndexMax)
                         {
-                            BinMsgViewEdit.ListDataAdd[e.RowIndex].Len = (DataAddIndexMax - startindex).ToString();
+                            BinMsgViewEdit.ListDataAdd[e.RowIndex].Len = Math.Max(0, DataAddIndexMax - startindex).ToString();
                             //刷新样式
                             dataGridViewAutoAdd.Invalidate(dataGridViewAutoAdd.GetCellDisplayRectangle(colAddLen.Index, e.RowIndex, false));
                         }
@@ -1078,7 +1078,7 @@ namespace Steps
                     // still being typed. It writes straight into the length cell.
                     if (startindex + addlen > DataAddIndexMax)
                     {
-                        row.Cells[colAddLen.Index].Value = (DataAddIndexMax - startindex).ToString();
+                        row.Cells[colAddLen.Index].Value = Math.Max(0, DataAddIndexMax - startindex).ToString();
                         //刷新样式
                         dataGridViewAutoAdd.Invalidate(dataGridViewAutoAdd.GetCellDisplayRectangle(colAddLen.Index, rowIndex, false));
                     }
