@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Common;
 using Steps;
 using Xunit;
@@ -21,6 +23,27 @@ namespace BTS.Tests.Steps
         public void ControlStepRs485PageShowsItsFileWithTheStepsMessageChosen()
         {
             ShowsFileWithStepsMessageChosen(DBC.Type.Rs485Bin, step => { using (Rs485BinDataEdit edit = new Rs485BinDataEdit(step, BinDataWnd.ShowMode.CtrlBinData)) return Chosen(edit.CtrolToDbc, edit.btnOk_Click, () => edit.BinDbc, step.DBCFilePath); });
+        }
+
+        [DisplayFact]
+        public void StartBytePastTheFrameCutsTheIncrementLengthToZero()
+        {
+            DBC dbc = new DBC();
+            dbc.messages.Add(new DBCMessage { Name = "BmsCmd", nMessage_Id = 0x100, ReqData = "01 02" });
+            dbc.messages[0].ListDataAdd.Add(new DBCDataAdd { Add = true, StartByte = "0", Len = "2" });
+            using (BinDataEdit edit = new BinDataEdit(dbc, BinDataWnd.ShowMode.Normal))
+            {
+                edit.Show();
+                DataGridView grid = (DataGridView)typeof(BinDataEdit).GetField("dataGridViewAutoAdd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+                // 8 字节的 CAN 帧上起始字节 9: 自增长度截到 0, 不为负
+                grid.CurrentCell = grid.Rows[0].Cells["colAddStart"];
+                Assert.True(grid.IsCurrentCellInEditMode || grid.BeginEdit(false));
+                grid.EditingControl.Text = "9";
+                Assert.True(grid.EndEdit());
+                DBC shown = new DBC();
+                Assert.True(edit.CtrolToDbc(shown, false));
+                Assert.Equal("0", shown.messages[0].ListDataAdd[0].Len);
+            }
         }
 
         private static void ShowsFileWithStepsMessageChosen(DBC.Type type, Func<DBC, string[]> open)
