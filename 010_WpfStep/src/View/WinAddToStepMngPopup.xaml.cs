@@ -35,6 +35,8 @@ namespace WpfStep.View
 
 		public string StepName { get; set; }
 
+		public string FileExtension { get; set; } = StepModel.FileExtension;
+
 		#endregion
 
 		#region constructor
@@ -64,7 +66,7 @@ namespace WpfStep.View
 				return new RelayCommand(
 				() =>
 				{
-					if (File.Exists(Path.Combine(SelectedGroup.FullPath, StepName + StepModel.FileExtension)))
+					if (File.Exists(Path.Combine(SelectedGroup.FullPath, StepName + FileExtension)))
 					{
 						// Any answer other than Yes keeps the popup open with its input.
 						if (MessageBoxEx.Show(string.Format(Resource1.ExistOverWrite, Common.Resource.Resource.stepFileName + "【" + StepName + "】"), Common.Resource.Resource.ask, this, MessageBoxButton.YesNo, MessageBoxType.ConfirmationWithYesNo) != MessageBoxResult.Yes)

@@ -211,6 +211,7 @@ namespace WpfStep.ViewModel
             existNode = null;
             WinAddToStepMngPopup winAddToStepMngPopup = new WinAddToStepMngPopup(isStart);
             winAddToStepMngPopup.StepName = stepNode.Name;
+            winAddToStepMngPopup.FileExtension = StepModel.FileExtension9s;
             List<StepModel> groups = StepFiles.Where(item => item.IsGroup && !item.IsCloud).ToList();
             // The root is not part of the group items, so it is appended so the user can file the
             // step at the top level.
