@@ -97,6 +97,9 @@ namespace FormHost
                     ctrlConfig.Init();
                     form = new Steps.CtrlStepWnd { SysConfig = ctrlConfig };
                     break;
+                case "FollowStepWnd":
+                    form = new Steps.FollowStepWnd();
+                    break;
                 case "StepEdit":
                     form = StepEditHost(path);
                     break;
@@ -107,7 +110,7 @@ namespace FormHost
                     form = OpenUpgrade(args);
                     if (form == null)
                     {
-                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | Rs485Edit|Rs485BinDataEdit|BinDataEditItem [file.xml] | NetCommWnd [file.dbc [file.xml]] | BusIndexMapWnd [server IP [port]] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP [port]] | N2Group | N2GroupGoto [goto list] | TelletiaPrtCCChg|TelletiaPrtCVChg|TelletiaPrtCCCVChg|TelletiaPrtCCDChg | ZwjUpdateAll | ZwjUpdateAllEx");
+                        Console.WriteLine("FormHost.exe NwCaliUI | CanDbcEdit [file.dbc] | Rs485Edit|Rs485BinDataEdit|BinDataEditItem [file.xml] | NetCommWnd [file.dbc [file.xml]] | BusIndexMapWnd [server IP [port]] | StepConfigSet | BackupSet | ExportSet | CurverConfigWnd | CtrlStepWnd | FollowStepWnd | StepEdit [file.xml] | ExternalAdapterWnd [server IP [port]] | N2Group | N2GroupGoto [goto list] | TelletiaPrtCCChg|TelletiaPrtCVChg|TelletiaPrtCCCVChg|TelletiaPrtCCDChg | ZwjUpdateAll | ZwjUpdateAllEx");
                         return;
                     }
                     break;
