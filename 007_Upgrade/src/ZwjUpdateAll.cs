@@ -264,6 +264,8 @@ namespace Upgrade
                 // changes how it is loaded.
                 this.UpgradeFile4SVer = this._upgrade.GetZwjVerType(Path.GetFileNameWithoutExtension(dialog.FileName));
                 this.txtZwjFile.Text = dialog.FileName;
+                this._zwjBuf = null;
+                this._bootBuf = null;
             }
         }
 
@@ -309,6 +311,7 @@ namespace Upgrade
                 {
                     this.GetAllRunningChl(info);
                 }
+                this.SetEnable(false);
                 new Thread(new ParameterizedThreadStart(this.RunLoadUpgradeFileThread)) { IsBackground = true }.Start(this.UpgradeFilePath);
             }
             catch (Exception exception)

@@ -183,12 +183,12 @@ namespace WpfStep.ViewModel {
                         var targetPath = Path.Combine(SelectedNode.FullPath, safeFileName);
                         if (File.Exists(targetPath)) {
                             var result = MessageBoxEx.ShowQuestion("“" + safeFileName + "”" + Common.Resource.Resource.fileExist, Common.Resource.Resource.ask, null, MessageBoxButton.YesNoCancel);
-                            // No reopens the picker only for a single-file import, and its result
-                            // is ignored; either way the remaining files are skipped.
+                            // No reopens the import only for a single-file import, so the file
+                            // chosen again is imported; either way the remaining files are skipped.
                             if (result == MessageBoxResult.No) {
                                 if (openFD.FileNames.Length == 1) {
                                     openFD.FileName = string.Empty;
-                                    openFD.ShowDialog();
+                                    InputStepFileCmd.Execute(null);
                                 }
                                 return;
                             } else if (result == MessageBoxResult.Cancel) {
@@ -669,7 +669,7 @@ namespace WpfStep.ViewModel {
         }
 
         /// <summary>
-        /// Clears selection on the top two levels only; deeper nodes keep their flag.
+        /// Clears selection on every level of the tree.
         /// </summary>
         private void UnSelectedAllNode() {
             foreach (var rootNode in StepFiles) {
@@ -679,6 +679,9 @@ namespace WpfStep.ViewModel {
                         child.IsSelected = false;
                     }
                 }
+            }
+            foreach (var node in GetSelectedNodes(StepFiles)) {
+                node.IsSelected = false;
             }
             SelectedNode = null;
         }

@@ -76,11 +76,9 @@ namespace WpfStep.ViewModel
                                 {
                                     if (existNode != null)
                                         EditingStep = existNode;
-                                    // File.Copy without overwrite throws if the target already
-                                    // exists, for example when existNode points at an existing
-                                    // file. The catch below then returns false, even though the
-                                    // save itself succeeded.
-                                    File.Copy(oldPath, EditingStep.FullPath);
+                                    // Copy with overwrite replaces the target file if it already
+                                    // exists, for example when existNode points at an existing file.
+                                    File.Copy(oldPath, EditingStep.FullPath, true);
                                 }
                             }
                         }
@@ -213,6 +211,7 @@ namespace WpfStep.ViewModel
             existNode = null;
             WinAddToStepMngPopup winAddToStepMngPopup = new WinAddToStepMngPopup(isStart);
             winAddToStepMngPopup.StepName = stepNode.Name;
+            winAddToStepMngPopup.FileExtension = StepModel.FileExtension9s;
             List<StepModel> groups = StepFiles.Where(item => item.IsGroup && !item.IsCloud).ToList();
             // The root is not part of the group items, so it is appended so the user can file the
             // step at the top level.
@@ -231,14 +230,13 @@ namespace WpfStep.ViewModel
                     stepName = stepName.Substring(0, stepName.Length - StepModel.FileExtension9s.Length);
                 if (winAddToStepMngPopup.SelectedGroup == _rootNode)
                 {
-                    // Matching here uses the name as typed, possibly still with the extension,
-                    // while the new node gets the stripped name. A name typed with the extension
-                    // therefore does not match an existing node.
-                    existNode = StepFiles.Where(item => item.Name == winAddToStepMngPopup.StepName).FirstOrDefault();
+                    // Matching here uses the stripped name, the same name the new node gets, so a
+                    // name typed with the extension still matches an existing node.
+                    existNode = StepFiles.Where(item => !item.IsGroup && item.Name == stepName).FirstOrDefault();
                 }
                 else
                 {
-                    existNode = winAddToStepMngPopup.SelectedGroup.Children.Where(item => item.Name == winAddToStepMngPopup.StepName).FirstOrDefault();
+                    existNode = winAddToStepMngPopup.SelectedGroup.Children.Where(item => item.Name == stepName).FirstOrDefault();
                 }
                 if (existNode != null)
                 {

@@ -235,41 +235,35 @@ namespace WpfStep.View.NetComm
 
         private void VisibleTabItemCan(int nCount)
         {
-            // A count of eight or more leaves every tab in its current visibility state.
-            if (nCount < MaxCanCount)
+            // A count of eight or more makes every tab visible.
+            List<TabItem> lstTabItem = GetTabItemCan();
+            for (int i = 0; i < MaxCanCount; i++)
             {
-                List<TabItem> lstTabItem = GetTabItemCan();
-                for (int i = 0; i < MaxCanCount; i++)
+                if (i >= nCount)
                 {
-                    if (i >= nCount)
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
 
-                    }
-                    else
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
-                    }
+                }
+                else
+                {
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
                 }
             }
         }
 
         private void VisibleTabItemRs485(int nCount)
         {
-            if (nCount < MaxRs485Count)
+            List<TabItem> lstTabItem = GetTabItemRs485();
+            for (int i = 0; i < MaxRs485Count; i++)
             {
-                List<TabItem> lstTabItem = GetTabItemRs485();
-                for (int i = 0; i < MaxRs485Count; i++)
+                if (i >= nCount)
                 {
-                    if (i >= nCount)
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Collapsed;
 
-                    }
-                    else
-                    {
-                        lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
-                    }
+                }
+                else
+                {
+                    lstTabItem[i].Visibility = System.Windows.Visibility.Visible;
                 }
             }
         }
@@ -392,9 +386,10 @@ namespace WpfStep.View.NetComm
 
         /// <summary>
         /// Each visible editor runs its own save check. CAN tabs are tested first, and an RS485
-        /// view model is tried only when the DataContext is not a CAN one.
+        /// view model is tried only when the DataContext is not a CAN one. Returns false as soon
+        /// as one save is cancelled or fails.
         /// </summary>
-        public void CheckSaving()
+        public bool CheckSaving()
         {
             try
             {
@@ -407,14 +402,17 @@ namespace WpfStep.View.NetComm
                             UcCanDbcEditViewModel vm = uc.DataContext as UcCanDbcEditViewModel;
                             if (vm != null)
                             {
-                                vm.CheckDBCSave();
+                                if (!vm.CheckDBCSave())
+                                {
+                                    return false;
+                                }
                             }
                             else
                             {
                                 UcRs485EditViewModel vm485 = uc.DataContext as UcRs485EditViewModel;
-                                if (vm485 != null)
+                                if (vm485 != null && !vm485.CheckDbcSave())
                                 {
-                                    vm485.CheckDbcSave();
+                                    return false;
                                 }
                             }
                         }
@@ -425,6 +423,7 @@ namespace WpfStep.View.NetComm
             {
                 LogFile.LogErr(ex.ToString());
             }
+            return true;
         }
 
         public void OnNew()
@@ -494,7 +493,7 @@ namespace WpfStep.View.NetComm
 
                 foreach (TabItem tabItem in mainTabControl.Items)
                 {
-                    if (tabItem != null)
+                    if (tabItem != null && tabItem.Visibility == System.Windows.Visibility.Visible)
                     {
                         if (tabItem.Content is UserControl uc)
                         {
