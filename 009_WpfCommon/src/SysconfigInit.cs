@@ -370,7 +370,7 @@ namespace WpfCommon
                         cdData.cbData = System.Text.Encoding.Default.GetBytes(configStr).Length * 2 + 1;
                         // Message 74 is WM_COPYDATA. SendMessage blocks until the receiver handles
                         // it, which is why it runs off the caller's thread and under the lock.
-                        Common.WndDefine.SendMessage(tartPrc.MainWindowHandle, 74, 0, ref cdData);
+                        Common.WndDefine.SendMessage(tartPrc.MainWindowHandle, Common.WndDefine.WM_COPYDATA, 0, ref cdData);
                     }
                 }
             }
@@ -399,7 +399,7 @@ namespace WpfCommon
                         var configStr = JsonConvert.SerializeObject(RuntimeData.SysConfig.SysUnit);
                         cdData.lpData = configStr;
                         cdData.cbData = System.Text.Encoding.Default.GetBytes(configStr).Length * 2 + 1;
-                        WndDefine.SendMessage(tartPrc.MainWindowHandle, 74, 0, ref cdData);
+                        WndDefine.SendMessage(tartPrc.MainWindowHandle, WndDefine.WM_COPYDATA, 0, ref cdData);
                     }
                 }
             }
@@ -428,7 +428,7 @@ namespace WpfCommon
                         var configStr = JsonConvert.SerializeObject(RuntimeData.SysConfig.SysDA);
                         cdData.lpData = configStr;
                         cdData.cbData = System.Text.Encoding.Default.GetBytes(configStr).Length * 2 + 1;
-                        WndDefine.SendMessage(tartPrc.MainWindowHandle, 74, 0, ref cdData);
+                        WndDefine.SendMessage(tartPrc.MainWindowHandle, WndDefine.WM_COPYDATA, 0, ref cdData);
                     }
                 }
             }
@@ -458,7 +458,7 @@ namespace WpfCommon
                         var configStr = JsonConvert.SerializeObject(RuntimeData.CompareCurveList);
                         cdData.lpData = configStr;
                         cdData.cbData = System.Text.Encoding.Default.GetBytes(configStr).Length * 2 + 1;
-                        WndDefine.SendMessage(tartPrc.MainWindowHandle, 74, 0, ref cdData);
+                        WndDefine.SendMessage(tartPrc.MainWindowHandle, WndDefine.WM_COPYDATA, 0, ref cdData);
                     }
                 }
             }
@@ -608,7 +608,7 @@ namespace WpfCommon
                         var configStr = string.Empty;
                         cdData.lpData = configStr;
                         cdData.cbData = System.Text.Encoding.Default.GetBytes(configStr).Length * 2 + 1;
-                        WndDefine.SendMessage(tartPrc.MainWindowHandle, 74, 0, ref cdData);
+                        WndDefine.SendMessage(tartPrc.MainWindowHandle, WndDefine.WM_COPYDATA, 0, ref cdData);
                     }
                 }
             }
