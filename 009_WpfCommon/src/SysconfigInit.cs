@@ -361,7 +361,7 @@ namespace WpfCommon
                     if (tartPrc != null)
                     {
                         Common.WndDefine.COPYDATASTRUCT_NDA cdData;
-                        cdData.dwData = (IntPtr)9001;
+                        cdData.dwData = new IntPtr((int)Common.WndDefine.WmCopyDataCommand.RefreshConfig);
                         var configStr = JsonConvert.SerializeObject(RuntimeData.SysConfig);
                         cdData.lpData = configStr;
                         // The byte count comes from the ANSI byte length, doubled for two-byte
@@ -394,7 +394,7 @@ namespace WpfCommon
                     if (tartPrc != null)
                     {
                         WndDefine.COPYDATASTRUCT_NDA cdData;
-                        cdData.dwData = (IntPtr)9002;
+                        cdData.dwData = new IntPtr((int)WndDefine.WmCopyDataCommand.RefreshConfigUnit);
                         // Sends only the active unit set.
                         var configStr = JsonConvert.SerializeObject(RuntimeData.SysConfig.SysUnit);
                         cdData.lpData = configStr;
@@ -423,7 +423,7 @@ namespace WpfCommon
                     if (tartPrc != null)
                     {
                         WndDefine.COPYDATASTRUCT_NDA cdData;
-                        cdData.dwData = (IntPtr)9003;
+                        cdData.dwData = new IntPtr((int)WndDefine.WmCopyDataCommand.RefreshConfigDA);
                         // Sends only the data-analysis settings.
                         var configStr = JsonConvert.SerializeObject(RuntimeData.SysConfig.SysDA);
                         cdData.lpData = configStr;
@@ -452,7 +452,7 @@ namespace WpfCommon
                     if (tartPrc != null)
                     {
                         WndDefine.COPYDATASTRUCT_NDA cdData;
-                        cdData.dwData = (IntPtr)9004;
+                        cdData.dwData = new IntPtr((int)WndDefine.WmCopyDataCommand.RefreshCompareCurveList);
                         // Sends the compare-curve list from RuntimeData rather than from the
                         // configuration.
                         var configStr = JsonConvert.SerializeObject(RuntimeData.CompareCurveList);
@@ -604,7 +604,7 @@ namespace WpfCommon
                     {
                         WndDefine.COPYDATASTRUCT_NDA cdData;
                         // Tag 9005 with an empty payload, so cbData is 0 * 2 + 1 = 1.
-                        cdData.dwData = (IntPtr)9005;
+                        cdData.dwData = new IntPtr((int)WndDefine.WmCopyDataCommand.RefreshUserLogin);
                         var configStr = string.Empty;
                         cdData.lpData = configStr;
                         cdData.cbData = System.Text.Encoding.Default.GetBytes(configStr).Length * 2 + 1;
