@@ -71,15 +71,15 @@ namespace WpfStep.ViewModel
                     // A cloud group whose owner is the root node is the cloud root itself.
                     // Selecting it disables rename, copy, export, delete and move, matching the
                     // refusals in the copy and delete commands.
-                    bool flag = selectedNodes.Any((StepModel item) => item.IsCloud && item.IsGroup && item.OwnerGroup == _rootNode);
-                    bool flag2 = selectedNodes.Any((StepModel item) => item.IsCloud);
-                    bool flag3 = selectedNodes.Any((StepModel item) => !item.IsCloud);
+                    bool hasCloudRoot = selectedNodes.Any((StepModel item) => item.IsCloud && item.IsGroup && item.OwnerGroup == _rootNode);
+                    bool hasCloud = selectedNodes.Any((StepModel item) => item.IsCloud);
+                    bool hasLocal = selectedNodes.Any((StepModel item) => !item.IsCloud);
                     // Item commands are enabled only for a non-empty selection that is all cloud
                     // or all local and does not include the cloud root. A mixed selection disables
                     // every item command.
-                    if (selectedNodes.Any() && !(flag2 && flag3) && !flag)
+                    if (selectedNodes.Any() && !(hasCloud && hasLocal) && !hasCloudRoot)
                     {
-                        if (flag2 && !LoginViewModel.IsLogined)
+                        if (hasCloud && !LoginViewModel.IsLogined)
                         {
                             RenameEanble = (CopyEanble = (OutputStepEanble = (DeleteEanble = (MoveToEanble = false))));
                         }
@@ -103,7 +103,7 @@ namespace WpfStep.ViewModel
                                 // in StepFiles, which may be null if there is none. For local
                                 // files, every local group except the current owner is a target,
                                 // so MoveToEanble is false when no other local group exists.
-                                if (flag2)
+                                if (hasCloud)
                                 {
                                     StepGroups = new ObservableCollection<StepModel>
                         {
