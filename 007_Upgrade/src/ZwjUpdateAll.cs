@@ -719,7 +719,7 @@ namespace Upgrade
             Device oldDev = row.OldDev;
             string oldVerStr = row.OldVerStr;
             string[] curArr = oldVerStr.Split(new char[] { '.' });
-            string str2 = Path.GetFileNameWithoutExtension(this.txtZwjFile.Text);
+            string newVerStr = Path.GetFileNameWithoutExtension(this.txtZwjFile.Text);
             // For a .zip package the file name must equal the version line read from checkv.img.
             // This ties the name-based version checks below to the package contents, so a renamed
             // package is refused.
@@ -729,24 +729,24 @@ namespace Upgrade
                 {
                     throw new Exception(string.Format(Resource.unableUpgradeFile, new object[0]));
                 }
-                if (str2 != this._Zwj4SBinVer)
+                if (newVerStr != this._Zwj4SBinVer)
                 {
                     throw new Exception(string.Format(Resource.donotRenameUpgradeFileName, new object[0]));
                 }
             }
             ZWjVersion zwjVerType = this._upgrade.GetZwjVerType(oldVerStr);
-            ZWjVersion version2 = this._upgrade.GetZwjVerType(str2);
+            ZWjVersion newVerType = this._upgrade.GetZwjVerType(newVerStr);
             int binSubVer = this._upgrade.GetBinSubVer(oldVerStr);
-            int num4 = this._upgrade.GetBinSubVer(str2);
+            int newBinSubVer = this._upgrade.GetBinSubVer(newVerStr);
             // bVerBack is only ever set to true here and is shared across all selected rows, so
             // one downgraded device is enough to trigger the single rollback prompt. A family that
             // ranks lower counts as a downgrade whatever the sub-version; within the same family a
             // lower sub-version counts. For example, sub-version 12 over 15 is a rollback.
-            if (version2 < zwjVerType)
+            if (newVerType < zwjVerType)
             {
                 bVerBack = true;
             }
-            else if ((version2 == zwjVerType) && (num4 < binSubVer))
+            else if ((newVerType == zwjVerType) && (newBinSubVer < binSubVer))
             {
                 bVerBack = true;
             }
@@ -776,14 +776,14 @@ namespace Upgrade
                 }
                 // A 2X package needs sub-version 11 or higher. Backup and restore use the same
                 // threshold against the device's current version.
-                if (num4 < 11)
+                if (newBinSubVer < 11)
                 {
-                    throw new Exception(string.Format(global::Common.Resource.Resource1.unableUpgradeFile, str2));
+                    throw new Exception(string.Format(global::Common.Resource.Resource1.unableUpgradeFile, newVerStr));
                 }
                 if (version3 == ZWjVersion.ZWJ_4S_1X)
                 {
                     row.NewVerInfo = new VersionInfoModel {
-                        Version = str2
+                        Version = newVerStr
                     };
                     this._upgrade.Check1XTo2XVersion(curArr, oldDev, row);
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X;
@@ -799,7 +799,7 @@ namespace Upgrade
                     {
                         row.NewVerInfo = new VersionInfoModel
                         {
-                            Version = str2
+                            Version = newVerStr
                         };
                         this._upgrade.Check2XTo2XVersion(curArr, oldDev, row);
                     }
@@ -841,7 +841,7 @@ namespace Upgrade
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_4" }));
                     }
                     row.NewVerInfo = new VersionInfoModel {
-                        Version = str2
+                        Version = newVerStr
                     };
                     this._upgrade.Check2XTo4XVersion(curArr, oldDev, row);
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_4X;
@@ -860,7 +860,7 @@ namespace Upgrade
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_5" }));
                     }
                     row.NewVerInfo = new VersionInfoModel {
-                        Version = str2
+                        Version = newVerStr
                     };
                     this._upgrade.Check4XTo5XVersion(curArr, oldDev, row);
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_5X;
