@@ -750,13 +750,12 @@ namespace Upgrade
             {
                 bVerBack = true;
             }
-            ZWjVersion version3 = this._upgrade.GetZwjVerType(oldVerStr);
             // The upgrade paths allowed are: 1X to 1X with a raw .bin, 1X or 2X to 2X, 2X or 4X to
             // 4X, 4X or 5X to 5X, and 8X or N only onto the same family. Any other pairing throws,
             // and that aborts the whole batch.
             if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_1X)
             {
-                if (version3 != ZWjVersion.ZWJ_4S_1X)
+                if (zwjVerType != ZWjVersion.ZWJ_4S_1X)
                 {
                     throw new Exception(string.Format(Resource2.UpgradePackageTypeInconsistent, oldDev.DevType, oldDev.DevID));
                 }
@@ -780,7 +779,7 @@ namespace Upgrade
                 {
                     throw new Exception(string.Format(global::Common.Resource.Resource1.unableUpgradeFile, newVerStr));
                 }
-                if (version3 == ZWjVersion.ZWJ_4S_1X)
+                if (zwjVerType == ZWjVersion.ZWJ_4S_1X)
                 {
                     row.NewVerInfo = new VersionInfoModel {
                         Version = newVerStr
@@ -790,7 +789,7 @@ namespace Upgrade
                 }
                 else
                 {
-                    if (version3 != ZWjVersion.ZWJ_4S_2X)
+                    if (zwjVerType != ZWjVersion.ZWJ_4S_2X)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_2" }));
                     }
@@ -814,7 +813,7 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_8X)
             {
-                if (version3 != ZWjVersion.ZWJ_4S_8X)
+                if (zwjVerType != ZWjVersion.ZWJ_4S_8X)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_3" }));
                 }
@@ -822,7 +821,7 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
-                if (version3 != ZWjVersion.ZWJ_4S_N)
+                if (zwjVerType != ZWjVersion.ZWJ_4S_N)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_N" }));
                 }
@@ -830,13 +829,13 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_4X)
             {
-                if (version3 == ZWjVersion.ZWJ_4S_4X)
+                if (zwjVerType == ZWjVersion.ZWJ_4S_4X)
                 {
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_4X;
                 }
                 else
                 {
-                    if (version3 != ZWjVersion.ZWJ_4S_2X)
+                    if (zwjVerType != ZWjVersion.ZWJ_4S_2X)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_4" }));
                     }
@@ -849,13 +848,13 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_5X)
             {
-                if (version3 == ZWjVersion.ZWJ_4S_5X)
+                if (zwjVerType == ZWjVersion.ZWJ_4S_5X)
                 {
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_5X_To_5X;
                 }
                 else
                 {
-                    if (version3 != ZWjVersion.ZWJ_4S_4X)
+                    if (zwjVerType != ZWjVersion.ZWJ_4S_4X)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_5" }));
                     }
