@@ -514,24 +514,24 @@ namespace Upgrade
             if (this._upgrade.Typee < ZwjUpgrade.Type.reserve)
             {
                 List<UpdateDevInfo> list = this._upgrade.GetSelectRows();
-                List<int> list2 = new List<int>();
+                List<int> uploadingDevIDs = new List<int>();
                 foreach (UpdateDevInfo info in list)
                 {
                     Device oldDev = info.OldDev;
                     if ((oldDev != null) && this._upgrade.DicLastRecDf.ContainsKey(oldDev.DevUid))
                     {
-                        if (((DateTime.Now - this._upgrade.DicLastRecDf[oldDev.DevUid]).TotalSeconds <= 60.0) && !list2.Contains((int) oldDev.DevID))
+                        if (((DateTime.Now - this._upgrade.DicLastRecDf[oldDev.DevUid]).TotalSeconds <= 60.0) && !uploadingDevIDs.Contains((int) oldDev.DevID))
                         {
-                            list2.Add((int) oldDev.DevID);
+                            uploadingDevIDs.Add((int) oldDev.DevID);
                         }
                     }
                 }
-                if (list2.Count > 0)
+                if (uploadingDevIDs.Count > 0)
                 {
                     string str = string.Empty;
-                    for (int j = 0; j < list2.Count; j++)
+                    for (int j = 0; j < uploadingDevIDs.Count; j++)
                     {
-                        str = str + list2[j].ToString() + "、";
+                        str = str + uploadingDevIDs[j].ToString() + "、";
                     }
                     MessageBox.Show(string.Format(Resource1.dfUploading, str.TrimEnd(new char[] { '、' })));
                     return;
