@@ -1028,7 +1028,7 @@ namespace Upgrade
                 }
                 if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
-                    bool flag = false;
+                    bool needConfirm = false;
                     foreach (UpdateDevInfo info5 in list)
                     {
                         UpdateDevInfo.UpdateType updateTypee = info5.UpdateTypee;
@@ -1037,11 +1037,11 @@ namespace Upgrade
                         // answer.
                         if (((updateTypee == UpdateDevInfo.UpdateType.undefined) || (updateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X)) || ((updateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_8X) || (updateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_2X)))
                         {
-                            flag = true;
+                            needConfirm = true;
                             break;
                         }
                     }
-                    if (flag && (MessageBox.Show(Resource.UpgradeDirectTip, Resource.ask, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes))
+                    if (needConfirm && (MessageBox.Show(Resource.UpgradeDirectTip, Resource.ask, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes))
                     {
                         // Clearing the buffers on refusal or on error forces the package to be
                         // reloaded next time, so a different file picked afterwards is not masked

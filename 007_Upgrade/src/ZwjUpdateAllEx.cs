@@ -512,7 +512,7 @@ namespace Upgrade
                         continue;
                     }
                     List<Channel> allChl = _upgrade.Client.LookForChls(dev.DevType, dev.DevID);
-                    bool flag = false;
+                    bool chlRunning = false;
                     ZWjVersion zwjVer = _upgrade.GetZwjVerType(dev.ZwjVer);
                     foreach (Channel chl in allChl)
                     {
@@ -521,21 +521,21 @@ namespace Upgrade
                             if (zwjVer == ZWjVersion.ZWJ_4S_1X)
                             {
                                 if (WorkType.AllowUpdate(chl.WorkTypee)) continue;
-                                flag = true;
+                                chlRunning = true;
                                 break;
                             }
                             if (!chl.IsRunning) continue;
-                            flag = true;
+                            chlRunning = true;
                             break;
                         }
                         else if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth)
                         {
                             if (!chl.IsRunning) continue;
-                            flag = true;
+                            chlRunning = true;
                             break;
                         }
                     }
-                    if (flag)
+                    if (chlRunning)
                     {
                         _upgrade.SetStatus(row, UpdateZwjStatus.type.ChlRunning);
                     }
@@ -703,20 +703,20 @@ namespace Upgrade
                     return false;
                 }
             }
-            bool flag = true;
+            bool allowed = true;
             if (row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_1X)
             {
                 if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeSmooth
                     && row.NewDevType < dev.DevType)
                 {
                     message = string.Format(ResourceN.ZwjUpgradeSmoothEnable, dev.DevType, dev.DevID, dev.DevType, row.NewDevType);
-                    flag = false;
+                    allowed = false;
                 }
                 if (_upgrade.GetZwjVerType(row.NewVerInfo.Version) != ZWjVersion.ZWJ_4S_1X
                     || row.OldZwjVer != ZWjVersion.ZWJ_4S_1X)
                 {
                     message = Resource.invalidFileVersion;
-                    flag = false;
+                    allowed = false;
                 }
             }
             else if (row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_2X)
@@ -724,7 +724,7 @@ namespace Upgrade
                 if (dev.DevType != row.NewDevType)
                 {
                     message = string.Format(ResourceN.ZwjUpgradeSmoothEnable, dev.DevType, dev.DevID, dev.DevType, row.NewDevType);
-                    flag = false;
+                    allowed = false;
                 }
             }
             else if (row.UpdateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X)
@@ -741,9 +741,9 @@ namespace Upgrade
             else
             {
                 message = Resource.invalidFileVersion;
-                flag = false;
+                allowed = false;
             }
-            return flag;
+            return allowed;
         }
 		public void RunNextZwj(UpdateDevInfo row)
 		{
