@@ -94,14 +94,14 @@ namespace Steps
         {
             SetValue();
 
-            bool flag = false;
+            bool enable = false;
             // The fields are editable only when checksum is on and editing is allowed.
             if (checkBoxCrcFlag.Checked && _enableEdit)
             {
-                flag = true;
+                enable = true;
             }
 
-            ExternalAdapterWnd.SetControlEnable(groupBoxCrcFlag, flag);
+            ExternalAdapterWnd.SetControlEnable(groupBoxCrcFlag, enable);
 
             _isLoading = false;
         }
