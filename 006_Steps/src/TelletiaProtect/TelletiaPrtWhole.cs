@@ -60,8 +60,7 @@ namespace Steps.TelletiaProtect
 			this.lblVoltPrt.Text = Resource.voltPrt;
 			// Charge, discharge and loop tests get a different wording and input type for the
 			// voltage and current limits. Every other start mode falls to the else branch.
-			bool flag = this._startMode == StartMode.ChgTest || this._startMode == StartMode.DschgTest || this._startMode == StartMode.LoopTest;
-			if (flag)
+			if (this._startMode == StartMode.ChgTest || this._startMode == StartMode.DschgTest || this._startMode == StartMode.LoopTest)
 			{
 				// In these three modes the voltage and current limits are labelled as high and low
 				// deviations rather than absolute values, and no GetMap suffix is appended.
