@@ -1520,51 +1520,51 @@ namespace Upgrade
                             this._tip = new Tip();
                             if (this._upgrade.Typee == ZwjUpgrade.Type.BackupData)
                             {
-                                string text = string.Empty;
-                                List<UpdateDevInfo> failedRow = this._upgrade.GetFailedRow();
-                                if (failedRow.Count > 0)
+                                string tipMsg = string.Empty;
+                                List<UpdateDevInfo> failedRows = this._upgrade.GetFailedRow();
+                                if (failedRows.Count > 0)
                                 {
-                                    text = string.Format(Resource1.BackupDataFinishFailedDev, string.Join(",", from p in failedRow select p.Info()));
+                                    tipMsg = string.Format(Resource1.BackupDataFinishFailedDev, string.Join(",", from p in failedRows select p.Info()));
                                     this._tip.TipMsgColor = Color.Red;
                                 }
                                 else
                                 {
-                                    text = Resource.BackupDataFinish;
+                                    tipMsg = Resource.BackupDataFinish;
                                 }
                                 this._tip.Text = Resource.backupData;
-                                this._tip.TipMsg = text;
+                                this._tip.TipMsg = tipMsg;
                             }
                             else if (this._upgrade.Typee == ZwjUpgrade.Type.Recovery)
                             {
-                                string text2 = string.Empty;
-                                List<UpdateDevInfo> failedRow2 = this._upgrade.GetFailedRow();
-                                if (failedRow2.Count > 0)
+                                string tipMsg = string.Empty;
+                                List<UpdateDevInfo> failedRows = this._upgrade.GetFailedRow();
+                                if (failedRows.Count > 0)
                                 {
-                                    text2 = string.Format(Resource1.RecoveryFinishFailedDev, string.Join(",", from p in failedRow2 select p.Info()));
+                                    tipMsg = string.Format(Resource1.RecoveryFinishFailedDev, string.Join(",", from p in failedRows select p.Info()));
                                     this._tip.TipMsgColor = Color.Red;
                                 }
                                 else
                                 {
-                                    text2 = Resource.RecoveryFinish;
+                                    tipMsg = Resource.RecoveryFinish;
                                 }
                                 this._tip.Text = Resource.recoveryData;
-                                this._tip.TipMsg = text2;
+                                this._tip.TipMsg = tipMsg;
                             }
                             else
                             {
-                                string text3 = string.Empty;
-                                List<UpdateDevInfo> failedRow3 = this._upgrade.GetFailedRow();
-                                if (failedRow3.Count > 0)
+                                string tipMsg = string.Empty;
+                                List<UpdateDevInfo> failedRows = this._upgrade.GetFailedRow();
+                                if (failedRows.Count > 0)
                                 {
-                                    text3 = string.Format(Resource1.UpgradeFinishFailedDev, string.Join(",", from p in failedRow3 select p.Info()));
+                                    tipMsg = string.Format(Resource1.UpgradeFinishFailedDev, string.Join(",", from p in failedRows select p.Info()));
                                     this._tip.TipMsgColor = Color.Red;
                                 }
                                 else
                                 {
-                                    text3 = Resource.upgradeFinish;
+                                    tipMsg = Resource.upgradeFinish;
                                 }
                                 this._tip.Text = Resource.upgradeZwj;
-                                this._tip.TipMsg = text3;
+                                this._tip.TipMsg = tipMsg;
                             }
                             this._tip.Timer = 24 * 60 * 60 * 1000;
                             this._tip.Show();
