@@ -172,29 +172,29 @@ namespace Steps.TelletiaProtect
                 // min, 3 s.
                 _ = nResult % 1000;
                 nResult /= 1000;
-                int nResult2 = (int)(nResult % 60);
+                int second = (int)(nResult % 60);
                 nResult /= 60;
-                int num = (int)(nResult % 60);
+                int minute = (int)(nResult % 60);
                 // Hours are not wrapped at 24, so a delay of 90000000 ms (25 h) shows 25 in the
                 // hour box.
-                int num2 = (int)(nResult / 60);
+                int hour = (int)(nResult / 60);
                 // A zero part leaves its box empty instead of writing "0".
                 this.txtWholeDelayTimeH.Text = "";
                 this.txtWholeDelayTimeMin.Text = "";
                 this.txtWholeDelayTimeS.Text = "";
-                if (num2 != 0)
+                if (hour != 0)
                 {
-                    this.txtWholeDelayTimeH.Text = num2.ToString();
+                    this.txtWholeDelayTimeH.Text = hour.ToString();
                 }
 
-                if (num != 0)
+                if (minute != 0)
                 {
-                    this.txtWholeDelayTimeMin.Text = num.ToString();
+                    this.txtWholeDelayTimeMin.Text = minute.ToString();
                 }
 
-                if (nResult2 != 0)
+                if (second != 0)
                 {
-                    this.txtWholeDelayTimeS.Text = nResult2.ToString();
+                    this.txtWholeDelayTimeS.Text = second.ToString();
                 }
             }
             else
@@ -206,32 +206,32 @@ namespace Steps.TelletiaProtect
 
             if (!string.IsNullOrWhiteSpace(whole.delayStep))
             {
-                long nResult2 = 0;
+                long nResult = 0;
                 // delayStep is split the same way as delayTime: milliseconds, remainder dropped,
                 // then seconds, minutes and unbounded hours; a zero part leaves its box empty.
-                long.TryParse(whole.delayStep, out nResult2);
-                _ = nResult2 % 1000;
-                nResult2 /= 1000;
-                int nResult3 = (int)(nResult2 % 60);
-                nResult2 /= 60;
-                int num3 = (int)(nResult2 % 60);
-                int num4 = (int)(nResult2 / 60);
+                long.TryParse(whole.delayStep, out nResult);
+                _ = nResult % 1000;
+                nResult /= 1000;
+                int second = (int)(nResult % 60);
+                nResult /= 60;
+                int minute = (int)(nResult % 60);
+                int hour = (int)(nResult / 60);
                 this.txtStepDelayH.Text = "";
                 this.txtStepDelayMin.Text = "";
                 this.txtStepDelayS.Text = "";
-                if (num4 != 0)
+                if (hour != 0)
                 {
-                    this.txtStepDelayH.Text = num4.ToString();
+                    this.txtStepDelayH.Text = hour.ToString();
                 }
 
-                if (num3 != 0)
+                if (minute != 0)
                 {
-                    this.txtStepDelayMin.Text = num3.ToString();
+                    this.txtStepDelayMin.Text = minute.ToString();
                 }
 
-                if (nResult3 != 0)
+                if (second != 0)
                 {
-                    this.txtStepDelayS.Text = nResult3.ToString();
+                    this.txtStepDelayS.Text = second.ToString();
                 }
             }
             else
