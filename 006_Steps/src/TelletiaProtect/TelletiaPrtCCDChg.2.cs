@@ -143,27 +143,27 @@ public partial class TelletiaPrtCCDChg : Form
 		CCDChg.dchgVoltDescend1 = list[0];
 		CCDChg.dchgVoltDescend2 = list[1];
 		CCDChg.dchgVoltDescend3 = list[2];
-		List<TelletiaWaveSectionPrt> list2 = new List<TelletiaWaveSectionPrt>();
+		List<TelletiaWaveSectionPrt> voltWaveBiases = new List<TelletiaWaveSectionPrt>();
 		for (int j = 0; j < 3; j++)
 		{
 			try
 			{
 				if (!TelletiaPrtData.CheckWave(dataGridViewCCDChgVoltWave.Rows[j]))
 				{
-					list2.Add(null);
+					voltWaveBiases.Add(null);
 					continue;
 				}
-				list2.Add(new TelletiaWaveSectionPrt());
-				TelletiaPrtData.GetWave(dataGridViewCCDChgVoltWave.Rows[j], list2[j], Unit.type.Volt, false);
+				voltWaveBiases.Add(new TelletiaWaveSectionPrt());
+				TelletiaPrtData.GetWave(dataGridViewCCDChgVoltWave.Rows[j], voltWaveBiases[j], Unit.type.Volt, false);
 			}
 			catch (Exception ex2)
 			{
 				throw new Exception(string.Format(Resource2.ccdchgVoltBiasErr, j + 1, ex2.Message));
 			}
 		}
-		CCDChg.voltWaveBias1 = list2[0];
-		CCDChg.voltWaveBias2 = list2[1];
-		CCDChg.voltWaveBias3 = list2[2];
+		CCDChg.voltWaveBias1 = voltWaveBiases[0];
+		CCDChg.voltWaveBias2 = voltWaveBiases[1];
+		CCDChg.voltWaveBias3 = voltWaveBiases[2];
 		ErrorCount errCount = TelletiaPrtData.GetErrCount(dataGridViewCCDChgVoltWave);
 		// An empty error-count set leaves the stored VoltRiseErrCount as it was.
 		if (!errCount.IsEmpty())
