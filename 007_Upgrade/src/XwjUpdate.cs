@@ -1259,13 +1259,13 @@ namespace Upgrade
             // longer follow new rows.
             if (_isAscending )
             {
-                var obj = from table in _listXwjInfo orderby table.Index ascending select table;
-                _listXwjInfo= obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.Index ascending select table;
+                _listXwjInfo= sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.Index descending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.Index descending select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1276,13 +1276,13 @@ namespace Upgrade
             {
                 // Ties are broken by device type, device ID and sub-controller, so the order stays
                 // stable for the same keys.
-                var obj = from table in _listXwjInfo orderby table.IsCheck ascending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.IsCheck ascending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.IsCheck descending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.IsCheck descending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1290,13 +1290,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.DevType, table.DevID, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.DevType, table.DevID, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.DevType descending, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.DevType descending, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1305,13 +1305,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.DevID, table.DevType, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.DevID, table.DevType, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.DevID descending, table.DevType, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.DevID descending, table.DevType, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1320,13 +1320,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.XwjID, table.DevType, table.DevID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.XwjID, table.DevType, table.DevID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.XwjID descending, table.DevType, table.DevID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.XwjID descending, table.DevType, table.DevID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1335,13 +1335,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.ChlTypeStr, table.DevType, table.DevID, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.ChlTypeStr, table.DevType, table.DevID, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.ChlTypeStr descending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.ChlTypeStr descending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1350,13 +1350,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.GUID, table.DevType, table.DevID, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.GUID, table.DevType, table.DevID, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.GUID descending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.GUID descending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1365,13 +1365,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.OldVer, table.DevType, table.DevID, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.OldVer, table.DevType, table.DevID, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.OldVer descending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.OldVer descending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1380,13 +1380,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.NewVer, table.DevType, table.DevID, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.NewVer, table.DevType, table.DevID, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.NewVer descending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.NewVer descending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
@@ -1395,13 +1395,13 @@ namespace Upgrade
         {
             if (_isAscending)
             {
-                var obj = from table in _listXwjInfo orderby table.UpdateStatus, table.DevType, table.DevID, table.XwjID ascending select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.UpdateStatus, table.DevType, table.DevID, table.XwjID ascending select table;
+                _listXwjInfo = sorted.ToList();
             }
             else
             {
-                var obj = from table in _listXwjInfo orderby table.UpdateStatus descending, table.DevType, table.DevID, table.XwjID select table;
-                _listXwjInfo = obj.ToList();
+                var sorted = from table in _listXwjInfo orderby table.UpdateStatus descending, table.DevType, table.DevID, table.XwjID select table;
+                _listXwjInfo = sorted.ToList();
             }
             _isAscending = !_isAscending;
         }
