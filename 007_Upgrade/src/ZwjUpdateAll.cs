@@ -357,8 +357,8 @@ namespace Upgrade
                 // from different devices and runs stay apart.
                 this._tftpPath = string.Format("ZWJ\\{0}", Common.StrChg.BufToStr16(Guid.NewGuid().ToByteArray(), false));
                 this._tftpPath = this._tftpPath.Replace(@"\", "/");
-                DirectoryInfo info2 = new DirectoryInfo("Liunx/" + this._tftpPath);
-                info2.Create();
+                DirectoryInfo tftpDir = new DirectoryInfo("Liunx/" + this._tftpPath);
+                tftpDir.Create();
                 this._upgrade.NextZwj();
             }
             catch (Exception exception)
@@ -392,12 +392,12 @@ namespace Upgrade
                             RealChlID = channel.RealChlID
                         };
                         item.ChgCurrRange = channel.ChgCurrRange;
-                        foreach (Channel channel3 in channel.ParallChls)
+                        foreach (Channel parallChl in channel.ParallChls)
                         {
-                            Channel channel4 = new Channel {
-                                ChgCurrRange = channel3.ChgCurrRange
+                            Channel parallCopy = new Channel {
+                                ChgCurrRange = parallChl.ChgCurrRange
                             };
-                            item.ParallChls.Add(channel4);
+                            item.ParallChls.Add(parallCopy);
                         }
                         row.ListAllMoveChl.Add(item);
                     }
@@ -441,9 +441,9 @@ namespace Upgrade
                     }
                 }
                 this.SetEnable(false);
-                foreach (UpdateDevInfo info2 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    this._upgrade.SetStatus(info2, UpdateZwjStatus.type.Wait, "");
+                    this._upgrade.SetStatus(info, UpdateZwjStatus.type.Wait, "");
                 }
                 this._upgrade.NextZwj();
             }
@@ -494,8 +494,8 @@ namespace Upgrade
                 }
                 this._tftpPath = string.Format("ZWJ\\{0}", Common.StrChg.BufToStr16(Guid.NewGuid().ToByteArray(), false));
                 this._tftpPath = this._tftpPath.Replace(@"\", "/");
-                DirectoryInfo info2 = new DirectoryInfo("Liunx/" + this._tftpPath);
-                info2.Create();
+                DirectoryInfo tftpDir = new DirectoryInfo("Liunx/" + this._tftpPath);
+                tftpDir.Create();
                 LogFile.LogHit(string.Format("设备{0} 开始恢复数据", list[0].DevId));
                 this._upgrade.InitUpgradeClient(list[0]);
             }
@@ -663,7 +663,7 @@ namespace Upgrade
                 str = "Liunx\\" + this._tftpPath + "/release/cross_update/u-boot.bin";
                 this._bootBuf = this.Load_BinFile(str, false);
             }
-            StreamReader reader2 = null;
+            StreamReader checkvReader = null;
             try
             {
                 // checkv.img is optional; when it is missing or unreadable _Zwj4SBinVer stays as
@@ -672,8 +672,8 @@ namespace Upgrade
                 str = "Liunx\\" + this._tftpPath + "/release/checkv.img";
                 if (File.Exists(str))
                 {
-                    reader2 = new StreamReader(str, Encoding.Default);
-                    this._Zwj4SBinVer = reader2.ReadLine();
+                    checkvReader = new StreamReader(str, Encoding.Default);
+                    this._Zwj4SBinVer = checkvReader.ReadLine();
                 }
             }
             catch (Exception exception)
@@ -682,9 +682,9 @@ namespace Upgrade
             }
             finally
             {
-                if (reader2 != null)
+                if (checkvReader != null)
                 {
-                    reader2.Close();
+                    checkvReader.Close();
                 }
             }
         }
@@ -948,16 +948,16 @@ namespace Upgrade
             }
         }
 
-        private void OnFinishLoadUpgradeFile(object obj)
+        private void OnFinishLoadUpgradeFile(object errorText)
         {
             try
             {
-                // The worker thread passes its error text as obj. Throwing it here sends it
+                // The worker thread passes its error text, or null. Throwing it here sends it
                 // through the shared catch, which clears the buffers, shows the message and
                 // enables the controls again.
-                if (obj != null)
+                if (errorText != null)
                 {
-                    throw new Exception((string) obj);
+                    throw new Exception((string) errorText);
                 }
                 List<UpdateDevInfo> list = this._upgrade.GetSelectRows();
                 if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
@@ -989,25 +989,25 @@ namespace Upgrade
                     {
                         throw new Exception(Resource.binFileCanNotUpgrade);
                     }
-                    foreach (UpdateDevInfo info2 in list)
+                    foreach (UpdateDevInfo info in list)
                     {
-                        if ((info2.UpgradeStatus == UpdateZwjStatus.type.ChlRunning) || (info2.UpgradeStatus == UpdateZwjStatus.type.ChlWorking))
+                        if ((info.UpgradeStatus == UpdateZwjStatus.type.ChlRunning) || (info.UpgradeStatus == UpdateZwjStatus.type.ChlWorking))
                         {
                             throw new Exception(Resource.chlWorkingWhenUpgradeSmooth);
                         }
                         // Smooth upgrade refuses to move to a lower device type. When the type
                         // does change, a device already online under the new type and the same ID
                         // would clash, so that is refused too.
-                        if (this._newDevType < info2.OldDevType)
+                        if (this._newDevType < info.OldDevType)
                         {
-                            throw new Exception(string.Format(Resource2.UpgradeUnable, info2.OldDevType, this._newDevType));
+                            throw new Exception(string.Format(Resource2.UpgradeUnable, info.OldDevType, this._newDevType));
                         }
-                        if (info2.OldDevType != this._newDevType)
+                        if (info.OldDevType != this._newDevType)
                         {
-                            Device device2 = this._upgrade.Client.LookForDev(this._newDevType, info2.DevId);
-                            if ((device2 != null) && device2.IsOnline)
+                            Device device = this._upgrade.Client.LookForDev(this._newDevType, info.DevId);
+                            if ((device != null) && device.IsOnline)
                             {
-                                throw new Exception(string.Format(ResourceN.devExist, new object[] { info2.OldDevType, info2.DevId, this._newDevType, info2.DevId }));
+                                throw new Exception(string.Format(ResourceN.devExist, new object[] { info.OldDevType, info.DevId, this._newDevType, info.DevId }));
                             }
                         }
                     }
@@ -1015,23 +1015,23 @@ namespace Upgrade
                 // The values taken from the package are copied onto every selected row before the
                 // comparisons, because CompareUpgradeVersionTypes and the later per-device steps
                 // read them from the row.
-                foreach (UpdateDevInfo info3 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    info3.NewDevType = this._newDevType;
-                    info3.ZwjBinVer = this._ZwjBinVer;
-                    info3.Zwj4SBinVer = this._Zwj4SBinVer;
+                    info.NewDevType = this._newDevType;
+                    info.ZwjBinVer = this._ZwjBinVer;
+                    info.Zwj4SBinVer = this._Zwj4SBinVer;
                 }
                 bool bVerBack = false;
-                foreach (UpdateDevInfo info4 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    this.CompareUpgradeVersionTypes(info4, ref bVerBack);
+                    this.CompareUpgradeVersionTypes(info, ref bVerBack);
                 }
                 if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
                     bool needConfirm = false;
-                    foreach (UpdateDevInfo info5 in list)
+                    foreach (UpdateDevInfo info in list)
                     {
-                        UpdateDevInfo.UpdateType updateTypee = info5.UpdateTypee;
+                        UpdateDevInfo.UpdateType updateTypee = info.UpdateTypee;
                         // These update paths, or a row whose path is still undefined, need an
                         // extra confirmation in Direct mode. Default button 2 makes No the default
                         // answer.
@@ -1069,9 +1069,9 @@ namespace Upgrade
                     }
                 }
                 this.SetEnable(false);
-                foreach (UpdateDevInfo info6 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    this._upgrade.SetStatus(info6, UpdateZwjStatus.type.Wait, "");
+                    this._upgrade.SetStatus(info, UpdateZwjStatus.type.Wait, "");
                 }
                 // A reserved run does not start now. The form moves to reserveWait, hides and
                 // hands itself to the OnAddTask subscriber. With no subscriber the reservation is
