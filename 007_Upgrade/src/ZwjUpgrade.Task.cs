@@ -319,7 +319,7 @@ namespace Upgrade
 
             #region 新设备并联
             string strMysqlComm = "select * from multichl where dev_uid = " + ValueValidate.MakeDevUid((byte)row.NewDevType, (int)row.DevId);
-            var info = new List<Tuple<string, Channel>>();
+            var newDevParallChls = new List<Tuple<string, Channel>>();
             DataView dv = MySqlHelper.Execute(_client.SvrIP, strMysqlComm);
             if (dv.Count > 0)
             {
@@ -331,11 +331,11 @@ namespace Upgrade
                     chl.UnitID = Sql.ParseByte(dv, i, "unit_id");
                     chl.ChlID = Sql.ParseByte(dv, i, "chl_id");
                     string strInsertTime = Sql.ParseStr(dv, i, "insert_time");
-                    info.Add(new Tuple<string, Channel>(strInsertTime, chl));
+                    newDevParallChls.Add(new Tuple<string, Channel>(strInsertTime, chl));
                 }
 
                 // Rows that share one insert_time form one parallel group.
-                foreach (var newTable in from table in info
+                foreach (var newTable in from table in newDevParallChls
                     group table by table.Item1
                     into newTable
                     select newTable)
@@ -356,7 +356,7 @@ namespace Upgrade
 
             #region 老设备并联
             strMysqlComm = "select * from multichl where dev_uid = " + ValueValidate.MakeDevUid((byte)row.OldDevType, (int)row.DevId);
-            var info2 = new List<Tuple<string, Channel>>();
+            var oldDevParallChls = new List<Tuple<string, Channel>>();
             dv = MySqlHelper.Execute(_client.SvrIP, strMysqlComm);
             if (dv.Count > 0)
             {
@@ -370,11 +370,11 @@ namespace Upgrade
                     chl.UnitID = Sql.ParseByte(dv, i, "unit_id");
                     chl.ChlID = Sql.ParseByte(dv, i, "chl_id");
                     string strInsertTime = Sql.ParseStr(dv, i, "insert_time");
-                    info2.Add(new Tuple<string, Channel>(strInsertTime, chl));
+                    oldDevParallChls.Add(new Tuple<string, Channel>(strInsertTime, chl));
                 }
 
                 foreach (
-                    var newTable in from table in info2
+                    var newTable in from table in oldDevParallChls
                         group table by table.Item1 into newTable select newTable)
                 {
                     List<Channel> chl = new List<Channel>();
