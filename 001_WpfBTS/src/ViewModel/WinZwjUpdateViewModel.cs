@@ -1308,16 +1308,16 @@ namespace WpfBTS.ViewModel
         /// only then marking rows running and starting or queueing. Any throw before the last step
         /// leaves no row running.
         /// </summary>
-        void OnFinishLoadUpgradeFile(Object obj)
+        void OnFinishLoadUpgradeFile(Object errorText)
         {
             try
             {
                 // A non-null argument is the loader thread's error message. It is rethrown so that
                 // it goes through the same cleanup as every other failure: clear the buffers, show
                 // the error and re-enable the buttons.
-                if (obj != null)
+                if (errorText != null)
                 {
-                    throw new Exception((string)obj);
+                    throw new Exception((string)errorText);
                 }
                 List<UpdateDevInfo> listUpgradeInfo = _upgrade.GetSelectRows();
                 if (_upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
