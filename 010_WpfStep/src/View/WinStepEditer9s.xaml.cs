@@ -637,11 +637,11 @@ namespace WpfStep.View
                 // clicked item, so the anchor stays where it was for the next shift-click.
                 e.Handled = true;
                 // Shift-click selects a contiguous range across the top-level items and their
-                // direct children, in display order. The flag switches on at whichever endpoint
+                // direct children, in display order. inRange switches on at whichever endpoint
                 // (the current anchor or the clicked item) appears first, and clickedItem becomes
                 // the other endpoint. Example: with items A, B, C, D, anchor B and a click on D,
                 // B, C and D are selected and A is cleared. Grandchildren are not visited.
-                bool flag = false; // 是否在范围中
+                bool inRange = false; // 是否在范围中
                 StepModel clickedItem = null;
                 var slect = treeView.SelectedItem as StepModel;
                 if (slect != null)
@@ -654,46 +654,46 @@ namespace WpfStep.View
                         {
                             if (items == slect)
                             {
-                                flag = true;
+                                inRange = true;
                                 clickedItem = dataContext;
                             }
                             else if (items == dataContext)
                             {
-                                flag = true;
+                                inRange = true;
                                 clickedItem = slect;
                             }
                         }
                         // The selection is assigned before the end check, so the closing endpoint
                         // is included in the range.
-                        items.IsSelected = flag;
-                        if (flag && items == clickedItem)
+                        items.IsSelected = inRange;
+                        if (inRange && items == clickedItem)
                         {
-                            flag = false;
+                            inRange = false;
                         }
 
                         // Children are walked right after their parent, which matches the order
                         // they are shown in when expanded.
                         if (items.Children.Any())
                         {
-                            foreach (var item2 in items.Children)
+                            foreach (var child in items.Children)
                             {
                                 if (clickedItem == null)
                                 {
-                                    if (item2 == slect)
+                                    if (child == slect)
                                     {
-                                        flag = true;
+                                        inRange = true;
                                         clickedItem = dataContext;
                                     }
-                                    else if (item2 == dataContext)
+                                    else if (child == dataContext)
                                     {
-                                        flag = true;
+                                        inRange = true;
                                         clickedItem = slect;
                                     }
                                 }
-                                item2.IsSelected = flag;
-                                if (flag && item2 == clickedItem)
+                                child.IsSelected = inRange;
+                                if (inRange && child == clickedItem)
                                 {
-                                    flag = false;
+                                    inRange = false;
                                 }
                             }
                         }
