@@ -89,10 +89,10 @@ namespace Steps
                     wnd.SysConfig = this._sysConfig;
                     // The range from the cached current is truncated to an integer. A
                     // MainVoltDiffRange row in the grid takes precedence, because
-                    // GetSingleStepRange overwrites num only when that row parses.
-                    double num = (int)Unit.GetCurrRange(_currRange);
-                    GetSingleStepRange(ref num);
-                    wnd.CurrRange = BTS.ToFloat(num);
+                    // GetSingleStepRange overwrites currRange only when that row parses.
+                    double currRange = (int)Unit.GetCurrRange(_currRange);
+                    GetSingleStepRange(ref currRange);
+                    wnd.CurrRange = BTS.ToFloat(currRange);
                     RecordStep step = dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value as RecordStep;
                     if (step != null)
                     {
@@ -105,38 +105,38 @@ namespace Steps
                 }
                 else if (type == SysStepLimit.type.BoxTemp)
                 {
-                    TempFlowWnd wnd2 = new TempFlowWnd();
-                    wnd2.EnableEdit = this._enableEdit;
+                    TempFlowWnd wnd = new TempFlowWnd();
+                    wnd.EnableEdit = this._enableEdit;
                     TempFlow flow = dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value as TempFlow;
-                    wnd2.TempFloww = flow;
-                    if (wnd2.ShowDialog() == DialogResult.OK)
+                    wnd.TempFloww = flow;
+                    if (wnd.ShowDialog() == DialogResult.OK)
                     {
-                        dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd2.TempFloww;
+                        dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd.TempFloww;
                     }
                 }
                 else if (type == SysStepLimit.type.VoltIntervalDiff)
                 {
-                    VoltIntervalDiffWnd wnd3 = new VoltIntervalDiffWnd();
-                    wnd3.EnableEdit = this._enableEdit;
+                    VoltIntervalDiffWnd wnd = new VoltIntervalDiffWnd();
+                    wnd.EnableEdit = this._enableEdit;
                     VoltIntervalDiffParam param = dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value as VoltIntervalDiffParam;
                     if (param != null)
                     {
-                        wnd3.SetValue(param);
+                        wnd.SetValue(param);
                     }
-                    if (wnd3.ShowDialog() == DialogResult.OK)
+                    if (wnd.ShowDialog() == DialogResult.OK)
                     {
-                        dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd3.GetValue();
+                        dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd.GetValue();
                     }
                 }
                 else if (type == SysStepLimit.type.Rate)
                 {
-                    RateParamWnd wnd4 = new RateParamWnd();
+                    RateParamWnd wnd = new RateParamWnd();
                     // Rate limits are edited in time units.
-                    wnd4.UnitType = Unit.type.Time;
-                    wnd4.Param = dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value as RateParam;
-                    if (wnd4.ShowDialog() == DialogResult.OK)
+                    wnd.UnitType = Unit.type.Time;
+                    wnd.Param = dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value as RateParam;
+                    if (wnd.ShowDialog() == DialogResult.OK)
                     {
-                        dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd4.Param;
+                        dataGridViewProtect.Rows[e.RowIndex].Cells[this.colPrtValue1.Name].Value = wnd.Param;
                     }
                 }
                 else
@@ -150,29 +150,29 @@ namespace Steps
                         {
                             enalbeCycleIRSingleParam = _StartDev.EnalbeCycleIRSingleParam;
                         }
-                        CycleIRWnd wnd5 = new CycleIRWnd(this._sysConfig.SysUnit, enalbeCycleIRSingleParam);
-                        wnd5.EnableEdit = _enableEdit;
-                        CycleIRParam param3 = dataGridViewProtect.Rows[e.RowIndex].Cells[colPrtValue1.Name].Value as CycleIRParam;
-                        if (param3 != null)
+                        CycleIRWnd wnd = new CycleIRWnd(this._sysConfig.SysUnit, enalbeCycleIRSingleParam);
+                        wnd.EnableEdit = _enableEdit;
+                        CycleIRParam oldParam = dataGridViewProtect.Rows[e.RowIndex].Cells[colPrtValue1.Name].Value as CycleIRParam;
+                        if (oldParam != null)
                         {
-                            wnd5.IrValue = param3.CycleIRValue;
-                            wnd5.DiffVolt = param3.DiffVolt;
-                            wnd5.MainAuxDiffVolt = param3.MainAuxDiffVolt;
-                            wnd5.DiffCurr = param3.DiffCurr;
-                            wnd5.CurrSection = param3.CurrSection;
+                            wnd.IrValue = oldParam.CycleIRValue;
+                            wnd.DiffVolt = oldParam.DiffVolt;
+                            wnd.MainAuxDiffVolt = oldParam.MainAuxDiffVolt;
+                            wnd.DiffCurr = oldParam.DiffCurr;
+                            wnd.CurrSection = oldParam.CurrSection;
                         }
-                        if (wnd5.ShowDialog() == DialogResult.OK)
+                        if (wnd.ShowDialog() == DialogResult.OK)
                         {
                             // A new parameter object is built instead of changing the old one, and
                             // the current unit system is attached to it.
-                            CycleIRParam param4 = new CycleIRParam();
-                            param4.SysUnit = _sysConfig.SysUnit;
-                            param4.CycleIRValue = wnd5.IrValue;
-                            param4.DiffVolt = wnd5.DiffVolt;
-                            param4.MainAuxDiffVolt = wnd5.MainAuxDiffVolt;
-                            param4.DiffCurr = wnd5.DiffCurr;
-                            param4.CurrSection = wnd5.CurrSection;
-                            dataGridViewProtect.Rows[e.RowIndex].Cells[colPrtValue1.Name].Value = param4;
+                            CycleIRParam newParam = new CycleIRParam();
+                            newParam.SysUnit = _sysConfig.SysUnit;
+                            newParam.CycleIRValue = wnd.IrValue;
+                            newParam.DiffVolt = wnd.DiffVolt;
+                            newParam.MainAuxDiffVolt = wnd.MainAuxDiffVolt;
+                            newParam.DiffCurr = wnd.DiffCurr;
+                            newParam.CurrSection = wnd.CurrSection;
+                            dataGridViewProtect.Rows[e.RowIndex].Cells[colPrtValue1.Name].Value = newParam;
                         }
                     }
                 }
@@ -210,13 +210,13 @@ namespace Steps
                     string str = row.Cells[this.colPrtType.Index].Value.ToString();
                     if (!string.IsNullOrWhiteSpace(str) && (SysStepLimit.TextToType(str) == SysStepLimit.type.MainVoltDiffRange))
                     {
-                        string str2 = row.Cells[this.colPrtValue1.Index].Value.ToString();
-                        if (string.IsNullOrWhiteSpace(str2))
+                        string valueText = row.Cells[this.colPrtValue1.Index].Value.ToString();
+                        if (string.IsNullOrWhiteSpace(valueText))
                         {
                             return false;
                         }
                         double result = 0.0;
-                        if (double.TryParse(str2, out result))
+                        if (double.TryParse(valueText, out result))
                         {
                             dRange = SystemUnit.ToDisplayValue(this._sysConfig.SysUnit.ToBaseValue(result, Unit.type.Curr), Unit.UnitIndex.A);
                             return true;
@@ -281,12 +281,12 @@ namespace Steps
                             }
                             else if (item.Type == SysStepLimit.type.Rate)
                             {
-                                RateParam param2 = row.Cells[this.colPrtValue1.Index].Value as RateParam;
-                                if (param2 == null)
+                                RateParam rateParam = row.Cells[this.colPrtValue1.Index].Value as RateParam;
+                                if (rateParam == null)
                                 {
                                     continue;
                                 }
-                                item.Value3 = param2;
+                                item.Value3 = rateParam;
                             }
                             else if (item.Type == SysStepLimit.type.CycleCapTemp)
                             {
@@ -299,12 +299,12 @@ namespace Steps
                             }
                             else if (item.Type == SysStepLimit.type.CapCountEnable)
                             {
-                                CapCountEnableType type2 = row.Cells[this.colPrtValue1.Index].Value as CapCountEnableType;
-                                if (type2 == null)
+                                CapCountEnableType capCountEnable = row.Cells[this.colPrtValue1.Index].Value as CapCountEnableType;
+                                if (capCountEnable == null)
                                 {
                                     continue;
                                 }
-                                item.Value3 = type2;
+                                item.Value3 = capCountEnable;
                             }
                             else if (item.Type == SysStepLimit.type.BAK)
                             {
@@ -313,17 +313,17 @@ namespace Steps
                             }
                             else if (item.Type == SysStepLimit.type.CycleIRCtrl)
                             {
-                                CycleIRParam param4 = row.Cells[this.colPrtValue1.Index].Value as CycleIRParam;
-                                if (param4 == null)
+                                CycleIRParam cycleIRParam = row.Cells[this.colPrtValue1.Index].Value as CycleIRParam;
+                                if (cycleIRParam == null)
                                 {
                                     continue;
                                 }
-                                item.Value3 = param4;
+                                item.Value3 = cycleIRParam;
                             }
                             else
                             {
-                                string str2 = row.Cells[this.colPrtValue1.Index].Value.ToString();
-                                if (string.IsNullOrWhiteSpace(str2))
+                                string value1Text = row.Cells[this.colPrtValue1.Index].Value.ToString();
+                                if (string.IsNullOrWhiteSpace(value1Text))
                                 {
                                     continue;
                                 }
@@ -337,13 +337,13 @@ namespace Steps
                                         MessageBox.Show(global::Common.Resource.Resource.bfgsMustSetTestTimeAndVOlt);
                                         return null;
                                     }
-                                    string str3 = row.Cells[this.colPrtValue2.Index].Value.ToString();
-                                    if (string.IsNullOrWhiteSpace(str3))
+                                    string value2Text = row.Cells[this.colPrtValue2.Index].Value.ToString();
+                                    if (string.IsNullOrWhiteSpace(value2Text))
                                     {
                                         MessageBox.Show(global::Common.Resource.Resource.bfgsMustSetTestTimeAndVOlt);
                                         return null;
                                     }
-                                    item.Value2 = str3;
+                                    item.Value2 = value2Text;
                                 }
                                 else if (item.Type == SysStepLimit.type.DTDT)
                                 {
@@ -352,13 +352,13 @@ namespace Steps
                                         MessageBox.Show(global::Common.Resource.Resource.dtdtMustSet);
                                         return null;
                                     }
-                                    string str4 = row.Cells[this.colPrtValue2.Index].Value.ToString();
-                                    if (string.IsNullOrWhiteSpace(str4))
+                                    string value2Text = row.Cells[this.colPrtValue2.Index].Value.ToString();
+                                    if (string.IsNullOrWhiteSpace(value2Text))
                                     {
                                         MessageBox.Show(global::Common.Resource.Resource.dtdtMustSet);
                                         return null;
                                     }
-                                    item.Value2 = str4;
+                                    item.Value2 = value2Text;
                                 }
                                 else if (item.Type == SysStepLimit.type.ChgDchgStartVoltRate)
                                 {
@@ -367,15 +367,15 @@ namespace Steps
                                         MessageBox.Show(global::Common.Resource.Resource.ChgDchgStartVoltRateMustSet);
                                         return null;
                                     }
-                                    string str5 = row.Cells[this.colPrtValue2.Index].Value.ToString();
-                                    if (string.IsNullOrWhiteSpace(str5))
+                                    string value2Text = row.Cells[this.colPrtValue2.Index].Value.ToString();
+                                    if (string.IsNullOrWhiteSpace(value2Text))
                                     {
                                         MessageBox.Show(global::Common.Resource.Resource.ChgDchgStartVoltRateMustSet);
                                         return null;
                                     }
-                                    item.Value2 = str5;
+                                    item.Value2 = value2Text;
                                 }
-                                item.Value1 = str2;
+                                item.Value1 = value1Text;
                             }
 
                             list.Add(item);
@@ -476,17 +476,17 @@ namespace Steps
                         // CurrDiff is stored at a thousand times the base unit, so it is divided
                         // by 1000 before unit conversion. For example, a stored 2500 becomes 2.5
                         // base units and is then scaled to the display unit.
-                        string str = this._sysConfig.SysUnit.ToDisplayValue((double)(((double)step.Value) / 1000.0), ConditionStep.UnitType(step.ConditionType)).ToString("0.############");
+                        string displayValue = this._sysConfig.SysUnit.ToDisplayValue(step.Value / 1000.0, ConditionStep.UnitType(step.ConditionType)).ToString("0.############");
                         // The "0.############" format already drops trailing zeros. The trims are
                         // only applied when a decimal point is present, so integers such as "100"
                         // never lose their zeros.
-                        if (str.Contains("."))
+                        if (displayValue.Contains("."))
                         {
-                            row.Cells[this.colIfCompareValue.Name].Value = str.TrimEnd(new char[] { '0' }).TrimEnd(new char[] { '.' });
+                            row.Cells[this.colIfCompareValue.Name].Value = displayValue.TrimEnd(new char[] { '0' }).TrimEnd(new char[] { '.' });
                         }
                         else
                         {
-                            row.Cells[this.colIfCompareValue.Name].Value = str;
+                            row.Cells[this.colIfCompareValue.Name].Value = displayValue;
                         }
                     }
                     else if (step.ConditionType == ConditionStep.type.VoltRate_Condition)
@@ -527,14 +527,14 @@ namespace Steps
                     }
                     else
                     {
-                        string str2 = this._sysConfig.SysUnit.ToDisplayValue((double)step.Value, ConditionStep.UnitType(step.ConditionType)).ToString("0.############");
-                        if (str2.Contains("."))
+                        string displayValue = this._sysConfig.SysUnit.ToDisplayValue(step.Value, ConditionStep.UnitType(step.ConditionType)).ToString("0.############");
+                        if (displayValue.Contains("."))
                         {
-                            row.Cells[this.colIfCompareValue.Name].Value = str2.TrimEnd(new char[] { '0' }).TrimEnd(new char[] { '.' });
+                            row.Cells[this.colIfCompareValue.Name].Value = displayValue.TrimEnd(new char[] { '0' }).TrimEnd(new char[] { '.' });
                         }
                         else
                         {
-                            row.Cells[this.colIfCompareValue.Name].Value = str2;
+                            row.Cells[this.colIfCompareValue.Name].Value = displayValue;
                         }
                     }
                     string jumpType = GetJumpType(step.JumpLine);
@@ -596,8 +596,7 @@ namespace Steps
                 // type letter followed by the number.
                 if ((step.ConditionType == ConditionStep.type.CompareIndex) && (step.VarType != ' '))
                 {
-                    string str3 = string.Format("{0}{1}", step.VarType, step.VarNumber);
-                    row.Cells[this.colIfCompareValue.Name].Value = str3;
+                    row.Cells[this.colIfCompareValue.Name].Value = string.Format("{0}{1}", step.VarType, step.VarNumber);
                 }
                 if (step.ConditionType == ConditionStep.type.DbcData)
                 {
