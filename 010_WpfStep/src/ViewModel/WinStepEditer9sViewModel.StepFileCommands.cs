@@ -226,10 +226,10 @@ namespace WpfStep.ViewModel
                         // A null result leaves the command with no action and no message. False
                         // means the step being edited could not be saved, and true lets the
                         // command continue.
-                        bool? flag = CheckEditingStepStatus(isStart: false);
-                        if (flag.HasValue)
+                        bool? saved = CheckEditingStepStatus(isStart: false);
+                        if (saved.HasValue)
                         {
-                            if (!flag.Value)
+                            if (!saved.Value)
                             {
                                 MessageBoxEx.ShowError(CommonResource.saveStepFileFailed, CommonResource.error);
                                 return;
@@ -323,10 +323,10 @@ namespace WpfStep.ViewModel
                 {
                     if (SelectedNode != null && SelectedNode.IsGroup && SelectedNode.IsSelected)
                     {
-                        bool? flag = CheckEditingStepStatus(isStart: false);
-                        if (flag.HasValue)
+                        bool? saved = CheckEditingStepStatus(isStart: false);
+                        if (saved.HasValue)
                         {
-                            if (!flag.Value)
+                            if (!saved.Value)
                             {
                                 MessageBoxEx.ShowError(CommonResource.saveStepFileFailed, CommonResource.error);
                                 return;
@@ -429,7 +429,7 @@ namespace WpfStep.ViewModel
                                                             where item.IsGroup
                                                             select item;
                             List<StepFileIdAndType> list = new List<StepFileIdAndType>();
-                            StepFileIdAndType item3;
+                            StepFileIdAndType idAndType;
                             foreach (StepModel selectedNode in selectedNodes)
                             {
                                 // A file is added only if its owning group is not also selected,
@@ -438,12 +438,12 @@ namespace WpfStep.ViewModel
                                 // files both selected, only the group's id goes into the list.
                                 if (selectedNode.IsGroup || !groups.Contains(selectedNode.OwnerGroup))
                                 {
-                                    item3 = new StepFileIdAndType
+                                    idAndType = new StepFileIdAndType
                                     {
                                         file_or_folder = (selectedNode.IsGroup ? FileType.Folder : FileType.File),
                                         id = selectedNode.CloudID
                                     };
-                                    list.Add(item3);
+                                    list.Add(idAndType);
                                 }
                             }
 
@@ -553,15 +553,15 @@ namespace WpfStep.ViewModel
 
                     // The pasted nodes become the selection, and the first one is opened for
                     // editing. If loading fails, SelectedNode is not changed.
-                    List<StepModel> list2 = PasteToStepManager(source);
-                    if (list2.Any())
+                    List<StepModel> pasted = PasteToStepManager(source);
+                    if (pasted.Any())
                     {
                         UnSelectedAllNode();
-                        list2.ForEach(delegate (StepModel item)
+                        pasted.ForEach(delegate (StepModel item)
                         {
                             item.IsSelected = true;
                         });
-                        EditingStep = list2.First();
+                        EditingStep = pasted.First();
                         if (LoadStep(EditingStep))
                         {
                             SelectedNode = EditingStep;
@@ -642,19 +642,19 @@ namespace WpfStep.ViewModel
 
                             if (list.Count > 0)
                             {
-                                List<StepFileIdAndType> list2 = new List<StepFileIdAndType>();
-                                StepFileIdAndType item2;
-                                foreach (StepModel item3 in list)
+                                List<StepFileIdAndType> cloudIds = new List<StepFileIdAndType>();
+                                StepFileIdAndType idAndType;
+                                foreach (StepModel cloudItem in list)
                                 {
-                                    item2 = new StepFileIdAndType
+                                    idAndType = new StepFileIdAndType
                                     {
-                                        file_or_folder = (item3.IsGroup ? FileType.Folder : FileType.File),
-                                        id = item3.CloudID
+                                        file_or_folder = (cloudItem.IsGroup ? FileType.Folder : FileType.File),
+                                        id = cloudItem.CloudID
                                     };
-                                    list2.Add(item2);
+                                    cloudIds.Add(idAndType);
                                 }
 
-                                ResultModelStepFile<int> resultModelStepFile = StepFileService.DeleteFileAndFolder(list2);
+                                ResultModelStepFile<int> resultModelStepFile = StepFileService.DeleteFileAndFolder(cloudIds);
                                 if (resultModelStepFile == null || resultModelStepFile.Code != 200)
                                 {
                                     MessageBoxEx.ShowError(CommonResource.delCloudFileFail + resultModelStepFile?.Message, CommonResource.error);
@@ -665,11 +665,11 @@ namespace WpfStep.ViewModel
                                 }
                                 else
                                 {
-                                    foreach (StepModel item4 in list)
+                                    foreach (StepModel cloudItem in list)
                                     {
                                         // Cloud nodes are removed from the tree only after the
                                         // server reports success.
-                                        item4.OwnerGroup.Children.Remove(item4);
+                                        cloudItem.OwnerGroup.Children.Remove(cloudItem);
                                     }
                                 }
                             }
