@@ -515,11 +515,11 @@ namespace WpfStep.ViewModel
                 var winIfSet = new WinFlowIfParamSet9s(ifStepList, this);
                 winIfSet.CurrChl = CurrentChannel;
 
-                bool? flag = winIfSet.ShowDialog();
+                bool? dialogResult = winIfSet.ShowDialog();
                 // Only on OK is the branch replaced. The first returned item becomes the branch
                 // and the rest become its child conditions. Every item is re-parented to the
                 // original if step.
-                if (flag != null && flag == true)
+                if (dialogResult != null && dialogResult == true)
                 {
                     foreach (var ifWinItem in winIfSet.IfStepList)
                     {
