@@ -65,8 +65,8 @@ namespace WpfStep.ViewModel
                     item.ComparedParamList = new ObservableCollection<IfCompareType9sModel>(CreateCompareParmList(parentItem.StepType));
                     // This matches a variable entry by VarName alone. When no entry matches, the
                     // first choice is used instead.
-                    var list1 = item.ComparedParamList.Where(compareItem => compareItem.ParamValue != null && compareItem.ParamValue.IsVar && compareItem.ParamValue.VarName == conditionItem.OtherVar.VarName);
-                    var firstItem = list1.FirstOrDefault();
+                    var varMatches = item.ComparedParamList.Where(compareItem => compareItem.ParamValue != null && compareItem.ParamValue.IsVar && compareItem.ParamValue.VarName == conditionItem.OtherVar.VarName);
+                    var firstItem = varMatches.FirstOrDefault();
                     if (firstItem != null)
                     {
                         item.ComparedParamType = firstItem;
