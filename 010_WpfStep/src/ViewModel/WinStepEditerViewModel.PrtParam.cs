@@ -92,16 +92,16 @@ namespace WpfStep.ViewModel
                         // An ObjectValue that is not a CycleIRParam gives null here, and then
                         // every cycle internal-resistance field on the step keeps its earlier
                         // value.
-                        var obj = i.ObjectValue as CycleIRParam;
-                        if (obj != null)
+                        var cycleIRParam = i.ObjectValue as CycleIRParam;
+                        if (cycleIRParam != null)
                         {
-                            stepItem.Prt.CycleIR = systemUnit.ToBaseValueStr(obj.CycleIRValue, Unit.type.IR);
-                            stepItem.Prt.CycleIrDiffCurr = systemUnit.ToBaseCurrStr(obj.DiffCurr);
-                            stepItem.Prt.CycleIRDiffVolt = systemUnit.ToBaseVoltStr(obj.DiffVolt);
-                            stepItem.Prt.CycleIRMainAuxDiffVolt = systemUnit.ToBaseVoltStr(obj.MainAuxDiffVolt);
+                            stepItem.Prt.CycleIR = systemUnit.ToBaseValueStr(cycleIRParam.CycleIRValue, Unit.type.IR);
+                            stepItem.Prt.CycleIrDiffCurr = systemUnit.ToBaseCurrStr(cycleIRParam.DiffCurr);
+                            stepItem.Prt.CycleIRDiffVolt = systemUnit.ToBaseVoltStr(cycleIRParam.DiffVolt);
+                            stepItem.Prt.CycleIRMainAuxDiffVolt = systemUnit.ToBaseVoltStr(cycleIRParam.MainAuxDiffVolt);
                             // The current section is copied as it stands, with no unit conversion,
                             // unlike the four values above it.
-                            stepItem.Prt.CycleIrCurrSectionn = obj.CurrSection;
+                            stepItem.Prt.CycleIrCurrSectionn = cycleIRParam.CurrSection;
                         }
                     }
 
