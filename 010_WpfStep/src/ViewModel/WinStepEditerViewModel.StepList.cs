@@ -87,9 +87,9 @@ namespace WpfStep.ViewModel
 							// Every selected If row must have its parent step selected too. One
 							// orphan If row disables copy and paste for the whole selection.
 							bool selectHasIf = true;
-							foreach (StepItemModel item2 in selectedStepItems.Where((StepItemModel item) => item.IsIfItem))
+							foreach (StepItemModel ifItem in selectedStepItems.Where((StepItemModel item) => item.IsIfItem))
 							{
-								if (!selectedStepItems.Contains(item2.ParentItem))
+								if (!selectedStepItems.Contains(ifItem.ParentItem))
 								{
 									selectHasIf = false;
 								}
