@@ -343,9 +343,9 @@ namespace WpfBTS.View
                     return;
                 }
                 var aux = listaux.Where(auxChl => auxChl.IsMaped);
-                foreach (var item1 in aux)
+                foreach (var mappedAux in aux)
                 {
-                    var exit = viewmodel.ListMap.Where(chl => chl.IsMaped && (chl.NodeMap.RealChlID == item1.RealChl)).FirstOrDefault();
+                    var exit = viewmodel.ListMap.Where(chl => chl.IsMaped && (chl.NodeMap.RealChlID == mappedAux.RealChl)).FirstOrDefault();
                     // The Contains check keeps a channel from being listed twice when several
                     // auxiliaries point at the same real channel.
                     if (exit != null && !temp.Contains(exit))
@@ -370,10 +370,10 @@ namespace WpfBTS.View
                         return 1;
                     }
                 });
-                var item2 = new System.Collections.ObjectModel.ObservableCollection<MapAuxDeviceUnitModel>();
+                var units = new System.Collections.ObjectModel.ObservableCollection<MapAuxDeviceUnitModel>();
                 for (var i = 0; i < 8; i++)
                 {
-                    item2.Add(new MapAuxDeviceUnitModel() { ChannelModels = new List<MapAuxChlModel>() });
+                    units.Add(new MapAuxDeviceUnitModel() { ChannelModels = new List<MapAuxChlModel>() });
                 }
                 foreach (var auxchl in listaux)
                 {
@@ -383,12 +383,12 @@ namespace WpfBTS.View
                     var unit = (auxchl.Index - 1) / 32;
                     if (unit < 8)
                     {
-                        item2[unit].ChannelModels.Add(auxchl);
+                        units[unit].ChannelModels.Add(auxchl);
                     }
                 }
                 vm.ChlSortType = true;
                 vm.ListMap = new System.Collections.ObjectModel.ObservableCollection<ResetChlMapNodeModel>(temp);
-                vm.ChlUnit = item2;
+                vm.ChlUnit = units;
                 WinResetChlMapAux win = new WinResetChlMapAux();
                 win.DataContext = vm;
                 win.ShowDialog();
