@@ -312,62 +312,62 @@ namespace WpfStep.View.FlowChart
 
             if (!string.IsNullOrEmpty(RecordTime))
             {
-                OtherParamItem item1 = new OtherParamItem()
+                OtherParamItem timeItem = new OtherParamItem()
                 {
                     ParamType = SysStepLimit.type.Time,
                     Value = RecordTime
                 };
-                otherParams.Add(item1);
+                otherParams.Add(timeItem);
             }
 
             if (!string.IsNullOrEmpty(RecordCurr))
             {
-                OtherParamItem item2 = new OtherParamItem()
+                OtherParamItem currItem = new OtherParamItem()
                 {
                     ParamType = SysStepLimit.type.Curr,
                     Value = RecordCurr
                 };
-                otherParams.Add(item2);
+                otherParams.Add(currItem);
             }
 
             if (!string.IsNullOrEmpty(RecordVolt))
             {
-                OtherParamItem item3 = new OtherParamItem()
+                OtherParamItem voltItem = new OtherParamItem()
                 {
                     ParamType = SysStepLimit.type.Volt,
                     Value = RecordVolt
                 };
-                otherParams.Add(item3);
+                otherParams.Add(voltItem);
             }
 
             if (!string.IsNullOrEmpty(RecordAuxTime))
             {
-                OtherParamItem item4 = new OtherParamItem()
+                OtherParamItem auxTimeItem = new OtherParamItem()
                 {
                     ParamType = SysStepLimit.type.AuxTim,
                     Value = RecordAuxTime
                 };
-                otherParams.Add(item4);
+                otherParams.Add(auxTimeItem);
             }
 
             if (!string.IsNullOrEmpty(RecordAuxVolt))
             {
-                OtherParamItem item5 = new OtherParamItem()
+                OtherParamItem auxVoltItem = new OtherParamItem()
                 {
                     ParamType = SysStepLimit.type.VoltAux,
                     Value = RecordAuxVolt
                 };
-                otherParams.Add(item5);
+                otherParams.Add(auxVoltItem);
             }
 
             if (!string.IsNullOrEmpty(RecordAuxTemp))
             {
-                OtherParamItem item6 = new OtherParamItem()
+                OtherParamItem auxTempItem = new OtherParamItem()
                 {
                     ParamType = SysStepLimit.type.TempAux,
                     Value = RecordAuxTemp
                 };
-                otherParams.Add(item6);
+                otherParams.Add(auxTempItem);
             }
 
             CurrentStep.OtherLimits = otherParams;
