@@ -137,17 +137,17 @@ namespace Steps
                     // Removes the plain remark row added above, so the grid holds only configured
                     // fields. Without a configured list, that single remark row stays.
                     dataGridViewRemark.Rows.Clear();
-                    string str = strAllRemark;
-                    string str2 = string.Empty;
+                    string strRemain = strAllRemark;
+                    string strRest = string.Empty;
                     // Each configured (label, separator) pair takes one field off the front of the
                     // remaining text, in list order. For "A-B/C" with separators "-" then "/", the
                     // rows get "A" and "B", and "C" is left over. The order must match how
                     // btOK_Click joins the fields back together.
                     foreach (Tuple<string,string> item in _sysConfig.sysSet.ListRemark)
                     {
-                        string str3 = SplitRemark(str,ref str2, item.Item2);
-                        dataGridViewRemark.Rows.Add(new object[] { item.Item1, str3,item.Item2 });
-                        str = str2;
+                        string strField = SplitRemark(strRemain,ref strRest, item.Item2);
+                        dataGridViewRemark.Rows.Add(new object[] { item.Item1, strField,item.Item2 });
+                        strRemain = strRest;
                     }
                 }
             }
@@ -179,17 +179,17 @@ namespace Steps
             }
         }
 
-        private string SplitRemark(string strRemark, ref string str,string strSplit)
+        private string SplitRemark(string strRemark, ref string strRest,string strSplit)
         {
             string strSplitNam = strRemark;
             try
             {
                 // The split uses only the first character of the separator, but the remainder
                 // skips the whole separator length. For "A-B/C" with "-", this returns "A" and
-                // sets str to "B/C". An empty separator, or one not found, ends up in the catch:
-                // the input comes back whole and str is not changed.
+                // sets strRest to "B/C". An empty separator, or one not found, ends up in the catch:
+                // the input comes back whole and strRest is not changed.
                 string[] strSplits = strRemark.Split(strSplit.ToCharArray()[0]);
-                str = strRemark.Substring((strSplits[0] + strSplit).Length);
+                strRest = strRemark.Substring((strSplits[0] + strSplit).Length);
                 if (strSplits.Length == 0)
                     return strSplitNam;
                 strSplitNam = strSplits[0];
@@ -578,8 +578,7 @@ namespace Steps
                 if (dataGridViewRemark.CurrentCell.ColumnIndex == ColValue.Index && dataGridViewRemark.CurrentCell.RowIndex == 1 && _bSetRemork)
                 {
                     Rectangle rect = dataGridViewRemark.GetCellDisplayRectangle(dataGridViewRemark.CurrentCell.ColumnIndex, dataGridViewRemark.CurrentCell.RowIndex, false);
-                    string str = dataGridViewRemark.CurrentCell.Value.ToString();
-                    comboBox.Text = str;
+                    comboBox.Text = dataGridViewRemark.CurrentCell.Value.ToString();
                     comboBox.Left = rect.Left;
                     comboBox.Top = rect.Top;
                     comboBox.Width = rect.Width;
