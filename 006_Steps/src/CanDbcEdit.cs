@@ -2793,12 +2793,11 @@ namespace Steps
             {
                 foreach (DBCMessage msg in SendDBCinfo.messages)
                 {
-                    List<uint> listSigCycle = new List<uint>();
                     // Only Write and ReadWrite signals must share one cycle; Read signals are
                     // ignored. Example: write cycles 100, 100 and 200 give two distinct values, so
                     // the message is rejected.
-                    var temp = msg.vSignals.Where(p => p.ReadWrite != DBC.ReadWrite.Read).Select(p => p.CycleTime).ToList().Distinct().ToList();
-                    if (temp.Count > 1)
+                    var listSigCycle = msg.vSignals.Where(p => p.ReadWrite != DBC.ReadWrite.Read).Select(p => p.CycleTime).ToList().Distinct().ToList();
+                    if (listSigCycle.Count > 1)
                     {
                         string strTemp = string.Format(Common.Resource.Resource1.SameCycleTime, msg.Name);
                         // The first message with mixed cycles stops the check, and only that
