@@ -1206,12 +1206,12 @@ namespace WpfBTS.ViewModel
         private DeviceTreeNode LookForDev(string strIP,string port, DevType.type devType, ushort devID)
         {
             bool showDev = RuntimeData.SysConfig.sysSet.ShowDevType;
-            var tmp = DevTreeViewModel.TreeNodes.FirstOrDefault(item => item.SvrIP == strIP && item.Port == port);
-            if (tmp != null)
+            var svrNode = DevTreeViewModel.TreeNodes.FirstOrDefault(item => item.SvrIP == strIP && item.Port == port);
+            if (svrNode != null)
             {
                 if (showDev)
                 {
-                    var devTree = tmp.Children.FirstOrDefault(item => item.DevType == devType);
+                    var devTree = svrNode.Children.FirstOrDefault(item => item.DevType == devType);
                     if (devTree != null)
                     {
                         return devTree.Children.FirstOrDefault(item => item.DevID == devID);
@@ -1219,7 +1219,7 @@ namespace WpfBTS.ViewModel
                 }
                 else
                 {
-                    return tmp.Children.FirstOrDefault(item => item.DevID == devID && item.DevType == devType);
+                    return svrNode.Children.FirstOrDefault(item => item.DevID == devID && item.DevType == devType);
                 }
             }
             return null;
@@ -3130,11 +3130,11 @@ namespace WpfBTS.ViewModel
                     {
                         foreach (var xwj in XwjSnList)
                         {
-                            var item = info?.DeviceInfo.XwjInfoList.Where
-                                (item1 => StrChg.BufToStr16(item1.GuidNo.ToArray(), false) == xwj.XwjGuid).FirstOrDefault();
-                            if (item != null)
+                            var xwjInfo = info?.DeviceInfo.XwjInfoList.Where
+                                (item => StrChg.BufToStr16(item.GuidNo.ToArray(), false) == xwj.XwjGuid).FirstOrDefault();
+                            if (xwjInfo != null)
                             {
-                                strVer = StrChg.ByteToStr(item.SoftVersion.ToArray());
+                                strVer = StrChg.ByteToStr(xwjInfo.SoftVersion.ToArray());
                             }
                             xwj.XwjVer = strVer;
                         }
@@ -3144,11 +3144,11 @@ namespace WpfBTS.ViewModel
                         strVer = string.Empty;
                         foreach (var xwj in XwjSnList)
                         {
-                            var item = info?.DeviceInfo83.XwjInfoList.Where
-                                (item1 => StrChg.BufToStr16(item1.GuidNo.ToArray(), false) == xwj.XwjGuid).FirstOrDefault();
-                            if (item != null)
+                            var xwjInfo = info?.DeviceInfo83.XwjInfoList.Where
+                                (item => StrChg.BufToStr16(item.GuidNo.ToArray(), false) == xwj.XwjGuid).FirstOrDefault();
+                            if (xwjInfo != null)
                             {
-                                strVer = StrChg.ByteToStr(item.SoftVersion.ToArray());
+                                strVer = StrChg.ByteToStr(xwjInfo.SoftVersion.ToArray());
                             }
                             xwj.XwjVer = strVer;
                         }
