@@ -259,9 +259,9 @@ namespace WpfStep.View
                 // Only the typed chunk is checked, not the whole text, so digits, colons and dots
                 // are accepted in any order here; the full time format is not checked by this
                 // handler.
-                string regexString1 = "^[0-9:.]*$";
+                string regexString = "^[0-9:.]*$";
                 // 判断输入字符不存在指定正则表达式所表示的模式
-                if (!Regex.IsMatch(e.Text, regexString1))
+                if (!Regex.IsMatch(e.Text, regexString))
                 {
                     tip.Content = Common.Resource.Resource.inputTimeFormatErr;
                     tip.IsOpen = true;
@@ -358,8 +358,8 @@ namespace WpfStep.View
             tip.Placement = System.Windows.Controls.Primitives.PlacementMode.Right;
 
             // 判断输入字符不存在指定正则表达式所表示的模式,是非数字
-            string regexString1 = "^[0-9]*$";
-            if (!Regex.IsMatch(e.Text, regexString1))
+            string regexString = "^[0-9]*$";
+            if (!Regex.IsMatch(e.Text, regexString))
             {
                 tip.Content = Common.Resource.Resource.pleaseInputUInt; // "请输入非负整数";
                 tip.IsOpen = true;
@@ -410,8 +410,8 @@ namespace WpfStep.View
             tip.Placement = System.Windows.Controls.Primitives.PlacementMode.Right;
 
             // 判断输入字符不存在指定正则表达式所表示的模式,是非数字
-            string regexString1 = "^[0-9]*$";
-            if (!Regex.IsMatch(e.Text, regexString1))
+            string regexString = "^[0-9]*$";
+            if (!Regex.IsMatch(e.Text, regexString))
             {
                 tip.Content = Common.Resource.Resource.pleaseInputUInt; //"请输入非负整数";
                 tip.IsOpen = true;
@@ -787,9 +787,8 @@ namespace WpfStep.View
                                     return false;
                                 }
 
-                                string p = varName.ToString().Substring(0, 8);
                                 string num = varName.ToString().Substring(8);
-                                if (p != "AuxVolt_" || !ValueValidate.IsNumber(num))
+                                if (prefix != "AuxVolt_" || !ValueValidate.IsNumber(num))
                                 {
                                     WpfControl.Utils.MessageBoxEx.ShowError(string.Format(Common.Resource.Resource1.auxVoltVarNameErrTopFormat, varName),
                                            Common.Resource.Resource.error);
@@ -809,9 +808,8 @@ namespace WpfStep.View
                                     return false;
                                 }
 
-                                string p = varName.ToString().Substring(0, 8);
                                 string num = varName.ToString().Substring(8);
-                                if (p != "AuxTemp_" || !ValueValidate.IsNumber(num))
+                                if (prefix != "AuxTemp_" || !ValueValidate.IsNumber(num))
                                 {
                                     WpfControl.Utils.MessageBoxEx.ShowError(string.Format(Common.Resource.Resource1.auxTempVarNameErrTopFormat, varName),
                                           Common.Resource.Resource.error);
