@@ -238,14 +238,14 @@ namespace WpfCommon.Models
                     // and exactly 1024 KB stays 1024.00KB.
                     double len = Common.MyFile.GetFileLength(TaskBtsdaEx.SaveAsPath);
                     string danwei = "KB";
-                    double num = len / 1024;
+                    double size = len / 1024;
 
-                    if (num > 1024)
+                    if (size > 1024)
                     {
-                        num = num / 1024;
+                        size = size / 1024;
                         danwei = "MB";
                     }
-                    DownloadInfo = string.Format("{0:F2}{1}", num, danwei);
+                    DownloadInfo = string.Format("{0:F2}{1}", size, danwei);
                 }
                 else
                 {
