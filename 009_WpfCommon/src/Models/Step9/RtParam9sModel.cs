@@ -24,16 +24,14 @@ namespace WpfCommon.Models.Step9
                 // matching CanEditVarName.
                 if (_rtParam != null && (_rtParam.VarBuildInType == VarBuildIn.Type.None || _rtParam.VarBuildInType == VarBuildIn.Type.QCCellInput))
                 {
-                    var str = value;
                     // A numeric tail from index 8 sets AuxID, so "ABCDEFGH7" gives AuxID 7. Names
                     // under 9 characters change nothing.
-                    if (str.Length >= 9)
+                    if (value.Length >= 9)
                     {
-                        var str2 = str.ToString().Substring(0, 8);
-                        var str3 = str.ToString().Substring(8);
-                        if (ValueValidate.IsNumber(str3))
+                        var strAuxID = value.Substring(8);
+                        if (ValueValidate.IsNumber(strAuxID))
                         {
-                            _rtParam.AuxID = uint.Parse(str3);
+                            _rtParam.AuxID = uint.Parse(strAuxID);
                         }
                     }
                 }
