@@ -24,17 +24,15 @@ namespace WpfCommon.Models.Step9
                 // CanEditVarName uses the same test, and the two must stay in step.
                 if (_dfParam != null && (_dfParam.VarBuildInType == VarBuildIn.Type.None || _dfParam.VarBuildInType == VarBuildIn.Type.QCCellInput))
                 {
-                    var str = value;
                     // From the ninth character on, a numeric tail becomes AuxID, so "ABCDEFGH12"
                     // gives AuxID 12. Shorter names change nothing. A null value reaching here
                     // throws.
-                    if (str.Length >= 9)
+                    if (value.Length >= 9)
                     {
-                        var str2 = str.ToString().Substring(0, 8);
-                        var str3 = str.ToString().Substring(8);
-                        if (ValueValidate.IsNumber(str3))
+                        var strAuxID = value.Substring(8);
+                        if (ValueValidate.IsNumber(strAuxID))
                         {
-                            _dfParam.AuxID = uint.Parse(str3);
+                            _dfParam.AuxID = uint.Parse(strAuxID);
                         }
                     }
                 }
