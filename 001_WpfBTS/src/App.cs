@@ -56,8 +56,7 @@ namespace WpfBTS
           }
 
 					LogFile.LogHit("客户端已启动，将现有客户端置顶");
-					var flag = HandleRunningInstance(instance);  
-					if (flag)
+					if (HandleRunningInstance(instance))
 					{
 						// The existing client is now in front, so this copy exits without opening
 						// a window.
