@@ -696,9 +696,9 @@ namespace JalraVel.Views
                         foreach (ConfigTreeNode child in item.Children)
                         {
                             System.Collections.Generic.IEnumerable<TextBlock> textBlocks = ElementTreeUtil.FindVisualChildren<TextBlock>(child.ConfigElement);
-                            foreach (TextBlock item1 in textBlocks)
+                            foreach (TextBlock textBlock in textBlocks)
                             {
-                                TextBlockHelper.SetIsFound(item1, false);
+                                TextBlockHelper.SetIsFound(textBlock, false);
                             }
 
                             child.FoundCount = 0;
