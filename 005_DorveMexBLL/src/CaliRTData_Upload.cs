@@ -454,12 +454,12 @@ namespace DorveMex.BLL
                                 {
                                     iPointCount += listPoints.Count;
                                 }
-                                foreach (var item1 in listPoints)
+                                foreach (var point in listPoints)
                                 {
                                     CaliPointDetail caliPointDetail = new CaliPointDetail();
                                     caliPointDetail.cali_mode = 3;
                                     caliPointDetail.cali_range = BoxCalc.GetRangeVal2(Box, key, BoxCalc.ChlStateAddr4Coe.CUR);
-                                    double Scal = Math.Round((item1 * 100) / BoxCalc.GetRangeVal(Box, key, BoxCalc.ChlStateAddr4Coe.CUR), 2);
+                                    double Scal = Math.Round((point * 100) / BoxCalc.GetRangeVal(Box, key, BoxCalc.ChlStateAddr4Coe.CUR), 2);
                                     caliPointDetail.cali_scale = Scal;
                                     listCaliPointDetail.Add(caliPointDetail);
                                 }
@@ -471,14 +471,14 @@ namespace DorveMex.BLL
                                 {
                                     iPointCount += listPoints.Count;
                                 }
-                                foreach (var item1 in listPoints)
+                                foreach (var point in listPoints)
                                 {
                                     CaliPointDetail caliPointDetail = new CaliPointDetail();
                                     caliPointDetail.cali_mode = 4;
                                     caliPointDetail.cali_range = BoxCalc.GetRangeVal2(Box, key, BoxCalc.ChlStateAddr4Coe.DICUR);
                                     // As with differential voltage, the percentage is taken
                                     // against the CUR range of the same key.
-                                    double Scal = Math.Round((item1 * 100) / BoxCalc.GetRangeVal(Box, key, BoxCalc.ChlStateAddr4Coe.CUR), 2);
+                                    double Scal = Math.Round((point * 100) / BoxCalc.GetRangeVal(Box, key, BoxCalc.ChlStateAddr4Coe.CUR), 2);
                                     caliPointDetail.cali_scale = Scal;
                                     listCaliPointDetail.Add(caliPointDetail);
                                 }
