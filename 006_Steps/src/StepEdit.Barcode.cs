@@ -455,11 +455,11 @@ namespace Steps
                 // Imported lines fill the chosen column from the first row down; extra lines are
                 // dropped and rows past the end of the file keep their values.
                 int rowIndex = 0;
-                foreach (string str1 in strList)
+                foreach (string strLine in strList)
                 {
                     if (rowIndex >= dataGridViewBarcode.RowCount)
                         break;
-                    dataGridViewBarcode.Rows[rowIndex].Cells[col].Value = str1.Trim();
+                    dataGridViewBarcode.Rows[rowIndex].Cells[col].Value = strLine.Trim();
                     rowIndex++;
                 }
             }
