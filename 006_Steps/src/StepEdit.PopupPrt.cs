@@ -175,8 +175,8 @@ namespace Steps
                 var bChecked = _popupParam.ListChecked[j];
                 var strPopUpValue = _popupParam.ListItems[j];
 
-                // ParamCount is the "no conflict" marker, and only a changed type2 adds an entry.
-                SysStepLimit.type type2 = SysStepLimit.type.ParamCount;
+                // ParamCount is the "no conflict" marker, and only a changed limitType adds an entry.
+                SysStepLimit.type limitType = SysStepLimit.type.ParamCount;
                 switch (type)
                 {
                     case PopupParam.type.High:
@@ -191,7 +191,7 @@ namespace Steps
                             // gives "1600".
                             if ((dMultCap * dResult / 100).ToString() != stepItem.Prt.prtCapH)
                             {
-                                type2 = SysStepLimit.type.Step_CapHigh;
+                                limitType = SysStepLimit.type.Step_CapHigh;
                             }
                         }
                         break;
@@ -202,7 +202,7 @@ namespace Steps
                             {
                                 if (strPopUpValue != stepItem.Telletia.CVChg.prtVoltAbs)
                                 {
-                                    type2 = SysStepLimit.type.CVChgVoltAbsL;
+                                    limitType = SysStepLimit.type.CVChgVoltAbsL;
                                 }
                             }
                         }
@@ -212,7 +212,7 @@ namespace Steps
                             {
                                 if (strPopUpValue != stepItem.Telletia.CCCVChg.prtVoltAbs)
                                 {
-                                    type2 = SysStepLimit.type.CVChgVoltAbsL;
+                                    limitType = SysStepLimit.type.CVChgVoltAbsL;
                                 }
                             }
                         }
@@ -228,7 +228,7 @@ namespace Steps
                                 // margin: cutoff 2.8 minus 0.3 gives 2.5.
                                 if ((dCutVolt - dLowVolt).ToString() != stepItem.Prt.prtVoltL)
                                 {
-                                    type2 = SysStepLimit.type.VoltLowCut;
+                                    limitType = SysStepLimit.type.VoltLowCut;
                                 }
                             }
                         }
@@ -247,7 +247,7 @@ namespace Steps
                                 // approved margin: 10 plus 0.5 gives "10.5".
                                 if ((curr + currH).ToString() != stepItem.Prt.prtCurrH)
                                 {
-                                    type2 = SysStepLimit.type.CurrHigh;
+                                    limitType = SysStepLimit.type.CurrHigh;
                                 }
                             }
                         }
@@ -290,7 +290,7 @@ namespace Steps
 
                                 if (dLowVolt.ToString() != stepItem.Prt.ChgDchgTimePrt)
                                 {
-                                    type2 = SysStepLimit.type.EndLowTime;
+                                    limitType = SysStepLimit.type.EndLowTime;
                                 }
 
                                 // A step that already has an end time is reported separately, even
@@ -314,7 +314,7 @@ namespace Steps
                             {
                                 if (strPopUpValue != stepItem.Prt.ChgDchgStartVoltRate)
                                 {
-                                    type2 = SysStepLimit.type.EndStartVolt;
+                                    limitType = SysStepLimit.type.EndStartVolt;
                                 }
                             }
                         }
@@ -326,7 +326,7 @@ namespace Steps
                             {
                                 if (stepItem.Telletia.CCChg.chgVoltRiseSpeed1.ValueF.ToString() != strPopUpValue)
                                 {
-                                    type2 = SysStepLimit.type.VoltRiseSpeed1;
+                                    limitType = SysStepLimit.type.VoltRiseSpeed1;
                                 }
                             }
                         }
@@ -336,7 +336,7 @@ namespace Steps
                             {
                                 if (stepItem.Telletia.CCDChg.dchgVoltDescend1.ValueF.ToString() != strPopUpValue)
                                 {
-                                    type2 = SysStepLimit.type.VoltDescend1;
+                                    limitType = SysStepLimit.type.VoltDescend1;
                                 }
                             }
                         }
@@ -348,7 +348,7 @@ namespace Steps
                             // becomes "5".
                             if ((double.Parse(strPopUpValue) * 100).ToString() != stepItem.Prt.CycleCCapChange)
                             {
-                                type2 = SysStepLimit.type.TbcPercentC;
+                                limitType = SysStepLimit.type.TbcPercentC;
                             }
                         }
                         break;
@@ -357,7 +357,7 @@ namespace Steps
                         {
                             if ((double.Parse(strPopUpValue) * 100).ToString() != stepItem.Prt.CycleDCapChange)
                             {
-                                type2 = SysStepLimit.type.TbcPercentD;
+                                limitType = SysStepLimit.type.TbcPercentD;
                             }
                         }
                         break;
@@ -389,7 +389,7 @@ namespace Steps
                                 var strH = (dTemp + dTempH).ToString();
                                 if (stepItem.Prt.TempBoxTempH != strH)
                                 {
-                                    type2 = SysStepLimit.type.TempBoxH;
+                                    limitType = SysStepLimit.type.TempBoxH;
                                 }
                             }
                             else if (bChecked && !string.IsNullOrWhiteSpace(strTempCtrl) && !string.IsNullOrWhiteSpace(stepItem.Prt.TempBoxTempL))
@@ -399,7 +399,7 @@ namespace Steps
                                 var strL = (dTemp - dTempL).ToString();
                                 if (stepItem.Prt.TempBoxTempL != strL)
                                 {
-                                    type2 = SysStepLimit.type.TempBoxL;
+                                    limitType = SysStepLimit.type.TempBoxL;
                                 }
                             }
                         }
@@ -421,7 +421,7 @@ namespace Steps
                             {
                                 if (stepItem.Prt.auxPrtTempH != strPopUpValue)
                                 {
-                                    type2 = SysStepLimit.type.AuxPrtTempH;
+                                    limitType = SysStepLimit.type.AuxPrtTempH;
                                 }
                             }
                         }
@@ -433,14 +433,14 @@ namespace Steps
                             // Same percent-of-capacity rule as High: 2000 at 80 gives "1600".
                             if ((dMultCap * dEndCap / 100).ToString() != stepItem.Prt.CycleEndCCap)
                             {
-                                type2 = SysStepLimit.type.CycleEndCCap;
+                                limitType = SysStepLimit.type.CycleEndCCap;
                             }
                         }
                         break;
                 }
-                if (type2 != SysStepLimit.type.ParamCount)
+                if (limitType != SysStepLimit.type.ParamCount)
                 {
-                    listConflict.Add(new Tuple<int, StepType.type, PopupParam.type, SysStepLimit.type>(stepItem.StepID, stepItem.StepTypee, type, type2));
+                    listConflict.Add(new Tuple<int, StepType.type, PopupParam.type, SysStepLimit.type>(stepItem.StepID, stepItem.StepTypee, type, limitType));
                 }
             }
             return listConflict;
