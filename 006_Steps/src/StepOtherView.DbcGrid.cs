@@ -158,17 +158,15 @@ namespace Steps
                                 // decimal number. For example, a value of "V12" gives VarType 'V'
                                 // and VarNumber 12. Text after the first character that is not a
                                 // ushort throws, and the catch at the end logs it.
-                                string type1 = str.Substring(0, 1);
                                 ushort id = Convert.ToUInt16(str.Substring(1));
-                                wnd.VarType = type1[0];
+                                wnd.VarType = str[0];
                                 wnd.VarNumber = id;
                             }
                         }
 
                         if (wnd.ShowDialog() == DialogResult.OK)
                         {
-                            string temp = string.Format("{0}{1}", wnd.VarType, wnd.VarNumber);
-                            row.Cells[colIfCompareValue.Index].Value = temp;
+                            row.Cells[colIfCompareValue.Index].Value = string.Format("{0}{1}", wnd.VarType, wnd.VarNumber);
                         }
                     }
                 }
