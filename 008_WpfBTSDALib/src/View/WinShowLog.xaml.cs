@@ -362,17 +362,17 @@ namespace WpfBTSDALib.View
             List<DevLogData> listFiter = new List<DevLogData>();
 
             var resultLog = from table in listLog group table by table.SeqID into newTable select newTable;
-            foreach (var item in resultLog)
+            foreach (var seqGroup in resultLog)
             {
-                var resultTime = from table in item.ToList() group table by table.Time into newTable select newTable;
-                foreach (var item2 in resultTime)
+                var resultTime = from table in seqGroup.ToList() group table by table.Time into newTable select newTable;
+                foreach (var timeGroup in resultTime)
                 {
-                    var resultlogCode = from table in item2.ToList() group table by table.LogCode into newTable select newTable;
-                    foreach (var item3 in resultlogCode)
+                    var resultlogCode = from table in timeGroup.ToList() group table by table.LogCode into newTable select newTable;
+                    foreach (var codeGroup in resultlogCode)
                     {
                         // Only the first entry of each (SeqID, Time, LogCode) group is kept; later
                         // duplicates are dropped.
-                        listFiter.Add(item3.ToList()[0]);
+                        listFiter.Add(codeGroup.ToList()[0]);
                     }
                 }
             }
