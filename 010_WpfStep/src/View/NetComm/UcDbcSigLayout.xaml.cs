@@ -87,17 +87,17 @@ namespace WpfStep.View.NetComm
                     DependencyObject dependencyObject = e.OriginalSource as DependencyObject;
 
                     DataGridRow row = dependencyObject.FindVisualParent<DataGridRow>();
-                    DataGridCell cell2 = dependencyObject.FindVisualParent<DataGridCell>();
+                    DataGridCell cell = dependencyObject.FindVisualParent<DataGridCell>();
 
-                    Console.WriteLine($"{row}  {cell2}");
+                    Console.WriteLine($"{row}  {cell}");
 
                     if (row != null)
                     {
                         // When the pointer is over the cell element itself, the parent search may
                         // not return it, so the source is used directly.
-                        if (cell2 == null && dependencyObject is DataGridCell)
+                        if (cell == null && dependencyObject is DataGridCell)
                         {
-                            cell2 = dependencyObject as DataGridCell;
+                            cell = dependencyObject as DataGridCell;
                         }
 
                         int iRowIndex = datagridLayout.Items.IndexOf(row.Item);
@@ -110,28 +110,28 @@ namespace WpfStep.View.NetComm
                             {
                                 // ContainerFromIndex returns null for a row that is not realized,
                                 // which throws here and is caught and logged below.
-                                List<DataGridCell> cells1 = ((DataGridRow)datagridLayout.ItemContainerGenerator.ContainerFromIndex(i)).FindVisualChildren<DataGridCell>().ToList();
+                                List<DataGridCell> cells = ((DataGridRow)datagridLayout.ItemContainerGenerator.ContainerFromIndex(i)).FindVisualChildren<DataGridCell>().ToList();
 
-                                for (int j = 0; j < cells1.Count; j++)
+                                for (int j = 0; j < cells.Count; j++)
                                 {
                                     if (i == _datagridMouseDownRowIndex)
                                     {
                                         if (j <= _datagridMouseDownColIndex)
                                         {
-                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
+                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells[j]));
                                         }
                                     }
                                     else if (i < _datagridMouseDownRowIndex && i > iRowIndex)
                                     {
-                                        datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
+                                        datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells[j]));
                                     }
                                     else if (i == iRowIndex)
                                     {
                                         // When the pointer is on the target row but outside a
                                         // cell, that row adds nothing.
-                                        if (cell2 != null && j >= cell2.Column.DisplayIndex)
+                                        if (cell != null && j >= cell.Column.DisplayIndex)
                                         {
-                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
+                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells[j]));
                                         }
                                     }
                                 }
@@ -145,26 +145,26 @@ namespace WpfStep.View.NetComm
                             datagridLayout.SelectedCells.Clear();
                             for (int i = _datagridMouseDownRowIndex; i <= iRowIndex; i++)
                             {
-                                List<DataGridCell> cells1 = ((DataGridRow)datagridLayout.ItemContainerGenerator.ContainerFromIndex(i)).FindVisualChildren<DataGridCell>().ToList();
+                                List<DataGridCell> cells = ((DataGridRow)datagridLayout.ItemContainerGenerator.ContainerFromIndex(i)).FindVisualChildren<DataGridCell>().ToList();
 
-                                for (int j = 0; j < cells1.Count; j++)
+                                for (int j = 0; j < cells.Count; j++)
                                 {
                                     if (i == _datagridMouseDownRowIndex)
                                     {
                                         if (j >= _datagridMouseDownColIndex)
                                         {
-                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
+                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells[j]));
                                         }
                                     }
                                     else if (i < iRowIndex && i > _datagridMouseDownRowIndex)
                                     {
-                                        datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
+                                        datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells[j]));
                                     }
                                     else if (i == iRowIndex)
                                     {
-                                        if (cell2 != null && j <= cell2.Column.DisplayIndex)
+                                        if (cell != null && j <= cell.Column.DisplayIndex)
                                         {
-                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells1[j]));
+                                            datagridLayout.SelectedCells.Add(new DataGridCellInfo(cells[j]));
                                         }
                                     }
                                 }
@@ -227,16 +227,16 @@ namespace WpfStep.View.NetComm
 
                     // Only realized rows and cells are visited, so bits on rows scrolled out of
                     // view are not marked selected.
-                    foreach (DataGridRow item in this.datagridLayout.FindVisualChildren<DataGridRow>())
+                    foreach (DataGridRow row in this.datagridLayout.FindVisualChildren<DataGridRow>())
                     {
-                        var iRow = item.GetIndex();
+                        var iRow = row.GetIndex();
                         if (dicSelectCells.ContainsKey(iRow))
                         {
-                            foreach (DataGridCell item1 in item.FindVisualChildren<DataGridCell>())
+                            foreach (DataGridCell cell in row.FindVisualChildren<DataGridCell>())
                             {
-                                if (dicSelectCells[iRow].Contains(item1.Column.DisplayIndex))
+                                if (dicSelectCells[iRow].Contains(cell.Column.DisplayIndex))
                                 {
-                                    item1.IsSelected = true;
+                                    cell.IsSelected = true;
                                 }
                             }
                         }
