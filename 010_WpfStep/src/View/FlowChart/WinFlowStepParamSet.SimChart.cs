@@ -162,8 +162,8 @@ namespace WpfStep.View.FlowChart {
                             if (SelectedStepList.Count == 0) {
                                 index = StepItemList.IndexOf(CurrentStep) - 1;
                             } else {
-                                var item = SelectedStepList.OrderBy(item1 => item1.Index).First();
-                                index = StepItemList.IndexOf(item) - 1;
+                                var firstStep = SelectedStepList.OrderBy(step => step.Index).First();
+                                index = StepItemList.IndexOf(firstStep) - 1;
                             }
                             while (index >= 0) {
                                 if (StepItemList[index].IsIfItem) {
@@ -180,8 +180,8 @@ namespace WpfStep.View.FlowChart {
                             if (SelectedStepList.Count == 0) {
                                 index = StepItemList.IndexOf(CurrentStep) + 1;
                             } else {
-                                var item = SelectedStepList.OrderByDescending(item1 => item1.Index).First();
-                                index = StepItemList.IndexOf(item) + 1;
+                                var lastStep = SelectedStepList.OrderByDescending(step => step.Index).First();
+                                index = StepItemList.IndexOf(lastStep) + 1;
                             }
                             while (index < StepItemList.Count) {
                                 if (StepItemList[index].IsIfItem) {
