@@ -357,8 +357,8 @@ namespace Upgrade
                 // from different devices and runs stay apart.
                 this._tftpPath = string.Format("ZWJ\\{0}", Common.StrChg.BufToStr16(Guid.NewGuid().ToByteArray(), false));
                 this._tftpPath = this._tftpPath.Replace(@"\", "/");
-                DirectoryInfo info2 = new DirectoryInfo("Liunx/" + this._tftpPath);
-                info2.Create();
+                DirectoryInfo tftpDir = new DirectoryInfo("Liunx/" + this._tftpPath);
+                tftpDir.Create();
                 this._upgrade.NextZwj();
             }
             catch (Exception exception)
@@ -392,12 +392,12 @@ namespace Upgrade
                             RealChlID = channel.RealChlID
                         };
                         item.ChgCurrRange = channel.ChgCurrRange;
-                        foreach (Channel channel3 in channel.ParallChls)
+                        foreach (Channel parallChl in channel.ParallChls)
                         {
-                            Channel channel4 = new Channel {
-                                ChgCurrRange = channel3.ChgCurrRange
+                            Channel parallCopy = new Channel {
+                                ChgCurrRange = parallChl.ChgCurrRange
                             };
-                            item.ParallChls.Add(channel4);
+                            item.ParallChls.Add(parallCopy);
                         }
                         row.ListAllMoveChl.Add(item);
                     }
@@ -441,9 +441,9 @@ namespace Upgrade
                     }
                 }
                 this.SetEnable(false);
-                foreach (UpdateDevInfo info2 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    this._upgrade.SetStatus(info2, UpdateZwjStatus.type.Wait, "");
+                    this._upgrade.SetStatus(info, UpdateZwjStatus.type.Wait, "");
                 }
                 this._upgrade.NextZwj();
             }
@@ -494,8 +494,8 @@ namespace Upgrade
                 }
                 this._tftpPath = string.Format("ZWJ\\{0}", Common.StrChg.BufToStr16(Guid.NewGuid().ToByteArray(), false));
                 this._tftpPath = this._tftpPath.Replace(@"\", "/");
-                DirectoryInfo info2 = new DirectoryInfo("Liunx/" + this._tftpPath);
-                info2.Create();
+                DirectoryInfo tftpDir = new DirectoryInfo("Liunx/" + this._tftpPath);
+                tftpDir.Create();
                 LogFile.LogHit(string.Format("设备{0} 开始恢复数据", list[0].DevId));
                 this._upgrade.InitUpgradeClient(list[0]);
             }
@@ -514,24 +514,24 @@ namespace Upgrade
             if (this._upgrade.Typee < ZwjUpgrade.Type.reserve)
             {
                 List<UpdateDevInfo> list = this._upgrade.GetSelectRows();
-                List<int> list2 = new List<int>();
+                List<int> uploadingDevIDs = new List<int>();
                 foreach (UpdateDevInfo info in list)
                 {
                     Device oldDev = info.OldDev;
                     if ((oldDev != null) && this._upgrade.DicLastRecDf.ContainsKey(oldDev.DevUid))
                     {
-                        if (((DateTime.Now - this._upgrade.DicLastRecDf[oldDev.DevUid]).TotalSeconds <= 60.0) && !list2.Contains((int) oldDev.DevID))
+                        if (((DateTime.Now - this._upgrade.DicLastRecDf[oldDev.DevUid]).TotalSeconds <= 60.0) && !uploadingDevIDs.Contains((int) oldDev.DevID))
                         {
-                            list2.Add((int) oldDev.DevID);
+                            uploadingDevIDs.Add((int) oldDev.DevID);
                         }
                     }
                 }
-                if (list2.Count > 0)
+                if (uploadingDevIDs.Count > 0)
                 {
                     string str = string.Empty;
-                    for (int j = 0; j < list2.Count; j++)
+                    for (int j = 0; j < uploadingDevIDs.Count; j++)
                     {
-                        str = str + list2[j].ToString() + "、";
+                        str = str + uploadingDevIDs[j].ToString() + "、";
                     }
                     MessageBox.Show(string.Format(Resource1.dfUploading, str.TrimEnd(new char[] { '、' })));
                     return;
@@ -663,7 +663,7 @@ namespace Upgrade
                 str = "Liunx\\" + this._tftpPath + "/release/cross_update/u-boot.bin";
                 this._bootBuf = this.Load_BinFile(str, false);
             }
-            StreamReader reader2 = null;
+            StreamReader checkvReader = null;
             try
             {
                 // checkv.img is optional; when it is missing or unreadable _Zwj4SBinVer stays as
@@ -672,8 +672,8 @@ namespace Upgrade
                 str = "Liunx\\" + this._tftpPath + "/release/checkv.img";
                 if (File.Exists(str))
                 {
-                    reader2 = new StreamReader(str, Encoding.Default);
-                    this._Zwj4SBinVer = reader2.ReadLine();
+                    checkvReader = new StreamReader(str, Encoding.Default);
+                    this._Zwj4SBinVer = checkvReader.ReadLine();
                 }
             }
             catch (Exception exception)
@@ -682,9 +682,9 @@ namespace Upgrade
             }
             finally
             {
-                if (reader2 != null)
+                if (checkvReader != null)
                 {
-                    reader2.Close();
+                    checkvReader.Close();
                 }
             }
         }
@@ -719,7 +719,7 @@ namespace Upgrade
             Device oldDev = row.OldDev;
             string oldVerStr = row.OldVerStr;
             string[] curArr = oldVerStr.Split(new char[] { '.' });
-            string str2 = Path.GetFileNameWithoutExtension(this.txtZwjFile.Text);
+            string newVerStr = Path.GetFileNameWithoutExtension(this.txtZwjFile.Text);
             // For a .zip package the file name must equal the version line read from checkv.img.
             // This ties the name-based version checks below to the package contents, so a renamed
             // package is refused.
@@ -729,34 +729,33 @@ namespace Upgrade
                 {
                     throw new Exception(string.Format(Resource.unableUpgradeFile, new object[0]));
                 }
-                if (str2 != this._Zwj4SBinVer)
+                if (newVerStr != this._Zwj4SBinVer)
                 {
                     throw new Exception(string.Format(Resource.donotRenameUpgradeFileName, new object[0]));
                 }
             }
             ZWjVersion zwjVerType = this._upgrade.GetZwjVerType(oldVerStr);
-            ZWjVersion version2 = this._upgrade.GetZwjVerType(str2);
+            ZWjVersion newVerType = this._upgrade.GetZwjVerType(newVerStr);
             int binSubVer = this._upgrade.GetBinSubVer(oldVerStr);
-            int num4 = this._upgrade.GetBinSubVer(str2);
+            int newBinSubVer = this._upgrade.GetBinSubVer(newVerStr);
             // bVerBack is only ever set to true here and is shared across all selected rows, so
             // one downgraded device is enough to trigger the single rollback prompt. A family that
             // ranks lower counts as a downgrade whatever the sub-version; within the same family a
             // lower sub-version counts. For example, sub-version 12 over 15 is a rollback.
-            if (version2 < zwjVerType)
+            if (newVerType < zwjVerType)
             {
                 bVerBack = true;
             }
-            else if ((version2 == zwjVerType) && (num4 < binSubVer))
+            else if ((newVerType == zwjVerType) && (newBinSubVer < binSubVer))
             {
                 bVerBack = true;
             }
-            ZWjVersion version3 = this._upgrade.GetZwjVerType(oldVerStr);
             // The upgrade paths allowed are: 1X to 1X with a raw .bin, 1X or 2X to 2X, 2X or 4X to
             // 4X, 4X or 5X to 5X, and 8X or N only onto the same family. Any other pairing throws,
             // and that aborts the whole batch.
             if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_1X)
             {
-                if (version3 != ZWjVersion.ZWJ_4S_1X)
+                if (zwjVerType != ZWjVersion.ZWJ_4S_1X)
                 {
                     throw new Exception(string.Format(Resource2.UpgradePackageTypeInconsistent, oldDev.DevType, oldDev.DevID));
                 }
@@ -776,21 +775,21 @@ namespace Upgrade
                 }
                 // A 2X package needs sub-version 11 or higher. Backup and restore use the same
                 // threshold against the device's current version.
-                if (num4 < 11)
+                if (newBinSubVer < 11)
                 {
-                    throw new Exception(string.Format(global::Common.Resource.Resource1.unableUpgradeFile, str2));
+                    throw new Exception(string.Format(global::Common.Resource.Resource1.unableUpgradeFile, newVerStr));
                 }
-                if (version3 == ZWjVersion.ZWJ_4S_1X)
+                if (zwjVerType == ZWjVersion.ZWJ_4S_1X)
                 {
                     row.NewVerInfo = new VersionInfoModel {
-                        Version = str2
+                        Version = newVerStr
                     };
                     this._upgrade.Check1XTo2XVersion(curArr, oldDev, row);
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X;
                 }
                 else
                 {
-                    if (version3 != ZWjVersion.ZWJ_4S_2X)
+                    if (zwjVerType != ZWjVersion.ZWJ_4S_2X)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_2" }));
                     }
@@ -799,7 +798,7 @@ namespace Upgrade
                     {
                         row.NewVerInfo = new VersionInfoModel
                         {
-                            Version = str2
+                            Version = newVerStr
                         };
                         this._upgrade.Check2XTo2XVersion(curArr, oldDev, row);
                     }
@@ -814,7 +813,7 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_8X)
             {
-                if (version3 != ZWjVersion.ZWJ_4S_8X)
+                if (zwjVerType != ZWjVersion.ZWJ_4S_8X)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_3" }));
                 }
@@ -822,7 +821,7 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_N)
             {
-                if (version3 != ZWjVersion.ZWJ_4S_N)
+                if (zwjVerType != ZWjVersion.ZWJ_4S_N)
                 {
                     throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_N" }));
                 }
@@ -830,18 +829,18 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_4X)
             {
-                if (version3 == ZWjVersion.ZWJ_4S_4X)
+                if (zwjVerType == ZWjVersion.ZWJ_4S_4X)
                 {
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_4X;
                 }
                 else
                 {
-                    if (version3 != ZWjVersion.ZWJ_4S_2X)
+                    if (zwjVerType != ZWjVersion.ZWJ_4S_2X)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_4" }));
                     }
                     row.NewVerInfo = new VersionInfoModel {
-                        Version = str2
+                        Version = newVerStr
                     };
                     this._upgrade.Check2XTo4XVersion(curArr, oldDev, row);
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_4X;
@@ -849,18 +848,18 @@ namespace Upgrade
             }
             else if (this.UpgradeFile4SVer == ZWjVersion.ZWJ_4S_5X)
             {
-                if (version3 == ZWjVersion.ZWJ_4S_5X)
+                if (zwjVerType == ZWjVersion.ZWJ_4S_5X)
                 {
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_5X_To_5X;
                 }
                 else
                 {
-                    if (version3 != ZWjVersion.ZWJ_4S_4X)
+                    if (zwjVerType != ZWjVersion.ZWJ_4S_4X)
                     {
                         throw new Exception(string.Format(ResourceN.ZwjUpgradeEnable, new object[] { oldDev.DevType, oldDev.DevID, curArr[0], "4S_5" }));
                     }
                     row.NewVerInfo = new VersionInfoModel {
-                        Version = str2
+                        Version = newVerStr
                     };
                     this._upgrade.Check4XTo5XVersion(curArr, oldDev, row);
                     row.UpdateTypee = UpdateDevInfo.UpdateType.ZWJ_4S_4X_To_5X;
@@ -949,16 +948,16 @@ namespace Upgrade
             }
         }
 
-        private void OnFinishLoadUpgradeFile(object obj)
+        private void OnFinishLoadUpgradeFile(object errorText)
         {
             try
             {
-                // The worker thread passes its error text as obj. Throwing it here sends it
+                // The worker thread passes its error text, or null. Throwing it here sends it
                 // through the shared catch, which clears the buffers, shows the message and
                 // enables the controls again.
-                if (obj != null)
+                if (errorText != null)
                 {
-                    throw new Exception((string) obj);
+                    throw new Exception((string) errorText);
                 }
                 List<UpdateDevInfo> list = this._upgrade.GetSelectRows();
                 if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
@@ -990,25 +989,25 @@ namespace Upgrade
                     {
                         throw new Exception(Resource.binFileCanNotUpgrade);
                     }
-                    foreach (UpdateDevInfo info2 in list)
+                    foreach (UpdateDevInfo info in list)
                     {
-                        if ((info2.UpgradeStatus == UpdateZwjStatus.type.ChlRunning) || (info2.UpgradeStatus == UpdateZwjStatus.type.ChlWorking))
+                        if ((info.UpgradeStatus == UpdateZwjStatus.type.ChlRunning) || (info.UpgradeStatus == UpdateZwjStatus.type.ChlWorking))
                         {
                             throw new Exception(Resource.chlWorkingWhenUpgradeSmooth);
                         }
                         // Smooth upgrade refuses to move to a lower device type. When the type
                         // does change, a device already online under the new type and the same ID
                         // would clash, so that is refused too.
-                        if (this._newDevType < info2.OldDevType)
+                        if (this._newDevType < info.OldDevType)
                         {
-                            throw new Exception(string.Format(Resource2.UpgradeUnable, info2.OldDevType, this._newDevType));
+                            throw new Exception(string.Format(Resource2.UpgradeUnable, info.OldDevType, this._newDevType));
                         }
-                        if (info2.OldDevType != this._newDevType)
+                        if (info.OldDevType != this._newDevType)
                         {
-                            Device device2 = this._upgrade.Client.LookForDev(this._newDevType, info2.DevId);
-                            if ((device2 != null) && device2.IsOnline)
+                            Device device = this._upgrade.Client.LookForDev(this._newDevType, info.DevId);
+                            if ((device != null) && device.IsOnline)
                             {
-                                throw new Exception(string.Format(ResourceN.devExist, new object[] { info2.OldDevType, info2.DevId, this._newDevType, info2.DevId }));
+                                throw new Exception(string.Format(ResourceN.devExist, new object[] { info.OldDevType, info.DevId, this._newDevType, info.DevId }));
                             }
                         }
                     }
@@ -1016,33 +1015,33 @@ namespace Upgrade
                 // The values taken from the package are copied onto every selected row before the
                 // comparisons, because CompareUpgradeVersionTypes and the later per-device steps
                 // read them from the row.
-                foreach (UpdateDevInfo info3 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    info3.NewDevType = this._newDevType;
-                    info3.ZwjBinVer = this._ZwjBinVer;
-                    info3.Zwj4SBinVer = this._Zwj4SBinVer;
+                    info.NewDevType = this._newDevType;
+                    info.ZwjBinVer = this._ZwjBinVer;
+                    info.Zwj4SBinVer = this._Zwj4SBinVer;
                 }
                 bool bVerBack = false;
-                foreach (UpdateDevInfo info4 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    this.CompareUpgradeVersionTypes(info4, ref bVerBack);
+                    this.CompareUpgradeVersionTypes(info, ref bVerBack);
                 }
                 if (this._upgrade.Typee == ZwjUpgrade.Type.UpgradeDirect)
                 {
-                    bool flag = false;
-                    foreach (UpdateDevInfo info5 in list)
+                    bool needConfirm = false;
+                    foreach (UpdateDevInfo info in list)
                     {
-                        UpdateDevInfo.UpdateType updateTypee = info5.UpdateTypee;
+                        UpdateDevInfo.UpdateType updateTypee = info.UpdateTypee;
                         // These update paths, or a row whose path is still undefined, need an
                         // extra confirmation in Direct mode. Default button 2 makes No the default
                         // answer.
                         if (((updateTypee == UpdateDevInfo.UpdateType.undefined) || (updateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_1X_To_2X)) || ((updateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_8X) || (updateTypee == UpdateDevInfo.UpdateType.ZWJ_4S_2X_To_2X)))
                         {
-                            flag = true;
+                            needConfirm = true;
                             break;
                         }
                     }
-                    if (flag && (MessageBox.Show(Resource.UpgradeDirectTip, Resource.ask, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes))
+                    if (needConfirm && (MessageBox.Show(Resource.UpgradeDirectTip, Resource.ask, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes))
                     {
                         // Clearing the buffers on refusal or on error forces the package to be
                         // reloaded next time, so a different file picked afterwards is not masked
@@ -1070,9 +1069,9 @@ namespace Upgrade
                     }
                 }
                 this.SetEnable(false);
-                foreach (UpdateDevInfo info6 in list)
+                foreach (UpdateDevInfo info in list)
                 {
-                    this._upgrade.SetStatus(info6, UpdateZwjStatus.type.Wait, "");
+                    this._upgrade.SetStatus(info, UpdateZwjStatus.type.Wait, "");
                 }
                 // A reserved run does not start now. The form moves to reserveWait, hides and
                 // hands itself to the OnAddTask subscriber. With no subscriber the reservation is
@@ -1521,51 +1520,51 @@ namespace Upgrade
                             this._tip = new Tip();
                             if (this._upgrade.Typee == ZwjUpgrade.Type.BackupData)
                             {
-                                string text = string.Empty;
-                                List<UpdateDevInfo> failedRow = this._upgrade.GetFailedRow();
-                                if (failedRow.Count > 0)
+                                string tipMsg = string.Empty;
+                                List<UpdateDevInfo> failedRows = this._upgrade.GetFailedRow();
+                                if (failedRows.Count > 0)
                                 {
-                                    text = string.Format(Resource1.BackupDataFinishFailedDev, string.Join(",", from p in failedRow select p.Info()));
+                                    tipMsg = string.Format(Resource1.BackupDataFinishFailedDev, string.Join(",", from p in failedRows select p.Info()));
                                     this._tip.TipMsgColor = Color.Red;
                                 }
                                 else
                                 {
-                                    text = Resource.BackupDataFinish;
+                                    tipMsg = Resource.BackupDataFinish;
                                 }
                                 this._tip.Text = Resource.backupData;
-                                this._tip.TipMsg = text;
+                                this._tip.TipMsg = tipMsg;
                             }
                             else if (this._upgrade.Typee == ZwjUpgrade.Type.Recovery)
                             {
-                                string text2 = string.Empty;
-                                List<UpdateDevInfo> failedRow2 = this._upgrade.GetFailedRow();
-                                if (failedRow2.Count > 0)
+                                string tipMsg = string.Empty;
+                                List<UpdateDevInfo> failedRows = this._upgrade.GetFailedRow();
+                                if (failedRows.Count > 0)
                                 {
-                                    text2 = string.Format(Resource1.RecoveryFinishFailedDev, string.Join(",", from p in failedRow2 select p.Info()));
+                                    tipMsg = string.Format(Resource1.RecoveryFinishFailedDev, string.Join(",", from p in failedRows select p.Info()));
                                     this._tip.TipMsgColor = Color.Red;
                                 }
                                 else
                                 {
-                                    text2 = Resource.RecoveryFinish;
+                                    tipMsg = Resource.RecoveryFinish;
                                 }
                                 this._tip.Text = Resource.recoveryData;
-                                this._tip.TipMsg = text2;
+                                this._tip.TipMsg = tipMsg;
                             }
                             else
                             {
-                                string text3 = string.Empty;
-                                List<UpdateDevInfo> failedRow3 = this._upgrade.GetFailedRow();
-                                if (failedRow3.Count > 0)
+                                string tipMsg = string.Empty;
+                                List<UpdateDevInfo> failedRows = this._upgrade.GetFailedRow();
+                                if (failedRows.Count > 0)
                                 {
-                                    text3 = string.Format(Resource1.UpgradeFinishFailedDev, string.Join(",", from p in failedRow3 select p.Info()));
+                                    tipMsg = string.Format(Resource1.UpgradeFinishFailedDev, string.Join(",", from p in failedRows select p.Info()));
                                     this._tip.TipMsgColor = Color.Red;
                                 }
                                 else
                                 {
-                                    text3 = Resource.upgradeFinish;
+                                    tipMsg = Resource.upgradeFinish;
                                 }
                                 this._tip.Text = Resource.upgradeZwj;
-                                this._tip.TipMsg = text3;
+                                this._tip.TipMsg = tipMsg;
                             }
                             this._tip.Timer = 24 * 60 * 60 * 1000;
                             this._tip.Show();
