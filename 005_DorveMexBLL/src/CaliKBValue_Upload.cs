@@ -157,14 +157,7 @@ namespace DorveMex.BLL
 
                 // A body that is not JSON is read as no result, so a 401 still reaches the
                 // re-login branch and other failures are cached.
-                GetKBValueRes result = null;
-                try
-                {
-                    result = JsonConvert.DeserializeObject<GetKBValueRes>(response.Content);
-                }
-                catch (JsonException)
-                {
-                }
+                GetKBValueRes result = CaliServer.Reply<GetKBValueRes>(response);
                 if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     //获取token
@@ -310,14 +303,7 @@ namespace DorveMex.BLL
                                         request.AddHeader("X-Token", Token);
                                         request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
                                         IRestResponse response = client.Execute(request);
-                                        GetKBValueRes result = null;
-                                        try
-                                        {
-                                            result = JsonConvert.DeserializeObject<GetKBValueRes>(response.Content);
-                                        }
-                                        catch (JsonException)
-                                        {
-                                        }
+                                        GetKBValueRes result = CaliServer.Reply<GetKBValueRes>(response);
                                         if (result != null)
                                         {
                                             if (result.success == true)

@@ -323,14 +323,7 @@ namespace DorveMex.BLL
                 request.AddParameter("application/json", data, ParameterType.RequestBody);
                 IRestResponse response = client.Execute(request);
 
-                GetRtSampleValueRes ResponValue = null;
-                try
-                {
-                    ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
-                }
-                catch (JsonException)
-                {
-                }
+                GetRtSampleValueRes ResponValue = CaliServer.Reply<GetRtSampleValueRes>(response);//反序列化切片
                 // On 401 the method logs in again and calls itself with the rows of this batch.
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
@@ -663,14 +656,7 @@ namespace DorveMex.BLL
 
                                         //判断上传是否成功
 
-                                        GetRtSampleValueRes ResponValue = null;
-                                        try
-                                        {
-                                            ResponValue = JsonConvert.DeserializeObject<GetRtSampleValueRes>(response.Content);//反序列化切片
-                                        }
-                                        catch (JsonException)
-                                        {
-                                        }
+                                        GetRtSampleValueRes ResponValue = CaliServer.Reply<GetRtSampleValueRes>(response);//反序列化切片
                                         if (ResponValue != null)
                                         {
                                              if (ResponValue.success)

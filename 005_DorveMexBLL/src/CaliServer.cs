@@ -1,5 +1,7 @@
 using System;
 using Common;
+using Newtonsoft.Json;
+using RestSharp;
 
 namespace DorveMex.BLL
 {
@@ -16,6 +18,21 @@ namespace DorveMex.BLL
                 return url;
             }
             return server.TrimEnd('/') + new Uri(url).PathAndQuery;
+        }
+
+        /// <summary>
+        /// 校准服务的回复按 T 读出; 不是 JSON 的内容(如 401 的网页)读作 null
+        /// </summary>
+        public static T Reply<T>(IRestResponse response) where T : class
+        {
+            try
+            {
+                return JsonConvert.DeserializeObject<T>(response.Content);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
     }
 }

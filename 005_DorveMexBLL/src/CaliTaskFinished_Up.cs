@@ -115,14 +115,7 @@ namespace DorveMex.BLL
 
                 // Unlike the KB uploader, this path has no 401 re-login handling; an unauthorized
                 // response with no parsable body is treated as a network error and cached.
-                CaliTaskFinishedRes result = null;
-                try
-                {
-                    result = JsonConvert.DeserializeObject<CaliTaskFinishedRes>(response.Content);
-                }
-                catch (JsonException)
-                {
-                }
+                CaliTaskFinishedRes result = CaliServer.Reply<CaliTaskFinishedRes>(response);
                 if (result != null)
                 {
                     if (result.success == true)
@@ -260,14 +253,7 @@ namespace DorveMex.BLL
                                         request.AddHeader("X-Token", Token);
                                         request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
                                         IRestResponse response = client.Execute(request);
-                                        CaliTaskFinishedRes result = null;
-                                        try
-                                        {
-                                            result = JsonConvert.DeserializeObject<CaliTaskFinishedRes>(response.Content);
-                                        }
-                                        catch (JsonException)
-                                        {
-                                        }
+                                        CaliTaskFinishedRes result = CaliServer.Reply<CaliTaskFinishedRes>(response);
                                         if (result != null)
                                         {
                                             if (result.success == true)
