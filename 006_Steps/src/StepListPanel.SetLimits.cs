@@ -182,19 +182,7 @@ namespace Steps
 
             if (t == Common.StepType.type.Cycle)
             {
-                string storedStartStepID = stepItem.Limit.startStepID;
-                if (dispStartStepID != null)
-                {
-                    stepItem.Limit.startStepID = dispStartStepID;
-                }
-                try
-                {
-                    SetCycleValue(nRow, stepItem.Limit);
-                }
-                finally
-                {
-                    stepItem.Limit.startStepID = storedStartStepID;
-                }
+                SetCycleValue(nRow, new Common.StepLimitItem { startStepID = dispStartStepID ?? stepItem.Limit.startStepID, cycleCount = stepItem.Limit.cycleCount });
             }
             else if (t == Common.StepType.type.Pulse)
             {
