@@ -199,21 +199,15 @@ namespace Steps.TelletiaProtect
                 // A zero part clears its box rather than writing "0", so a stored
                 // "59000" shows only 59 in the seconds box and the minutes box is left
                 // empty.
+                this.txtCCChgMin.Text = "";
+                this.txtCCChgSec.Text = "";
                 if (timeMin != 0)
                 {
                     this.txtCCChgMin.Text = timeMin.ToString();
                 }
-                else
-                {
-                    this.txtCCChgMin.Text = "";
-                }
                 if (timeSec != 0)
                 {
                     this.txtCCChgSec.Text = timeSec.ToString();
-                }
-                else
-                {
-                    this.txtCCChgSec.Text = "";
                 }
             }
             else
@@ -233,21 +227,15 @@ namespace Steps.TelletiaProtect
                 int timeSec = (int)(SetVoltTimeLast % 60);
                 SetVoltTimeLast /= 60;
                 int timeMin = (int)(SetVoltTimeLast);
+                this.txtCCChgMin2.Text = "";
+                this.txtCCChgSec2.Text = "";
                 if (timeMin != 0)
                 {
                     this.txtCCChgMin2.Text = timeMin.ToString();
                 }
-                else
-                {
-                    this.txtCCChgMin2.Text = "";
-                }
                 if (timeSec != 0)
                 {
                     this.txtCCChgSec2.Text = timeSec.ToString();
-                }
-                else
-                {
-                    this.txtCCChgSec2.Text = "";
                 }
             }
             else
@@ -264,21 +252,15 @@ namespace Steps.TelletiaProtect
                 int timeSec = (int)(MoreThanSetVoltTimeLast % 60);
                 MoreThanSetVoltTimeLast /= 60;
                 int timeMin = (int)(MoreThanSetVoltTimeLast);
+                this.txtMoreThanCCChgMin.Text = "";
+                this.txtMoreThanCCChgSec.Text = "";
                 if (timeMin != 0)
                 {
                     this.txtMoreThanCCChgMin.Text = timeMin.ToString();
                 }
-                else
-                {
-                    this.txtMoreThanCCChgMin.Text = "";
-                }
                 if (timeSec != 0)
                 {
                     this.txtMoreThanCCChgSec.Text = timeSec.ToString();
-                }
-                else
-                {
-                    this.txtMoreThanCCChgSec.Text = "";
                 }
             }
             else
