@@ -2378,7 +2378,6 @@ namespace WpfCommon.Models.Step
         {
             var step = (StepItemModel)Clone();
             step.BmsSendSignal = BmsSendSignal?.Clone();
-            step.EnvironmentParam = EnvironmentParam?.Clone();
             step.AdapterParamSet = AdapterParamSet?.Clone();
             if (ListChlidIfCnd != null)
             {
@@ -2431,41 +2430,17 @@ namespace WpfCommon.Models.Step
                     step.LimitVoltExpression = JsonConvert.DeserializeObject<Common.ConditionStep>(param);
                 }
                 //跟随
-                if (this.FollowParam != null)
-                {
-                    var param = JsonConvert.SerializeObject(this.FollowParam);
-                    step.FollowParam = JsonConvert.DeserializeObject<FollowStep>(param);
-                }
+                step.FollowParam = this.FollowParam.DeepCopy();
                 //充放仿真
-                if (this.SimStepParam != null)
-                {
-                    var param = JsonConvert.SerializeObject(this.SimStepParam);
-                    step.SimStepParam = JsonConvert.DeserializeObject<SimStepParam>(param);
-                }
+                step.SimStepParam = this.SimStepParam.DeepCopy();
                 //循环工步
-                if (this.SubStep != null)
-                {
-                    var param = JsonConvert.SerializeObject(this.SubStep);
-                    step.SubStep = JsonConvert.DeserializeObject<Common.Step>(param);
-                }
+                step.SubStep = this.SubStep.DeepCopy();
                 //冷却水温
-                if (this.WaterParam != null)
-                {
-                    var param = JsonConvert.SerializeObject(this.WaterParam);
-                    step.WaterParam = JsonConvert.DeserializeObject<WaterParam>(param);
-                }
+                step.WaterParam = this.WaterParam.DeepCopy();
                 //变化率
-                if (this.RateParam != null)
-                {
-                    var param = JsonConvert.SerializeObject(this.RateParam);
-                    step.RateParam = JsonConvert.DeserializeObject<RateParam>(param);
-                }
+                step.RateParam = this.RateParam.DeepCopy();
                 //环境温度湿度
-                if (this.EnvironmentParam != null)
-                {
-                    var param = JsonConvert.SerializeObject(this.EnvironmentParam);
-                    step.EnvironmentParam = JsonConvert.DeserializeObject<EnvironmentParam>(param);
-                }
+                step.EnvironmentParam = this.EnvironmentParam?.Clone();
                 //多if条件列表
                 if (this.ListChlidIfCnd != null)
                 {
