@@ -672,14 +672,6 @@ namespace WpfStep.ViewModel {
         /// Clears selection on every level of the tree.
         /// </summary>
         private void UnSelectedAllNode() {
-            foreach (var rootNode in StepFiles) {
-                rootNode.IsSelected = false;
-                if (rootNode.Children.Any()) {
-                    foreach (var child in rootNode.Children) {
-                        child.IsSelected = false;
-                    }
-                }
-            }
             foreach (var node in GetSelectedNodes(StepFiles)) {
                 node.IsSelected = false;
             }
