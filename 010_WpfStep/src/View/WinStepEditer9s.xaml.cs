@@ -510,11 +510,7 @@ namespace WpfStep.View
                         stepModel.FullPath = newPath;
                         // After a directory move, the cached paths of all descendants are
                         // rebuilt from the new folder path and their name with extension.
-                        foreach (var item in stepModel.Children)
-                        {
-                            item.FullPath = Path.Combine(newPath, item.NameAndExtension);
-                            UpdateChildPaths(item);
-                        }
+                        UpdateChildPaths(stepModel);
                     }
                 }
                 else
