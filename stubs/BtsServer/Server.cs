@@ -3,6 +3,7 @@
 // reply the callers expect, and keeps what a request sets (maps, TFTP paths, pushed images and the
 // versions they carry, backup files) so that the next read shows it. Framing: Network.NetCodec.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -37,7 +38,7 @@ namespace BtsServer
         /// <summary>
         /// 各通道(设备类型-设备号-单元号-通道号)预约暂停的循环号、工步号
         /// </summary>
-        public Dictionary<string, uint[]> Reserves { get; private set; } = new Dictionary<string, uint[]>();
+        public ConcurrentDictionary<string, uint[]> Reserves { get; private set; } = new ConcurrentDictionary<string, uint[]>();
         /// <summary>
         /// 没有写数据文件的设备与通道(nodf 行), 客户端心跳的回应中列出
         /// </summary>
@@ -514,7 +515,8 @@ namespace BtsServer
                             string key = string.Format("{0}-{1}-{2}-{3}", devType, devID, units[i], chls[i]);
                             if ((int)v[6] == (int)ReservePause.Action.Cancel)
                             {
-                                Reserves.Remove(key);
+                                uint[] removed;
+                                Reserves.TryRemove(key, out removed);
                             }
                             else if (Channels.Any(c => !c.IsAux && (byte)c.DevType == devType && c.DevID == devID && c.UnitID == units[i] && c.ChlID == chls[i] && c.IsRunning))
                             {
