@@ -78,8 +78,8 @@ namespace DorveMex.BLL
                     }
                     if (listInPutData.Count > 0)
                     {
-                        // RTData_Upload clears listInPutData once it has built the payload. The
-                        // next pass therefore starts from an empty buffer.
+                        // RTData_Upload clears listInPutData once it has built the payload, or
+                        // when building it fails. The next pass therefore starts from an empty buffer.
                         RTData_Upload(listInPutData, ref dicSeqId);
                     }
                     // Batches are sent at most once a second. Samples queued in the meantime go
@@ -373,6 +373,9 @@ namespace DorveMex.BLL
             }
             catch (Exception ex)
             {
+                // A batch whose payload cannot be built is dropped too, or every later pass would
+                // fail on the same rows.
+                listOutPutData.Clear();
                 string err = string.Format("上传实时数据失败:{0}", ex.ToString());
                 _logInfo.SendTip(Leaver.LIMS, err);
                 return false;

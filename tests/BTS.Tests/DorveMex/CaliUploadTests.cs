@@ -134,6 +134,23 @@ namespace BTS.Tests.DorveMex
         }
 
         [Fact]
+        public void RowThatCannotBeSentDoesNotHoldBackLaterSamples()
+        {
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            CaliGridDate bad = Row(1);
+            bad.cali_action = 3;
+            bad.listMeterValue.AddRange(new double[] { 1.001, 1.002 });
+            bad.listshowValue.Add(0.999);
+            CaliRTData_Upload.AddUploadRTData(bad);
+            Run(CaliRTData_Upload.RunThreadUploadRTData);
+            Thread.Sleep(1500);
+            CaliRTData_Upload.AddUploadRTData(Row(2.5));
+
+            Assert.True(WaitFor(() => _service.Bodies("sample").Count == 1));
+            Assert.Contains("\"control_value\":2.5", _service.Bodies("sample")[0]);
+        }
+
+        [Fact]
         public void BatchFailedWhileServiceIsDownIsResentLater()
         {
             string dir = Common.BTS.ConfigDir() + "/CaliUpFailedData";
