@@ -395,8 +395,8 @@ namespace JalraVel.ViewModels
         public override void Init(SysConfigParam sysConfig)
         {
             // Loads every field from the given settings, except the step set choice, which reads
-            // RuntimeData.SysConfig. Rows get theme colors and no custom names, so stored colors
-            // and names are not shown here.
+            // RuntimeData.SysConfig. Rows get the stored custom names and colors, and theme colors
+            // where none is stored, so a save without changes writes them back.
             SystemSet sysSet = sysConfig.sysSet;
             RangeVolt = sysSet.VoltRange;
             RangeAuxVolt = sysSet.AuxVoltRange;
@@ -433,8 +433,16 @@ namespace JalraVel.ViewModels
                 var model = new DataGridStepColorModel();
                 model.StepType = step;
                 model.IsChecked = sysSet.ListStepType.Contains(step);
-                model.CustomName = null;
+                model.CustomName = sysSet.DicStepStepTypeCustom.ContainsKey(step) ? sysSet.DicStepStepTypeCustom[step] : null;
                 InitStepColor(model);
+                if (sysSet.DicStepColor.ContainsKey(step))
+                {
+                    model.ForeColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSet.DicStepColor[step]).ToBrush();
+                }
+                if (sysSet.DicStepBlackColor.ContainsKey(step))
+                {
+                    model.BackColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSet.DicStepBlackColor[step]).ToBrush();
+                }
                 list.Add(model);
             }
             StepTypeSource = list;
@@ -520,7 +528,7 @@ namespace JalraVel.ViewModels
         }
 
         /// <summary>
-        /// Unlike Init and RefreshDisplay, this applies stored custom names and colors, falling
+        /// Like Init and RefreshDisplay, this applies stored custom names and colors, but falls
         /// back to black text on white when a step has no stored color. The step set still comes
         /// from RuntimeData.SysConfig, not from the argument.
         /// </summary>
@@ -566,8 +574,8 @@ namespace JalraVel.ViewModels
         /// </summary>
         public void RefreshDisplay()
         {
-            // Rebuilds the rows from the current runtime settings with theme colors. Checked state
-            // follows ListStepType, and custom names are cleared.
+            // Rebuilds the rows from the current runtime settings. Checked state follows
+            // ListStepType, and the stored custom names and colors are kept as Init loads them.
             SystemSet sysSetting = RuntimeData.SysConfig.sysSet;
             StepType.type[] steptypes = StepType.NormalStepTypeColleges;
             if (RuntimeData.SysConfig.sysSet.StartModee81 == Common.SystemSet.StartMode81.Professional)
@@ -585,8 +593,16 @@ namespace JalraVel.ViewModels
                 var model = new DataGridStepColorModel();
                 model.StepType = step;
                 model.IsChecked = sysSetting.ListStepType.Contains(step);
-                model.CustomName = null;
+                model.CustomName = sysSetting.DicStepStepTypeCustom.ContainsKey(step) ? sysSetting.DicStepStepTypeCustom[step] : null;
                 InitStepColor(model);
+                if (sysSetting.DicStepColor.ContainsKey(step))
+                {
+                    model.ForeColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSetting.DicStepColor[step]).ToBrush();
+                }
+                if (sysSetting.DicStepBlackColor.ContainsKey(step))
+                {
+                    model.BackColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSetting.DicStepBlackColor[step]).ToBrush();
+                }
                 list.Add(model);
             }
             StepTypeSource = list;
