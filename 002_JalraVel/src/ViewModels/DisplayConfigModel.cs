@@ -24,8 +24,8 @@ namespace JalraVel.ViewModels
         public List<DataGridViewTypeModel> ViewTypeSource { get; set; } = new List<DataGridViewTypeModel>();
 
         /// <summary>
-        /// Nothing in this class fills this list. Save clears the bottom status list first, so if
-        /// the list is left empty, saving removes every bottom status item.
+        /// Init fills one row for each bottom status type, checked when the saved list holds it, so
+        /// a save without changes writes the same items back.
         /// </summary>
         public List<DataGridStatusItemModel> BottomStatusSource { get; set; } = new List<DataGridStatusItemModel>();
 
@@ -72,6 +72,16 @@ namespace JalraVel.ViewModels
                     ViewType = viewType
                 });
             }
+
+            this.BottomStatusSource.Clear();
+            foreach (BottomStatusType statusType in Enum.GetValues(typeof(BottomStatusType)))
+            {
+                this.BottomStatusSource.Add(new DataGridStatusItemModel
+                {
+                    IsChecked = sysConfig.BottomStatusList.Contains(statusType),
+                    StatusItemType = statusType
+                });
+            }
         }
 
         public override void SaveToSystemSetting(SysConfigParam sysConfig)
@@ -97,8 +107,7 @@ namespace JalraVel.ViewModels
                 }
             }
 
-            // The whole list is replaced by the checked items of BottomStatusSource, even when
-            // that source is empty.
+            // The whole list is replaced by the checked items of BottomStatusSource.
             sysConfig.BottomStatusList.Clear();
             foreach (var bottomStatus in this.BottomStatusSource)
             {

@@ -72,5 +72,17 @@ namespace BTS.Tests.JalraVel
             Assert.Equal("level1.wav", config.dicgradePath[1]);
             Assert.Empty(config.ListPrtCode);
         }
+
+        [Fact]
+        public void DisplayPageSavedUnchangedKeepsBottomStatusItems()
+        {
+            var config = NewConfig();
+            var saved = new System.Collections.Generic.List<BottomStatusType> { BottomStatusType.Fan, BottomStatusType.Backup };
+            config.BottomStatusList = new System.Collections.Generic.List<BottomStatusType>(saved);
+            var page = new DisplayConfigModel();
+            page.SaveToSystemSetting(config);
+
+            Assert.Equal(saved, config.BottomStatusList);
+        }
     }
 }
