@@ -222,8 +222,8 @@ namespace JalraVel.ViewModels
             this.IsAutoLineStartMode = SystemSet.IsAutoLineStartMode(ss.StartModee);
             this.IsWXStartMode = SystemSet.IsWX(ss.StartModee);
 
-            // Only NoTip, UserTip and SystemTip are mapped. Any other saved value, such as
-            // SystemTipNoStop, leaves the previous property value in place, which on a fresh
+            // NoTip, UserTip, SystemTip and SystemTipNoStop are mapped back as save writes them.
+            // Any other saved value leaves the previous property value in place, which on a fresh
             // instance is the enum default.
             switch (ss.StartIfProtected)
             {
@@ -235,6 +235,9 @@ namespace JalraVel.ViewModels
                     break;
                 case SystemSet.TipType.SystemTip:
                     this.StartTestWhenNoPtrOperation = TipOperationType.Forbit;
+                    break;
+                case SystemSet.TipType.SystemTipNoStop:
+                    this.StartTestWhenNoPtrOperation = TipOperationType.KeepInfusion;
                     break;
             }
 
@@ -249,15 +252,20 @@ namespace JalraVel.ViewModels
                 case SystemSet.TipType.SystemTip:
                     this.ContinueTestWhenNoPtrOperation = TipOperationType.Forbit;
                     break;
+                case SystemSet.TipType.SystemTipNoStop:
+                    this.ContinueTestWhenNoPtrOperation = TipOperationType.KeepInfusion;
+                    break;
             }
 
-            // The start and continue prompts map only UserTip and SystemTipNoStop. Everything else
-            // becomes None, so a saved SystemTip loads as None, and saving without a change then
-            // writes NoTip.
+            // The start and continue prompts map UserTip, SystemTip and SystemTipNoStop back as
+            // save writes them. Everything else becomes NoTip.
             switch (ss.ContinueTip)
             {
                 case SystemSet.TipType.UserTip:
                     this.ContinueTestOperation = TipOperationType.Tip;
+                    break;
+                case SystemSet.TipType.SystemTip:
+                    this.ContinueTestOperation = TipOperationType.Forbit;
                     break;
                 case SystemSet.TipType.SystemTipNoStop:
                     this.ContinueTestOperation = TipOperationType.KeepInfusion;
@@ -271,6 +279,9 @@ namespace JalraVel.ViewModels
             {
                 case SystemSet.TipType.UserTip:
                     this.StartTestOperation = TipOperationType.Tip;
+                    break;
+                case SystemSet.TipType.SystemTip:
+                    this.StartTestOperation = TipOperationType.Forbit;
                     break;
                 case SystemSet.TipType.SystemTipNoStop:
                     this.StartTestOperation = TipOperationType.KeepInfusion;
@@ -337,8 +348,8 @@ namespace JalraVel.ViewModels
             this.IsAutoLineStartMode = SystemSet.IsAutoLineStartMode(ss.StartModee);
             this.IsWXStartMode = SystemSet.IsWX(ss.StartModee);
 
-            // Save maps all four operation types, including KeepInfusion. For the protection
-            // checks, KeepInfusion is written as SystemTipNoStop, which Init does not map back.
+            // Save maps all four operation types, including KeepInfusion, which is written as
+            // SystemTipNoStop and mapped back by Init.
             switch (this.StartTestWhenNoPtrOperation)
             {
                 case TipOperationType.NoTip:

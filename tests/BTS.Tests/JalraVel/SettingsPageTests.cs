@@ -84,5 +84,22 @@ namespace BTS.Tests.JalraVel
 
             Assert.Equal(saved, config.BottomStatusList);
         }
+
+        [Fact]
+        public void PromptPageSavedUnchangedKeepsBlockingPrompts()
+        {
+            var config = NewConfig();
+            config.sysSet.StartTip = SystemSet.TipType.SystemTip;
+            config.sysSet.ContinueTip = SystemSet.TipType.SystemTip;
+            config.sysSet.StartIfProtected = SystemSet.TipType.SystemTipNoStop;
+            config.sysSet.ContinueIfProtected = SystemSet.TipType.SystemTipNoStop;
+            var page = new PreventStayConfigModel();
+            page.SaveToSystemSetting(config);
+
+            Assert.Equal(SystemSet.TipType.SystemTip, config.sysSet.StartTip);
+            Assert.Equal(SystemSet.TipType.SystemTip, config.sysSet.ContinueTip);
+            Assert.Equal(SystemSet.TipType.SystemTipNoStop, config.sysSet.StartIfProtected);
+            Assert.Equal(SystemSet.TipType.SystemTipNoStop, config.sysSet.ContinueIfProtected);
+        }
     }
 }
