@@ -31,6 +31,7 @@ namespace WpfCommon.Helpers
                 using (MemoryStream stream = new MemoryStream())
                 {
                     bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    stream.Position = 0;
                     bitmapimage.BeginInit();
                     bitmapimage.StreamSource = stream;
                     bitmapimage.CacheOption = BitmapCacheOption.OnLoad;
