@@ -88,9 +88,6 @@ namespace WpfStep.ViewModel
 
                             SelectedStepItem.Expression = winExpressionSetting.Expression;
 
-                            // Only the expression branch marks the step as modified and records
-                            // undo; the water, rate, environment and signal branches below assign
-                            // the new parameter without doing either.
                             EditingStep.IsModified = true;
                             undoManager.RecordStatus();
                         }
@@ -105,6 +102,8 @@ namespace WpfStep.ViewModel
                         if (result == true)
                         {
                             SelectedStepItem.WaterParam = paramSetting.WaterParam;
+                            EditingStep.IsModified = true;
+                            undoManager.RecordStatus();
                         }
                     }
                     else if (param == Common.ConditionStep.type.SetCurrParam)//设置电流参数
@@ -120,6 +119,8 @@ namespace WpfStep.ViewModel
                         if (result == true)
                         {
                             SelectedStepItem.RateParam = paramSetting.RateParam;
+                            EditingStep.IsModified = true;
+                            undoManager.RecordStatus();
                         }
                     }
                     else if (param == Common.ConditionStep.type.SetVolParam)//设置电压参数
@@ -133,6 +134,8 @@ namespace WpfStep.ViewModel
                         if (result == true)
                         {
                             SelectedStepItem.RateParam = paramSetting.RateParam;
+                            EditingStep.IsModified = true;
+                            undoManager.RecordStatus();
                         }
                     }
                     else if (param == Common.ConditionStep.type.Environment_Condition)//设置环境
@@ -145,6 +148,8 @@ namespace WpfStep.ViewModel
                         if (win.ShowDialog() == true)
                         {
                             SelectedStepItem.EnvironmentParam = win.Param;
+                            EditingStep.IsModified = true;
+                            undoManager.RecordStatus();
                         }
                     }
                     else if(param == Common.ConditionStep.type.BmsSendSignal)//gotoDBC信号值并触发发送
@@ -162,6 +167,8 @@ namespace WpfStep.ViewModel
                         if (result == true)
                         {
                             SelectedStepItem.BmsSendSignal = win.BmsSendSignal;
+                            EditingStep.IsModified = true;
+                            undoManager.RecordStatus();
                         }
                     }
                     
