@@ -291,6 +291,8 @@ namespace WpfStep.ViewModel
                 if (win.ShowDialog() == true)
                 {
                     SelectedStepItem.EnvironmentParam = win.Param;
+                    EditingStep.IsModified = true;
+                    undoManager.RecordStatus();
                 }
             }
             else if (conditionType == Common.ConditionStep.type.BmsSendSignal)//设置信号值并触发发送
@@ -305,6 +307,8 @@ namespace WpfStep.ViewModel
                 if (win.ShowDialog() == true)
                 {
                     SelectedStepItem.BmsSendSignal = win.BmsSendSignal;
+                    EditingStep.IsModified = true;
+                    undoManager.RecordStatus();
                 }
             }
         }
