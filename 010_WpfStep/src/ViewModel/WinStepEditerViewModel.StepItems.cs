@@ -129,17 +129,17 @@ namespace WpfStep.ViewModel
                     bool blnUse = true;
                     if (conditionItem.ConditionType == ConditionStep.type.BmsSendSignal)
                     {
-                        dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
+                        dbcIfItem.SmbusComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.BmsSendSignal = conditionItem.BmsSendSignal.Clone();
                     }
                     else if (conditionItem.ConditionType == ConditionStep.type.Environment_Condition)
                     {
-                        dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
+                        dbcIfItem.SmbusComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.EnvironmentParam = conditionItem.Environment.Clone();
                     }
                     else if (conditionItem.ConditionType == ConditionStep.type.AdapterParamSet)
                     {
-                        dbcIfItem.DbcComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
+                        dbcIfItem.SmbusComparedParamType = ConditionStep.Text(conditionItem.ConditionType);
                         dbcIfItem.AdapterParamSet = conditionItem.AdapterParamSetCnd.Clone();
                     }
                     else

@@ -183,6 +183,25 @@ namespace BTS.Tests.WpfStep
             }
         }
 
+        /// <summary>
+        /// A stored SMBus environment condition comes into its row as the SMBus row's selection and
+        /// goes back to the step as the same condition
+        /// </summary>
+        [Fact]
+        public void AnSmbusEnvironmentConditionKeepsItsTypeThroughItsRow()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            var cc = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, 1, null, null);
+            var stored = new SmbusCnd { ConditionType = ConditionStep.type.Environment_Condition, Environment = new EnvironmentParam { Temp = "25" } };
+
+            StepItemModel row = vm.CreateSmbusIfStepItem(cc, new Dictionary<string, System.Tuple<string, string>>(), stored);
+            Assert.Equal(ConditionStep.Text(ConditionStep.type.Environment_Condition), row.SmbusComparedParamType);
+
+            var saved = (SmbusCnd)Call(vm, "GetSmbusIfConditionStep", row, ConditionStep.jumpType.Next);
+            Assert.Equal(ConditionStep.type.Environment_Condition, saved.ConditionType);
+            Assert.Equal("25", saved.Environment.Temp);
+        }
+
         [Fact]
         public void LimitsAddedToACopiedRowStayOffTheOriginal()
         {
