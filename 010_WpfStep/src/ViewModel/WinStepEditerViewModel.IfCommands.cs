@@ -318,8 +318,8 @@ namespace WpfStep.ViewModel
             if (e.Items != null && e.Items.Count > 0)
             {
                 // Steps are processed in parallel through PLINQ, so each step's OtherLimits is
-                // touched by one worker only; the items in e.Items are shared and are added by
-                // reference to every step that lacks that limit.
+                // touched by one worker only; a step that lacks a limit gets its own copy of the
+                // item in e.Items.
                 StepItemList.AsParallel().ForAll((step) =>
                 {
                     foreach (var item in e.Items)
@@ -333,10 +333,9 @@ namespace WpfStep.ViewModel
                         {
                             if (limit == null)
                             {
-                                // When a step has no limit of this type, the same item object is
-                                // added rather than a copy, so later edits to that limit in one
-                                // step show up in every step that received it here.
-                                step.OtherLimits.Add(item);
+                                // When a step has no limit of this type, a copy of the item is
+                                // added, so later edits to that limit in one step stay in that step.
+                                step.OtherLimits.Add(new OtherParamItem { ParamType = item.ParamType, Value = item.Value, Value2 = item.Value2, ObjectValue = item.ObjectValue });
                             }
                             else
                             {

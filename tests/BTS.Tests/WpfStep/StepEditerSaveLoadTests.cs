@@ -214,5 +214,30 @@ namespace BTS.Tests.WpfStep
 
             Assert.Empty(cc.OtherLimits);
         }
+
+        /// <summary>
+        /// A limit that the other-limit window applies to every step lands in each step that lacks
+        /// it as that step's own row, so a later edit of the window's row leaves those steps as they were
+        /// </summary>
+        [Fact]
+        public void ALimitAppliedToAllStepsIsEachStepsOwn()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            vm.EditingStep = new StepModel();
+            vm.StepItemList = new Rows();
+            foreach (int index in new[] { 1, 2 })
+            {
+                var step = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, index, null, null);
+                step.OtherLimits = new List<OtherParamItem>();
+                vm.StepItemList.Add(step);
+            }
+            var row = new OtherParamItem { ParamType = SysStepLimit.type.VoltH, Value = "4.3" };
+
+            typeof(WinStepEditerViewModel).GetMethod("Setting_ApplyToAllStepEvent", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(vm, new object[] { null, new global::WpfStep.EventHandlers.ApplyToAllStepEventArgs(new List<OtherParamItem> { row }) });
+            row.Value = "4.2";
+
+            Assert.All(vm.StepItemList, step => Assert.Equal("4.3", Assert.Single(step.OtherLimits).Value));
+        }
     }
 }
