@@ -351,6 +351,8 @@ namespace WpfStep.ViewModel
                         step.IsShowDetail = !step.IsShowDetail;
                     }
                 });
+                EditingStep.IsModified = true;
+                undoManager.RecordStatus();
             }
         }
 
@@ -373,6 +375,8 @@ namespace WpfStep.ViewModel
                     step.IsShowDetail = !step.IsShowDetail;
                     step.IsShowDetail = !step.IsShowDetail;
                 }
+                EditingStep.IsModified = true;
+                undoManager.RecordStatus();
             }
         }
 

@@ -231,6 +231,7 @@ namespace BTS.Tests.WpfStep
                 step.OtherLimits = new List<OtherParamItem>();
                 vm.StepItemList.Add(step);
             }
+            vm.undoManager = new global::WpfStep.Helpers.UndoManager(() => null, status => { });
             var row = new OtherParamItem { ParamType = SysStepLimit.type.VoltH, Value = "4.3" };
 
             typeof(WinStepEditerViewModel).GetMethod("Setting_ApplyToAllStepEvent", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -238,6 +239,33 @@ namespace BTS.Tests.WpfStep
             row.Value = "4.2";
 
             Assert.All(vm.StepItemList, step => Assert.Equal("4.3", Assert.Single(step.OtherLimits).Value));
+        }
+
+        /// <summary>
+        /// Applying a limit to all steps, or removing it from them, stays in the steps when the
+        /// other-limit window is then cancelled, so the program is marked modified and asks to be saved
+        /// </summary>
+        [Fact]
+        public void ALimitAppliedToOrRemovedFromAllStepsMarksTheProgramModified()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            vm.StepItemList = new Rows();
+            var step = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, 1, null, null);
+            step.OtherLimits = new List<OtherParamItem>();
+            vm.StepItemList.Add(step);
+            vm.undoManager = new global::WpfStep.Helpers.UndoManager(() => null, status => { });
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+
+            vm.EditingStep = new StepModel();
+            typeof(WinStepEditerViewModel).GetMethod("Setting_ApplyToAllStepEvent", flags).Invoke(vm, new object[] { null,
+                new global::WpfStep.EventHandlers.ApplyToAllStepEventArgs(new List<OtherParamItem> { new OtherParamItem { ParamType = SysStepLimit.type.VoltH, Value = "4.3" } }) });
+            Assert.True(vm.EditingStep.IsModified);
+
+            vm.EditingStep = new StepModel();
+            typeof(WinStepEditerViewModel).GetMethod("Setting_DeleteFromOtherStepEvent", flags).Invoke(vm, new object[] { null,
+                new global::WpfStep.EventHandlers.DeleteFromOtherStepEventArgs(new List<SysStepLimit.type> { SysStepLimit.type.VoltH }) });
+            Assert.Empty(step.OtherLimits);
+            Assert.True(vm.EditingStep.IsModified);
         }
     }
 }
