@@ -615,7 +615,7 @@ namespace WpfStep.View
             }
 
             // 重命名
-            if (newName.All(c => !Path.GetInvalidPathChars().Contains(c))) 
+            if (newName.All(c => !Path.GetInvalidFileNameChars().Contains(c))) 
             {
                 if (stepModel.IsCloud) //云文件
                 {
@@ -682,10 +682,10 @@ namespace WpfStep.View
         private void EditingTxb_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             TextBox textbox = sender as TextBox;
-            // Text containing characters invalid for a path is rejected as it is typed. A tooltip
+            // Text containing characters invalid in a file name is rejected as it is typed. A tooltip
             // shows for 1.5 s; closing it happens on the UI thread because the delay continuation
             // runs elsewhere.
-            if (e.Text.Any(c=>Path.GetInvalidPathChars().Contains(c)))
+            if (e.Text.Any(c=>Path.GetInvalidFileNameChars().Contains(c)))
             {
                 e.Handled = true;
 
