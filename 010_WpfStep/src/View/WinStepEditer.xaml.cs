@@ -610,7 +610,8 @@ namespace WpfStep.View
             string newName = txb.Text.Trim();
             if (stepModel==null || string.IsNullOrEmpty(newName) || stepModel.Name == newName)
             {
-                stepModel.IsEditName = false;
+                if (stepModel != null)
+                    stepModel.IsEditName = false;
                 return;
             }
 

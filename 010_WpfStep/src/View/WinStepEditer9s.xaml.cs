@@ -463,7 +463,10 @@ namespace WpfStep.View
             // A blank name or an unchanged name only leaves edit mode. Nothing is renamed.
             if (stepModel == null || string.IsNullOrEmpty(name) || stepModel.Name == name)
             {
-                stepModel.IsEditName = false;
+                if (stepModel != null)
+                {
+                    stepModel.IsEditName = false;
+                }
                 return;
             }
 
