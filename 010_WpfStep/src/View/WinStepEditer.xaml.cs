@@ -620,9 +620,9 @@ namespace WpfStep.View
             {
                 if (stepModel.IsCloud) //云文件
                 {
-                    // For cloud items the file extension is added back to the new name. Note that
-                    // the FileType argument passed is the opposite of what IsGroup indicates.
-                    var r = StepFileService.Rename(stepModel.CloudID, newName + stepModel.CloudFileExtension, stepModel.IsGroup ? WpfCommon.Service.FileType.File : WpfCommon.Service.FileType.Folder);
+                    // For cloud items the file extension is added back to the new name, and the
+                    // FileType argument tells the service whether a folder or a file is renamed.
+                    var r = StepFileService.Rename(stepModel.CloudID, newName + stepModel.CloudFileExtension, stepModel.IsGroup ? WpfCommon.Service.FileType.Folder : WpfCommon.Service.FileType.File);
                     // A null result, a code other than 200, or a false Data value all count as
                     // failure. The text box then goes back to the old name.
                     if (r == null || r.Code != 200 || !r.Data)
