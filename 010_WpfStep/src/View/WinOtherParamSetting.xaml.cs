@@ -399,18 +399,19 @@ namespace WpfStep.View
             {
                 foreach (var item in others)
                 {
-                    // Rows are matched by ParamType. An existing row takes Value and ObjectValue,
-                    // so the row's editor opens on the stored object. If a type appears twice in
-                    // others, the later one overwrites the earlier one in the same row.
+                    // Rows are matched by ParamType. An existing row takes Value, Value2 and
+                    // ObjectValue, so the row's editor opens on the stored object. If a type appears
+                    // twice in others, the later one overwrites the earlier one in the same row.
                     var row = this.LimitRowList.Where(r => r.ParamType == item.ParamType).FirstOrDefault();
                     if (row != null)
                     {
                         row.Value = item.Value;
+                        row.Value2 = item.Value2;
                         row.ObjectValue = item.ObjectValue;
                     }
                     else
                     {
-                        this.LimitRowList.Add(new OtherParamItem { ParamType = item.ParamType, Value = item.Value, ObjectValue = item.ObjectValue });
+                        this.LimitRowList.Add(new OtherParamItem { ParamType = item.ParamType, Value = item.Value, Value2 = item.Value2, ObjectValue = item.ObjectValue });
                     }
                 }
             }
