@@ -176,14 +176,14 @@ namespace WpfStep.View
             // types both.
             if (this._rateParam != null)
             {
-                // Stored values are shown with zero decimal places, using the same unit index that
-                // OkButton_Click converts back from.
+                // Stored values are shown with the decimals they have (the time in whole seconds),
+                // using the same unit index that OkButton_Click converts back from.
                 if (this._unitType == Unit.type.Volt)
-                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.V, decimalNum: 0);
+                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.V, decimalNum: -1);
                 else if (this._unitType == Unit.type.Force)
-                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.N, decimalNum: 0);
+                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.N, decimalNum: -1);
                 else
-                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.DegC, decimalNum: 0);
+                    this.Param = SystemUnit.ToDisplayValueStr(this._rateParam.Value, Unit.UnitIndex.DegC, decimalNum: -1);
                 this.Time = SystemUnit.ToDisplayValueStr(this._rateParam.Time, Unit.UnitIndex.s, decimalNum: 0);
             }
         }
