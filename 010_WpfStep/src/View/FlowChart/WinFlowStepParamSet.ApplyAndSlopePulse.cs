@@ -265,7 +265,10 @@ namespace WpfStep.View.FlowChart
 
         private bool CurrRangeApply()
         {
-            CurrentStep.CurrRangeParamValue = CurrRangeParamValue;
+            if (IsShowSingleCurrRange)
+            {
+                CurrentStep.CurrRangeParamValue = CurrRangeParamValue;
+            }
             return true;
         }
 

@@ -399,7 +399,9 @@ namespace WpfStep.View.FlowChart
         private void RefreshDisplayRecord()
         {
             //为工步显示记录
-            IsShowSingleCurrRange = IsDisplayRecord;
+            // A step type without records hides the range row too; otherwise the hide-item
+            // setting read in RefreshDisplay decides.
+            IsShowSingleCurrRange = IsShowSingleCurrRange && IsDisplayRecord;
 
             // All record fields are cleared first, so a limit that is absent from OtherLimits
             // shows as empty and never keeps a value from an earlier step. If a type appears more
