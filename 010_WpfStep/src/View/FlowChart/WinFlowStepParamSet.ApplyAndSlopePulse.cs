@@ -385,8 +385,9 @@ namespace WpfStep.View.FlowChart
                         step.StepParamValue3 = CurrentStep.StepParamValue3;
                         step.StepParamType3 = CurrentStep.StepParamType3;
                     }
-                    step.LimitCurrExpression = CurrentStep.LimitCurrExpression;
-                    step.LimitVoltExpression = CurrentStep.LimitVoltExpression;
+                    // An expression that the combined step does not carry is left as each step has it.
+                    step.LimitCurrExpression = CurrentStep.LimitCurrExpression ?? step.LimitCurrExpression;
+                    step.LimitVoltExpression = CurrentStep.LimitVoltExpression ?? step.LimitVoltExpression;
                 }
                 if (IsDisplayPulseParam)
                 {

@@ -651,7 +651,8 @@ namespace WpfStep.View.FlowChart
                     }
                 }
                 // The three stop conditions are carried over field by field. A list, type or value
-                // can be shared even when the other parts of the same condition differ.
+                // can be shared even when the other parts of the same condition differ. The one
+                // voltage expression of a step is carried only by a condition that uses it.
                 if (this.IsDisplayChgDChgParam)
                 {
                     //停止条件
@@ -684,7 +685,7 @@ namespace WpfStep.View.FlowChart
                     {
                         this.CurrentStep.StepParamValue2 = this.SelectedStepList[0].StepParamValue2;
                     }
-                    if (blTheSameFlagLimitVoltExpression1S)
+                    if (blTheSameFlagLimitVoltExpression1S && this.SelectedStepList[0].StepParamType2 == SysStepLimit.type.VoltExpression)
                     {
                         this.CurrentStep.LimitVoltExpression = this.SelectedStepList[0]?.LimitVoltExpression;
                     }
@@ -701,7 +702,7 @@ namespace WpfStep.View.FlowChart
                     {
                         this.CurrentStep.StepParamValue3 = this.SelectedStepList[0].StepParamValue3;
                     }
-                    if (blTheSameFlagLimitVoltExpression2S)
+                    if (blTheSameFlagLimitVoltExpression2S && this.SelectedStepList[0].StepParamType3 == SysStepLimit.type.VoltExpression)
                     {
                         this.CurrentStep.LimitVoltExpression = this.SelectedStepList[0]?.LimitVoltExpression;
                     }
