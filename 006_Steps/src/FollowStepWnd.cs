@@ -248,11 +248,11 @@ namespace Steps
                 }
 
                 // The stored value is the text of the millisecond count written by GetFollowData.
-                // It goes back through GetTimeFromDispaly and is reformatted for display. An empty
-                // stored value leaves the box blank.
+                // It is read back as milliseconds and reformatted for display. An empty stored
+                // value leaves the box blank.
                 if (!string.IsNullOrWhiteSpace(_folStep.LimitTime))
                 {
-                    long timeMs = SystemUnit.GetTimeFromDispaly(_folStep.LimitTime, Unit.UnitIndex.eHourMinSecond);
+                    long timeMs = SystemUnit.GetTimeFromDispaly(_folStep.LimitTime, Unit.UnitIndex.ms);
                     txtLimitTime.Text = SystemUnit.SetTimeDispaly(timeMs, true, true);
                 }
                 else

@@ -607,13 +607,13 @@ namespace WpfStep.View
                 sigStr = Resource.VoltSignal;
             }
 
-            // The stored time is the number written by GetFollowData. It passes through the same
-            // parser as typed text and is formatted as h:m:s, and the LimitTime setter then
-            // normalises it again.
+            // The stored time is the millisecond count written by GetFollowData. It is read back
+            // as milliseconds and formatted as h:m:s, and the LimitTime setter then normalises
+            // it again.
             if (!string.IsNullOrWhiteSpace(followStep.LimitTime))
             {
                 //将底层时间换算成h:m:s格式显示
-                long limitTime = SystemUnit.GetTimeFromDispaly(followStep.LimitTime, Unit.UnitIndex.eHourMinSecond);
+                long limitTime = SystemUnit.GetTimeFromDispaly(followStep.LimitTime, Unit.UnitIndex.ms);
                 LimitTime = SystemUnit.SetTimeDispaly(limitTime, true, true);
             }
             else

@@ -2656,7 +2656,7 @@ namespace WpfCommon.Models.Step
                 list.Add(new TableTipModel() { Value1 = Resource.Cutoff + ":", Value2 = string.Format("{0}(V)", followStep.VoltFollow.Cutoff) });
                 list.Add(new TableTipModel() { Value1 = Resource.CutoffDeviation + ":", Value2 = string.Format("{0}(V)", followStep.VoltFollow.CutoffDeviation) });
             }
-            var v = SystemUnit.GetTimeFromDispaly(followStep.LimitTime, Unit.UnitIndex.s);
+            var v = SystemUnit.GetTimeFromDispaly(followStep.LimitTime, Unit.UnitIndex.ms);
             list.Add(new TableTipModel() { Value1 = Resource.TimeCutoff + ":", Value2 = string.Format("{0}(hh:mm:ss.ms)", SystemUnit.SetTimeDispaly(v, true, true)) });
             if (!string.IsNullOrWhiteSpace(followStep.LimitCurr))
             {
