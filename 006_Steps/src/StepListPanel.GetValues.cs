@@ -553,14 +553,14 @@ namespace Steps
                             limitItem.ChangeCVPre = item.Value;
                             break;
                         case SysStepLimit.type.限界値2:
-                            // On this path, 限界値2 is written into LimitExpression1 and 限界値1 is
-                            // written into LimitExpression2. The tag set on each object keeps the
+                            // As on the grid path, 限界値1 is written into LimitExpression1 and
+                            // 限界値2 into LimitExpression2. The tag set on each object keeps the
                             // kind it came from. 途中EXIT also writes LimitExpression1, so whichever
-                            // entry comes later in the list replaces the earlier one.
-                            limitItem.LimitExpression1 = item.Value2 as ConditionStep;
-                            if (limitItem.LimitExpression1 != null)
+                            // of it and 限界値1 comes later in the list replaces the earlier one.
+                            limitItem.LimitExpression2 = item.Value2 as ConditionStep;
+                            if (limitItem.LimitExpression2 != null)
                             {
-                                limitItem.LimitExpression1.LimitExpressionType = ConditionStep.LimitConditionType.限界値2;
+                                limitItem.LimitExpression2.LimitExpressionType = ConditionStep.LimitConditionType.限界値2;
                             }
                             break;
                         case SysStepLimit.type.LimitWaterCooler:
@@ -629,10 +629,10 @@ namespace Steps
                             }
                             break;
                         case SysStepLimit.type.限界値1:
-                            limitItem.LimitExpression2 = item.Value2 as ConditionStep;
-                            if (limitItem.LimitExpression2 != null)
+                            limitItem.LimitExpression1 = item.Value2 as ConditionStep;
+                            if (limitItem.LimitExpression1 != null)
                             {
-                                limitItem.LimitExpression2.LimitExpressionType = ConditionStep.LimitConditionType.限界値1;
+                                limitItem.LimitExpression1.LimitExpressionType = ConditionStep.LimitConditionType.限界値1;
                             }
                             break;
                         case SysStepLimit.type.途中EXIT:

@@ -90,6 +90,27 @@ namespace BTS.Tests.Steps
         }
 
         /// <summary>
+        /// 其他值中的限界値1、限界値2 与同名的列一样, 写入限界表达式1、2
+        /// </summary>
+        [DisplayFact]
+        public void OtherLimitExpressionsFillTheSlotsOfTheirColumns()
+        {
+            using (StepEdit edit = NewEdit())
+            {
+                object panel = typeof(StepEdit).GetField("stepListPanelNormal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+                ConditionStep limit1 = new ConditionStep();
+                ConditionStep limit2 = new ConditionStep();
+                OtherValue other = new OtherValue(new SysConfigParam(), 0);
+                other.ListStepValue.Add(new StepValueParam { Type = SysStepLimit.type.限界値1, Value2 = limit1 });
+                other.ListStepValue.Add(new StepValueParam { Type = SysStepLimit.type.限界値2, Value2 = limit2 });
+                StepLimitItem limit = new StepLimitItem();
+                typeof(StepListPanel).GetMethod("GetOtherStepValue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { other, limit });
+                Assert.Same(limit1, limit.LimitExpression1);
+                Assert.Same(limit2, limit.LimitExpression2);
+            }
+        }
+
+        /// <summary>
         /// 隐藏控制步骤ID的文件, 编辑器显示控制步骤: 起始工步 2 前夹着一个控制步骤, 编辑器中为 3
         /// </summary>
         [DisplayFact]
