@@ -460,159 +460,159 @@ namespace Steps.TelletiaProtect.N2Group
         /// <param name="safe"></param>
         public void GetValue(TelletiaPrtSafe safe)
         {
-            foreach (DataGridViewRow row in dataGridViewCondition.Rows)
+            foreach (object cndType in colCndType.Items)
             {
-                // Only properties whose type text appears in a row are assigned here. Properties
-                // with no row keep whatever value safe already had.
-                if (row.Cells[colCndType.Name].Value != null)
+                // Every type of the mode's list is assigned: from the row that holds its text, or,
+                // when no row holds it (its row was deleted or given another type), from an empty
+                // cell, so that its condition is cleared. Types outside the list keep whatever
+                // value safe already had.
+                DataGridViewRow row = dataGridViewCondition.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => cndType.Equals(r.Cells[colCndType.Name].Value));
+                // The type is recovered from its display text, so Text and TextToType must
+                // round-trip for every type listed.
+                ExpressionN2Group.type t = ExpressionN2Group.TextToType(cndType.ToString());
+                DataGridViewCell valueCell = null != row ? row.Cells[colValue.Name] : new DataGridViewTextBoxCell();
+                switch (t)
                 {
-                    // The row's type is recovered from its display text, so Text and TextToType
-                    // must round-trip for every type listed.
-                    ExpressionN2Group.type t = ExpressionN2Group.TextToType(row.Cells[colCndType.Name].Value.ToString());
-                    DataGridViewCell valueCell = row.Cells[colValue.Name];
-                    switch (t)
-                    {
-                        case ExpressionN2Group.type.V1:
-                            // "as" yields null when a row has a type but its parameter dialog was
-                            // never confirmed, so the property becomes null.
-                            safe.V1 = valueCell.Value as SecondGroupV1;
-                            break;
-                        case ExpressionN2Group.type.V2:
-                            safe.V2 = valueCell.Value as SecondGroupV2;
-                            break;
-                        case ExpressionN2Group.type.V3:
-                            safe.V3_1 = valueCell.Value as SecondGroupV3;
-                            break;
-                        case ExpressionN2Group.type.V4:
-                            safe.V4 = valueCell.Value as SecondGroupV4;
-                            break;
-                        case ExpressionN2Group.type.V5:
-                            safe.V5 = valueCell.Value as SecondGroupV5;
-                            break;
-                        case ExpressionN2Group.type.V6:
-                            safe.V6 = valueCell.Value as SecondGroupV6;
-                            break;
-                        case ExpressionN2Group.type.V7:
-                            safe.V7 = valueCell.Value as SecondGroupV7;
-                            break;
-                        // The V8, V9 and V10 properties map to the Nd types. SetV uses the same
-                        // pairs and must stay in step with this switch.
-                        case ExpressionN2Group.type.NdVentValue:
-                            safe.V8 = valueCell.Value as SecondGroupV8;
-                            break;
-                        case ExpressionN2Group.type.NdPressureValue:
-                            safe.V9 = valueCell.Value as SecondGroupV9;
-                            break;
-                        case ExpressionN2Group.type.NdVentCondition:
-                            safe.V10 = valueCell.Value as SecondGroupV10;
-                            break;
-                        // I1 pairs with ND35ValveOpen here and in SetI.
-                        case ExpressionN2Group.type.ND35ValveOpen:
-                            safe.I1 = valueCell.Value as SecondGroupI1;
-                            break;
-                        case ExpressionN2Group.type.T1:
-                            safe.T1 = valueCell.Value as SecondGroupT1;
-                            break;
-                        case ExpressionN2Group.type.T2:
-                            safe.T2 = valueCell.Value as SecondGroupT2;
-                            break;
-                        case ExpressionN2Group.type.T3:
-                            safe.T3 = valueCell.Value as SecondGroupT3;
-                            break;
-                        case ExpressionN2Group.type.T4:
-                            safe.T4 = valueCell.Value as SecondGroupT4;
-                            break;
-                        case ExpressionN2Group.type.P1:
-                            safe.P1 = valueCell.Value as SecondGroupP1;
-                            break;
-                        case ExpressionN2Group.type.P2:
-                            safe.P2 = valueCell.Value as SecondGroupP2;
-                            break;
-                        case ExpressionN2Group.type.S1:
-                            safe.S1 = valueCell.Value as SecondGroupS1;
-                            break;
-                        case ExpressionN2Group.type.FTL1:
-                            // FTx1 and FTx2 both hold SecondGroupFT1, and FTx4 and FTx5 both hold
-                            // SecondGroupFT4, the same classes OnEditFT1 and OnEditFT4 create.
-                            // Changing the dialog for a type without changing this cast makes the
-                            // value read back as null.
-                            safe.FTL1 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTL2:
-                            safe.FTL2 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTL3:
-                            safe.FTL3 = valueCell.Value as SecondGroupFT3;
-                            break;
-                        case ExpressionN2Group.type.FTL4:
-                            safe.FTL4 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTL5:
-                            safe.FTL5 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTR1:
-                            safe.FTR1 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTR2:
-                            safe.FTR2 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTR3:
-                            safe.FTR3 = valueCell.Value as SecondGroupFT3;
-                            break;
-                        case ExpressionN2Group.type.FTR4:
-                            safe.FTR4 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTR5:
-                            safe.FTR5 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTU1:
-                            safe.FTU1 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTU2:
-                            safe.FTU2 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTU3:
-                            safe.FTU3 = valueCell.Value as SecondGroupFT3;
-                            break;
-                        case ExpressionN2Group.type.FTU4:
-                            safe.FTU4 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTU5:
-                            safe.FTU5 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTD1:
-                            safe.FTD1 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTD2:
-                            safe.FTD2 = valueCell.Value as SecondGroupFT1;
-                            break;
-                        case ExpressionN2Group.type.FTD3:
-                            safe.FTD3 = valueCell.Value as SecondGroupFT3;
-                            break;
-                        case ExpressionN2Group.type.FTD4:
-                            safe.FTD4 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FTD5:
-                            safe.FTD5 = valueCell.Value as SecondGroupFT4;
-                            break;
-                        case ExpressionN2Group.type.FP1:
-                            safe.FP1 = valueCell.Value as SecondGroupFP1;
-                            break;
-                        case ExpressionN2Group.type.FP2:
-                            safe.FP2 = valueCell.Value as SecondGroupFP1;
-                            break;
-                        case ExpressionN2Group.type.FP3:
-                            safe.FP3 = valueCell.Value as SecondGroupFP3;
-                            break;
-                        case ExpressionN2Group.type.FP4:
-                            safe.FP4 = valueCell.Value as SecondGroupFP4;
-                            break;
-                        case ExpressionN2Group.type.FP5:
-                            safe.FP5 = valueCell.Value as SecondGroupFP4;
-                            break;
-                        default:
-                            break;
-                    }
+                    case ExpressionN2Group.type.V1:
+                        // "as" yields null when a row has a type but its parameter dialog was
+                        // never confirmed, so the property becomes null.
+                        safe.V1 = valueCell.Value as SecondGroupV1;
+                        break;
+                    case ExpressionN2Group.type.V2:
+                        safe.V2 = valueCell.Value as SecondGroupV2;
+                        break;
+                    case ExpressionN2Group.type.V3:
+                        safe.V3_1 = valueCell.Value as SecondGroupV3;
+                        break;
+                    case ExpressionN2Group.type.V4:
+                        safe.V4 = valueCell.Value as SecondGroupV4;
+                        break;
+                    case ExpressionN2Group.type.V5:
+                        safe.V5 = valueCell.Value as SecondGroupV5;
+                        break;
+                    case ExpressionN2Group.type.V6:
+                        safe.V6 = valueCell.Value as SecondGroupV6;
+                        break;
+                    case ExpressionN2Group.type.V7:
+                        safe.V7 = valueCell.Value as SecondGroupV7;
+                        break;
+                    // The V8, V9 and V10 properties map to the Nd types. SetV uses the same
+                    // pairs and must stay in step with this switch.
+                    case ExpressionN2Group.type.NdVentValue:
+                        safe.V8 = valueCell.Value as SecondGroupV8;
+                        break;
+                    case ExpressionN2Group.type.NdPressureValue:
+                        safe.V9 = valueCell.Value as SecondGroupV9;
+                        break;
+                    case ExpressionN2Group.type.NdVentCondition:
+                        safe.V10 = valueCell.Value as SecondGroupV10;
+                        break;
+                    // I1 pairs with ND35ValveOpen here and in SetI.
+                    case ExpressionN2Group.type.ND35ValveOpen:
+                        safe.I1 = valueCell.Value as SecondGroupI1;
+                        break;
+                    case ExpressionN2Group.type.T1:
+                        safe.T1 = valueCell.Value as SecondGroupT1;
+                        break;
+                    case ExpressionN2Group.type.T2:
+                        safe.T2 = valueCell.Value as SecondGroupT2;
+                        break;
+                    case ExpressionN2Group.type.T3:
+                        safe.T3 = valueCell.Value as SecondGroupT3;
+                        break;
+                    case ExpressionN2Group.type.T4:
+                        safe.T4 = valueCell.Value as SecondGroupT4;
+                        break;
+                    case ExpressionN2Group.type.P1:
+                        safe.P1 = valueCell.Value as SecondGroupP1;
+                        break;
+                    case ExpressionN2Group.type.P2:
+                        safe.P2 = valueCell.Value as SecondGroupP2;
+                        break;
+                    case ExpressionN2Group.type.S1:
+                        safe.S1 = valueCell.Value as SecondGroupS1;
+                        break;
+                    case ExpressionN2Group.type.FTL1:
+                        // FTx1 and FTx2 both hold SecondGroupFT1, and FTx4 and FTx5 both hold
+                        // SecondGroupFT4, the same classes OnEditFT1 and OnEditFT4 create.
+                        // Changing the dialog for a type without changing this cast makes the
+                        // value read back as null.
+                        safe.FTL1 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTL2:
+                        safe.FTL2 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTL3:
+                        safe.FTL3 = valueCell.Value as SecondGroupFT3;
+                        break;
+                    case ExpressionN2Group.type.FTL4:
+                        safe.FTL4 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTL5:
+                        safe.FTL5 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTR1:
+                        safe.FTR1 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTR2:
+                        safe.FTR2 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTR3:
+                        safe.FTR3 = valueCell.Value as SecondGroupFT3;
+                        break;
+                    case ExpressionN2Group.type.FTR4:
+                        safe.FTR4 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTR5:
+                        safe.FTR5 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTU1:
+                        safe.FTU1 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTU2:
+                        safe.FTU2 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTU3:
+                        safe.FTU3 = valueCell.Value as SecondGroupFT3;
+                        break;
+                    case ExpressionN2Group.type.FTU4:
+                        safe.FTU4 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTU5:
+                        safe.FTU5 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTD1:
+                        safe.FTD1 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTD2:
+                        safe.FTD2 = valueCell.Value as SecondGroupFT1;
+                        break;
+                    case ExpressionN2Group.type.FTD3:
+                        safe.FTD3 = valueCell.Value as SecondGroupFT3;
+                        break;
+                    case ExpressionN2Group.type.FTD4:
+                        safe.FTD4 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FTD5:
+                        safe.FTD5 = valueCell.Value as SecondGroupFT4;
+                        break;
+                    case ExpressionN2Group.type.FP1:
+                        safe.FP1 = valueCell.Value as SecondGroupFP1;
+                        break;
+                    case ExpressionN2Group.type.FP2:
+                        safe.FP2 = valueCell.Value as SecondGroupFP1;
+                        break;
+                    case ExpressionN2Group.type.FP3:
+                        safe.FP3 = valueCell.Value as SecondGroupFP3;
+                        break;
+                    case ExpressionN2Group.type.FP4:
+                        safe.FP4 = valueCell.Value as SecondGroupFP4;
+                        break;
+                    case ExpressionN2Group.type.FP5:
+                        safe.FP5 = valueCell.Value as SecondGroupFP4;
+                        break;
+                    default:
+                        break;
                 }
             }
 
