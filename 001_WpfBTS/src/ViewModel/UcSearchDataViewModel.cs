@@ -624,7 +624,7 @@ namespace WpfBTS.ViewModel
 
                     if (Is9s)
                     {
-                        Select9(svrIP, queryCnd, ref dgv);
+                        Select9(svrIP, queryCnd, startTime, endTime, ref dgv);
                     }
                     else
                     {
@@ -1048,7 +1048,7 @@ namespace WpfBTS.ViewModel
             return sql;
         }
 
-        private string GetSql9(string StrSvrIP, HisDataSearchModel queryCnd, List<string> listTableNames, List<string> listBarcodeTableNames, int nLimit)
+        private string GetSql9(string StrSvrIP, HisDataSearchModel queryCnd, DateTime startTime, DateTime endTime, List<string> listTableNames, List<string> listBarcodeTableNames, int nLimit)
         {
             ServerVersion SvrVersion = ServerVersion.V_9_0;
             DevType.type DevType9 = DevType.type.BTS9S;
@@ -1067,8 +1067,8 @@ namespace WpfBTS.ViewModel
                 // Microseconds since the local-time epoch. The cast to long applies before the
                 // multiply, so parts below a millisecond are dropped. Example: one day after the
                 // epoch is 86,400,000 ms, giving 86,400,000,000.
-                starttimelogfix = (long)(queryCnd.StartTime - startFixTime).TotalMilliseconds * 1000;
-                endtimelogfix = (long)(queryCnd.EndTime - startFixTime).TotalMilliseconds * 1000;
+                starttimelogfix = (long)(startTime - startFixTime).TotalMilliseconds * 1000;
+                endtimelogfix = (long)(endTime - startFixTime).TotalMilliseconds * 1000;
             }
 
             if (!string.IsNullOrWhiteSpace(queryCnd.DevID) && !string.IsNullOrWhiteSpace(queryCnd.UnitID))
@@ -1161,11 +1161,11 @@ namespace WpfBTS.ViewModel
                     // six date digits are parsed, giving the first day of that month.
                     if (DateTime.TryParseExact(timeStr.Substring(timeStr.Length - 8, 6), "yyyyMM", provider, DateTimeStyles.AssumeLocal, out date))
                     {
-                        // No shift when StartTime is DateTime.MinValue, because
+                        // No shift when startTime is DateTime.MinValue, because
                         // MinValue.AddMonths(-1) throws ArgumentOutOfRangeException.
-                        if (queryCnd.StartTime == DateTime.MinValue)
+                        if (startTime == DateTime.MinValue)
                         {
-                            if (date >= queryCnd.StartTime && date <= queryCnd.EndTime)
+                            if (date >= startTime && date <= endTime)
                             {
                                 LimitBarcodeTableNames.Add(timeStr);
                             }
@@ -1173,10 +1173,10 @@ namespace WpfBTS.ViewModel
                         else
                         {
                             // The lower bound moves back one month so the month containing
-                            // StartTime, whose table is dated the 1st, still passes. Example: a
-                            // StartTime on the 15th keeps that month's table and drops the
+                            // startTime, whose table is dated the 1st, still passes. Example: a
+                            // startTime on the 15th keeps that month's table and drops the
                             // previous month's, dated the 1st of the month before.
-                            if (date >= queryCnd.StartTime.AddMonths(-1) && date <= queryCnd.EndTime)
+                            if (date >= startTime.AddMonths(-1) && date <= endTime)
                             {
                                 LimitBarcodeTableNames.Add(timeStr);
                             }
@@ -1233,7 +1233,7 @@ namespace WpfBTS.ViewModel
         /// dgv is passed by ref because an empty DataSet is replaced by this server's result rather
         /// than merged into. Errors are logged per server, so DoHisSelect goes on with the rest.
         /// </summary>
-        private void Select9(string strSvrIP, HisDataSearchModel queryCnd, ref DataSet dgv)
+        private void Select9(string strSvrIP, HisDataSearchModel queryCnd, DateTime startTime, DateTime endTime, ref DataSet dgv)
         {
             try
             {
@@ -1250,7 +1250,7 @@ namespace WpfBTS.ViewModel
                 int nLimit = queryCnd.LimitCount > 0 ? queryCnd.LimitCount : -1;
 
                 DataSet tempDataSet = new DataSet();
-                var strSql = GetSql9(strSvrIP, queryCnd, listTableNames, Barcodelistnames, nLimit);
+                var strSql = GetSql9(strSvrIP, queryCnd, startTime, endTime, listTableNames, Barcodelistnames, nLimit);
                 if (string.IsNullOrWhiteSpace(strSql))
                 {
                     return;

@@ -14,6 +14,14 @@ namespace BTS.Tests
     [Collection("bts63")]
     public class Search9Tests
     {
+        private static DataView Select9(UcSearchDataViewModel vm, HisDataSearchModel cnd, DateTime startTime, DateTime endTime)
+        {
+            object[] args = { Bts63.SvrIP, cnd, startTime, endTime, new DataSet() };
+            typeof(UcSearchDataViewModel).GetMethod("Select9", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, args);
+            DataSet ds = (DataSet)args[4];
+            return ds.Tables.Count == 0 ? null : ds.Tables[0].DefaultView;
+        }
+
         [Fact]
         public void NineSeriesTestsComeWithTheirBarcodes()
         {
@@ -28,10 +36,7 @@ namespace BTS.Tests
             cnd.DevID = "5";
             cnd.UnitID = "1";
             cnd.ChlID = "3";
-            cnd.StartTime = new DateTime(1969, 12, 30);
-            object[] args = { Bts63.SvrIP, cnd, new DataSet() };
-            typeof(UcSearchDataViewModel).GetMethod("Select9", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, args);
-            DataView dv = ((DataSet)args[2]).Tables[0].DefaultView;
+            DataView dv = Select9(vm, cnd, new DateTime(1969, 12, 30), DateTime.Now);
 
             Assert.Equal(2, dv.Count);
             Assert.Equal(2, Sql.ParseInt32(dv, 0, "test_id"));
@@ -39,6 +44,26 @@ namespace BTS.Tests
             Assert.Equal("BC1", Sql.ParseStr(dv, 1, "barcode"));
             Assert.Equal("127.0.0.1(9.1)", Sql.ParseStr(dv, 1, "ser_ip"));
             Assert.Equal(2000000L, Sql.ParseInt64(dv, 1, "start_timelong"));
+        }
+
+        // the range is the one DoHisSelect makes of the panel's mode, not the panel's date pickers: a custom
+        // day runs to 23:59:59, "all" has no bounds
+        [Fact]
+        public void NineSeriesSearchUsesTheRangeOfTheSearchMode()
+        {
+            Bts63.Reset();
+            Bts63.Run("create table `00001a2b_3` like test9; create table barcode_20240101 like barcode9");
+            DateTime epoch = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            Func<DateTime, long> us = t => (long)(t - epoch).TotalMilliseconds * 1000;
+            Bts63.Run(string.Format("insert into `00001a2b_3` (mid_nuid, mid_dev_id, unit_id, chl_phyid, test_datasn, test_id, bgn_time, end_time, batch, data_type) values (6699, 5, 1, 3, 100, 1, {0}, {1}, 'b1', 0), (6699, 5, 1, 3, 100, 2, {2}, {3}, 'b2', 0)",
+                us(new DateTime(2024, 1, 5, 8, 0, 0)), us(new DateTime(2024, 1, 5, 9, 0, 0)), us(new DateTime(2023, 6, 1, 8, 0, 0)), us(new DateTime(2023, 6, 1, 9, 0, 0))));
+
+            var vm = new UcSearchDataViewModel();
+            var cnd = new HisDataSearchModel { DevID = "5", UnitID = "1", ChlID = "3", StartTime = new DateTime(2024, 1, 5), EndTime = new DateTime(2024, 1, 5) };
+            DataView dv = Select9(vm, cnd, new DateTime(2024, 1, 5), new DateTime(2024, 1, 5, 23, 59, 59));
+            Assert.Equal(1, dv.Count);
+            Assert.Equal(1, Sql.ParseInt32(dv, 0, "test_id"));
+            Assert.Equal(2, Select9(vm, cnd, DateTime.MinValue, DateTime.MaxValue).Count);
         }
     }
 }
