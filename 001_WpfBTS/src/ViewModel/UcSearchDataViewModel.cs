@@ -683,15 +683,15 @@ namespace WpfBTS.ViewModel
                                 // primary key set, rows are appended rather than matched.
                                 dgv.Merge(tempDataSet, false, MissingSchemaAction.Ignore);
                             }
-                            if (nLimit >= 0 && dgv.Tables[0].DefaultView.Count >= nLimit)
+                            if (nLimit >= 0 && tempDataSet.Tables[0].DefaultView.Count >= nLimit)
                             {
                                 break;
                             }
                             else if (nLimit >= 0)
                             {
-                                // nLimit is reduced by the total merged so far across all tables,
-                                // and the loop stops once it reaches zero.
-                                nLimit -= dgv.Tables[0].DefaultView.Count;
+                                // nLimit is reduced by the rows this table gave, and the loop stops
+                                // once it reaches zero.
+                                nLimit -= tempDataSet.Tables[0].DefaultView.Count;
                                 if (nLimit <= 0)
                                 {
                                     break;
