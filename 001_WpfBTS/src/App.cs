@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Windows;
@@ -209,8 +210,8 @@ namespace WpfBTS
 		private void InitMySql()
 		{
 			MySqlHelper.DbName = "bts63";
-			MySqlHelper.UserName = "BtsClient";
-			MySqlHelper.Pwd = "<DB_PASSWORD>";
+			MySqlHelper.UserName = ConfigurationManager.AppSettings["DbUserName"];
+			MySqlHelper.Pwd = ConfigurationManager.AppSettings["DbPwd"];
 		}
 
 		private void InitConfig()

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Configuration;
 using System.Linq;
 using System.Windows;
 using System.Globalization;
@@ -160,8 +161,8 @@ namespace WpfBTSDA
         private void InitMySql()
         {
             MySqlHelper.DbName = "bts63";
-            MySqlHelper.UserName = "BtsClient";
-            MySqlHelper.Pwd = "<DB_PASSWORD>";
+            MySqlHelper.UserName = ConfigurationManager.AppSettings["DbUserName"];
+            MySqlHelper.Pwd = ConfigurationManager.AppSettings["DbPwd"];
         }
 
         private void InitLanguage(SysConfigParam.Language_Tpye type)
