@@ -433,16 +433,8 @@ namespace JalraVel.ViewModels
                 var model = new DataGridStepColorModel();
                 model.StepType = step;
                 model.IsChecked = sysSet.ListStepType.Contains(step);
-                model.CustomName = sysSet.DicStepStepTypeCustom.ContainsKey(step) ? sysSet.DicStepStepTypeCustom[step] : null;
                 InitStepColor(model);
-                if (sysSet.DicStepColor.ContainsKey(step))
-                {
-                    model.ForeColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSet.DicStepColor[step]).ToBrush();
-                }
-                if (sysSet.DicStepBlackColor.ContainsKey(step))
-                {
-                    model.BackColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSet.DicStepBlackColor[step]).ToBrush();
-                }
+                InitStoredStepColor(model, sysSet);
                 list.Add(model);
             }
             StepTypeSource = list;
@@ -593,16 +585,8 @@ namespace JalraVel.ViewModels
                 var model = new DataGridStepColorModel();
                 model.StepType = step;
                 model.IsChecked = sysSetting.ListStepType.Contains(step);
-                model.CustomName = sysSetting.DicStepStepTypeCustom.ContainsKey(step) ? sysSetting.DicStepStepTypeCustom[step] : null;
                 InitStepColor(model);
-                if (sysSetting.DicStepColor.ContainsKey(step))
-                {
-                    model.ForeColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSetting.DicStepColor[step]).ToBrush();
-                }
-                if (sysSetting.DicStepBlackColor.ContainsKey(step))
-                {
-                    model.BackColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSetting.DicStepBlackColor[step]).ToBrush();
-                }
+                InitStoredStepColor(model, sysSetting);
                 list.Add(model);
             }
             StepTypeSource = list;
@@ -613,6 +597,23 @@ namespace JalraVel.ViewModels
         /// discharge are tested before the single-type checks, and anything unmatched uses
         /// MainForeground.
         /// </summary>
+        /// <summary>
+        /// Gives the row its stored custom name, and its stored colors over the theme colors where
+        /// they are stored, so that a save writes them back.
+        /// </summary>
+        private void InitStoredStepColor(DataGridStepColorModel model, SystemSet sysSetting)
+        {
+            model.CustomName = sysSetting.DicStepStepTypeCustom.ContainsKey(model.StepType) ? sysSetting.DicStepStepTypeCustom[model.StepType] : null;
+            if (sysSetting.DicStepColor.ContainsKey(model.StepType))
+            {
+                model.ForeColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSetting.DicStepColor[model.StepType]).ToBrush();
+            }
+            if (sysSetting.DicStepBlackColor.ContainsKey(model.StepType))
+            {
+                model.BackColorBrush = WpfCommon.Helpers.ColorConverterUtil.GetWpfColor(sysSetting.DicStepBlackColor[model.StepType]).ToBrush();
+            }
+        }
+
         private void InitStepColor(DataGridStepColorModel model)
         {
             model.BackColorBrush = new SolidColorBrush(Colors.Transparent);
