@@ -234,8 +234,7 @@ namespace BTS.Tests.WpfStep
             vm.undoManager = new global::WpfStep.Helpers.UndoManager(() => null, status => { });
             var row = new OtherParamItem { ParamType = SysStepLimit.type.VoltH, Value = "4.3" };
 
-            typeof(WinStepEditerViewModel).GetMethod("Setting_ApplyToAllStepEvent", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(vm, new object[] { null, new global::WpfStep.EventHandlers.ApplyToAllStepEventArgs(new List<OtherParamItem> { row }) });
+            Call(vm, "Setting_ApplyToAllStepEvent", vm, new global::WpfStep.EventHandlers.ApplyToAllStepEventArgs(new List<OtherParamItem> { row }));
             row.Value = "4.2";
 
             Assert.All(vm.StepItemList, step => Assert.Equal("4.3", Assert.Single(step.OtherLimits).Value));
@@ -254,16 +253,15 @@ namespace BTS.Tests.WpfStep
             step.OtherLimits = new List<OtherParamItem>();
             vm.StepItemList.Add(step);
             vm.undoManager = new global::WpfStep.Helpers.UndoManager(() => null, status => { });
-            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
 
             vm.EditingStep = new StepModel();
-            typeof(WinStepEditerViewModel).GetMethod("Setting_ApplyToAllStepEvent", flags).Invoke(vm, new object[] { null,
-                new global::WpfStep.EventHandlers.ApplyToAllStepEventArgs(new List<OtherParamItem> { new OtherParamItem { ParamType = SysStepLimit.type.VoltH, Value = "4.3" } }) });
+            Call(vm, "Setting_ApplyToAllStepEvent", vm,
+                new global::WpfStep.EventHandlers.ApplyToAllStepEventArgs(new List<OtherParamItem> { new OtherParamItem { ParamType = SysStepLimit.type.VoltH, Value = "4.3" } }));
             Assert.True(vm.EditingStep.IsModified);
 
             vm.EditingStep = new StepModel();
-            typeof(WinStepEditerViewModel).GetMethod("Setting_DeleteFromOtherStepEvent", flags).Invoke(vm, new object[] { null,
-                new global::WpfStep.EventHandlers.DeleteFromOtherStepEventArgs(new List<SysStepLimit.type> { SysStepLimit.type.VoltH }) });
+            Call(vm, "Setting_DeleteFromOtherStepEvent", vm,
+                new global::WpfStep.EventHandlers.DeleteFromOtherStepEventArgs(new List<SysStepLimit.type> { SysStepLimit.type.VoltH }));
             Assert.Empty(step.OtherLimits);
             Assert.True(vm.EditingStep.IsModified);
         }
