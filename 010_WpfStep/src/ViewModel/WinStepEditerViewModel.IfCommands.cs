@@ -397,7 +397,7 @@ namespace WpfStep.ViewModel
                         var position = StepItemList.IndexOf(SelectedStepItem);
                         // IF, SET and IfExpress steps cannot own conditional sub-steps, so any
                         // sub-steps of the old step are removed from the list and from its
-                        // IfItems.
+                        // IfItems. Any other type takes the sub-steps over.
                         if (newItem.StepType == Common.StepType.type.SetVar
                             || newItem.StepType == Common.StepType.type.If
                             || newItem.StepType == Common.StepType.type.IfExpress)//修改为if或者set，会删除if item
@@ -411,6 +411,11 @@ namespace WpfStep.ViewModel
 
                                 SelectedStepItem.IfItems.Clear();
                             }
+                        }
+                        else if (SelectedStepItem.IfItems?.Count > 0)
+                        {
+                            newItem.IfItems = SelectedStepItem.IfItems;
+                            newItem.IfItems.ForEach(p => p.ParentItem = newItem);
                         }
 
                         newItem.SetDisplayString();

@@ -241,6 +241,30 @@ namespace BTS.Tests.WpfStep
         }
 
         /// <summary>
+        /// A step with condition rows changed to another type that may own them keeps them: they
+        /// point to the new step and are its IfItems
+        /// </summary>
+        [Fact]
+        public void ConditionRowsMoveToTheStepThatReplacesTheirOwner()
+        {
+            WinStepEditerViewModel vm = NewEditor();
+            vm.StepItemList = new Rows();
+            var cc = (StepItemModel)Call(vm, "CreateStepItem", StepType.type.CCChg, 1, null, null);
+            StepItemModel cnd = vm.CreateIfStepItem(cc);
+            vm.StepItemList.Add(cc);
+            vm.StepItemList.Add(cnd);
+            vm.undoManager = new global::WpfStep.Helpers.UndoManager(() => null, status => { });
+            vm.EditingStep = new StepModel();
+            SetField(vm, "bjm", cc);
+
+            vm.StepTypeChangedCmd.Execute(StepType.type.CCDChg);
+            StepItemModel replaced = vm.StepItemList[0];
+            Assert.Equal(StepType.type.CCDChg, replaced.StepType);
+            Assert.Same(cnd, Assert.Single(replaced.IfItems));
+            Assert.Same(replaced, cnd.ParentItem);
+        }
+
+        /// <summary>
         /// Applying a limit to all steps, or removing it from them, stays in the steps when the
         /// other-limit window is then cancelled, so the program is marked modified and asks to be saved
         /// </summary>
