@@ -274,74 +274,82 @@ namespace DorveMex.BLL
                 BTS.RefreshLanguage(BTS.Language, null);
                 while (true)
                 {
-                    lock (_lockUploadFailedKBData)
+                    // An error in one pass is logged, and the next pass tries again.
+                    try
                     {
-                        if (Directory.Exists(CaliKBDataDir))
+                        lock (_lockUploadFailedKBData)
                         {
-                            DirectoryInfo dir = new DirectoryInfo(CaliKBDataDir);
-                            foreach (FileInfo file in dir.GetFiles())
+                            if (Directory.Exists(CaliKBDataDir))
                             {
-                                List<string> _listUpFailedKBDataTmp = new List<string>();
-                                DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("KBValueTime", DateTime.MinValue.ToString()));
-                                string FileName = string.Format(@"CaliKBData{0}.ini", time.ToString("yyyyMMddHHmmss"));
-                                // The file named after the current success time is skipped because
-                                // it is still being appended to; only older files are replayed.
-                                if (file.Name != FileName)
+                                DirectoryInfo dir = new DirectoryInfo(CaliKBDataDir);
+                                foreach (FileInfo file in dir.GetFiles())
                                 {
-                                    _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliKBDataDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedKBData");
-                                    // An unreadable cache file is left for a later pass.
-                                    if (_listUpFailedKBDataTmp == null)
-                                        continue;
-                                    foreach (string reqJson in _listUpFailedKBDataTmp)
+                                    List<string> _listUpFailedKBDataTmp = new List<string>();
+                                    DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("KBValueTime", DateTime.MinValue.ToString()));
+                                    string FileName = string.Format(@"CaliKBData{0}.ini", time.ToString("yyyyMMddHHmmss"));
+                                    // The file named after the current success time is skipped because
+                                    // it is still being appended to; only older files are replayed.
+                                    if (file.Name != FileName)
                                     {
-                                        string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
-                                        LogNC.LogHit(string.Format("上传离线KB值接口:{0}\n上传参数为:{1}", url, reqJson));
-                                        var client = new RestClient(url);
-                                        client.Timeout = -1;
-                                        var request = new RestRequest(Method.POST);
-                                        string Token = ReadIni_GetCaliTaskID("Token", "");
-                                        request.AddHeader("X-Token", Token);
-                                        request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
-                                        IRestResponse response = client.Execute(request);
-                                        GetKBValueRes result = CaliServer.Reply<GetKBValueRes>(response);
-                                        if (result != null)
+                                        _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliKBDataDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedKBData");
+                                        // An unreadable cache file is left for a later pass.
+                                        if (_listUpFailedKBDataTmp == null)
+                                            continue;
+                                        foreach (string reqJson in _listUpFailedKBDataTmp)
                                         {
-                                            if (result.success == true)
+                                            string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/sample_kb");
+                                            LogNC.LogHit(string.Format("上传离线KB值接口:{0}\n上传参数为:{1}", url, reqJson));
+                                            var client = new RestClient(url);
+                                            client.Timeout = -1;
+                                            var request = new RestRequest(Method.POST);
+                                            string Token = ReadIni_GetCaliTaskID("Token", "");
+                                            request.AddHeader("X-Token", Token);
+                                            request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
+                                            IRestResponse response = client.Execute(request);
+                                            GetKBValueRes result = CaliServer.Reply<GetKBValueRes>(response);
+                                            if (result != null)
                                             {
-                                                string str = string.Format("上传离线KB值成功");
-                                                _logInfo.SendTip(Leaver.MASTER, str);
-                                                // Removing the entry from the in-memory list only
-                                                // affects what is written to the current file; the
-                                                // replayed file is deleted as a whole below.
-                                                lock (_lockSaveFailedKBData)
+                                                if (result.success == true)
                                                 {
-                                                    _listUpFailedKBData.Remove(reqJson);
+                                                    string str = string.Format("上传离线KB值成功");
+                                                    _logInfo.SendTip(Leaver.MASTER, str);
+                                                    // Removing the entry from the in-memory list only
+                                                    // affects what is written to the current file; the
+                                                    // replayed file is deleted as a whole below.
+                                                    lock (_lockSaveFailedKBData)
+                                                    {
+                                                        _listUpFailedKBData.Remove(reqJson);
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    string str = string.Format("上传离线KB值失败, 返回信息为：{0}", result.message);
+                                                    _logInfo.SendTip(Leaver.LOG, str);
+                                                    // A failed entry is written into the current file,
+                                                    // so it is retried after the next success timestamp
+                                                    // changes the file name.
+                                                    SaveCaliUpFailedKBData(reqJson);
                                                 }
                                             }
                                             else
                                             {
-                                                string str = string.Format("上传离线KB值失败, 返回信息为：{0}", result.message);
+                                                string str = string.Format("上传离线KB值失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
                                                 _logInfo.SendTip(Leaver.LOG, str);
-                                                // A failed entry is written into the current file,
-                                                // so it is retried after the next success timestamp
-                                                // changes the file name.
                                                 SaveCaliUpFailedKBData(reqJson);
                                             }
                                         }
-                                        else
-                                        {
-                                            string str = string.Format("上传离线KB值失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
-                                            _logInfo.SendTip(Leaver.LOG, str);
-                                            SaveCaliUpFailedKBData(reqJson);
-                                        }
+                                        // The file is deleted after every entry has been tried,
+                                        // whatever each result was; failed entries survive only
+                                        // through the save above.
+                                        file.Delete();
                                     }
-                                    // The file is deleted after every entry has been tried,
-                                    // whatever each result was; failed entries survive only
-                                    // through the save above.
-                                    file.Delete();
                                 }
                             }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogNC.LogErr(string.Format("RunThreadUpFailedKBData {0}", ex.ToString()));
                     }
                     Thread.Sleep(1000);
                 }

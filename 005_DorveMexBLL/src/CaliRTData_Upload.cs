@@ -622,79 +622,87 @@ namespace DorveMex.BLL
                 
                 while (true)
                 {
-                    lock (_lockUploadFailedData)
+                    // An error in one pass is logged, and the next pass tries again.
+                    try
                     {
-                        if (Directory.Exists(CaliDataDir))
+                        lock (_lockUploadFailedData)
                         {
-                            DirectoryInfo dir = new DirectoryInfo(CaliDataDir);
-                            FileInfo[] finfo = dir.GetFiles();
-                            foreach (var file in finfo)
+                            if (Directory.Exists(CaliDataDir))
                             {
-                                List<string> listRes = new List<string>();
-                                // RTDataTime is re-read for each file, because a successful live
-                                // upload can move the active file name between passes.
-                                DateTime lastUploadTime = Convert.ToDateTime(ReadIni_GetCaliTaskID("RTDataTime", DateTime.MinValue.ToString()));
-                                string filename = string.Format("CaliRTData{0}.ini", lastUploadTime.ToString("yyyyMMddHHmmss"));
-                                if (file.Name != filename)
+                                DirectoryInfo dir = new DirectoryInfo(CaliDataDir);
+                                FileInfo[] finfo = dir.GetFiles();
+                                foreach (var file in finfo)
                                 {
-                                    //上传数据后删除文件
-                                    listRes = Serializer.DeserializeBinary<List<string>>(CaliDataDir + "\\" + file.Name,Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedData");
-                                    // An unreadable cache file is left for a later pass.
-                                    if (listRes == null)
-                                        continue;
-                                    foreach (var data in listRes)
+                                    List<string> listRes = new List<string>();
+                                    // RTDataTime is re-read for each file, because a successful live
+                                    // upload can move the active file name between passes.
+                                    DateTime lastUploadTime = Convert.ToDateTime(ReadIni_GetCaliTaskID("RTDataTime", DateTime.MinValue.ToString()));
+                                    string filename = string.Format("CaliRTData{0}.ini", lastUploadTime.ToString("yyyyMMddHHmmss"));
+                                    if (file.Name != filename)
                                     {
-                                        //上传
-                                        string url = CaliServer.Url("https://calibration.example/calibration/api/Calibration/v4/sample");
-                                        LogNC.LogHit(string.Format("上传离线实时数据接口:{0}\n上传参数为:{1}", url,data));
-                                        RestClient client = new RestClient(url);
-                                        client.Timeout = -1;
-                                        RestRequest request = new RestRequest(Method.POST);
-
-                                        //从ini获取token传入
-                                        string token = ReadIni_GetCaliTaskID("Token", "");
-                                        request.AddHeader("X-Token", token);
-                                        request.AddParameter("application/json", data, ParameterType.RequestBody);
-                                        IRestResponse response = client.Execute(request);
-
-                                        //判断上传是否成功
-
-                                        GetRtSampleValueRes ResponValue = CaliServer.Reply<GetRtSampleValueRes>(response);//反序列化切片
-                                        if (ResponValue != null)
+                                        //上传数据后删除文件
+                                        listRes = Serializer.DeserializeBinary<List<string>>(CaliDataDir + "\\" + file.Name,Encoding.UTF8, "CaliRTData_Upload.RunThreadUpFailedData");
+                                        // An unreadable cache file is left for a later pass.
+                                        if (listRes == null)
+                                            continue;
+                                        foreach (var data in listRes)
                                         {
-                                             if (ResponValue.success)
+                                            //上传
+                                            string url = CaliServer.Url("https://calibration.example/calibration/api/Calibration/v4/sample");
+                                            LogNC.LogHit(string.Format("上传离线实时数据接口:{0}\n上传参数为:{1}", url,data));
+                                            RestClient client = new RestClient(url);
+                                            client.Timeout = -1;
+                                            RestRequest request = new RestRequest(Method.POST);
+
+                                            //从ini获取token传入
+                                            string token = ReadIni_GetCaliTaskID("Token", "");
+                                            request.AddHeader("X-Token", token);
+                                            request.AddParameter("application/json", data, ParameterType.RequestBody);
+                                            IRestResponse response = client.Execute(request);
+
+                                            //判断上传是否成功
+
+                                            GetRtSampleValueRes ResponValue = CaliServer.Reply<GetRtSampleValueRes>(response);//反序列化切片
+                                            if (ResponValue != null)
                                             {
-                                                string err = string.Format("上传离线实时数据成功");
-                                                _logInfo.SendTip(Leaver.SUCCESS, err);
-                                                // Drops the payload from the in-memory list so it is
-                                                // not written again by the next save.
-                                                lock (_lockSaveFailedData)
+                                                 if (ResponValue.success)
                                                 {
-                                                    _listUpFailedData.Remove(data);
+                                                    string err = string.Format("上传离线实时数据成功");
+                                                    _logInfo.SendTip(Leaver.SUCCESS, err);
+                                                    // Drops the payload from the in-memory list so it is
+                                                    // not written again by the next save.
+                                                    lock (_lockSaveFailedData)
+                                                    {
+                                                        _listUpFailedData.Remove(data);
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    string err = string.Format("上传离线实时数据失败, 返回信息为：{0}", ResponValue.message);
+                                                    _logInfo.SendTip(Leaver.LIMS, err);
+                                                    // A payload that fails again is saved again. It goes
+                                                    // to the active file, which this loop skips until
+                                                    // RTDataTime changes.
+                                                    SaveCaliUpFailedData(data);
                                                 }
                                             }
                                             else
                                             {
-                                                string err = string.Format("上传离线实时数据失败, 返回信息为：{0}", ResponValue.message);
-                                                _logInfo.SendTip(Leaver.LIMS, err);
-                                                // A payload that fails again is saved again. It goes
-                                                // to the active file, which this loop skips until
-                                                // RTDataTime changes.
+                                                 string err = string.Format("上传离线实时数据失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
+                                                 _logInfo.SendTip(Leaver.LIMS, err);
                                                 SaveCaliUpFailedData(data);
-                                            }
+                                             }
                                         }
-                                        else
-                                        {
-                                             string err = string.Format("上传离线实时数据失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
-                                             _logInfo.SendTip(Leaver.LIMS, err);
-                                            SaveCaliUpFailedData(data);
-                                         }
-                                    }
-                                    //重传完成后删除文件
-                                    file.Delete();
+                                        //重传完成后删除文件
+                                        file.Delete();
+                                }
                             }
+                          }
                         }
-                      }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogNC.LogErr(string.Format("RunThreadUpFailedData {0}", ex.ToString()));
                     }
                     Thread.Sleep(1000);//线程休眠1000ms
                 }

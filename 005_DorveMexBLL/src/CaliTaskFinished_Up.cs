@@ -224,84 +224,92 @@ namespace DorveMex.BLL
                 BTS.RefreshLanguage(BTS.Language, null);
                 while (true)
                 {
-                    lock (_lockUploadFailedCaliFinished)
+                    // An error in one pass is logged, and the next pass tries again.
+                    try
                     {
-                        if (Directory.Exists(CaliFinishedDir))
+                        lock (_lockUploadFailedCaliFinished)
                         {
-                            DirectoryInfo dir = new DirectoryInfo(CaliFinishedDir);
-                            foreach (FileInfo file in dir.GetFiles())
+                            if (Directory.Exists(CaliFinishedDir))
                             {
-                                List<string> _listUpFailedKBDataTmp = new List<string>();
-                                DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("CaliTaskFinishedTime", DateTime.MinValue.ToString()));
-                                string FileName = string.Format(@"CaliTaskFinished{0}.ini", time.ToString("yyyyMMddHHmmss"));
-                                // The file that is still being written under the current timestamp
-                                // is left alone; only files from earlier timestamps are replayed.
-                                if (file.Name != FileName)
+                                DirectoryInfo dir = new DirectoryInfo(CaliFinishedDir);
+                                foreach (FileInfo file in dir.GetFiles())
                                 {
-                                    _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliFinishedDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliTaskFinished_Upload.RunThreadUpFailedCaliFinished");
-                                    // An unreadable cache file is left for a later pass.
-                                    if (_listUpFailedKBDataTmp == null)
-                                        continue;
-                                    foreach (string reqJson in _listUpFailedKBDataTmp)
+                                    List<string> _listUpFailedKBDataTmp = new List<string>();
+                                    DateTime time = Convert.ToDateTime(ReadIni_GetCaliTaskID("CaliTaskFinishedTime", DateTime.MinValue.ToString()));
+                                    string FileName = string.Format(@"CaliTaskFinished{0}.ini", time.ToString("yyyyMMddHHmmss"));
+                                    // The file that is still being written under the current timestamp
+                                    // is left alone; only files from earlier timestamps are replayed.
+                                    if (file.Name != FileName)
                                     {
-                                        string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch");
-                                        LogNC.LogHit(string.Format("上传离线校准任务完成标志接口:{0}\n上传参数为:{1}", url, reqJson));
-                                        var client = new RestClient(url);
-                                        client.Timeout = -1;
-                                        var request = new RestRequest(Method.POST);
-                                        string Token = ReadIni_GetCaliTaskID("Token", "");
-                                        request.AddHeader("X-Token", Token);
-                                        request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
-                                        IRestResponse response = client.Execute(request);
-                                        CaliTaskFinishedRes result = CaliServer.Reply<CaliTaskFinishedRes>(response);
-                                        if (result != null)
+                                        _listUpFailedKBDataTmp = Common.Serializer.DeserializeBinary<List<string>>(CaliFinishedDir + @"\" + file.Name, System.Text.Encoding.UTF8, "CaliTaskFinished_Upload.RunThreadUpFailedCaliFinished");
+                                        // An unreadable cache file is left for a later pass.
+                                        if (_listUpFailedKBDataTmp == null)
+                                            continue;
+                                        foreach (string reqJson in _listUpFailedKBDataTmp)
                                         {
-                                            if (result.success == true)
+                                            string url = CaliServer.Url(@"https://api.calibration.example/calibration/api/Calibration/complete_conclusion_betch");
+                                            LogNC.LogHit(string.Format("上传离线校准任务完成标志接口:{0}\n上传参数为:{1}", url, reqJson));
+                                            var client = new RestClient(url);
+                                            client.Timeout = -1;
+                                            var request = new RestRequest(Method.POST);
+                                            string Token = ReadIni_GetCaliTaskID("Token", "");
+                                            request.AddHeader("X-Token", Token);
+                                            request.AddParameter("application/json", reqJson, ParameterType.RequestBody);
+                                            IRestResponse response = client.Execute(request);
+                                            CaliTaskFinishedRes result = CaliServer.Reply<CaliTaskFinishedRes>(response);
+                                            if (result != null)
                                             {
-                                                string str = string.Format("上传离线校准任务完成标志成功");
-                                                if (_logInfo != null)
-                                                    _logInfo.SendTip(Leaver.MASTER, str);
-                                                else
-                                                    LogNC.LogHit(str);
-
-                                                // Removal only changes later rewrites of the current
-                                                // cache file; the replayed file is deleted after the
-                                                // loop regardless.
-                                                lock (_lockSaveFailedCaliFinished)
+                                                if (result.success == true)
                                                 {
-                                                    _listUpFailedCaliFinished.Remove(reqJson);
+                                                    string str = string.Format("上传离线校准任务完成标志成功");
+                                                    if (_logInfo != null)
+                                                        _logInfo.SendTip(Leaver.MASTER, str);
+                                                    else
+                                                        LogNC.LogHit(str);
+
+                                                    // Removal only changes later rewrites of the current
+                                                    // cache file; the replayed file is deleted after the
+                                                    // loop regardless.
+                                                    lock (_lockSaveFailedCaliFinished)
+                                                    {
+                                                        _listUpFailedCaliFinished.Remove(reqJson);
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    string str = string.Format("上传离线校准任务完成标志失败, 返回信息为：{0}", result.message);
+                                                    if (_logInfo != null)
+                                                        _logInfo.SendTip(Leaver.LOG, str);
+                                                    else
+                                                        LogNC.LogErr(str);
+                                               
+                                                    // A rejected entry is saved again, which carries it
+                                                    // into the current cache file for a later pass.
+                                                    SaveCaliUpFailedCaliFinished(reqJson);
                                                 }
                                             }
                                             else
                                             {
-                                                string str = string.Format("上传离线校准任务完成标志失败, 返回信息为：{0}", result.message);
+                                                string str = string.Format("上传离线校准任务完成标志失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
                                                 if (_logInfo != null)
                                                     _logInfo.SendTip(Leaver.LOG, str);
                                                 else
                                                     LogNC.LogErr(str);
-                                               
-                                                // A rejected entry is saved again, which carries it
-                                                // into the current cache file for a later pass.
                                                 SaveCaliUpFailedCaliFinished(reqJson);
                                             }
                                         }
-                                        else
-                                        {
-                                            string str = string.Format("上传离线校准任务完成标志失败,LIMS系统网络错误,返回码:{0}", response.StatusCode);
-                                            if (_logInfo != null)
-                                                _logInfo.SendTip(Leaver.LOG, str);
-                                            else
-                                                LogNC.LogErr(str);
-                                            SaveCaliUpFailedCaliFinished(reqJson);
-                                        }
+                                        // The replayed file is deleted even when some of its entries
+                                        // failed; those entries now live only in the current cache
+                                        // file.
+                                        file.Delete();
                                     }
-                                    // The replayed file is deleted even when some of its entries
-                                    // failed; those entries now live only in the current cache
-                                    // file.
-                                    file.Delete();
                                 }
                             }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogNC.LogErr(string.Format("RunThreadUpFailedTaskFinished {0}", ex.ToString()));
                     }
                     Thread.Sleep(1000);
                 }

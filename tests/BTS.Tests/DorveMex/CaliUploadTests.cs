@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -174,6 +175,33 @@ namespace BTS.Tests.DorveMex
             Assert.True(WaitFor(() => _service.Bodies("sample").Count == 2));
             Assert.Contains("\"control_value\":2.0", _service.Bodies("sample")[1]);
             Assert.True(WaitFor(() => Directory.GetFiles(dir).Length == 0));
+        }
+
+        /// <summary>
+        /// A pass of the resend thread that fails, here on a success time saved under a regional
+        /// format that this one does not read, does not end the thread: the batch goes out once
+        /// the time reads again
+        /// </summary>
+        [Fact]
+        public void ResendThreadOutlivesAPassThatFails()
+        {
+            string dir = Common.BTS.ConfigDir() + "/CaliUpFailedData";
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            Dictionary<long, short> seq = new Dictionary<long, short>();
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            _service.Stop();
+            Assert.False(CaliRTData_Upload.RTData_Upload(new List<CaliGridDate> { Row(2) }, ref seq));
+            _service = new CaliServiceHost(_port);
+            _service.Start();
+            Assert.True(CaliRTData_Upload.GetToken_login());
+
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("RTDataTime", DateTime.Now.ToString(CultureInfo.GetCultureInfo("de-DE")));
+            Run(CaliRTData_Upload.RunThreadUpFailedData);
+            Thread.Sleep(1500);
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("RTDataTime", DateTime.Now.ToString());
+
+            Assert.True(WaitFor(() => _service.Bodies("sample").Any(b => b.Contains("\"control_value\":2.0"))));
         }
 
         [Fact]
