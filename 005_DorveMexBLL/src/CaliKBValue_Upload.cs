@@ -8,6 +8,7 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 
@@ -69,11 +70,14 @@ namespace DorveMex.BLL
                         }
                     }
 
-                    // The batch is not cleared here because KBValue_Upload clears the list it is
-                    // given before posting.
+                    // Each device's values go out in a batch of their own, under its task id. The
+                    // batches are not cleared here because KBValue_Upload clears the list it is
+                    // given before posting; what it keeps stays for the next pass.
                     if (copyKBValue.Count > 0)
                     {
-                        KBValue_Upload(copyKBValue);
+                        List<List<KBValue>> listDevs = copyKBValue.GroupBy(p => string.Format("{0}_{1}", p.ZwjIP, p.Devid)).Select(p => p.ToList()).ToList();
+                        listDevs.ForEach(p => KBValue_Upload(p));
+                        copyKBValue = listDevs.SelectMany(p => p).ToList();
                     }
                     Thread.Sleep(1000);
                 }
@@ -95,8 +99,8 @@ namespace DorveMex.BLL
             try
             {
                 Common.Cail.GetKBValueUpload req = new Common.Cail.GetKBValueUpload();
-                // Task and channel identifiers come from the first item only, so every item queued
-                // in one batch is assumed to share the same ZwjIP and Devid.
+                // The task id comes from the first item; the upload thread hands over one
+                // device's values (one ZwjIP and Devid) at a time.
                 string zwjIpAndDev = string.Format("{0}_{1}", listOutPutData[0].ZwjIP, listOutPutData[0].Devid);
                 if (listOutPutData[0].dicCaliTaskID.ContainsKey(zwjIpAndDev))
                 {

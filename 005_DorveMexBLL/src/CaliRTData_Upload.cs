@@ -78,9 +78,12 @@ namespace DorveMex.BLL
                     }
                     if (listInPutData.Count > 0)
                     {
-                        // RTData_Upload clears listInPutData once it has built the payload, or
-                        // when building it fails. The next pass therefore starts from an empty buffer.
-                        RTData_Upload(listInPutData, ref dicSeqId);
+                        // Each device's samples go out in a batch of their own, under its task id.
+                        // RTData_Upload clears the list it is given once it has built the payload,
+                        // or when building it fails. The next pass starts from an empty buffer.
+                        foreach (List<CaliGridDate> listDev in listInPutData.GroupBy(p => string.Format("{0}_{1}", p.IP, p.Dev)).Select(p => p.ToList()).ToList())
+                            RTData_Upload(listDev, ref dicSeqId);
+                        listInPutData.Clear();
                     }
                     // Batches are sent at most once a second. Samples queued in the meantime go
                     // out together in the next batch.
@@ -163,7 +166,8 @@ namespace DorveMex.BLL
             {
                 GetRtSampleValueUpload UpRTData_model = new GetRtSampleValueUpload();
                 // The task_id for the whole batch comes from the first row's "IP_Dev" key. The
-                // batch is assumed to come from one device, and an empty list throws here.
+                // upload thread hands over one device's rows at a time, and an empty list throws
+                // here.
                 string clibrateId = string.Format("{0}_{1}",listOutPutData[0].IP, listOutPutData[0].Dev);
                 if (listOutPutData[0].caliChl.Box.dicCaliTaskID.ContainsKey(clibrateId))
                 {

@@ -122,6 +122,35 @@ namespace BTS.Tests.DorveMex
             Assert.Contains("\"conclusion\":2", body);
         }
 
+        /// <summary>
+        /// Samples and K/B values of two devices queued in the same second go out in a batch per
+        /// device, each under its own device's task
+        /// </summary>
+        [Fact]
+        public void ValuesOfTwoDevicesArePostedUnderEachDevicesTask()
+        {
+            Assert.True(CaliRTData_Upload.GetToken_login());
+            foreach (int dev in new[] { 1, 2 })
+            {
+                KBValue kb = new KBValue { ZwjIP = "127.0.0.1", Devid = dev, Chlid = 2, byCaliType = 0x12, rangeVal = 10, StartTime = DateTime.Now };
+                kb.dicCaliTaskID["127.0.0.1_" + dev] = 900 + dev;
+                CaliKBValue_Upload.AddUploadKBValue(kb);
+                CaliGridDate row = Row(dev);
+                row.Dev = dev;
+                row.caliChl.Box.dicCaliTaskID["127.0.0.1_" + dev] = 900 + dev;
+                CaliRTData_Upload.AddUploadRTData(row);
+            }
+            Run(CaliKBValue_Upload.RunThreadUploadKBValue);
+            Run(CaliRTData_Upload.RunThreadUploadRTData);
+
+            Assert.True(WaitFor(() => _service.Bodies("sample_kb").Count == 2 && _service.Bodies("sample").Count == 2));
+            foreach (string endpoint in new[] { "sample_kb", "sample" })
+            {
+                Assert.Single(_service.Bodies(endpoint), b => b.Contains("\"task_id\":901"));
+                Assert.Single(_service.Bodies(endpoint), b => b.Contains("\"task_id\":902"));
+            }
+        }
+
         [Fact]
         public void FinishedTasksArePostedAsOneBatch()
         {
