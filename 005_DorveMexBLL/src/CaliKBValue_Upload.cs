@@ -169,9 +169,10 @@ namespace DorveMex.BLL
                     {
                         string str = string.Format("获取token失败: ERP"+Resource.login + Resource.failed);
                         _logInfo.SendTip(Leaver.LOG, str);
+                        SaveCaliUpFailedKBData(jsonText);
                         return false;
                     }
-                    // This path does not save the JSON to the failed-upload cache.
+                    // The resend saves its own JSON to the failed-upload cache if it fails.
                     if (!KBValue_Upload(listRetry)) return false;
                         
                     

@@ -336,6 +336,7 @@ namespace DorveMex.BLL
                         //提示获取token失败
                         string err = string.Format("获取token失败: ERP"+Resource.Resource.login+Resource.Resource.failed);
                         _logInfo.SendTip(Leaver.LIMS, err);
+                        SaveCaliUpFailedData(data);
                         return false;
                     }
                     else

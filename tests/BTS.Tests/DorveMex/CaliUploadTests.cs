@@ -248,6 +248,24 @@ namespace BTS.Tests.DorveMex
             Assert.Single(Directory.GetFiles(dir));
         }
 
+        /// <summary>
+        /// A KB value refused for an expired token, when the new login fails too, is kept in the
+        /// failed-upload cache for the resend thread
+        /// </summary>
+        [Fact]
+        public void KBValueRefusedWhileTheLoginFailsIsCached()
+        {
+            string dir = Common.BTS.ConfigDir() + "/CaliUpFailedKBValue";
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("Token", "expired");
+            CaliRTData_Upload.WriteIni_GetCaliTaskID("password", "wrong");
+            KBValue kb = new KBValue { ZwjIP = "127.0.0.1", Devid = 1, Chlid = 2, byCaliType = 0x12, rangeVal = 10, StartTime = DateTime.Now };
+
+            Assert.False(CaliKBValue_Upload.KBValue_Upload(new List<KBValue> { kb }));
+            Assert.Single(Directory.GetFiles(dir));
+        }
+
         [Fact]
         public void WrongPasswordFailsTheErpLogin()
         {
